@@ -1,0 +1,148 @@
+using System.Web.Http;
+
+using VelriRex.API;
+using VelriRex.KnownObjects;
+using VelriRex.API.RESTful.Helpers;
+using VelriRex.API.RESTful.Models;
+using Newtonsoft.Json;
+using System;
+using System.Data;
+using VelriRex.API.RESTful.Services;
+
+namespace VelriRex.API.RESTful.Controllers
+{
+    public class BaseRestApiController : ApiController
+    {
+
+        /// <summary>
+        /// Gets the ca4 Knet API static instance.
+        /// </summary>
+        /// <value>The ca4 Knet API.</value>
+        public static ca4Knet GetApiInst
+        {
+            get
+            {
+                InitApi();
+                return api;
+            }
+        }
+
+        protected static ca4Knet api;
+        CurrentUserSerializable _currentUser = null;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BaseRestApiController"/> class.
+        /// </summary>
+        public BaseRestApiController()
+        {
+            InitApi();
+            SetCurrentOperatorProps();
+        }
+
+        private static void InitApi()
+        {
+            if (api == null)
+            {
+                api = new ca4Knet();
+                api.OnEventReceived += AlertService.Api_OnEventReceived;
+            }
+
+        }
+
+        /// <summary>
+        /// Sets the default api operator using props from the requestheader
+        /// </summary>
+        protected virtual void SetCurrentOperatorProps()
+        {
+            if (api != null)
+            {
+                api.APICurrentOperator = GetCurrentOperatorClass(CurrentUser);
+            }
+        }
+
+        protected CurrentUserSerializable CurrentUser
+        {
+            get
+            {
+                try
+                {
+                    if (_currentUser == null)
+                    {
+                        var curUserClaim = User.Identity as System.Security.Claims.ClaimsIdentity;
+                        _currentUser = JsonConvert.DeserializeObject<CurrentUserSerializable>(curUserClaim.FindFirst("operator").Value);
+                    }
+                }
+                catch (System.Exception)
+                {
+
+                }
+                return _currentUser;
+            }
+        }
+
+        /// <summary>
+        /// Creates a new CurrentOperatorClass from the sepcified CurrentUserSerializable object
+        /// </summary>
+        /// <param name="pCurrentUser"></param>
+        /// <returns></returns>
+        protected CurrentOperatorClass GetCurrentOperatorClass(CurrentUserSerializable pCurrentUser)
+        {
+            CurrentOperatorClass cuo = null;
+            try
+            {
+                cuo = new CurrentOperatorClass(pCurrentUser.OperatorId,
+                                                   pCurrentUser.RoleId,
+                                                   string.Empty,
+                                                   string.Empty,
+                                                   string.Empty,
+                                                   null,
+                                                   null,
+                                                   ThreatLevel.Normal,
+                                                   false,
+                                                   string.Empty,
+                                                   false,
+                                                   false,
+                                                   ClientAppDisplayType.Window,
+                                                   pCurrentUser.LanguageId,
+                                                   pCurrentUser.AutoLogOffTime,
+                                                   pCurrentUser.AutoAckTime,
+                                                   pCurrentUser.DisableLogoff,
+                                                   pCurrentUser.IsAdmin,
+                                                   pCurrentUser.EventCount,
+                                                   0,
+                                                   DateTime.Now,
+                                                   pCurrentUser.AdminPartition);
+            }
+            catch (System.Exception)
+            {
+
+            }
+            return cuo;
+        }
+
+
+        /// <summary>
+        /// Override the default JsonConvert to use our own object wrapper.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="content"></param>
+        /// <returns></returns>
+        [NonAction]
+        public IHttpActionResult Json<T>(T content)
+        {
+            var type = typeof(T);
+            object cc;
+            if (type.IsValueType == false && type != typeof(string))
+            {
+                //if data is an empty DataTable, send back an empty array.
+                cc=(type.IsArray == false && !(type.IsAssignableFrom(typeof(DataTable)) && content == null)) ? content : new System.Collections.ArrayList();
+            }
+            else
+            {
+                cc = new f<T>(content);
+            }
+            return base.Json<object>(cc);
+        }
+
+    }
+}

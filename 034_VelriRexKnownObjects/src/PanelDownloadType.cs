@@ -1,0 +1,36 @@
+namespace VelriRex.KnownObjects
+{
+    /// <summary>
+    /// Panel download type
+    /// </summary>
+    public enum PanelDownloadType
+    {
+        /// <summary>
+        /// Leading commas allow doc comments between members. Abort is 0, so it is also the default
+        /// value.
+        /// </summary>
+        Abort = 0
+        , Firmware = 1
+        , ResetApb = 2
+        , Badges = 3
+        , Readers = 4
+        , Inputs = 5
+        , Relays = 6
+        , Links = 7
+        , BadgeFormats = 8
+        , AccessGroups = 9
+        , TimeSchedules = 10
+        , FacilityCodes = 11
+        , Holidays = 12
+        , CategoryCounters = 13
+        , Miscellaneous = 14
+        , Full = 15
+        /// <summary>
+        /// None
+        /// </summary>
+        , None = 16
+        , InitializePanel = 17
+        , Schedules = 18
+        , DownloadComplete = 19
+    }
+}

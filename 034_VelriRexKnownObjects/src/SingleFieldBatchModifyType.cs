@@ -1,0 +1,25 @@
+namespace VelriRex.KnownObjects
+{
+    /// <summary>
+    /// Single filed batch modify type enum.
+    /// </summary>
+    public enum SingleFieldBatchModifyType
+    {
+        /// <summary>
+        /// None
+        /// </summary>
+        none = 0, 
+        /// <summary>
+        /// Department
+        /// </summary>
+        Department = 1,
+        /// <summary>
+        /// Loaction
+        /// </summary>
+        Location = 2, 
+        /// <summary>
+        /// Company
+        /// </summary>
+        Company = 3
+    }
+}

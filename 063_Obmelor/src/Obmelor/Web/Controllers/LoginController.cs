@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VelriRex.BL.ClientDataHandler;
+using VelriRex.KnownObjects;
+using CardAccess.Settings;
+using System.Web;
+using VelriRex.Languages;
+using System.DirectoryServices.AccountManagement;
+
+namespace Obmelor.Web.Controllers
+{
+    /// <summary>
+    /// Sign-in helpers: company selection, credential checks, station registration and directory
+    /// lookups.
+    /// </summary>
+    public class LoginController
+    {
+        /// <summary>
+        /// Returns null when no connection to the server can be set up, so callers must check for
+        /// null.
+        /// </summary>
+        public CompanyCollection GetCompanyList()
+        {
+            bool success = ClientData.EnsureConnectionSetup(true, false);
+            if (success)
+                return ClientData.GetCompanyList;
+            else
+                return null;
+        }
+
+        /// <summary>
+        /// Any exception from setting the company number is swallowed, so a rejected value leaves
+        /// the previous one in place.
+        /// </summary>
+        public void SetCompanyNumber(int pCompanyNumber)
+        {
+            try
+            {
+                ClientData.CompanyNumber = pCompanyNumber;
+            }
+            catch (Exception)
+            { }
+        }
+
+        public string LogAudit(string pText)
+        {
+            return ClientData.LogAudit(string.Empty, pText);
+        }
+
+        public string LogAudit(string pTableName, string pDescription, string hostAddress)
+        {
+            return ClientData.LogAudit(pTableName, pDescription, hostAddress);
+        }
+        /// <summary>
+        /// Returns true only when IsLoginValid yields an operator. A thrown exception or a failed
+        /// connection sets errString; a rejected password leaves errString as it was.
+        /// </summary>
+        public bool ValidateUser(string UserLogin, string Password, bool MakeCurrentOperator, ref string errString)
+        {
+            CurrentOperatorClass oper = null;
+            bool flag = false; 
+            if (ClientData.EnsureConnectionSetup(true, false))
+            {
+                try
+                {
+                    oper = ClientData.IsLoginValid(UserLogin, Password);
+                }
+                catch
+                {
+                    errString = VelriRex.Languages.LanguageLoader.GetText("String_Connection_Could_Not_Be_Established");
+                    return false;
+                }
+            }
+            else
+            {
+                errString = VelriRex.Languages.LanguageLoader.GetText("String_Connection_Could_Not_Be_Established");
+            }
+
+             if (oper != null)
+            {
+                if (MakeCurrentOperator && !flag)
+                {
+                    // Session and language cookie are set only on request. The shared list gets at
+                    // most one entry per OperatorId, so signing in again does not add a duplicate.
+                    HttpContext.Current.Session["CurrentOperator"] = oper;
+                    HttpContext.Current.Response.Cookies["LanguageId"].Value = oper.LanguageId.ToString();
+                    if (BaseController.LoginOperatorsList.Where(l => l.OperatorId == oper.OperatorId).FirstOrDefault() == null)
+                        BaseController.LoginOperatorsList.Add(oper);
+                }
+                return true;
+            }
+            else
+                return false;
+        }
+
+        public void InsertUpdateStation(string currentOperator)
+        {
+            int stationId = -1;
+            bool logout = false;
+
+            ClientData.GetLoggedInStationWeb(HttpContext.Current.Request.UserHostAddress, currentOperator, (int)0, ref stationId, ref logout);
+
+            // -1 means no station was found; in that case nothing is stored in session or written.
+            if (!stationId.Equals(-1))
+            {
+                // Kept in session so ChkSession can copy it onto the operator on later requests.
+                HttpContext.Current.Session["netStationId"] = stationId;
+                ClientData.InsertUpdateStationWeb(stationId, (int)0, HttpContext.Current.Request.UserHostAddress, WorkstationStatus.On, currentOperator);
+            }
+        }
+
+        #region ADAuthentication
+
+        /// <summary>
+        /// Only group principals are kept; other principal types are skipped. A null user gives an
+        /// empty list.
+        /// </summary>
+        public static List<string> GetUserGroup(UserPrincipal userp)
+        {
+            List<string> usergroup = new List<string>();
+            if (userp != null)
+            {
+                PrincipalSearchResult<Principal> groups = userp.GetAuthorizationGroups();
+
+                foreach (Principal gp in groups)
+                {
+                    if (gp is GroupPrincipal)
+                    {
+                        usergroup.Add(gp.Name);
+                    }
+                }
+            }
+            return usergroup;
+        }
+
+        /// <summary>
+        /// Always two elements, given name then surname; both stay null when userp is null.
+        /// </summary>
+        public static string[] GetUserName(UserPrincipal userp)
+        {
+            string[] username = new string[2];
+            if (userp != null)
+            {
+                username[0] = userp.GivenName;
+                username[1] = userp.Surname;
+            }
+            return username;
+        }
+
+        /// <summary>
+        /// Returns null when no context can be made or the user is not found. Context creation
+        /// failures are swallowed, so error is set only by exceptions raised outside the inner
+        /// blocks.
+        /// </summary>
+        public static UserPrincipal FindLDAPPrincipal(string ldapDomain, string username, string password, out string error)
+        {
+            PrincipalContext domCtx = null;
+            UserPrincipal usercontext = null;
+            error = string.Empty;
+
+            try
+            {
+                // The prefix is stripped because PrincipalContext takes a domain or server name,
+                // not an LDAP URL.
+                ldapDomain = ldapDomain.Replace("LDAP://", "");
+
+                if (!string.IsNullOrEmpty(ldapDomain))
+                {
+                    try
+                    {
+                        // An already authenticated web request binds with the process identity;
+                        // otherwise the supplied credentials are used for the bind.
+                        if (HttpContext.Current.User.Identity.IsAuthenticated)
+                        {
+                            domCtx = new PrincipalContext(ContextType.Domain, ldapDomain);
+                        }
+                        else
+                        {
+                            domCtx = new PrincipalContext(ContextType.Domain, ldapDomain, username, password);
+                        }
+                     
+                    }
+                    catch
+                    {
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // With an empty name the domain context falls back to the domain of the
+                        // machine.
+                        domCtx = new PrincipalContext(ContextType.Domain, ldapDomain);
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                if (domCtx != null)
+                {
+                    usercontext = UserPrincipal.FindByIdentity(domCtx, username);
+                }
+            }
+            catch (Exception ex)
+            {
+                usercontext = null;
+                error = ex.Message;
+            }
+
+            return usercontext;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+public class DeviceTypesList : BindingList<WebDeviceTypes>
+{
+    /// <summary>
+    /// Deviceobject Controls
+    /// </summary>
+    public DeviceTypesList()
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Globalization;
+using System.Web;
+using System.Web.UI.HtmlControls;
+
+public class ReportLayer_ReportGateway : System.Web.UI.Page
+{
+    protected HtmlForm form1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        string rptName = Request.QueryString["ReportName"].ToString();
+        int rptNumber;
+        // A numeric report name is passed as a bare number literal; anything else becomes a
+        // quoted, escaped script string so it cannot break out of the call.
+        string rptArgument = int.TryParse(rptName, NumberStyles.Integer, CultureInfo.InvariantCulture, out rptNumber)
+            ? rptNumber.ToString(CultureInfo.InvariantCulture)
+            : HttpUtility.JavaScriptStringEncode(rptName, true);
+        string callReportView = "openEachReportParameter(" + rptArgument + ", '')";
+
+        Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "ReportView", callReportView, true);
+
+        // Throws when the request has no referrer, since UrlReferrer is then null.
+        string urlReferrer = Request.UrlReferrer.AbsoluteUri;
+        string rptReferrer = "RedirectToBrowsePage('" + HttpUtility.JavaScriptStringEncode(urlReferrer) + "');";
+        Page.ClientScript.RegisterStartupScript(this.GetType(), "refferPage", rptReferrer, true);
+    }
+}

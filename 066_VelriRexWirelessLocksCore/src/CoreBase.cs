@@ -1,0 +1,26 @@
+using VelriRex.Logging;
+using VelriRex.WirelessLocks.Utilities;
+
+namespace VelriRex.WirelessLocks.Core
+{
+    public class CoreBase
+    {
+        protected ILog Log;
+
+        /// <summary>
+        /// A null log falls back to the shared logger for CoreBase, so Log is never null after
+        /// construction.
+        /// </summary>
+        public CoreBase(ILog log)
+        {
+            if (log == null)
+            {
+                Log = Logger.GetLogger<CoreBase>();
+            }
+            else
+            {
+                Log = log;
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using VelriRex.API;
+using VelriRex.KnownObjects;
+using VelriRex.Logging;
+using DorlaLia.Hubs;
+using DorlaLia.Models;
+using Microsoft.AspNet.Identity;
+using Microsoft.AspNet.SignalR;
+using Microsoft.Owin.Security;
+using Newtonsoft.Json;
+using System;
+using System.Collections.ObjectModel;
+using System.Security.Claims;
+using System.Web;
+using System.Web.Http;
+
+namespace DorlaLia.Controllers
+{
+    public class BaseAPIController : System.Web.Http.ApiController
+    {
+        private static VelriRex.Logging.ILog Log = Logger.GetLogger("DorlaLia");
+        protected ca4Knet api;
+        private CurrentUserSerializable _currentUser;
+
+        public BaseAPIController()
+        {
+            this.api = DorlaLia.Utility.Init.Ca4kAPITest;
+            SetCurrentOperatorProps();
+        }
+
+        protected virtual void SetCurrentOperatorProps()
+        {
+            if (this.api != null)
+                this.api.APICurrentOperator = GetCurrentOperatorClass(this.CurrentUser);
+        }
+
+        protected CurrentUserSerializable CurrentUser
+        {
+            get
+            {
+                try
+                {
+                    if (this._currentUser == null)
+                    {
+                        var identity = User.Identity as ClaimsIdentity;
+                        this._currentUser = JsonConvert.DeserializeObject<CurrentUserSerializable>(identity.FindFirst("operator").Value);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                return this._currentUser;
+            }
+        }
+        protected CurrentOperatorClass GetCurrentOperatorClass(CurrentUserSerializable pCurrentUser)
+        {
+            CurrentOperatorClass currentOperatorClass = null;
+            try
+            {
+                currentOperatorClass = new CurrentOperatorClass(pCurrentUser.OperatorId, pCurrentUser.RoleId, string.Empty, string.Empty, string.Empty, (Collection<string>)null, (Collection<string>)null, ThreatLevel.Level1, false, string.Empty, false, false, ClientAppDisplayType.Full, pCurrentUser.LanguageId, pCurrentUser.AutoLogOffTime, pCurrentUser.AutoAckTime, pCurrentUser.DisableLogoff, pCurrentUser.IsAdmin, pCurrentUser.EventCount, 0, DateTime.Now, false);
+            }
+            catch (Exception)
+            {
+            }
+            return currentOperatorClass;
+        }
+    }
+}

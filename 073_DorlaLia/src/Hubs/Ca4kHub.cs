@@ -1,0 +1,55 @@
+using VelriRex.API;
+using VelriRex.KnownObjects;
+using VelriRex.Messaging;
+using DorlaLia.Utility;
+using Microsoft.AspNet.SignalR;
+using Microsoft.AspNet.SignalR.Hubs;
+using Newtonsoft.Json;
+using System;
+using System.Threading.Tasks;
+
+namespace DorlaLia.Hubs
+{
+    //do not remove the attribute following line added.
+    [HubName("liveEventsHub")]
+    public class Ca4kHub : Hub
+    {
+        public Ca4kHub()
+        { 
+            Init.OnAlertReceived += Api_OnAlertReceived;
+            Init.OnZenmezoStatus += Api_OnZENMEZOReceived;
+        }
+
+        public void Api_OnZENMEZOReceived(string message)
+        {
+            Clients.All.alert(message);
+        }
+
+        public void Api_OnAlertReceived(DataEventArgs sde, string message)
+        {
+            String json = JsonConvert.SerializeObject(new { EventType = 1, Data = new { Message = message } } );
+
+            Clients.All.alert(json);
+        }
+        public override Task OnConnected()
+        {
+            Clients.Client(Context.ConnectionId).broadcastmessage($"Connected :: {Context.ConnectionId}");
+            return base.OnConnected();
+        }
+
+        public void Send(string name, string message)
+        {
+            Clients.All.broadcastMessage(message);
+        }
+        [HubMethodName("SubscribeNotification")]
+        public void SubscribeNotification(String uuid)
+        {
+        }
+
+        public override Task OnDisconnected(bool stopCalled = true)
+        {
+            Clients.Client(Context.ConnectionId).broadcastmessage($"Client {Context.ConnectionId} timed out .");
+            return base.OnDisconnected(stopCalled);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace VelriRex.Messaging.Common
+{
+    public delegate void SubscriberEventHandler(object sender, SubscriberEventArgs e);
+}
