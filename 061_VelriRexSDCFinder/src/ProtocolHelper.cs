@@ -23,6 +23,12 @@ namespace VelriRex.SDCFinder
         internal const byte NLM_FIRM_REQUEST = 0x24;
         internal const byte NLM_SWITCH_LEGACY = 0x25;
         internal const byte NLM_SWITCH_LEGACYACK = 0x26;
+
+        // First byte of a gateway reply
+        internal const byte ACK = 0x15;
+        internal const byte NACK = 0x16;
+        internal const byte GATEWAY_BUSY = 0x1E;
+        internal const byte SECURITY_CODE_FAIL = 0x21;
         #endregion ProtocolConstants
 
         #region Config Commands

@@ -101,6 +101,12 @@ namespace VelriRex.Utility.Common
                 }
                 return _CypherKey;
             }
+            set
+            {
+                _CypherKey = value;
+                if (_Aes != null)
+                    _Aes.sCypherKey = value;
+            }
         }
 
         public byte[] RandomNumber
