@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Common.Objects.BatchPrintProc;
+
 using VelriRex.KnownObjects;
 
 namespace VelriRex.KnownObjects

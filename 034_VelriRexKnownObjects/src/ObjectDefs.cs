@@ -206,7 +206,17 @@ namespace VelriRex.KnownObjects
 		CreateAndModify = 0,
 		CreateNewOnly = 1,
 		ModifyExisting = 2,
-		DeleteExisting = 3
+		DeleteExisting = 3,
+		// The names the batch modify handlers use.
+		Add = CreateNewOnly,
+		Update = ModifyExisting,
+		Delete = DeleteExisting,
+		UpdateClearance = 4,
+		AddEnabled = 5,
+		TransferBadge = 6,
+		AccessGroup = 7,
+		Change = 8,
+		None = -1
 	}
 
 	#endregion
@@ -251,7 +261,11 @@ namespace VelriRex.KnownObjects
 		Mapping = 6,
         BelmeTro = 7,
 		Scripting= 8,
-        Wireless = 9
+        Wireless = 9,
+        // The names the other programs and services use.
+        AccessControl, CAAlarm, CAPort, CASDAL, CardAccess, DynamicMapping, HardwareCommunicationServer, LivunaConfigTool,
+        QMT, ScriptingService, ServerConfigurator, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert, WirelessSocketServer,
+        WirelessWorkstation, WorkstationApplication
     }
 
 	#endregion	
@@ -261,7 +275,9 @@ namespace VelriRex.KnownObjects
 	public enum ClientAppDisplayType
 	{
 		Obmelor = 0,
-		Legacy = 1
+		Legacy = 1,
+		// The display choices the workstation offers.
+		Auto, Full, GridParts, Landscape, Live, Portrait, Window
 	}
 
 	#endregion	

@@ -236,7 +236,7 @@ namespace VelriRex.RentaRen
                 {
                     validHasp = CheckHasp();
                     if (validHasp)
-                        dongleType = DongleType.VelriRex;
+                        dongleType = DongleType.CardAccess;
                 }
                 catch (Exception ex)
                 {

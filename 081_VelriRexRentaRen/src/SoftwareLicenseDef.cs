@@ -21,7 +21,7 @@ namespace VelriRex.RentaRen
 	[LicenseProvider(typeof(ExtendedLicenseProvider))]
 	public class SoftwareLicenseDef : BaseLicenseObj
 	{
-		private CardAccess.Logging.ILog Log = CardAccess.Logging.Logger.GetLogger<SoftwareLicenseDef>();
+		private VelriRex.Logging.ILog Log = VelriRex.Logging.Logger.GetLogger<SoftwareLicenseDef>();
 		private License _license = null;
 		private ExtendedLicense _exLic = null;
 		public bool ProfileMismatch = false;

@@ -3,6 +3,8 @@ using System.ServiceModel;
 using System.Net.Security;
 using System.IdentityModel.Selectors;
 using CardAccess.Settings;
+using TcpSecurityMode = ClienComponent.CMSSecurityMode;
+using HttpSecurityMode = ClienComponent.CMSSecurityMode;
 
 namespace CentralMessagingServer
 {

@@ -31,7 +31,7 @@ namespace CentralMessagingServer
             {
                 if (cms.Protocol == "net.tcp")
                 {
-                    receiver = new BroadcastReceiver(ReceiverProtocolType.NetTCP);
+                    receiver = new BroadcastReceiver(ReceiverProtocolType.TCP);
                     receiver.EndpointAdress = cms.Protocol + "://" + cms.Ip + ":" + cms.Port;
                     receiver.Securitymode = cms.Authentication;
                     receiver.GlobalbroadcastAlert += new GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -39,7 +39,7 @@ namespace CentralMessagingServer
                 }
                 else if (cms.Protocol == "http")
                 {
-                    receiver = new BroadcastReceiver(ReceiverProtocolType.WsDualHttp);
+                    receiver = new BroadcastReceiver(ReceiverProtocolType.Http);
                     receiver.EndpointAdress = cms.Protocol + "://" + cms.Ip + ":" +cms.Port ;
                     receiver.Securitymode = cms.Authentication;
                     receiver.GlobalbroadcastAlert += new GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -47,7 +47,7 @@ namespace CentralMessagingServer
                 }
                 else if (cms.Protocol == "net.pipe")
                 {
-                    receiver = new BroadcastReceiver(ReceiverProtocolType.NetPipe);
+                    receiver = new BroadcastReceiver(ReceiverProtocolType.IPC);
                     receiver.EndpointAdress =cms.Protocol  + "://" +cms.Ip + "/" +cms.Port;
                     receiver.Securitymode = cms.Authentication;
                     receiver.GlobalbroadcastAlert += new GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -55,7 +55,7 @@ namespace CentralMessagingServer
                 }
                 else
                 {
-                    receiver = new BroadcastReceiver(ReceiverProtocolType.NetTCP);
+                    receiver = new BroadcastReceiver(ReceiverProtocolType.TCP);
                     receiver.EndpointAdress = "net.tcp://" + cms.Ip + ":" + cms.Port;
                     receiver.Securitymode = cms.Authentication;
                     receiver.GlobalbroadcastAlert += new GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -148,11 +148,11 @@ namespace CentralMessagingServer
                                 }
                                 else if (securitytype == "WindowsAuthentication")
                                 {
-                                    CMSobj.Authentication = CMSSecurityMode.WindowsAuthentication;
+                                    CMSobj.Authentication = CMSSecurityMode.NTLM;
                                 }
                                 else if (securitytype == "CertificateAuthentication")
                                 {
-                                    CMSobj.Authentication = CMSSecurityMode.CertificateAuthentication;
+                                    CMSobj.Authentication = CMSSecurityMode.Certificate;
                                 }
                                 else
                                 {

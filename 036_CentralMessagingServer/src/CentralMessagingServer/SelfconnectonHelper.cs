@@ -33,7 +33,7 @@ namespace CentralMessagingServer
             catch
             {
             }
-            receiver = new BroadcastReceiver(ReceiverProtocolType.NetPipe);
+            receiver = new BroadcastReceiver(ReceiverProtocolType.IPC);
             receiver.EndpointAdress = "net.pipe://" + OwnIp + "/" + IpcPort;
             receiver.Securitymode = CMSSecurityMode.NoAuthentication;
             WaitCallback InvokeConnectMethod = new WaitCallback(proxy => InvokeConnect(proxy as BroadcastReceiver));
