@@ -4,7 +4,6 @@ using System.Data;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Logging;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Reports.LargeDataHelper;
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Caching.Expirations;

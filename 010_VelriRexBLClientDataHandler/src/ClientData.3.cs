@@ -8,7 +8,6 @@ using VelriRex.Languages;
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Caching.Expirations;
 using Microsoft.Practices.EnterpriseLibrary.Caching.Scavenging;
-using KOReports = VelriRex.KnownObjects.Reports;
 
 namespace VelriRex.BL.ClientDataHandler
 {
@@ -1037,7 +1036,7 @@ namespace VelriRex.BL.ClientDataHandler
             {
                 case KO.PanelDownloadType.CalibrationVersion:
                 case KO.PanelDownloadType.SpecialDay:
-                case KO.PanelDownloadType.Holiday:
+                case KO.PanelDownloadType.Holidays:
                 case KO.PanelDownloadType.Operator:
                 case KO.PanelDownloadType.OperatorResponse:
                 case KO.PanelDownloadType.OperatorInstruction:
@@ -1049,28 +1048,28 @@ namespace VelriRex.BL.ClientDataHandler
                 case KO.PanelDownloadType.AlarmGroups:
                 case KO.PanelDownloadType.Faults:
                     // These types share one pattern: the resource key is "String_" plus the enum
-                    // name. For example, Holiday looks up "String_Holiday". Renaming an enum
+                    // name. For example, Holidays looks up "String_Holidays". Renaming an enum
                     // member therefore needs a matching language key.
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownload") + " " + LanguageLoader.GetText("String_" + pDownloadType)
                         + " " + panelName;
                     break;
-                case KO.PanelDownloadType.FacilityCode:
+                case KO.PanelDownloadType.FacilityCodes:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownload") +
                         " " + LanguageLoader.GetText("String_Facility_Codes") + " " + panelName;
                     break;
-                case KO.PanelDownloadType.Categories:
+                case KO.PanelDownloadType.CategoryCounters:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownload") +
                         " " + LanguageLoader.GetText("String_Category_Counters") + " " + panelName;
                     break;
-                case KO.PanelDownloadType.BadgeFormat:
+                case KO.PanelDownloadType.BadgeFormats:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownload") + " "
                         + LanguageLoader.GetText("String_BadgeFormats") + " " + panelName;
                     break;
-                case KO.PanelDownloadType.AccessGroup:
+                case KO.PanelDownloadType.AccessGroups:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownload") + " "
                         + LanguageLoader.GetText("String_Access_Groups") + " " + panelName;
                     break;
-                case KO.PanelDownloadType.ABORT:
+                case KO.PanelDownloadType.Abort:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_PanelDownloadAbort") + " " + panelName;
                     break;
                 case KO.PanelDownloadType.Firmware:
@@ -1080,7 +1079,7 @@ namespace VelriRex.BL.ClientDataHandler
                     downloadString = (pPnlNo.Equals(0) ? LanguageLoader.GetText("PanelDownloadView_FirmwareDownloadAll") :
                         LanguageLoader.GetText("PanelDownloadView_FirmwareDownloadOne") + " " + panelName);
                     break;
-                case KO.PanelDownloadType.ResetAPB:
+                case KO.PanelDownloadType.ResetApb:
                     downloadString = LanguageLoader.GetText("PanelDownloadView_APBReset") + " " + panelName;
                     break;
                 case KO.PanelDownloadType.RequestStatus:
@@ -1201,12 +1200,12 @@ namespace VelriRex.BL.ClientDataHandler
             // Unlisted control types produce an empty string, and the caller then writes no audit.
             switch (pManualRelayControlType)
             {
-                case KO.ManualRelayControlType.DeEnergize:
+                case KO.ManualRelayControlType.Deenergized:
                     result.Append(LanguageLoader.GetText("ManualRelayView_ManualRelayControl"));
                     result.Append(" ");
                     result.Append(LanguageLoader.GetText("ManualRelayView_DeEnergize"));
                     break;
-                case KO.ManualRelayControlType.MomentarilyOn:
+                case KO.ManualRelayControlType.MomentaryOn:
                     result.Append(LanguageLoader.GetText("ManualRelayView_ManualRelayControl"));
                     result.Append(" ");
                     result.Append(LanguageLoader.GetText("ManualRelayView_MomentaryON"));
@@ -1297,7 +1296,7 @@ namespace VelriRex.BL.ClientDataHandler
                     result.Append(" ");
                     result.Append(LanguageLoader.GetText("String_Deactivate"));
                     break;
-                case KO.ManualLinkControlType.SetNormal:
+                case KO.ManualLinkControlType.SetToNormal:
                     result.Append(LanguageLoader.GetText("ManualLinkView_ManualLinkControl"));
                     result.Append(" ");
                     result.Append(LanguageLoader.GetText("ManualLinkView_SetToNormal"));

@@ -1,26 +1,16 @@
 using System;
 using System.Text;
-using VelriRex.BL.DataQueryHandler;
 using VelriRex.KnownObjects;
 using System.Collections;
 using System.Collections.Generic;
 using VelriRex.Messaging;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Messaging.Common;
-using Telratix.Definitions;
 using System.Data;
-using VelriRex.KnownObjects.MapsDM;
 using Telratix.Common;
-using VelriRex.KnownObjects.CamDM;
 using CardAccess.Settings;
 using Microsoft.Practices.EnterpriseLibrary.Caching;
-using VelriRex.KnownObjects.PanelXComDM;
-using VelriRex.BL.ZenmezoLocalDb.ZenmezoLocalDbDataHandler;
-using VelriRex.KnownObjects.DM;
-using VelriRex.KnownObjects.DoorFunctionDM;
 using System.Threading;
 using System.Linq;
-using VelriRex.KnownObjects.Constants;
 using VelriRex.Languages;
 
 
@@ -50,7 +40,7 @@ namespace VelriRex.BL.ClientDataHandler
                 // The server fills tblBackupValues with the deleted rows. These are what
                 // SendTableChangedCodedMessage broadcasts. With no current operator, Guid.Empty is
                 // sent as the operator id.
-                res = _mbl.DeleteData(pName, pParamLst, CompanyNumber, (CurrentOperator != null) ? CurrentOperator.OperatorId : Guid.Empty,Settings.LocalMachineUNCName , out tblBackupValues);
+                res = _mbl.DeleteData(pName, pParamLst, CompanyNumber, (CurrentOperator != null) ? CurrentOperator.OperatorId : Guid.Empty,Settings.LocalMachineUNCName , ref tblBackupValues);
                 if (string.IsNullOrEmpty(res))
                 {
                     SendTableChangedCodedMessage(tblBackupValues);
@@ -123,17 +113,17 @@ namespace VelriRex.BL.ClientDataHandler
             StringBuilder sb = new StringBuilder();
             switch (pManualDoorControlCommand)
             {
-                case ManualDoorControlType.MinimumSetAutoRelock:
+                case ManualDoorControlType.Lock:
                     sb.Append(LanguageLoader.GetText("String_ManualDoorControl"));
                     sb.Append(" ");
                     sb.Append(LanguageLoader.GetText("String_Lock"));
                     break;
-                case ManualDoorControlType.MinimumSetAutoUnlock:
+                case ManualDoorControlType.Unlock:
                     sb.Append(LanguageLoader.GetText("String_ManualDoorControl"));
                     sb.Append(" ");
                     sb.Append(LanguageLoader.GetText("String_Unlock"));
                     break;
-                case ManualDoorControlType.MinimumSetUnlockHold:
+                case ManualDoorControlType.UnlockHold:
                     sb.Append(LanguageLoader.GetText("String_ManualDoorControl")); 
                     sb.Append(" ");
                     sb.Append(LanguageLoader.GetText("ManualDoorView_UnlockHold"));
@@ -1194,7 +1184,7 @@ namespace VelriRex.BL.ClientDataHandler
                         break;
                     case 1:
                         string res = string.Empty;
-                        DataSet origDs = _mbl.DownloadBadgesRawDs(pMethod, pPnlNo, pBadge, pFacility, out res);
+                        DataSet origDs = _mbl.DownloadBadgesRawDs(pMethod, pPnlNo, pBadge, pFacility, ref res);
 
                         ds= BuildPanelDownloadDs(origDs);
 

@@ -785,7 +785,7 @@ namespace VelriRex.BL.ClientDataHandler
 				{
 					// PnlNo goes through Convert.ToInt32 rather than CheckIntNull, so a null PnlNo
 					// throws instead of defaulting.
-					PanelDownload(Convert.ToInt32(dr["PnlNo"]), MiscUtils.CheckNull("Description", dr), PanelDownloadType.HolidayDates, 0, 0);
+					PanelDownload(Convert.ToInt32(dr["PnlNo"]), MiscUtils.CheckNull("Description", dr), PanelDownloadType.Holidays, 0, 0);
 				}
 			}
 		}

@@ -8,7 +8,6 @@ using VelriRex.Logging;
 using CardAccess.Settings;
 
 using VelriRex.Messaging;
-using VelriRex.Messaging.Subscriber;
 
 using Telratix.Common;
 using VelriRex.Reports;

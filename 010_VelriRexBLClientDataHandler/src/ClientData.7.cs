@@ -10,7 +10,6 @@ using CardAccess.Settings;
 using VelriRex.Languages;
 
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Logging;
 
 namespace VelriRex.BL.ClientDataHandler
@@ -263,7 +262,7 @@ namespace VelriRex.BL.ClientDataHandler
                     // shows up as an error.
                     if (string.IsNullOrEmpty(pErrString))
                     {
-                        pErrString = LogAudit(LanguageLoader.GetText(LangItem.BatchModifyView_BatchModifyBadges), string.Format("Batch Badges from {0} thru {1}", pBatchModifyData.BadgeLow, pBatchModifyData.BadgeHigh));
+                        pErrString = LogAudit(LanguageLoader.GetText("BatchModifyView_BatchModifyBadges"), string.Format("Batch Badges from {0} thru {1}", pBatchModifyData.BadgeLow, pBatchModifyData.BadgeHigh));
                     }
                 }
                 catch (Exception e)

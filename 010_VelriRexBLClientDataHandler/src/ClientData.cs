@@ -12,7 +12,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Logging;
 using VelriRex.Messaging;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
 using CardAccess.Settings;
 
 using Telratix.Common;

@@ -12,7 +12,6 @@ using CardAccess.Settings;
 
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 
-using VelriRex.Messaging.Subscriber;
 
 using System.Drawing;
 

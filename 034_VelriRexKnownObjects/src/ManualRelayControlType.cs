@@ -9,6 +9,7 @@ namespace VelriRex.KnownObjects
         MomentaryOn = 1, 
         HoldEnergized = 2, 
         Deenergized = 3, 
-        EnergizeTimeOverride = 4
+        EnergizeTimeOverride = 4,
+        MomentarilyOn_DeEnergized = 5
     }
 }

@@ -119,6 +119,10 @@ namespace VelriRex.KnownObjects
 		Alp = 10,
 		Lockdown = 13,
 		ThreatLevel = 15,
+		// The names the alert processors use for Door, CatCounter and System.
+		Reader = Door,
+		Counter = CatCounter,
+		SystemEvent = System,
 		// ZENMEZO Panel Type
 		TelratixPanel = 30,
 		// ZENMEZO Panel Type

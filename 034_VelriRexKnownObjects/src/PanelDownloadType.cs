@@ -32,5 +32,18 @@ namespace VelriRex.KnownObjects
         , InitializePanel = 17
         , Schedules = 18
         , DownloadComplete = 19
+        , CalibrationVersion = 20
+        , SpecialDay = 21
+        , Operator = 22
+        , OperatorResponse = 23
+        , OperatorInstruction = 24
+        , DevicePulseLimits = 25
+        , ReadOnly = 26
+        , GlobalAccessLevels = 27
+        , GlobalInputPolarity = 28
+        , LockdownInputs = 29
+        , AlarmGroups = 30
+        , Faults = 31
+        , RequestStatus = 32
     }
 }

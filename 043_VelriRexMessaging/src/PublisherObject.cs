@@ -14,6 +14,7 @@ using CardAccess.Settings;
 using VelriRex.InfoLogger;
 
 using VelriRex.Logging;
+using Logger = VelriRex.Logging.Logger;
 
 namespace VelriRex.Messaging
 {

@@ -162,7 +162,7 @@ namespace VelriRex.Messaging
             }
             else
             {
-                VelriRex.KnownObjects.caAlertData _alert = e.DataPacket.DataObject as VelriRex.KnownObjects.caAlertData;
+                caAlertData _alert = e.DataPacket.DataObject as caAlertData;
                 
                 if (_alert != null && (String.IsNullOrEmpty(_alert.aSeqNo) || _alert.aSeqNo.Equals("123")))
                 {
@@ -432,7 +432,7 @@ namespace VelriRex.Messaging
         {
             if (dataPumpType == -1)
             {
-                VelriRex.Settings.VelriRexSettings caSettings = new VelriRex.Settings.VelriRexSettings();
+                CardAccess.Settings.CardAccessSettings caSettings = new CardAccess.Settings.CardAccessSettings();
                 caSettings.LoadEsfFile();
                 dataPumpType = caSettings.DataPumpType;
             }
@@ -672,7 +672,7 @@ namespace VelriRex.Messaging
                 {
                     if (caSettings == null)
                     {
-                        caSettings = new VelriRex.Settings.VelriRexSettings();
+                        caSettings = new CardAccess.Settings.CardAccessSettings();
                         caSettings.LoadEsfFile();
                     }
 
@@ -698,7 +698,7 @@ namespace VelriRex.Messaging
             return result;
         }
 
-        private static VelriRex.Settings.VelriRexSettings caSettings = null;
+        private static CardAccess.Settings.CardAccessSettings caSettings = null;
         private static bool dBReady = true;
         #region Private Methods
 
@@ -726,7 +726,7 @@ namespace VelriRex.Messaging
             {
                 try
                 {
-                    string remotingURL = string.Format("tcp://{0}:{1}/VelriRex/Mbl", caSettings.BusinessServerHost, caSettings.BusinessServerPort);
+                    string remotingURL = string.Format("tcp://{0}:{1}/CardAccess/Mbl", caSettings.BusinessServerHost, caSettings.BusinessServerPort);
                     _mbl = (IMainBusinessLayer)Activator.GetObject(typeof(IMainBusinessLayer), remotingURL);
                     if (_mbl != null)
                     {

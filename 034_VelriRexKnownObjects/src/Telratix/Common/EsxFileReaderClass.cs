@@ -93,6 +93,11 @@ namespace Telratix.Common
         }
 
 
+        /// <summary>
+        /// True when the wireless locks run as the service rather than the socket server window.
+        /// </summary>
+        public bool WirelessService { get; set; }
+
         private string Settings_FilePath;
         /// <summary>
         /// Get or Set the CardAccess .esx File path,ie..."C:\ProgramData\Telratix Security Technologies\CardAccess" 
@@ -193,6 +198,9 @@ namespace Telratix.Common
 
                             case "astahost":
                                 AstaHost = el.InnerText;
+                                break;
+                            case "wirelessservice":
+                                WirelessService = Convert.ToBoolean(el.InnerText);
                                 break;
 
                         }

@@ -297,26 +297,26 @@ namespace Telratix.Common
             return retVal;
         }
 
-        public static int NullableShortToInt(object val)
+        public static int NullableShortToInt(this object val)
         {
             return ((!DBNull.Value.Equals(val)) ? (int)val : 0);
         }
 
-        public static int NullableIntToInt(object val)
+        public static int NullableIntToInt(this object val)
         {
             return ((!DBNull.Value.Equals(val)) ? Convert.ToInt32(val) : 0);
         }
-        public static long NullableLongToLong(object val)
+        public static long NullableLongToLong(this object val)
         {
             return ((!DBNull.Value.Equals(val)) ? Convert.ToInt64(val) : 0);
         }
 
-        public static bool NullableBitToBit(object val)
+        public static bool NullableBitToBit(this object val)
         {
             return ((!DBNull.Value.Equals(val)) ? Convert.ToBoolean(val) : false);
         }
 
-        public static bool NullableIntToBit(object val, int tstVal)
+        public static bool NullableIntToBit(this object val, int tstVal)
         {
             int tmpVal = ((!DBNull.Value.Equals(val)) ? (int)val : 0);
             return ((tmpVal & tstVal) != 0);
