@@ -8,7 +8,7 @@ using Telratix.Common;
 
 namespace VelriRex.BL.ServerDataHandler
 {
-    public class ServerDatabaseHandler : BaseDatabaseHandler
+    public partial class ServerDatabaseHandler : BaseDatabaseHandler
     {
         #region Alert BL Methods
 

@@ -676,7 +676,7 @@ namespace VelriRex.Database
                 var file = new FileInfo(FilePathName);
                 scriptreadtoexecute = file.OpenText().ReadToEnd();
 
-                var myServer = new Microsoft.SqlServer.Management.Smo.Server(new ServerConnection(myConnection)); 
+                var myServer = new Microsoft.SqlServer.Management.Smo.Server(new ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(connString))); 
 
                 myServer.ConnectionContext.ExecuteNonQuery(scriptreadtoexecute);
                 myConnection.Close();

@@ -572,11 +572,11 @@ namespace VelriRex.Database
         {
             int dbversion = -1;
             DBType = -1;
-            SqlConnection sqlConnection = null;
+            Microsoft.Data.SqlClient.SqlConnection sqlConnection = null;
             ServerConnection connection = null;
-            SqlCommand myCommand = null;
+            Microsoft.Data.SqlClient.SqlCommand myCommand = null;
 
-            myCommand = new SqlCommand();
+            myCommand = new Microsoft.Data.SqlClient.SqlCommand();
             try
             {
                 if (!string.IsNullOrEmpty(UID) && !string.IsNullOrEmpty(PWD))
@@ -608,8 +608,8 @@ namespace VelriRex.Database
                         myCommand.Connection = sqlConnection;
                         myCommand.CommandType = CommandType.StoredProcedure;
                         myCommand.CommandText = "[ca_sp_DatabaseVersion]";
-                        SqlParameter dbTypeParam = null;
-                        SqlParameter dbversionParam = myCommand.Parameters.Add("@caDBVersion", SqlDbType.Int);
+                        Microsoft.Data.SqlClient.SqlParameter dbTypeParam = null;
+                        Microsoft.Data.SqlClient.SqlParameter dbversionParam = myCommand.Parameters.Add("@caDBVersion", SqlDbType.Int);
                         dbversionParam.Direction = ParameterDirection.InputOutput;
                         // InputOutput parameters are also sent as input, so each needs a value
                         // before execution.

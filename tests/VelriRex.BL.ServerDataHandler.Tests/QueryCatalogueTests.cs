@@ -1,0 +1,43 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using CardAccess.Settings;
+using VelriRex.KnownObjects;
+using Xunit;
+
+namespace VelriRex.BL.ServerDataHandler.Tests
+{
+    public class QueryCatalogueTests
+    {
+        // The data handler's methods that take the name of a catalogue query as their first argument.
+        private static readonly Regex NamedQueryCall = new Regex(
+            @"\b(GetDBQuery|GetDBQueryEx|GetDBQueryReader|GetQueryString|GetQueryStringDBNeutral|DBExecCommand|DBExecCommandInTranaction|" +
+            @"ComDBExecCommand|GetComDBQuery|GetLiveEventDBQuery|GetDataForUpdateComDB|GetLiveEventDataForUpdateComDB|GetWhereResultSet)\s*\(\s*""(\w+)""");
+
+        private static string OutputDir => System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+
+        [Fact]
+        public void EveryQueryNameTheCodeAsksForIsInTheShippedCatalogue()
+        {
+            var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
+            string root = OutputDir;
+            while (!Directory.Exists(Path.Combine(root, "011_VelriRexBLServerDataHandler")))
+                root = Path.GetDirectoryName(root);
+
+            var names = Directory.GetDirectories(root, "0*")
+                .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
+                .SelectMany(file => NamedQueryCall.Matches(File.ReadAllText(file)).Cast<Match>().Select(m => m.Groups[2].Value))
+                .Distinct().ToList();
+
+            var missing = names.Where(name =>
+            {
+                string error = null;
+                bool partitioned = false;
+                return string.IsNullOrEmpty(reader.GetQueryStringDBNeutral(name, ref error, ref partitioned, DatabaseTechnology.SQLServer));
+            }).ToList();
+
+            Assert.True(names.Count > 300, "query names found in the code: " + names.Count);
+            Assert.Empty(missing);
+        }
+    }
+}
