@@ -7,17 +7,16 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public enum GroupBoxBorderStyle { Default, None, Etched, HeaderLine, RectangularSolid, RectangularInset, Rounded, RoundedSoftened, Rounded1, HeaderSolid }
+    public enum GroupBoxBorderStyle { Default, None, Etched, HeaderLine, RectangularSolid, RoundedSoftened, Rounded1 }
     public enum GroupBoxCaptionAlignment { Default, Near, Center, Far, Left, Justified }
     public enum GroupBoxExpansionIndicator { Default, None, Near, Far, Top }
-    public enum GroupBoxViewStyle { Default, Office, Office2003, Office2007, XP, VisualStudio2005 }
-    public enum GroupBoxHeaderPosition { Default, TopInsideBorder, TopOnBorder, LeftInsideBorder, LeftOnBorder }
+    public enum GroupBoxViewStyle { Default, Office2007, VisualStudio2005 }
+    public enum GroupBoxHeaderPosition { Default }
 
     public class UltraLabel : Label
     {
         private Appearance appearance = new Appearance();
         public Appearance Appearance { get { return appearance; } set { appearance = value ?? new Appearance(); Show(); } }
-        public Appearance HotTrackAppearance { get; set; }
         public UIElementBorderStyle BorderStyleOuter { get; set; }
         public UIElementBorderStyle BorderStyleInner { get; set; }
         public bool WrapText { get; set; } = true;
@@ -41,8 +40,6 @@ namespace Infragistics.Win.Misc
     {
         private Appearance appearance = new Appearance();
         public Appearance Appearance { get { return appearance; } set { appearance = value ?? new Appearance(); Apply(); } }
-        public Appearance HotTrackAppearance { get; set; }
-        public Appearance PressedAppearance { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }
         public bool ShowFocusRect { get; set; } = true;
         public bool ShowOutline { get; set; } = true;
@@ -70,12 +67,9 @@ namespace Infragistics.Win.Misc
         public Appearance HeaderAppearance { get; set; }
         public Appearance ContentAreaAppearance { get; set; }
         public GroupBoxBorderStyle BorderStyle { get; set; }
-        public UIElementBorderStyle HeaderBorderStyle { get; set; }
         public GroupBoxCaptionAlignment CaptionAlignment { get; set; }
-        public GroupBoxHeaderPosition HeaderPosition { get; set; }
         public GroupBoxViewStyle ViewStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool SupportThemes { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
@@ -89,19 +83,15 @@ namespace Infragistics.Win.Misc
     public class UltraExpandableGroupBox : UltraGroupBox
     {
         private bool expanded = true; private Size expandedSize;
-        public event EventHandler ExpandedStateChanged;
-        public event CancelEventHandler ExpandedStateChanging;
         public bool Expanded
         {
             get { return expanded; }
             set
             {
                 if (expanded == value) return;
-                var e = new CancelEventArgs(); ExpandedStateChanging?.Invoke(this, e); if (e.Cancel) return;
                 expanded = value;
                 if (!value) { expandedSize = Size; Height = Font.Height + 8; } else if (!expandedSize.IsEmpty) Size = expandedSize;
                 foreach (Control c in Controls) c.Visible = value;
-                ExpandedStateChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         public Size ExpandedSize { get { return expanded ? Size : expandedSize; } set { expandedSize = value; if (expanded) Size = value; } }
@@ -130,13 +120,12 @@ namespace Infragistics.Win.Misc
         public UltraDesktopAlert() { }
         public UltraDesktopAlert(IContainer container) { container?.Add(this); }
         public event DesktopAlertClosedHandler DesktopAlertClosed;
-        public int AutoCloseDelay { get; set; } = 5000;
         public void Show(string caption, string text)
         {
             var f = new Form { Text = caption, FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Size = new Size(300, 120) };
             f.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, Padding = new Padding(8) });
             var wa = Screen.PrimaryScreen.WorkingArea; f.Location = new Point(wa.Right - f.Width, wa.Bottom - f.Height);
-            var t = new Timer { Interval = Math.Max(1, AutoCloseDelay) };
+            var t = new Timer { Interval = 5000 };
             t.Tick += (s, e) => { t.Dispose(); f.Close(); };
             f.FormClosed += (s, e) => DesktopAlertClosed?.Invoke(this, new DesktopAlertClosedEventArgs());
             f.Show(); t.Start();

@@ -13,26 +13,26 @@ namespace Infragistics.Win
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
     public enum AutoCompleteMode { Default, None, Append, Suggest, SuggestAppend }
     public enum AutoSuggestFilterMode { Default, StartsWith, Contains }
-    public enum ButtonDisplayStyle { Always, OnMouseEnter, OnFocus, OnMouseEnterOrFocus, Never }
+    public enum ButtonDisplayStyle { Always, OnMouseEnter, OnFocus, Never }
     public enum CheckStyle { Default, Standard, CheckBox }
     public enum DropDownListAlignment { Default, Left, Right }
     public enum DropDownStyle { Default, DropDown, DropDownList }
     public enum EditCheckStyle { Default, CheckBox, Button }
     public enum EditorWithComboValueSource { SelectedItem, CheckedItems }
-    public enum EmbeddableElementDisplayStyle { Default, Standard, Office, Office2007 }
+    public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
     public enum GradientAlignment { Default, Element, Client, Container, Form }
-    public enum GradientStyle { Default, None, Vertical, Horizontal, ForwardDiagonal, BackwardDiagonal, Elliptical, Rectangular, Circular }
+    public enum GradientStyle { Default, None, Vertical, Horizontal, ForwardDiagonal }
     public enum HAlign { Default, Left, Center, Right }
     public enum VAlign { Default, Top, Middle, Bottom }
     public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed, WindowsVista }
     public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
-    public enum ScaleImage { Default, Never, Always, OnlyWhenNeeded }
-    public enum TextPlacement { Default, Left, Right, Far, Near, RightOfImage, BelowImage }
-    public enum TextRenderingMode { Default, GDI, GDIPlus }
-    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Dashed, Inset, InsetSoft, Raised, RaisedSoft, Etched, Rounded, Rounded1, Rounded3, Rounded4, TwoColor, WindowsVista }
-    public enum UIElementButtonStyle { Default, Button, Button3D, ButtonSoft, Flat, FlatBorderless, Borderless, Office, OfficeXPButton, PopupBorderless, WindowsVista, WindowsVistaButton, Office2007RibbonButton }
-    public enum ValueListDisplayStyle { Default, DisplayText, Picture, DisplayTextAndPicture }
+    public enum ScaleImage { Default, Never, Always }
+    public enum TextPlacement { Default, Left, Right, Far, Near, RightOfImage }
+    public enum TextRenderingMode { Default, GDIPlus }
+    public enum TextTrimming { Default, None, Word, EllipsisCharacter }
+    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Inset, InsetSoft, Raised, RaisedSoft, Etched, Rounded1, Rounded3, WindowsVista }
+    public enum UIElementButtonStyle { Default, Button, Button3D, ButtonSoft, Flat, FlatBorderless, Borderless, OfficeXPButton, PopupBorderless, WindowsVista, WindowsVistaButton, Office2007RibbonButton }
+    public enum ValueListDisplayStyle { Default, DisplayText, Picture }
     public enum ValueListSortStyle { None, Ascending, Descending }
 
     public class ImageBackgroundStretchMargins
@@ -46,10 +46,7 @@ namespace Infragistics.Win
         public string Name { get; set; }
         public float SizeInPoints { get; set; }
         public string BoldAsString { get; set; }
-        public string ItalicAsString { get; set; }
-        public string UnderlineAsString { get; set; }
         public DefaultableBoolean Bold { get { return BoldAsString == "True" ? DefaultableBoolean.True : BoldAsString == "False" ? DefaultableBoolean.False : DefaultableBoolean.Default; } set { BoldAsString = value == DefaultableBoolean.Default ? null : value.ToString(); } }
-        public DefaultableBoolean Underline { get { return UnderlineAsString == "True" ? DefaultableBoolean.True : DefaultableBoolean.Default; } set { UnderlineAsString = value == DefaultableBoolean.Default ? null : value.ToString(); } }
         // The font this data gives over a base font (null when nothing is set).
         internal Font Apply(Font f)
         {
@@ -65,10 +62,10 @@ namespace Infragistics.Win
     {
         public Appearance() { }
         public Appearance(string key) { Key = key; }
+        public Appearance(int id) { }
         public string Key { get; set; }
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
-        public Color BackColorDisabled { get; set; }
         public Color ForeColor { get; set; }
         public Color ForeColorDisabled { get; set; }
         public Color BorderColor { get; set; }
@@ -76,7 +73,6 @@ namespace Infragistics.Win
         public Alpha BorderAlpha { get; set; }
         public Alpha ThemedElementAlpha { get; set; }
         public Alpha ImageBackgroundAlpha { get; set; }
-        public Alpha ImageAlpha { get; set; }
         public short AlphaLevel { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public GradientAlignment BackGradientAlignment { get; set; }
@@ -225,7 +221,7 @@ namespace Infragistics.Win
             foreach (var i in ValueListItems) if (Equals(i.DataValue, value) || (i.DataValue != null && value != null && i.DataValue.ToString() == value.ToString())) return i;
             return null;
         }
-        public ValueListItem FindByDisplayText(string text)
+        internal ValueListItem FindByDisplayText(string text)
         {
             foreach (var i in ValueListItems) if (i.DisplayText == text) return i;
             return null;
@@ -243,6 +239,8 @@ namespace Infragistics.Shared.Serialization
 namespace Infragistics.Shared
 {
     public delegate void SubObjectPropChangeEventHandler(PropChangeInfo propChange);
+    // An item of a collection that is found by its Key.
+    public class KeyedSubObjectBase { public string Key { get; set; } }
     public class PropChangeInfo
     {
         public PropChangeInfo(object source) { Source = source; }

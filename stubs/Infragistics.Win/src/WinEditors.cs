@@ -14,14 +14,11 @@ namespace Infragistics.Win
     public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
     public class BeforeExitEditModeEventArgs : CancelEventArgs
     {
-        public BeforeExitEditModeEventArgs(bool forceExit, bool cancellingEditOperation) { ForceExit = forceExit; CancellingEditOperation = cancellingEditOperation; }
-        public bool ForceExit { get; }
-        public bool CancellingEditOperation { get; }
+        public BeforeExitEditModeEventArgs(bool forceExit, bool cancellingEditOperation) { }
     }
     public class ValidateCheckStateEventArgs : CancelEventArgs
     {
-        public ValidateCheckStateEventArgs(CheckState current, CheckState newState) { CurrentCheckState = current; NewCheckState = newState; }
-        public CheckState CurrentCheckState { get; }
+        public ValidateCheckStateEventArgs(CheckState newState) { NewCheckState = newState; }
         public CheckState NewCheckState { get; set; }
     }
     public class PropertyChangedEventArgs : EventArgs
@@ -35,7 +32,6 @@ namespace Infragistics.Win
         public EditorWithComboValueSource EditorValueSource { get; set; }
         public string ListSeparator { get; set; } = ", ";
         public string CheckStateMember { get; set; }
-        public DefaultableBoolean ItemCheckArea { get; set; }
     }
 }
 
@@ -49,26 +45,6 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public enum NumericType { Integer, Double, Decimal }
     public enum UltraComboStyle { Default }
-
-    public class EditorButtonEventArgs : EventArgs
-    {
-        public EditorButtonEventArgs(EditorButton button, object context) { Button = button; Context = context; }
-        public EditorButton Button { get; }
-        public object Context { get; }
-    }
-    public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
-    public class EditorButton
-    {
-        public EditorButton() { }
-        public EditorButton(string key) { Key = key; }
-        public string Key { get; set; }
-        public string Text { get; set; }
-        public Appearance Appearance { get; set; } = new Appearance();
-        public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
-        public int Width { get; set; }
-    }
 
     // The editors' shared text box behaviour: Value is the text, NullText shows while it is empty.
     public class TextEditorControlBase : TextBox, ISupportInitialize
@@ -89,10 +65,6 @@ namespace Infragistics.Win.UltraWinEditors
         public EmbeddableEditorBase Editor { get { return editor ?? (editor = new EmbeddableEditorBase(this)); } }
         private EmbeddableEditorBase editor;
         public ScrollBars Scrollbars { get { return ScrollBars; } set { ScrollBars = value; } }
-        public List<EditorButton> ButtonsRight { get; } = new List<EditorButton>();
-        public List<EditorButton> ButtonsLeft { get; } = new List<EditorButton>();
-        public event EditorButtonEventHandler EditorButtonClick;
-        protected void OnEditorButtonClick(EditorButton b) { EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(b, null)); }
         public void BeginInit() { }
         public void EndInit() { appearance.ApplyTo(this); }
     }
@@ -116,8 +88,21 @@ namespace Infragistics.Win.UltraWinEditors
         public bool LimitToList { get; set; }
         public bool ShowOverflowIndicator { get; set; }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
-        public event EventHandler AfterCloseUp;
-        public event CancelEventHandler BeforeEnterEditMode;
+        public event EventHandler AfterCloseUp, AfterDropDown;
+        public event CancelEventHandler BeforeEnterEditMode, BeforeDropDown;
+        private bool reopening;
+        // BeforeDropDown may cancel the list: it is closed at once and opened again when not cancelled.
+        protected override void OnDropDown(EventArgs e)
+        {
+            if (BeforeDropDown != null && !reopening)
+            {
+                DroppedDown = false;
+                BeginInvoke((MethodInvoker)(() => { var a = new CancelEventArgs(); BeforeDropDown(this, a); if (!a.Cancel) { reopening = true; DroppedDown = true; reopening = false; } }));
+                return;
+            }
+            base.OnDropDown(e);
+            AfterDropDown?.Invoke(this, e);
+        }
         protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); AfterCloseUp?.Invoke(this, e); }
         protected override void OnEnter(EventArgs e) { BeforeEnterEditMode?.Invoke(this, new CancelEventArgs()); base.OnEnter(e); }
         public void Clear() { valueList.ValueListItems.Clear(); Text = ""; }
@@ -202,8 +187,6 @@ namespace Infragistics.Win.UltraWinEditors
                 else { SelectedIndex = -1; if (base.DropDownStyle == ComboBoxStyle.DropDown) Text = value == null || value == DBNull.Value ? "" : value.ToString(); }
             }
         }
-        public bool IsItemInList() { return SelectedItem != null || valueList.FindByDisplayText(Text) != null; }
-        public bool IsItemInList(string text) { return valueList.FindByDisplayText(text) != null; }
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             if (CheckedListSettings.CheckBoxStyle == CheckStyle.CheckBox && SelectedItem != null && !filling)
@@ -262,7 +245,6 @@ namespace Infragistics.Win.UltraWinEditors
         public string FormatString { get; set; }
         public ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public int SpinIncrement { get { return (int)Increment; } set { Increment = value; } }
-        public bool SpinWrap { get; set; }
         public char PromptChar { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public bool UseAppStyling { get; set; }
@@ -345,12 +327,10 @@ namespace Infragistics.Win.UltraWinEditors
         public Color ImageTransparentColor { get; set; }
         private Appearance appearance = new Appearance();
         public Appearance Appearance { get { return appearance; } set { appearance = value ?? new Appearance(); appearance.ApplyTo(this); } }
-        public Appearance CheckedAppearance { get; set; }
         public EditCheckStyle Style { get { return style; } set { style = value; Appearance2 = value == EditCheckStyle.Button ? System.Windows.Forms.Appearance.Button : System.Windows.Forms.Appearance.Normal; } }
         private EditCheckStyle style;
         private System.Windows.Forms.Appearance Appearance2 { set { base.Appearance = value; } }
         public UIElementButtonStyle ButtonStyle { get; set; }
-        public GlyphStyle GlyphStyle { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
@@ -361,7 +341,7 @@ namespace Infragistics.Win.UltraWinEditors
             if (ValidateCheckState != null)
             {
                 var next = CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
-                var a = new ValidateCheckStateEventArgs(CheckState, next);
+                var a = new ValidateCheckStateEventArgs(next);
                 ValidateCheckState(this, a);
                 if (a.Cancel) return;
             }
@@ -371,7 +351,6 @@ namespace Infragistics.Win.UltraWinEditors
         public void BeginInit() { }
         public void EndInit() { appearance.ApplyTo(this); }
     }
-    public enum GlyphStyle { Default }
 
     // Radio buttons made from Items; Value is the checked item's DataValue.
     public class UltraOptionSet : Panel, ISupportInitialize

@@ -14,29 +14,29 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
-    public enum AllowAddNew { Default, No, Yes, TemplateOnBottom, TemplateOnTop, FixedAddRowOnTop, FixedAddRowOnBottom }
-    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum AllowColSizing { Default, None, Free, Synchronized }
-    public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum AllowGroupMoving { Default, NotAllowed, WithinBand }
-    public enum AllowGroupSwapping { Default, NotAllowed, WithinBand }
-    public enum AllowRowSummaries { Default, False, True, BasedOnDataType, SingleSummary }
+    public enum AllowAddNew { Default, No, Yes }
+    public enum AllowColMoving { Default, NotAllowed }
+    public enum AllowColSizing { Default, None, Free }
+    public enum AllowColSwapping { Default, NotAllowed }
+    public enum AllowGroupMoving { Default, NotAllowed }
+    public enum AllowGroupSwapping { Default, NotAllowed }
+    public enum AllowRowSummaries { Default, False, True }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
-    public enum ButtonDisplayStyle { Default, Always, OnMouseEnter, OnCellActivate, OnRowActivate }
-    public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect, ActivateOnly }
-    public enum CellDisplayStyle { Default, FullEditorDisplay, FormattedText, PlainText }
-    public enum ColumnAutoSizeMode { Default, None, VisibleRows, AllRowsInBand, SiblingRowsOnly }
-    public enum ColumnStyle { Default, Edit, EditButton, CheckBox, DropDown, DropDownList, DropDownValidate, Button, Date, DateTime, Time, Integer, Double, Color, Image, URL, FormattedText }
-    public enum EmptyRowStyle { AlignWithDataRows, ExtendFirstCell, ExtendRowSelector, HideRowSelector, PrefixWithEmptyCell }
-    public enum FilterOperandStyle { Default, None, Edit, Combo, DropDownList, FilterUIProvider }
+    public enum ButtonDisplayStyle { Default, Always, OnMouseEnter, OnCellActivate }
+    public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, ActivateOnly }
+    public enum CellDisplayStyle { Default, FormattedText, PlainText }
+    public enum ColumnAutoSizeMode { Default, None, AllRowsInBand }
+    public enum ColumnStyle { Default, Edit, CheckBox, DropDown, DropDownList, Button, Date, DateTime, Time, Double, Color, Image, URL, FormattedText }
+    public enum EmptyRowStyle { AlignWithDataRows, ExtendFirstCell }
+    public enum FilterOperandStyle { Default, None, Edit, Combo, DropDownList }
     public enum FixedRowIndicator { Default, None, Button }
     public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
     public enum LoadStyle { PreloadRows, LoadOnDemand }
-    public enum RowLayoutStyle { None, ColumnLayout, GroupLayout }
-    public enum RowSelectorHeaderStyle { Default, None, SeparateElement, ExtendFirstColumn, ColumnChooserButton }
-    public enum RowSizing { Default, Fixed, Free, Sychronized, AutoFixed, AutoFree }
+    public enum RowLayoutStyle { None, ColumnLayout }
+    public enum RowSelectorHeaderStyle { Default, None }
+    public enum RowSizing { Default, Fixed, Free }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
-    public enum ScrollStyle { Default, Immediate, Deferred }
+    public enum ScrollStyle { Default, Immediate }
     public enum SelectType { Default, None, Single, Extended, ExtendedAutoDrag, SingleAutoDrag }
     public enum SortComparisonType { Default, CaseSensitive, CaseInsensitive }
     public enum SortIndicator { Default, None, Ascending, Descending, Disabled }
@@ -46,16 +46,17 @@ namespace Infragistics.Win.UltraWinGrid
     public enum UltraComboStyle { DropDown, DropDownList }
     public enum ViewStyle { SingleBand, MultiBand }
     public enum ViewStyleBand { Vertical, Horizontal, OutlookGroupBy }
-    public enum InvalidValueBehavior { Default, RevertValue, RetainValueAndFocus, RevertValueAndRetainFocus }
-    public enum Nullable { Automatic, Null, EmptyString, Nothing, Disallow }
-    public enum UltraGridAction { ExitEditMode, EnterEditMode, NextRow, PrevRow, FirstRowInGrid, LastRowInGrid, NextCell, PrevCell, ActivateCell, CommitRow, DeleteRows, ToggleCheckbox, UndoCell, UndoRow, CloseDropdown }
+    public enum InvalidValueBehavior { Default, RevertValue, RetainValueAndFocus }
+    public enum Nullable { Automatic, Null, Nothing }
+    public enum UltraGridAction { ExitEditMode, EnterEditMode, NextRow, PrevRow, FirstRowInGrid, LastRowInGrid, CommitRow, DeleteRows, UndoCell, UndoRow }
     public enum RefreshRow { RefreshDisplay, ReloadData, FireInitializeRow }
     public enum FilterComparisionOperator { Equals, NotEquals, LessThan, LessThanOrEqualTo, GreaterThan, GreaterThanOrEqualTo, Like, Contains, StartsWith }
     public enum FilterLogicalOperator { And, Or }
-    public enum RowFilterMode { Default, AllRowsInBand, SiblingRowsOnly }
+    public enum RowFilterMode { Default, AllRowsInBand }
     public enum DetailPopulation { Default }
     public enum ProcessMode { Synchronous, Lazy }
-    public enum GridRowType { DataRow, GroupByRow }
+    public enum GridRowType { DataRow }
+    public enum ChildRow { First, Last }
 
     // ---- layout objects: plain settings that the view reads ----
     public class UltraGridOverride
@@ -96,7 +97,6 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean GroupByColumnsHidden { get; set; }
         public DefaultableBoolean SelectedAppearancesEnabled { get; set; }
         public int CellPadding { get; set; }
-        public int DefaultRowHeight { get; set; }
         public Appearance RowAppearance { get; set; } = new Appearance();
         public Appearance RowAlternateAppearance { get; set; } = new Appearance();
         public Appearance CellAppearance { get; set; } = new Appearance();
@@ -144,7 +144,7 @@ namespace Infragistics.Win.UltraWinGrid
         public void Scroll(RowScrollAction action) { var g = grid as UltraGrid; if (g == null || g.RowCount == 0) return; ScrollPosition = action == RowScrollAction.Top ? 0 : action == RowScrollAction.Bottom ? g.RowCount - 1 : ScrollPosition + (action == RowScrollAction.LineDown ? 1 : action == RowScrollAction.LineUp ? -1 : 0); }
     }
     public class ColScrollRegion { public void ScrollCellIntoView(UltraGridCell cell, RowScrollRegion rows) { if (cell != null) rows.ScrollRowIntoView(cell.Row); } }
-    public enum RowScrollAction { LineUp, LineDown, PageUp, PageDown, Top, Bottom }
+    public enum RowScrollAction { LineUp, LineDown, Top, Bottom }
     public class RowScrollRegionsCollection : List<RowScrollRegion> { }
 
     public class UltraGridLayout
@@ -180,7 +180,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Color RowConnectorColor { get; set; }
         public int MaxRowScrollRegions { get; set; }
         public int MaxColScrollRegions { get; set; }
-        public int InterBandSpacing { get; set; }
         public Image FixedRowOnImage { get; set; }
         public Image FixedRowOffImage { get; set; }
         public Image FixedHeaderOnImage { get; set; }
@@ -195,7 +194,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     // ---- bands and columns ----
-    public class BandsCollection : IEnumerable
+    public class BandsCollection : IEnumerable<UltraGridBand>
     {
         private readonly List<UltraGridBand> list = new List<UltraGridBand>();
         internal readonly UltraGridLayout Layout;
@@ -206,7 +205,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Exists(string key) { return list.Exists(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase)); }
         public void Add(UltraGridBand b) { b.Layout = Layout; list.Add(b); }
         internal void Clear() { list.Clear(); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraGridBand> GetEnumerator() { return ((IEnumerable<UltraGridBand>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class ColumnFilter
@@ -259,7 +259,6 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         public ColumnFilter this[UltraGridColumn c] { get { return this[c.Key]; } }
-        public void ClearAllFilters() { foreach (var f in map.Values) f.FilterConditions.Clear(); }
         internal bool Pass(UltraGridRow r)
         {
             foreach (var kv in map)
@@ -281,7 +280,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal PropertyDescriptor ChildProperty;
         public string Key { get; set; }
         public int Index { get { if (Layout == null) return 0; for (int i = 0; i < Layout.Bands.Count; i++) if (Layout.Bands[i] == this) return i; return -1; } }
-        public UltraGridBand ParentBand { get { return Layout != null && ParentIndex >= 0 && ParentIndex < Layout.Bands.Count ? Layout.Bands[ParentIndex] : null; } }
+        internal UltraGridBand ParentBand { get { return Layout != null && ParentIndex >= 0 && ParentIndex < Layout.Bands.Count ? Layout.Bands[ParentIndex] : null; } }
         public ColumnsCollection Columns { get; }
         public ColumnFiltersCollection ColumnFilters { get; }
         public SortedColumnsCollection SortedColumns { get; } = new SortedColumnsCollection();
@@ -308,10 +307,8 @@ namespace Infragistics.Win.UltraWinGrid
                 else foreach (UltraGridChildBand c in r.ChildBands) Walk(c.Rows, found);
             }
         }
-        public void PerformAutoResizeColumns(bool sizeHiddenColumns, PerformAutoSizeType type) { Layout?.Grid.AutoSizeAll(); }
     }
     public class CardSettings { public bool ShowCaption { get; set; } }
-    public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
 
     public class SortedColumnsCollection : List<UltraGridColumn>
     {
@@ -326,7 +323,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Exists(string key) { return this[key] != null; }
     }
 
-    public class ColumnsCollection : IEnumerable
+    public class ColumnsCollection : IEnumerable<UltraGridColumn>
     {
         private readonly List<UltraGridColumn> list = new List<UltraGridColumn>();
         internal readonly UltraGridBand Band;
@@ -348,9 +345,9 @@ namespace Infragistics.Win.UltraWinGrid
         public void Remove(UltraGridColumn c) { list.Remove(c); Band.Layout?.Grid.LayoutChanged(); }
         public void Remove(string key) { var i = IndexOf(key); if (i >= 0) Remove(list[i]); }
         public void Clear() { list.Clear(); Band.Layout?.Grid.LayoutChanged(); }
-        public void ClearUnbound() { list.RemoveAll(c => !c.IsBound); Band.Layout?.Grid.LayoutChanged(); }
         internal List<UltraGridColumn> Ordered { get { return list.OrderBy(c => c.visiblePosition).ToList(); } }
-        public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
+        public IEnumerator<UltraGridColumn> GetEnumerator() { return ((IEnumerable<UltraGridColumn>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class ColumnHeader
@@ -377,7 +374,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int SpanX { get; set; }
         public int SpanY { get; set; }
     }
-    public enum NodeLabelPosition { Default, None, Top, Bottom, Left, Right, LabelOnly }
+    public enum NodeLabelPosition { Default, None, Top, Bottom, Left, Right }
     public class BindingMemberInfo { internal BindingMemberInfo(string f) { BindingField = f; } public string BindingField { get; } }
 
     public class UltraGridColumn
@@ -407,7 +404,6 @@ namespace Infragistics.Win.UltraWinGrid
         public CellDisplayStyle CellDisplayStyle { get; set; }
         public IValueList ValueList { get { return valueList; } set { valueList = value; Changed(); } }
         public string Format { get; set; }
-        public IFormatProvider FormatInfo { get; set; }
         public string MaskInput { get; set; }
         public string NullText { get; set; }
         public Nullable Nullable { get; set; }
@@ -424,17 +420,11 @@ namespace Infragistics.Win.UltraWinGrid
         public FilterOperandStyle FilterOperandStyle { get; set; }
         public Control EditorControl { get { return EditorComponent; } set { EditorComponent = value; } }
         public int MaxLength { get; set; }
-        public object DefaultCellValue { get; set; }
         public object Tag { get; set; }
-        public string ColumnChooserCaption { get; set; }
         public SortComparisonType SortComparisonType { get; set; }
-        public IComparer SortComparer { get; set; }
-        public bool IsBound { get { return Property != null; } }
-        public bool IsVisibleInLayout { get { return !hidden; } }
         public bool Selected { get; set; }
         public Type DataType { get { return Property != null ? Property.PropertyType : dataType ?? typeof(string); } set { dataType = value; } }
         private Type dataType;
-        public PropertyDescriptor PropertyDescriptor { get { return Property; } }
         public BindingMemberInfo BindingMemberInfo { get { return new BindingMemberInfo(Property?.Name ?? Key); } }
         public SortIndicator SortIndicator
         {
@@ -463,7 +453,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (valueList != null) { var t = valueList.GetText(v); if (t != null) return t; }
             if (v == null || v == DBNull.Value) return NullText ?? "";
-            if (!string.IsNullOrEmpty(Format) && v is IFormattable f) return f.ToString(Format, FormatInfo);
+            if (!string.IsNullOrEmpty(Format) && v is IFormattable f) return f.ToString(Format, null);
             return v.ToString();
         }
         public override string ToString() { return Key; }
@@ -539,7 +529,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool IsInEditMode { get { return cell.IsInEditMode; } }
     }
 
-    public class CellsCollection : IEnumerable
+    public class CellsCollection : IEnumerable<UltraGridCell>
     {
         private readonly UltraGridRow row; private readonly Dictionary<UltraGridColumn, UltraGridCell> cells = new Dictionary<UltraGridColumn, UltraGridCell>();
         internal CellsCollection(UltraGridRow r) { row = r; }
@@ -551,7 +541,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Exists(string key) { return row.Band.Columns.Exists(key); }
         public int IndexOf(UltraGridCell c) { return row.Band.Columns.IndexOf(c.Column); }
         public int IndexOf(string key) { return row.Band.Columns.IndexOf(key); }
-        public IEnumerator GetEnumerator() { foreach (UltraGridColumn c in row.Band.Columns) yield return this[c]; }
+        public IEnumerator<UltraGridCell> GetEnumerator() { foreach (UltraGridColumn c in row.Band.Columns) yield return this[c]; }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class UltraGridRow
@@ -562,21 +553,17 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool selected;
         public UltraGridBand Band { get; }
         public object ListObject { get; internal set; }
-        public UltraGridRow ParentRow { get; }
+        internal UltraGridRow ParentRow { get; }
         public CellsCollection Cells { get; }
         public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
         public int ListIndex { get { return Owner?.List == null ? -1 : Owner.List.IndexOf(ListObject); } }
-        public int VisibleIndex { get { return (Grid as UltraGrid)?.ViewIndex(this) ?? -1; } }
         public bool IsDataRow { get { return true; } }
-        public bool IsGroupByRow { get { return false; } }
-        public bool IsAddRow { get { return ListObject is DataRowView v && v.IsNew; } }
-        public bool IsActiveRow { get { return Grid?.ActiveRow == this; } }
-        public bool IsFilteredOut { get { return !Band.ColumnFilters.Pass(this); } }
+        internal bool IsFilteredOut { get { return !Band.ColumnFilters.Pass(this); } }
         public bool DataChanged { get { return ListObject is DataRowView v && v.Row.RowState != DataRowState.Unchanged; } }
         private bool hidden;
         public bool Hidden { get { return hidden; } set { hidden = value; Grid?.Refilter(); } }
         public bool Selected { get { return selected; } set { Grid?.SetSelected(this, value); } }
-        public bool Activated { get { return IsActiveRow; } }
+        public bool Activated { get { return Grid?.ActiveRow == this; } }
         public bool Expanded { get; set; }
         public object Tag { get; set; }
         public string Description { get; set; }
@@ -588,9 +575,7 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance CellAppearance { get; set; }
         public Appearance RowSelectorAppearance { get; set; }
         private ChildBandsCollection childBands;
-        public ChildBandsCollection ChildBands { get { return childBands ?? (childBands = new ChildBandsCollection(this)); } }
-        public bool HasChild() { return ChildBands.Count > 0 && ChildBands.Cast<UltraGridChildBand>().Any(b => b.Rows.Count > 0); }
-        public UltraGridRow GetChild(ChildRow which) { foreach (UltraGridChildBand b in ChildBands) if (b.Rows.Count > 0) return which == ChildRow.Last ? b.Rows[b.Rows.Count - 1] : b.Rows[0]; return null; }
+        internal ChildBandsCollection ChildBands { get { return childBands ?? (childBands = new ChildBandsCollection(this)); } }
         public void Activate() { if (Grid != null) Grid.ActiveRow = this; }
         public object GetCellValue(UltraGridColumn column) { return Cells[column].Value; }
         public bool Delete() { return Delete(true); }
@@ -598,17 +583,17 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Update() { if (ListObject is IEditableObject e) e.EndEdit(); return true; }
         public void CancelUpdate() { if (ListObject is IEditableObject e) e.CancelEdit(); Grid?.RefreshRow(this); }
         public void Refresh() { Grid?.RefreshRow(this); }
+        public void Refresh(RefreshRow how, bool recursive) { Refresh(how); }
         public void Refresh(RefreshRow how) { if (how == UltraWinGrid.RefreshRow.FireInitializeRow) Grid?.FireInitializeRow(this, true); Grid?.RefreshRow(this); }
         public void ExpandAll() { Expanded = true; }
         public void CollapseAll() { Expanded = false; }
     }
-    public enum ChildRow { First, Last }
 
-    public class UltraGridChildBand
+    internal class UltraGridChildBand
     {
         internal UltraGridChildBand(UltraGridRow parent, UltraGridBand band) { Band = band; ParentRow = parent; }
         public UltraGridBand Band { get; }
-        public UltraGridRow ParentRow { get; }
+        internal UltraGridRow ParentRow { get; }
         private RowsCollection rows;
         public RowsCollection Rows
         {
@@ -620,7 +605,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         public string Key { get { return Band.Key; } }
     }
-    public class ChildBandsCollection : IEnumerable
+    internal class ChildBandsCollection : IEnumerable
     {
         private readonly List<UltraGridChildBand> list = new List<UltraGridChildBand>();
         internal ChildBandsCollection(UltraGridRow row)
@@ -641,7 +626,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal IList List; private readonly UltraGridBase grid; private readonly UltraGridRow parent;
         internal RowsCollection(UltraGridBase g, UltraGridBand band, UltraGridRow parent) { grid = g; Band = band; this.parent = parent; }
         public UltraGridBand Band { get; internal set; }
-        public UltraGridRow ParentRow { get { return parent; } }
         public int Count { get { return rows.Count; } }
         public UltraGridRow this[int i] { get { return rows[i]; } }
         public int IndexOf(UltraGridRow r) { return rows.IndexOf(r); }
@@ -649,8 +633,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow[] All { get { return rows.ToArray(); } }
         public UltraGridRow GetRowWithListIndex(int listIndex) { return List == null || listIndex < 0 || listIndex >= List.Count ? null : rows.Find(r => r.ListObject == List[listIndex]); }
         public UltraGridRow[] GetFilteredInNonGroupByRows() { return rows.Where(r => !r.IsFilteredOut).ToArray(); }
-        public UltraGridRow[] GetAllNonGroupByRows() { return rows.ToArray(); }
-        public int VisibleRowCount { get { return rows.Count(r => !r.Hidden && !r.IsFilteredOut); } }
+        public void Refresh(RefreshRow how, bool recursive) { Refresh(how); }
         public void Refresh(RefreshRow how) { if (how == RefreshRow.FireInitializeRow) foreach (var r in rows) grid.FireInitializeRow(r, true); grid.Reload(); }
         public void ExpandAll(bool recursive) { foreach (var r in rows) r.Expanded = true; }
         public void CollapseAll(bool recursive) { foreach (var r in rows) r.Expanded = false; }
@@ -688,7 +671,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
         private static int Compare(object a, object b, UltraGridColumn c)
         {
-            if (c.SortComparer != null) return c.SortComparer.Compare(a, b);
             bool an = a == null || a == DBNull.Value, bn = b == null || b == DBNull.Value;
             if (an || bn) return an == bn ? 0 : an ? -1 : 1;
             if (c.ValueList != null) return string.Compare(c.Display(a), c.Display(b), StringComparison.CurrentCultureIgnoreCase);
@@ -696,8 +678,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (a is IComparable ca && a.GetType() == b.GetType()) return ca.CompareTo(b);
             return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
         }
-        IEnumerator<UltraGridRow> IEnumerable<UltraGridRow>.GetEnumerator() { return ((IEnumerable<UltraGridRow>)rows.ToArray()).GetEnumerator(); }
-        public IEnumerator GetEnumerator() { return rows.ToArray().GetEnumerator(); }
+        public IEnumerator<UltraGridRow> GetEnumerator() { return ((IEnumerable<UltraGridRow>)rows.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class SelectedRowsCollection : IEnumerable<UltraGridRow>
@@ -729,14 +711,11 @@ namespace Infragistics.Win.UltraWinGrid
     // ---- events ----
     public class InitializeLayoutEventArgs : EventArgs { internal InitializeLayoutEventArgs(UltraGridLayout l) { Layout = l; } public UltraGridLayout Layout { get; } }
     public class InitializeRowEventArgs : EventArgs { internal InitializeRowEventArgs(UltraGridRow r, bool re) { Row = r; ReInitialize = re; } public UltraGridRow Row { get; } public bool ReInitialize { get; } }
-    public class RowEventArgs : EventArgs { public RowEventArgs(UltraGridRow r) { Row = r; } public UltraGridRow Row { get; } }
-    public class CancelableRowEventArgs : CancelEventArgs { public CancelableRowEventArgs(UltraGridRow r) { Row = r; } public UltraGridRow Row { get; } }
     public class DoubleClickRowEventArgs : EventArgs { public DoubleClickRowEventArgs(UltraGridRow r) { Row = r; } public UltraGridRow Row { get; } public RowArea RowArea { get; internal set; } }
     public enum RowArea { Cells, RowSelectorArea, Other }
     public class CellEventArgs : EventArgs { public CellEventArgs(UltraGridCell c) { Cell = c; } public UltraGridCell Cell { get; } }
     public class CancelableCellEventArgs : CancelEventArgs { public CancelableCellEventArgs(UltraGridCell c) { Cell = c; } public UltraGridCell Cell { get; } }
     public class ClickCellEventArgs : CellEventArgs { public ClickCellEventArgs(UltraGridCell c) : base(c) { } }
-    public class BeforeCellUpdateEventArgs : CancelableCellEventArgs { public BeforeCellUpdateEventArgs(UltraGridCell c, object newValue) : base(c) { NewValue = newValue; } public object NewValue { get; } }
     public class AfterSelectChangeEventArgs : EventArgs { public AfterSelectChangeEventArgs(Type t) { Type = t; } public Type Type { get; } }
     public class BeforeSelectChangeEventArgs : CancelEventArgs { public BeforeSelectChangeEventArgs(Type t, Selected s) { Type = t; NewSelections = s; } public Type Type { get; } public Selected NewSelections { get; } }
     public class BeforeSortChangeEventArgs : CancelEventArgs { public BeforeSortChangeEventArgs(UltraGridBand b, SortedColumnsCollection s) { Band = b; SortedColumns = s; } public UltraGridBand Band { get; } public SortedColumnsCollection SortedColumns { get; } public bool ProcessMode { get; set; } }
@@ -744,25 +723,21 @@ namespace Infragistics.Win.UltraWinGrid
     public class BeforeRowsDeletedEventArgs : CancelEventArgs { public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool prompt) { Rows = rows; DisplayPromptMsg = prompt; } public UltraGridRow[] Rows { get; } public bool DisplayPromptMsg { get; set; } }
     public class RowScrollRegionEventArgs : EventArgs { public RowScrollRegionEventArgs(RowScrollRegion r) { RowScrollRegion = r; } public RowScrollRegion RowScrollRegion { get; } }
     public class AfterColPosChangedEventArgs : EventArgs { public AfterColPosChangedEventArgs(ColumnHeader[] h) { ColumnHeaders = h; } public ColumnHeader[] ColumnHeaders { get; } public PosChanged PosChanged { get; internal set; } }
-    public enum PosChanged { Moved, Swapped, Sized, HiddenStateChanged }
+    public enum PosChanged { Moved }
     public class CellDataErrorEventArgs : EventArgs { public bool RaiseErrorEvent { get; set; } = true; public bool RestoreOriginalValue { get; set; } = true; public bool StayInEditMode { get; set; } public bool ForceExit { get; } }
     public class ErrorEventArgs : EventArgs { public ErrorEventArgs(Exception ex) { Exception = ex; ErrorText = ex?.Message; } public Exception Exception { get; } public string ErrorText { get; set; } public bool Cancel { get; set; } }
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
     public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
-    public delegate void CancelableRowEventHandler(object sender, CancelableRowEventArgs e);
     public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
     public delegate void CellEventHandler(object sender, CellEventArgs e);
     public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
-    public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
     public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
     public delegate void BeforeSelectChangeEventHandler(object sender, BeforeSelectChangeEventArgs e);
     public delegate void BeforeSortChangeEventHandler(object sender, BeforeSortChangeEventArgs e);
     public delegate void BandEventHandler(object sender, BandEventArgs e);
     public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
     public delegate void RowScrollRegionEventHandler(object sender, RowScrollRegionEventArgs e);
-    public delegate void AfterColPosChangedEventHandler(object sender, AfterColPosChangedEventArgs e);
     public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);
     public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
 

@@ -29,8 +29,6 @@ namespace Infragistics.Win.UltraWinGrid
         public new RowsCollection Rows { get { return rows; } }
         public Selected Selected { get; }
         public RowScrollRegion ActiveRowScrollRegion { get { return DisplayLayout.RowScrollRegions[0]; } }
-        public bool SyncWithCurrencyManager { get; set; }
-        public UpdateMode UpdateMode { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
@@ -41,28 +39,22 @@ namespace Infragistics.Win.UltraWinGrid
         public event InitializeRowEventHandler InitializeRow;
         public event DoubleClickRowEventHandler DoubleClickRow;
         public event ClickCellEventHandler ClickCell;
-        public event CellEventHandler ClickCellButton, CellChange, CellListSelect, AfterCellUpdate;
+        public event CellEventHandler CellChange, CellListSelect, AfterCellUpdate;
         public event EventHandler AfterCellActivate;
         public event CancelEventHandler SelectionDrag;
-        public event BeforeCellUpdateEventHandler BeforeCellUpdate;
-        public event CancelableCellEventHandler BeforeCellActivate;
         public event EventHandler AfterRowActivate, AfterRowsDeleted, AfterExitEditMode, AfterEnterEditMode;
-        public event CancelableRowEventHandler BeforeRowActivate;
-        public event RowEventHandler AfterRowUpdate;
         public event AfterSelectChangeEventHandler AfterSelectChange;
         public event BeforeSelectChangeEventHandler BeforeSelectChange;
         public event BeforeSortChangeEventHandler BeforeSortChange;
         public event BandEventHandler AfterSortChange;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event RowScrollRegionEventHandler AfterRowRegionScroll;
-        public event AfterColPosChangedEventHandler AfterColPosChanged;
         public event CellDataErrorEventHandler CellDataError;
         public event ErrorEventHandler Error;
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         public event CancelEventHandler BeforeEnterEditMode;
 
-        public void SetDataBinding(object dataSource, string dataMember) { SetDataBinding(dataSource, dataMember, false); }
-        public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns)
+        private void SetDataBinding(object dataSource, string dataMember)
         {
             if (IsCurrentCellInEditMode) CancelEdit();
             Selected.Rows.list.Clear(); activeRow = null; activeCell = null;
@@ -75,6 +67,8 @@ namespace Infragistics.Win.UltraWinGrid
         private int updates;
         public void BeginUpdate() { if (updates++ == 0) SuspendLayout(); }
         public void EndUpdate() { if (updates > 0 && --updates == 0) { ResumeLayout(); Sync(); } }
+        // The first or last row as shown (sorted, filtered).
+        public UltraGridRow GetRow(ChildRow which) { var v = rows.rows.Where(r => !r.Hidden && !r.IsFilteredOut).ToList(); return v.Count == 0 ? null : which == ChildRow.Last ? v[v.Count - 1] : v[0]; }
         public bool DeleteSelectedRows(bool displayPrompt) { return ((UltraGridBase)this).DeleteRows(Selected.Rows.All, displayPrompt); }
         // Dragging from selected rows: SelectionDrag may cancel, else the rows are the drag data.
         protected override void OnMouseMove(MouseEventArgs e)
@@ -256,6 +250,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         private bool shown;
         protected override void OnEnter(EventArgs e) { syncing = true; try { base.OnEnter(e); } finally { syncing = false; } ApplySelection(); }
+        protected override void OnBindingContextChanged(EventArgs e) { syncing = true; try { base.OnBindingContextChanged(e); } finally { syncing = false; } if (IsHandleCreated) ApplySelection(); }
         protected override void OnVisibleChanged(EventArgs e) { syncing = true; try { base.OnVisibleChanged(e); } finally { syncing = false; } if (Visible && IsHandleCreated) ApplySelection(); }
         protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); if (!shown) { shown = true; BeginInvoke((MethodInvoker)ApplySelection); } }
 
@@ -278,8 +273,6 @@ namespace Infragistics.Win.UltraWinGrid
             object v = e.Value;
             if (cell.Column.ValueList is ValueList vl && v is string s) { var it = vl.FindByDisplayText(s); if (it != null) v = it.DataValue; }
             if (v is string t && t.Length == 0 && cell.Column.DataType != typeof(string)) v = null;
-            var b = new BeforeCellUpdateEventArgs(cell, v); BeforeCellUpdate?.Invoke(this, b);
-            if (b.Cancel) return;
             try { cell.Value = v; }
             catch (Exception ex)
             {
@@ -323,7 +316,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (!IsCurrentCellInEditMode || BeforeExitEditMode == null) return;
             var a = new BeforeExitEditModeEventArgs(false, false); BeforeExitEditMode(this, a); e.Cancel = a.Cancel;
         }
-        protected override void OnCellEndEdit(DataGridViewCellEventArgs e) { base.OnCellEndEdit(e); AfterExitEditMode?.Invoke(this, EventArgs.Empty); var r = RowAt(e.RowIndex); if (r != null) AfterRowUpdate?.Invoke(this, new RowEventArgs(r)); }
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e) { base.OnCellEndEdit(e); AfterExitEditMode?.Invoke(this, EventArgs.Empty); }
         private UltraGridRow RowAt(int i) { return i >= 0 && i < view.Count ? view[i] : null; }
         private UltraGridCell CellAt(int r, int c) { var row = RowAt(r); return row == null || c < 0 || c >= viewCols.Count ? null : row.Cells[viewCols[c]]; }
 
@@ -334,7 +327,6 @@ namespace Infragistics.Win.UltraWinGrid
             var r = RowAt(CurrentCell.RowIndex); var c = CellAt(CurrentCell.RowIndex, CurrentCell.ColumnIndex);
             if (r != activeRow)
             {
-                if (BeforeRowActivate != null && r != null) { var a = new CancelableRowEventArgs(r); BeforeRowActivate(this, a); }
                 activeRow = r; activeCell = c;
                 AfterRowActivate?.Invoke(this, EventArgs.Empty);
             }
@@ -403,7 +395,6 @@ namespace Infragistics.Win.UltraWinGrid
             base.OnCellClick(e);
             var c = CellAt(e.RowIndex, e.ColumnIndex); if (c == null) return;
             ClickCell?.Invoke(this, new ClickCellEventArgs(c));
-            if (Columns[e.ColumnIndex] is DataGridViewButtonColumn || c.Column.Style == ColumnStyle.EditButton) ClickCellButton?.Invoke(this, new CellEventArgs(c));
         }
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
@@ -430,7 +421,7 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnWidthChanged(e);
-            if (!syncing && e.Column.Index < viewCols.Count) { var c = viewCols[e.Column.Index]; syncing = true; c.Width = e.Column.Width; syncing = false; AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs(new[] { c.Header }) { PosChanged = PosChanged.Sized }); }
+            if (!syncing && e.Column.Index < viewCols.Count) { var c = viewCols[e.Column.Index]; syncing = true; c.Width = e.Column.Width; syncing = false; }
         }
         protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)
         {
@@ -440,7 +431,6 @@ namespace Infragistics.Win.UltraWinGrid
             var shown = Columns.Cast<DataGridViewColumn>().OrderBy(x => x.DisplayIndex).Select(x => viewCols[x.Index]).ToList();
             int k = 0; for (int i = 0; i < order.Count; i++) if (!order[i].Hidden && k < shown.Count) order[i] = shown[k++];
             for (int i = 0; i < order.Count; i++) order[i].visiblePosition = i;
-            AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs(new[] { c.Header }) { PosChanged = PosChanged.Moved });
         }
         protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); if (e.ScrollOrientation == ScrollOrientation.VerticalScroll) AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(ActiveRowScrollRegion)); }
         protected override void OnKeyDown(KeyEventArgs e)
@@ -483,10 +473,7 @@ namespace Infragistics.Win.UltraWinGrid
             e.Handled = true;
         }
     }
-    public enum UpdateMode { OnRowChange, OnCellChange, OnUpdate, OnRowChangeOrLostFocus, OnCellChangeOrLostFocus }
 
-    public class RowSelectedEventArgs : EventArgs { public RowSelectedEventArgs(UltraGridRow r) { Row = r; } public UltraGridRow Row { get; } }
-    public delegate void RowSelectedEventHandler(object sender, RowSelectedEventArgs e);
 
     // A combo whose list is the rows of its data source: the text shown is DisplayMember, Value is ValueMember.
     public class UltraCombo : ComboBox, UltraGridBase, ISupportInitialize
@@ -512,13 +499,25 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean UseOsThemes { get; set; }
         public string NullText { get; set; }
         public CheckedListSettings CheckedListSettings { get; } = new CheckedListSettings();
-        public bool AutoSuggest { get; set; }
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
-        public event RowSelectedEventHandler RowSelected;
         public event EventHandler ValueChanged;
         public event EventHandler AfterCloseUp;
-        public void SetDataBinding(object source, string member)
+        public event CancelEventHandler BeforeDropDown;
+        protected virtual void OnAfterCloseUp(EventArgs e) { AfterCloseUp?.Invoke(this, e); }
+        private bool reopening;
+        // BeforeDropDown may cancel the list: it is closed at once and opened again when not cancelled.
+        protected override void OnDropDown(EventArgs e)
+        {
+            if (BeforeDropDown != null && !reopening)
+            {
+                DroppedDown = false;
+                BeginInvoke((MethodInvoker)(() => { var a = new CancelEventArgs(); BeforeDropDown(this, a); if (!a.Cancel) { reopening = true; DroppedDown = true; reopening = false; } }));
+                return;
+            }
+            base.OnDropDown(e);
+        }
+        private void SetDataBinding(object source, string member)
         {
             binder.Bind(source, member);
             InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
@@ -559,15 +558,13 @@ namespace Infragistics.Win.UltraWinGrid
                 SelectedIndex = -1; if (base.DropDownStyle == ComboBoxStyle.DropDown) Text = value == null || value == DBNull.Value ? "" : value.ToString();
             }
         }
-        public bool IsItemInList() { return SelectedRow != null; }
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
             if (filling) return;
-            RowSelected?.Invoke(this, new RowSelectedEventArgs(SelectedRow));
             ValueChanged?.Invoke(this, EventArgs.Empty);
         }
-        protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); AfterCloseUp?.Invoke(this, e); }
+        protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); OnAfterCloseUp(e); }
         void UltraGridBase.LayoutChanged() { }
         void UltraGridBase.Refilter() { Fill(); }
         void UltraGridBase.Resort() { rows.Sort(); Fill(); }

@@ -9,9 +9,9 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinStatusBar
 {
-    public enum ViewStyle { Default, Standard, Office2003, Office2007, VisualStudio2005, Office }
-    public enum PanelStyle { Text, AutoStatusText, Date, Time, Progress, ControlContainer, Button, MDIList, CapsLock, NumLock }
-    public enum PanelSizing { Fixed, Automatic, Spring, Adjustable }
+    public enum ViewStyle { Default, Standard, Office2007, VisualStudio2005 }
+    public enum PanelStyle { Text, Date, Time, Progress, Button }
+    public enum PanelSizing { Fixed, Automatic, Adjustable }
     public class UIElementMargins { public UIElementMargins(int left, int top, int right, int bottom) { } }
 
     public class UltraStatusPanel
@@ -23,7 +23,6 @@ namespace Infragistics.Win.UltraWinStatusBar
         public string Text { get { return Label.Text; } set { Label.Text = value; } }
         public int Width { get { return Label.Width; } set { Label.AutoSize = false; Label.Width = value; } }
         public bool Visible { get { return Label.Visible; } set { Label.Visible = value; } }
-        public PanelSizing SizingMode { get { return sizing; } set { sizing = value; Label.Spring = value == PanelSizing.Spring; Label.AutoSize = value != PanelSizing.Fixed; } }
         private PanelSizing sizing;
         public PanelStyle Style { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
@@ -35,7 +34,7 @@ namespace Infragistics.Win.UltraWinStatusBar
     }
     public class MarqueeInfo { public int Delay { get; set; } }
 
-    public class StatusPanelsCollection : IEnumerable
+    public class StatusPanelsCollection : IEnumerable<UltraStatusPanel>
     {
         private readonly List<UltraStatusPanel> list = new List<UltraStatusPanel>();
         private readonly UltraStatusBar bar;
@@ -48,7 +47,8 @@ namespace Infragistics.Win.UltraWinStatusBar
         public void AddRange(UltraStatusPanel[] panels) { foreach (var p in panels) { list.Add(p); bar.Items.Add(p.Label); } }
         public void Remove(UltraStatusPanel p) { list.Remove(p); bar.Items.Remove(p.Label); }
         public void Clear() { foreach (var p in list) bar.Items.Remove(p.Label); list.Clear(); }
-        public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
+        public IEnumerator<UltraStatusPanel> GetEnumerator() { return ((IEnumerable<UltraStatusPanel>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     // A status strip whose Panels are labels.
@@ -58,7 +58,6 @@ namespace Infragistics.Win.UltraWinStatusBar
         public StatusPanelsCollection Panels { get; }
         public ViewStyle ViewStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance PanelAppearance { get; set; }
         public AppearancesCollection Appearances { get; } = new AppearancesCollection();
         public UIElementBorderStyle BorderStyle { get; set; }
         public UIElementBorderStyle BorderStylePanel { get; set; }
@@ -75,7 +74,6 @@ namespace Infragistics.Win.UltraWinProgressBar
     public class UltraProgressBar : ProgressBar
     {
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance FillAppearance { get; set; }
         public bool UseAppStyling { get; set; }
         public new string Text { get; set; }
         public void IncrementValue(int step) { Value = Math.Max(Minimum, Math.Min(Maximum, Value + step)); }
@@ -84,13 +82,11 @@ namespace Infragistics.Win.UltraWinProgressBar
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
-    public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2010, Office }
+    public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2010 }
     public class ScrollBarLook
     {
         public ScrollBarViewStyle ViewStyle { get; set; }
         public Appearance Appearance { get; set; }
-        public Appearance ThumbAppearance { get; set; }
-        public Appearance TrackAppearance { get; set; }
         public Appearance ButtonAppearance { get; set; }
         public Appearance AppearanceHorizontal { get; set; }
         public Appearance AppearanceVertical { get; set; }
@@ -101,8 +97,8 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
-    public enum EditAsType { UseSpecifiedMask, Text, Integer, Double, Date, Time, DateTime, FixedNonNegativeNumber, NonNegativeNumber }
-    public enum MaskMode { Raw, IncludeLiterals, IncludePromptChars, IncludeBoth, IncludeLiteralsWithPadding }
+    public enum EditAsType { UseSpecifiedMask, Text, Double, Date, Time, DateTime, FixedNonNegativeNumber }
+    public enum MaskMode { Raw, IncludeLiteralsWithPadding }
 
     // A masked text box; InputMask uses # for a digit (turned into the framework's 0 or 9).
     public class UltraMaskedEdit : MaskedTextBox
@@ -110,9 +106,6 @@ namespace Infragistics.Win.UltraWinMaskedEdit
         private string mask;
         public string InputMask { get { return mask; } set { mask = value; Mask = value == null ? "" : value.Replace("#", "9").Replace("{LOC}", ""); } }
         public EditAsType EditAs { get; set; }
-        public MaskMode DataMode { get; set; }
-        public MaskMode DisplayMode { get; set; }
-        public MaskMode ClipMode { get; set; }
         public object Value { get { return Text; } set { Text = value == null ? "" : value.ToString(); } }
         public Appearance Appearance { get; set; } = new Appearance();
         public bool UseAppStyling { get; set; }
@@ -139,17 +132,15 @@ namespace Infragistics.Win.UltraWinToolTip
         public UltraToolTipManager() { }
         public UltraToolTipManager(IContainer container) { container?.Add(this); }
         private readonly Dictionary<Control, UltraToolTipInfo> infos = new Dictionary<Control, UltraToolTipInfo>();
-        public Control ContainingControl { get; set; }
         public void SetUltraToolTip(Control c, UltraToolTipInfo info) { infos[c] = info; tip.ToolTipTitle = info?.ToolTipTitle ?? ""; tip.SetToolTip(c, info == null || info.Enabled == DefaultableBoolean.False ? null : info.ToolTipText); }
-        public UltraToolTipInfo GetUltraToolTip(Control c) { UltraToolTipInfo i; if (!infos.TryGetValue(c, out i)) { i = new UltraToolTipInfo(); infos[c] = i; } return i; }
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 }
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-    public enum GroupStyle { Default, ExplorerBarView, LargeImages, SmallImages }
-    public enum UltraExplorerBarStyle { ExplorerBar, Listbar, OutlookNavigationPane, Toolbox, VisualStudio, VisualStudio2005Toolbox }
+    public enum GroupStyle { Default, ExplorerBarView }
+    public enum UltraExplorerBarStyle { ExplorerBar, VisualStudio, VisualStudio2005Toolbox }
     public class ItemEventArgs : EventArgs { public ItemEventArgs(UltraExplorerBarItem item) { Item = item; } public UltraExplorerBarItem Item { get; } }
     public delegate void ItemClickEventHandler(object sender, ItemEventArgs e);
     public class ItemSettings { public Appearance Appearance { get; set; } = new Appearance(); public AppearanceHolder AppearancesSmall { get; } = new AppearanceHolder(); public GroupStyle Style { get; set; } }
@@ -177,7 +168,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public ExplorerItems Items { get; }
         public ItemSettings Settings { get; } = new ItemSettings();
     }
-    public class ExplorerItems : IEnumerable
+    public class ExplorerItems : IEnumerable<UltraExplorerBarItem>
     {
         private readonly List<UltraExplorerBarItem> list = new List<UltraExplorerBarItem>(); private readonly UltraExplorerBarGroup group;
         internal ExplorerItems(UltraExplorerBarGroup g) { group = g; }
@@ -186,9 +177,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public int Count { get { return list.Count; } }
         public void AddRange(UltraExplorerBarItem[] items) { list.AddRange(items); group.Bar?.Build(); }
         internal IEnumerable<UltraExplorerBarItem> All { get { return list; } }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraExplorerBarItem> GetEnumerator() { return ((IEnumerable<UltraExplorerBarItem>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
-    public class ExplorerGroups : IEnumerable
+    public class ExplorerGroups : IEnumerable<UltraExplorerBarGroup>
     {
         private readonly List<UltraExplorerBarGroup> list = new List<UltraExplorerBarGroup>(); private readonly UltraExplorerBar bar;
         internal ExplorerGroups(UltraExplorerBar b) { bar = b; }
@@ -196,7 +188,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBarGroup this[int i] { get { return list[i]; } }
         public int Count { get { return list.Count; } }
         public void AddRange(UltraExplorerBarGroup[] groups) { list.AddRange(groups); bar.Build(); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraExplorerBarGroup> GetEnumerator() { return ((IEnumerable<UltraExplorerBarGroup>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     // Groups of link items down the side of a form; clicking an item raises ItemClick.
@@ -209,7 +202,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBarStyle Style { get; set; }
         public new UIElementBorderStyle BorderStyle { get; set; }
         public ItemSettings GroupSettings { get; } = new ItemSettings();
-        public ItemSettings ItemSettings { get; } = new ItemSettings();
         public bool UseAppStyling { get; set; }
         public void BeginInit() { initDepth++; }
         public void EndInit() { if (--initDepth <= 0) { initDepth = 0; Build(); } }
@@ -238,7 +230,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 namespace Infragistics.Win.UltraWinDock
 {
-    public enum AnimationSpeed { StandardSpeed, StandardSpeedPlus5, StandardSpeedPlus10, StandardSpeedMinus5 }
+    public enum AnimationSpeed { StandardSpeed, StandardSpeedPlus5 }
     // Docked panes are left where the designer put them: the manager and its areas are plain stand-ins.
     public class UltraDockManager : Component, ISupportInitialize
     {
@@ -259,10 +251,10 @@ namespace Infragistics.Win.UltraWinDock
 
 namespace Infragistics.Win.UltraWinListView
 {
-    public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails }
+    public enum UltraListViewStyle { Details, List }
     public enum AutoFitColumns { None, ResizeAllColumns }
     public enum CheckBoxStyle { None, CheckBox, RadioButton }
-    public enum ColumnAutoSizeMode { None, Header, VisibleItems, AllItems, AllColumnsInViewport }
+    public enum ColumnAutoSizeMode { None, Header, AllColumnsInViewport }
 
     public class UltraListViewSubItemColumn
     {
@@ -282,7 +274,7 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewItem(object value, UltraListViewSubItem[] subItems) { Value = value; SubItems = subItems ?? new UltraListViewSubItem[0]; Item.Tag = this; }
         public object Value { get { return value; } set { this.value = value; Item.Text = value == null ? "" : value.ToString(); } }
         private object value;
-        public UltraListViewSubItem[] SubItems { get; }
+        internal UltraListViewSubItem[] SubItems { get; }
         public string Key { get; set; }
         public object Tag { get; set; }
         public Appearance Appearance { get; set; }
@@ -290,7 +282,7 @@ namespace Infragistics.Win.UltraWinListView
         public bool Checked { get { return Item.Checked; } set { Item.Checked = value; } }
         public string Text { get { return Item.Text; } }
     }
-    public class SubItemColumnsCollection : IEnumerable
+    public class SubItemColumnsCollection : IEnumerable<UltraListViewSubItemColumn>
     {
         private readonly List<UltraListViewSubItemColumn> list = new List<UltraListViewSubItemColumn>(); private readonly UltraListView owner;
         internal SubItemColumnsCollection(UltraListView o) { owner = o; }
@@ -298,9 +290,10 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewSubItemColumn this[int i] { get { return list[i]; } }
         public int Count { get { return list.Count; } }
         public void AddRange(UltraListViewSubItemColumn[] cols) { list.AddRange(cols); owner.Columns.Clear(); owner.Columns.Add(owner.MainColumn.Header); foreach (var c in list) owner.Columns.Add(c.Header); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraListViewSubItemColumn> GetEnumerator() { return ((IEnumerable<UltraListViewSubItemColumn>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
-    public class ListViewItemsCollection : IEnumerable
+    public class ListViewItemsCollection : IEnumerable<UltraListViewItem>
     {
         private readonly List<UltraListViewItem> list = new List<UltraListViewItem>(); private readonly UltraListView owner;
         internal ListViewItemsCollection(UltraListView o) { owner = o; }
@@ -316,7 +309,8 @@ namespace Infragistics.Win.UltraWinListView
         }
         public void Remove(UltraListViewItem i) { list.Remove(i); ((ListView)owner).Items.Remove(i.Item); }
         public void Clear() { list.Clear(); ((ListView)owner).Items.Clear(); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraListViewItem> GetEnumerator() { return ((IEnumerable<UltraListViewItem>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
     public class ViewSettings
     {
@@ -371,7 +365,7 @@ namespace Infragistics.Win.UltraWinDataSource
         internal int index;
         public int Index { get { return index; } }
     }
-    public class UltraDataColumnsCollection : IEnumerable
+    public class UltraDataColumnsCollection : IEnumerable<UltraDataColumn>
     {
         internal readonly List<UltraDataColumn> list = new List<UltraDataColumn>();
         public int Count { get { return list.Count; } }
@@ -382,7 +376,8 @@ namespace Infragistics.Win.UltraWinDataSource
         private void Add(UltraDataColumn c) { c.index = list.Count; list.Add(c); }
         public void AddRange(object[] cols) { foreach (UltraDataColumn c in cols) Add(c); }
         public void Clear() { list.Clear(); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraDataColumn> GetEnumerator() { return ((IEnumerable<UltraDataColumn>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
     public class UltraDataBand { public UltraDataColumnsCollection Columns { get; } = new UltraDataColumnsCollection(); public string Key { get; set; } }
 

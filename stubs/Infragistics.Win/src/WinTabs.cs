@@ -9,12 +9,12 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabs
 {
-    public enum TabCloseButtonLocation { None, Tab, HeaderArea }
+    public enum TabCloseButtonLocation { None, Tab }
 }
 
 namespace Infragistics.Win.UltraWinTabControl
 {
-    public enum UltraTabControlStyle { Default, Flat, IE, IE7, Excel, Mixed, VisualStudio, WindowsXPCommand, PropertyPage, PropertyPageCustom, PropertyPageFlat, Wizard, Office2007Ribbon }
+    public enum UltraTabControlStyle { Default, Flat, IE7, Excel, Mixed, VisualStudio, WindowsXPCommand, PropertyPageCustom, PropertyPageFlat, Wizard }
 
     public class SelectedTabChangedEventArgs : EventArgs
     {
@@ -37,32 +37,29 @@ namespace Infragistics.Win.UltraWinTabControl
     // The page of controls shared by every tab; kept aside here.
     public class UltraTabSharedControlsPage : UltraTabPageControl { }
 
-    public class UltraTab
+    public class UltraTab : Infragistics.Shared.KeyedSubObjectBase
     {
         public UltraTab() { }
         public UltraTab(string key) { Key = key; }
         internal UltraTabControl Owner;
         private string text; private bool visible = true, enabled = true; private UltraTabPageControl page;
-        public string Key { get; set; }
         public object Tag { get; set; }
         public string ToolTipText { get; set; }
         public List<Control> ExcludedSharedControls { get; } = new List<Control>();
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance ActiveAppearance { get; set; }
         public Appearance ClientAreaAppearance { get; set; }
         public UltraTabPageControl TabPage { get { return page; } set { page = value; if (value != null) { value.Tab = this; if (text != null) value.Text = text; } Owner?.Sync(); } }
         public string Text { get { return text; } set { text = value; if (page != null) page.Text = value; } }
         public bool Visible { get { return visible; } set { visible = value; Owner?.Sync(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; if (page != null) page.Enabled = value; } }
         public int Index { get { return Owner == null ? -1 : Owner.Tabs.IndexOf(this); } }
-        public int VisibleIndex { get { return Owner == null || page == null ? -1 : Owner.TabPages.IndexOf(page); } }
         public bool Selected { get { return Owner != null && Owner.SelectedTab == this; } set { if (value && Owner != null) Owner.SelectedTab = this; } }
         public bool Active { get { return Selected; } set { Selected = value; } }
         public UltraTabControl TabControl { get { return Owner; } }
         public override string ToString() { return text ?? Key; }
     }
 
-    public class UltraTabsCollection : IEnumerable
+    public class UltraTabsCollection : IEnumerable<UltraTab>
     {
         private readonly List<UltraTab> list = new List<UltraTab>();
         private readonly UltraTabControl owner;
@@ -83,7 +80,8 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab Add(string key) { return Add(key, key); }
         public void Remove(UltraTab t) { list.Remove(t); owner.Sync(); }
         public void Clear() { list.Clear(); owner.Sync(); }
-        public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
+        public IEnumerator<UltraTab> GetEnumerator() { return ((IEnumerable<UltraTab>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class TabPageMargins { public bool ForceSerialization { get; set; } public int Left, Top, Right, Bottom; }
@@ -98,8 +96,6 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTabControlStyle Style { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance ClientAreaAppearance { get; set; }
-        public Appearance ActiveTabAppearance { get; set; }
-        public Appearance SelectedTabAppearance { get; set; }
         public TabPageMargins TabPageMargins { get; } = new TabPageMargins();
         public DefaultableBoolean UseOsThemes { get; set; }
         public bool UseAppStyling { get; set; }

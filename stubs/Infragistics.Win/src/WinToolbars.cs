@@ -10,15 +10,15 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public enum DockedPosition { Top, Bottom, Left, Right, Floating }
+    public enum DockedPosition { Top, Bottom, Left, Right }
     public enum ToolDisplayStyle { DefaultForToolType, ImageOnlyOnToolbars, TextOnlyAlways, TextOnlyInMenus, ImageAndText }
-    public enum GrabHandleStyle { Default, None, Hidden, Standard, Office2000, VisualStudio2005 }
-    public enum MenuAnimationStyle { Default, None, Random, SlideUpDown, Fade, Unfold }
-    public enum RuntimeCustomizationOptions { None = 0, AllowRuntimeCustomization = 1, All = 3 }
-    public enum StateButtonMenuDisplayStyle { DisplayCheckmark, DisplayToolImage }
-    public enum StateButtonToolbarDisplayStyle { Glyph, Never, ShowCheckedState }
-    public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, VisualStudio }
-    public enum DropDownArrowStyle { None, Standard, Segmented, ButtonDown }
+    public enum GrabHandleStyle { Default, None, Hidden, Standard, VisualStudio2005 }
+    public enum MenuAnimationStyle { Default, None, SlideUpDown }
+    public enum RuntimeCustomizationOptions { None = 0, All = 3 }
+    public enum StateButtonMenuDisplayStyle { DisplayCheckmark }
+    public enum StateButtonToolbarDisplayStyle { Glyph, Never }
+    public enum ToolbarStyle { Default, VisualStudio2005, Office2007, VisualStudio }
+    public enum DropDownArrowStyle { None, Standard, ButtonDown }
 
     public delegate void ToolEventHandler(object sender, ToolEventArgs e);
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
@@ -45,7 +45,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public Shortcut Shortcut { get; set; }
         public object Tag { get; set; }
         public string Category { get; set; }
-        public string CustomizerCaption { get; set; }
         public int Width { get; set; }
     }
 
@@ -72,18 +71,16 @@ namespace Infragistics.Win.UltraWinToolbars
         internal ToolsCollectionBase Parent;
         internal ToolStripItem Item;
         public UltraToolbarsManager ToolbarsManager { get { return Parent == null ? null : Parent.Manager; } }
-        public bool IsRootTool { get { return Parent is RootToolsCollection; } }
         // The tool in the manager's Tools that this instance stands for (itself when none).
         internal ToolBase Root
         {
             get
             {
                 var m = ToolbarsManager;
-                if (m == null || IsRootTool || !m.Tools.Exists(Key)) return this;
+                if (m == null || Parent is RootToolsCollection || !m.Tools.Exists(Key)) return this;
                 return m.Tools[Key];
             }
         }
-        public ToolBase SharedPropsTool { get { return Root; } }
         public event ToolClickEventHandler ToolClick;
         public event ToolEventHandler ToolValueChanged;
         public event ToolEventHandler AfterToolActivate;
@@ -131,8 +128,8 @@ namespace Infragistics.Win.UltraWinToolbars
             i.Enabled = sp.Enabled; i.Visible = sp.Visible;
             i.ToolTipText = sp.ToolTipText;
             var large = !inMenu && m.UseLargeImagesOnToolbar;
-            var img = (large ? sp.AppearancesLarge : sp.AppearancesSmall).Appearance.GetImage(large ? m.ImageListLarge : m.ImageListSmall)
-                ?? (large ? sp.AppearancesSmall : sp.AppearancesLarge).Appearance.GetImage(large ? m.ImageListSmall : m.ImageListLarge);
+            var img = (large ? sp.AppearancesLarge : sp.AppearancesSmall).Appearance.GetImage(null)
+                ?? (large ? sp.AppearancesSmall : sp.AppearancesLarge).Appearance.GetImage(null);
             var style = sp.DisplayStyle == ToolDisplayStyle.DefaultForToolType ? m.ToolbarSettings.ToolDisplayStyle : sp.DisplayStyle;
             bool textOnly = style == ToolDisplayStyle.TextOnlyAlways || (inMenu && style == ToolDisplayStyle.TextOnlyInMenus);
             i.Image = textOnly ? null : img;
@@ -275,14 +272,15 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool AllowAllUp { get; set; } = true;
     }
 
-    public class OptionSetsCollection : IEnumerable
+    public class OptionSetsCollection : IEnumerable<OptionSet>
     {
         private readonly List<OptionSet> list = new List<OptionSet>();
         public OptionSet this[string key] { get { return list.Find(o => o.Key == key); } }
         public bool Exists(string key) { return this[key] != null; }
         public OptionSet Add(OptionSet o) { list.Add(o); return o; }
         public OptionSet Add(string key) { return Add(new OptionSet(key)); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<OptionSet> GetEnumerator() { return ((IEnumerable<OptionSet>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     // The font names of the machine, chosen like a combo.
@@ -306,7 +304,6 @@ namespace Infragistics.Win.UltraWinToolbars
         private ToolsCollection tools;
         public ToolsCollection Tools { get { return ((PopupMenuTool)Root).tools; } }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
-        public bool AllowTearaway { get; set; }
         public Settings Settings { get; } = new Settings();
         protected override void CloneState() { tools = new ToolsCollection(this); }
         internal override ToolStripItem CreateItem(bool inMenu)
@@ -355,18 +352,10 @@ namespace Infragistics.Win.UltraWinToolbars
         public UIElementBorderStyle BorderStyleDocked { get; set; }
         public int PaddingLeft { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance DockedAppearance { get; set; } = new Appearance();
-        public Appearance HotTrackAppearance { get; set; } = new Appearance();
-        public Appearance PressedAppearance { get; set; } = new Appearance();
-        public Appearance ToolAppearance { get; set; } = new Appearance();
-        public Appearance SideStripAppearance { get; set; } = new Appearance();
         public Appearance EditAppearance { get; set; } = new Appearance();
-        public Appearance IconAreaAppearance { get; set; } = new Appearance();
-        public Appearance IconAreaExpandedAppearance { get; set; } = new Appearance();
-        public Appearance CheckedAppearance { get; set; } = new Appearance();
     }
 
-    public abstract class ToolsCollectionBase : IEnumerable
+    public abstract class ToolsCollectionBase : IEnumerable<ToolBase>
     {
         protected readonly List<ToolBase> list = new List<ToolBase>();
         internal abstract UltraToolbarsManager Manager { get; }
@@ -392,7 +381,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public void RemoveAt(int index) { list.RemoveAt(index); Changed(); }
         public void Clear() { list.Clear(); Changed(); }
         protected void Changed() { Manager?.Rebuild(); }
-        public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
+        public IEnumerator<ToolBase> GetEnumerator() { return ((IEnumerable<ToolBase>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     // The manager's own tools: one per key.
@@ -423,7 +413,6 @@ namespace Infragistics.Win.UltraWinToolbars
             if (m == null || !m.Tools.Exists(key)) throw new ArgumentException("No tool with key " + key);
             return Insert(index < 0 ? list.Count : index, m.Tools[key]);
         }
-        public void AddToolRange(string[] keys) { foreach (var k in keys) AddTool(k); }
     }
 
     public abstract class UltraToolbarBase { public ToolsCollection Tools { get; protected set; } }
@@ -450,7 +439,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal ToolStrip Strip;
     }
 
-    public class UltraToolbarsCollection : IEnumerable
+    public class UltraToolbarsCollection : IEnumerable<UltraToolbar>
     {
         private readonly List<UltraToolbar> list = new List<UltraToolbar>();
         private readonly UltraToolbarsManager manager;
@@ -463,7 +452,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public UltraToolbar Add(string key) { var t = new UltraToolbar(key); AddRange(new[] { t }); return t; }
         public void AddRange(UltraToolbar[] bars) { foreach (var b in bars) { b.Manager = manager; list.Add(b); } manager.Rebuild(); }
         public void Remove(UltraToolbar t) { list.Remove(t); manager.Rebuild(); }
-        public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
+        public IEnumerator<UltraToolbar> GetEnumerator() { return ((IEnumerable<UltraToolbar>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     // The strip of a form's edge where the manager puts its toolbars.
@@ -506,18 +496,13 @@ namespace Infragistics.Win.UltraWinToolbars
         public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
         public bool ShowQuickCustomizeButton { get; set; }
         public bool ShowToolTips { get; set; } = true;
-        public bool ShowFullMenusDelay { get; set; }
-        public bool ShowFullMenusDelaySpecified { get; set; }
+        public int ShowFullMenusDelay { get; set; }
         public bool UseLargeImagesOnToolbar { get; set; }
         public bool LockToolbars { get; set; }
-        public bool MdiMergeable { get; set; }
-        public bool AlwaysShowMenusExpanded { get; set; }
         public OptionSetsCollection OptionSets { get; } = new OptionSetsCollection();
         public Color ImageTransparentColor { get; set; }
         public Size ImageSizeLarge { get; set; } = new Size(32, 32);
         public Size ImageSizeSmall { get; set; } = new Size(16, 16);
-        public ImageList ImageListSmall { get; set; }
-        public ImageList ImageListLarge { get; set; }
         public MenuAnimationStyle MenuAnimationStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public bool Enabled { get; set; } = true;

@@ -14,19 +14,19 @@ namespace Infragistics.Win.UltraWinTree
     public enum AllowCellEdit { Default, Disabled, ReadOnly, AllowEdit, ConditionalEditOnly, ForEditControl, Full }
     public enum AutoFitColumns { None, ResizeAllColumns }
     public enum ButtonDisplayStyle { Default, Always, OnCellActivate, OnMouseEnter, Never }
-    public enum CellClickAction { Default, ActivateCell, Edit, EditCellSelectText, EditAndSelectText, SelectNodeOnly }
-    public enum ColumnAutoSizeMode { Default, None, Header, VisibleNodes, AllNodes, AllNodesWithDescendants }
+    public enum CellClickAction { Default, Edit, EditAndSelectText, SelectNodeOnly }
+    public enum ColumnAutoSizeMode { Default, None, Header, AllNodes }
     public enum ExpandAllType { Always, OnlyNodesWithChildren }
-    public enum LayoutSizing { Default, None, Free, Sychronized }
-    public enum NodeConnectorStyle { Default, None, Dotted, Dashed, Solid, Inset }
+    public enum LayoutSizing { Default, None, Free }
+    public enum NodeConnectorStyle { Default, None, Dotted, Solid, Inset }
     public enum NodeDoubleClickAction { Default, None, ToggleExpansion }
-    public enum NodeLayoutLabelPosition { Default, None, Top, Bottom, Left, Right, LabelOnly, Above }
-    public enum NodeStyle { Default, Standard, CheckBox, CheckBoxTriState, OptionButton }
+    public enum NodeLayoutLabelPosition { Default, None, Top, Bottom, Left, Right, Above }
+    public enum NodeStyle { Default, Standard, CheckBox, CheckBoxTriState }
     public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
-    public enum ShowExpansionIndicator { Default, Always, Never, CheckOnExpand, CheckOnDisplay }
+    public enum ShowExpansionIndicator { Default, Always, Never, CheckOnExpand }
     public enum SortType { Default, None, Ascending, Descending }
     public enum UltraTreeDisplayStyle { Default, Standard, WindowsVista }
-    public enum ViewStyle { Default, Standard, Grid, OutlookExpress, FreeForm }
+    public enum ViewStyle { Default, Standard, Grid }
 
     public class Override
     {
@@ -42,11 +42,7 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeColumnSet ColumnSet { get; set; }
         public Appearance NodeAppearance { get; set; } = new Appearance();
         public Appearance SelectedNodeAppearance { get; set; } = new Appearance();
-        public Appearance ActiveNodeAppearance { get; set; } = new Appearance();
-        public Appearance ExpandedNodeAppearance { get; set; } = new Appearance();
-        public Appearance HotTrackingNodeAppearance { get; set; } = new Appearance();
         public Appearance ColumnHeaderAppearance { get; set; } = new Appearance();
-        public DefaultableBoolean HotTracking { get; set; }
         public DefaultableBoolean AllowCopy { get; set; }
         public DefaultableBoolean AllowCut { get; set; }
         public DefaultableBoolean AllowDelete { get; set; }
@@ -90,7 +86,7 @@ namespace Infragistics.Win.UltraWinTree
         public SortType SortType { get; set; }
         public void PerformAutoResize(ColumnAutoSizeMode mode) { }
     }
-    public class UltraTreeNodeColumnsCollection : IEnumerable
+    public class UltraTreeNodeColumnsCollection : IEnumerable<UltraTreeNodeColumn>
     {
         private readonly List<UltraTreeNodeColumn> list = new List<UltraTreeNodeColumn>();
         public int Count { get { return list.Count; } }
@@ -101,7 +97,8 @@ namespace Infragistics.Win.UltraWinTree
         public void Add(UltraTreeNodeColumn c) { c.Index = list.Count; list.Add(c); }
         public void AddRange(UltraTreeNodeColumn[] cols) { foreach (var c in cols) Add(c); }
         public void Clear() { list.Clear(); }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        public IEnumerator<UltraTreeNodeColumn> GetEnumerator() { return ((IEnumerable<UltraTreeNodeColumn>)list).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
     public class UltraTreeColumnSet
     {
@@ -110,14 +107,12 @@ namespace Infragistics.Win.UltraWinTree
         public Appearance ColumnHeaderAppearance { get; set; } = new Appearance();
         public HeaderStyle HeaderStyle { get; set; }
         public UIElementBorderStyle BorderStyleCell { get; set; }
-        public UIElementBorderStyle BorderStyleColumnHeader { get; set; }
         public AllowCellEdit AllowCellEdit { get; set; }
         public LayoutSizing AllowCellSizing { get; set; }
         public LayoutSizing AllowColSizing { get; set; }
         public AutoFitColumns AutoFitColumns { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public NodeLayoutLabelPosition LabelPosition { get; set; }
-        public Size CellWrapText { get; set; }
     }
     public class ColumnSetsCollection : List<UltraTreeColumnSet> { public UltraTreeColumnSet Add(string key) { var s = new UltraTreeColumnSet { Key = key }; Add(s); return s; } }
     public class ColumnSettings
@@ -125,7 +120,6 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeColumnSet RootColumnSet { get; set; }
         public ColumnSetsCollection ColumnSets { get; } = new ColumnSetsCollection();
         public AutoFitColumns AutoFitColumns { get; set; }
-        public bool ShowSortIndicators { get; set; }
         public AllowCellEdit AllowCellEdit { get; set; }
         public HeaderStyle HeaderStyle { get; set; }
         public Appearance ColumnHeaderAppearance { get; set; } = new Appearance();
@@ -163,11 +157,10 @@ namespace Infragistics.Win.UltraWinTree
         public bool IsInEditMode { get { return Node.IsEditing; } }
         public CellEditor EditorResolved { get { return new CellEditor(this); } }
         public void Activate() { if (Node.Tree != null) { Node.Tree.ActiveNode = Node; Node.Tree.ActiveCell = this; } }
-        public bool BeginEdit() { Activate(); Node.BeginEdit(); return true; }
     }
     // The text being edited in a cell.
     public class CellEditor { private readonly UltraTreeNodeCell cell; internal CellEditor(UltraTreeNodeCell c) { cell = c; } public string CurrentEditText { get { return cell.Text; } } public object Value { get { return cell.Value; } } }
-    public class UltraTreeNodeCellsCollection : IEnumerable
+    public class UltraTreeNodeCellsCollection : IEnumerable<UltraTreeNodeCell>
     {
         private readonly UltraTreeNode node; private readonly Dictionary<string, UltraTreeNodeCell> cells = new Dictionary<string, UltraTreeNodeCell>(StringComparer.OrdinalIgnoreCase);
         internal UltraTreeNodeCellsCollection(UltraTreeNode n) { node = n; }
@@ -187,7 +180,8 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNodeCell this[UltraTreeNodeColumn col] { get { return this[col.Key]; } }
         public UltraTreeNodeCell this[int i] { get { return this[node.ColumnSet.Columns[i].Key]; } }
         public int Count { get { return node.ColumnSet?.Columns.Count ?? cells.Count; } }
-        public IEnumerator GetEnumerator() { if (node.ColumnSet == null) return cells.Values.GetEnumerator(); return node.ColumnSet.Columns.Cast<UltraTreeNodeColumn>().Select(c => this[c.Key]).GetEnumerator(); }
+        public IEnumerator<UltraTreeNodeCell> GetEnumerator() { if (node.ColumnSet == null) return cells.Values.GetEnumerator(); return node.ColumnSet.Columns.Cast<UltraTreeNodeColumn>().Select(c => this[c.Key]).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class UltraTreeNode : TreeNode
@@ -208,9 +202,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool HasNodes { get { return base.Nodes.Count > 0; } }
         public Override Override { get; set; } = new Override();
         public List<object> LeftImages { get; } = new List<object>();
-        public List<object> RightImages { get; } = new List<object>();
         public bool Enabled { get; set; } = true;
-        public object DataKey { get; set; }
         public CheckState CheckedState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value == CheckState.Checked; } }
         public bool Expanded { get { return IsExpanded; } set { if (value) Expand(); else Collapse(); } }
         public bool Selected { get { return Tree != null && Tree.SelectedNode == this; } set { if (value && Tree != null) Tree.SelectedNode = this; } }
@@ -226,7 +218,14 @@ namespace Infragistics.Win.UltraWinTree
                 else if (home != null) { home.Insert(Math.Min(homeIndex, home.Count), this); home = null; }
             }
         }
-        public void BringIntoView() { EnsureVisible(); }
+        // A copy of this node and its child nodes.
+        public new UltraTreeNode Clone()
+        {
+            var n = new UltraTreeNode(Key, Text) { ListObject = ListObject, ColumnSet = ColumnSet, Tag = Tag, Checked = Checked, Override = Override, ImageIndex = ImageIndex, SelectedImageIndex = SelectedImageIndex };
+            n.LeftImages.AddRange(LeftImages);
+            foreach (UltraTreeNode c in Nodes) n.Nodes.Add(c.Clone());
+            return n;
+        }
         public void ResetSelected() { if (Selected && Tree != null) Tree.SelectedNode = null; }
         internal void Show()
         {
@@ -252,7 +251,6 @@ namespace Infragistics.Win.UltraWinTree
         public int Count { get { return inner.Count; } }
         public UltraTreeNode this[int i] { get { return (UltraTreeNode)inner[i]; } }
         public UltraTreeNode this[string key] { get { var i = inner.IndexOfKey(key); return i < 0 ? null : (UltraTreeNode)inner[i]; } }
-        public UltraTreeNode ParentNode { get { return parent; } }
         public Override Override { get { return parent != null ? parent.Override : new Override(); } }
         public UltraTreeColumnSet ColumnSetResolved { get { return Count > 0 ? this[0].DisplayColumnSetResolved : null; } }
         public UltraTreeNode Add() { return Add(new UltraTreeNode()); }
@@ -276,7 +274,6 @@ namespace Infragistics.Win.UltraWinTree
     public class NodeEventArgs : EventArgs { public NodeEventArgs(UltraTreeNode n) { TreeNode = n; } public UltraTreeNode TreeNode { get; } }
     public class CancelableNodeEventArgs : CancelEventArgs { public CancelableNodeEventArgs(UltraTreeNode n) { TreeNode = n; } public UltraTreeNode TreeNode { get; } }
     public class SelectEventArgs : EventArgs { public SelectEventArgs(SelectedNodesCollection s) { NewSelections = s; } public SelectedNodesCollection NewSelections { get; } }
-    public class BeforeSelectEventArgs : CancelEventArgs { public BeforeSelectEventArgs(SelectedNodesCollection s) { NewSelections = s; } public SelectedNodesCollection NewSelections { get; } }
     public class BeforeCheckEventArgs : CancelableNodeEventArgs { public BeforeCheckEventArgs(UltraTreeNode n, CheckState now, CheckState next) : base(n) { CurrentValue = now; NewValue = next; } public CheckState CurrentValue { get; } public CheckState NewValue { get; } }
     public class CellEventArgs : EventArgs { public CellEventArgs(UltraTreeNodeCell c) { Cell = c; } public UltraTreeNodeCell Cell { get; } public UltraTreeNode Node { get { return Cell.Node; } } }
     public class AfterCellEnterEditModeEventArgs : CellEventArgs { public AfterCellEnterEditModeEventArgs(UltraTreeNodeCell c) : base(c) { } }
@@ -287,7 +284,6 @@ namespace Infragistics.Win.UltraWinTree
     public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
     public delegate void BeforeNodeChangedEventHandler(object sender, CancelableNodeEventArgs e);
     public delegate void AfterNodeSelectEventHandler(object sender, SelectEventArgs e);
-    public delegate void BeforeNodeSelectEventHandler(object sender, BeforeSelectEventArgs e);
     public delegate void BeforeCheckEventHandler(object sender, BeforeCheckEventArgs e);
     public delegate void AfterCellEnterEditModeEventHandler(object sender, AfterCellEnterEditModeEventArgs e);
     public delegate void AfterCellExitEditModeEventHandler(object sender, AfterCellExitEditModeEventArgs e);
@@ -297,7 +293,7 @@ namespace Infragistics.Win.UltraWinTree
 
     public class UltraTree : TreeView, ISupportInitialize
     {
-        private object dataSource; private string dataMember; private bool quiet;
+        private object dataSource; private string dataMember;
         public UltraTree() { Nodes = new TreeNodesCollection(null, base.Nodes); HideSelection = false; }
         public new TreeNodesCollection Nodes { get; }
         public Override Override { get; set; } = new Override();
@@ -321,16 +317,14 @@ namespace Infragistics.Win.UltraWinTree
         public SelectedNodesCollection SelectedNodes { get { var s = new SelectedNodesCollection(); if (SelectedNode is UltraTreeNode n) s.Add(n); return s; } }
         public Infragistics.Win.UIElement UIElement { get { return new Infragistics.Win.UIElement(this, p => { var n = GetNodeFromPoint(p); return n == null ? new object[0] : new object[] { n }; }); } }
         public new event AfterNodeSelectEventHandler AfterSelect;
-        public new event BeforeNodeSelectEventHandler BeforeSelect;
         public new event AfterNodeChangedEventHandler AfterCheck, AfterExpand, AfterCollapse;
         public new event BeforeCheckEventHandler BeforeCheck;
-        public new event BeforeNodeChangedEventHandler BeforeExpand, BeforeCollapse;
+        public new event BeforeNodeChangedEventHandler BeforeExpand;
         public event AfterCellEnterEditModeEventHandler AfterCellEnterEditMode;
         public event AfterCellExitEditModeEventHandler AfterCellExitEditMode;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CellValidationErrorEventHandler CellValidationError;
         public event ColumnSetGeneratedEventHandler ColumnSetGenerated;
-        public event EventHandler AfterDataNodesCollectionPopulated;
 
         public UltraTreeNode GetNodeByKey(string key) { var f = base.Nodes.Find(key ?? "", true); return f.Length > 0 ? f[0] as UltraTreeNode : null; }
         public UltraTreeNode GetNodeFromPoint(Point p) { return GetNodeAt(p) as UltraTreeNode; }
@@ -350,7 +344,7 @@ namespace Infragistics.Win.UltraWinTree
         // ---- data binding ----
         public object DataSource { get { return dataSource; } set { SetDataBinding(value, dataMember); } }
         public string DataMember { get { return dataMember; } set { dataMember = value; if (dataSource != null) SetDataBinding(dataSource, value); } }
-        public void SetDataBinding(object source, string member)
+        private void SetDataBinding(object source, string member)
         {
             dataSource = source; dataMember = member;
             BeginUpdate(); base.Nodes.Clear();
@@ -359,7 +353,6 @@ namespace Infragistics.Win.UltraWinTree
                 var list = Lists.Get(source, member);
                 var sets = new Dictionary<string, UltraTreeColumnSet>();
                 if (list != null) { var props = Lists.Props(list, null); foreach (var o in list) base.Nodes.Add(MakeNode(o, props, member ?? "", sets, 0)); }
-                AfterDataNodesCollectionPopulated?.Invoke(this, EventArgs.Empty);
             }
             EndUpdate();
         }
@@ -396,17 +389,11 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         // ---- events of the framework tree, passed on under this control's names ----
-        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
-        {
-            base.OnBeforeSelect(e);
-            if (quiet || BeforeSelect == null || !(e.Node is UltraTreeNode n)) return;
-            var a = new BeforeSelectEventArgs(new SelectedNodesCollection { n }); BeforeSelect(this, a); e.Cancel = a.Cancel;
-        }
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
             ActiveCell = null;
-            if (!quiet && e.Node is UltraTreeNode n) { var a = new SelectEventArgs(new SelectedNodesCollection { n }); AfterSelect?.Invoke(this, a); }
+            if (e.Node is UltraTreeNode n) { var a = new SelectEventArgs(new SelectedNodesCollection { n }); AfterSelect?.Invoke(this, a); }
         }
         protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
         {
@@ -416,7 +403,6 @@ namespace Infragistics.Win.UltraWinTree
         }
         protected override void OnAfterCheck(TreeViewEventArgs e) { base.OnAfterCheck(e); if (e.Node is UltraTreeNode n) AfterCheck?.Invoke(this, new NodeEventArgs(n)); }
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e) { base.OnBeforeExpand(e); if (BeforeExpand != null && e.Node is UltraTreeNode n) { var a = new CancelableNodeEventArgs(n); BeforeExpand(this, a); e.Cancel = a.Cancel; } }
-        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e) { base.OnBeforeCollapse(e); if (BeforeCollapse != null && e.Node is UltraTreeNode n) { var a = new CancelableNodeEventArgs(n); BeforeCollapse(this, a); e.Cancel = a.Cancel; } }
         protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); if (e.Node is UltraTreeNode n) AfterExpand?.Invoke(this, new NodeEventArgs(n)); }
         protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); if (e.Node is UltraTreeNode n) AfterCollapse?.Invoke(this, new NodeEventArgs(n)); }
         private UltraTreeNodeCell EditCell(UltraTreeNode n)
