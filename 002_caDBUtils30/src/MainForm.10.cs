@@ -8,12 +8,8 @@ using System.Data.SqlClient;
 using System.ServiceProcess;
 
 using VelriRex.Database;
-using VelriRex.Database.KnownObjects;
-using VelriRex.Database.Maintenance;
 
-using CardAccess.Mbl.Settings;
 using VelriRex.Logging;
-using VelriRex.Logging.KnownObjects;
 using CardAccess.Settings;
 
 using Infragistics.Win.UltraWinTree;

@@ -15,7 +15,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using VelriRex.Logging;
-using caDBUtils30.Help;
 
 
 namespace caDBUtils30

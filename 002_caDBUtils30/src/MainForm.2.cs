@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Security.Principal;
 using System.Configuration;
 using System.IO;
-using VelriRex.Settings;
+using CardAccess.Settings;
 using VelriRex.Database;
 
 namespace caDBUtils30
@@ -118,7 +118,7 @@ namespace caDBUtils30
         /// </summary>
         private void LoadStartup()
         {
-            settingsfile = new VelriRexSettings();
+            settingsfile = new CardAccessSettings();
             settingsfile.LoadEsfFile();
             cmnSetting = new CommonSettings();
             dbhelper = new DatabaseHelper();
@@ -591,7 +591,7 @@ namespace caDBUtils30
 
             for (int iCtr = 0; iCtr < lboMsgServers.Items.Count; iCtr++)
             {
-                VelriRexSettings.AstaServerInfo sinfo = new VelriRexSettings.AstaServerInfo();
+                CardAccessSettings.AstaServerInfo sinfo = new CardAccessSettings.AstaServerInfo();
                 sinfo.ServerId = iCtr;
                 sinfo.ServerAddress = lboMsgServers.Items[iCtr].ToString();
                 sinfo.AuthenticationType = "NoAuthentication";

@@ -186,7 +186,7 @@ namespace caDBUtils30
                 // being created. An archive alone needs a live database to be linked to.
                 if ((string.IsNullOrEmpty(cboConfigDatabases.Text) == false) || chkLiveConfig.Checked)
                 {
-                    if (dbhelper.CreateDatabase(_configServer, _liveConfigName, _ArchiveConfigName, _UID, _PWD, _ConfigPath, (int)VelriRex.Database.Settings.DatabaseTypes.Configuration))
+                    if (dbhelper.CreateDatabase(_configServer, _liveConfigName, _ArchiveConfigName, _UID, _PWD, _ConfigPath, (int)DatabaseTypeList.LiveConfigDB))
                     {
                         ConfigServer = settingsfile.LiveConfigurationServer;
                         if (chkLiveConfig.Checked)
@@ -317,7 +317,7 @@ namespace caDBUtils30
                 {
                     // The prompt depends on the database type. Configuration uses the config
                     // archive name, and other types use the events fields.
-                    if (_DbType == (int)DatabaseTypes.Configuration)
+                    if (_DbType == (int)DatabaseTypeList.LiveConfigDB)
                     {
                         if (MessageBox.Show("Do you want to assign " + _ArchiveConfigName + " as your Archive Database from your Live Database: " + _LiveDBName + " on " + _configServer + " for CardAccess 4K ?", MESSAGE_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification) == DialogResult.Yes)
                         {
@@ -361,12 +361,12 @@ namespace caDBUtils30
 
                 // Only the slot that matches _DBType is filled. The other slot is taken from the
                 // existing row below.
-                if (_DBType == (int)DatabaseTypes.Configuration)
+                if (_DBType == (int)DatabaseTypeList.LiveConfigDB)
                 {
                     _archiveConfDBName = _ArchiveDBName;
                     _archiveConfDBServerName = _ArchiveServer;
                 }
-                if (_DBType == (int)DatabaseTypes.Events)
+                if (_DBType == (int)DatabaseTypeList.LiveEventDB)
                 {
                     _archiveEvtDBName = _ArchiveDBName;
                     _archiveEvtDBServerName = _ArchiveServer;
@@ -607,7 +607,7 @@ namespace caDBUtils30
         private void UpdateConfigDatabase()
         {
             // Runs on the worker thread.
-            if (dbhelper.UpdateDatabase(_configServer, _liveConfigName, _UID, _PWD, (int)VelriRex.Database.Settings.DatabaseTypes.Configuration))
+            if (dbhelper.UpdateDatabase(_configServer, _liveConfigName, _UID, _PWD, (int)DatabaseTypeList.LiveConfigDB))
             {
                 //GetArchiveDatabaseList
                 System.Data.DataTable dtDistinctArchSvr = dbhelper.GetArchiveDatabaseList(_configServer, _liveConfigName, _UID, _PWD);   

@@ -130,7 +130,7 @@ namespace caDBUtils30
             btnCreateEventsDB.Enabled = false;
             ugrpbxEventSettings.Enabled = false;
             tcMain.Enabled = false;
-            ConfigDatabaseCombo = (int)DBType.EventsDB;
+            ConfigDatabaseCombo = (int)ConfigDBComboTypes.EventsDB;
             var bgeventsdb = new System.ComponentModel.BackgroundWorker();
             bgeventsdb.DoWork += bgeventsdb1_DoWork;
             bgeventsdb.RunWorkerCompleted += bgeventsdb1_RunWorkerCompleted;
@@ -179,7 +179,7 @@ namespace caDBUtils30
 
                 // One call creates the live database, the archive database, or both. Which ones
                 // depends on which names are non-null.
-                if (dbhelper.CreateDatabase(_EventsServer, _LiveEventsName, _ArchiveEventsName, _EventsUID, _EventsPWD, _EventsPath, (int)DBType.EventsDB))
+                if (dbhelper.CreateDatabase(_EventsServer, _LiveEventsName, _ArchiveEventsName, _EventsUID, _EventsPWD, _EventsPath, (int)DatabaseTypeList.LiveEventDB))
                 {
                     // EventsServer starts out as the server already in the settings file. It
                     // changes to the new server only if the user agrees to use the new live
@@ -355,7 +355,7 @@ namespace caDBUtils30
         /// </summary>
         private void UpdateEventsDatabase()
         {
-            if (dbhelper.UpdateDatabase(_EventsServer, _liveConfigName, _EventsUID, _EventsPWD, (int)DBType.EventsDB))
+            if (dbhelper.UpdateDatabase(_EventsServer, _liveConfigName, _EventsUID, _EventsPWD, (int)DatabaseTypeList.LiveEventDB))
             {
                 MessageBox.Show("Database updated successfully.", MESSAGE_TITLE, MessageBoxButtons.OK,
                                                         MessageBoxIcon.Asterisk);
@@ -612,7 +612,7 @@ namespace caDBUtils30
         /// </summary>
         private void CreateCOMDBDatabase()
         {
-            if (dbhelper.CreateDatabase(_COMDBServer, _LiveCOMDBName, null, _COMDBUID, _COMDBPWD, _COMDBPath, (int)DBType.CardAccessCOM))
+            if (dbhelper.CreateDatabase(_COMDBServer, _LiveCOMDBName, null, _COMDBUID, _COMDBPWD, _COMDBPath, (int)DatabaseTypeList.ComDB))
             {
                 if (MessageBox.Show("Do you want to use " + _LiveCOMDBName + " on " + _COMDBServer + " as the database for CardAccess 4K ?", MESSAGE_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification) == DialogResult.Yes)
                 {
@@ -751,7 +751,7 @@ namespace caDBUtils30
         /// </summary>
         private void UpdateCOMDBDatabase()
         {
-            if (dbhelper.UpdateDatabase(_COMDBServer, _LiveCOMDBName, _COMDBUID, _COMDBPWD, (int)DBType.CardAccessCOM))
+            if (dbhelper.UpdateDatabase(_COMDBServer, _LiveCOMDBName, _COMDBUID, _COMDBPWD, (int)DatabaseTypeList.ComDB))
             {
                 SetProgress(pgCOMDB1, 100);
                 MessageBox.Show("Database updated successfully.", MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -306,7 +306,6 @@ namespace caDBUtils30
             }
         }
 
-        private string PreviousDropServer = string.Empty;
         private void cboDropLinkServer2_Click(object sender, EventArgs e)
         {
             // PreviousDropServer holds the server the link list was last requested for. Clicking

@@ -9,14 +9,9 @@ using System.Security.Permissions;
 using Infragistics.Win.UltraWinTree;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
-using EP.Data;
 using System.IO;
-using VelriRex.Utilities;
 using System.Configuration;
-using CAUtilities;
-using caDBUtils30.Controllers;
 using System.Data;
-using caDBUtils;
 
 namespace caDBUtils30 {
     public partial class MainForm : System.Windows.Forms.Form {

@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinEditors;
 
 using caUtility;
 using Telratix.Common;
-using Telratix.Business;
 
 using VelriRex.Database;
 using VelriRex.Logging;

@@ -137,6 +137,10 @@ namespace caDBUtils30
         /// </summary>
         private MainForm.SetProgressCallBack myProgress;
         private MainForm.SetTextCallBack myStatus;
+        private delegate void SetProgressCallBack(int iProgress);
+        private delegate void SetTextCallBack(string text);
+        private delegate void UpdateGridView(DataGridView grdView, DataTable dt);
+        private delegate void UpdateStatus(string status);
         /// <summary>
         /// The result of the last connection test. Later steps should read it only after a test has
         /// run, because its default is false.

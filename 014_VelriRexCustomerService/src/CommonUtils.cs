@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using VelriRex.Zenmezo.Remoting;
 using CardAccess.Settings;
 
 namespace VelriRex.CustomerService

@@ -96,6 +96,7 @@ namespace CardAccess.Settings
 
         public AstaServerCollection AstaServers { get; set; } = new AstaServerCollection();
         public int DataPumpType { get; set; }
+        public bool EngineerDebugging { get; set; }
         public int MessagingTCPPort { get; set; }
         public int MessagingNETPIPEPort { get; set; }
         public string AuthenticationTypeTCP { get; set; }

@@ -60,8 +60,10 @@ namespace Infragistics.Win.Misc
         protected override void OnCreateControl() { base.OnCreateControl(); Apply(); }
     }
 
-    public class UltraGroupBox : GroupBox
+    public class UltraGroupBox : GroupBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private Appearance appearance = new Appearance();
         public Appearance Appearance { get { return appearance; } set { appearance = value ?? new Appearance(); appearance.ApplyTo(this); } }
         public Appearance HeaderAppearance { get; set; }
