@@ -42,7 +42,7 @@ namespace VelriRex.CustomerService.Tests
         [Fact]
         public void OnlyAnLdapsPathAsksForCredentials()
         {
-            // The form is not constructed: its constructor needs System.DirectoryServices.AccountManagement.
+            // The form is not constructed: its controls need a display.
             object form = FormatterServices.GetUninitializedObject(typeof(FormLdap));
             object[] args = { "LDAPS://DC.EXAMPLE:636", false };
             Assert.Equal("LDAPS://DC.EXAMPLE:636", Call(typeof(FormLdap), form, "LDAPPathValidate", args));
@@ -50,6 +50,13 @@ namespace VelriRex.CustomerService.Tests
             args = new object[] { "DC.EXAMPLE.LOCAL", true };
             Assert.Equal("LDAP://DC.EXAMPLE.LOCAL", Call(typeof(FormLdap), form, "LDAPPathValidate", args));
             Assert.False((bool)args[1]);
+        }
+
+        [Fact]
+        public void GroupsOfADirectoryThatDoesNotAnswerComeBackAsAnErrorLine()
+        {
+            var form = (FormLdap)FormatterServices.GetUninitializedObject(typeof(FormLdap));
+            Assert.StartsWith(Environment.UserName + "|ERROR: ", form.GetUserGroups("LDAP://localhost"));
         }
     }
 }
