@@ -449,7 +449,7 @@ namespace VelriRex.ArchiveDataAccess
 
 				Microsoft.SqlServer.Management.Smo.Server srv = new Microsoft.SqlServer.Management.Smo.Server(connection);
 				Backup bkp = new Backup();
-				bkp.Devices.AddDevice(BackupPath, DeviceType.File);
+				bkp.Devices.AddDevice(BackupPath, Microsoft.SqlServer.Management.Smo.DeviceType.File);
 				bkp.Database = DBName;
 				bkp.Action = BackupActionType.Database;
 				// Initialize overwrites any existing backup sets in the target file rather than

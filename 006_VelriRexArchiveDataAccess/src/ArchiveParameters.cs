@@ -1,4 +1,3 @@
-using VelriRex.Settings;
 
 namespace VelriRex.ArchiveDataAccess
 {

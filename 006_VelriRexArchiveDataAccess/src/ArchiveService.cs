@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 using VelriRex.InfoLogger;
-using VelriRex.Messaging.Subscriber;
 
 namespace VelriRex.ArchiveDataAccess
 {

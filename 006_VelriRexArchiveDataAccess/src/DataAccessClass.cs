@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Data;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Diagnostics;
 using Telratix.Common;
 using VelriRex.Messaging;
@@ -592,7 +592,7 @@ namespace VelriRex.ArchiveDataAccess
                     {
                         // dates are passed as values so they are stored correctly for international installations
                         string cnString = GetConnectionString(caSettings.LiveConfigurationServer, caSettings.LiveConfigurationDatabase, caSettings.DatabaseUserName, caSettings.DatabasePassword);
-                        using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(cnString))
+                        using (SqlConnection cn = new SqlConnection(cnString))
                         {
                             cn.Open();
                             SqlCommand cmd = new SqlCommand();
@@ -625,7 +625,7 @@ namespace VelriRex.ArchiveDataAccess
         {
             return UpdateDababaseListDates(caSettings);
         }
-        public int UpdateDababaseListDates(Settings.CardAccessSettings cas)
+        public int UpdateDababaseListDates(CardAccess.Settings.CardAccessSettings cas)
         {
             int retval = -1; //default// failed to connect;
             try
@@ -634,7 +634,7 @@ namespace VelriRex.ArchiveDataAccess
 
                 string cnString = GetConnectionString(cas.LiveConfigurationServer, caSettings.LiveConfigurationDatabase, cas.DatabaseUserName, cas.DatabasePassword);
                 //(1) get server names and database names
-                using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(cnString))
+                using (SqlConnection cn = new SqlConnection(cnString))
                 {
                     cn.Open();
                     SqlCommand cmd = new SqlCommand();
@@ -657,7 +657,7 @@ namespace VelriRex.ArchiveDataAccess
 
                     cnDest = GetConnectionString(server, dbName, cas.DatabaseUserName, cas.DatabasePassword);
 
-                    using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(cnDest))
+                    using (SqlConnection connection = new SqlConnection(cnDest))
                     {
                         connection.Open();
                         SqlCommand command = new SqlCommand();
@@ -699,7 +699,7 @@ update databaselist
 set datefrom =@dateFrom,
 dateto =@dateTo
 where databasename=@dbName";
-                        using (System.Data.SqlClient.SqlConnection cnUpd = new System.Data.SqlClient.SqlConnection(cnString))
+                        using (SqlConnection cnUpd = new SqlConnection(cnString))
                         {
                             cnUpd.Open();
                             SqlCommand cmdUpd = new SqlCommand(sqlUpd, cnUpd);
@@ -1807,9 +1807,9 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             catch (Microsoft.SqlServer.Management.Common.SqlServerManagementException ssmex)
             {
                 string msg = string.Empty;
-                if (ssmex.InnerException != null && ssmex.InnerException is System.Data.SqlClient.SqlException)
+                if (ssmex.InnerException != null && ssmex.InnerException is SqlException)
                 {
-                    if (((System.Data.SqlClient.SqlException)ssmex.InnerException).ErrorCode == -2146232060)
+                    if (((SqlException)ssmex.InnerException).ErrorCode == -2146232060)
                     {	// Code for license error
                         msg = "Data size exceeded the SQL Express license limit, Full SQL Server is required to continue the operation." + Environment.NewLine;
                     }

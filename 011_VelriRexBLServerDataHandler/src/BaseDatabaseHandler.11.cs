@@ -6,7 +6,7 @@ using System.Text;
 using VelriRex.ArchiveDataAccess;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
-using VelriRex.Settings;
+using CardAccess.Settings;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Oracle;
 using VelriRex.Logging;

@@ -179,7 +179,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception exc)
             {
                 string txtType = "Deleting";
-                Error = "Error " + txtType + "  Dedicated Access " + Environment.NewLine + this.GetFullErrorMessage(exc);
+                Error = "Error " + txtType + "  Dedicated Access " + Environment.NewLine + GetFullErrorMessage(exc);
                 if (Log != null) Log.ErrorFormat("RemoveDedicatedAccessGroup() Error: {0}", exc);
             }
 
@@ -207,7 +207,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception exc)
             {
-                Error = "Error Deleting AG from ElevAg " + Environment.NewLine + this.GetFullErrorMessage(exc);
+                Error = "Error Deleting AG from ElevAg " + Environment.NewLine + GetFullErrorMessage(exc);
                 if (Log != null) Log.ErrorFormat("RemoveAccessGroupFromElevatorAG() Error: {0}", exc);
             }
 
@@ -302,7 +302,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception exc)
             {
                 string txtType = pIsNew ? "Adding" : "Modifying";
-                Error = "Error " + txtType + "  Dedicated Access " + Environment.NewLine + this.GetFullErrorMessage(exc);
+                Error = "Error " + txtType + "  Dedicated Access " + Environment.NewLine + GetFullErrorMessage(exc);
                 if (Log != null) Log.ErrorFormat("SetDedicatedAccessGroupName() Error: {0}", exc);
             }
 
@@ -394,7 +394,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception exc)
             {
-                Error = "Error batch modifying " + tableName + Environment.NewLine + this.GetFullErrorMessage(exc);
+                Error = "Error batch modifying " + tableName + Environment.NewLine + GetFullErrorMessage(exc);
                 if (Log != null) Log.ErrorFormat("SingleFieldBatchModify() Error: {0}", exc);
             }
             return Error;
@@ -486,7 +486,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// <summary>
         /// Will log DBaudit for table and accuation, and return parent AuditId.
         /// </summary>
-        private Int32 UpdateDBAudit(ref string pErrString, string actions, string TableName, string LastUpdated, string OperatorId, int? AuditId, int pCompanyNumber)
+        private Int32 UpdateDBAudit(ref string pErrString, string actions, string TableName, string LastUpdated, string OperatorId, int? AuditId, int pCompanyNumber = 0)
         {
             int parentAuditId = -1;
             try

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Security;
 
-using VelriRex.ArchiveDataAccess.ArchiveTableAdapters;
 using Telratix.Common;
 using VelriRex.KnownObjects;
 using CardAccess.Settings;

@@ -108,28 +108,28 @@ namespace VelriRex.BL.ServerDataHandler
                 case ShowEventType.None:
                     break;
 
-                case ShowEventType.BadgeNumberOrFacilityNumber:
+                case ShowEventType.Personnel:
                     db.AddInParameter(cmd, "Badge", System.Data.DbType.Int64, pBadge);
                     db.AddInParameter(cmd, "Facility", System.Data.DbType.Int32, pFacility);
                     break;
 
-                case ShowEventType.Panel:
                 case ShowEventType.Input:
-                case ShowEventType.AllNonSystemEvents:
-                case ShowEventType.AlarmEvents:
-                case ShowEventType.AlarmEventsToBeCleared:
-                case ShowEventType.AlarmEventsAlarmGenerated:
-                case ShowEventType.AlarmEventsAlarmGeneratedCleared:
+                case ShowEventType.Links:
+                case ShowEventType.Reader:
+                case ShowEventType.Relay:
+                case ShowEventType.TelratixArea:
+                case ShowEventType.TelratixRelay:
+                case ShowEventType.TelratixZone:
                     db.AddInParameter(cmd, "PnlNo", System.Data.DbType.Int32, pPnlNo);
                     db.AddInParameter(cmd, "DeviceNo", System.Data.DbType.Int32, pDeviceNo);
                     break;
 
-                case ShowEventType.PanelOnly:
-                case ShowEventType.AllSystemEvents:
+                case ShowEventType.TelratixPanel:
+                case ShowEventType.Panel:
                     db.AddInParameter(cmd, "PnlNo", System.Data.DbType.Int32, pPnlNo);
                     break;
 
-                case ShowEventType.Output:
+                case ShowEventType.ThreatLevel:
                     db.AddInParameter(cmd, "DeviceNo", System.Data.DbType.Int32, pDeviceNo);
                     break;
             }
@@ -229,19 +229,19 @@ namespace VelriRex.BL.ServerDataHandler
                 case ShowEventType.None:
                     break;
 
-                case ShowEventType.BadgeNumberOrFacilityNumber:
+                case ShowEventType.Personnel:
                     sqlStr.AppendLine(string.Format("AND (Cat={0} OR Cat={1}) ", 0, 8));
                     break;
 
-                case ShowEventType.Panel:
+                case ShowEventType.Input:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 1));
                     break;
 
-                case ShowEventType.Input:
+                case ShowEventType.Links:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 3));
                     break;
 
-                case ShowEventType.AllNonSystemEvents:
+                case ShowEventType.Reader:
                     // pRdSearch picks the categories: 1 gives both 5 and 0, 2 gives only 0, and
                     // any other value gives only 5.
                     switch (pRdSearch)
@@ -259,69 +259,69 @@ namespace VelriRex.BL.ServerDataHandler
 
                     break;
 
-                case ShowEventType.AlarmEvents:
+                case ShowEventType.Relay:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 2));
                     break;
 
-                case ShowEventType.AlarmEventsToBeCleared:
+                case ShowEventType.TelratixArea:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 31));
                     break;
 
-                case ShowEventType.PanelOnly:
+                case ShowEventType.TelratixPanel:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 30));
                     break;
 
-                case ShowEventType.AlarmEventsAlarmGenerated:
+                case ShowEventType.TelratixRelay:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 33));
                     break;
 
-                case ShowEventType.AlarmEventsAlarmGeneratedCleared:
+                case ShowEventType.TelratixZone:
                     sqlStr.AppendLine(string.Format("AND (Cat={0}) ", 32));
                     break;
 
-                case ShowEventType.AllSystemEvents:
+                case ShowEventType.Panel:
                     sqlStr.AppendLine(string.Format("AND (Cat={0} or (Cat={1}) or (Cat={2})) ", 4, 47, 7));
                     break;
 
-                case ShowEventType.Output:
+                case ShowEventType.ThreatLevel:
                     sqlStr.AppendLine(string.Format("AND (cat={0}) ", 15));
                     break;
             }
 
-            // BadgeNumberOrFacilityNumber needs both badge and facility to match, because the two
+            // Personnel needs both badge and facility to match, because the two
             // conditions are joined with AND.
             switch (pShowEventType)
             {
                 case ShowEventType.None:
                     break;
 
-                case ShowEventType.BadgeNumberOrFacilityNumber:
+                case ShowEventType.Personnel:
                     sqlStr.Append("AND Badge=");
                     sqlStr.AppendLine(DbNeutralParm("Badge"));
                     sqlStr.Append("AND Facno=");
                     sqlStr.AppendLine(DbNeutralParm("Facility"));
                     break;
 
-                case ShowEventType.Panel:
                 case ShowEventType.Input:
-                case ShowEventType.AllNonSystemEvents:
-                case ShowEventType.AlarmEvents:
-                case ShowEventType.AlarmEventsToBeCleared:
-                case ShowEventType.AlarmEventsAlarmGenerated:
-                case ShowEventType.AlarmEventsAlarmGeneratedCleared:
+                case ShowEventType.Links:
+                case ShowEventType.Reader:
+                case ShowEventType.Relay:
+                case ShowEventType.TelratixArea:
+                case ShowEventType.TelratixRelay:
+                case ShowEventType.TelratixZone:
                     sqlStr.Append("AND PnlNo=");
                     sqlStr.AppendLine(DbNeutralParm("PnlNo"));
                     sqlStr.Append("AND DeviceNo=");
                     sqlStr.AppendLine(DbNeutralParm("DeviceNo"));
                     break;
 
-                case ShowEventType.AllSystemEvents:
-                case ShowEventType.PanelOnly:
+                case ShowEventType.Panel:
+                case ShowEventType.TelratixPanel:
                     sqlStr.Append("AND PnlNo=");
                     sqlStr.AppendLine(DbNeutralParm("PnlNo"));
                     break;
 
-                case ShowEventType.Output:
+                case ShowEventType.ThreatLevel:
                     sqlStr.Append("AND DeviceNo=");
                     sqlStr.AppendLine(DbNeutralParm("DeviceNo"));
                     break;

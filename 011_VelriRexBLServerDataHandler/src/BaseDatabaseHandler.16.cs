@@ -12,8 +12,6 @@ using Telratix.Common;
 
 using VelriRex.Logging;
 using VelriRex.Languages;
-using VelriRex.ArchiveDataAccess.LocationHistory;
-using VelriRex.BL.ServerDataHandler.QueuedUpdateProcessing;
 
 namespace VelriRex.BL.ServerDataHandler
 {

@@ -814,7 +814,7 @@ namespace VelriRex.BL.ServerDataHandler
 
 
 
-        public DataSet GetReportData(string sSQL, QueryParamList paramLst)
+        public DataSet GetReportData(string sSQL, QueryParamList paramLst = null)
         {
             string strErrorString = string.Empty;
             DataSet ds = SqlQuery(sSQL, paramLst, 0, ref strErrorString);

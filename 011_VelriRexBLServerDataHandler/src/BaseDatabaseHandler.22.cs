@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.AlarmVideo;
 using CardAccess.Settings;
 using VelriRex.Logging;
 

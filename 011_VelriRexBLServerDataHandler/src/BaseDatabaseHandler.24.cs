@@ -6,7 +6,6 @@ namespace VelriRex.BL.ServerDataHandler
     using VelriRex.ArchiveDataAccess;
     using VelriRex.KnownObjects;
     using VelriRex.Logging;
-    using CardAccess.Settings.KnownObjects;
     using Microsoft.Practices.EnterpriseLibrary.Data;
     using System.Data.Common;
     using System.Text;
@@ -31,7 +30,7 @@ namespace VelriRex.BL.ServerDataHandler
 
 			switch (aType)
 			{
-				case ArchiveType.AccessGroup:
+				case ArchiveType.AccessGroups:
 					ary.Add("accgrp");
 					ary.Add("maccgrp");
 					ary.Add("ElevAg");
@@ -39,28 +38,28 @@ namespace VelriRex.BL.ServerDataHandler
 
 					break;
 
-				case ArchiveType.ActivityLinks:
+				case ArchiveType.AlertResponses:
 					ary.Add("resp");
 
 					break;
 
-				case ArchiveType.AlarmFormat:
+				case ArchiveType.BadgeFormats:
 					ary.Add("format");
 
 					break;
 
-				case ArchiveType.DVR:
+				case ArchiveType.DVRConfiguration:
 					ary.Add("dvrConfig");
 					ary.Add("dvrCamera");
 
 					break;
 
-				case ArchiveType.Facility:
+				case ArchiveType.FacilityCodes:
 					ary.Add("facility");
 
 					break;
 
-				case ArchiveType.HardwareConfiguration:
+				case ArchiveType.Hardware:
 					ary.Add("PanelTimeSchdule");
 					ary.Add("PanelHoliday");
 					ary.Add("MActiveLinks");
@@ -97,7 +96,7 @@ namespace VelriRex.BL.ServerDataHandler
 					ary.Add("FacilityMapPoints");
 					break;
 
-				case ArchiveType.TelratixPanelRecord:
+				case ArchiveType.BelmeTro:
 					ary.Add("telratixAlarmAreaTypeDef");
 					ary.Add("telratixDeviceStatus");
 					ary.Add("telratixDeviceStatusDefs");
@@ -129,13 +128,13 @@ namespace VelriRex.BL.ServerDataHandler
 					ary.Add("ScreenProperties");
 					break;
 
-				case ArchiveType.Partition:
+				case ArchiveType.Partitions:
 					ary.Add("Partition");
 					ary.Add("DevicePartitions");
 					ary.Add("OperatorPartitions");
 					break;
 
-				case ArchiveType.Person:
+				case ArchiveType.PersonnelRecords:
 					ary.Add("BadgeAccess");
 					ary.Add("Badgecategories");
 					ary.Add("BadgePhoto");
@@ -163,7 +162,7 @@ namespace VelriRex.BL.ServerDataHandler
 					ary.Add("GA_TABLENAMES");
 					break;
 
-				case ArchiveType.ScriptingServer:
+				case ArchiveType.ScriptingData:
 					ary.Add("scriptCounters");
 					ary.Add("ScriptingServers");
 
@@ -201,7 +200,7 @@ namespace VelriRex.BL.ServerDataHandler
 					ary.Add("DatabaseList");
 					break;
 
-				case ArchiveType.TimeZone:
+				case ArchiveType.TimeSchedules:
 					ary.Add("Holiday");
 					ary.Add("TimeZone");
 					ary.Add("SchedEvent");
@@ -210,7 +209,7 @@ namespace VelriRex.BL.ServerDataHandler
 
 					break;
 
-				case ArchiveType.None:
+				case ArchiveType.none:
 					break;
 			}
 			return ary;
@@ -291,7 +290,7 @@ namespace VelriRex.BL.ServerDataHandler
 				int utcOffset = 0;
 
 				// Set the UTCOffset 
-				if (!filter.TimeFormat.Equals(EventTimeFormat.UTC))
+				if (!filter.TimeFormat.Equals(KnownConstants.TimeZoneAsUTC))
 				{
 					utcOffset = (filter.UTCOffSet * -1);
 				}

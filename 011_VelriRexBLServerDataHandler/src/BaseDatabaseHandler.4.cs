@@ -11,7 +11,6 @@ using VelriRex.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Oracle;
 using Telratix.Common;
-using Telratix.Languages;
 
 namespace VelriRex.BL.ServerDataHandler
 {
@@ -234,20 +233,20 @@ namespace VelriRex.BL.ServerDataHandler
                 Database db = GetLiveConfigDb(pCompanyNumber);
 
                 string maxDeviceString = "";
-                // Only INPUTS, READERS and RELAYS add the Max and MaxPhysical columns. For any
+                // Only Input, Door and Relay add the Max and MaxPhysical columns. For any
                 // other group the query selects just ID and generation, and the Max fields are
                 // read from columns that are not in the row.
                 switch (pGroup)
                 {
-                    case GroupType.INPUTS:
+                    case GroupType.Input:
                         maxDeviceString = ",MaxInputs as Max,MaxPhysicalInputs as MaxPhysical";
                         break;
-                    case GroupType.READERS:
+                    case GroupType.Door:
                         // Readers have no physical limit column, so a constant 0 keeps the column
                         // set the same for every group.
                         maxDeviceString = ",MaxReaders as Max,0 as MaxPhysical";
                         break;
-                    case GroupType.RELAYS:
+                    case GroupType.Relay:
                         maxDeviceString = ",MaxRelays as Max,MaxPhysicalRelays as MaxPhysical";
                         break;
                 }
@@ -708,7 +707,7 @@ namespace VelriRex.BL.ServerDataHandler
                 const string table = "Event";
                 // A count of 0 and cat, status, badge and facility of -1 leave every filter off,
                 // except the pending flag and the operator passed in.
-                DataSet ds = GetEvents(0, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, isPending, sql.ToString(), table, string.Empty, string.Empty, EventQueryType.ALL, ref pErrString, Guid.Empty, Guid.Empty);
+                DataSet ds = GetEvents(0, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, isPending, sql.ToString(), table, string.Empty, string.Empty, EventQueryType.None, ref pErrString, Guid.Empty, Guid.Empty);
                 if (ds.GotData())
                 {
                     count = MiscUtils.CheckIntNull("Count", ds.Tables[0].Rows[0], 0);
@@ -778,7 +777,7 @@ namespace VelriRex.BL.ServerDataHandler
                 // Pending lists read the Event table newest event first, while the other lists
                 // read ca_vw_EventDisplayGrid newest acknowledgement first. The view name and sort
                 // order passed here must stay paired with the column list chosen above.
-                ds = GetEvents(count, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, pending, sql.ToString(), table, view, orderBy, EventQueryType.ALL, ref pErrString, Guid.Empty, pAckOper);
+                ds = GetEvents(count, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, pending, sql.ToString(), table, view, orderBy, EventQueryType.None, ref pErrString, Guid.Empty, pAckOper);
             }
             catch (Exception e)
             {
@@ -811,7 +810,7 @@ namespace VelriRex.BL.ServerDataHandler
                 string orderBy = " order by edate desc";
                 // The operator given for acknowledgement and the flag that orders by
                 // acknowledgement are not passed on. Only the pending flag shapes this query.
-                ds = GetEvents(0, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, pending, sql.ToString(), table, view, orderBy, EventQueryType.ALL, ref pErrString);
+                ds = GetEvents(0, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, pending, sql.ToString(), table, view, orderBy, EventQueryType.None, ref pErrString);
             }
             catch (Exception e)
             {
@@ -861,7 +860,7 @@ namespace VelriRex.BL.ServerDataHandler
                 // first.
                 const string orderBy = " Order By Edate ";
 
-                ds = GetEvents(0, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.ALL, ref pErrString);
+                ds = GetEvents(0, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.None, ref pErrString);
             }
             catch (Exception e)
             {
@@ -917,7 +916,7 @@ namespace VelriRex.BL.ServerDataHandler
                 string orderBy = count > 0 ? " order by acktstamp desc " : " ORDER BY edate desc ";
 
                 // CAOBJECTID restricts the events to the given device object.
-                ds = GetEvents(count, pCat, pStatus, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.CAOBJECTID, ref pErrString, caObjectId);
+                ds = GetEvents(count, pCat, pStatus, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.ShowThisEvents, ref pErrString, caObjectId);
             }
             catch (Exception e)
             {
@@ -955,7 +954,7 @@ namespace VelriRex.BL.ServerDataHandler
 
                 // BADGE restricts the events to the given badge and facility. Cat and status stay
                 // unfiltered.
-                ds = GetEvents(count, -1, -1, pBadge, pFacility, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.BADGE, ref pErrString);
+                ds = GetEvents(count, -1, -1, pBadge, pFacility, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.ShowThisEventsBadge, ref pErrString);
             }
             catch (Exception e)
             {
@@ -993,7 +992,7 @@ namespace VelriRex.BL.ServerDataHandler
                 string view = count > 0 ? "tblAlerts" : "tblEvents";
                 string orderBy = count > 0 ? " order by acktstamp desc " : " ORDER BY edate desc ";
 
-                ds = GetEvents(count, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.ALL, ref pErrString);
+                ds = GetEvents(count, cat, status, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.None, ref pErrString);
             }
             catch (Exception e)
             {
@@ -1050,7 +1049,7 @@ namespace VelriRex.BL.ServerDataHandler
 
                 // AUTOACK selects automatically acknowledged events from the display view. Because
                 // of the sort order, the most recent acknowledgement comes first.
-                ds = GetEvents(count, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.AUTOACK, ref pErrString);
+                ds = GetEvents(count, -1, -1, -1, -1, pCompanyNumber, pCurrentOperator, false, sql.ToString(), table, view, orderBy, EventQueryType.AutoAckedEvents, ref pErrString);
             }
             catch (Exception e)
             {

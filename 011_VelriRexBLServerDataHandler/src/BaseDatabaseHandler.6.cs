@@ -815,9 +815,9 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 // One SQL string is added per write table, in TableArray order. If one fails, the
                 // list is partly filled and the error is only logged.
-                for (int xIndex = 0; xIndex < pBLC.WriteData.TableArray.Length; xIndex++)
+                for (int xIndex = 0; xIndex < pBLC.WriteData.TableArray.Count; xIndex++)
                 {
-                    pSqlArray.Add(pXmlReader.GetSqlString(pBLC.WriteData.TableArray[xIndex], this.tableKeyList, pBLC, this.Settings.DatabaseTechnology));
+                    pSqlArray.Add(pXmlReader.GetSqlString((string)pBLC.WriteData.TableArray[xIndex], this.tableKeyList, pBLC, this.Settings.DatabaseTechnology));
                 }
             }
             catch (Exception Ex)

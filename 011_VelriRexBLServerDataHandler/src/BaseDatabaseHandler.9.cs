@@ -45,7 +45,7 @@ namespace VelriRex.BL.ServerDataHandler
                 Database dBase = GetLiveConfigDb(pCompanyNumber);
 
                 //First delete the reader from Access group if it being replaced.
-                if (pEditType.Equals(EditType.EditReader))
+                if (pEditType.Equals(EditType.Update))
                 {
                     sbSql = new StringBuilder();
                     sbSql.Append("select AgNo, Tz");
@@ -531,7 +531,7 @@ namespace VelriRex.BL.ServerDataHandler
                 var dbCommand = dBase.GetSqlStringCommand(sbSql.ToString());
                 dBase.AddInParameter(dbCommand, "pnlno", DbType.Int32, panel);
 
-                var scalarResult = this.OracleExecuteScalarFix(dBase, dbCommand);
+                var scalarResult = OracleExecuteScalarFix(dBase, dbCommand);
                 // Errors are logged and reported as false, the same as when no counters exist.
                 categoryCountersExists = scalarResult != null;
             }

@@ -621,7 +621,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// This method inserts or updates panel holiday based on access groups
         /// </summary>
         /// <param name="pBatchModifyData"></param>
-        private void InsertUpdatePanelHoliday(BatchModifyData pBatchModifyData, Database pDB, DbTransaction transaction, DataSet dsExistingBadges)
+        private void InsertUpdatePanelHoliday(BatchModifyData pBatchModifyData, Database pDB, DbTransaction transaction, DataSet dsExistingBadges = null)
         {
             // Without a database handler, panel lookups are impossible, so holiday registration is
             // skipped silently.

@@ -3,11 +3,8 @@ using System.Data;
 using System.Data.Common;
 
 using Telratix.Common;
-using Telratix.DBObject;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using CardAccess.Common;
 
-using CardAccess.DAL;
 using VelriRex.KnownObjects;
 
 namespace VelriRex.BL.ServerDataHandler

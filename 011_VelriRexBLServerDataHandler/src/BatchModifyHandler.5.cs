@@ -18,7 +18,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// rethrown, so the caller gets the count reached before the failure; committing or rolling
         /// back pTransaction is left to the caller.
         /// </summary>
-        private  long InsertBadgeAccess(BatchModifyData pBatchModifyData, Database pDb, DbTransaction pTransaction, QueryParamList pQueryParamList, QueryParamList pAccessGroupJoinParams, QueryParamList pUserfieldsJoinParams)
+        private  long InsertBadgeAccess(BatchModifyData pBatchModifyData, Database pDb, DbTransaction pTransaction, QueryParamList pQueryParamList, QueryParamList pAccessGroupJoinParams = null, QueryParamList pUserfieldsJoinParams = null)
         {
             long badgesInserted = 0;
             // Nothing is selected or written unless at least one access parameter was supplied.

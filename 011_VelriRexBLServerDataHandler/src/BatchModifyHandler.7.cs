@@ -569,7 +569,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// A null batch means an intermediate step. A non-null batch signals that batch's
         /// completion.
         /// </summary>
-        private void InvokeProgressAction(int step, Batch batch = null)
+        private void InvokeProgressAction(int step = 1, Batch batch = null)
         {
             if (BatchProgressAction != null)
             {

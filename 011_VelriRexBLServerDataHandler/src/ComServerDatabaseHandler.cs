@@ -6,9 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Xml.Serialization;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.Migration;
 using CardAccess.Settings;
-using CardAccess.Settings.ConfigMgr;
 using Telratix.Common;
 using VelriRex.Logging;
 
@@ -289,8 +287,8 @@ namespace VelriRex.BL.ServerDataHandler
             lQueryParamList.AddParam("code", DbType.Int32, code);
             // Named arguments; the list is passed by ref so any output parameters come back to the
             // caller.
-            return ComDBExecStoredProc(sProc: "ca_sp_WirelessInsertDownload",
-                                       pParamlist: ref lQueryParamList);
+            return ComDBExecStoredProc(storedProcName: "ca_sp_WirelessInsertDownload",
+                                       spParams: ref lQueryParamList);
         }
 
         /// <summary>
@@ -1301,15 +1299,15 @@ namespace VelriRex.BL.ServerDataHandler
         {
             // The list is passed by ref to the stored procedure, so output values end up in the
             // caller's list.
-            return ComDBExecStoredProc(sProc: "ca_sp_ResetApb",
-                                         pParamlist: ref pParamlist);
+            return ComDBExecStoredProc(storedProcName: "ca_sp_ResetApb",
+                                         spParams: ref pParamlist);
         }
 
         public string UpdateInlist(QueryParamList pParamlist)
         {
             // Passed by ref like DoResetApb, so output values reach the caller's list.
-            return ComDBExecStoredProc(sProc: "ca_sp_UpdateInlist",
-                                         pParamlist: ref pParamlist);
+            return ComDBExecStoredProc(storedProcName: "ca_sp_UpdateInlist",
+                                         spParams: ref pParamlist);
         }
        
 

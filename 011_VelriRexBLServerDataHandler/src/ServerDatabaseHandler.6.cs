@@ -335,7 +335,7 @@ namespace VelriRex.BL.ServerDataHandler
 
             try
             {
-                data = GetData("Personnel", p1, pCompanyNumber, out pErrString, pOperatorId, pDelayLookups);
+                data = GetData("Personnel", p1, pCompanyNumber, ref pErrString, pOperatorId, pDelayLookups);
                 if (String.IsNullOrEmpty(pErrString))
                 {
                     // A load that reports no error but returns no tables is treated as missing
@@ -444,7 +444,7 @@ namespace VelriRex.BL.ServerDataHandler
 
             try
             {
-                data = GetData("Personnel", p1, pCompanyNumber, out pErrString, pOperatorId, pDelayLookups);
+                data = GetData("Personnel", p1, pCompanyNumber, ref pErrString, pOperatorId, pDelayLookups);
                 if (String.IsNullOrEmpty(pErrString))
                 {
                     if (data.WriteData.Data.Tables.Count == 0)
@@ -603,8 +603,8 @@ namespace VelriRex.BL.ServerDataHandler
                 p1.AddParam("MapUID", DbType.Guid, Guid.Empty);
                 data = GetData("NewMap", p1, pCompanyNumber, pOperatorId);
 
-                string parentString;
-                DataSet EventClasslookup = GetLiveEventDBQuery("EventClassLookup", null, pCompanyNumber, out parentString);
+                string parentString = null;
+                DataSet EventClasslookup = GetLiveEventDBQuery("EventClassLookup", null, pCompanyNumber, ref parentString);
                 // The event class lookup is copied into the new map data so the client gets it in
                 // the same DataSet. If the lookup fails, the exception is logged and the map data
                 // is still returned without it.
@@ -735,8 +735,8 @@ namespace VelriRex.BL.ServerDataHandler
                     ds.Tables[6].TableName = "ApbLookup1";
                     ds.Tables[7].TableName = "DvrCamera";
 
-                    string parentString;
-                    DataSet EventClasslookup = GetLiveEventDBQuery("EventClassLookup", null, pCompanyNumber, out parentString);
+                    string parentString = null;
+                    DataSet EventClasslookup = GetLiveEventDBQuery("EventClassLookup", null, pCompanyNumber, ref parentString);
                     // A copy is added because a DataTable cannot belong to two DataSets at once.
                     ds.Tables.Add(EventClasslookup.Tables[0].Copy());
                 }

@@ -243,7 +243,7 @@ namespace VelriRex.BL.ServerDataHandler
             paramList.AddParam("workstationNumber", DbType.Int32, 1, ParameterDirection.Input);
             paramList.AddParam("device", DbType.Int32, wsType, ParameterDirection.Input);
             paramList.AddParam("uncName", DbType.String, pUNCName, ParameterDirection.Input);
-            paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.LoggedOn , ParameterDirection.Input);
+            paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.RunningWithOperator , ParameterDirection.Input);
             paramList.AddParam("operator", DbType.String, pCurrentOperator, ParameterDirection.Input);
             paramList.AddParam("correctedWorkstationNumber", DbType.Int32, 0, ParameterDirection.InputOutput);
             QueryParamList resultList = GetSPResultParams("ca_sp_SetWorkstationSlot", paramList, GetLiveEventDb(pCompanyNumber));
@@ -280,7 +280,7 @@ namespace VelriRex.BL.ServerDataHandler
                 paramList.AddParam("workstationNumber", DbType.Int32, GetNextStationPrimary(pCompanyNumber), ParameterDirection.Input);
                 paramList.AddParam("device", DbType.Int32, wsType, ParameterDirection.Input);
                 paramList.AddParam("uncName", DbType.String, pUNCName, ParameterDirection.Input);
-                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.LoggedOn, ParameterDirection.Input);
+                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.RunningWithOperator, ParameterDirection.Input);
                 paramList.AddParam("operator", DbType.String, pCurrentOperator, ParameterDirection.Input);
                 paramList.AddParam("correctedWorkstationNumber", DbType.Int32, 0, ParameterDirection.InputOutput);
                 QueryParamList resultList = GetSPResultParams("ca_sp_SetWorkstationSlot", paramList, GetLiveEventDb(pCompanyNumber));
@@ -341,7 +341,7 @@ namespace VelriRex.BL.ServerDataHandler
                 paramList.AddParam("workstationNumber", DbType.Int32, wsId, ParameterDirection.Input);
                 paramList.AddParam("device", DbType.Int32, serverType, ParameterDirection.Input);
                 paramList.AddParam("uncName", DbType.String, pUNCName, ParameterDirection.Input);
-                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.LoggedOn, ParameterDirection.Input);
+                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.RunningWithOperator, ParameterDirection.Input);
                 paramList.AddParam("operator", DbType.String, pCurrentOperator, ParameterDirection.Input);
                 // This sends both the slot number and the device type, while
                 // UpdateServerLoggedOnStatus matches by device and host name only.
@@ -370,7 +370,7 @@ namespace VelriRex.BL.ServerDataHandler
                 QueryParamList paramList = new QueryParamList();
                 paramList.AddParam("device", DbType.Int32, serverType, ParameterDirection.Input);
                 paramList.AddParam("uncName", DbType.String, pUNCName, ParameterDirection.Input);
-                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.LoggedOn, ParameterDirection.Input);
+                paramList.AddParam("loggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.RunningWithOperator, ParameterDirection.Input);
                 paramList.AddParam("operator", DbType.String, pCurrentOperator, ParameterDirection.Input);
                 GetLiveEventDBQuery("UpdateServerLoggedOnStatus", paramList, pCompanyNumber, ref log);
             }
@@ -447,7 +447,7 @@ namespace VelriRex.BL.ServerDataHandler
                 paramList.AddParam("NetStationID", DbType.Int32, netStationID, ParameterDirection.Input);
                 paramList.AddParam("Device", DbType.Int32, device, ParameterDirection.Input);
                 paramList.AddParam("UncName", DbType.String, pUNCName, ParameterDirection.Input);
-                paramList.AddParam("LoggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.LoggedOn, ParameterDirection.Input);
+                paramList.AddParam("LoggedOn", DbType.Boolean, workstationStatus == WorkstationStatus.RunningWithOperator, ParameterDirection.Input);
                 paramList.AddParam("Operator", DbType.String, pCurrentOperator, ParameterDirection.Input);
                 paramList.AddParam("CorrectedWorkstationNumber", DbType.Int32, 0, ParameterDirection.InputOutput);
                 QueryParamList resultList = GetSPResultParams("ca_sp_InsertUpdateStationTable", paramList, GetLiveEventDb(pCompanyNumber));

@@ -354,7 +354,7 @@ namespace VelriRex.BL.ServerDataHandler
             pl.AddParam("@OperatorID", DbType.Guid, pOperatorId);
             // The all-devices request is sent to the query as the Lock type, so "all devices"
             // never reaches the procedure as its own type value.
-            pl.AddParam("@Type", DbType.Int32, StatusType == EventCats.AllDevicesStatus ? EventCats.Lock : StatusType);
+            pl.AddParam("@Type", DbType.Int32, StatusType == EventCats.CatAll ? EventCats.CatWLock : StatusType);
 
             ds = GetDBQuery("GetDeviceStatus", pl, ref pErrString, pOperatorId);
             return ds;
@@ -399,7 +399,7 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 var pl = new QueryParamList();
 
-                if (StatusType == EventCats.AllDevicesStatus) {
+                if (StatusType == EventCats.CatAll) {
                     // The all-devices grid uses a query with no parameters. Any other type goes to
                     // the second query filtered by @Type.
                     ds = GetLiveEventDBQuery("napcostatusgrid", null, pCompanyNumber, ref pErrString);
@@ -413,8 +413,8 @@ namespace VelriRex.BL.ServerDataHandler
                 }
 
                 if (string.IsNullOrEmpty(pErrString) && Telratix.Common.MiscUtils.GotData(ds)) {
-                    var pTypeArray = EventCats.AllDevicesStatus;
-                    var pTypeArrayCurr = EventCats.AllDevicesStatus;
+                    var pTypeArray = EventCats.CatAll;
+                    var pTypeArrayCurr = EventCats.CatAll;
                     DataSet ds2 = null;
                     var deviceIdStr = "";
                     // Parameter 0 is always the panel number and is reused for every row.
@@ -431,14 +431,14 @@ namespace VelriRex.BL.ServerDataHandler
                         pTypeArray = pTypeArrayCurr;
                         switch (pTypeArrayCurr)
                         {
-                            case EventCats.Panel:
+                            case EventCats.CatTELRATIXPanel:
                                 deviceIdStr = "Panel";
                                 // A panel query takes only the panel number, so any device-number
                                 // parameter left from an earlier row has to be removed first.
                                 if (pl.ParamAt(1) != null)
                                     pl.RemoveAt(1);
                                 break;
-                            case EventCats.Area:
+                            case EventCats.CatTELRATIXArea:
                                 deviceIdStr = "Area";
                                 // The parameter is added only the first time. After that the
                                 // existing slot is renamed, so the list never holds more than two
@@ -448,14 +448,14 @@ namespace VelriRex.BL.ServerDataHandler
                                 else
                                     pl.ParamAt(1).ParamName = "@AreaNumber";
                                 break;
-                            case EventCats.Zone:
+                            case EventCats.CatTELRATIXZone:
                                 deviceIdStr = "Zone";
                                 if (pl.ParamAt(1) == null)
                                     pl.AddParam("ZoneNumber", DbType.Int32);
                                 else
                                     pl.ParamAt(1).ParamName = "@ZoneNumber";
                                 break;
-                            case EventCats.Relay:
+                            case EventCats.CatTELRATIXRelay:
                                 deviceIdStr = "Relay";
                                 if (pl.ParamAt(1) == null)
                                     pl.AddParam("RelayNumber", DbType.Int32);
@@ -471,18 +471,18 @@ namespace VelriRex.BL.ServerDataHandler
 
                         switch (pTypeArrayCurr)
                         {
-                            case EventCats.Panel:
+                            case EventCats.CatTELRATIXPanel:
                                 ds2 = GetDBQuery("StatusTelratixPanel", pl, pCompanyNumber, ref pErrString, pOperatorId);
                                 break;
-                            case EventCats.Area:
+                            case EventCats.CatTELRATIXArea:
                                 pl.ParamAt(1).ParamValue = MiscUtils.CheckIntNull("Dev No", dr);
                                 ds2 = GetDBQuery("StatusTelratixArea", pl, pCompanyNumber, ref pErrString, pOperatorId);
                                 break;
-                            case EventCats.Zone:
+                            case EventCats.CatTELRATIXZone:
                                 pl.ParamAt(1).ParamValue = MiscUtils.CheckIntNull("Dev No", dr);
                                 ds2 = GetDBQuery("StatusTelratixZone", pl, pCompanyNumber, ref pErrString, pOperatorId);
                                 break;
-                            case EventCats.Relay:
+                            case EventCats.CatTELRATIXRelay:
                                 pl.ParamAt(1).ParamValue = MiscUtils.CheckIntNull("Dev No", dr);
                                 ds2 = GetDBQuery("StatusTelratixRelay", pl, pCompanyNumber, ref pErrString, pOperatorId);
                                 break;
@@ -517,7 +517,7 @@ namespace VelriRex.BL.ServerDataHandler
                         }
 
                         // If it's a device in a panel, get the panel's name too.
-                        if (pTypeArray != EventCats.Panel)
+                        if (pTypeArray != EventCats.CatTELRATIXPanel)
                         {
                             // After removal the list again holds only the panel number. This is
                             // the state the next iteration's switch expects before it adds or

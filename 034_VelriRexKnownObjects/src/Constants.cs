@@ -16,6 +16,17 @@ namespace VelriRex.KnownObjects
         /// <summary>
         /// Computed once, trimmed and upper-cased; later changes to the machine name are not seen.
         /// </summary>
+        /// <summary>
+        /// Wireless change records that the wireless lock server routes to its gateways; the
+        /// values are kept apart from its numbered command types.
+        /// </summary>
+        public enum WirelessChangeType : short
+        {
+            LockInfoChanged = 200, LockEmergencyInfoChanged, LockAreaInfoChanged, LockConfigChanged, WirelessGatewayChanged,
+            WirelessNetworkChanged, WirelessNetworkDelete, APBAreaRefreshRequired, TimeZoneChanged, PanelFirmwareCommand,
+            WirelessAPBDailyUpdate, ResetToJustInstalled, WirelessTimeZoneChanged, UpgradeLockSoftware, ReadLockEvents, EnrollListChanged, ResendConfiguration
+        }
+
         public static string MachineName
         {
             get

@@ -119,10 +119,12 @@ namespace VelriRex.KnownObjects
 		Alp = 10,
 		Lockdown = 13,
 		ThreatLevel = 15,
-		// The names the alert processors use for Door, CatCounter and System.
+		// The names the alert processors and the DVR device update use for Door, CatCounter, System and Input.
 		Reader = Door,
 		Counter = CatCounter,
 		SystemEvent = System,
+		DVRReader = Door,
+		DVRInput = Input,
 		// ZENMEZO Panel Type
 		TelratixPanel = 30,
 		// ZENMEZO Panel Type

@@ -45,5 +45,9 @@ namespace VelriRex.KnownObjects
         , AlarmGroups = 30
         , Faults = 31
         , RequestStatus = 32
+        // The wireless lock server's names of the downloads it queues for a lock.
+        , NotSet = Abort, UpdateFirmware = Firmware, BadgeDownload = Badges, ReaderDownload = Readers, BadgeFormat = 9
+        , AccessPrivileges = AccessGroups, Category = CategoryCounters, FullDownload = Full
+        , PanelConfig = 40, AccessPrivilegesDT = 41, BadgeOnly = 42, Force = 43
     }
 }

@@ -28,5 +28,7 @@ namespace VelriRex.KnownObjects
         Relay = 10,
         
         ThreatLevel = 11,
+
+        Alarm_Responses = 12,
     }
 }

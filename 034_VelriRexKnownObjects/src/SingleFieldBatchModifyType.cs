@@ -20,6 +20,10 @@ namespace VelriRex.KnownObjects
         /// <summary>
         /// Company
         /// </summary>
-        Company = 3
+        Company = 3,
+        /// <summary>
+        /// Facility (its name column is Facility, not FacilityName)
+        /// </summary>
+        Facility = 4
     }
 }

@@ -17,5 +17,7 @@ namespace VelriRex.KnownObjects
         /// Running with operator
         /// </summary>
         , RunningWithOperator = 2
+        // A service's own status.
+        , Online = RunningWithoutOperator, Offline = NotRunning
     }
 }

@@ -760,7 +760,7 @@ namespace VelriRex.Mapping.Components
             WPFBToolTip.CornerPosition = "Left";
 
             // Identify the Panel type. If Panel type is DVR set DvrID (or) set PanelID
-            string einformation = (_DeviceType.Equals(DeviceType.DVR_Camera) ? LanguageLoader.GetText("String_CameraNo") + ": " + DvrCameraID : LanguageLoader.GetText("String_PanelNo") + ": " + PanelID);
+            string einformation = (_DeviceType.Equals(DeviceType.Camera) ? LanguageLoader.GetText("String_CameraNo") + ": " + DvrCameraID : LanguageLoader.GetText("String_PanelNo") + ": " + PanelID);
             toolContent = new WPFToolTip(this.Description, einformation, new System.Windows.Controls.Image());
             toolContent.ClosedTooltip += new EventHandler(toolContent_ClosedTooltip);
             WPFBToolTip.TooltipContent = toolContent.ContentPanel;
@@ -1018,7 +1018,7 @@ namespace VelriRex.Mapping.Components
         {
             // Presses are ignored while the map panel is in a drawing mode, so shapes can be drawn
             // over icons.
-            if (((MappingPanel)this.Parent).drawingMode != DeviceIconDrawingMode.NONE)
+            if (((MappingPanel)this.Parent).drawingMode != DrawingModes.none)
             {
                 return;
             }

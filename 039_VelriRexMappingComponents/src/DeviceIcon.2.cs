@@ -98,7 +98,7 @@ namespace VelriRex.Mapping.Components
 
     public enum DeviceIconMode
     {
-        Configure, Monitor
+        Edit, Monitor
     };
 
     public enum DrawingModes

@@ -222,7 +222,7 @@ namespace VelriRex.Mapping.Components
                 {
                     dataRow = mapData.Tables["MapList"].Select("caObjectID = '" + drMapPoints["DeviceObjectID"] + "'");
                 }
-                else if (deviceType == DeviceType.DvrCamera)
+                else if (deviceType == DeviceType.Camera)
                 {
                     dataRow = m_MapDataSet.Tables["DvrCamera"].Select("caObjectID = '" + drMapPoints["DeviceObjectID"] + "'");
                 }
@@ -647,7 +647,7 @@ namespace VelriRex.Mapping.Components
             // caObjectId. Other devices combine panel id, device id and type number.
             switch(deviceType)
             {
-                case DeviceType.DvrCamera:
+                case DeviceType.Camera:
                     key =  panelID.ToString() +  Convert.ToInt32(deviceType) + pCaObjectId.ToString();
                     break;
                 default:
@@ -700,7 +700,7 @@ namespace VelriRex.Mapping.Components
                         (deviceIcon as PanelDeviceIcon).EventCode = eventCode;
                         break;
                     //DVR Camera
-                    case KnownObjects.DeviceType.DvrCamera:
+                    case KnownObjects.DeviceType.Camera:
                         (deviceIcon as CameraDeviceIcon).State = eventClass;
                         (deviceIcon as CameraDeviceIcon).EventCode = eventCode;
                         (deviceIcon as CameraDeviceIcon).EDate = edate;

@@ -279,7 +279,7 @@ namespace VelriRex.Mapping.Facade
         public void UpdateDeviceIcon(System.Data.DataSet dataset)
         {
             string ErrorMsg = null;
-            ClientData.UpdateDisplayIcon(dataset, out ErrorMsg);
+            ClientData.UpdateDisplayIcon(dataset, ref ErrorMsg);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace VelriRex.Mapping.Facade
         public void GetEventTableSchema(ref System.Data.DataSet dataset)
         {
             string errorMsg = null;
-            dataset = VelriRex.BL.ClientDataHandler.ClientData.MappingPendingEvents(0, out errorMsg);
+            dataset = VelriRex.BL.ClientDataHandler.ClientData.MappingPendingEvents(0, ref errorMsg);
             dataset.Tables[0].TableName = "Event";
         }
 

@@ -94,12 +94,12 @@ namespace VelriRex.Mapping.Module
             createContent(stkDeviceType, LanguageLoader.GetText("String_Relay"), Guid.Empty, DeviceType.Relay);
             createContent(stkDeviceType, LanguageLoader.GetText("String_Input"), Guid.Empty, DeviceType.Input);
             createContent(stkDeviceType, LanguageLoader.GetText("String_Link"), Guid.Empty, DeviceType.Link);
-            createContent(stkDeviceType, LanguageLoader.GetText("String_Camera"), Guid.Empty, DeviceType.DVRCamera);            
+            createContent(stkDeviceType, LanguageLoader.GetText("String_Camera"), Guid.Empty, DeviceType.Camera);            
             createContent(stkDeviceType, LanguageLoader.GetText("String_Map"), Guid.Empty, DeviceType.Map);
-            createContent(stkDeviceType, LanguageLoader.GetText("TELRATIXArmDisarmView_TELRATIXPanel"), Guid.Empty, DeviceType.TELRATIXPanel);
-            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Area"), Guid.Empty, DeviceType.TELRATIXAlarmArea);
-            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Zone"), Guid.Empty, DeviceType.TELRATIXAlarmZone);
-            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Relay"), Guid.Empty, DeviceType.TELRATIXAlarmRelay);
+            createContent(stkDeviceType, LanguageLoader.GetText("TELRATIXArmDisarmView_TELRATIXPanel"), Guid.Empty, DeviceType.TelratixPanel);
+            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Area"), Guid.Empty, DeviceType.TelratixArea);
+            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Zone"), Guid.Empty, DeviceType.TelratixZone);
+            createContent(stkDeviceType, LanguageLoader.GetText("String_TELRATIX_Relay"), Guid.Empty, DeviceType.TelratixRelay);
         }
 
         /// <summary>
@@ -196,20 +196,20 @@ namespace VelriRex.Mapping.Module
                         createContent(this.stkLink, content, deviceID, DeviceType.Link);
                         break;
 
-                    case (int)DeviceType.TELRATIXPanel:
-                        createContent(this.stkTelratixPanel, content, deviceID, DeviceType.TELRATIXPanel);
+                    case (int)DeviceType.TelratixPanel:
+                        createContent(this.stkTelratixPanel, content, deviceID, DeviceType.TelratixPanel);
                         break;
 
-                    case (int)DeviceType.TELRATIXAlarmArea:
-                        createContent(this.stkTelratixArea, content, deviceID, DeviceType.TELRATIXAlarmArea);
+                    case (int)DeviceType.TelratixArea:
+                        createContent(this.stkTelratixArea, content, deviceID, DeviceType.TelratixArea);
                         break;
 
-                    case (int)DeviceType.TELRATIXAlarmZone:
-                        createContent(this.stkTelratixZone, content, deviceID, DeviceType.TELRATIXAlarmZone);
+                    case (int)DeviceType.TelratixZone:
+                        createContent(this.stkTelratixZone, content, deviceID, DeviceType.TelratixZone);
                         break;
 
-                    case (int)DeviceType.TELRATIXAlarmRelay:
-                        createContent(this.stkTelratixRelay, content, deviceID, DeviceType.TELRATIXAlarmRelay);
+                    case (int)DeviceType.TelratixRelay:
+                        createContent(this.stkTelratixRelay, content, deviceID, DeviceType.TelratixRelay);
                         break;
                 }
             }
@@ -220,7 +220,7 @@ namespace VelriRex.Mapping.Module
             {
                 foreach (DataRowView row in _CameraInfoDataSet.Tables["DVRCamera"].DefaultView)
                 {
-                    createContent(this.stkCamera, row["CameraName"].ToString(), (Guid)row["caObjectID"], DeviceType.DVRCamera);
+                    createContent(this.stkCamera, row["CameraName"].ToString(), (Guid)row["caObjectID"], DeviceType.Camera);
                 }
             }
 

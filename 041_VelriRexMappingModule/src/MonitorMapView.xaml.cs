@@ -694,7 +694,7 @@ namespace VelriRex.Mapping.Module
                 try
                 {
                     //Remove the alert from the thread log.
-                    if (e.EventChangeType == caAlertData.ChangeType.Remove)
+                    if (e.EventChangeType == caAlertData.ChangeType.Delete)
                     {
                         // A Remove change only clears the sequence number so the same alert may be
                         // shown again later; it draws nothing.
@@ -728,7 +728,7 @@ namespace VelriRex.Mapping.Module
                     }
                     else if (apCategory == 7)
                     {
-                        apCategory = (int)DeviceType.HID;
+                        apCategory = (int)DeviceType.Door;
                     }
 
                     int panelNo = int.MinValue;
@@ -1072,7 +1072,7 @@ namespace VelriRex.Mapping.Module
             {
                 if (e.doubleClick)
                 {
-                    new ManualControlFacade().PerformRelayCommand(e.panelID, e.deviceID, ManualRelayControlType.ResetRelays, 0, e.description, false);
+                    new ManualControlFacade().PerformRelayCommand(e.panelID, e.deviceID, ManualRelayControlType.Deenergized, 0, e.description, false);
                 }
                 else
                 {
@@ -1111,7 +1111,7 @@ namespace VelriRex.Mapping.Module
         {
             if (e.doubleClick)
             {
-                new ManualControlFacade().PerformLinkCommand(e.panelID, e.deviceID, ManualLinkControlType.RestForceSecure, e.description, false);
+                new ManualControlFacade().PerformLinkCommand(e.panelID, e.deviceID, ManualLinkControlType.SetToNormal, e.description, false);
             }
             else
             {
@@ -1137,7 +1137,7 @@ namespace VelriRex.Mapping.Module
                     int ToPanel = 6;
                     if (OperatorFacade.ManualControlDblClick)
                     {
-                        new ManualControlFacade().PerformDoorCommand(e.panelID, e.deviceID, ToPanel, 0, ManualDoorControlType.BulkRestore, ManualReaderControlType.notSelected, e.description, false);
+                        new ManualControlFacade().PerformDoorCommand(e.panelID, e.deviceID, ToPanel, 0, ManualDoorControlType.None, ManualReaderControlType.None, e.description, false);
                     }
                 }
                 else
@@ -1552,7 +1552,7 @@ namespace VelriRex.Mapping.Module
             }
             currentMonitoringPanels[updateMapUID].MapDataSet = new MapFacade().GetMap(updateMapUID);
             SystemFacade smFacade = new SystemFacade();
-            DataSet dsAllInfo = smFacade.GetAllDeviceInfo();
+            DataTable dsAllInfo = smFacade.GetAllDeviceInfo();
 
             if (currentMonitoringPanels[updateMapUID].Children.Count > 0)
             {

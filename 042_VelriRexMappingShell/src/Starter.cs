@@ -11,8 +11,6 @@ using System.Windows.Shapes;
 using VelriRex.Mapping.Module;
 
 
-using Infragistics.Windows.Ribbon;
-using Telratix.Security.MapUserControl;
 using VelriRex.Mapping.Facade;
 using VelriRex.Languages;
 using System.DirectoryServices;
@@ -20,7 +18,6 @@ using Telratix.Common;
 using System.Data;
 using VelriRex.KnownObjects;
 using VelriRex.Mapping.Module.Interfaces;
-using VelriRex.Mapping.Module.LicenseModel;
 using VelriRex.BL.ClientDataHandler;
 
 namespace VelriRex.Mapping.Shell

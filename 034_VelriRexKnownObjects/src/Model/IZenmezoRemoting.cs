@@ -4,7 +4,7 @@ namespace VelriRex.Zenmezo.Remoting
 {
     /// <summary>
     /// The panel status table of a communications server, served over .NET remoting at
-    /// tcp://host:(5500 + server number)/ZenmezoStat.
+    /// tcp://host:(5500 + server number)/ZENMEZORemoting/ZenmezoStat.
     /// </summary>
     public interface IZenmezoRemoting
     {

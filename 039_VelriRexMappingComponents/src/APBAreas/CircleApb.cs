@@ -79,7 +79,7 @@ namespace VelriRex.Mapping.Components.APBAreas
         {
             // Dragging starts only in area-edit mode. This cast runs before the null check below,
             // so a null ellipse or a missing parent throws here rather than returning.
-            if (((MappingPanel)_Ellipse.Parent).drawingMode != DrawingMode.AreaEdit)
+            if (((MappingPanel)_Ellipse.Parent).drawingMode != DrawingModes.none)
                 return;
 
             if (_Ellipse == null)

@@ -71,7 +71,7 @@ namespace VelriRex.Mapping.Components.APBAreas
         {
             // Dragging is limited to area-edit mode. This cast runs before the null check, so a
             // missing parent throws.
-            if (((MappingPanel)_Ellipse.Parent).drawingMode != DrawingMode.AreaEdit)
+            if (((MappingPanel)_Ellipse.Parent).drawingMode != DrawingModes.none)
                 return;
             if (_Ellipse == null)
                 return;

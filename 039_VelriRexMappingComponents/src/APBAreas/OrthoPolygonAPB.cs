@@ -133,7 +133,7 @@ namespace VelriRex.Mapping.Components.APBAreas
 
         void _Polygon_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MappingPanel)_Polygon.Parent).drawingMode != DrawingMode.AreaEdit)
+            if (((MappingPanel)_Polygon.Parent).drawingMode != DrawingModes.none)
                 return;
 
             if (e.LeftButton == MouseButtonState.Pressed)

@@ -4,7 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Editors;
-using Infragistics.Windows.Helpers;
 using VelriRex.Mapping.Facade;
 using Infragistics.Windows.DataPresenter.Events;
 using VelriRex.Languages;

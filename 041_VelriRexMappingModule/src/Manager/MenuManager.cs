@@ -35,7 +35,7 @@ namespace VelriRex.Mapping.Module.Manager
             main.BackgroundColor = Brushes.Transparent;
             main.ForegroundColor = Brushes.Black;
             main.DisplayText = LanguageLoader.GetText("Mapping_ThreatNoLockout");
-            foreach (var tl in main.Children)
+            foreach (ThreatLevel tl in main.Children)
             {
                 if (tl != null && !tl.Partitioned) // Do nothing for partitioned.  we want it hidden in here always
                 {

@@ -1,12 +1,12 @@
 namespace CardAccess.Enums
 {
     /// <summary>
-    /// The system setting UsePIV: no PIV cards, PIV cards only, or both kinds.
+    /// Values of the system setting UsePIV (an int): no PIV cards, PIV cards only, or both kinds.
     /// </summary>
-    public enum PIV
+    public static class PIV
     {
-        No = 0,
-        Yes = 1,
-        Both = 2
+        public const int No = 0;
+        public const int Yes = 1;
+        public const int Both = 2;
     }
 }

@@ -78,6 +78,14 @@ namespace Telratix.Common
         #endregion
 
         #region Public Static Methods
+        /// <summary>
+        /// Badge kinds of the badge download methods.
+        /// </summary>
+        public static class BadgeType
+        {
+            public const int EMPLOYEE = 0;
+        }
+
         public static string MakeSureItHasTheSquigglies(string guidStr)
         {
             if (!String.IsNullOrEmpty(guidStr) && (guidStr.Length > 0) && (guidStr[0] != '{'))
@@ -614,7 +622,7 @@ namespace Telratix.Common
         #endregion
 
         #region GotData
-        public static bool GotData(DataSet ds)
+        public static bool GotData(this DataSet ds)
         {
             bool retVal = false;
             retVal = ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0;
@@ -622,7 +630,7 @@ namespace Telratix.Common
             return retVal;
         }
 
-        public static bool GotTable(DataSet ds)
+        public static bool GotTable(this DataSet ds)
         {
             bool retVal = false;
             retVal = ds != null && ds.Tables.Count > 0;
@@ -630,7 +638,7 @@ namespace Telratix.Common
             return retVal;
         }
 
-        public static bool GotData(DataSet ds, string pTableName)
+        public static bool GotData(this DataSet ds, string pTableName)
         {
             bool retVal = false;
             retVal = ds != null && ds.Tables.Count > 0 && ds.Tables[pTableName].Rows.Count > 0;

@@ -4,9 +4,6 @@ namespace VelriRex.Mapping.Module.WorkItems.AlertBrowser
     using System.Windows;
     using System.Windows.Controls;
 
-    using VelriRex.Mapping.Module.WorkItems.MapDesigner;
-    using VelriRex.Mapping.Presentation.Common;
-    using VelriRex.Resources.Language;
     using KnownObjects;
 
     /// <summary>

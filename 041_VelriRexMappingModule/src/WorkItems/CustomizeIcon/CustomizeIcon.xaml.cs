@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter;
 using WinForms = System.Windows.Forms;
 using System.IO;

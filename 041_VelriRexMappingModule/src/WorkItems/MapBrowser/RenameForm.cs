@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using VelriRex.Languages;
-using VelriRex.Mapping.Interface;
-using VelriRex.Mapping.Interface.Commands;
 using System.Windows.Media.Animation;
 using VelriRex.Mapping.Components;
 

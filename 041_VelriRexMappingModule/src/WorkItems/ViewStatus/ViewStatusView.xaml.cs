@@ -38,7 +38,7 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
         private string DISABLED = LanguageLoader.GetText("String_Disabled");
 
         private const int ActiveBit = 4096;
-        private EventCats catType = EventCats.ALL;
+        private EventCats catType = EventCats.CatAll;
         private Queue<EventCats> eventCatsQueue = new Queue<EventCats>();
         private SubscriberObject StatusObject = null; //Messaging
 
@@ -81,7 +81,7 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
             //Grab the Intitial Status Snapshot synchronously so we can load screen's UI before pulsing switch again...
             Task initialLoader = new Task(() =>
             {
-                ds = GetStatusData(EventCats.ALL, ref errString);
+                ds = GetStatusData(EventCats.CatAll, ref errString);
             });
             initialLoader.RunSynchronously();
             SetDataBindings();
@@ -315,7 +315,7 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
                 catType = eventCatsQueue.Dequeue();
             }
             EventCats evtType = catType;
-            catType = EventCats.ALL;
+            catType = EventCats.CatAll;
             ClientData.RequestStatus(false, 0);
             DoStatusUpdate();
             DataSet dsStatus = GetStatusData(evtType, ref errString);

@@ -21,7 +21,7 @@ namespace VelriRex.Mapping.Facade
         {
             // An empty key, or a field the screen has no entry for, defaults to full edit access.
             if (string.IsNullOrEmpty(key))
-                return FieldSecurityLevel.ACCESS_LEVEL_EDIT;
+                return FieldSecurityLevel.FullAccess;
             // Levels are loaded once per instance from the screen key (or "GLOBAL") and cached; a
             // later ScreenKey change does not reload them.
             if (_securityLevels == null)
@@ -31,7 +31,7 @@ namespace VelriRex.Mapping.Facade
             if (_securityLevels != null && _securityLevels.ContainsKey(key))
                 return _securityLevels[key];
             else
-                return FieldSecurityLevel.ACCESS_LEVEL_EDIT;
+                return FieldSecurityLevel.FullAccess;
         }
 
         /// <summary>
@@ -56,10 +56,10 @@ namespace VelriRex.Mapping.Facade
                     // view-only screen keeps the control disabled.
                     switch (childFieldLevel)
                     {
-                        case FieldSecurityLevel.ACCESS_LEVEL_VIEW:
+                        case FieldSecurityLevel.ReadOnly:
                             ctrl.IsEnabled = false;
                             break;
-                        case FieldSecurityLevel.ACCESS_LEVEL_HIDE:
+                        case FieldSecurityLevel.Hidden:
                             ctrl.IsEnabled = false;
                             ctrl.Visibility = Visibility.Collapsed;
                             break;
@@ -78,11 +78,11 @@ namespace VelriRex.Mapping.Facade
             // HIDE is not handled here; hiding comes only from the field's own level.
             switch (screenChildPrivLevel)
             {
-                case FieldSecurityLevel.ACCESS_LEVEL_EDIT:
+                case FieldSecurityLevel.FullAccess:
                     ctrl.IsEnabled = true;
                     ctrl.Visibility = Visibility.Visible;
                     break;
-                case FieldSecurityLevel.ACCESS_LEVEL_VIEW:
+                case FieldSecurityLevel.ReadOnly:
                     ctrl.IsEnabled = false;
                     break;
             }
@@ -93,17 +93,15 @@ namespace VelriRex.Mapping.Facade
         /// </summary>
         public FieldSecurityLevel GetScreenChildDefaultPrivLevel(int screenPrivLevel)
         {
-            // View and report screen privileges both make children read-only; every other value
-            // allows edit.
+            // A read-only screen makes its children read-only; every other value allows edit.
             switch (screenPrivLevel)
             {
                 //Set child privilege level to view, if their parent (the screen)
                 //privilege level is view privilege.
-                case (int)FieldSecurityLevel.PRIVILEGE_ACCESS_VIEW:
-                case (int)FieldSecurityLevel.PRIVILEGE_ACCESS_REPORT:
-                    return FieldSecurityLevel.ACCESS_LEVEL_VIEW;
+                case (int)FieldSecurityLevel.ReadOnly:
+                    return FieldSecurityLevel.ReadOnly;
                 default:
-                    return FieldSecurityLevel.ACCESS_LEVEL_EDIT;
+                    return FieldSecurityLevel.FullAccess;
             }
         }
 
