@@ -1139,7 +1139,7 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     switch (pDeviceType)
                     {
-                        case DeviceType.Reader:
+                        case DeviceType.Door:
                             foreach (DataRow lDataRow in pDt.Rows)
                             {
                                 QueryParamList Param = new QueryParamList();

@@ -1806,13 +1806,13 @@ namespace VelriRex.Cbl
             ds = ClientData.GetDataForUpdateComDB("GetComDbDataDvrReader", zenmezoNo, -1);
             if (ds.GotTable())
             {
-                serverDbHandler.UpdateLocalComDvrInfo(ds.Tables[0], DeviceType.DVRReader);
+                serverDbHandler.UpdateLocalComDvrInfo(ds.Tables[0], DeviceType.Door);
             }
 
             ds = ClientData.GetDataForUpdateComDB("GetComDbDataDvrInput", zenmezoNo, -1);
             if (ds.GotTable())
             {
-                serverDbHandler.UpdateLocalComDvrInfo(ds.Tables[0], DeviceType.DVRInput);
+                serverDbHandler.UpdateLocalComDvrInfo(ds.Tables[0], DeviceType.Input);
             }
 
         }

@@ -315,7 +315,7 @@ namespace VelriRex.Zenmezo.Service
                 rprop["name"] = "HSCStatusRemoting";
                 remoteChan = new TcpChannel(rprop, null, null);
                 ChannelServices.RegisterChannel(remoteChan, false);
-                RemotingConfiguration.ApplicationName = "HCSREMOTING";
+                RemotingConfiguration.ApplicationName = "ZENMEZORemoting";
                 RemotingConfiguration.RegisterActivatedServiceType(typeof(ZENMEZOStat));
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(ZENMEZOStat), "ZenmezoStat", WellKnownObjectMode.Singleton);
             }

@@ -119,12 +119,6 @@ namespace VelriRex.KnownObjects
 		Alp = 10,
 		Lockdown = 13,
 		ThreatLevel = 15,
-		// The names the alert processors and the DVR device update use for Door, CatCounter, System and Input.
-		Reader = Door,
-		Counter = CatCounter,
-		SystemEvent = System,
-		DVRReader = Door,
-		DVRInput = Input,
 		// ZENMEZO Panel Type
 		TelratixPanel = 30,
 		// ZENMEZO Panel Type

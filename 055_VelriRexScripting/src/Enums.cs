@@ -134,4 +134,19 @@ namespace VelriRex.Scripting
         js = 2,
         cpp = 3
     }
+
+    /// <summary>
+    /// The coded messages the engine answers, under their ids in VelriRex.Messaging.MessageIds.
+    /// RUN_SCHEDULE has no sender and no id there; its cases do nothing.
+    /// </summary>
+    public enum Messages
+    {
+        RELOAD_SCRIPT = VelriRex.Messaging.MessageIds.ScriptChanged,
+        RELOAD_SCHEDULE = VelriRex.Messaging.MessageIds.ScheduleChanged,
+        RUN_SCRIPT = VelriRex.Messaging.MessageIds.ExecuteScript,
+        RELOAD_EVENT_LINKS = VelriRex.Messaging.MessageIds.ScriptLinkChanged,
+        CADB = VelriRex.Messaging.MessageIds.ScriptSettingChanged,
+        REMOVE_SCRIPT = VelriRex.Messaging.MessageIds.ScriptDelete,
+        RUN_SCHEDULE = 21117
+    }
 }

@@ -44,12 +44,12 @@ namespace VelriRex.Scripting
                 // Each stage runs only if the one before left errMsg empty; any exception anywhere
                 // ends the whole send silently.
                 ClientData.GetMessageTemplate(aMessageID, out msgTitle, out msgBodyText, out isEmail,
-                    out isPager, out isSMS, out includeIL, out errMsg);
+                    out isPager, out isSMS, out includeIL, ref errMsg);
 
                 if (string.IsNullOrEmpty(errMsg))
                 {
                     ClientData.GetOperatorMessageSettings(aOperatorID, out allowEmailAccess, out allowPhoneAccess, out emailAddress,
-                        out gateCode, out accessPhone, out allowSMSPaging, out sectionCode, out pagerPhone, out errMsg);
+                        out gateCode, out accessPhone, out allowSMSPaging, out sectionCode, out pagerPhone, ref errMsg);
                     if (string.IsNullOrEmpty(errMsg))
                     {
                         // The template body is replaced, not extended: include type 1 gives the
@@ -60,7 +60,7 @@ namespace VelriRex.Scripting
                         {
                             smsProvider = string.Empty;
                             pagerType = 0;
-                            ClientData.GetSMSProvider(sectionCode, out facilityName, out stationName, out pagerType, out msgParam, out smsProvider, out errMsg);
+                            ClientData.GetSMSProvider(sectionCode, out facilityName, out stationName, out pagerType, out msgParam, out smsProvider, ref errMsg);
                             // A negative pager type from the provider lookup means no SMS is sent;
                             // the stored provider secret is decrypted only just before use.
                             if (string.IsNullOrEmpty(errMsg) && pagerType >= 0)
@@ -73,7 +73,7 @@ namespace VelriRex.Scripting
                         {
                             msgHost = string.Empty;
                             sipGateCode = 0;
-                            ClientData.GetSNPPProvider(gateCode, out facilityName, out msgHost, out sipGateCode, out errMsg);
+                            ClientData.GetSNPPProvider(gateCode, out facilityName, out msgHost, out sipGateCode, ref errMsg);
                             // The SNPP port comes from the provider lookup and must be above zero
                             // for the page to be sent.
                             if (string.IsNullOrEmpty(errMsg) && sipGateCode > 0)
@@ -87,7 +87,7 @@ namespace VelriRex.Scripting
                             string emailFrom = null;
                             string smtpPort = null;
                             string smtpPassword = null;
-                            ClientData.GetSMTPServerName(out smtpHost, out emailFrom, out smtpPort, out smtpPassword, out errMsg);
+                            ClientData.GetSMTPServerName(ref smtpHost, ref emailFrom, ref smtpPort, ref smtpPassword, ref errMsg);
                             // Mail is sent only when both the SMTP host and the sender address are
                             // configured.
                             if (string.IsNullOrEmpty(errMsg) && !string.IsNullOrEmpty(smtpHost) && !string.IsNullOrEmpty(emailFrom))

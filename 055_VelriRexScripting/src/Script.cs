@@ -4,7 +4,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.InfoLogger;
 using CardAccess.Settings;
 using Telratix.Common;
-using VelriRex.Reports;
 using System.Security.Policy;
 
 namespace VelriRex.Scripting

@@ -508,15 +508,15 @@ namespace VelriRex.Scripting
             }
 
             // Additional dependencies as specified in the script
-            // Plugins should reference CardAccess.Messaging.Common because they mustimplement
+            // Plugins should reference VelriRex.Messaging because they mustimplement
             // the IMessageTarget interface
             string[] references = si.References.Split(',');
             foreach (string reference in references)
             {
                 AddCompilerReference(si.FullPath, reference.Trim());
             }
-            // CardAccess.Messaging.Common is always referenced, whatever the script lists itself.
-            AddCompilerReference("", "CardAccess.Messaging.Common");
+            // VelriRex.Messaging is always referenced, whatever the script lists itself.
+            AddCompilerReference("", "VelriRex.Messaging");
 
             // Compile the source!
             CompilerResults compilerResults = cdp.CompileAssemblyFromFile(cp, si.FullPath);
@@ -552,7 +552,7 @@ namespace VelriRex.Scripting
                 cp.ReferencedAssemblies.Add("Microsoft.VisualBasic.dll");
             }
 
-            AddCompilerReference("", "CardAccess.Messaging.Common");
+            AddCompilerReference("", "VelriRex.Messaging");
 
             // Compile the source!
             CompilerResults compilerResults = cdp.CompileAssemblyFromSource(cp, scriptText);
@@ -588,7 +588,7 @@ namespace VelriRex.Scripting
                 cp.ReferencedAssemblies.Add("Microsoft.VisualBasic.dll");
             }
 
-            AddCompilerReference("", "CardAccess.Messaging.Common");
+            AddCompilerReference("", "VelriRex.Messaging");
 
             // Compile the source!
             CompilerResults compilerResults = cdp.CompileAssemblyFromDom(cp, compilationUnit);

@@ -345,7 +345,7 @@ namespace VelriRex.Scripting
         private void LoadScriptEngineSettings()
         {
             string errorString = null;
-            ClientData.LoadScriptEngineSettings(_pollingUNCName, ref _workstationId, ref _isScriptingEnabled,
+            ClientData.LoadScriptEngineSettings(_pollingUNCName, out _workstationId, out _isScriptingEnabled,
                 ref errorString);
             _userTelratixPermission = ClientData.UseTelratix();
             _AutoAckPriority = ClientData.AutoAckPriority();
@@ -439,8 +439,8 @@ namespace VelriRex.Scripting
 
                 // One-time schedules are disabled in the database after a run so they do not fire
                 // again after a reload.
-                if (schedule.ScheduleType == ScheduleType.OneTimeAtStart ||
-                    schedule.ScheduleType == ScheduleType.OneTime)
+                if (schedule.ScheduleType == ScheduleType.RunNow ||
+                    schedule.ScheduleType == ScheduleType.RunOnce)
                 {
                     string s = null;
                     ClientData.DisableSchedule(schedule.ScheduleId, ref s);
@@ -1069,7 +1069,7 @@ namespace VelriRex.Scripting
         {
             var t = new Thread(startService);
             t.Start(pluginDirectory);
-            ClientData.UpdateServerStatus(130, WorkstationStatus.Connected, _workstationId, OperatorName);
+            ClientData.UpdateServerStatus(130, WorkstationStatus.Online, _workstationId, OperatorName);
             InitializeServiceCheckin();
             Logger.ModuleName = "ScriptEngine";
         }
@@ -1088,7 +1088,7 @@ namespace VelriRex.Scripting
 
         private void _serviceNotifyTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            ClientData.UpdateServerStatus(130, WorkstationStatus.Connected, _workstationId, OperatorName);
+            ClientData.UpdateServerStatus(130, WorkstationStatus.Online, _workstationId, OperatorName);
         }
 
         /// <summary>
@@ -1219,7 +1219,7 @@ namespace VelriRex.Scripting
                 _dbEventPollTimer.Stop();
                 _dbEventPollTimer = null;
             }
-            ClientData.UpdateServerStatus(130, WorkstationStatus.Disconnected, _workstationId, OperatorName);
+            ClientData.UpdateServerStatus(130, WorkstationStatus.Offline, _workstationId, OperatorName);
         }
 
         public void Pause()

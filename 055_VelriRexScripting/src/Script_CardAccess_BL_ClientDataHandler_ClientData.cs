@@ -28,7 +28,7 @@ namespace VelriRex.Scripting
             // Any error text from the data layer is dropped here, so callers see only the two
             // flags.
             string errMsg = null;
-            ClientData.CheckArmDisarmPermission(iPnlNo, iAreaNo, facNo, badgeNo, out bArm, out bDisarm, out errMsg);
+            ClientData.CheckArmDisarmPermission(iPnlNo, iAreaNo, facNo, badgeNo, out bArm, out bDisarm, ref errMsg);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace VelriRex.Scripting
         private bool eventSendTelratixServerCommand(int alarmPanelID, TelratixCommandType commandType, int areaNumber, int zoneNumber, int userNumber, int facNo, long badgeNo)
         {
             string errMsg = null;
-            bool status = ClientData.EventSendTelratixServerCommand(alarmPanelID, (int)commandType, areaNumber, zoneNumber, userNumber, facNo, badgeNo, out errMsg);
+            bool status = ClientData.EventSendTelratixServerCommand(alarmPanelID, (int)commandType, areaNumber, zoneNumber, userNumber, facNo, badgeNo, ref errMsg);
             // On any error text a separate notice is sent to the server; the returned status still
             // comes from the data layer call, not from errMsg.
             if (!string.IsNullOrEmpty(errMsg))
@@ -236,37 +236,37 @@ namespace VelriRex.Scripting
         public int getInListCount()
         {
             string errMsg = null;
-            return ClientData.GetInListCount(out errMsg);
+            return ClientData.GetInListCount(ref errMsg);
         }
 
         public void enablePerson(Guid personId)
         {
             string errMsg = null;
-            ClientData.EnablePerson(personId, out errMsg);
+            ClientData.EnablePerson(personId, ref errMsg);
         }
         
         public void disablePerson(Guid personId)
         {
             string errMsg = null;
-            ClientData.DisablePerson(personId, out errMsg);
+            ClientData.DisablePerson(personId, ref errMsg);
         }
 
         public void trackPerson(Guid personId)
         {
             string errMsg = null;
-            ClientData.TrackPerson(personId, out errMsg);
+            ClientData.TrackPerson(personId, ref errMsg);
         }
 
         public void untrackPerson(Guid personId)
         {
             string errMsg = null;
-            ClientData.UntrackPerson(personId, out errMsg);
+            ClientData.UntrackPerson(personId, ref errMsg);
         }
 
         public void enableBadge(int facilityCode, long badgeNumber)
         {
             string errMsg = null;
-            ClientData.EnableBadge(facilityCode, badgeNumber, out errMsg);
+            ClientData.EnableBadge(facilityCode, badgeNumber, ref errMsg);
             if (string.IsNullOrEmpty(errMsg))
             {
                 // The callback is raised only when the data layer reported no error; the code 54
@@ -278,7 +278,7 @@ namespace VelriRex.Scripting
         public void disableBadge(int facilityCode, long badgeNumber)
         {
             string errMsg = null;
-            ClientData.DisableBadge(facilityCode, badgeNumber, out errMsg);
+            ClientData.DisableBadge(facilityCode, badgeNumber, ref errMsg);
             // No need to invoke any callback if some error occurs.
             if (string.IsNullOrEmpty(errMsg))
             {
@@ -298,7 +298,7 @@ namespace VelriRex.Scripting
         public void trackBadge(int facilityCode, long badgeNumber)
         {
             string errMsg = null;
-            ClientData.TrackBadge(facilityCode, badgeNumber, out errMsg);
+            ClientData.TrackBadge(facilityCode, badgeNumber, ref errMsg);
             if (string.IsNullOrEmpty(errMsg))
             {
                 ClientData.InvokeZenmezoCallBack(_pnlNo, false, 5, 0, -1, -1, badgeNumber, 0, false, GetCommunicationMetadata(52, badgeNumber, facilityCode));
@@ -308,7 +308,7 @@ namespace VelriRex.Scripting
         public void untrackBadge(int facilityCode, long badgeNumber)
         {
             string errMsg = null;
-            ClientData.UntrackBadge(facilityCode, badgeNumber, out errMsg);
+            ClientData.UntrackBadge(facilityCode, badgeNumber, ref errMsg);
             if (string.IsNullOrEmpty(errMsg))
             {
                 // Unlike the other badge callbacks this one passes true for the ninth argument.
@@ -379,20 +379,20 @@ namespace VelriRex.Scripting
         public void setBadgeAPB(int facilityCode, long badgeNumber, int APBSetting)
         {
             string errMsg = null;
-            ClientData.SetBadgeAPB(facilityCode, badgeNumber, APBSetting, out errMsg);
+            ClientData.SetBadgeAPB(facilityCode, badgeNumber, APBSetting, ref errMsg);
         }
 
         public int getCounterValue(string counterName)
         {
             string errMsg = null;
-            int counterVal = ClientData.GetCounterValue(counterName, out errMsg);
+            int counterVal = ClientData.GetCounterValue(counterName, ref errMsg);
             return counterVal;
         }
 
         public void setCounterValue(string counterName, int counterVal)
         {
             string errMsg = null;
-            ClientData.SetCounterValue(counterName, counterVal, out errMsg);
+            ClientData.SetCounterValue(counterName, counterVal, ref errMsg);
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace VelriRex.Scripting
         public void clearCounterValue(string counterName)
         {
             string errMsg = null;
-            ClientData.ClearCounterValue(counterName, out errMsg);
+            ClientData.ClearCounterValue(counterName, ref errMsg);
         }
 
         public void activateLockdownArea(int area)
@@ -493,7 +493,7 @@ namespace VelriRex.Scripting
         public int getTelratixUserForBadge(int iPanelNum, int iFacilityCode, long iBadgeNum)
         {
             string aStrErr = null;
-            return ClientData.GetTelratixUserForBadge(iPanelNum, iFacilityCode, iBadgeNum, out aStrErr);
+            return ClientData.GetTelratixUserForBadge(iPanelNum, iFacilityCode, iBadgeNum, ref aStrErr);
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace VelriRex.Scripting
                 string strErrMsg = null;
                 // The audit entry is written in finally so every attempt, good or failed, is
                 // logged; the audit error text is dropped.
-                ClientData.LogAudit("SNPP", auditMsg, 0, out strErrMsg);
+                ClientData.LogAudit("SNPP", auditMsg, 0, ref strErrMsg);
             }
         }
 
@@ -558,7 +558,7 @@ namespace VelriRex.Scripting
             finally
             {
                 string strErrMsg = null;
-                ClientData.LogAudit("SMS", auditMsg, 0, out strErrMsg);                
+                ClientData.LogAudit("SMS", auditMsg, 0, ref strErrMsg);                
             }
         }
 
@@ -650,7 +650,7 @@ namespace VelriRex.Scripting
             finally
                 {
                 string strErrMsg = null;
-                ClientData.LogAudit("Email", auditMsg, 0, out strErrMsg);
+                ClientData.LogAudit("Email", auditMsg, 0, ref strErrMsg);
                 }
             }
         /// <summary>

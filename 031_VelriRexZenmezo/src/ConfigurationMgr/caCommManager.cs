@@ -7,7 +7,6 @@ using System.Data;
 using System.Timers;
 using VelriRex.Zenmezo.ConfigurationMgr;
 using VelriRex.Zenmezo.Miscellaneous;
-using VelriRex.Zenmezo.SolvetraBL;
 using VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol;
 using VelriRex.KnownObjects;
 using Telratix.Common;

@@ -81,7 +81,7 @@ namespace VelriRex.Zenmezo.TransactionModule
         public AlertProcessor()
         {
             // if the message server is still down, re-schedule alert postings
-            Log = Logger.GetLogger<AlertProcessor>();
+            Log = Logging.Logger.GetLogger<AlertProcessor>();
             if (_messagingTimer == null)
             {
                 _messagingTimer = new Timer();
@@ -1026,7 +1026,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                 // Send event.
                 if (!_doNotSend)
                 {
-                    SendEvent(DeviceType.Reader, alertData);
+                    SendEvent(DeviceType.Door, alertData);
                 }
 
                 //Logging
@@ -1110,7 +1110,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                                 }
                                 alertData.aName = areaName;
                                 alertData.aClass = LanguageLoader.GetText("String_APB_Area_Events");
-                                SendEvent(DeviceType.Reader, alertData);
+                                SendEvent(DeviceType.Door, alertData);
                             }
                         }
                         if ((returnCode & 0x0000C) != 0)
@@ -1136,7 +1136,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                                 }
                                 alertData.aName = areaName;
                                 alertData.aClass = LanguageLoader.GetText("String_APB_Area_Events");
-                                SendEvent(DeviceType.Reader, alertData);
+                                SendEvent(DeviceType.Door, alertData);
                             }
                         }
                     }
@@ -2022,7 +2022,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
                 }
                 if (!_doNotSend)
                 {
-                    SendEvent(DeviceType.Reader, alertData);
+                    SendEvent(DeviceType.Door, alertData);
                 }
             }
             catch (Exception ex)
@@ -2367,7 +2367,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
                 }
                 if (!_doNotSend)
                 {
-                    SendEvent(DeviceType.Counter, alertData);
+                    SendEvent(DeviceType.CatCounter, alertData);
                 }
             }
             catch (Exception ex)
@@ -2429,7 +2429,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
 
                 if (!_doNotSend)
                 {
-                    SendEvent(DeviceType.SystemEvent, alertData);
+                    SendEvent(DeviceType.System, alertData);
                 }
             }
             catch (Exception ex)
@@ -2568,7 +2568,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
                  
                 if (!_doNotSend)
                 {
-                    SendEvent(DeviceType.SystemEvent, alertData);
+                    SendEvent(DeviceType.System, alertData);
                 }
 
                 if (msg.Status == 5 || msg.Status == 6 || msg.Status == 4)

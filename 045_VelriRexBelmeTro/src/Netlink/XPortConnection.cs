@@ -2,6 +2,7 @@ using System;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows;
+using EncryptionHelper = VelriRex.Utility.Common.CryptoHelper;
 
 namespace VelriRex.BelmeTro.Netlink
 {
@@ -64,7 +65,7 @@ namespace VelriRex.BelmeTro.Netlink
             _useEncryption = useEncryption;
             if (useEncryption)
             {
-                _crypto = new EncryptionHelper();
+                _crypto = EncryptionHelper.PopCryptoHelper();
             }
             else
             {
@@ -184,7 +185,7 @@ namespace VelriRex.BelmeTro.Netlink
             ivToTransmit = null;
             if (_useEncryption)
             {
-                _crypto = new EncryptionHelper();
+                _crypto = EncryptionHelper.PopCryptoHelper();
             }
 
             try

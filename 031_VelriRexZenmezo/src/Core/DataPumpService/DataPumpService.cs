@@ -3,7 +3,7 @@ using VelriRex.InfoLogger;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using VelriRex.Settings;
+using CardAccess.Settings;
 using VelriRex.Languages;
 using System.Reflection;
 using System.Timers;
@@ -22,7 +22,7 @@ namespace VelriRex.Zenmezo.Core.DataPumpService
 		SqlCommand spMoveInlist;
 		SqlCommand spMoveBadgeUpdate;
 		bool _stop = false;
-		VelriRexSettings fCASettings;
+		CardAccessSettings fCASettings;
 
 		int fErrorCount;
 
@@ -110,13 +110,13 @@ namespace VelriRex.Zenmezo.Core.DataPumpService
 		{
 			InitializeComponent();
 			fErrorCount = 0;
-			fCASettings = new VelriRexSettings();
+			fCASettings = new CardAccessSettings();
 			Logger.ModuleName = "VelriRex.Zenmezo.Core.DataPumpService";
 			Logger.LogFileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\VelriRex.Zenmezo.Core.DataPumpService.txt";
+			Initialize();
 			// DBServiceInterval is in seconds; for example 60 gives a 60000 ms timer.
 			tmr = new Timer((double)(fCASettings.DBServiceInterval * 1000));   //in milliseconds
 			tmr.Elapsed += OnElapsedTime;
-			Initialize();
 		}
 
 		void OnElapsedTime(object source, ElapsedEventArgs e)

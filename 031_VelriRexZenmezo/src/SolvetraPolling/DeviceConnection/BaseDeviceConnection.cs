@@ -2,12 +2,13 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
-using VelriRex.Zenmezo.SolvetraPolling.Encryption;
 using VelriRex.InfoLogger;
 using VelriRex.Languages;
 
 namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
 {
+  using CryptoHelper = VelriRex.Utility.Common.CryptoHelper;
+
   /// <summary>
   /// Shared stream handling for panel links. Reads and writes are begun async, then waited on
   /// through ioWait with a timeout.

@@ -1,5 +1,4 @@
 using VelriRex.Zenmezo.SolvetraPolling.DeviceConnection;
-using CardAccess.Telratix.Transaction.Api;
 using VelriRex.Zenmezo.Miscellaneous;
 using VelriRex.Zenmezo.TransactionModule;
 

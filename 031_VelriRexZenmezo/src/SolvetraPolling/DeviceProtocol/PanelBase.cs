@@ -93,7 +93,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
 
     #region common fields
 
-    private static ILog Log = Logger.GetLogger<PanelBase>();
+    private static ILog Log = Logging.Logger.GetLogger<PanelBase>();
 
     private PanelService _wrkSrv;
     private List<PanelService> _requests = new List<PanelService>();

@@ -4,8 +4,7 @@ using VelriRex.Zenmezo.Miscellaneous;
 using VelriRex.InfoLogger;
 using VelriRex.Logging;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
-using VelriRex.Settings;
+using CardAccess.Settings;
 using System.IO.Ports;
 
 namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using VelriRex.Messaging;
+using Xunit;
+
+namespace VelriRex.Scripting.Tests
+{
+    public class ScriptEngineTests
+    {
+        // The engine as its loading thread leaves it: the compiler holds the loaded scripts.
+        private class LoadedEngine : ScriptEngine
+        {
+            public LoadedEngine(ScriptCompiler compiler)
+            {
+                _compiler = compiler;
+            }
+        }
+
+        [Fact]
+        public void ScriptFileIsCompiledAndRunOnAQueuedEvent()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "scripts" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "EventEcho.cs"),
+                "using System.IO; using VelriRex.Messaging;\n" +
+                "public class EventEcho : VelriRex.Scripting.Script {\n" +
+                "  public override void GeneratedScript() { }\n" +
+                "  public override void ProcessEvent(caAlertData e) {\n" +
+                "    File.WriteAllText(Path.Combine(PluginDirectory, \"result.txt\"), e.aDescription + \" on panel \" + e.aPnlNo); } }\n");
+            ScriptCompiler compiler = new ScriptCompiler(dir);
+            compiler.FindScripts();
+            foreach (ScriptInfo si in compiler.Scripts.Values)
+                compiler.Load(si);
+            Assert.True(compiler.Scripts.Values[0].IsCurrentlyLoaded);
+
+            LoadedEngine engine = new LoadedEngine(compiler);
+            engine.StartProcessing();
+            try
+            {
+                caAlertData alert = new caAlertData { aSeqNo = "", aDescription = "Door forced", aPnlNo = 3, aEDate = DateTime.UtcNow };
+                // The engine's own step for each polled event row.
+                typeof(ScriptEngine).GetMethod("AddScriptEventToQueue", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(engine, new object[] { alert });
+                string result = Path.Combine(dir, "result.txt");
+                for (int i = 0; i < 100 && !File.Exists(result); i++)
+                    Thread.Sleep(100);
+                Assert.Equal("Door forced on panel 3", File.ReadAllText(result));
+            }
+            finally
+            {
+                engine.Stop();
+            }
+        }
+
+        [Theory]
+        [InlineData("public class Broken : VelriRex.Scripting.Script {\n public override void GeneratedScript() { int x = ; } }", "CS", 2)]
+        [InlineData("public class NotAScript { }", "Internal:01", 1)]
+        public void EditorCompileReturnsTheErrors(string scriptText, string errorNumber, int line)
+        {
+            ScriptCompiler compiler = new ScriptCompiler(Path.GetTempPath());
+            Assert.False(compiler.CompileScriptForEditor(scriptText, ScriptLanguage.cs));
+            Assert.StartsWith(errorNumber, compiler.errors[0].ErrorNumber);
+            Assert.Equal(line, compiler.errors[0].Line);
+        }
+    }
+}
