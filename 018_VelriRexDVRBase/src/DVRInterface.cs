@@ -39,18 +39,18 @@ namespace VelriRex.DVR.Base
     /// </summary>
     public enum TelratixPTZCommand
     {
-        Down,
-        DownLeft,
-        DownRight,
-        Home,
-        Left,
-        Right,
-        Up,
-        UpLeft,
-        UpRight,
-        ZoomIn,
-        ZoomOut,
-        Stop
+        DOWN,
+        DOWNLEFT,
+        DOWNRIGHT,
+        HOME,
+        LEFT,
+        RIGHT,
+        UP,
+        UPLEFT,
+        UPRIGHT,
+        ZOOM_IN,
+        ZOOM_OUT,
+        STOP
     }
 
     /// <summary>
@@ -145,6 +145,48 @@ namespace VelriRex.DVR.Base
         ConfigurationVideo,
         OneCameraLiveVideo,
         TestLiveVideo,
-        TestSearchVideo
+        TestSearchVideo,
+        // The names the video parts and their hosts use for the modes above.
+        View = LiveVideo,
+        RealTimeMonitoring = LiveVideo,
+        Alarms = LiveVideo,
+        LIVE = LiveVideo,
+        Play = RecordedVideo,
+        Playback = RecordedVideo,
+        ALARM = SearchVideo,
+        AutoView = SearchVideo,
+        Configuration = ConfigurationVideo
+    }
+
+    /// <summary>
+    /// What every recorder control (a BaseUserControl of one vendor) offers its hosts.
+    /// </summary>
+    public interface IVideoInterface
+    {
+        void Initialize(string dvrid, int cameraNumber, OpenMode mode, DateTime? fromDateTime = null, DateTime? toDateTime = null);
+        void CameraListUpdate();
+        void ChangeServer(string ipAddress, string user, string password, int camera);
+        void SetBrightness(short camera, int value);
+        void SetContrast(short camera, int value);
+        void SetSaturation(short camera, int value);
+        void SetHueLevel(short camera, int value);
+        string GetDisplayName();
+    }
+
+    /// <summary>
+    /// Vendors that SetVendorCameraId2 looks up by list; no DVRTYPES number is DLink.
+    /// </summary>
+    internal enum DVRVendor
+    {
+        DLink = 14
+    }
+
+    /// <summary>
+    /// Values of the recorder's flag column (DVRInfo.Flag).
+    /// </summary>
+    internal enum Flag
+    {
+        OFFLINE = 0,
+        ONLINE = 1
     }
 }
