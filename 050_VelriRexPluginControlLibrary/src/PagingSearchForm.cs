@@ -7,8 +7,11 @@ using VelriRex.Languages;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;
+using VelriRex.Paging;
 namespace VelriRex.Plugin.ControlLibrary
 {
+    public delegate void OKButtonPressEventHandler(object sender, EventArgs e);
+
     /// <summary>
     /// Borderless pop-up with no control box. It closes itself on Deactivate, so clicking anywhere
     /// outside it dismisses it like a drop-down.
