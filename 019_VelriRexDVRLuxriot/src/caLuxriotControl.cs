@@ -626,7 +626,7 @@ namespace VelriRex.DVR.Luxriot
 				msgForm.Close();
 				if (t.IsFaulted)
 				{
-					var ex = t.Exception;
+					Exception ex = t.Exception;
 					while (ex.InnerException != null)
 					{
 						ex = ex.InnerException;
@@ -1217,7 +1217,7 @@ namespace VelriRex.DVR.Luxriot
 
 		public string GetDisplayName()
 		{
-			return DVRConfigurationClass.GetDVRName(DVRTYPES.Luxriot);
+			return DVRConfigurationClass.GetDVRName(DVRTYPES.LUXRIOT);
 		}
 
 		/// <summary>

@@ -10,12 +10,10 @@ using VideoOS.Platform.Messaging;
 using System.IO;
 using System.Net;
 using VideoOS.Platform.Login;
-using VideoOS.Platform.Admin;
 using VideoOS.Platform.ConfigurationItems;
 using System.Xml;
-using VideoOS.Platform.SDK.Services;
+using System.Globalization;
 using VelriRex.DVR.Base;
-using VideoOS.Platform.SDK.Security;
 
 using System.Linq;
 using VideoOS.Platform.Client;

@@ -851,7 +851,7 @@ namespace VelriRex.DVR.PelcoVideoXpert
                 var camera = CurrentLiveCamera();
                 if (camera != null)
                 {
-                    camera.PTZController.ContinuousMove(-100, 0, PtzController.ZoomDirections.None);
+                    camera.PTZController.ContinuousMove(-100, 100, PtzController.ZoomDirections.None);
                 }
             }
             catch (Exception ex)
@@ -1159,7 +1159,7 @@ namespace VelriRex.DVR.PelcoVideoXpert
 
         public string GetDisplayName()
         {
-            return DVRConfigurationClass.GetDVRName(DVRTYPES.PelcoVideoXpert);
+            return DVRConfigurationClass.GetDVRName(DVRTYPES.PELCOVIDEOXP);
         }
 
         protected override void Dispose(bool disposing)

@@ -475,7 +475,7 @@ namespace VelriRex.DVR.Salient
 
         public string GetDisplayName()
         {
-            return DVRConfigurationClass.GetDVRName(DVRTYPES.Salient);
+            return DVRConfigurationClass.GetDVRName(DVRTYPES.SALIENT);
         }
 
         protected override bool IsPTZEnabled(int cameraId)

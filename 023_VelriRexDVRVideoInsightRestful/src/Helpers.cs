@@ -27,7 +27,7 @@ namespace VelriRex.DVR.VideoInsightRestful
             string errorMessage = $"ex.Message: {message} | ex.StackTrace: {stu}\r\n";
             Log?.ErrorFormat(errorMessage);
             if (showMessage)
-                System.Windows.MessageBox.Show(message);
+                System.Windows.Forms.MessageBox.Show(message);
         }
     }
 }

@@ -695,7 +695,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         /// </summary>
         public string GetDisplayName()
         {
-            return DVRConfigurationClass.GetDVRName(DVRTYPES.WIN_VIDEO_INSIGHT_FOR_VR);
+            return DVRConfigurationClass.GetDVRName(DVRTYPES.VIDEOINSIGHT);
         }
 
         /// <summary>

@@ -193,7 +193,7 @@ namespace VelriRex.DVR.VideoProc
                 {
                     ds = ClientData.GetResultSet("getlivevideoforinput", paramArray);
                 }
-                else if (pDeviceType == DeviceType.KeypadZone)
+                else if (pDeviceType == DeviceType.TelratixZone)
                 {
                     ds = ClientData.GetResultSet("getlivevideofornapcopanelzone", paramArray);
                 }

@@ -1,5 +1,6 @@
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Cbl;
+using Constants = VelriRex.KnownObjects.Constants;
 using VelriRex.KnownObjects;
 using VelriRex.Logging;
 using VelriRex.Messaging;
@@ -24,7 +25,6 @@ namespace VelriRex.WirelessLocks.Common
 
         public delegate void EventReceived(int MsgId, string s);
 
-        private caAlertObject.caAlertReceiverX _alertObj;
         private int _cluster;
         private ThreadSafeGateways _gateways;
         public bool LogDataRetrievalMode;
@@ -2834,7 +2834,7 @@ namespace VelriRex.WirelessLocks.Common
             StartAlertSubscriberCheck();
         }
 
-        private static void _alertSubscriber_DataEvent(object sender, DataEventArgs sde)
+        private static void _alertSubscriber_DataEvent(object sender, VelriRex.Messaging.DataEventArgs sde)
         {
             if (sde != null && sde.DataPacket != null)
             {

@@ -8,6 +8,7 @@ using Telratix.Common;
 
 using VelriRex.BL.ClientDataHandler;		// Holder of all system data
 using VelriRex.Cbl;		// ComServer Business Layer
+using Constants = VelriRex.KnownObjects.Constants;
 using CardAccess.Wireless.Common;
 using Timer = System.Timers.Timer;
 using VelriRex.KnownObjects;

@@ -2,7 +2,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.Cbl;
 using VelriRex.Languages;
 using CardAccess.Wireless.Common;
-using VelriRex.WirelessLocks.Constants;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
 using VelriRex.KnownObjects;

@@ -6,20 +6,15 @@ using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.CBL;
+using VelriRex.Cbl;
+using Constants = VelriRex.KnownObjects.Constants;
 using VelriRex.Languages;
 using VelriRex.Logging;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
-using VelriRex.Wireless.Common;
+using CardAccess.Wireless.Common;
+using VelriRex.KnownObjects;
 using Telratix.Common;
-using VelriRex.WirelessLocks.Core.MessageService.Enums;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
-using Client.Common.Utility;
-using Wireless_Common_Files;
-using Wireless_Common_Files.AreaOperations;
-using Wireless_Common_Files.GatewayHelper;
-using WirelessLocksManagement.Core.MessageService.Messages.WirelessStatus;
 
 namespace VelriRex.WirelessLocks.Common
 {
@@ -385,7 +380,7 @@ namespace VelriRex.WirelessLocks.Common
                                 if (e.Val3 == 0)
                                     break;
 
-                                var dashbrd1 = ClientData.GetLockdownAreaDevices(e.Val3.Value, _cluster);
+                                var dashbrd1 = ClientData.GetLockdownAreaDevices(e.Val3.Value, _cluster, false);
                                 if (!MiscUtils.GotData(dashbrd1))
                                     break;
 
@@ -435,7 +430,7 @@ namespace VelriRex.WirelessLocks.Common
                                 break;
                             case 2:
                                 #region .. first in area ..
-                                var dataSet3 = ClientData.GetFirstInAreaReaders(e.Val3.Value, _cluster);
+                                var dataSet3 = ClientData.GetFirstInAreaReaders(e.Val3.Value, _cluster, false);
                                 if (!MiscUtils.GotData(dataSet3))
                                     break;
 
@@ -468,7 +463,7 @@ namespace VelriRex.WirelessLocks.Common
                             #endregion
                             case 3:
                                 #region .. lockdown ..
-                                var dataSetLockdownArea3 = ClientData.GetLockdownAreaDevices(e.Val3.Value, _cluster);
+                                var dataSetLockdownArea3 = ClientData.GetLockdownAreaDevices(e.Val3.Value, _cluster, false);
                                 if (!MiscUtils.GotData(dataSetLockdownArea3))
                                     break;
 

@@ -1,5 +1,6 @@
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
+using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
 using Telratix.Common;
 using System;
@@ -9,7 +10,7 @@ using System.Linq;
 
 namespace VelriRex.WirelessLocks.Common
 {
-    public partial class WLHelper : Wireless.Common.WirelessBase
+    public partial class WLHelper : CardAccess.Wireless.Common.WirelessBase
     {
         private const int ArmDisarmEventId = 25;
         private const int RelayEditEventId = 9;
@@ -449,12 +450,12 @@ namespace VelriRex.WirelessLocks.Common
                     if (!bLoadSuccess)
                     {
                         gateway.NoResponseRecorded = true;
-                        AlertService.Instance.LocalEvent(0, string.Format("{0} MAC : {1}", LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)Telratix.KnownObjects.EventIds.SUPERVISION_COMM_FAILURE_GW, 0, 0);
+                        AlertService.Instance.LocalEvent(0, string.Format("{0} MAC : {1}", LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)EventIds.SUPERVISION_COMM_FAILURE_GW, 0, 0);
                     }
                     else if (gateway.NoResponseRecorded)
                     {
                         gateway.NoResponseRecorded = false;
-                        AlertService.Instance.LocalEvent(0, string.Format("{0} MAC : {1}", LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)Telratix.KnownObjects.EventIds.SUPERVISION_COMM_RESTORED_GW, 0, 0);
+                        AlertService.Instance.LocalEvent(0, string.Format("{0} MAC : {1}", LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)EventIds.SUPERVISION_COMM_RESTORED_GW, 0, 0);
                     }
 
                     foreach (ThreadSafeRepeater rep in gateway.Repeaters)
@@ -463,12 +464,12 @@ namespace VelriRex.WirelessLocks.Common
                         if (((int)rep.Status & 1) != 0)
                         {
                             rep.NoResponseRecorded = true;
-                            AlertService.Instance.LocalEvent(0, string.Format("{0} : {1} {2} MAC : {3}", LanguageLoader.GetText("WL_Expander"), rep.RepeaterId, LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)Telratix.KnownObjects.EventIds.SUPERVISION_COMM_FAILURE_RPTR, 0, 0);
+                            AlertService.Instance.LocalEvent(0, string.Format("{0} : {1} {2} MAC : {3}", LanguageLoader.GetText("WL_Expander"), rep.RepeaterId, LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)EventIds.SUPERVISION_COMM_FAILURE_RPTR, 0, 0);
                         }
                         else if (rep.NoResponseRecorded)
                         {
                             rep.NoResponseRecorded = false;
-                            AlertService.Instance.LocalEvent(0, string.Format("{0} : {1} {2} MAC : {3}", LanguageLoader.GetText("WL_Expander"), rep.RepeaterId, LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)Telratix.KnownObjects.EventIds.SUPERVISION_COMM_RESTORED_RPTR, 0, 0);
+                            AlertService.Instance.LocalEvent(0, string.Format("{0} : {1} {2} MAC : {3}", LanguageLoader.GetText("WL_Expander"), rep.RepeaterId, LanguageLoader.GetText("WL_String_Gateway"), gateway.MACAddress), (int)EventIds.SUPERVISION_COMM_RESTORED_RPTR, 0, 0);
                         }
                     }
                 }

@@ -13,7 +13,7 @@ using Telratix.Common;
 
 namespace VelriRex.WirelessLocks.Common
 {
-    public partial class WLHelper : Wireless.Common.WirelessBase
+    public partial class WLHelper : CardAccess.Wireless.Common.WirelessBase
     {
         #region Public Enum
 
@@ -34,9 +34,6 @@ namespace VelriRex.WirelessLocks.Common
 
         #region Public Delegates
 
-        public delegate void EventMessageReceived(int MsgId, string s);
-
-        public delegate void CommandMessageUpdate(int MsgId, string[] s);
 
         #endregion
 

@@ -15,6 +15,7 @@ using System.Configuration;
 using CardAccess.Wireless.Common;
 using VelriRex.KnownObjects;
 using VelriRex.Cbl;
+using Constants = VelriRex.KnownObjects.Constants;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Logging;
 using VelriRex.WirelessLocks.Core;

@@ -57,6 +57,8 @@ namespace VelriRex.WirelessLocks.Core
         /// Cancel sits at 99, apart from the running upgrade kinds 0x00 to 0x04.
         /// </summary>
         Cancel = 99,
+        // Other names that callers give the same kinds.
+        unknown = None, internalGW = GatewayFirmware, TallatraLock = LockFirmware, ExpanderFirmware = RepeaterFirmware,
     };
 
     /// <summary>
@@ -73,7 +75,18 @@ namespace VelriRex.WirelessLocks.Core
         NetworkFail = 0x06,
         BadgeOverFlow = 0x07,
         NoFile = 0x08,
-        BadConfig = 0x09
+        BadConfig = 0x09,
+        // Results of the gateway and lock operations above the single packet exchange.
+        Success = 0x100, None, Timeout, Error, Ignored, Completed, NotCompleted, NoResponse, NotSupported,
+        InvalidResponse, BadResponse, BadCommand, ComError, ConnectFailed, RepeatRx, LostPackets, BadReqRetryTimeout,
+        DownloadFail, DownloadWarning, UnableToDownloadFirmware, AlreadyEqualVersion, SuccessNoChange,
+        WarningFirmwareOld, WarningRadioFirmwareOld, WarningWirelessProblem, IDsDontMatch, CommandNotAccepted,
+        TransactionFailed, GeneralFailure, CriticalBatteryVoltage, BatterLowDownlaodNotStarted,
+        DownloadInProgressDownloadNotStarted, WaitingForDataCollection, WAITING_INFORM, ACK_FAILURE, BAD_CHECKSUM, BAD_LOCK,
+        // Other names that callers give the same results.
+        SUCCESS = Success, ok = Success, PASS = Success, NoError = Success, ConfiguredSuccessfully = Success,
+        NAK = Nack, NAK_RECIEVED = Nack, TIMED_OUT = Timeout, GatewayBusy = Busy, NetworkFailed = NetworkFail,
+        SecurityCodeMismatch = SecurityCodeFail
     }
 
     /// <summary>

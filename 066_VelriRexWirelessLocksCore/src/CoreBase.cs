@@ -1,5 +1,4 @@
 using VelriRex.Logging;
-using VelriRex.WirelessLocks.Utilities;
 
 namespace VelriRex.WirelessLocks.Core
 {

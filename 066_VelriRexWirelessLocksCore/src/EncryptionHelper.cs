@@ -10,7 +10,7 @@ namespace VelriRex.WirelessLocks.Core
         /// <returns></returns>
         public static string EncryptDecryptData(string cipherText, bool bType)
         {
-            Blowfish bf = new Blowfish();
+            var bf = new VelriRex.CryptoHelper.BlowfishAlgorythm();
             bf.Initialize("BLOWFISH_KEY_PLACEHOLDER");
             if (bType)
                 return bf.Encrypt(cipherText);

@@ -87,7 +87,7 @@ namespace VelriRex.WirelessLocks.Core
 
         private  void Send(Socket client, byte[] pkt)
         {
-            Telratix.NetworkUtils.CryptoHelper helper = Telratix.NetworkUtils.CryptoHelper.PopCryptoHelper();
+            VelriRex.Utility.Common.CryptoHelper helper = VelriRex.Utility.Common.CryptoHelper.PopCryptoHelper();
 
             byte[] r = helper.RandomNumber;
 

@@ -108,7 +108,7 @@ namespace VelriRex.WirelessLocks.Core
             return _lastTransferTimestamp + AUTO_STATUS_REQUEST_TIMESPAN < DateTime.Now;
         }
 
-        private GatewayResponse GetNextGatewayResponse(Socket socket, CryptoHelper crypto, TimeSpan timeout, out byte[] pkt, GatewayResponse isAck, bool reversePacketLen = false)
+        private GatewayResponse GetNextGatewayResponse(Socket socket, VelriRex.Utility.Common.CryptoHelper crypto, TimeSpan timeout, out byte[] pkt, GatewayResponse isAck, bool reversePacketLen = false)
         {
             pkt = null;
             if (socket == null || crypto == null || !socket.Connected)
@@ -132,7 +132,7 @@ namespace VelriRex.WirelessLocks.Core
                     {
                         byte[] _cancelPkt = ProtocolHelper.MakeDiscoveryEscapeCommand(_securityCode);
 
-                        var c = CryptoHelper.PopCryptoHelper();
+                        var c = VelriRex.Utility.Common.CryptoHelper.PopCryptoHelper();
                         byte[] cRnd = crypto.RandomNumber,
                             cPacket = crypto.EncryptData(_cancelPkt);
                         socket.Send(cPacket);
@@ -519,7 +519,7 @@ namespace VelriRex.WirelessLocks.Core
                 // A fresh crypto helper is taken for each send. Its random number goes out in
                 // clear text first, and every later encrypt and decrypt on this connection depends
                 // on that helper's state.
-                CryptoHelper crypto = CryptoHelper.PopCryptoHelper();
+                VelriRex.Utility.Common.CryptoHelper crypto = VelriRex.Utility.Common.CryptoHelper.PopCryptoHelper();
                 byte[] rnd = crypto.RandomNumber;
 
                 byte[] cryptPkt = crypto.EncryptData(pkt);
@@ -1447,7 +1447,7 @@ namespace VelriRex.WirelessLocks.Core
                             }
                             catch (Exception ex)
                             {
-                                Log.ErrorFormat("RequestGatewayAndLockStatus() error: {0}", ex);
+                                Log?.ErrorFormat("RequestGatewayAndLockStatus() error: {0}", ex);
                             }
                         }
                         break;
@@ -1460,7 +1460,7 @@ namespace VelriRex.WirelessLocks.Core
 
             if (resp == GatewayResponse.Fail)
             {
-                Log.ErrorFormat("RequestGatewayAndLockStatus() Network Failed:Unable to communicate with Gateway");
+                Log?.ErrorFormat("RequestGatewayAndLockStatus() Network Failed:Unable to communicate with Gateway");
             }
 
             gw.TurnOnEvents();
@@ -1471,7 +1471,7 @@ namespace VelriRex.WirelessLocks.Core
         public GatewayResponse UpdateGatewayIPAddressTable(string addr, int port)
         {
 
-            if (Log.IsInfoEnabled)
+            if (Log != null && Log.IsInfoEnabled)
                 Log.InfoFormat("Gateway {0} , IPAddr {1}, Host {2} update", MACAddress, _remoteIP, addr);
 
             // pad the decimal points with leading 0's to insure they are 3 decimal numbers long 
@@ -1977,7 +1977,7 @@ namespace VelriRex.WirelessLocks.Core
         {
             // The message is passed as a format string, so braces in the text can make formatting
             // throw.
-            if (Log.IsDebugEnabled)
+            if (Log != null && Log.IsDebugEnabled)
                 Log.DebugFormat(data);
 
             Debug.WriteLine(data + " : " + DateTime.Now.ToString());

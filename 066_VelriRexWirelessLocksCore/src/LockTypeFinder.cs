@@ -1,3 +1,5 @@
+using VelriRex.KnownObjects;
+
 namespace VelriRex.WirelessLocks.Core
 {
     public class LockTypeFinder

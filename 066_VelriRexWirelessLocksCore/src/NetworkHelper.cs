@@ -338,20 +338,20 @@ namespace VelriRex.WirelessLocks.Core
         {
             // The padding keeps two hex digits, so a value such as 0x05 still expands to a full
             // eight-bit string.
-            string transData = new Generic().H2B(data.ToString("X").PadLeft(2, '0'));
+            string transData = Binary.H2B(data.ToString("X").PadLeft(2, '0'));
             return (WirelessSecuritys)Convert.ToInt32(transData.Substring(transData.Length - 2), 2);
         }
 
         
         public AuthenticationTypes getAuthenticationType(byte data)
         {
-            string transData = new Generic().H2B(data.ToString("X").PadLeft(2, '0'));
+            string transData = Binary.H2B(data.ToString("X").PadLeft(2, '0'));
             return (AuthenticationTypes)Convert.ToInt32(transData.Substring(4, 2), 2);
         }
 
         public EncryptionMethods getEncryptionMethod(byte data)
         {
-            string transData = new Generic().H2B(data.ToString("X").PadLeft(2, '0'));
+            string transData = Binary.H2B(data.ToString("X").PadLeft(2, '0'));
             return (EncryptionMethods)Convert.ToInt32(transData.Substring(0, 3), 2);
         }
 

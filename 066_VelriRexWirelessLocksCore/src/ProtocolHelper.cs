@@ -13,7 +13,7 @@ namespace VelriRex.WirelessLocks.Core
     #region Helper methods
     #region Helper methods - General
 
-    public static class ProtocolHelper
+    public static partial class ProtocolHelper
     {
         // packet type numbers depending on direction
         // sent from Computer to Lock (PC code to C code)

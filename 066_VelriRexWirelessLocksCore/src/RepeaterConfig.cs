@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using VelriRex.Logging;
-using VelriRex.WirelessLocks.Utilities;
 
 namespace VelriRex.WirelessLocks.Core
 {

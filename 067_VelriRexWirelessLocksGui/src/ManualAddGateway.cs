@@ -360,7 +360,7 @@ namespace VelriRex.WirelessLocks.Gui
                     GatewayPassword gatewayPassword = new GatewayPassword();
                     if (gatewayPassword.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
-                        newGateway.Password = EncryptionHelper.EncryptDecryptData(gatewayPassword.txtPwd.Text, true);
+                        newGateway.Password = Core.EncryptionHelper.EncryptDecryptData(gatewayPassword.txtPwd.Text, true);
                         newGateway.TimeZoneId = Convert.ToInt32(gatewayPassword.cboTimeZone.SelectedValue);
                     }
                     else

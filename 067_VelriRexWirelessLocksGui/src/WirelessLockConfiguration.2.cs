@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Common.DataContracts;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
 using VelriRex.BL.ClientDataHandler;
@@ -22,8 +20,8 @@ using Telratix.NetworkUtils;
 using Timer = System.Threading.Timer;
 using System.Globalization;
 using System.Threading;
-using VelriRex.WirelessLocks.Core.Device;
 using VelriRex.Cbl;
+using Constants = VelriRex.KnownObjects.Constants;
 
 namespace VelriRex.WirelessLocks.Gui
 {

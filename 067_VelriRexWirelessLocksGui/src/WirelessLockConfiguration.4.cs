@@ -9,22 +9,16 @@ using System.Threading;
 using System.Windows.Forms;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
-using VelriRex.WirelessLocks.Core.ThreadSafe.Interface;
-using VelriRex.WirelessLocks.Core.Gateways.Interface;
-using VelriRex.WirelessLocks.Core.Repeaters.Interface;
 using System.Collections.Concurrent;
 using Telratix.NetworkUtils;
 using VelriRex.Messaging;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber.Model;
 using VelriRex.Logging;
 using KO = VelriRex.KnownObjects;
 using VelriRex.Plugin.Interface;
 using eWayCLObjects = VelriRex.BL.ClientDataHandler;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
-using CBLObject = CardAccess.CBL;
 
 
 

@@ -5,12 +5,10 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Net;
 using System.Net.Sockets;
-using NetworkUtils;
 using System.Linq;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
 using System.Reflection;
-using VelriRex.WirelessLocks.Core.SocketCommands;
 
 namespace VelriRex.WirelessLocks.Gui
 {

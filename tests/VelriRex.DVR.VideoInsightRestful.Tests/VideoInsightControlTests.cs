@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using VelriRex.DVR.Base;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VelriRex.DVR.VideoInsightRestful.Tests
+{
+    public class VideoInsightControlTests
+    {
+        const string Servers = "[{\"ID\":1,\"IPAddress\":\"127.0.0.1\",\"Name\":\"VI\",\"CommandPort\":4010,\"DataPort\":4011," +
+            "\"ServerStatus\":{\"CameraStatus\":[{\"CameraName\":\"Lobby\",\"FrameRate\":10,\"VideoFormat\":\"MJPG\"}]}}," +
+            "{\"ID\":2,\"IPAddress\":\"10.1.1.1\",\"Name\":\"Other\"}]";
+        const string Cameras = "[{\"ID\":101,\"Name\":\"Lobby\",\"ServerID\":1,\"DataType\":\"C\",\"IsPtz\":true}," +
+            "{\"ID\":102,\"Name\":\"Lobby microphone\",\"ServerID\":1,\"DataType\":\"A\"}," +
+            "{\"ID\":103,\"Name\":\"Gate\",\"ServerID\":2,\"DataType\":\"c\"}]";
+
+        /// <summary>The control on a UI thread, set up as the video service does: recorder info, then Connect.</summary>
+        static caVideoInsightControlRestful NewControl()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var control = new caVideoInsightControlRestful("1");
+            control.CreateControl();
+            var dvr = new DVRInfo { DVRID = Guid.NewGuid().ToString(), ServerIP = "127.0.0.1", ServerName = "VI", UserID = VideoInsightStandIn.User, Password = VideoInsightStandIn.Password };
+            control.selDVRInfo = dvr;
+            control._SelServer.Dvr = dvr;
+            return control;
+        }
+
+        static bool PumpUntil(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        static DVRServerListClass ConnectAndWait(caVideoInsightControlRestful control)
+        {
+            DVRServerListClass received = null;
+            control.OnCameraListReceived += list => received = list;
+            control.Connect();
+            Assert.True(PumpUntil(() => received != null));
+            return received;
+        }
+
+        [Fact]
+        public void ConnectLogsInAndFetchesTheCameraList()
+        {
+            using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = Cameras })
+            using (var control = NewControl())
+            {
+                var received = ConnectAndWait(control);
+
+                // Only entries of data type "c" are cameras; the microphone is left out.
+                Assert.Equal(new[] { "101 Lobby 101", "103 Gate 103" }, received.Single()._CameraList.Select(c => $"{c.CameraID} {c.CameraName} {c.VendorCameraID}"));
+                Assert.Equal(new[] { "POST /api/v1/authenticate?name=viewer&expiresInSeconds=3600", "GET /api/v1/authenticate?token=token1",
+                    "GET /api/v1/servers", "GET /api/v1/authenticate?token=token1", "GET /api/v1/cameras?token=token1" }, server.Requests);
+            }
+        }
+
+        [Fact]
+        public void LiveCameraShowsPicturesAndTakesPtzCommands()
+        {
+            using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = Cameras })
+            using (var control = NewControl())
+            {
+                ConnectAndWait(control);
+                control.ChangeCamera(101);
+                var display = control.DisplayControl.Controls.OfType<PictureBox>().Single();
+                Assert.True(PumpUntil(() => display.Image != null));
+                // The 64x48 picture is scaled to the display, keeping its shape.
+                Assert.InRange((double)display.Image.Width / display.Image.Height, 1.32, 1.35);
+
+                control.DoAction("PTZ_TopLeft");
+                Assert.True(PumpUntil(() => server.Requests.Contains("GET /api/v1/cameras/101/ptz?action=1&token=token1")));
+                // Stopping sends the stop code that belongs to the last move.
+                control.DoAction("PTZ_Stop");
+                Assert.True(PumpUntil(() => server.Requests.Contains("GET /api/v1/cameras/101/ptz?action=205&token=token1")));
+            }
+        }
+
+        [Fact]
+        public void AnExpiredTokenIsRenewedBeforeTheNextCall()
+        {
+            using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = Cameras })
+            using (var control = NewControl())
+            {
+                ConnectAndWait(control);
+                control.ChangeCamera(103);
+                server.Expire();
+                control.DoAction("PTZ_ZoomIn");
+
+                Assert.True(PumpUntil(() => server.Requests.Contains("GET /api/v1/cameras/103/ptz?action=10&token=token2")));
+                Assert.Equal(2, server.Requests.Count(r => r.StartsWith("POST /api/v1/authenticate")));
+            }
+        }
+    }
+}
