@@ -11,7 +11,7 @@ namespace VelriRex.BL.ClientDataHandler
     /// </summary>
     internal static class AllowedModules
     {
-        private static readonly string[] WebModules = { "VelriRex.Web.UI" };
+        private static readonly string[] WebModules = { "VelriRex.Web.UI", "CardAccess.Web.UI" };
 
         public static bool IsAllowed(object module, ref string message)
         {

@@ -74,6 +74,8 @@ namespace VelriRex.DataPumpService
         }
 
         static string logFile = "";
+        // The import folder as it stands in a file path on this system ("\Import\" on Windows).
+        static readonly string ImportDir = Path.DirectorySeparatorChar + "Import" + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// Imports every *.txt file in the scan folder, one at a time, in the order the folder
@@ -93,7 +95,7 @@ namespace VelriRex.DataPumpService
                 // Example: ...\Import\a.txt gets the log ...\Import\Logs\a__<stamp>_Log.txt. There
                 // are two underscores because unique already starts with one. Every WriteLogFile
                 // call after this line goes to that file until the next input file is picked up.
-                logFile = file.Replace("\\Import\\", "\\Import\\Logs\\").Replace(".txt", "_" + unique + "_Log.txt");
+                logFile = file.Replace(ImportDir, ImportDir + "Logs" + Path.DirectorySeparatorChar).Replace(".txt", "_" + unique + "_Log.txt");
 
                 string fileNesName;
                 using (StreamReader sr = new StreamReader(file))
@@ -175,7 +177,7 @@ namespace VelriRex.DataPumpService
                 // The move happens only after the using block has closed the reader, because the
                 // file cannot be moved while it is still open. Example: ...\Import\a.txt becomes
                 // ...\Import\Processed\a_<stamp>.txt.
-                fileNesName = file.Replace("\\Import\\", "\\Import\\Processed\\");
+                fileNesName = file.Replace(ImportDir, ImportDir + "Processed" + Path.DirectorySeparatorChar);
                 fileNesName = fileNesName.Replace(".txt", unique + ".txt");
                 File.Move(file, fileNesName);
                 WriteLogFile("Completed.");

@@ -19,6 +19,8 @@ namespace VelriRex.DataPumpService
     {
 
         static string logFile = "";
+        // The import folder as it stands in a file path on this system ("\Import\" on Windows).
+        static readonly string ImportDir = Path.DirectorySeparatorChar + "Import" + Path.DirectorySeparatorChar;
         static int Insertedbadge = 0;
         static int UpdatedBadge = 0;
         static int UpdateSkipped = 0;
@@ -40,6 +42,7 @@ namespace VelriRex.DataPumpService
 
         public DataPump()
         {
+            InitializeComponent();
             ADSync = new ActiveDirectorySync();
         }
 
@@ -282,7 +285,7 @@ namespace VelriRex.DataPumpService
 
                     string date1 = "_" + DateTime.Now.ToString("ddMMyyy_HHmmss");
                     //log file
-                    logFile = file.Replace("\\Import\\", "\\Import\\Logs\\").Replace(".txt", "_" + date1 + "_Log.txt");
+                    logFile = file.Replace(ImportDir, ImportDir + "Logs" + Path.DirectorySeparatorChar).Replace(".txt", "_" + date1 + "_Log.txt");
 
                     //Read file
                     using (StreamReader sr = new StreamReader(file))
@@ -341,7 +344,7 @@ namespace VelriRex.DataPumpService
                     }
 
                     //file process done, move file to Processed folder.
-                    string processedFile = file.Replace("\\Import\\", "\\Import\\Processed\\");
+                    string processedFile = file.Replace(ImportDir, ImportDir + "Processed" + Path.DirectorySeparatorChar);
                     processedFile = processedFile.Replace(".txt", date1 + ".txt");
 
                     // The move happens after the reader is disposed, because the open StreamReader

@@ -32,7 +32,7 @@ namespace VelriRex.EventActionProcessor.Otis
             SendFormattedEvent(iPriority, cat, pnlnum, dEventDate, rdrnum, iFacno, 0, classstring, desc, pnlname, bRespReq, 0, 0, bPending, (byte)status, false, false, sObjectID);
         }
 
-        public static void SendFormattedEvent(int iPriority, int iCat, int iPnlNo, DateTime EDate, int iNumber, int iFacno, long iBadge, string sClass, string sDescription, string sName, bool bRespReq, int iSphere, int iTag, bool bPending, byte iStatus, bool bHasPhoto, bool bHasVideo, string sObjectID, DeviceType iDeviceType = DeviceType.CardReader)
+        public static void SendFormattedEvent(int iPriority, int iCat, int iPnlNo, DateTime EDate, int iNumber, int iFacno, long iBadge, string sClass, string sDescription, string sName, bool bRespReq, int iSphere, int iTag, bool bPending, byte iStatus, bool bHasPhoto, bool bHasVideo, string sObjectID, DeviceType iDeviceType = DeviceType.Door)
         {
             caAlertData alert = new caAlertData();
             // The acknowledging operator starts as the empty Guid.

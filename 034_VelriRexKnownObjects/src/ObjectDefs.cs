@@ -41,7 +41,13 @@ namespace VelriRex.KnownObjects
 		CatALPUnDo = 26,
 
 		CatAll = 99,
-        CatWLock = 47
+        CatWLock = 47,
+        // The API's names for the same categories (003).
+        defaultcat = CatAll,
+        Telratix911 = CatTELRATIXPanel,
+        TelratixArea = CatTELRATIXArea,
+        TelratixZone = CatTELRATIXZone,
+        TelratixRelay = CatTELRATIXRelay
     }
 
 	#endregion
@@ -194,7 +200,9 @@ namespace VelriRex.KnownObjects
 		Delete = 1,
 		Update = 2,
 		Unknown = 3,
-		Refresh = 4
+		Refresh = 4,
+		// The current object is put back into a paged list after a refresh (PluginGridNoNameTabBase.DoRefresh).
+		ReinsertObject = 5
 	}
 
 	#endregion

@@ -27,6 +27,10 @@ namespace VelriRex.KnownObjects
         /// Increased surveillance of facilities and escorting of personnel.
         /// Only people with high-level access are allowed to enter the facility.
         /// </summary>
-        Severe
+        Severe,
+        /// <summary>
+        /// No level chosen yet (an operator's cached maximum before it is read); below Low.
+        /// </summary>
+        NotSet = -1
     }
 }

@@ -12,7 +12,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using System.Linq;
 using CardAccess.Settings;
-using VelriRex.KnownObjects.Access;
 using System.Threading.Tasks;
 using DatabaseAccess.Common.Constants;
 using VelriRex.Logging;
@@ -207,8 +206,8 @@ namespace VelriRex.Scheduler
                                 // and a minute with no tick gives no reset.
                                 if (resetTimeSpan ==  new TimeSpan(System.DateTime.Now.Hour, System.DateTime.Now.Minute, 0))
                                 {
-                                    ClientData.InvokeZenmezoCallBack(true, (int)CmdE2PSys.MULTI_APBOVER_OPER, (int)AlarmAreaOperationMode.Reset,row["APBResetArea"].NullableIntToInt(), 0, 0, 0);
-                                    ClientData.DoResetApb(row["APBResetArea"].NullableIntToInt());
+                                    ClientData.InvokeZenmezoCallBack(true, KnownConstants.ResetApb, (int)AlarmAreaOperationMode.Reset,row["APBResetArea"].NullableIntToInt(), 0, 0, 0);
+                                    ClientData.DoResetApb(row["APBResetArea"].NullableIntToInt(), Guid.Empty);
                                 }
                             }
                             else //Each panel's time zone will be used.
@@ -223,7 +222,7 @@ namespace VelriRex.Scheduler
 
                                     foreach (var panel in currentTimeRows)
                                     {
-                                        ClientData.InvokeZenmezoCallBack(MiscUtils.CheckIntNull("PnlNo", panel), (int)CmdE2PSys.MULTI_APBOVER_OPER, (int)AlarmAreaOperationMode.Reset, row["APBResetArea"].NullableIntToInt(), 0, 0, 0, false);
+                                        ClientData.InvokeZenmezoCallBack(MiscUtils.CheckIntNull("PnlNo", panel), KnownConstants.ResetApb, (int)AlarmAreaOperationMode.Reset, row["APBResetArea"].NullableIntToInt(), 0, 0, 0, false);
                                     }
 
                                     if (currentTimeRows != null && currentTimeRows.Length > 0)
@@ -391,10 +390,10 @@ namespace VelriRex.Scheduler
                 if (subscriber != null && subscriber.Active)
                 {
                     caCodedMessageData notice = new caCodedMessageData ();
-                    notice.CodedMessageId = (int)CodedMessages.PERSON_PRIVACY_DELETE;
+                    notice.CodedMessageId = KnownConstants.CodedMessagePrivacyUpdate;
                     notice.CodedMessageStr = "*";
 
-                    subscriber.SendToServer((int)caCodedMessages.mtUiMessage, "", notice);
+                    subscriber.SendToServer(MessageIds.BroadcastAll, "", notice);
                     subscriber.Active = false;
                 }
             }

@@ -27,6 +27,7 @@ using Telratix.Common;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Paging;
 using System.IO;
+using VelriRex.WebApp.UI;
 
 
 public class BasePage : System.Web.UI.Page
@@ -1346,10 +1347,10 @@ public class BasePage : System.Web.UI.Page
         // leaves the element as it is.
         switch (fieldSecurityLevel)
         {
-            case FieldSecurityLevel.Hide:
+            case FieldSecurityLevel.Hidden:
                 map_image.Style.Add("display", "none");
                 break;
-            case FieldSecurityLevel.Readonly:
+            case FieldSecurityLevel.ReadOnly:
                 map_image.Style.Add("readonly", "readonly");
                 break;
             default:

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
-using VelriRex.Web.UI.Code;
 using VelriRex.Languages;
 
 public partial class ChangePassword : BasePage

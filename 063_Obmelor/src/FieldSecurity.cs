@@ -101,7 +101,7 @@ public class FieldSecurity
     {
         // An empty key never triggers the database load and counts as no restriction.
         if (string.IsNullOrEmpty(key))
-            return FieldSecurityLevel.None;
+            return FieldSecurityLevel.FullAccess;
 
         if (_securityLevels == null)
             _securityLevels = ClientData.GetFieldSecurityLevelForWebScreen(screenKey);
@@ -111,7 +111,7 @@ public class FieldSecurity
         if (_securityLevels != null && _securityLevels.ContainsKey(key))
             return _securityLevels[key];
 
-        return FieldSecurityLevel.None;
+        return FieldSecurityLevel.FullAccess;
     }
     /// <summary>
     /// Make the controls inherit the general security level for that screen's privilege 
@@ -124,7 +124,7 @@ public class FieldSecurity
         // the per-item step.
         switch (screenChildPrivLevel)
         {
-            case FieldSecurityLevel.None:
+            case FieldSecurityLevel.FullAccess:
                 ctrl.Enabled = true;
                 ctrl.Visible = true;
                 break;
@@ -149,7 +149,7 @@ public class FieldSecurity
             case 5:
                 return FieldSecurityLevel.ReadOnly; // For Edit and View mode 
             default:
-                return FieldSecurityLevel.None; // For Add/Remove and No rights
+                return FieldSecurityLevel.FullAccess; // For Add/Remove and No rights
         }
     }
 
@@ -186,7 +186,7 @@ public class FieldSecurity
             //now apply the per item security level 
             switch (GetFieldSecurityLevelForKey(key))
             {
-                case FieldSecurityLevel.Invisible:
+                case FieldSecurityLevel.Hidden:
                     control.Enabled = false;
                     control.Visible = false;
                     break;
@@ -221,7 +221,7 @@ public class FieldSecurity
             // of re-enabling them.
             switch ((FieldSecurityLevel)sclevel)
             {
-                case FieldSecurityLevel.Invisible:
+                case FieldSecurityLevel.Hidden:
                     control.Enabled = false;
                     control.Visible = false;
                     break;

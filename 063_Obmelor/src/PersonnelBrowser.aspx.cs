@@ -21,10 +21,8 @@ using VelriRex.Paging;
 
 using Infragistics.Web.UI.NavigationControls;
 using Telratix.Common;
-using Obmelor.Web;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Logging;
-using CardAccess.Schedule;
 
 
 public partial class Personnel_PersonnelBrowser : BasePage

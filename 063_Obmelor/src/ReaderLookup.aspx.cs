@@ -11,7 +11,6 @@ using Telratix.Common;
 using Obmelor.Web.Controllers;
 using System.Drawing;
 using VelriRex.Languages;
-using Telratix;
 using System.Drawing.Imaging;
 using System.IO;
 

@@ -5,9 +5,7 @@ using System.Reflection;
 using System.IO;
 using CrystalDecisions.CrystalReports.Engine;
 using VelriRex.Languages;
-using VelriRex.Reports.Factories;
 using VelriRex.Reports.Controllers;
-using CardAccess.Constants.Reports;
 using System.Web.UI.WebControls;
 using System.Configuration;
 

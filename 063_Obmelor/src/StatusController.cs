@@ -14,7 +14,6 @@ using System.Threading;
 using System.Globalization;
 using VelriRex.InfoLogger;
 using VelriRex.Zenmezo.Remoting;
-using ExtendedControls;
 using System.Runtime.Remoting;
 using System.Net;
 using System.Runtime.Remoting.Channels.Tcp;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using VelriRex.Languages;
-using VelriRex.Web.UI.Code;
 using System.DirectoryServices;
 using System.Web.Configuration;
 

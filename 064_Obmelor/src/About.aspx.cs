@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 using VelriRex.Reports.Controllers;
 using VelriRex.Languages;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.BL.ClientDataHandler.DataObjects;
-using KnownObjects;
 
 public partial class StaticPages_About : System.Web.UI.Page
 {

@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Views;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Paging;
@@ -19,7 +18,6 @@ using Infragistics.Web.UI.NavigationControls;
 using Infragistics.WebUI.WebDataInput;
 using Telratix.Common;
 using VelriRex.Languages;
-using Telratix.Security;
 using System.Web.Services;
 
 public partial class Access_AccessGroups_AccessGroupsBrowser : BasePage

@@ -8,13 +8,11 @@ using Infragistics.Web.UI.EditorControls;
 using Obmelor.Web.Controllers;
 using VelriRex.Languages;
 using VelriRex.KnownObjects;
-using VelriRex.BL;
 using Telratix.Common;
 using Infragistics.Web.UI.ListControls;
 using System.Linq;
 using VelriRex.BL.ClientDataHandler;
 using Newtonsoft.Json;
-using Telratix.Security;
 using System.Web.Services;
 
 public partial class Access_AccessGroups_AccessGroupsInsertUpdate : BasePage, ICallbackEventHandler

@@ -19,7 +19,6 @@ using NavigationControls = Infragistics.Web.UI.NavigationControls;
 using VelriRex.BL.ClientDataHandler;
 using Obmelor.Web.Enums;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Utilities;
 using VelriRex.Languages;
 
 

@@ -8,7 +8,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using Telratix.Common;
-using Telratix.Web;
 using Infragistics.Web.UI.ListControls;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.EditorControls;

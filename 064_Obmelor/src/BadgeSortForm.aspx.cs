@@ -1,7 +1,5 @@
-using Obmelor.Web.Utils;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
-using Infragistics.WebUI.WebControls.Buttons;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -23,18 +23,10 @@ using Infragistics.Web.UI.ListControls;
 using VelriRex.BL.ClientDataHandler;
 
 using VelriRex.Reports;
-using VelriRex.Reports.Mediator;
-using VelriRex.Reports.Factory;
 using VelriRex.Reports.Controllers;
 
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using DataConnection;
 
-using PDFFileLib;
-using CardAccess.WebService;
-using VelriRex.Reports.ExportManager;
-using DigitalOutputReport.Common;
 using System.Xml.Linq;
 
 using System.Data.SqlClient;

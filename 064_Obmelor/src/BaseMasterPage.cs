@@ -6,14 +6,12 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Infragistics.WebUI.Shared.AppStyling;
 using VelriRex.KnownObjects;
-using CardAccess.DataAccess;
 using System.Web.Security;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Logging;
 using VelriRex.Languages;
 using System.Data;
 using System.DirectoryServices.AccountManagement;
-using VelriRex.Utility.CommonFunctions;
 
 /// <summary>
 /// Base class for all the master pages in the card access professional project.

@@ -1,5 +1,4 @@
 using System;
-using VelriRex.BL;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.BL.ClientDataHandler;

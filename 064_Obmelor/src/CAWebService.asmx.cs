@@ -11,7 +11,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Languages;
 
 using Telratix.Common;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Messaging.Common;
 
 

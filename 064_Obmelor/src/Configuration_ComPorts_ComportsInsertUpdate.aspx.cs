@@ -10,7 +10,6 @@ using Obmelor.Web.Controllers;
 using Telratix.Common;
 using Infragistics.Web.UI.GridControls;
 using System.Linq;
-using Infragistics.Web.UI.Framework;
 
 using VelriRex.Languages;
 

@@ -1,4 +1,3 @@
-using Obmelor.Web;
 using Obmelor.Web.Controllers;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;

@@ -10,8 +10,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.ListControls;
-using Infragistics.Web.UI.ListControls.TableFilteringFeature;
 using VelriRex.Paging;
+using VelriRex.WebApp.UI;
 
 /// <summary>
 /// Wraps a WebDataGrid with custom paging. The host fills DataSet and TotalRowCount from its

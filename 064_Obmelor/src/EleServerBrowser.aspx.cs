@@ -4,21 +4,15 @@ using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using CardAccess.Common;
-using CardAccess.Common.LicenseModule;
 using VelriRex.Languages;
 using Telratix.Common;
 using Infragistics.WebUI.WebDataInput;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.NavigationControls;
 using VelriRex.Logging;
-using Obmelor.Web;
 using Obmelor.Web.Enums;
-using Obmelor.Web.Bindings;
 using Obmelor.Web.Controllers;
 using System.Web.Services;
-using CardAccess.BaseServices;
-using CardAccessService;
 
 public partial class Configuration_Floors_EleServerBrowser : BasePage
 {

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Linq;
 using Obmelor.Web.Controllers;
 using Obmelor.Web.Enums;
-using Obmelor.Web.Utilities;
 using Infragistics.Web.UI.GridControls;
 using System.Web.Services;
 using System.Web.SessionState;

@@ -5,7 +5,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 
-using Obmelor.Data;
 using Obmelor.Web.Controllers;
 
 public partial class ElevFacilityController : BaseController

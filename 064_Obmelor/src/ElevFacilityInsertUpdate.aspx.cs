@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Utilities;
 using System.Collections.Generic;
 using VelriRex.KnownObjects;
 using Infragistics.Web.UI.EditorControls;

@@ -5,7 +5,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using System.Web.Script.Serialization;
 
-using Obmelor.Data;
 using Obmelor.Web.Controllers;
 
 public partial class EventsController : BaseController

@@ -12,7 +12,6 @@ using Infragistics.Web.UI.ListControls;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.LayoutControls;
 using VelriRex.Languages;
-using VelriRex.BL.ClientDataHandler.DataOperations.caEvents;
 
 public partial class View_EventsPendingAlerts : BasePage
 {

@@ -1,10 +1,8 @@
-using VelriRex.BL;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Logging;
 using VelriRex.Messaging;
 using VelriRex.Messaging.Common;
-using CardAccess.OpenAccessGrantedClientMessages;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Telratix.Common;
@@ -18,7 +16,6 @@ using System.Text;
 using System.Threading;
 using System.Web.Script.Services;
 using System.Web.Services;
-using VelriRex.WebApp.UI.Web.Helper;
 using Logger = VelriRex.InfoLogger.Logger;
 
 

@@ -3,7 +3,6 @@ using System.Data;
 using VelriRex.Reports.Controllers;
 using VelriRex.Languages;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Drawing;
 using Infragistics.Web.UI.LayoutControls;
 using Telratix.Common;

@@ -4,7 +4,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 
-using Obmelor.Data;
 using Obmelor.Web.Controllers;
 using System.Web.UI.WebControls;
 

@@ -7,7 +7,6 @@ using Infragistics.Web.UI.GridControls;
 using Telratix.Common;
 using Infragistics.WebUI.WebDataInput;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Models;
 using Infragistics.Web.UI.EditorControls;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;

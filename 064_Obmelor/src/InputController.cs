@@ -1,11 +1,9 @@
 using System;
 using System.Data;
-using VelriRex.BL;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 
-using Obmelor.Data;
 using Obmelor.Web.Controllers;
 
 public partial class InputController : BaseController

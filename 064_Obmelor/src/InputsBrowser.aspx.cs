@@ -7,7 +7,6 @@ using System.Data;
 using Infragistics.Web.UI.GridControls;
 using System.Web.Services;
 using VelriRex.Languages;
-using VelriRex.DataObjects;
 using VelriRex.KnownObjects;
 using Obmelor.Web.Controllers;
 

@@ -3,7 +3,6 @@ using System.Data;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.WebUI.Shared;
 using VelriRex.Languages;
-using VelriRex.Messaging.Subscriber;
 
 using CrystalDecisions.CrystalReports.Engine;
 using VelriRex.Reports.Controllers;

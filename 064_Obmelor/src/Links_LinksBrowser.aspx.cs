@@ -20,7 +20,6 @@ using System.Linq;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Data.SqlClient;
-using Obmelor.Web.Helper;
 using System.Data.Common;
 using VelriRex.KnownObjects;
 

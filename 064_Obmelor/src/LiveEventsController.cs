@@ -1,5 +1,4 @@
 using Obmelor.Web.Controllers;
-using VelriRex.BL;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.InfoLogger;
 using VelriRex.KnownObjects;
@@ -17,7 +16,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Web;
-using System.Web.Mvc;
 using System.Web.UI;
 
 public class LiveEventsController : BaseController

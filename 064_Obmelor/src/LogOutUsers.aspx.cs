@@ -48,7 +48,7 @@ public partial class LogOutUsers : BasePage
                     var loggedInOperatorNameToBeLoggedOut = Convert.ToString(((ControlDataItemCollection)gridRecord.Items).GetValue(1));
                     // The station is set back to WorkstationStatus.New before the operator's name
                     // is added to the forced-logout list.
-                    ClientData.InsertUpdateStation(sessionID, stationID, loggedInOn, WorkstationStatus.New, loggedInOperatorNameToBeLoggedOut);
+                    ClientData.InsertUpdateStation(sessionID, stationID, loggedInOn, WorkstationStatus.RunningWithoutOperator, loggedInOperatorNameToBeLoggedOut);
                     // Checked first because Add throws on a name that is already in the list, for
                     // example when one operator is ticked on two stations.
                     if (!CAUtilityHelper.ForciblyLogoutUsersList.ContainsKey(loggedInOperatorNameToBeLoggedOut))

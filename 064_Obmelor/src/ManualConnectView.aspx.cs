@@ -15,7 +15,6 @@ using Obmelor.Web.Controllers;
 
 
 
-using Obmelor.Web.Common;
 
 public partial class Configuration_Modems_ManualConnectView : BasePage
 {

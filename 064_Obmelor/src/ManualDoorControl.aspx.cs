@@ -9,19 +9,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Utility;
 
-using Telratix.ASP.Infragistics.WebUI.WebDataInput;
-using Telratix.ASP.Infragistics.WebUI.WebNavigation;
-using Telratix.ASP.Infragistics.WebUI.UltraWebGrid;
 using Infragistics.Web.UI.EditorControls;
 using VelriRex.Languages;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
 using Telratix.Common;
-using Telratix.Infragistics.ASP.WebDataInput;
-using VelriRex.Languages.Resources;
-using CustomType;
 
 
 public partial class ManualControl_ManualDoorControl : BasePage

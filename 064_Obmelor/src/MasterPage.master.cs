@@ -14,6 +14,7 @@ using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
 using Obmelor.Web.Enums;
 using Telratix.Common;
+using VelriRex.WebApp.UI;
 
 public partial class MasterPage : BaseMasterPage
 {
@@ -130,7 +131,7 @@ public partial class MasterPage : BaseMasterPage
                 // Marks this station Inactive for the operator who is leaving, using the station
                 // id and host address stored at login.
                 VelriRex.BL.ClientDataHandler.ClientData.InsertUpdateStation(Convert.ToInt32(Session["netStationId"]), 0,
-                Session["UserHostAddress"].ToString(), WorkstationStatus.Inactive, loggedUser);
+                Session["UserHostAddress"].ToString(), WorkstationStatus.RunningWithoutOperator, loggedUser);
                 CurrentOperatorClass selectOperator = HttpContext.Current.Session["CurrentOperator"] as CurrentOperatorClass;
                 // Looks up the operator again in the shared login list by id, so the entry removed
                 // below is the list's own object and not the session copy.

@@ -7,9 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Common;
 using Obmelor.Web.Enums;
-using WEBControlsActions.FilterControl;
 using Infragistics.Web.UI.NavigationControls;
 using Infragistics.Web.UI.GridControls;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Web.UI.GridControls;
-using Infragistics.Web.UI.GridControls.GridColumnTypes;
 using System.Data;
 using System.Text.RegularExpressions;
 using VelriRex.Languages;

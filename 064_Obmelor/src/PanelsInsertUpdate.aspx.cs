@@ -29,9 +29,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Zenmezo.Remoting;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.KnownObjects.Enums;
-using CardAccess.Common.Enums;
-using CardAccess.Common.Model;
 
 public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.ICallbackEventHandler
 {

@@ -153,7 +153,7 @@ public class PartitionsController : Obmelor.Web.Controllers.BaseController
             // The DeviceType column is optional, so it is only set when the table has it.
             if (this.bc.WriteData.Data.Tables[this.bc.WriteData.MainTable].Columns.Contains("DeviceType"))
             {
-                this.bc.WriteData.Data.Tables[this.bc.WriteData.MainTable].Rows[0]["DeviceType"] = Convert.ToInt32(DeviceTypes.None);
+                this.bc.WriteData.Data.Tables[this.bc.WriteData.MainTable].Rows[0]["DeviceType"] = Convert.ToInt32(DeviceType.None);
             }
             CurrentObjectId = g;
         }

@@ -15,8 +15,6 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.Zenmezo.Remoting;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
-using ExtendedControls;
-using ExtendedWeb.Controls.Toolbar;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.GridControls;
@@ -26,11 +24,11 @@ using Infragistics.WebUI.Misc;
 using Telratix.Common;
 using System.Web.Services;
 using Infragistics.Web.UI.ListControls;
-using CardAccess.WebUI.Utils;
 using Newtonsoft.Json;
 using CardAccess.Settings;
 using System.Globalization;
 using System.Web.UI.WebControls.WebParts;
+using VelriRex.WebApp.UI;
 
 public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallbackEventHandler
 

@@ -14,7 +14,6 @@ using Infragistics.Web.UI.NavigationControls;
 using VelriRex.Languages;
 
 using Obmelor.Web.Controllers;
-using Obmelor.Web.ExceptionHelper;
 using Obmelor.Web.Enums;
 
 public partial class Configuration_Readers_ReadersBrowser : BasePage
@@ -136,7 +135,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
             Response.End();
         }
 
-        ScreenDeviceType = (int)EnumDeviceScreenType.Reader;
+        ScreenDeviceType = 2; //"Reader"
         if (!IsPostBack)
         {
             this.SetLanguageResource();

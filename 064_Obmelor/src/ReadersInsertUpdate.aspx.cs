@@ -620,7 +620,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
         SetUpControls(ChkApbViolateOverride, bc, mainTable, "APBOvr");
         SetUpControls(neDurationUseTime, bc, mainTable, "DurUse");
 
-        _controller.PopulateDevLimits(_controller.PnlRef, GroupType.doors);
+        _controller.PopulateDevLimits(_controller.PnlRef, GroupType.Door);
         SetupNewGeneration();
         BindDoorStrikeTimeDropDown();
         SetupCatCountRadioButtons();

@@ -1,4 +1,3 @@
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Reports.Controllers;
 using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.WebUI.WebDataInput;
@@ -9,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Web;
 using System.Web.SessionState;
-using Infragistics.WebUI.WebSchedule;
 using System.Web.UI;
 using Telratix.Common;
 using VelriRex.Languages;

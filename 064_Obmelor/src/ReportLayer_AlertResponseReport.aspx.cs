@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Web;
 using System.Web.SessionState;
-using Infragistics.WebUI.WebSchedule;
 using System.Web.UI;
 using Telratix.Common;
 using VelriRex.Languages;

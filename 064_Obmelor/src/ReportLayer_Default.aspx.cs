@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Web.UI.HtmlControls;
+using VelriRex.WebApp.UI;
 
 public partial class ReportLayer_Default : BasePage
 {

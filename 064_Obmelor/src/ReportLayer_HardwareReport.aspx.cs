@@ -8,12 +8,10 @@ using System.Web.UI.HtmlControls;
 using Infragistics.Web.UI.GridControls;
 using CrystalDecisions.CrystalReports.Engine;
 using VelriRex.Languages;
-using VelriRex.BL.Layer.ReportLayerBook;
 using Infragistics.Web.UI.LayoutControls;
 using VelriRex.Reports.Controllers;
 using VelriRex.Reports;
 using System.Drawing;
-using Infragistics.Web.UI.DataSetDataBinding;
 using System.Globalization;
 
 public partial class ReportLayer_HardwareReport : BasePage

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web;
 using System.Web.Services;
-using VelriRex.KnownObjects.RelationshipEnums;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;

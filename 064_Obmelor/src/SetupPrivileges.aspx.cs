@@ -1,5 +1,4 @@
 using System;using System.Data;using System.Configuration;using System.Linq;using System.Collections.Generic;using System.Web;using System.Web.Security;using System.Web.UI;using System.Web.UI.WebControls;using System.Web.UI.WebControls.WebParts;using System.Web.UI.HtmlControls;
-using CardAccess.Helper;
 using VelriRex.Languages;
 using Obmelor.Web.Controllers;
 using VelriRex.BL.ClientDataHandler;

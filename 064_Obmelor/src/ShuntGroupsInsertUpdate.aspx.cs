@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using Obmelor.Web.Controllers;
-using Obmelor.Web.Models;
-using Obmelor.Languages.Objects;
 using VelriRex.Logging;
 
 public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePage

@@ -6,17 +6,11 @@ using Infragistics.Web.UI.GridControls;
 using System.Data;
 
 using VelriRex.Languages;
-using CardAccess.Common.Enumerators;
-using VelriRex.BL.Controllers;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.BL.Barcode;
-using VelriRex.BL.Security;
 
-using Obmelor.Web;
 using Obmelor.Web.Controllers;
 using Obmelor.Web.Enums;
 
-using BusinessRule = CardAccess.Common.BusinessRuleCodes;
 
 public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
 {

@@ -1,5 +1,4 @@
 using Obmelor.Web.Controllers;
-using CardAccess;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
@@ -7,7 +6,6 @@ using VelriRex.Logging;
 using VelriRex.Messaging;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.GridControls;
-using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.ListControls;
 using Telratix.Common;
 using System;

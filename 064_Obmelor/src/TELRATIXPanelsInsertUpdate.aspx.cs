@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
-using Obmelor.LogMessage;
 using Obmelor.Web.Controllers;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;

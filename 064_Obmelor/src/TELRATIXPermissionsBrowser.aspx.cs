@@ -1,5 +1,4 @@
 using Obmelor.Web.Controllers;
-using VelriRex.BL.Partition;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using Infragistics.Web.UI;

@@ -1,7 +1,5 @@
 using Obmelor.Web.Controllers;
-using VelriRex.BL.Partition;
 using VelriRex.BL.ClientDataHandler;
-using CardAccess.Data;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using Infragistics.Web.UI.EditorControls;
@@ -9,7 +7,6 @@ using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.ListControls;
 using Infragistics.Web.UI.NavigationControls;
 using Telratix.Common;
-using TelratixWeb.UIHelpers;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,17 +1,11 @@
 using System;
-using Systems = CardAccess.Systems;
-using CardAccess;
-using ExceptionMgr;
-using Logger;
 using System.Web.UI.WebControls;
 using System.Linq;
 using System.Web.Services;
 using System.Web;
-using QuaveVan.Versioning;
 using VelriRex.BL.ClientDataHandler;
 using Obmelor.Web.Controllers;
 using VelriRex.Languages;
-using CardAccess.Products;
 using Obmelor.Web.Enums;
 using System.Data;
 using System.Data.SqlClient;

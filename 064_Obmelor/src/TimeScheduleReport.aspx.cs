@@ -12,12 +12,9 @@ using VelriRex.Reports.Controllers;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.ListControls;
 using Infragistics.Web.UI.EditorControls;
-using VelriRex.BL.ClientDataHandler.DataObjects;
 using VelriRex.BL.ClientDataHandler;
-using KnownObjects;
 using Infragistics.Web.UI.LayoutControls;
 using CrystalDecisions.CrystalReports.Engine;
-using VelriRex.BL.ClientDataHandler.DataOperations.Common;
 using VelriRex.Languages;
 
 public partial class ReportLayer_TimeScheduleReport : BasePage

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Infragistics.WebUI.UltraWebGrid;
 using VelriRex.Logging;
 using VelriRex.Languages;
 using VelriRex.Messaging.Common;

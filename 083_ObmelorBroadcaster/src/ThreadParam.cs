@@ -16,7 +16,7 @@ namespace ObmelorBroadcaster
         {
             // Starts with a named-pipe receiver so the Brokenreceiver setter always has an object
             // to copy into.
-            brokenreceiver = new BroadcastReceiver(ReceiverProtocolType.NETPIPE);
+            brokenreceiver = new BroadcastReceiver(ReceiverProtocolType.IPC);
         }
         public BroadcastReceiver Brokenreceiver
         {

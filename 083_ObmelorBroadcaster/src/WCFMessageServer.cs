@@ -300,14 +300,14 @@ namespace ObmelorBroadcaster
             // ChangeType values outside these three leave the default value of the target field.
             switch (oAlert.EventChangeType)
             {
-                case caAlertData.ChangeType.Onscreen:
-                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.Onscreen;
+                case caAlertData.ChangeType.New:
+                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.New;
                     break;
-                case caAlertData.ChangeType.Offscreen:
-                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.Offscreen;
+                case caAlertData.ChangeType.Delete:
+                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.Delete;
                     break;
-                case caAlertData.ChangeType.Processed:
-                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.Processed;
+                case caAlertData.ChangeType.Update:
+                    oOutAlertData.EventChangeType = ClienComponent.AlertData.ChangeType.Update;
                     break;
             }
 
@@ -345,14 +345,14 @@ namespace ObmelorBroadcaster
 
             switch (oAlert.EventChangeType)
             {
-                case ClienComponent.AlertData.ChangeType.Onscreen:
-                    oOutAlertData.EventChangeType = caAlertData.ChangeType.Onscreen;
+                case ClienComponent.AlertData.ChangeType.New:
+                    oOutAlertData.EventChangeType = caAlertData.ChangeType.New;
                     break;
-                case ClienComponent.AlertData.ChangeType.Offscreen:
-                    oOutAlertData.EventChangeType = caAlertData.ChangeType.Offscreen;
+                case ClienComponent.AlertData.ChangeType.Delete:
+                    oOutAlertData.EventChangeType = caAlertData.ChangeType.Delete;
                     break;
-                case ClienComponent.AlertData.ChangeType.Processed:
-                    oOutAlertData.EventChangeType = caAlertData.ChangeType.Processed;
+                case ClienComponent.AlertData.ChangeType.Update:
+                    oOutAlertData.EventChangeType = caAlertData.ChangeType.Update;
                     break;
             }
 			
@@ -405,7 +405,7 @@ namespace ObmelorBroadcaster
                 // same address form.
                 if (s.Protocol == "net.tcp")
                 {
-                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.tcp);
+                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.TCP);
                     receiver.EndpointAdress = s.Protocol + "://" + s.Ip + ":" + s.Port;
                     receiver.Securitymode = s.Authentication;
                     receiver.GlobalbroadcastAlert += new ClienComponent.GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -413,7 +413,7 @@ namespace ObmelorBroadcaster
                 }
                 else if (s.Protocol == "http")
                 {
-                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.http);
+                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.Http);
                     receiver.EndpointAdress = s.Protocol + "://" + s.Ip + ":" + s.Port;
                     receiver.Securitymode = s.Authentication;
                     receiver.GlobalbroadcastAlert += new ClienComponent.GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -422,7 +422,7 @@ namespace ObmelorBroadcaster
                 }
                 else if (s.Protocol == "net.pipe")
                 {
-                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.nettcp);
+                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.IPC);
                     receiver.EndpointAdress = s.Protocol + "://" + s.Ip + "/" + s.Port;
                     receiver.Securitymode = s.Authentication;
                     receiver.GlobalbroadcastAlert += new ClienComponent.GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -430,7 +430,7 @@ namespace ObmelorBroadcaster
                 }
                 else
                 {
-                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.tcp);
+                    receiver = new ClienComponent.BroadcastReceiver(ClienComponent.ReceiverProtocolType.TCP);
                     receiver.EndpointAdress = "net.tcp" + "://" + s.Ip + ":" + s.Port;
                     receiver.Securitymode = s.Authentication;
                     receiver.GlobalbroadcastAlert += new ClienComponent.GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
@@ -525,20 +525,20 @@ namespace ObmelorBroadcaster
         {
             if (authentication == "WindowsAuthentication")
             {
-                return ClienComponent.CMSSecurityMode.windows;
+                return ClienComponent.CMSSecurityMode.NTLM;
             }
             else if (authentication == "CertificateAuthentication")
             {
-                return ClienComponent.CMSSecurityMode.certificate;
+                return ClienComponent.CMSSecurityMode.Certificate;
             }
             else if (authentication == "NoAuthentication")
             {
-                return ClienComponent.CMSSecurityMode.none;
+                return ClienComponent.CMSSecurityMode.NoAuthentication;
             }
             else
             {
                 // Unrecognised authentication names fall back to no security.
-                return ClienComponent.CMSSecurityMode.none;
+                return ClienComponent.CMSSecurityMode.NoAuthentication;
             }
         }
 
@@ -748,7 +748,7 @@ namespace ObmelorBroadcaster
                     s.Ip = "127.0.0.1";
                     s.Port ="9000";
                     s.Protocol = "net.tcp";
-                    s.Authentication = ClienComponent.CMSSecurityMode.none;
+                    s.Authentication = ClienComponent.CMSSecurityMode.NoAuthentication;
                     s.IsathenaConection = true;
                     // The configured server list is replaced by the single local endpoint before
                     // reconnecting.

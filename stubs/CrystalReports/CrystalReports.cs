@@ -1,17 +1,67 @@
-// Stand-in for Crystal Reports (a report renderer, not served by any registry): a report holds named text objects in
-// sections, formula fields and a data table; the viewer shows the texts above the table's rows. Only the members the
-// callers use.
+// Stand-in for Crystal Reports (a report renderer, not served by any registry): a report holds named objects in
+// sections, formula fields, parameters and a data table that the project's own code computed; the viewer shows the
+// texts above the table's rows, and printing or exporting writes the same out plainly (texts, parameters, then the
+// rows as CSV), so a report's rows can be read. Only the members the callers use.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+
+namespace CrystalDecisions.Shared
+{
+    public enum ExportFormatType { CharacterSeparatedValues, Text, Excel, PortableDocFormat }
+
+    public class ExportOptions
+    {
+        public ExportFormatType ExportFormatType { get; set; }
+    }
+}
+
+namespace CrystalDecisions.ReportSource
+{
+    using CrystalDecisions.CrystalReports.Engine;
+
+    public class RequestContext { }
+
+    public static class CachedReportConstants
+    {
+        public static readonly TimeSpan DEFAULT_TIMEOUT = TimeSpan.FromHours(6);
+    }
+
+    public interface ICachedReport
+    {
+        bool IsCacheable { get; set; }
+        bool ShareDBLogonInfo { get; set; }
+        TimeSpan CacheTimeOut { get; set; }
+        ReportDocument CreateReport();
+        string GetCustomizedCacheKey(RequestContext request);
+    }
+}
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
+    using CrystalDecisions.Shared;
+
+    public class ObjectFormat
+    {
+        public bool EnableSuppress { get; set; }
+    }
+
     public class ReportObject
     {
         public string Name { get; set; }
+        public Color Color { get; set; }
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public ObjectFormat ObjectFormat { get; } = new ObjectFormat();
     }
 
     public class TextObject : ReportObject
@@ -19,16 +69,31 @@ namespace CrystalDecisions.CrystalReports.Engine
         public string Text { get; set; }
     }
 
-    public class ReportObjects
+    public class FieldObject : ReportObject { }
+    public class BoxObject : ReportObject
+    {
+        public int Bottom { get; set; }
+    }
+
+    public class LineObject : ReportObject
+    {
+        public bool EnableExtendToBottomOfSection { get; set; }
+    }
+
+    public class ReportObjects : IEnumerable
     {
         private readonly List<ReportObject> list = new List<ReportObject>();
         public ReportObject this[string name] { get { return list.Find(o => o.Name == name); } }
+        public ReportObject this[int index] { get { return list[index]; } }
+        public int Count { get { return list.Count; } }
         internal void Add(ReportObject o) { list.Add(o); }
         internal IEnumerable<ReportObject> All { get { return list; } }
+        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class Section
     {
+        public int Height { get; set; }
         public ReportObjects ReportObjects { get; } = new ReportObjects();
     }
 
@@ -51,47 +116,128 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class FormulaFieldDefinition
     {
+        public string Name { get; internal set; }
         public string Text { get; set; }
     }
 
+    /// <summary>Formula fields by name or by the order they were first named.</summary>
     public class FormulaFieldDefinitions
     {
-        private readonly Dictionary<string, FormulaFieldDefinition> fields = new Dictionary<string, FormulaFieldDefinition>();
+        private readonly List<FormulaFieldDefinition> fields = new List<FormulaFieldDefinition>();
         public FormulaFieldDefinition this[string name]
         {
-            get { FormulaFieldDefinition f; if (!fields.TryGetValue(name, out f)) fields[name] = f = new FormulaFieldDefinition(); return f; }
+            get
+            {
+                var f = fields.Find(x => x.Name == name);
+                if (f == null) fields.Add(f = new FormulaFieldDefinition { Name = name });
+                return f;
+            }
         }
+        public FormulaFieldDefinition this[int index]
+        {
+            get { while (fields.Count <= index) fields.Add(new FormulaFieldDefinition { Name = "Formula" + fields.Count }); return fields[index]; }
+        }
+        public int Count { get { return fields.Count; } }
+        internal IEnumerable<FormulaFieldDefinition> All { get { return fields; } }
+    }
+
+    public class ParameterFieldDefinitions
+    {
+        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        public int Count { get { return Values.Count; } }
     }
 
     public class DataDefinition
     {
         public FormulaFieldDefinitions FormulaFields { get; } = new FormulaFieldDefinitions();
+        public ParameterFieldDefinitions ParameterFields { get; } = new ParameterFieldDefinitions();
+    }
+
+    public class PrintOptions
+    {
+        public string PrinterName { get; set; }
+        public int PageContentWidth { get; set; } = 11000;
+    }
+
+    public class Database : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public class Subreports : List<ReportDocument>
+    {
+        public ReportDocument this[string name] { get { return Find(r => r.Name == name); } }
     }
 
     /// <summary>
-    /// A report: a derived report names its text objects per section (section 0 is the report
-    /// header, 1 the page header) with AddTextObject.
+    /// A report: the five standard sections (0 report header, 1 page header, 2 details, 3 report footer,
+    /// 4 page footer); a derived report names its objects per section with AddTextObject and the like.
     /// </summary>
-    public class ReportDocument
+    public class ReportDocument : Component
     {
+        public ReportDocument()
+        {
+            while (ReportDefinition.SectionList.Count < 5) ReportDefinition.SectionList.Add(new Section());
+        }
+
+        public string Name { get; set; }
         public ReportDefinition ReportDefinition { get; } = new ReportDefinition();
         public DataDefinition DataDefinition { get; } = new DataDefinition();
+        public PrintOptions PrintOptions { get; } = new PrintOptions();
+        public Subreports Subreports { get; } = new Subreports();
+        public Database Database { get; } = new Database();
         public DataTable DataSource { get; private set; }
 
-        protected void AddTextObject(int section, string name)
+        private void Add(int section, ReportObject[] objects)
         {
             while (ReportDefinition.SectionList.Count <= section) ReportDefinition.SectionList.Add(new Section());
-            ReportDefinition.SectionList[section].ReportObjects.Add(new TextObject { Name = name });
+            foreach (var o in objects) ReportDefinition.SectionList[section].ReportObjects.Add(o);
         }
+
+        protected void AddTextObject(int section, params string[] names) { Add(section, names.Select(n => new TextObject { Name = n }).ToArray()); }
+        protected void AddFieldObject(int section, params string[] names) { Add(section, names.Select(n => new FieldObject { Name = n }).ToArray()); }
+        protected void AddBoxObject(int section, params string[] names) { Add(section, names.Select(n => new BoxObject { Name = n }).ToArray()); }
+        protected void AddLineObject(int section, params string[] names) { Add(section, names.Select(n => new LineObject { Name = n }).ToArray()); }
+        protected void AddSubreports(params string[] names) { foreach (var n in names) Subreports.Add(new ReportDocument { Name = n }); }
 
         public void SetDataSource(DataTable table) { DataSource = table; }
         public void SetDataSource(DataSet dataSet) { DataSource = dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null; }
+        public void SetDataSource(IEnumerable rows) { DataSource = rows as DataTable ?? (rows as DataView)?.ToTable(); }
+        public void SetParameterValue(string name, object value) { DataDefinition.ParameterFields.Values[name] = value; }
 
         /// <summary>The texts of the report's objects, section by section.</summary>
         public IEnumerable<string> Texts
         {
             get { return ReportDefinition.SectionList.SelectMany(s => s.ReportObjects.All).OfType<TextObject>().Select(t => t.Text); }
         }
+
+        /// <summary>The report written out plainly: its texts, parameters and formulas, then its rows as CSV.</summary>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            foreach (var t in Texts.Where(t => !string.IsNullOrEmpty(t))) sb.AppendLine(t);
+            foreach (var p in DataDefinition.ParameterFields.Values) sb.AppendLine(p.Key + "=" + p.Value);
+            foreach (var f in DataDefinition.FormulaFields.All.Where(f => !string.IsNullOrEmpty(f.Text))) sb.AppendLine(f.Name + "=" + f.Text);
+            sb.AppendLine();
+            if (DataSource != null)
+            {
+                Func<object, string> csv = v => { var s = Convert.ToString(v); return s.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\""; };
+                sb.AppendLine(string.Join(",", DataSource.Columns.Cast<DataColumn>().Select(c => csv(c.ColumnName))));
+                foreach (DataRow row in DataSource.Rows) sb.AppendLine(string.Join(",", row.ItemArray.Select(csv)));
+            }
+            return sb.ToString();
+        }
+
+        public void ExportToDisk(ExportFormatType formatType, string fileName) { File.WriteAllText(fileName, ToString()); }
+
+        /// <summary>A printer here is a text file of that name in the temp folder; each copy is appended.</summary>
+        public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
+        {
+            string name = string.Join("_", (PrintOptions.PrinterName ?? "printer").Split(Path.GetInvalidFileNameChars()));
+            for (int i = 0; i < Math.Max(1, nCopies); i++) File.AppendAllText(Path.Combine(Path.GetTempPath(), name + ".txt"), ToString());
+        }
+
+        public void Close() { }
     }
 }
 

@@ -1,7 +1,7 @@
 // Stand-in for ServiceModelEx's SubscriptionManager<T>, which no registry serves: only the members that
 // CentralMessagingServer calls, written from those callers. T is the callback contract. A subscriber is the
 // callback channel of the client that calls Subscribe, known by its session and kept per operation of T
-// ("" subscribes to them all), for every instance and host of the service. What a client sends to the server goes out to each subscriber
+// ("" subscribes to them all; an operation T does not have subscribes to nothing), for every instance and host of the service. What a client sends to the server goes out to each subscriber
 // of the operation of T that takes it; a subscriber that can no longer be reached is dropped.
 using System;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace ServiceModelEx
             if (string.IsNullOrEmpty(eventOperation))
                 return m_Subscribers.Values;
             if (!m_Subscribers.ContainsKey(eventOperation))
-                throw new FaultException("Unknown event operation: " + eventOperation);
+                return new List<T>[0];
             return new[] { m_Subscribers[eventOperation] };
         }
 

@@ -18,7 +18,7 @@ namespace VelriRex.KnownObjects.Tests
             Assert.Equal("127.0.0.1", settings.LiveCOMDBServer);
             Assert.Equal("127.0.0.1", settings.BusinessServerHost);
             Assert.Equal(9001, settings.BusinessServerPort);
-            Assert.Equal("localhost", Assert.Single(settings.AstaServers).ServerAddress);
+            Assert.Equal("127.0.0.1", Assert.Single(settings.AstaServers).ServerAddress);
         }
 
         [Fact]

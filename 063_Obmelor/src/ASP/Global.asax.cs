@@ -12,11 +12,10 @@ using Microsoft.AspNet.SignalR.Infrastructure;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Logging;
-using VelriRex.BL.ClientObjects;
 
 namespace ASP
 {
-    public class global_asax : System.Web.HttpApplication
+    public class Global : System.Web.HttpApplication
     {
 
         /// <summary>
@@ -34,10 +33,6 @@ namespace ASP
 
             Application["UserCount"] = 0;
             ClientData.ClientAppType = ClientAppType.WebClient;
-
-            // Registers the SignalR hub routes; this must happen at startup, before requests come
-            // in.
-            RouteTable.Routes.MapHubs();
         }
 
         protected void Application_End(object sender, EventArgs e)
@@ -120,7 +115,7 @@ namespace ASP
                 userName = Session["LoggedOnUser"].ToString();
                 // Marks the workstation disconnected, using the data saved in the session at
                 // logon.
-                ClientData.InsertUpdateStation(Convert.ToInt32(Session["netStationId"]), 0, Session["UserHostAddress"].ToString(), WorkstationStatus.Disconnected, userName);
+                ClientData.InsertUpdateStation(Convert.ToInt32(Session["netStationId"]), 0, Session["UserHostAddress"].ToString(), WorkstationStatus.NotRunning, userName);
             }
         }
     }

@@ -12,7 +12,6 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.ListControls;
-using Infragistics.Web.UI.Framework.Filtering;
 using Infragistics.Web.UI.NavigationControls;
 using VelriRex.Languages;
 

@@ -147,6 +147,8 @@ public class BaseController
     get { return internalBc; }
     set { internalBc = value; }
   }
+  // 064's PersonnelController reads and writes the business layer under this name.
+  public BusinessLayerClass businessLayerClass { get => bc; set => bc = value; }
 
   public Guid CurrentObjectId
   {

@@ -99,14 +99,14 @@ namespace Obmelor.Web.Controllers
             int stationId = -1;
             bool logout = false;
 
-            ClientData.GetLoggedInStationWeb(HttpContext.Current.Request.UserHostAddress, currentOperator, (int)0, ref stationId, ref logout);
+            ClientData.GetLoggedInStationWeb(HttpContext.Current.Request.UserHostAddress, currentOperator, (int)0, out stationId, out logout);
 
             // -1 means no station was found; in that case nothing is stored in session or written.
             if (!stationId.Equals(-1))
             {
                 // Kept in session so ChkSession can copy it onto the operator on later requests.
                 HttpContext.Current.Session["netStationId"] = stationId;
-                ClientData.InsertUpdateStationWeb(stationId, (int)0, HttpContext.Current.Request.UserHostAddress, WorkstationStatus.On, currentOperator);
+                ClientData.InsertUpdateStationWeb(stationId, (int)0, HttpContext.Current.Request.UserHostAddress, WorkstationStatus.RunningWithOperator, currentOperator);
             }
         }
 
@@ -210,6 +210,32 @@ namespace Obmelor.Web.Controllers
             }
 
             return usercontext;
+        }
+
+        /// <summary>
+        /// A domain context for the LDAP path (its LDAP:// or LDAPS:// prefix dropped), bound with the given
+        /// credentials, or with the process identity when both are empty. A secure (SSL) context that cannot be
+        /// made is tried once more without SSL; null when neither can be made.
+        /// </summary>
+        public static PrincipalContext GetPrincipalContext(string ldapPath, string userName, string password, bool isSecure)
+        {
+            PrincipalContext context = null;
+            string ldapUrl = ldapPath.Replace("LDAP://", "").Replace("LDAPS://", "");
+            bool noCredentials = string.IsNullOrEmpty(userName) && string.IsNullOrEmpty(password);
+            try
+            {
+                if (isSecure)
+                    context = noCredentials ? new PrincipalContext(ContextType.Domain, ldapUrl, null, ContextOptions.Negotiate | ContextOptions.SecureSocketLayer)
+                                            : new PrincipalContext(ContextType.Domain, ldapUrl, null, ContextOptions.Negotiate | ContextOptions.SecureSocketLayer, userName, password);
+                else
+                    context = noCredentials ? new PrincipalContext(ContextType.Domain, ldapUrl) : new PrincipalContext(ContextType.Domain, ldapUrl, userName, password);
+            }
+            catch (Exception)
+            {
+                if (isSecure)
+                    context = GetPrincipalContext(ldapUrl, userName, password, false);
+            }
+            return context;
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using System;
 
-using Obmelor.Web.Models;
 using VelriRex.KnownObjects;
 
 namespace Obmelor.Web.Controllers

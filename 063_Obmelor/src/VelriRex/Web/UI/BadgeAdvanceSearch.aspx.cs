@@ -6,7 +6,6 @@ namespace VelriRex.Web.UI
     using Infragistics.WebUI.WebDataInput;
     using Infragistics.Web.UI.ListControls;
     using Infragistics.WebUI.Shared;
-    using VelriRex.Web.UI.Classes;
     using VelriRex.BL.ClientDataHandler;
     using VelriRex.KnownObjects;
     using VelriRex.Languages;

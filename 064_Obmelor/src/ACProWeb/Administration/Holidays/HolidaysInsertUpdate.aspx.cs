@@ -14,9 +14,7 @@ using Telratix.Common;
 using Obmelor.Web.Controllers;
 using Infragistics.Web.UI.EditorControls;
 using System.Web.UI.WebControls;
-using VelriRex.Web;
 using Infragistics.Web.UI.LayoutControls;
-using Infragistics.Web.UI.ListControls.Events;
 
 namespace ACProWeb.Administration.Holidays
 {

@@ -2,16 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.BL.ClientDataHandler.Extensions;
 using VelriRex.InfoLogger;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.EventArguments;
-using VelriRex.KnownObjects.SLGEnums;
 using VelriRex.Languages;
 using VelriRex.Paging;
 using CardAccess.Settings;
 using System.Data.Common;
-using VelriRex.KnownObjects.PanelsEnums;
 using Telratix.Common;
 
 namespace Obmelor.Web.Controllers

@@ -3,14 +3,10 @@ using System.Data;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.InfoLogger;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.EventArguments;
-using VelriRex.KnownObjects.SLGEnums;
 using VelriRex.Paging;
 using CardAccess.Settings;
 using VelriRex.Languages;
-using Infragistics;
 using System.Data.Common;
-using VelriRex.KnownObjects.PanelsEnums;
 
 namespace Obmelor.Web.Controllers
 {

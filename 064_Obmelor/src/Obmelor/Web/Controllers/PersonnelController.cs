@@ -10,7 +10,6 @@ using System.Security.Principal;
 
 using System.Web;
 using System.Linq;
-using System.Web.Mvc;
 using Newtonsoft.Json;
 
 namespace Obmelor.Web.Controllers

@@ -3,15 +3,10 @@ using System.Data;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.InfoLogger;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.EventArguments;
-using VelriRex.KnownObjects.SLGEnums;
 using VelriRex.Paging;
 using CardAccess.Settings;
 using VelriRex.Languages;
-using Infragistics;
 using System.Data.Common;
-using VelriRex.KnownObjects.PanelsEnums;
-using VelriRex.KnownObjects.DatabaseEnums;
 
 namespace Obmelor.Web.Controllers
 {
@@ -120,7 +115,7 @@ namespace Obmelor.Web.Controllers
 				{
 					// There is one download per returned row. PanelID must be numeric or
 					// Convert.ToInt32 throws.
-					VelriRex.BL.ClientDataHandler.ClientData.PanelDownload(Convert.ToInt32(dr["PanelID"].ToString()), dr["PanelName"].ToString(), PanelDownloadType.SendTimeZone, 0, 0);
+					VelriRex.BL.ClientDataHandler.ClientData.PanelDownload(Convert.ToInt32(dr["PanelID"].ToString()), dr["PanelName"].ToString(), PanelDownloadType.TimeSchedules, 0, 0);
 				}
 			}
 

@@ -30,6 +30,14 @@ public enum ReportName
 /// <summary>
 /// Numbering runs from 0 with no gaps, so values follow declaration order.
 /// </summary>
+/// <summary>
+/// Security levels a browser page returns; 99 marks an object in a restricted partition (read only).
+/// </summary>
+public enum AccessLevels
+{
+  ENABLED_AND_SELECTED_OBJECT_READ_ONLY = 99
+}
+
 public enum BadgeReportType
 {
   AccessGroupListReport = 0,

@@ -1353,7 +1353,7 @@ namespace VelriRex.Reports.Controllers
             paramlist.AddParam("DateTo", DbType.Date, dateTo);
             sAreaQuery = string.Format(sAreaQuery.Trim(), GetUTCOffset);
             dsTran = GetReportData(sAreaQuery, paramlist);
-            if (GotData(dsTran) && !string.IsNullOrEmpty(badgeproperty) && !string.IsNullOrEmpty(propertyValue))
+            if (dsTran.GotData() && !string.IsNullOrEmpty(badgeproperty) && !string.IsNullOrEmpty(propertyValue))
             {
                 string strCondition = badgeproperty + " = '" + propertyValue.Replace("'", "''") + "'";
                 dsTran.Tables[0].DefaultView.RowFilter = strCondition;

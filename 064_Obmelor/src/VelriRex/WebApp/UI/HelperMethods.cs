@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using VelriRex.BL.ClientDataHandler;
 using System.Data;
 using Telratix.Common;
-using VelriRex.BL;
 using VelriRex.KnownObjects;
 using Obmelor.Web.Enums;
 
@@ -53,7 +52,7 @@ namespace VelriRex.WebApp.UI
             queryParamList.AddParam("screenName", System.Data.DbType.String, DBNull.Value);
             queryParamList.AddParam("ScreenObjectID", System.Data.DbType.String, 0);
             string errorMessage = string.Empty;
-            return ClientData.GetResultSet("OperatorScreenPermissions", queryParamList, out errorMessage);
+            return ClientData.GetResultSet("OperatorScreenPermissions", queryParamList, ref errorMessage);
         }
         
         /// <summary>
@@ -65,7 +64,7 @@ namespace VelriRex.WebApp.UI
 
             string errmessage = string.Empty;
 
-            DataSet dssecurity = VelriRex.BL.ClientDataHandler.ClientData.GetSecurityLevel(securityscreenname, out errmessage);
+            DataSet dssecurity = VelriRex.BL.ClientDataHandler.ClientData.GetSecurityLevel(securityscreenname, ref errmessage);
 
             if (string.IsNullOrEmpty(errmessage) && MiscUtils.GotData(dssecurity))
             {

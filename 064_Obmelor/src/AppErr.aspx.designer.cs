@@ -1,0 +1,4 @@
+public partial class AppErr
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divMessage;
+}
