@@ -20,7 +20,7 @@ using System.Threading;
 
 namespace VelriRex.BL.ServerDataHandler
 {
-	public abstract partial class BaseDatabaseHandler : IDisposable
+	public abstract partial class BaseDatabaseHandler : MarshalByRefObject, IDisposable
     {
 
         #region Private Fields
