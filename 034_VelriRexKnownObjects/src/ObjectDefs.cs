@@ -272,8 +272,10 @@ namespace VelriRex.KnownObjects
         Wireless = 9,
         // The names the other programs and services use.
         AccessControl, CAAlarm, CAPort, CASDAL, CardAccess, DynamicMapping, HardwareCommunicationServer, LivunaConfigTool,
-        QMT, ScriptingService, ServerConfigurator, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert, WirelessSocketServer,
-        WirelessWorkstation, WorkstationApplication
+        QMT, ScriptingService, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert, WirelessSocketServer,
+        WirelessWorkstation, WorkstationApplication,
+        // The communications server (031-033) is the server configurator that attaches its callbacks (ClientData).
+        ServerConfigurator = HardwareCommunicationServer
     }
 
 	#endregion	
