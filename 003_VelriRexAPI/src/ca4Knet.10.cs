@@ -7,11 +7,8 @@ using System.Linq;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using Telratix.Common;
-using Telratix.Common.EN;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.Messaging;
-using Telratix.NetworkUtils.SocketTcpConsumer;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Messaging.Common;
 
 namespace VelriRex.API

@@ -7,7 +7,6 @@ namespace VelriRex.API
     using Languages;
     using Messaging;
     using Messaging.Common;
-    using Messaging.Subscriber;
     using Telratix.Common;
     using Telratix.NetworkUtils;
     using System;

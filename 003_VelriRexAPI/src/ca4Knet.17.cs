@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
 using Telratix.Common;

@@ -613,7 +613,7 @@ namespace VelriRex.API
 
             }
         }
-        private void _deviceFinder_LormerioDeviceFound(object sender, LormerioDeviceFoundEventArgs e)
+        private void _deviceFinder_LormerioDeviceFound(object sender, DeviceFoundEventArgs e)
         {
             try
             {

@@ -16,29 +16,6 @@ namespace VelriRex.API
 {
     public partial class ca4Knet
     {
-        LormerioFullDeviceFinder _deviceFinder;
-        ThreadSafeGateways _assignedgateways;
-        ThreadSafeGateways _discoveredgateways;
-
-        List<Task> tasklist;
-        ThreadSafeLocks _discoveredlocks;
-        ThreadSafeLock _selectedlock;
-        ThreadSafeGateway _selectedgateway;
-
-        private string lastError;
-
-        private bool isBusy;
-        private int Workstaion;
-        private int Comport;
-        private string Password;
-        private int TimeZone;
-        private string MACAddress;
-
-        private UInt16 GatewayOperationType;
-
-        private bool isLockDiscovering;
-        private bool addLockRequireLockStatusRequest;
-
 
         /// <summary>
         /// Each discovered gateway gets an availability check in the background; only a gateway

@@ -67,7 +67,7 @@ namespace VelriRex.API
                     {
                         var update = _selectedgateway.Locks.Where(tl => tl.LockId == lc.LockId.BytesToHexStr()).FirstOrDefault();
                         if (update != null)
-                            update.UpdateStatusFromLockConfig(lc);
+                            update.Apply(lc);
                     }
                 }
 

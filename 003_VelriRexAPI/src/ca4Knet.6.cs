@@ -4,7 +4,6 @@ using VelriRex.Messaging;
 using Telratix.Common;
 using System;
 using System.Data;
-using static VelriRex.BL.ClientDataHandler.ApiRequests;
 
 namespace VelriRex.API
 {

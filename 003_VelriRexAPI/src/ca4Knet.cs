@@ -3,15 +3,10 @@ using VelriRex.BL;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Messaging;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.WirelessLocks.Core;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
-using Telratix.AccessControl.Module;
 using Telratix.Common;
-using Telratix.Data;
-using Telratix.LanguageSupport;
 using Telratix.NetworkUtils;
-using Telratix.Threading;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -334,7 +329,7 @@ namespace VelriRex.API
                     // The live server is queried first. Its table becomes the base that rows from
                     // every archive database are merged into.
                     strSql = BuildAuditTrailSql(Oper.OperatorId, 1, queryServer, liveDB, startDateString, endDateString, ref paramList);
-                    auditds_ex1 = ClientData.SqlQuery(strSql);
+                    auditds_ex1 = ClientData.SqlQuery(strSql, paramList);
                     if (MiscUtils.GotTable(auditds_ex1))
                     {
                         auditds_ex1.Tables[0].TableName = "audit";
@@ -374,7 +369,7 @@ namespace VelriRex.API
                             else
                                 strSql = BuildAuditTrailSql(Oper.OperatorId, 1, queryServer, queryDB, startDateString, endDateString, ref paramList);
 
-                            auditds_ex2 = ClientData.SqlQuery(strSql);
+                            auditds_ex2 = ClientData.SqlQuery(strSql, paramList);
                             if (MiscUtils.GotTable(auditds_ex2))
                             {
                                 auditTable_ex2 = auditds_ex2.Tables[0];

@@ -6,7 +6,6 @@ namespace VelriRex.APITest
 	using System.Drawing;
 	using System.Windows.Forms;
 	using System.Threading;
-	using CardAccess.Common;
 	using VelriRex.API;
 	using VelriRex.Messaging;
     using VelriRex.KnownObjects;

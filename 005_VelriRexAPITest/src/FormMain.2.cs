@@ -64,26 +64,23 @@ namespace VelriRex.APITest
         }
 
         /// <summary>
-        /// Formats each alert as one line and appends it to the events list. Payloads that are not
-        /// caAlertData are ignored.
+        /// Formats each alert as one line and appends it to the events list.
         /// </summary>
-        void caAccess_OnEventReceived(object sender, DataEventArgs sde)
+        void caAccess_OnEventReceived(DataTable sde)
         {
             try
             {
-                // The new instance is overwritten at once by the cast on the next line. Only the
-                // result of the cast is used.
-                caAlertData alert = new VelriRex.Messaging.caAlertData();
-                // The "as" cast yields null for any other payload type, and the null check below
-                // then skips it without an error.
-                alert = sde.DataPacket.DataObject as caAlertData;
+                // The API hands each alert on as a one-row table of its properties; an empty
+                // table is skipped without an error.
+                DataRow alert = null;
+                alert = sde != null && sde.Rows.Count > 0 ? sde.Rows[0] : null;
 
                 if (alert != null)
                 {
                     // The string is built on the calling thread. The UI delegate below only
                     // captures the finished text, not the alert object.
                     string strAlert = string.Format("VelriRex event  : Class: {0} ; Desc : {1} ; Location : {2} ; Cat : {3} ; Status : {4} ; PanelNo : {5} ; DeviceNo : {6} ; Badge : {7} ",
-                        alert.aClass, alert.aDescription, alert.aName, alert.aCat, alert.aStatus, alert.aPnlNo, alert.aDeviceNo, alert.aBadge);
+                        alert["aClass"], alert["aDescription"], alert["aName"], alert["aCat"], alert["aStatus"], alert["aPnlNo"], alert["aDeviceNo"], alert["aBadge"]);
                     
                     // BeginInvoke posts the update to the UI thread without blocking the event
                     // thread. Touching listBoxEvents directly from here would raise a cross-thread

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using VelriRex.API;
-using CardAccess.Common;
 using VelriRex.KnownObjects;
 
 namespace VelriRex.APITest

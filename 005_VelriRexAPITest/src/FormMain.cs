@@ -1,6 +1,5 @@
 using VelriRex.API;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Common.Operators;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,16 +17,13 @@ namespace VelriRex.APITest
         /// </summary>
         ca4Knet caAccess = new ca4Knet();
 
-        public FormMain()
-        {
-            InitializeComponent();
-	    }
 
         /// <summary>
         /// Set true only after Initialize returns true. It never goes back to false here.
         /// </summary>
         bool apiInitialized = false;
         private DataTable ActivityList;
+#if OLD_API_FORM // The first form over an earlier API (Initialize, AccessProtocolVersion, LocationCode, RemoteLink...) and controls the designer no longer has; nothing calls these members.
         /// <summary>
         /// Connects to the API. Control defaults are filled only after a successful Initialize,
         /// because populateMaster queries the API. On failure the status bar shows a message and
@@ -258,39 +254,19 @@ namespace VelriRex.APITest
             // both must list links in the same order and count.
             chkUndo.Checked = aL[cboLink.SelectedIndex].AlertResponse;
         }
+#endif
 
         private void dtpFromDate_ValueChanged(object sender, EventArgs e)
         {
             
         }
 
-        /// <summary>
-        /// Posts an event made from the selected class, the selected event code and the location
-        /// and description texts.
-        /// </summary>
-        private void buttonPostEvnet_Click(object sender, EventArgs e)
-        {
-            // The class comes from the combo's text, so it must be a COMMONEVTCLASS name exactly
-            // as added in populateMaster.
-            COMMONEVTCLASS cls = (COMMONEVTCLASS)Enum.Parse(typeof(COMMONEVTCLASS), comboBoxEvtClass.Text);
-            // The enum is widened to int and then narrowed to short. SelectedItem is unboxed
-            // straight to ushort, so it must be a boxed ushort: any other item type throws
-            // InvalidCastException, and no selection (null) throws NullReferenceException.
-            MessageCode m = new MessageCode((short)(int)cls, (ushort)listBoxEvents.SelectedItem, 0);
-            // The two pointer arguments are passed as IntPtr.Zero. The two check boxes supply the
-            // pending and response flags.
-            caAccess.PostEvent(m, IntPtr.Zero, IntPtr.Zero, textBoxLoc.Text, textBoxDesc.Text, checkBoxPending.Checked, checkBoxResp.Checked);          
-        }
 
         private void cboAvailableLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
             
         }
 
-        private void cboFacilityMaps_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            
-        }
 
         /// <summary>
         /// This check box and chkUseRelayCtrl exclude each other: checking one clears the other.

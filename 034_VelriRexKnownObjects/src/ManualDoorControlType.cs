@@ -9,5 +9,7 @@ namespace VelriRex.KnownObjects
         Lock = 3, 
         Unlock = 6, 
         UnlockHold = 9, 
+        // ORed into an Unlock command that carries its own unlock time (the workstation's 0x80).
+        OVERRIDE_UNLOCK_TIME_FLAG = 0x80,
     }
 }

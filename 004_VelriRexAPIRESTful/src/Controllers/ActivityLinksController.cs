@@ -102,7 +102,7 @@ namespace VelriRex.API.RESTful.Controllers
             // Every list argument becomes null instead, so api.ActivityLinkConfiguration must
             // accept nulls. pOperation selects the kind of change, and its values are defined by
             // the service.
-            return Json(api.ActivityLinkConfiguration(pPanelNo, pActivityLinkNo, linkInfo?.ActivityLinkGeneralInfo, linkInfo?.PanelList, linkInfo?.RelayList, linkInfo?.RelayList, linkInfo?.InputList, linkInfo?.PersonnelList, pOperation));
+            return Json(api.ActivityLinkConfiguration(pPanelNo, pActivityLinkNo, linkInfo?.ActivityLinkGeneralInfo, linkInfo?.PanelList, linkInfo?.RelayList, linkInfo?.ReaderList, linkInfo?.InputList, linkInfo?.PersonnelList, pOperation));
         }
     }
 }

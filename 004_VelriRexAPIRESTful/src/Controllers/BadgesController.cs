@@ -6,7 +6,6 @@ using System.Web.Http;
 using System.Web.Http.Description;
 
 using VelriRex.API.RESTful.Models;
-using VelriRex.API.RESTful.Models.PostModel;
 using VelriRex.API.RESTful.Models.ResponseType;
 using VelriRex.KnownObjects.API;
 using VelriRex.API.RESTful.Helpers;

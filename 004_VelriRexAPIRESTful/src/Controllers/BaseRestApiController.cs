@@ -97,7 +97,7 @@ namespace VelriRex.API.RESTful.Controllers
                                                    string.Empty,
                                                    null,
                                                    null,
-                                                   ThreatLevel.Normal,
+                                                   ThreatLevel.Low,
                                                    false,
                                                    string.Empty,
                                                    false,

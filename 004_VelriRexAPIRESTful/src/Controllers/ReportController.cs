@@ -1,7 +1,5 @@
 using VelriRex.API.RESTful.Models.ResponseType;
 using VelriRex.API.RESTful.Services;
-using VelriRex.Hub.external;
-using VelriRex.Hub.internals;
 using VelriRex.KnownObjects.API;
 using VelriRex.KnownObjects.entities;
 using System;

@@ -1,5 +1,4 @@
 using VelriRex.KnownObjects;
-using CardAccess.ReportingCommon;
 using DorlaLia.Filters;
 using DorlaLia.Hubs;
 using DorlaLia.Utility;

@@ -56,7 +56,7 @@ namespace DorlaLia.Controllers
             CurrentOperatorClass currentOperatorClass = null;
             try
             {
-                currentOperatorClass = new CurrentOperatorClass(pCurrentUser.OperatorId, pCurrentUser.RoleId, string.Empty, string.Empty, string.Empty, (Collection<string>)null, (Collection<string>)null, ThreatLevel.Level1, false, string.Empty, false, false, ClientAppDisplayType.Full, pCurrentUser.LanguageId, pCurrentUser.AutoLogOffTime, pCurrentUser.AutoAckTime, pCurrentUser.DisableLogoff, pCurrentUser.IsAdmin, pCurrentUser.EventCount, 0, DateTime.Now, false);
+                currentOperatorClass = new CurrentOperatorClass(pCurrentUser.OperatorId, pCurrentUser.RoleId, string.Empty, string.Empty, string.Empty, (Collection<string>)null, (Collection<string>)null, VelriRex.KnownObjects.ThreatLevel.Low, false, string.Empty, false, false, ClientAppDisplayType.Full, pCurrentUser.LanguageId, pCurrentUser.AutoLogOffTime, pCurrentUser.AutoAckTime, pCurrentUser.DisableLogoff, pCurrentUser.IsAdmin, pCurrentUser.EventCount, 0, DateTime.Now, false);
             }
             catch (Exception)
             {

@@ -145,7 +145,7 @@ namespace DorlaLia.Controllers
                 // gets a value. For example, a request with no badge and no facility checks badge
                 // 0 in facility 0.
                 ushort? facility = requestmodel.Facility.HasValue ? requestmodel.Facility.Value : (ushort)0;
-                long? badge = requestmodel.Badge.HasValue ? requestmodel.Badge.Value : 0;
+                long? badge = requestmodel.Badge.HasValue ? (long)requestmodel.Badge.Value : 0;
 
                 //Check badge is already exist or not
                 bool badgeExist = await _perosnnelService.BadgeExist(badge.Value, facility.Value);
@@ -215,7 +215,7 @@ namespace DorlaLia.Controllers
                 // Missing values default to 0 in the same way as in Create, so an update with no
                 // badge is checked against badge 0 in facility 0.
                 ushort? facility = requestmodel.Facility.HasValue ? requestmodel.Facility.Value : (ushort)0;
-                long? badge = requestmodel.Badge.HasValue ? requestmodel.Badge.Value : 0;
+                long? badge = requestmodel.Badge.HasValue ? (long)requestmodel.Badge.Value : 0;
 
                 //Check badge is already exist or not
                 bool badgeExist = await _perosnnelService.BadgeExist(badge.Value, facility.Value);

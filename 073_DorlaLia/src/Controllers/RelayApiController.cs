@@ -1,5 +1,4 @@
 using VelriRex.Logging;
-using CardAccess.Module.Com.BLL;
 using DorlaLia.Models;
 using DorlaLia.Services;
 using DorlaLia.Utility;

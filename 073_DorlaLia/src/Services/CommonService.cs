@@ -1,6 +1,5 @@
 using VelriRex.API;
 using DorlaLia.Utility;
-using DorlaLia.Utility.AppSettings;
 using VelriRex.Logging;
 using DorlaLia.Models;
 using System;
@@ -8,8 +7,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using DorlaLia.Utility.Init;
 using System.Data.SqlTypes;
+using static DorlaLia.Utility.Init;
 
 namespace DorlaLia.Services
 {

@@ -1,5 +1,4 @@
 using VelriRex.API;
-using CardAccess.CredentialControl;
 using DorlaLia.Models;
 using DorlaLia.Utility;
 using Telratix.Common;

@@ -1,5 +1,4 @@
 using VelriRex.API;
-using CardAccess.ReportsClass;
 using DorlaLia.Models;
 using DorlaLia.Utility;
 using Telratix.Common;
@@ -54,7 +53,7 @@ namespace DorlaLia.Services
             
             DataTable dtPanelStatus = await Task.Run(() =>
             {
-                return api.GetDeviceStatus((ushort)Telratix.Common.Enums.Device.Relays);
+                return api.GetDeviceStatus((ushort)VelriRex.KnownObjects.EventCats.CatRel);
             });
 
             List<Relay> relayList = new List<Relay>(); 

@@ -1,4 +1,3 @@
-using VelriRex.API.Component;
 
 namespace VelriRex.API.RESTful.Models.ResponseType
 {

@@ -1,5 +1,4 @@
 using System;
-using VelriRex.API.Component;
 
 namespace VelriRex.API.RESTful.Models.ResponseType
 {

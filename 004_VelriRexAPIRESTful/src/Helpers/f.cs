@@ -1,0 +1,15 @@
+namespace VelriRex.API.RESTful.Helpers
+{
+    /// <summary>
+    /// Wraps a value (a number, a flag or a text) so that a route answers a JSON object, e.g. {"result":0}.
+    /// </summary>
+    public class f<T>
+    {
+        public f(T content)
+        {
+            result = content;
+        }
+
+        public T result { get; private set; }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using Microsoft.Owin.Hosting;
+using Xunit;
+
+namespace VelriRex.API.RESTful.Tests
+{
+    /// <summary>
+    /// The REST service as it runs: its own self-host on a free loopback port, asked over HTTP.
+    /// No application server is reached: a blank password is refused before any connection.
+    /// </summary>
+    public class RestHostTests : IDisposable
+    {
+        private readonly IDisposable host;
+        private readonly HttpClient client;
+
+        public RestHostTests()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string url = "http://127.0.0.1:" + port + "/";
+            host = WebApp.Start<Startup>(url);
+            client = new HttpClient { BaseAddress = new Uri(url), Timeout = TimeSpan.FromSeconds(30) };
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
+            host.Dispose();
+        }
+
+        [Fact]
+        public void LoginRefusesABlankPasswordAndNoTokenIsGranted()
+        {
+            string login = client.GetStringAsync("Login?Username=admin&Password=").Result;
+            Assert.Equal("{\"result\":\"Failed! Login validation failed!\"}", login);
+
+            var token = client.PostAsync("token", new FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "password", ["username"] = "admin", ["password"] = "" })).Result;
+            Assert.Equal(HttpStatusCode.BadRequest, token.StatusCode);
+            Assert.Contains("Login validation failed!", token.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
+        public void RoutesUnderAuthorizeNeedATokenOthersAnswerWithTheirWrappedResults()
+        {
+            Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync("Status/GetStatus?type=5").Result.StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync("Panel/Panels").Result.StatusCode);
+
+            // A value comes back as {"result":...}; a table the API could not read as [].
+            string version = client.GetStringAsync("Common/ApiVersion").Result;
+            Assert.StartsWith("{\"result\":\"", version);
+            Assert.Equal("[]", client.GetStringAsync("SystemSettings/SystemSettings").Result);
+        }
+    }
+}
