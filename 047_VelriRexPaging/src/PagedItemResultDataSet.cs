@@ -46,6 +46,12 @@ namespace VelriRex.Paging
         }
 
         /// <summary>
+        /// Sort expression (column names of the result, e.g. "lastname ASC") for the rows of each
+        /// page read.
+        /// </summary>
+        public string Sort { get; set; }
+
+        /// <summary>
         /// Total number of items in the resultset.
         /// </summary>
         public int TotalItems
@@ -84,6 +90,14 @@ namespace VelriRex.Paging
         {
             // Each call appends the next page of rows to the loaded list.
             return this.items.GetNextPage();
+        }
+
+        /// <summary>
+        /// Stops the reading of further pages (its screen is closing): the list keeps the rows already read.
+        /// </summary>
+        public void CancelCancellationToken()
+        {
+            this._totalItems = this.LoadedItems;
         }
         #region Data Members
         PagedItemResultList items;
@@ -527,6 +541,11 @@ namespace VelriRex.Paging
             get { return _fieldMappings; }
             set { _fieldMappings = value; }
         }
+
+        /// <summary>
+        /// The type of a mapped column's values where it is not text (for example a DateTime), by column name.
+        /// </summary>
+        public Dictionary<string, Type> FieldMappingTypes { get; set; } = new Dictionary<string, Type>();
 
         #endregion
 

@@ -24,6 +24,40 @@ namespace VelriRex.Paging
         public int PageSize { get; set; } = 50;
 
         /// <summary>
+        /// The page that the next GetNextPage or DownloadNextPage reads (1 is the first).
+        /// </summary>
+        public int CurrentPage
+        {
+            get { return _currentPage; }
+            set { _currentPage = value; }
+        }
+
+        /// <summary>
+        /// Reads page CurrentPage and returns its rows alone (a web grid shows one page at a time),
+        /// in the data set's time format.
+        /// </summary>
+        public List<PagedItemResult> DownloadNextPage()
+        {
+            return DownloadNextPage(_ds.TimeFormat, _ds.UTCOffset);
+        }
+
+        /// <summary>
+        /// As above; time format 1 (local time) moves LastModified by the client's UTC offset in
+        /// minutes, 0 keeps it in UTC.
+        /// </summary>
+        public List<PagedItemResult> DownloadNextPage(int timeFormat, int utcOffset)
+        {
+            int first = Count;
+            GetNextPage();
+            List<PagedItemResult> page = GetRange(first, Count - first);
+            if (timeFormat == 1)
+                foreach (PagedItemResult item in page)
+                    if (item.LastModified != DateTime.MinValue)
+                        item.LastModified = item.LastModified.AddMinutes(utcOffset);
+            return page;
+        }
+
+        /// <summary>
         /// Reads the next page; false when it brought no rows.
         /// </summary>
         public bool GetNextPage()
@@ -44,7 +78,14 @@ namespace VelriRex.Paging
             if (page == null || page.Tables.Count == 0 || page.Tables[0].Rows.Count == 0)
                 return false;
 
-            AddRows(page.Tables[0]);
+            DataTable table = page.Tables[0];
+            if (!string.IsNullOrEmpty(_ds.Sort))
+            {
+                // The query has its own order; the grid's sort orders the rows of each page.
+                table.DefaultView.Sort = _ds.Sort;
+                table = table.DefaultView.ToTable();
+            }
+            AddRows(table);
             return true;
         }
 

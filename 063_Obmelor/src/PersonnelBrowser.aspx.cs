@@ -99,7 +99,7 @@ public partial class Personnel_PersonnelBrowser : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        ScreenDeviceType = (int)MessagingDeviceType.Obmelor;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.Personnel;
 
         int securityLevel = GetSecurityLevel(string.Empty, ScreenDeviceType);
         if (securityLevel == (int)SecurityLevels.VIEW_ONLY_RESTRICTION)

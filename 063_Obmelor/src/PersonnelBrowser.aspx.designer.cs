@@ -41,4 +41,9 @@ public partial class Personnel_PersonnelBrowser
     protected global::Infragistics.WebUI.WebDataInput.WebImageButton btnClear;
 
     protected global::Configuration_UserControl_BaseItemDisplayGrid PersonalGrid;
+
+    public new global::MasterPage Master
+    {
+        get { return (global::MasterPage)base.Master; }
+    }
 }

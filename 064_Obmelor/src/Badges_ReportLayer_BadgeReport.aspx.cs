@@ -90,7 +90,7 @@ public partial class ReportLayer_BadgeReport : BasePage
             BasePage.DoComboEditor(ReportController.GetTimeFormatType(), "DisplayMember", "ValueMember", ddlTimeFormat);
             ddlTimeFormat.SelectedItemIndex = 0;
             Boolean isPartitioned;
-            DataSet partitionDataset = ReportController.GetPartitionData(out isPartitioned, 9);
+            DataTable partitionDataset = ReportController.GetPartitionData(out isPartitioned, 9);
             
             BasePage.DoComboEditor(partitionDataset, "DisplayMember", "ValueMember", ddlPartition);
             if (isPartitioned)
@@ -391,7 +391,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                 dtBadges.Columns.Add("BadgeFacility", typeof(string), "Badge + ',' + Facility");
 
             cmbBadgeHolderName.PageSize = 15;
-            cmbBadgeHolderName.PagerSettings.PagerMode = PagerMode.NextPrevAndNumeric;
+            cmbBadgeHolderName.PagerSettings.PagerMode = DropDownPagerMode.NextPrevAndNumeric;
             cmbBadgeHolderName.PagerSettings.QuickPages = 3;
             cmbBadgeHolderName.EnableAutoFiltering = AutoFiltering.Off;
             DoComboEditor(dtBadges, "FullName", "BadgeFacility", cmbBadgeHolderName, false);

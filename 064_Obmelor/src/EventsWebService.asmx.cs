@@ -868,10 +868,10 @@ public class EventsWebService : WebService
         _localAlertData.aPending = false;
         _localAlertData.aAckOpr = "{" + operatorId.ToString() + "}";
         _localAlertData.UTCOffset = _alertData.UTCOffset;
-        _localAlertData.EventChangeType = caAlertData.ChangeType.Changed;
-        SubscriberBase _subScriberOnClient = new SubscriberObject("CardAccess_AlertsGrid");
+        _localAlertData.EventChangeType = caAlertData.ChangeType.Update;
+        SubscriberObject _subScriberOnClient = new SubscriberObject("CardAccess_AlertsGrid");
         _subScriberOnClient.Active = true;
-        _subScriberOnClient.SendToServer((Int32)KnownBaseObjects.caAlertData, "", _localAlertData);
+        _subScriberOnClient.SendToServer(MessageIds.BroadcastAll, "", _localAlertData);
 
     }
 
@@ -1226,7 +1226,7 @@ public class EventsWebService : WebService
         //should the currently logged in operator see this device at all
         if (alertData.acaObjectID == null
             || controler.CheckDeviceInPartition(Guid.Parse(alertData.acaObjectID))
-            || alertData.aCat == (int)LiveEventsController.EventCat.SecurityOperator
+            || alertData.aCat == (int)EventCats.CatSystem
             )
         {
             alertData.acaObjectID = MiscUtils.StripCharSet(new char[] { '{', '}' }, alertData.acaObjectID);

@@ -35,7 +35,7 @@ public partial class ReportLayer_FacilityCodeReport : BasePage
             BasePage.DoComboEditor(ReportController.GetTimeFormatType(), "DisplayMember", "ValueMember", (System.Web.UI.Control)ddlTimeFormat);
             ddlTimeFormat.SelectedItemIndex = 0;
             bool showAll;
-            BasePage.DoComboEditor(ReportController.GetPartitionData(out showAll, (int)EditPartitionObject.Tables.FacilityCode), "DisplayMember", "ValueMember", (System.Web.UI.Control)this.ddlPartition);
+            BasePage.DoComboEditor(ReportController.GetPartitionData(out showAll, (int)CardAccess.Enumerators.Types.DeviceType.Facility), "DisplayMember", "ValueMember", (System.Web.UI.Control)this.ddlPartition);
             // Only when the partition data reports showAll does the admin partition become the
             // preselected entry.
             if (showAll) { this.ddlPartition.SelectedValue = BasePage.AdminPartitionId.ToString(); }

@@ -108,7 +108,7 @@ public partial class Administration_Floors_FloorInsertUpdate : BasePage
         ((MasterPage)this.Master).PageName.Text = this.Title = LanguageLoader.GetText("String_Elevator_Floor_Insert_Update");
         ((MasterPage)this.Master).ImagePageName.ImageUrl = ResolveClientUrl("Images/Setting2.ico");
         //  Set Device
-        ScreenDeviceType = (int)EnmScreenDeviceType.ElevatorFloor;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.ElevatorFloor;
         if (!this.IsPostBack)
         {
             //  Go for Security
@@ -276,7 +276,7 @@ public partial class Administration_Floors_FloorInsertUpdate : BasePage
         if (_controller != null && _controller.bc.WriteData != null)
         {
             //  Set Device
-            ScreenDeviceType = (int)EnmScreenDeviceType.ElevatorFloor;
+            ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.ElevatorFloor;
             knownObjects.BusinessLayerClass businessLayer = _controller.bc;
             //  Write Tables 
             string mainTable = _controller.bc.WriteData.MainTable;
@@ -339,7 +339,7 @@ public partial class Administration_Floors_FloorInsertUpdate : BasePage
         {
             int nRL = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (nRL > 0)
-                securityLevel = (int)Telratix.Security.Enums.EnmSecurityAccess.Special;
+                securityLevel = (int)SecurityLevels.OBJECT_RESTRICTION;
         }
         return securityLevel;
     }

@@ -160,7 +160,7 @@ caDeviceId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(R
             Response.End();
         }
         //  Set Device
-        ScreenDeviceType = (int)EnmScreenDeviceType.ElevatorFloor;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.ElevatorFloor;
         if (!IsPostBack)
         {
             SetLanguageResource();
@@ -377,7 +377,7 @@ caDeviceId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(R
         {
             int nRL = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (nRL > 0)
-                securityLevel = (int)Telratix.Security.Enums.EnmSecurityAccess.Special;
+                securityLevel = (int)SecurityLevels.OBJECT_RESTRICTION;
         }
         return securityLevel;
     }

@@ -360,7 +360,7 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
         if ((_controller.bc == null) || (_controller.bc.WriteData == null))
             return;
 
-        ScreenDeviceType = (int)VelriRex.KnownObjects.DeviceTypes.Link;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.Links;
         BusinessLayerClass bc = _controller.bc;
         DataSet ds = _controller.bc.WriteData.Data;
         string mainTable = _controller.bc.WriteData.MainTable;
@@ -590,7 +590,7 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
        
         
         
-        this.ScreenDeviceType = (int)VelriRex.KnownObjects.DeviceTypes.Link;
+        this.ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.Links;
 
         if (!IsPostBack)
         {
@@ -1221,7 +1221,7 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
         int securityLevel = BasePage.GetSecurityLevel(SecreenName);
         // Any restriction on this object above Unrestricted overrides the screen level with 99,
         // which the page treats as read-only.
-        if ((!string.IsNullOrEmpty(caObjectId)) && (BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > (int)Restrictions.Unrestricted))
+        if ((!string.IsNullOrEmpty(caObjectId)) && (BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > (int)FieldSecurityLevel.FullAccess))
         { securityLevel = 99; }
 
         return securityLevel;

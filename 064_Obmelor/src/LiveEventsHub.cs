@@ -115,13 +115,13 @@ public class LiveEventsHub : Microsoft.AspNet.SignalR.Hub
                                     // we need to remove this alarm from pending page but it is needed on archive
                                     // hence updated event from core is not send
                                     break;
-                                case caAlertData.ChangeType.NEW:
+                                case caAlertData.ChangeType.New:
                                     if (!IsAlerts && !evtData.aPending)
                                     {
                                         LiveAlerts_OnDataReceived(evtData);
                                     }
                                     break;
-                                case caAlertData.ChangeType.UPDATED:
+                                case caAlertData.ChangeType.Update:
                                     if (!IsAlerts && !evtData.aPending)
                                     {
                                         LiveAlerts_OnDataReceived(evtData);

@@ -650,18 +650,18 @@ public partial class ManualControl_ManualDoorControl : BasePage
                     {
                         if (rdoLock.Checked)
                         {
-                            actionType = (int)ManualDoorControlType.DoorLock;
-                            doorAction = ManualDoorControlType.DoorLock;
+                            actionType = (int)ManualDoorControlType.Lock;
+                            doorAction = ManualDoorControlType.Lock;
                         }
                         if (rdoUnlock.Checked)
                         {
-                            actionType = (int)ManualDoorControlType.DoorUnlock;
-                            doorAction = ManualDoorControlType.DoorUnlock;
+                            actionType = (int)ManualDoorControlType.Unlock;
+                            doorAction = ManualDoorControlType.Unlock;
                         }
                         if (rdoUnlockHold.Checked)
                         {
-                            actionType = (int)ManualDoorControlType.DoorUnlockHeld;
-                            doorAction = ManualDoorControlType.DoorUnlockHeld;
+                            actionType = (int)ManualDoorControlType.UnlockHold;
+                            doorAction = ManualDoorControlType.UnlockHold;
                         }
                     }
 
@@ -674,12 +674,12 @@ public partial class ManualControl_ManualDoorControl : BasePage
                             // carries both. Enable adds 1 and Disable adds 2 to whichever door
                             // value was chosen.
                             actionType += 1; ;
-                            readerAction = ManualReaderControlType.ReaderEnable;
+                            readerAction = ManualReaderControlType.Enable;
                         }
                         if (rdoReaderActionDisable.Checked)
                         {
                             actionType += 2;
-                            readerAction = ManualReaderControlType.ReaderDisable;
+                            readerAction = ManualReaderControlType.Disable;
                         }
                     }
 

@@ -138,18 +138,17 @@ public partial class ManualControl_ManualLinkControl : BasePage
                 ManualLinkControlType linkAction = 0;
                 if (rdoLinkAction.Items[0].Selected)
                 {
-                    // The first radio item (Activate) maps to NormalAccess, the second
-                    // (Deactivate) to Locked and the third (set to normal) to Unlocked; the order
-                    // must match the items labelled in SetLanguageResource.
-                    linkAction = ManualLinkControlType.NormalAccess;
+                    // The radio items map in order to Activate, Deactivate and SetToNormal; the
+                    // order must match the items labelled in SetLanguageResource.
+                    linkAction = ManualLinkControlType.Activate;
                 }
                 else if (rdoLinkAction.Items[1].Selected)
                 {
-                    linkAction = ManualLinkControlType.Locked;
+                    linkAction = ManualLinkControlType.Deactivate;
                 }
                 else if (rdoLinkAction.Items[2].Selected)
                 {
-                    linkAction = ManualLinkControlType.Unlocked;
+                    linkAction = ManualLinkControlType.SetToNormal;
                 }
                 result = ManualLinkController.ManualLinkControl(pnlNo, LinkNo, linkAction, clbLink.Items[i].Text);
                 // A non-empty result stops the loop, so links after the first failure are not sent

@@ -157,7 +157,7 @@ public partial class ManualControl_ManualRelayControl : BasePage
                 {
                     if (energizeOverride > 0)
                     {
-                        actionNo = ManualRelayControlType.MomentaryOverrideOn;
+                        actionNo = ManualRelayControlType.EnergizeTimeOverride;
                     }
                     else
                     {
@@ -166,9 +166,9 @@ public partial class ManualControl_ManualRelayControl : BasePage
                 }
 
                 else if (rdoRelayAction.Items[1].Selected)
-                    actionNo = ManualRelayControlType.EnergizeForever;
+                    actionNo = ManualRelayControlType.HoldEnergized;
                 else if (rdoRelayAction.Items[2].Selected)
-                    actionNo = ManualRelayControlType.DeEnergize;
+                    actionNo = ManualRelayControlType.Deenergized;
 
                 result = ManualRelayController.ManualRelayControl(PnlRef, RelNo, actionNo, energizeOverride, clbRelay.Items[i].Text);
 

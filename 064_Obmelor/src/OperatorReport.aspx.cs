@@ -55,7 +55,7 @@ public partial class ReportLayer_OperatorReport : BasePage
 
             // Default to Admin Partition
             bool hasDefaultPartition;
-            DoComboEditor(ReportController.GetPartitionData(out hasDefaultPartition, (int)ValidPartitionRight.Operator), "DisplayMember", "ValueMember", ddlPartition);
+            DoComboEditor(ReportController.GetPartitionData(out hasDefaultPartition, (int)CardAccess.Enumerators.Types.DeviceType.OperatorView), "DisplayMember", "ValueMember", ddlPartition);
             if (hasDefaultPartition)
             {
                 ddlPartition.SelectedValue = AdminPartitionId.ToString();

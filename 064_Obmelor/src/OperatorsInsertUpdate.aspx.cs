@@ -204,7 +204,7 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
 
         (this.Page.Master.FindControl("pageName") as Label).Text = Title = LanguageLoader.GetText("String_Operators") + " " + LanguageLoader.GetText("String_Insert") + "/" + LanguageLoader.GetText("Mapping_Update");
         ((MasterPage)this.Master).ImagePageName.ImageUrl = this.ResolveClientUrl("Images/Operator.ico");
-        ScreenDeviceType = (int)SecurityDeviceType.Operator;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.OperatorView;
 
         // A caObjectID in the query string means an existing operator is loaded for editing.
         // Without it, a new device row is created and bound right away. For loads, the bindings

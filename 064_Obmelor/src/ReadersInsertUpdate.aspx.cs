@@ -2067,7 +2067,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
 
             // The source is found by matching the stored drop-down value. If nothing matches,
             // -1/-1 is passed on.
-            string result = _controller.AssignReaderToAG(sourcePnlRef, sourceRdrNo, wasAddingNewAssignReaderToAG ? EditType.Add : EditType.Edit);
+            string result = _controller.AssignReaderToAG(sourcePnlRef, sourceRdrNo, wasAddingNewAssignReaderToAG ? EditType.Insert : EditType.Update);
             if (!string.IsNullOrEmpty(result))
             {
                 ShowMessage(Languages.LanguageLoader.GetText("ReaderView_AssignReaderToAG4") + Environment.NewLine + result);

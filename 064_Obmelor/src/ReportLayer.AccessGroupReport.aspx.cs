@@ -96,8 +96,8 @@ public partial class ReportLayer_AccessGroupReport : BasePage
         DoComboEditor(ReportController.GetTimeFormatType(), "DisplayMember", "ValueMember", ddlTimeFormat);
 
         bool isMembershipNotAssigned;
-        // choose report based on Add/Remove e.g. 8 = GroupOperators.Add
-        DoComboEditor(ReportController.GetPartitionData(out isMembershipNotAssigned, (int)VelriRex.Paging.GroupOperators.Add), "DisplayMember", "ValueMember", ddlPartition);
+        // the partitions of the access groups (device type 8)
+        DoComboEditor(ReportController.GetPartitionData(out isMembershipNotAssigned, (int)CardAccess.Enumerators.Types.DeviceType.AccessGroups), "DisplayMember", "ValueMember", ddlPartition);
         // An operator with no membership defaults to the admin partition.
         if (isMembershipNotAssigned)
         {

@@ -645,7 +645,7 @@ public class ReportLayer_InListReport : BasePage
         ControlDataField _col = null;
         switch (nTimeFormat)
         {
-            case (int)TimeSource.Server:
+            case VelriRex.KnownObjects.KnownConstants.TimeZoneAsLocalTime:
                 // Offsets are in minutes. For example, UTC 12:00 with an offset of -300 shows
                 // 07:00.
                 dr["Time"] = dtTmp.AddMinutes(_ReportController.GetUTCOffset);
@@ -655,7 +655,7 @@ public class ReportLayer_InListReport : BasePage
                     _col.Hidden = true;
                 }
                 break;
-            case (int)TimeSource.Reader:
+            case VelriRex.KnownObjects.KnownConstants.TimeZoneAsReported:
                 // The UTCOffset column is shown only for the reader time source, where each row's
                 // own offset was used.
                 dr["Time"] = dtTmp.AddMinutes(nOffset);
@@ -665,7 +665,7 @@ public class ReportLayer_InListReport : BasePage
                     _col.Hidden = false;
                 }
                 break;
-            case (int)TimeSource.UTC:
+            case VelriRex.KnownObjects.KnownConstants.TimeZoneAsUTC:
                 dr["Time"] = dtTmp;
                 _col = ((FieldCollection)grdBadgeHolders.Columns).FromKey("UTCOffset");
                 if (_col != null)
@@ -754,7 +754,7 @@ public class ReportLayer_InListReport : BasePage
         
         // This flag is true only when the reader time source is selected, which is the only case
         // where the offset column is shown.
-        rp.UTCOffset = Convert.ToInt32(cboTimeFormat.SelectedValue) == (int)TimeSource.Reader;
+        rp.UTCOffset = Convert.ToInt32(cboTimeFormat.SelectedValue) == VelriRex.KnownObjects.KnownConstants.TimeZoneAsReported;
         Guid _tabId = Guid.NewGuid();
         // A new Guid gives each preview its own session key. ReportViewer.aspx receives this key
         // in the Name query value.

@@ -71,7 +71,7 @@ public partial class Administration_Operators_SetupPrivileges : BasePage
             }
             Response.End();
         }
-        ScreenDeviceType = (int)ScreenType.SetupRoleForm;
+        ScreenDeviceType = (int)CardAccess.Enumerators.Types.DeviceType.OperatorView;
         if (!IsPostBack)
         {
             SetLanguageResource();

@@ -1,4 +1,13 @@
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Security.Principal;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI.WebControls;
+using Infragistics.Web.UI.EditorControls;
+using Infragistics.Web.UI.ListControls;
+using VelriRex.KnownObjects;
 using Obmelor.Web.Controllers;
 using Obmelor.Web.Enums;
 using VelriRex.BL.ClientDataHandler;
@@ -44,6 +53,61 @@ namespace Obmelor.Tests
             Assert.False(valid);
             Assert.Equal(LanguageLoader.GetText("String_Connection_Could_Not_Be_Established"), error);
             Assert.Empty(BaseController.LoginOperatorsList);
+        }
+
+        [Fact]
+        public void PersonnelSearchBuildsItsWhereClauseFromTheCriteria()
+        {
+            NewRequest();
+            // The page alone, without the controller that its fields make (that one asks the application server).
+            var page = (Personnel_PersonnelBrowser)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Personnel_PersonnelBrowser));
+            page.Session["ShowAll"] = false;
+            Set(page, "srcFacility", new WebTextEditor { Text = "12" });
+            Set(page, "srcBadgeForm", new WebTextEditor { Text = "100" });
+            Set(page, "srcBadgeTo", new WebTextEditor { Text = "200" });
+            Set(page, "srcChkBox", new CheckBox { Checked = true });
+            Set(page, "srcFrstName", new WebTextEditor { Text = "O'Brien" });
+            Set(page, "srcLastName", new WebTextEditor());
+            Set(page, "srcGrpNo", new WebDropDown());
+            Set(page, "srcField", new WebDropDown());
+
+            Assert.Equal("Facility = 12 AND Badge >= 100 AND Badge <= 200 AND FrstName LIKE 'O''Brien%'", page.GetSql);
+            page.Session["ShowAll"] = true;
+            Assert.Null(page.GetSql);
+        }
+
+        [Fact]
+        public void TheScreensLevelComesFromTheRolesPermissions()
+        {
+            HttpContext context = NewRequest();
+            Assert.Equal(-1, Personnel_PersonnelBrowser.GetSecurityLevel("", 9));
+
+            var permissions = new DataSet();
+            DataTable screens = permissions.Tables.Add();
+            screens.Columns.Add("ScreenName");
+            screens.Columns.Add("SecurityLevel", typeof(int));
+            screens.Rows.Add("Personnel", (int)SecurityLevels.CLERK_RESTRICTION);
+            context.Session["CurrentOperator"] = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(CurrentOperatorClass));
+            context.Session["OperatorScreenPermissions"] = permissions;
+            Assert.Equal(4, Personnel_PersonnelBrowser.GetSecurityLevel("", 9));
+
+            screens.Rows[0]["ScreenName"] = "Panels";
+            Assert.Equal(0, Personnel_PersonnelBrowser.GetSecurityLevel("", 9));
+        }
+
+        // A request of a signed-in user with its own session, as the site hands the pages one.
+        private static HttpContext NewRequest()
+        {
+            var context = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            context.User = new GenericPrincipal(new GenericIdentity("admin"), new string[0]);
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            return HttpContext.Current = context;
+        }
+
+        private static void Set(object page, string field, object control)
+        {
+            page.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, control);
         }
 
         [Fact]

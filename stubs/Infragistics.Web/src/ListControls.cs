@@ -46,9 +46,11 @@ namespace Infragistics.Web.UI.ListControls
 
     public enum DropDownPagerMode { Numeric, NextPrevious, NextPrevAndNumeric, NextPreviousFirstLast }
 
+    public enum AutoFiltering { Off, Client, Server }
+
     public class DropDownPagerSettings
     {
-        public bool QuickPages { get; set; }
+        public int QuickPages { get; set; }
         public DropDownPagerMode PagerMode { get; set; }
     }
 
@@ -92,7 +94,7 @@ namespace Infragistics.Web.UI.ListControls
         public int PageSize { get; set; }
         public int PageCount { get { return PageSize <= 0 ? 1 : Math.Max(1, (Items.Count + PageSize - 1) / PageSize); } }
         public int CurrentPage { get; set; }
-        public bool EnableAutoFiltering { get; set; }
+        public AutoFiltering EnableAutoFiltering { get; set; }
         public bool EnableAutoCompleteFirstMatch { get; set; }
         public bool EnableClosingDropDownOnSelect { get; set; }
         public bool EnableDropDownAsChild { get; set; }

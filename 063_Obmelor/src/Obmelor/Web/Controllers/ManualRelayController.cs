@@ -14,5 +14,13 @@ namespace Obmelor.Web.Controllers
         {
             return VelriRex.BL.ClientDataHandler.ClientData.ManualRelayControl(pPnlNo, pRelNo, pManualRelayControlType, pEnergizeTime, DName);
         }
+
+        /// <summary>
+        /// Reads the relays that the named query lists, through the client data handler.
+        /// </summary>
+        public static System.Data.DataSet GetResultSet(string pQueryName, QueryParamList pParams)
+        {
+            return VelriRex.BL.ClientDataHandler.ClientData.GetResultSet(pQueryName, pParams);
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace ACProWeb.Administration.Holidays
         {
             (Master as MasterPage).PageName.Text = Title = LanguageLoader.GetText("String_Holidays_Insert_Update");
             (Master as MasterPage).ImagePageName.ImageUrl = ResolveClientUrl("Images/Holidays.ico");
-            ScreenDeviceType = (Int32)DeviceTypes.HOLIDAY;
+            ScreenDeviceType = (Int32)CardAccess.Enumerators.Types.DeviceType.Holidays;
             if (!this.IsPostBack)
             {
                 var fieldSecurity = this.ViewState["fieldSecurity"] as FieldSecurity;
@@ -368,7 +368,7 @@ namespace ACProWeb.Administration.Holidays
         {
             if (_controller != null && _controller.bc.WriteData != null)
             {
-                ScreenDeviceType = (Int32)DeviceTypes.HOLIDAY;
+                ScreenDeviceType = (Int32)CardAccess.Enumerators.Types.DeviceType.Holidays;
                 BusinessLayerClass bc = _controller.bc;
 
                 DataSet data = _controller.bc.WriteData.Data;

@@ -391,9 +391,9 @@ namespace Obmelor.Web.Controllers
                     // A delete sends -1 in place of the group number; otherwise AccessGroupNo must
                     // already be set.
                     if (isDelete)
-                        ClientData.InvokeZenmezoCallBack(pnlNo, true, (int)TelratixFeatures.WanSchedule, -1, -1, -1, -1, -1, false, metadata);
+                        ClientData.InvokeZenmezoCallBack(pnlNo, true, KnownConstants.AccessGroupEdit, -1, -1, -1, -1, -1, false, metadata);
                     else
-                        ClientData.InvokeZenmezoCallBack(pnlNo, false, (int)TelratixFeatures.WanSchedule, this.AccessGroupNo, -1, -1, -1, -1, false, metadata);
+                        ClientData.InvokeZenmezoCallBack(pnlNo, false, KnownConstants.AccessGroupEdit, this.AccessGroupNo, -1, -1, -1, -1, false, metadata);
                 }
             }
         }
@@ -437,7 +437,7 @@ namespace Obmelor.Web.Controllers
                 if (hasChanged)
                 {
                     //Send the ZENMEZOCallback with SET_WAN_TIME_SCHEDULE
-                    ClientData.InvokeZenmezoCallBack(pnlNo, true, (int)TelratixFeatures.WanSchedule, -1, false);
+                    ClientData.InvokeZenmezoCallBack(pnlNo, true, KnownConstants.AccessGroupEdit, -1, false);
                 }
             }
         }

@@ -1020,17 +1020,17 @@ namespace Obmelor.Web.Controllers
 
     private void SetFieldMappings()
     {
-      FieldMappings.Add("personID", PagedItemResultField.ItemId);
+      FieldMappings.Add("personID", PagedItemResultField.caObjectId);
       FieldMappings.Add("ItemName", PagedItemResultField.ItemName);
-      FieldMappings.Add("Facility", PagedItemResultField.FacilityId);
-      FieldMappings.Add("Badge", PagedItemResultField.BadgeId);
-      FieldMappings.Add("LastUpdated", PagedItemResultField.LastEditDate);
+      FieldMappings.Add("Facility", PagedItemResultField.KeyValue1);
+      FieldMappings.Add("Badge", PagedItemResultField.KeyValue2);
+      FieldMappings.Add("LastUpdated", PagedItemResultField.LastModified);
       
-      FieldMappings.Add("LastName", PagedItemResultField.LastName);
-      FieldMappings.Add("FrstName", PagedItemResultField.FirstName);
-      FieldMappings.Add("ActvDate", PagedItemResultField.ActivationDate);
-      FieldMappings.Add("ExprDate", PagedItemResultField.ExpirationDate);
-      FieldMappings.Add("EnabledText", PagedItemResultField.Enabled);
+      FieldMappings.Add("LastName", PagedItemResultField.ItemField2);
+      FieldMappings.Add("FrstName", PagedItemResultField.ItemField3);
+      FieldMappings.Add("ActvDate", PagedItemResultField.ItemField5);
+      FieldMappings.Add("ExprDate", PagedItemResultField.ItemField6);
+      FieldMappings.Add("EnabledText", PagedItemResultField.IsEnabled);
     
     }
 
@@ -1044,10 +1044,10 @@ namespace Obmelor.Web.Controllers
 
     private void SetResultFieldMappings()
     {
-      ResultFieldMappings.Add("Facility", PagedItemResultField.FacilityId);
-      ResultFieldMappings.Add("Badge", PagedItemResultField.BadgeId);
-      ResultFieldMappings.Add("LastName", PagedItemResultField.LastName);
-      ResultFieldMappings.Add("FrstName", PagedItemResultField.FirstName);
+      ResultFieldMappings.Add("Facility", PagedItemResultField.KeyValue1);
+      ResultFieldMappings.Add("Badge", PagedItemResultField.KeyValue2);
+      ResultFieldMappings.Add("LastName", PagedItemResultField.ItemField2);
+      ResultFieldMappings.Add("FrstName", PagedItemResultField.ItemField3);
     }
     public override ColumnCollection PagedColumnsArray()
     {
@@ -1219,7 +1219,7 @@ namespace Obmelor.Web.Controllers
                                     int blueToothLockType = 0;
 
                                     Int32.TryParse(readerRow["LockType"].ToString(), out blueToothLockType);
-                                    if (MobileCrendenttial.IsArchitechLock(blueToothLockType))
+                                    if (VelriRex.WirelessLocks.Core.LockTypeFinder.IsArchitekLock(blueToothLockType))
                                     {
                                         // Lock ids are deduplicated across all access groups, so a
                                         // reader reached through two groups is listed once.

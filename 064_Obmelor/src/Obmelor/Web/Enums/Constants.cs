@@ -38,6 +38,67 @@ public enum AccessLevels
   ENABLED_AND_SELECTED_OBJECT_READ_ONLY = 99
 }
 
+/// <summary>
+/// Screen security levels that the pages compare with BasePage.GetSecurityLevel (the values of
+/// ScreenSecurityLevel and of the workstation's ToolbarHelper: 4 view only, 6 no new items,
+/// 8 nothing shown); 99 marks an object in a restricted partition.
+/// </summary>
+public enum SecurityLevels
+{
+  CLERK_RESTRICTION = 4,
+  LAW_ENFORCMENT_RESTRICTION = 6,
+  VIEW_ONLY_RESTRICTION = 8,
+  OBJECT_RESTRICTION = 99,
+  ReadOnly = 4,
+  ReadOnlyPlus = 5,
+  LockedWithToolbar = 5,
+  Locked = 99
+}
+
+/// <summary>
+/// The same levels under the names of the holiday, privilege and alarm-panel pages: 4 view only,
+/// 5 create only, 6 no new items, 99 an object in a restricted partition.
+/// </summary>
+public enum SecurityLevel
+{
+  ReadOnly = 4,
+  SHOWONLY = 4,
+  AllowCreate = 5,
+  NoAccess = 6,
+  NOACCESS = 99,
+  Prohibited = 99,
+  CustomUnlisted = 99
+}
+
+/// <summary>Reader Type column: a plain panel's reader is a door (0), a lock panel's a wireless lock (3).</summary>
+public enum GenerationOneReaderType
+{
+  NotGenerationOne = 0,
+  BadgeAndPin = 3
+}
+
+/// <summary>A panel's EleControlType: 1 is OTIS elevator control.</summary>
+public enum GenerationTwoElevatorModel
+{
+  Otis = 1
+}
+
+/// <summary>
+/// Columns of the in-list report's grid: Name, APBArea, APBIn, Time, TAIn, Reader, UTCOffset, then
+/// the chosen user field (7).
+/// </summary>
+public enum FieldIndex
+{
+  Time = 3
+}
+
+/// <summary>Column names of the event class queries (EventClassCategory, EventClass).</summary>
+public static class Objects
+{
+  public static class EventClassCategory { public enum Fields { LangEventClassCatName } }
+  public static class EventClass { public enum Fields { Status, DeviceCode, LangEventDescription, EventDescription } }
+}
+
 public enum BadgeReportType
 {
   AccessGroupListReport = 0,

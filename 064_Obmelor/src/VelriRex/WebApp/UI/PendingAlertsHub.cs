@@ -95,7 +95,7 @@ namespace VelriRex.WebApp.UI
                         alertData.aSeqNo = MiscUtils.MakeSureItHasTheSquigglies(alertData.aSeqNo);
                         switch (alertData.EventChangeType)
                         {
-                            case caAlertData.ChangeType.Add:
+                            case caAlertData.ChangeType.New:
                                 this.LiveAlertsAdd_OnDataReceived(alertData);
                                 break;
                             case caAlertData.ChangeType.Update:

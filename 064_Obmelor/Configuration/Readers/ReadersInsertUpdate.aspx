@@ -1,0 +1,223 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Configuration_Readers_ReadersInsertUpdate" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:UpdatePanel ID="upEditorToolbar" runat="server" />
+    <uc:EditorToolbar ID="ConfigurationEditorToolBar1" runat="server" OnSave="ConfigurationEditorToolBar1_OnSave" OnCancel="editorToolbar_OnCancel" />
+    <asp:UpdatePanel ID="WebAsyncRefreshPanel1" runat="server" />
+    <ig:WebTab ID="tbReader" runat="server"><Tabs><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /><ig:ContentTabItem /></Tabs></ig:WebTab>
+    <asp:Label ID="lblReaderNo" runat="server" />
+    <ig:WebNumericEditor ID="neReaderNo" runat="server" />
+    <asp:Label ID="lblPanel" runat="server" />
+    <ig:WebDropDown ID="cboPanelType" runat="server" AutoPostBack="true" OnSelectionChanged="cboPanelType_SelectedRowChanged" />
+    <asp:Label ID="lblReaderName" runat="server" />
+    <ig:WebTextEditor ID="txtReaderName" runat="server" />
+    <asp:Label ID="lblPartitionGroup" runat="server" />
+    <ig:WebDropDown ID="cboPartitionGroup" runat="server" />
+    <asp:Label ID="lblLockEACAddr" runat="server" />
+    <ig:WebNumericEditor ID="neLockEACAddr" runat="server" />
+    <igmisc:WebGroupBox ID="grpReaderType" runat="server" />
+    <asp:RadioButton ID="rdDoor" runat="server" />
+    <asp:RadioButton ID="rdElevator" runat="server" />
+    <asp:RadioButton ID="rdBadgeValidator" runat="server" />
+    <asp:RadioButton ID="rdWirelessLock" runat="server" />
+    <asp:Label ID="lblAssignToAccessGroupfromReaders" runat="server" />
+    <ig:WebDropDown ID="cboAssignToaccessGroupFromReader" runat="server" />
+    <asp:Label ID="lblBluetoothMac" runat="server" />
+    <ig:WebTextEditor ID="txtBluetoothMac" runat="server" />
+    <asp:Label ID="lblMaxShunTime" runat="server" />
+    <ig:WebNumericEditor ID="txtMaxShuntTime" runat="server" />
+    <asp:Label ID="lblShuntUnit" runat="server" />
+    <asp:CheckBox ID="chkEnabled_general" runat="server" />
+    <asp:CheckBox ID="chkReportBypass_general" runat="server" />
+    <asp:CheckBox ID="ChkBypassUnlocks" runat="server" />
+    <asp:CheckBox ID="chkNoTransactionforValid" runat="server" />
+    <asp:CheckBox ID="ChkTimeScheduleViolateOverride" runat="server" />
+    <asp:CheckBox ID="chkReportAccessAfterOpen" runat="server" />
+    <asp:CheckBox ID="chkBadgeUseController" runat="server" />
+    <asp:CheckBox ID="chkDisableArchitectBtn" runat="server" />
+    <asp:CheckBox ID="chkEscortEnabled" runat="server" />
+    <asp:CheckBox ID="chkAlarmShuntReader" runat="server" />
+    <asp:CheckBox ID="chkNoSound" runat="server" AutoPostBack="true" OnCheckedChanged="chkNoSound_CheckedChanged" />
+    <asp:CheckBox ID="chkLockSoundClickEnabled" runat="server" />
+    <asp:CheckBox ID="chkDoubleReadUnlock" runat="server" AutoPostBack="true" OnCheckedChanged="chkDoubleReadUnlock_CheckedChanged" />
+    <asp:CheckBox ID="chkDoubleTapMode" runat="server" />
+    <igmisc:WebGroupBox ID="grpDoorControls" runat="server" />
+    <asp:Label ID="lblCardOnlyTimeSchedule" runat="server" />
+    <ig:WebDropDown ID="CboCardOnlyTimeSchedule" runat="server" />
+    <asp:Label ID="lblFreeAccessTimeSchedule" runat="server" />
+    <ig:WebDropDown ID="CboFreeAccessTimeSchedule" runat="server" />
+    <asp:Label ID="lblDegradeModeTimeSchedule" runat="server" />
+    <ig:WebDropDown ID="CboDegradeModeTimeSchedule" runat="server" />
+    <asp:Panel ID="pnlStandardControls" runat="server" />
+    <asp:Label ID="lblDoorSensorInput" runat="server" />
+    <ig:WebNumericEditor ID="neDoorSensorInput" runat="server" />
+    <asp:Label ID="lblBypassInput" runat="server" />
+    <ig:WebNumericEditor ID="neBypassInput" runat="server" />
+    <asp:Label ID="lblDoorStrikeRelay" runat="server" />
+    <ig:WebNumericEditor ID="neDoorStrikeRelay" runat="server" />
+    <asp:Panel ID="pnlInputDesignation" runat="server" />
+    <asp:RadioButton ID="rbWirelessNone" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
+    <asp:RadioButton ID="rbWirelessDoorContact" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
+    <asp:RadioButton ID="rbWirelessBypass" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
+    <asp:CheckBox ID="chkRemoteBypassLocksDoor" runat="server" />
+    <igmisc:WebGroupBox ID="grpKeypadSetting" runat="server" />
+    <asp:CheckBox ID="chkKeypadEnabled" runat="server" />
+    <asp:CheckBox ID="chkDisableDure_doorControl" runat="server" />
+    <asp:Label ID="lblCommmoncode" runat="server" />
+    <ig:WebTextEditor ID="neCommonCode_doorcontrol" runat="server" />
+    <asp:Label ID="lblCardpinSchedule" runat="server" />
+    <ig:WebDropDown ID="cbocardpinSchedule_doorcontrol" runat="server" />
+    <asp:Label ID="lblCommoncodeSchedule_doorControl" runat="server" />
+    <ig:WebDropDown ID="cboCommonCodeSchedule_doorControl" runat="server" />
+    <igmisc:WebGroupBox ID="grpDoors" runat="server" />
+    <asp:Label ID="lblShuntRelay" runat="server" />
+    <ig:WebNumericEditor ID="neShuntRelay" runat="server" />
+    <asp:Label ID="lblDoorstrikeTime" runat="server" />
+    <ig:WebNumericEditor ID="neDoorStrikeTime" runat="server" />
+    <ig:WebDropDown ID="cbosecondminute" runat="server" />
+    <asp:Label ID="lblLockControl" runat="server" />
+    <ig:WebDropDown ID="CboLockControl" runat="server" />
+    <asp:Label ID="lblTimeAttendanceType" runat="server" />
+    <ig:WebDropDown ID="cboTimeAttendanceType" runat="server" />
+    <asp:Label ID="lblTwoPersonReaderType" runat="server" />
+    <ig:WebDropDown ID="cboTwoPersonReaderType" runat="server" />
+    <asp:Label ID="lblMultiBadgeReadTimeOut" runat="server" />
+    <ig:WebNumericEditor ID="neMultiBadgeReadTimeOut" runat="server" />
+    <asp:Label ID="lblSeconds3" runat="server" />
+    <asp:Label ID="lblIntrusionDelay" runat="server" />
+    <ig:WebNumericEditor ID="neIntrusionDelay" runat="server" />
+    <asp:Label ID="lblSeconds1" runat="server" />
+    <asp:Label ID="lblVehicleTagAupertermReaderLink" runat="server" />
+    <ig:WebDropDown ID="cboVehicleTagAupertermReaderLink" runat="server" />
+    <igmisc:WebGroupBox ID="grpAPBControl" runat="server" />
+    <asp:Label ID="lblStdApbType" runat="server" />
+    <ig:WebDropDown ID="CboStdApbType" runat="server" />
+    <asp:Label ID="lblAPBEntrytoArea" runat="server" />
+    <ig:WebDropDown ID="cboAPBEntrytoArea" runat="server" />
+    <asp:Label ID="lblAPBExitfromArea" runat="server" />
+    <ig:WebDropDown ID="cboAPBExitfromArea" runat="server" />
+    <asp:Label ID="lblChkApbViolateOverride" runat="server" />
+    <asp:CheckBox ID="ChkApbViolateOverride" runat="server" />
+    <asp:Label ID="lblDurationUseTime" runat="server" />
+    <ig:WebNumericEditor ID="neDurationUseTime" runat="server" />
+    <asp:Label ID="lblminutes_apbcontrol" runat="server" />
+    <igmisc:WebGroupBox ID="grpOTLControl" runat="server" />
+    <igmisc:WebGroupBox ID="grpOTLEnable" runat="server" />
+    <asp:RadioButton ID="rdAlways" runat="server" />
+    <asp:RadioButton ID="rdOneTime" runat="server" />
+    <asp:RadioButton ID="rdNever" runat="server" />
+    <asp:Label ID="lblStillOpenDelay" runat="server" />
+    <ig:WebNumericEditor ID="neStillOpenDelay" runat="server" />
+    <asp:Label ID="lblseconds2" runat="server" />
+    <asp:Label ID="lblRepeatStillOpenAlert" runat="server" />
+    <ig:WebNumericEditor ID="neRepeatStillOpenAlert" runat="server" />
+    <asp:Label ID="lblminutes" runat="server" />
+    <asp:Label ID="lblOTLEnabledScheduled" runat="server" />
+    <ig:WebDropDown ID="CboOTLEnabledScheduled" runat="server" />
+    <igmisc:WebGroupBox ID="grpCategoryCountControl" runat="server" />
+    <asp:RadioButton ID="rdoDoNotModifyCategoryCounter" runat="server" />
+    <asp:RadioButton ID="rdoIncrementCategoryCounter" runat="server" />
+    <asp:RadioButton ID="rdoDecrementCategoryCounter" runat="server" />
+    <asp:RadioButton ID="rdoIncrementDenyAfterHighSetpoint" runat="server" />
+    <igmisc:WebGroupBox ID="grpCategoryFilter" runat="server" />
+    <asp:RadioButton ID="rdoNoBadgeMatchRequired" runat="server" />
+    <asp:RadioButton ID="rdoBadgeMatchonAllCategories" runat="server" />
+    <asp:RadioButton ID="rdoBadgeMatchonAnyCategories" runat="server" />
+    <asp:Label ID="lblEnabledTimeSchedule" runat="server" />
+    <ig:WebDropDown ID="cboEnabledTimeSchedule" runat="server" />
+    <igmisc:WebGroupBox ID="gboCategoryCounters" runat="server" />
+    <asp:CheckBox ID="chkCategory1" runat="server" />
+    <asp:CheckBox ID="chkCategory5" runat="server" />
+    <asp:CheckBox ID="chkCategory9" runat="server" />
+    <asp:CheckBox ID="chkCategory13" runat="server" />
+    <asp:CheckBox ID="chkCategory2" runat="server" />
+    <asp:CheckBox ID="chkCategory6" runat="server" />
+    <asp:CheckBox ID="chkCategory10" runat="server" />
+    <asp:CheckBox ID="chkCategory14" runat="server" />
+    <asp:CheckBox ID="chkCategory3" runat="server" />
+    <asp:CheckBox ID="chkCategory7" runat="server" />
+    <asp:CheckBox ID="chkCategory11" runat="server" />
+    <asp:CheckBox ID="chkCategory15" runat="server" />
+    <asp:CheckBox ID="chkCategory4" runat="server" />
+    <asp:CheckBox ID="chkCategory8" runat="server" />
+    <asp:CheckBox ID="chkCategory12" runat="server" />
+    <asp:CheckBox ID="chkCategory16" runat="server" />
+    <igmisc:WebGroupBox ID="grpPrioritySettings" runat="server" />
+    <asp:Label ID="lblPriority" runat="server" />
+    <asp:Label ID="lblRequiresAlertResponse" runat="server" />
+    <asp:Label ID="lblActiveConsoleRelay" runat="server" />
+    <asp:Label ID="sd" runat="server" />
+    <ig:WebNumericEditor ID="neForcedDoor" runat="server" />
+    <asp:CheckBox ID="chkYesForcedDoor1" runat="server" />
+    <asp:CheckBox ID="chkYesForcedDoor2" runat="server" />
+    <asp:Label ID="lblOpenTooLong" runat="server" />
+    <ig:WebNumericEditor ID="neOpenTooLong" runat="server" />
+    <asp:CheckBox ID="chkYESOpenTooLong1" runat="server" />
+    <asp:CheckBox ID="chkYESOpenTooLong2" runat="server" />
+    <asp:Label ID="lblDures" runat="server" />
+    <ig:WebNumericEditor ID="neDures" runat="server" />
+    <asp:CheckBox ID="chkyesDures1" runat="server" />
+    <asp:CheckBox ID="chkYesDures" runat="server" />
+    <asp:Label ID="lblTrackedBadge1" runat="server" />
+    <ig:WebNumericEditor ID="neTrackedBadge" runat="server" />
+    <asp:CheckBox ID="chkYesTrackedBadge1" runat="server" />
+    <asp:CheckBox ID="chkYesTrackedBadge2" runat="server" />
+    <asp:Label ID="lblVoidBadge" runat="server" />
+    <ig:WebNumericEditor ID="neVoidBadge" runat="server" />
+    <asp:CheckBox ID="chkYesVoidBadge1" runat="server" />
+    <asp:CheckBox ID="chkYesVoidBadge2" runat="server" />
+    <asp:Label ID="lblAPBViolate" runat="server" />
+    <ig:WebNumericEditor ID="neAPBViolate" runat="server" />
+    <asp:CheckBox ID="chkYesAPBViolate1" runat="server" />
+    <asp:CheckBox ID="chkYesAPBViolate" runat="server" />
+    <asp:Label ID="lblOtherDenied" runat="server" />
+    <ig:WebNumericEditor ID="neOtherDenied" runat="server" />
+    <asp:CheckBox ID="chkYesOtherDenied1" runat="server" />
+    <asp:CheckBox ID="chkYesOtherDenied2" runat="server" />
+    <igmisc:WebGroupBox ID="grpMiscellaneousPriorities" runat="server" />
+    <asp:Label ID="lblEnableOperatorAcknowledge" runat="server" />
+    <asp:Label ID="lblPriority_miscellaneous" runat="server" />
+    <asp:Label ID="lblRequiresAlertResponse_miscellaneous" runat="server" />
+    <asp:Label ID="lblBypass" runat="server" />
+    <asp:CheckBox ID="chkYesBypass1" runat="server" AutoPostBack="true" OnCheckedChanged="chkYesBypass1_CheckedChanged" />
+    <ig:WebNumericEditor ID="neBypass" runat="server" />
+    <asp:CheckBox ID="chkyesBypass2" runat="server" />
+    <asp:Label ID="lblFreeAccess" runat="server" />
+    <asp:CheckBox ID="chkYesFreeAccess1" runat="server" AutoPostBack="true" OnCheckedChanged="chkYesFreeAccess1_CheckedChanged" />
+    <ig:WebNumericEditor ID="neFreeAccess" runat="server" />
+    <asp:CheckBox ID="chkYesFreeAccess" runat="server" />
+    <asp:Label ID="lblManualDoorControl" runat="server" />
+    <asp:CheckBox ID="chkYesManualDoorControl" runat="server" AutoPostBack="true" OnCheckedChanged="chkYesManualDoorControl_CheckedChanged" />
+    <ig:WebNumericEditor ID="neManualDoorControl" runat="server" />
+    <asp:CheckBox ID="chkYesManualDoorControl2" runat="server" />
+    <asp:Label ID="lblCommonCode" runat="server" />
+    <asp:CheckBox ID="chkYesCommomCode" runat="server" AutoPostBack="true" OnCheckedChanged="chkYesCommomCode_CheckedChanged" />
+    <ig:WebNumericEditor ID="neCommonCode" runat="server" />
+    <asp:CheckBox ID="chkCommomCode2" runat="server" />
+    <asp:Label ID="lblValidAccess" runat="server" />
+    <asp:CheckBox ID="chkYesValidAccess1" runat="server" AutoPostBack="true" OnCheckedChanged="chkYesValidAccess1_CheckedChanged" />
+    <ig:WebNumericEditor ID="neValidAccess" runat="server" />
+    <asp:CheckBox ID="chkYesValidAccess2" runat="server" />
+    <asp:Label ID="lblManualControlPrivillege" runat="server" />
+    <ig:WebDropDown ID="cboManualControlPrivillege" runat="server" />
+    <ig:WebTab ID="tbElevatorAccess" runat="server"><Tabs><ig:ContentTabItem /><ig:ContentTabItem /></Tabs></ig:WebTab>
+    <ig:WebDataGrid ID="GridAccessGroup" runat="server" />
+    <asp:Panel ID="grpRelaycallButtons" runat="server" />
+    <asp:CheckBoxList ID="clbElevators" runat="server" AutoPostBack="true" OnSelectedIndexChanged="clbElevators_OnSelectedIndexChanged" />
+    <ig:WebDataGrid ID="grdFloorAccess" runat="server" />
+    <asp:Panel ID="PanelDEC" runat="server" />
+    <asp:Label ID="lblEleServer" runat="server" />
+    <ig:WebDropDown ID="ddEleServer" runat="server" AutoPostBack="true" OnSelectionChanged="ddEleServer_SelectedRowChangedEventArgs" />
+    <asp:CheckBox ID="chkDECReader" runat="server" />
+    <asp:CheckBox ID="chkGenerateAlert" runat="server" />
+    <asp:Panel ID="pnlFloorList" runat="server" />
+    <asp:TreeView ID="trvFloor" runat="server" OnTreeNodeCheckChanged="trvFloor_TreeNodeCheckChanged" />
+    <asp:Label ID="lblMapName" runat="server" />
+    <ig:WebTextEditor ID="txtFacilityMap" runat="server" />
+    <td id="map_cell_image" runat="server"></td>
+    <asp:Label ID="lblMapDescription" runat="server" />
+    <ig:WebTextEditor ID="txtMapDescription" runat="server" />
+    <asp:Label ID="lblLocation" runat="server" />
+    <ig:WebTextEditor ID="txtLocation" runat="server" />
+    <asp:Label ID="lblRemarks" runat="server" />
+    <asp:TextBox ID="txtRemarks" runat="server" />
+</asp:Content>
