@@ -38,5 +38,9 @@ public enum ScreenSecurityLevel : int
     /// Display access is disable.
     /// </summary>
     Disable = 8, 
+    /// <summary>
+    /// Enrollment screens: the partition screen treats it as full access.
+    /// </summary>
+    EnrollmentOnly = 9,
 }
 }

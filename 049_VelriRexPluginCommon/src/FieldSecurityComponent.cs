@@ -88,7 +88,7 @@ namespace VelriRex.Plugin.Common
         {
             if (string.IsNullOrEmpty(key))
             {
-                return FieldSecurityLevel.Normal;
+                return FieldSecurityLevel.FullAccess;
             }
             // Levels are loaded once, on first use, and cached. Changing ScreenKey afterwards does
             // not reload them. In design mode nothing is loaded, so every key reads as Normal.
@@ -100,7 +100,7 @@ namespace VelriRex.Plugin.Common
             {
                 return this._securityLevels[key];
             }
-            return FieldSecurityLevel.Normal;
+            return FieldSecurityLevel.FullAccess;
         }
 
 		#region custom properties
@@ -167,7 +167,7 @@ namespace VelriRex.Plugin.Common
 					Control ctrl = (Control)de.Key;
 					switch (this.GetFieldSecurityLevelForKey(key))
 					{
-						case FieldSecurityLevel.Readonly:
+						case FieldSecurityLevel.ReadOnly:
 							ctrl.Enabled = false;
 							ctrl.Visible = true;
 							break;
@@ -201,7 +201,7 @@ namespace VelriRex.Plugin.Common
 					switch (this.GetFieldSecurityLevelForKey(key))
 					{
 						// Unlike ApplySecurity, Readonly here leaves Visible unchanged.
-						case FieldSecurityLevel.Readonly:
+						case FieldSecurityLevel.ReadOnly:
 							ctrl.Enabled = false;
 							break;
 						case FieldSecurityLevel.Hidden:
@@ -222,11 +222,11 @@ namespace VelriRex.Plugin.Common
             // change will be to change the BackColor of the grid when not allowing modification.
             switch (screenChildPrivLevel)
             {
-                case FieldSecurityLevel.Normal:
+                case FieldSecurityLevel.FullAccess:
                     ctrl.Enabled = true;
                     ctrl.Visible = true;
                     break;
-                case FieldSecurityLevel.Readonly:
+                case FieldSecurityLevel.ReadOnly:
                     ctrl.Enabled = false;
                     break;
                 // Other levels, including Hidden, leave the control unchanged here.
@@ -243,7 +243,7 @@ namespace VelriRex.Plugin.Common
 					Control ctrl = (Control)de.Key;
 					switch ((FieldSecurityLevel)this.Restriction)
 					{
-						case FieldSecurityLevel.Readonly:
+						case FieldSecurityLevel.ReadOnly:
 							ctrl.Enabled = false;
 							break;
 						case FieldSecurityLevel.Hidden:
@@ -258,12 +258,12 @@ namespace VelriRex.Plugin.Common
 
         public FieldSecurityLevel GetScreenChildDefaultPrivLevel(int screenPrivLevel)
         {
-            FieldSecurityLevel screenChildPrivLevel = FieldSecurityLevel.Normal;
+            FieldSecurityLevel screenChildPrivLevel = FieldSecurityLevel.FullAccess;
             // Only the raw values 4 and 5 map to Readonly. Every other value gives Normal.
             switch (screenPrivLevel)
             {
                 case 4:
-                case 5: screenChildPrivLevel = FieldSecurityLevel.Readonly; break;
+                case 5: screenChildPrivLevel = FieldSecurityLevel.ReadOnly; break;
                 default: break;
             }
             return screenChildPrivLevel;

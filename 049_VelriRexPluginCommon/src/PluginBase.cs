@@ -13,7 +13,7 @@ namespace VelriRex.Plugin.Common
     /// requests that the shell answers with its own windows; toolbar clicks come back through
     /// HandleButtonClick.
     /// </summary>
-    public class PluginBase : UserControl, DorteLorPluginEditor
+    public partial class PluginBase : UserControl, DorteLorPluginEditor
     {
         private MenuItemDisplayState _newButtonState = MenuItemDisplayState.Enabled;
         private MenuItemDisplayState _deleteButtonState = MenuItemDisplayState.Enabled;
@@ -68,45 +68,17 @@ namespace VelriRex.Plugin.Common
         public MenuItemDisplayState ExportGridToExcelButtonState { get { return _exportGridToExcelButtonState; } set { SetState(ref _exportGridToExcelButtonState, value, "ExportGridToExcelButtonState"); } }
         public MenuItemDisplayState PrintGridButtonState { get { return _printGridButtonState; } set { SetState(ref _printGridButtonState, value, "PrintGridButtonState"); } }
 
-        public virtual void LoadComplete(string caObjectIdStr, string[] filterAct) { }
         public virtual void LoadUserSettings() { }
         public virtual void SaveUserSettings() { }
-        public virtual void AddNew() { }
-        public virtual void DoDeleteItem() { }
-        public virtual void DoRefresh() { }
         public virtual void DoExportGridToExcel() { }
         public virtual void DoPrintGrid() { }
         public virtual void PopUpButtonSelectionChanged(string buttonKey, object tool) { }
         public virtual void PopUpButtonDropDown(string buttonKey, object popupTool) { }
         public virtual void ComboBoxItemSelectionChanged(string buttonKey, object value) { }
         public virtual void ProcessScreenChanged() { }
-        public virtual void ProcessItemsChanged(ItemsChangedEventArgs e) { }
-        public virtual void MessagingDataEvent(object sender, VelriRex.Messaging.DataEventArgs e) { }
         public virtual bool isCanLogOff() { return true; }
         public virtual bool CanLogOff() { return true; }
-        public virtual bool CanCloseTab() { return true; }
         public virtual void DisposeResource() { }
-
-        /// <summary>
-        /// The standard toolbar keys: New adds an item, Delete deletes the current one, Search asks
-        /// the shell for a search. Other keys are the screen's own custom buttons.
-        /// </summary>
-        public virtual void HandleButtonClick(string buttonKey)
-        {
-            switch (buttonKey)
-            {
-                case "btnNew":
-                    AddNew();
-                    break;
-                case "btnDelete":
-                    DoDeleteItem();
-                    break;
-                case "btnSearch":
-                    if (SearchNeeded != null)
-                        SearchNeeded(this, new SearchEventArgs());
-                    break;
-            }
-        }
 
         #endregion
 

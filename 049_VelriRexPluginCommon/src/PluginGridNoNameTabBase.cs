@@ -13,6 +13,7 @@ using VelriRex.Languages;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 using Telratix.Common;
+using VelriRex.Paging;
 
 namespace VelriRex.Plugin.Common
 {

@@ -100,7 +100,7 @@ namespace VelriRex.Shell
                 Execute(e.AgrpNo, e.AgrpName, e.BadgeNo, e.BadgeName);
             }
 
-            if (grdShowUsage.DataSource != null && e.CatNo == Convert.ToInt32(EventCats.Reader))
+            if (grdShowUsage.DataSource != null && e.CatNo == Convert.ToInt32(EventCats.CatRdr))
             {
                 grdShowUsage.ContextMenuStrip = contextMenuStrip1;
             }

@@ -280,9 +280,9 @@ where operatorId='{2}'
                     // When connected as host, the logon is recorded through the host variant.
                     // Either call returns the id stored on the operator.
                     if (ClientData.IsConnectAsHost())
-                        netStationId = ClientData.UpdateWorkstationStatusAsHost(WorkstationStatus.LogOn, Oper.OperatorLoginName);
+                        netStationId = ClientData.UpdateWorkstationStatusAsHost(WorkstationStatus.RunningWithOperator, Oper.OperatorLoginName);
                     else
-                        netStationId = ClientData.UpdateWorkstationStatus(WorkstationStatus.LogOn, Oper.OperatorLoginName);
+                        netStationId = ClientData.UpdateWorkstationStatus(WorkstationStatus.RunningWithOperator, Oper.OperatorLoginName);
                     if (Oper != null)
                     {
                         Oper.NetStationId = netStationId;
@@ -342,6 +342,14 @@ where operatorId='{2}'
                 SetStyle();
             }
             return bl;
+        }
+
+        /// <summary>
+        /// Validates an operator that the directory has already authenticated (LDAP): no password.
+        /// </summary>
+        public bool ValidateOper(string pUser)
+        {
+            return ValidateOper(pUser, string.Empty, ClientData.CompanyNumber);
         }
 
         /// <summary>

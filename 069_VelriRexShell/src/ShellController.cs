@@ -955,7 +955,7 @@ namespace VelriRex.Shell
                 string screenTitleKey = string.Empty;
 
                 ControlDisplayType controlDisplayType = popupDisplayType == PopupDisplayType.Embedded ? ControlDisplayType.Embedded : ControlDisplayType.Popup;
-                object screenObject = view.dortelorPlugin.GetEditorForObject(screenKey, objectKey, controlDisplayType, ref controlFrameworkType, ref categoryKey, ref screenTitleKey, securityLevel);
+                object screenObject = view.dortelorPlugin.GetEditorForObject(screenKey, objectKey, controlDisplayType, out controlFrameworkType, out categoryKey, out screenTitleKey, securityLevel);
 
                 if (screenObject == null)
                     return;
@@ -1014,7 +1014,7 @@ namespace VelriRex.Shell
                 ControlDisplayType controlDisplayType = popupDisplayType == PopupDisplayType.Embedded ? ControlDisplayType.Embedded : ControlDisplayType.Popup;
                 if (view.ScreenObject == null)
                 {
-                    view.ScreenObject = view.dortelorPlugin.GetEditorForObject(screenKey, objectKey, controlDisplayType, ref controlFrameworkType, ref categoryKey, ref screenTitleKey, securityLevel);
+                    view.ScreenObject = view.dortelorPlugin.GetEditorForObject(screenKey, objectKey, controlDisplayType, out controlFrameworkType, out categoryKey, out screenTitleKey, securityLevel);
                     if (view.ScreenObject == null)
                         return;
 
@@ -1029,9 +1029,7 @@ namespace VelriRex.Shell
 
                 if (controlFrameworkType == ControlFrameworkType.WPF)
                 {
-                    ElementHost eh = new ElementHost();
-                    eh.Child = view.ScreenObject as System.Windows.UIElement;
-                    view.ScreenObject = eh;
+                    view.ScreenObject = HostWpfScreen(view.ScreenObject);
                 }
 
                 Control screen = _pluginScreens[screenKey].ScreenObject as Control;
@@ -1088,6 +1086,15 @@ namespace VelriRex.Shell
                 }
             }
 
+        }
+
+        // Apart from DisplayScreen so that a runtime without WPF (Mono) compiles DisplayScreen.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static object HostWpfScreen(object screen)
+        {
+            ElementHost eh = new ElementHost();
+            eh.Child = screen as System.Windows.UIElement;
+            return eh;
         }
 
         /// <summary>
@@ -1534,7 +1541,7 @@ namespace VelriRex.Shell
                 startInfo.UseShellExecute = true;
 
                 MarkShutdown();
-                ClientData.UpdateWorkstationStatusAsHost(WorkstationStatus.Closed, CurrentOperator.OperatorLoginName);
+                ClientData.UpdateWorkstationStatusAsHost(WorkstationStatus.NotRunning, CurrentOperator.OperatorLoginName);
                 //CardLogAuditTrail
                 ClientData.LogAudit("CardAccess", "CardAccess" + " " + LanguageLoader.GetText("String_LogOut2", true) + " " + ClientData.CurrentOperator.OperatorLoginName);
                 Application.Exit();
@@ -2080,7 +2087,7 @@ namespace VelriRex.Shell
         //This code is used in Badge Holders In & Events in screen
         private static void editor_ShowUGAccessGroupList(object sender, ShowUGAccessGroupListAgrs e)
         {
-            if (e.CatNo == Convert.ToInt32(KnownObjects.EventCats.DOOR))
+            if (e.CatNo == Convert.ToInt32(KnownObjects.EventCats.CatCard))
             {
                 // Launch the usage/conflict ui
                 FrmShowAccessList frm = new FrmShowAccessList();
@@ -2090,7 +2097,7 @@ namespace VelriRex.Shell
                     frm.Execute(e);
                 }
             }
-            if (e.CatNo == Convert.ToInt32(KnownObjects.EventCats.ELEVATOR))
+            if (e.CatNo == Convert.ToInt32(KnownObjects.EventCats.CatTag))
             {
                 // Launch the usage/conflict ui
                 ShowUsageForm frm = new ShowUsageForm();

@@ -75,6 +75,7 @@ namespace VelriRex.KnownObjects
     {
         public Guid PartitionId { get; set; }
         public int Restriction { get; set; }
+        public bool IsPrimaryPartition { get; set; }
     }
 
     /// <summary>

@@ -75,7 +75,19 @@ namespace Infragistics.Win.Misc
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
+        public ContentPadding ContentPadding { get { return new ContentPadding(this); } }
         protected override void OnCreateControl() { base.OnCreateControl(); appearance.ApplyTo(this); }
+    }
+
+    // The space between a box's border and its controls: the control's Padding, side by side.
+    public class ContentPadding
+    {
+        private readonly Control c;
+        public ContentPadding(Control control) { c = control; }
+        public int Left { get { return c.Padding.Left; } set { var p = c.Padding; p.Left = value; c.Padding = p; } }
+        public int Top { get { return c.Padding.Top; } set { var p = c.Padding; p.Top = value; c.Padding = p; } }
+        public int Right { get { return c.Padding.Right; } set { var p = c.Padding; p.Right = value; c.Padding = p; } }
+        public int Bottom { get { return c.Padding.Bottom; } set { var p = c.Padding; p.Bottom = value; c.Padding = p; } }
     }
 
     // The area below an expandable group box's header; it holds the box's controls.

@@ -106,6 +106,7 @@ namespace Infragistics.Win.UltraWinEditors
         protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); AfterCloseUp?.Invoke(this, e); }
         protected override void OnEnter(EventArgs e) { BeforeEnterEditMode?.Invoke(this, new CancelEventArgs()); base.OnEnter(e); }
         public void Clear() { valueList.ValueListItems.Clear(); Text = ""; }
+        public new void DropDown() { DroppedDown = true; }
         public void DataBind() { FillFromSource(); }
         public void RefreshList() { FillFromSource(); }
         public void ResetNullText() { NullText = null; }

@@ -450,6 +450,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool Exists(string key) { return list.Exists(x => x.Key == key); }
         public int IndexOf(UltraToolbar t) { return list.IndexOf(t); }
         public UltraToolbar Add(string key) { var t = new UltraToolbar(key); AddRange(new[] { t }); return t; }
+        public UltraToolbar AddToolbar(string key) { return Add(key); }
         public void AddRange(UltraToolbar[] bars) { foreach (var b in bars) { b.Manager = manager; list.Add(b); } manager.Rebuild(); }
         public void Remove(UltraToolbar t) { list.Remove(t); manager.Rebuild(); }
         public IEnumerator<UltraToolbar> GetEnumerator() { return ((IEnumerable<UltraToolbar>)list.ToArray()).GetEnumerator(); }
@@ -506,6 +507,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public MenuAnimationStyle MenuAnimationStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public bool Enabled { get; set; } = true;
+        public bool Visible { get { return visible; } set { visible = value; foreach (var a in Areas) a.Visible = value; } }
+        private bool visible = true;
         public event ToolClickEventHandler ToolClick;
         public event ToolEventHandler ToolValueChanged;
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;

@@ -127,6 +127,7 @@ namespace Infragistics.Win.UltraWinTree
         public LayoutSizing AllowColSizing { get; set; }
         public LayoutSizing AllowCellSizing { get; set; }
         public NodeLayoutLabelPosition LabelPosition { get; set; }
+        public UIElementBorderStyle BorderStyleCell { get; set; }
     }
 
     public class UltraTreeNodeCell
