@@ -137,7 +137,7 @@ namespace VelriRex.AuditTrail
                 SetupGrid();
 
                 // The UTC offset column is only visible in relative time mode.
-                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = (TimeFormat !=CommonTimeFormats.TIMEFORMAT_RELATIVE);
+                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = (TimeFormat !=KnownConstants.TimeZoneAsReported);
      
                 SetColumnDateTimeFormat(grdDeviceView, LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND);
         }
@@ -205,7 +205,7 @@ namespace VelriRex.AuditTrail
             // value.
             if (TimeFormat != pTimeFormat)
             {
-                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = (pTimeFormat != CommonTimeFormats.TIMEFORMAT_RELATIVE);
+                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = (pTimeFormat != KnownConstants.TimeZoneAsReported);
                 TimeFormat = pTimeFormat;
                 DoChangeTimeFormat();
             }
@@ -245,19 +245,19 @@ namespace VelriRex.AuditTrail
         {
             // Grid column names map to the generic paged result fields. The same names are used by
             // GetColumnValue and the column setup, so renaming one here breaks those lookups.
-            FieldMappings.Add("TableName", PagedItemResultField.Field2);
-            FieldMappings.Add("AuditId", PagedItemResultField.Field18);
-            FieldMappings.Add("revisionstamp", PagedItemResultField.Field3);
-            FieldMappings.Add("OperatorName", PagedItemResultField.Field4);
-            FieldMappings.Add("StationName", PagedItemResultField.Field9);
-            FieldMappings.Add("Action", PagedItemResultField.Field10);
-            FieldMappings.Add("Description", PagedItemResultField.Field11);
-            FieldMappings.Add("OldData", PagedItemResultField.Field12);
-            FieldMappings.Add("NewData", PagedItemResultField.Field13);
-            FieldMappings.Add("ChangedColumns", PagedItemResultField.Field14);
-            FieldMappings.Add("LastOperator", PagedItemResultField.Field15);
-            FieldMappings.Add("caObjectID", PagedItemResultField.Field16);
-            FieldMappings.Add("UTCOffset", PagedItemResultField.Field17);
+            FieldMappings.Add("TableName", PagedItemResultField.ItemName);
+            FieldMappings.Add("AuditId", PagedItemResultField.KeyValue1);
+            FieldMappings.Add("revisionstamp", PagedItemResultField.LastModified);
+            FieldMappings.Add("OperatorName", PagedItemResultField.LastModifiedBy);
+            FieldMappings.Add("StationName", PagedItemResultField.ItemField1);
+            FieldMappings.Add("Action", PagedItemResultField.ItemField2);
+            FieldMappings.Add("Description", PagedItemResultField.ItemField3);
+            FieldMappings.Add("OldData", PagedItemResultField.ItemField4);
+            FieldMappings.Add("NewData", PagedItemResultField.ItemField5);
+            FieldMappings.Add("ChangedColumns", PagedItemResultField.ItemField6);
+            FieldMappings.Add("LastOperator", PagedItemResultField.ItemField7);
+            FieldMappings.Add("caObjectID", PagedItemResultField.ItemField8);
+            FieldMappings.Add("UTCOffset", PagedItemResultField.ItemField9);
 
 
             // Cleared first so only revisionstamp is typed as DateTime, even if this runs more
@@ -325,13 +325,13 @@ namespace VelriRex.AuditTrail
             // visibility as it was.
             switch(TimeFormat)
             {
-                case CommonTimeFormats.TIMEFORMAT_NONE:
+                case KnownConstants.TimeZoneAsLocalTime:
                     grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = true;
                     break;
-                case CommonTimeFormats.TIMEFORMAT_RELATIVE:
+                case KnownConstants.TimeZoneAsReported:
                     grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = false;
                     break;
-                case CommonTimeFormats.TIMEFORMAT_ABSOLUTE:
+                case KnownConstants.TimeZoneAsUTC:
                     grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = true;
                     break;
             }

@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinGrid;
 
 // Time Zone
 using Telratix.Common;
-using Telratix.Common.TimeZoneSystem;
 
 using VelriRex.Languages;
 

@@ -1087,22 +1087,22 @@ namespace VelriRex.ViewHistory
         {
             // The mapping keys must match the grid column names used by HideColumns, the filters
             // and the time formatting.
-            FieldMappings.Add("SeqNo", PagedItemResultField.ColumnIndex1);
-            FieldMappings.Add("Class", PagedItemResultField.ColumnIndex2);
-            FieldMappings.Add("Facno", PagedItemResultField.ColumnIndex18);
-            FieldMappings.Add("Badge", PagedItemResultField.ColumnIndex19);
-            FieldMappings.Add("Panel_DateTime", PagedItemResultField.ColumnIndex3);
-            FieldMappings.Add("Operator", PagedItemResultField.ColumnIndex4);
-            FieldMappings.Add("Priority", PagedItemResultField.ColumnIndex9);
-            FieldMappings.Add("Cat", PagedItemResultField.ColumnIndex10);
-            FieldMappings.Add("EDate", PagedItemResultField.ColumnIndex11);
-            FieldMappings.Add("AckTStamp", PagedItemResultField.ColumnIndex12);
-            FieldMappings.Add("Status", PagedItemResultField.ColumnIndex13);
-            FieldMappings.Add("Description", PagedItemResultField.ColumnIndex14);
-            FieldMappings.Add("Location", PagedItemResultField.ColumnIndex15);
-            FieldMappings.Add("Ack_DateTime", PagedItemResultField.ColumnIndex16);
-            FieldMappings.Add("UTCOffset", PagedItemResultField.ColumnIndex17);
-            FieldMappings.Add("HasPhoto", PagedItemResultField.ColumnIndex6);
+            FieldMappings.Add("SeqNo", PagedItemResultField.caObjectId);
+            FieldMappings.Add("Class", PagedItemResultField.ItemName);
+            FieldMappings.Add("Facno", PagedItemResultField.KeyValue1);
+            FieldMappings.Add("Badge", PagedItemResultField.KeyValue2);
+            FieldMappings.Add("Panel_DateTime", PagedItemResultField.LastModified);
+            FieldMappings.Add("Operator", PagedItemResultField.LastModifiedBy);
+            FieldMappings.Add("Priority", PagedItemResultField.ItemField1);
+            FieldMappings.Add("Cat", PagedItemResultField.ItemField2);
+            FieldMappings.Add("EDate", PagedItemResultField.ItemField3);
+            FieldMappings.Add("AckTStamp", PagedItemResultField.ItemField4);
+            FieldMappings.Add("Status", PagedItemResultField.ItemField5);
+            FieldMappings.Add("Description", PagedItemResultField.ItemField6);
+            FieldMappings.Add("Location", PagedItemResultField.ItemField7);
+            FieldMappings.Add("Ack_DateTime", PagedItemResultField.ItemField8);
+            FieldMappings.Add("UTCOffset", PagedItemResultField.ItemField9);
+            FieldMappings.Add("HasPhoto", PagedItemResultField.IsEnabled);
 
             FieldMappingTypes.Clear();
             // These columns are typed as DateTime so that sorting and format strings work on them.

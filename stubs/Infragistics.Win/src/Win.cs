@@ -137,9 +137,11 @@ namespace Infragistics.Win
         public Appearance Appearance { get; set; }
         public object Tag { get; set; }
         public object ListObject { get; internal set; }
-        public CheckState CheckState { get; set; }
+        private CheckState checkState;
+        public CheckState CheckState { get { return checkState; } set { if (checkState == value) return; checkState = value; ValueList?.OnItemChanged(this); } }
         public bool Checked { get { return CheckState == CheckState.Checked; } set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; } }
         public int Index { get; internal set; } = -1;
+        public int ListIndex { get { return Index; } }
         public ValueList ValueList { get; internal set; }
         public override string ToString() { return DisplayText; }
     }
@@ -196,6 +198,8 @@ namespace Infragistics.Win
     public class ValueList : IValueList
     {
         public ValueList() { ValueListItems = new ValueListItemsCollection(this); }
+        internal event Action<ValueListItem> ItemChanged;
+        internal void OnItemChanged(ValueListItem item) { ItemChanged?.Invoke(item); }
         public ValueList(int key) : this() { Key = key.ToString(); }
         public string Key { get; set; }
         public ValueListItemsCollection ValueListItems { get; }
@@ -244,8 +248,10 @@ namespace Infragistics.Shared
     public class PropChangeInfo
     {
         public PropChangeInfo(object source) { Source = source; }
+        public PropChangeInfo(object source, PropChangeInfo trigger) { Source = source; Trigger = trigger; }
         public object Source { get; }
-        public PropChangeInfo Trigger { get { return null; } }
+        // The change of a sub-object that caused this one.
+        public PropChangeInfo Trigger { get; }
     }
 }
 

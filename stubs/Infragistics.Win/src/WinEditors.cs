@@ -21,6 +21,7 @@ namespace Infragistics.Win
         public ValidateCheckStateEventArgs(CheckState newState) { NewCheckState = newState; }
         public CheckState NewCheckState { get; set; }
     }
+    public delegate void PropertyChangedEventHandler(object sender, PropertyChangedEventArgs e);
     public class PropertyChangedEventArgs : EventArgs
     {
         public PropertyChangedEventArgs(Infragistics.Shared.PropChangeInfo info) { ChangeInfo = info; }
@@ -51,6 +52,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private Appearance appearance = new Appearance();
         public Appearance Appearance { get { return appearance; } set { appearance = value ?? new Appearance(); appearance.ApplyTo(this); } }
+        // The text box underneath cannot show a see-through background: it keeps its own.
+        public override System.Drawing.Color BackColor { get { return base.BackColor; } set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; } }
         public object Value { get { return Text; } set { Text = value == null || value == DBNull.Value ? "" : value.ToString(); } }
         public event EventHandler ValueChanged;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
@@ -81,9 +84,13 @@ namespace Infragistics.Win.UltraWinEditors
         {
             base.DropDownStyle = ComboBoxStyle.DropDown;
             valueList.ValueListItems.Changed += (s, e) => Refill();
+            valueList.ItemChanged += OnItemChanged;
         }
+        // An item's check state changed: PropertyChanged tells it as the item's change within the list.
+        public event Infragistics.Win.PropertyChangedEventHandler PropertyChanged;
+        private void OnItemChanged(ValueListItem item) { PropertyChanged?.Invoke(this, new Infragistics.Win.PropertyChangedEventArgs(new Infragistics.Shared.PropChangeInfo(this, new Infragistics.Shared.PropChangeInfo(valueList, new Infragistics.Shared.PropChangeInfo(item))))); }
         public new ValueListItemsCollection Items { get { return valueList.ValueListItems; } }
-        public ValueList ValueList { get { return valueList; } set { valueList = value ?? new ValueList(); valueList.ValueListItems.Changed += (s, e) => Refill(); Refill(); } }
+        public ValueList ValueList { get { return valueList; } set { valueList = value ?? new ValueList(); valueList.ValueListItems.Changed += (s, e) => Refill(); valueList.ItemChanged += OnItemChanged; Refill(); } }
         public List<ValueListItem> CheckedItems { get { return valueList.CheckedItems; } }
         public bool LimitToList { get; set; }
         public bool ShowOverflowIndicator { get; set; }
@@ -105,6 +112,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); AfterCloseUp?.Invoke(this, e); }
         protected override void OnEnter(EventArgs e) { BeforeEnterEditMode?.Invoke(this, new CancelEventArgs()); base.OnEnter(e); }
+        public event EventHandler AfterExitEditMode;
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); AfterExitEditMode?.Invoke(this, e); }
         public void Clear() { valueList.ValueListItems.Clear(); Text = ""; }
         public new void DropDown() { DroppedDown = true; }
         public void DataBind() { FillFromSource(); }

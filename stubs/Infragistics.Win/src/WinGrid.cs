@@ -513,7 +513,7 @@ namespace Infragistics.Win.UltraWinGrid
         public Control EditorComponent { get; set; }
         public bool IsInEditMode { get { var g = Row.Grid as UltraGrid; return g != null && g.IsCurrentCellInEditMode && g.ActiveCell == this; } }
         public bool Activated { get { return Row.Grid?.ActiveCell == this; } }
-        public EditorResolved EditorResolved { get { return new EditorResolved(this); } }
+        public EditorResolved EditorResolved { get { return Column.DataType == typeof(bool) ? new CheckEditor(this) : new EditorResolved(this); } }
         public void Activate() { if (Row.Grid != null) Row.Grid.ActiveCell = this; }
         public void CancelUpdate() { if (hasOriginal) { var o = original; Value = o; hasOriginal = false; } }
         public void Refresh() { Row.Grid?.RefreshRow(Row); }
@@ -527,6 +527,12 @@ namespace Infragistics.Win.UltraWinGrid
         public object Value { get { var g = cell.Row.Grid as UltraGrid; return g != null && cell.IsInEditMode && g.EditingControl != null ? (object)g.EditingControl.Text : cell.Value; } }
         public string CurrentEditText { get { return Value == null ? "" : Value.ToString(); } }
         public bool IsInEditMode { get { return cell.IsInEditMode; } }
+    }
+    // The editor of a check box cell: its check state follows the value being edited.
+    public class CheckEditor : EditorResolved
+    {
+        internal CheckEditor(UltraGridCell c) : base(c) { }
+        public System.Windows.Forms.CheckState CheckState { get { var v = Value; bool b; return v is bool ? ((bool)v ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked) : bool.TryParse(v?.ToString(), out b) && b ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked; } }
     }
 
     public class CellsCollection : IEnumerable<UltraGridCell>
