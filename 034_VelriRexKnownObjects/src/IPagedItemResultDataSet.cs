@@ -40,7 +40,9 @@ namespace VelriRex.KnownObjects
         ItemField14 = 24,
         ItemField15 = 25,
         ItemField16 = 26,
-        ItemField17 = 27
+        ItemField17 = 27,
+        // The personnel grid's own columns.
+        Facility, BadgeID, LastName, FirstName, MiddleName, PIVI
     }
 
     /// <summary>

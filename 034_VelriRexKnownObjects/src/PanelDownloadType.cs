@@ -49,5 +49,7 @@ namespace VelriRex.KnownObjects
         , NotSet = Abort, UpdateFirmware = Firmware, BadgeDownload = Badges, ReaderDownload = Readers, BadgeFormat = 9
         , AccessPrivileges = AccessGroups, Category = CategoryCounters, FullDownload = Full
         , PanelConfig = 40, AccessPrivilegesDT = 41, BadgeOnly = 42, Force = 43
+        // The Aperio lock assignment of a panel (its linked panel changed).
+        , AperioLOCK = 44
     }
 }

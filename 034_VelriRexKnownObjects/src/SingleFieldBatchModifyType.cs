@@ -8,7 +8,7 @@ namespace VelriRex.KnownObjects
         /// <summary>
         /// None
         /// </summary>
-        none = 0, 
+        None = 0, 
         /// <summary>
         /// Department
         /// </summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
-using VelriRex.BL.Report.Shared;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;
 using VelriRex.BL.ClientDataHandler;

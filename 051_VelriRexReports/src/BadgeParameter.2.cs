@@ -4,35 +4,18 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
-using CardAccess.Helper;
 using VelriRex.Languages;
 using VelriRex.Logging;
-using VelriRex.Reports.ClientDataHandler;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
-using Telratix.AppSettings;
 using Telratix.Common;
-using Telratix.Reports.CryRep;
 
 namespace VelriRex.Reports
 {
     public partial class BadgeParameter : VelriRex.Reports.BaseReportScreen
     {
-        public enum BadgeReportType
-        {
-            BadgeReport,
-            EmployeeBadgeReport,
-            MinimalBadgeReport,
-            AccessGroupListReport,
-            BadgeHolderNameReport,
-            UserFieldsBadgeReport,
-            AllDataBadgeReport,
-            WithPersonnelBadgeReport,
-            WithAdvCardDataBadgeReport
-        }
-
         #region Methods && Functions
 
         #region Methods
@@ -712,7 +695,7 @@ namespace VelriRex.Reports
                 //translate the bool to string
                 if (MiscUtils.GotData(dsEnabledBadge))
                 {
-                    dsEnabledBadge.Tables[0].TranslateTable("string", "DisableStr");
+                    LanguageLoader.TranslateTable(dsEnabledBadge.Tables[0], "string", "DisableStr");
                 }
 
             }

@@ -7,7 +7,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 using VelriRex.Plugin.Common;
-using CardAccess.Common;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Reports.Hardware.CrystalTemplate;
 using Infragistics.Shared;

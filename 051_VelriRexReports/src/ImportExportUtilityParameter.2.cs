@@ -1,15 +1,12 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CardAccess.Report.Logic;
-using CardAccess.Report.Common;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using System.Linq;
-using CardAccess.Common;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using VelriRex.Languages;

@@ -4,9 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.BL.ImportExport;
 using VelriRex.Languages;
-using VelriRex.Languages.Language_Factory;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -14,7 +12,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using Ding = VelriRex.Plugin.ControlLibrary.Ding;
 
 #endregion
 namespace VelriRex.Reports

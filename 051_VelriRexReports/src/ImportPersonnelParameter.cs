@@ -419,10 +419,10 @@ namespace VelriRex.Reports
                                                         {
                                                             qParams.AddParam("Facility", DbType.Int64, 0);
                                                         }
-                                                        var result = ClientData.GetResultSet("GetBadgeName", qParams);
-                                                        if (Telratix.Common.MiscUtils.GotData(result))
+                                                        var supervisor = ClientData.GetResultSet("GetBadgeName", qParams);
+                                                        if (Telratix.Common.MiscUtils.GotData(supervisor))
                                                         {
-                                                            var id = new Guid(result.Tables[0].Rows[0]["PersonID"].ToString());
+                                                            var id = new Guid(supervisor.Tables[0].Rows[0]["PersonID"].ToString());
                                                             bcPersonnel.WriteData.Data.Tables[bcPersonnel.WriteData.MainTable].Rows[i][columnHeadings[j].Trim()] = id;
                                                         }
                                                     }

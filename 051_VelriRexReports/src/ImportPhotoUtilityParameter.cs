@@ -199,7 +199,7 @@ namespace VelriRex.Reports
                         using (MagickImage magImg = new MagickImage((byte[])dr["BadgeImage"]))
                         {
                             // Quality comes straight from the spinner, which starts at 25.
-                            magImg.Quality = Convert.ToInt32(this.spinImageSaveQuality.Value);
+                            magImg.Quality = Convert.ToUInt32(this.spinImageSaveQuality.Value);
 
                             // The DataValues "0" to "5" map to fixed colour types. Any other value
                             // falls back to Optimize, including "6" (shown as sAutoMatic) and text

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
-using VelriRex.Reports.Core.DataSetQueries;
-using VelriRex.Reports.Core.Reporting;
 using VelriRex.Reports.SystemSettings.CrystalTemplate;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

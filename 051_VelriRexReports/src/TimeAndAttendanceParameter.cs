@@ -14,6 +14,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using VelriRex.Languages;
 using VelriRex.BL.ClientDataHandler;
+using VelriRex.Plugin.Common;
 using VelriRex.Reports.TimeAndAttendance.CrystalTemplate;
 
 using Telratix.Common;

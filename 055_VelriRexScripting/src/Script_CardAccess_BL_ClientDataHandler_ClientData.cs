@@ -505,7 +505,7 @@ namespace VelriRex.Scripting
         /// <param name="aMsg"></param>
         public void sendSNPPMessage(string aHost, int aPort, string aPagerID, string aMsg)
         {
-            Paging aPager = new Paging();
+            VelriRex.Messaging.Paging aPager = new VelriRex.Messaging.Paging();
             string auditMsg = string.Empty;
             try
             {

@@ -436,6 +436,7 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class UltraTrackBar : TrackBar, ISupportInitialize
     {
+        public UltraTrackBar() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public int MinValue { get { return Minimum; } set { Minimum = value; } }
         public int MaxValue { get { return Maximum; } set { Maximum = value; } }
         public Appearance Appearance { get; set; } = new Appearance();

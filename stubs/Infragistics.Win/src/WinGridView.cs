@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public class UltraGrid : DataGridView, UltraGridBase
+    public class UltraGrid : DataGridView, UltraGridBase, ISupportInitialize
     {
         private readonly GridBinder binder; private readonly RowsCollection rows;
         private List<UltraGridRow> view = new List<UltraGridRow>(); private List<UltraGridColumn> viewCols = new List<UltraGridColumn>();
@@ -54,8 +54,21 @@ namespace Infragistics.Win.UltraWinGrid
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         public event CancelEventHandler BeforeEnterEditMode;
 
+        // As in a designer's InitializeComponent: a data source set between BeginInit and EndInit is bound at EndInit,
+        // and a data source still initializing (a DataSet between its BeginInit and EndInit) once it is initialized.
+        private bool initializing, deferredBind;
+        void ISupportInitialize.BeginInit() { initializing = true; }
+        void ISupportInitialize.EndInit() { initializing = false; if (deferredBind) DataBind(); }
         private void SetDataBinding(object dataSource, string dataMember)
         {
+            deferredBind = false;
+            var source = dataSource as ISupportInitializeNotification;
+            if (initializing || (source != null && !source.IsInitialized))
+            {
+                binder.Source = dataSource; binder.Member = dataMember; deferredBind = true;
+                if (!initializing) source.Initialized += (s, e) => { if (deferredBind && binder.Source == s) DataBind(); };
+                return;
+            }
             if (IsCurrentCellInEditMode) CancelEdit();
             Selected.Rows.list.Clear(); activeRow = null; activeCell = null;
             binder.Bind(dataSource, dataMember);

@@ -84,6 +84,7 @@ namespace Telratix.Common
         public static class BadgeType
         {
             public const int EMPLOYEE = 0;
+            public const int MobileCredentials = 3;
         }
 
         public static string MakeSureItHasTheSquigglies(string guidStr)
@@ -126,6 +127,12 @@ namespace Telratix.Common
             return retVal;
         }
 
+
+        /// <summary>The same as CheckIntNull(pCol, dr), called on the row (row.CheckIntNull("PanelType")).</summary>
+        public static int CheckIntNull(this DataRow dr, string pCol)
+        {
+            return CheckIntNull(pCol, dr, 0);
+        }
 
         public static int CheckIntNull(string pCol, DataRow dr)
         {
@@ -514,7 +521,7 @@ namespace Telratix.Common
             return IsNavigationKey;
         }
 
-        public static bool IsNumericKey(int pKeyValue, Keys pKeyCode)
+        public static bool IsNumericKey(this int pKeyValue, Keys pKeyCode)
         {
             bool IsNavigationKeyOrNumber = false;
 

@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using VelriRex.KnownObjects;
+
+namespace VelriRex.Reports
+{
+    /// <summary>One criterion of the system health report: a box with a check box for each of its items.</summary>
+    public class ucReportSection : UserControl
+    {
+        public ucReportSection(ReportCriteria criteria)
+        {
+            var box = new GroupBox { Text = criteria.Name, Dock = DockStyle.Fill };
+            var items = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
+            foreach (ReportItem item in criteria.ItemList)
+            {
+                var check = new CheckBox { Text = item.Description ?? item.Name, Checked = item.Marked, AutoSize = true };
+                check.CheckedChanged += (s, e) => item.Marked = check.Checked;
+                items.Controls.Add(check);
+            }
+            box.Controls.Add(items);
+            Controls.Add(box);
+            Height = 40 + 24 * ((criteria.ItemList.Count + 2) / 3);
+        }
+    }
+}
