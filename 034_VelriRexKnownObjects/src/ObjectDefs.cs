@@ -216,10 +216,11 @@ namespace VelriRex.KnownObjects
 		ModifyExisting = 2,
 		DeleteExisting = 3,
 		// The names the batch modify handlers use.
+		// Update inserts the missing badges and changes the existing ones; UpdateClearance only changes them.
 		Add = CreateNewOnly,
-		Update = ModifyExisting,
+		Update = CreateAndModify,
 		Delete = DeleteExisting,
-		UpdateClearance = 4,
+		UpdateClearance = ModifyExisting,
 		AddEnabled = 5,
 		TransferBadge = 6,
 		AccessGroup = 7,

@@ -124,6 +124,10 @@ namespace VelriRex.Paging
         internal string _objectIdString = String.Empty;
         internal PersonnelSearchType _personnelSearchType = PersonnelSearchType.NONE;
         internal bool _isPersonSearch = true;
+        internal bool _isLiveEvents;
+        internal bool _altDB;
+        internal string _server, _database, _arcServer, _arcDatabase;
+        internal BadgeFilterClass _filter;
         #endregion
 
         #region Constructor
@@ -250,6 +254,42 @@ namespace VelriRex.Paging
             string message = string.Empty;
             // The total for a stored search comes from the query name plus the WHERE clause.
             this._totalItems = ClientData.GetPagedQueryResultRowCount(ref message, this._pagedQueryString,this._whereQueryString);
+        }
+
+        /// <summary>
+        /// Constructor for the data views: a paged query of the live event database, with the badge
+        /// filter (the server builds its where) and the archive database that the count names, or of
+        /// the configuration database with the where clause; either on the alternate database
+        /// (pAltDB: pServer, pDatabase) or on the live one.
+        /// </summary>
+        public PagedItemResultDataSet(string pPagedQueryName, string pWhereQueryString, bool pIsLiveEvents, bool pAltDB, string pServer, string pDatabase, BadgeFilterClass pFilter)
+            : this()
+        {
+            this._isFromConfigSpecific = true;
+            this._pagedQueryString = pPagedQueryName;
+            this._whereQueryString = pWhereQueryString;
+            this._isLiveEvents = pIsLiveEvents;
+            this._altDB = pAltDB;
+            this._server = pServer;
+            this._database = pDatabase;
+            this._filter = pFilter;
+            string message = string.Empty;
+            this._totalItems = pIsLiveEvents
+                ? ClientData.GetLiveEventPagedQueryResultRowCount(ref message, pPagedQueryName, pAltDB, pServer, pDatabase, pFilter, ref this._arcServer, ref this._arcDatabase)
+                : ClientData.GetPagedQueryResultRowCount(ref message, pPagedQueryName, pWhereQueryString, pAltDB, pServer, pDatabase);
+        }
+
+        /// <summary>
+        /// Constructor for the search of a paging combo, which has already counted the rows: no count
+        /// is read; pIncCount counts one row more.
+        /// </summary>
+        public PagedItemResultDataSet(string pPagedQueryName, string pWhereQueryString, int pRowCount, bool pIncCount)
+            : this()
+        {
+            this._isFromConfigSpecific = true;
+            this._whereQueryString = pWhereQueryString;
+            this._pagedQueryString = pPagedQueryName;
+            this._totalItems = pIncCount ? pRowCount + 1 : pRowCount;
         }
 
         #endregion
@@ -409,11 +449,11 @@ namespace VelriRex.Paging
                 if (index < 0 || index >= this._totalItems) return null;
                 // Pages are read in order until the requested row is loaded. For example, if pages
                 // hold 50 rows and 50 are loaded, asking for index 120 reads two more pages before
-                // the row is returned. This relies on each GetNextPage call adding rows to the
-                // list.
+                // the row is returned. A page that brings no rows (fewer rows than counted, or a
+                // failed read) gives null.
                 while (index > this.items.Count - 1)
                 {
-                    this.items.GetNextPage();
+                    if (!this.items.GetNextPage()) return null;
                 }
                 return this.items[index];
             }
@@ -603,10 +643,11 @@ namespace VelriRex.Paging
                 {
                     _currentIndex++;
                     // Pages are loaded here, before Current is read, so Current never has to
-                    // fetch. Indexes are visited in order, so at most one page is read per step.
+                    // fetch. Indexes are visited in order, so at most one page is read per step; a
+                    // page that brings no rows ends the enumeration.
                     while (_currentIndex >=_ds.LoadedItems)
                     {
-                        _ds.GetNextPage();
+                        if (!_ds.GetNextPage()) return false;
                     }
                     return true;
                 }

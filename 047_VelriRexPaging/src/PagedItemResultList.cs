@@ -68,6 +68,11 @@ namespace VelriRex.Paging
             if (_ds._isPersonnelSpecific)
                 page = ClientData.GetPersonnelPagingResultSet(ref message, _ds._personnelSearchType, _ds._personnelValue, _ds._personnelUserFieldId,
                     PageSize, _currentPage, _ds._whereQueryString, _ds._isPersonSearch);
+            else if (_ds._isLiveEvents)
+                page = ClientData.GetLiveEventPagedQueryResultSet(ref message, PageSize, _currentPage, _ds._pagedQueryString, _ds._altDB, _ds._server, _ds._database,
+                    _ds._filter, _ds._arcServer, _ds._arcDatabase);
+            else if (_ds._altDB)
+                page = ClientData.GetPagedQueryResultSet(ref message, PageSize, _currentPage, _ds._pagedQueryString, _ds._whereQueryString, true, _ds._server, _ds._database);
             else if (_ds._isFromConfigSpecific)
                 page = ClientData.GetPagedQueryResultSet(ref message, PageSize, _currentPage, _ds._pagedQueryString, _ds._whereQueryString);
             else

@@ -245,18 +245,22 @@ namespace VelriRex.Plugin.Common
                 return;
             if (FieldMappings.Count == 0)
                 SetFieldMappings();
+            string server = null, database = null;
+            GetServerSettings(ref server, ref database);
+            DataTable table = new DataTable();
             try
             {
-                pird = new PagedItemResultDataSet(GetDataItemName, WhereString());
+                pird = new PagedItemResultDataSet(GetDataItemName, WhereString(), IsLiveEvents, isAltDb, server, database, Filter);
+                pird.FieldMappings = FieldMappings;
+                pird.FieldMappingTypes = FieldMappingTypes;
+                table = CAGrid.ToTable(pird);
             }
             catch (ClientData.MBLConnectionException ex)
             {
+                // No rows, but the grid keeps the mapped columns that the views set up.
                 ShowMessage(ex.Message);
-                return;
+                foreach (string col in FieldMappings.Keys) table.Columns.Add(col);
             }
-            pird.FieldMappings = FieldMappings;
-            pird.FieldMappingTypes = FieldMappingTypes;
-            DataTable table = CAGrid.ToTable(pird);
             foreach (DataRow row in table.Rows)
                 FormatRow(row);
             grdDeviceView.DataSource = table;

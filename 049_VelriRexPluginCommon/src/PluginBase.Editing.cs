@@ -31,6 +31,8 @@ namespace VelriRex.Plugin.Common
         protected BusinessLayerClass bc;
         protected FieldSecurityComponent fieldSecurityComponent = new FieldSecurityComponent();
         protected UltraLabel lblCount = new UltraLabel { AutoSize = true, Dock = DockStyle.Left };
+        /// <summary>The status bar's label beside the count, which the device screens' designers size.</summary>
+        protected UltraLabel lblUserScrn = new UltraLabel { AutoSize = true, Dock = DockStyle.Left };
         protected UltraLabel lblLastUpdate = new UltraLabel { AutoSize = true, Dock = DockStyle.Right };
         protected UltraLabel lblPartition = new UltraLabel { AutoSize = true };
         protected UltraComboEditor cboPartitionGroups = new UltraComboEditor();
@@ -46,6 +48,7 @@ namespace VelriRex.Plugin.Common
         {
             Panel status = new Panel { Dock = DockStyle.Bottom, Height = 20 };
             status.Controls.Add(lblLastUpdate);
+            status.Controls.Add(lblUserScrn);
             status.Controls.Add(lblCount);
             Controls.Add(status);
             lblPartition.Text = LanguageLoader.GetText("String_Partition_Group");

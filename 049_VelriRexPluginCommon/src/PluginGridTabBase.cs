@@ -63,6 +63,14 @@ namespace VelriRex.Plugin.Common
             return true;
         }
 
+        /// <summary>Asks the shell to show the time schedule chosen in a schedule combo (its value, when one is set).</summary>
+        protected void ShowTimeSchedules(UltraComboEditor pCbo)
+        {
+            int tzId;
+            if (pCbo.Value != null && int.TryParse(pCbo.Value.ToString(), out tzId) && tzId > 0)
+                FireShowTimeScheduleNeeded(tzId);
+        }
+
         /// <summary>The screen's own list is to be read again (LocalLoadGrid).</summary>
         protected bool LocalLoadGridData { get; set; }
         protected virtual bool LocalLoadDataInGrid { get { return true; } }

@@ -29,6 +29,13 @@ namespace VelriRex.Plugin.ControlLibrary
             return table;
         }
 
+        /// <summary>The number of rows in the list bound to a combo (0 when none is bound).</summary>
+        public static int GetRowCount(Infragistics.Win.UltraWinEditors.UltraComboEditor combo)
+        {
+            System.Collections.IList list = System.Windows.Forms.ListBindingHelper.GetList(combo.DataSource, combo.DataMember) as System.Collections.IList;
+            return list == null ? 0 : list.Count;
+        }
+
         private static DataSet eventClassDefs;
 
         /// <summary>

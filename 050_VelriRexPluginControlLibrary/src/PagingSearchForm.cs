@@ -360,7 +360,7 @@ namespace VelriRex.Plugin.ControlLibrary
             get
             {
                 if (!SelectedOk) return 0;
-                return Convert.ToInt32((pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.ValueMember));
+                return Convert.ToInt32((pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.KeyValue1));
             }
         }
 
@@ -369,7 +369,7 @@ namespace VelriRex.Plugin.ControlLibrary
             get
             {
                 if (!SelectedOk) return 0;
-                return Convert.ToInt64((pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.ValueMember2));
+                return Convert.ToInt64((pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.KeyValue2));
             }
         }
         public String SelectedDescription
@@ -377,7 +377,7 @@ namespace VelriRex.Plugin.ControlLibrary
             get
             {
                 if (!SelectedOk) return null;
-                return (pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.Description).ToString();
+                return (pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.ItemName).ToString();
             }
         }
         public String SelectedPersonID
@@ -385,7 +385,7 @@ namespace VelriRex.Plugin.ControlLibrary
             get
             {
                 if (!SelectedOk) return null;
-                return (pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.PersonID).ToString();
+                return (pagedData[grdSearch.Selected.Rows[0].ListIndex] as PagedItemResult).GetValueFromField(PagedItemResultField.caObjectId).ToString();
             }
         }
 

@@ -266,7 +266,7 @@ namespace VelriRex.AccessGroups
             // The pump lets the "Loading" text paint before the tree load blocks the UI thread.
             Application.DoEvents();
             ucAccessGroupTree1.SecurityLevel = SecurityLevel;
-            if (SecurityLevel != (int)ScreenSecurityLevel.ReadWrite)
+            if (SecurityLevel != (int)ScreenSecurityLevel.FullAccess)
                 ucAccessGroupTree1.SecurityLevel = Convert.ToInt32(fieldSecurityComponent.GetFieldSecurityLevelForControl(ucAccessGroupTree1));
 
             bool ret = false;
@@ -842,9 +842,9 @@ namespace VelriRex.AccessGroups
                     // A delete sends -1 in place of the group number. An update sends
                     // AccessGroupNo.
                     if (isDelete)
-                        ClientData.InvokeZenmezoCallBack(pnlNo, true, (int)ZENMEZOMessageType.AccessGroupConfiguration, -1, -1, -1, -1, -1, false, aComDetails);  //To remove readers from the specific Access Group.
+                        ClientData.InvokeZenmezoCallBack(pnlNo, true, KnownConstants.AccessGroupEdit, -1, -1, -1, -1, -1, false, aComDetails);  //To remove readers from the specific Access Group.
                     else
-                        ClientData.InvokeZenmezoCallBack(pnlNo, false, (int)ZENMEZOMessageType.AccessGroupConfiguration, AccessGroupNo, -1, -1, -1, -1, false, aComDetails);  //To update readers only
+                        ClientData.InvokeZenmezoCallBack(pnlNo, false, KnownConstants.AccessGroupEdit, AccessGroupNo, -1, -1, -1, -1, false, aComDetails);  //To update readers only
                 }
             }
         }
@@ -999,10 +999,10 @@ namespace VelriRex.AccessGroups
         protected override void SetFieldMappings()
         {
             FieldMappings.Clear();
-            FieldMappings.Add("AgrpNo", PagedItemResultField.Num1);
-            FieldMappings.Add("Description", PagedItemResultField.String1);
-            FieldMappings.Add("LastUpdated", PagedItemResultField.DateTime1);
-            FieldMappings.Add("caObjectID", PagedItemResultField.CA_Id);
+            FieldMappings.Add("AgrpNo", PagedItemResultField.KeyValue1);
+            FieldMappings.Add("Description", PagedItemResultField.ItemName);
+            FieldMappings.Add("LastUpdated", PagedItemResultField.LastModified);
+            FieldMappings.Add("caObjectID", PagedItemResultField.caObjectId);
             //will have to call FormatData for any datetime columns that must display differently
             FieldMappingTypes.Clear();
             FieldMappingTypes.Add("LastUpdated", typeof(DateTime));
