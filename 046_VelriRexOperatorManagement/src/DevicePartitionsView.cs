@@ -233,7 +233,7 @@ namespace VelriRex.OperatorManagement
 
             if (!pEditMode) // We are enabling controls
             {
-                SetEnableControls(SecurityLevel != ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateRecord));
+                SetEnableControls(SecurityLevel != ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateOnly));
                 txtPartitionName.Enabled = (!IsAdminPartition && (grdPartitions.Rows.Count > 0));
             }
 
@@ -251,15 +251,15 @@ namespace VelriRex.OperatorManagement
                     toolStripBtnDelete.Enabled =
                         false;
                     break;
-                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateRecord):
+                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateOnly):
                     toolStripBtnDelete.Enabled = false;
                     DelayedApplyPrivilege(SecurityLevel);
                     break;
-                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.UpdateRecord):
+                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.EditOnly):
                     toolStripBtnNew.Enabled = false;
                     toolStripBtnDelete.Enabled = false;
                     break;
-                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.DeleteRecord):
+                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateAndEditOnly):
                     toolStripBtnDelete.Enabled = false;
                     cboPartitionType.Enabled = true;
                     break;
@@ -289,7 +289,7 @@ namespace VelriRex.OperatorManagement
                     cboPartitionType.Enabled = false;
 
                     break;
-                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateRecord):
+                case ((int)VelriRex.KnownObjects.ScreenSecurityLevel.CreateOnly):
                     txtPartitionName.Enabled = isEditing;
                     cboPartitionType.Enabled = AddingNew;
                     tvDevicesInPartition.Enabled = false;

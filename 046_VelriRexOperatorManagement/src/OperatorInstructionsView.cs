@@ -4,7 +4,6 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using VelriRex.Plugin.Common;
-using VelriRex.Plugin.Controls;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
 using VelriRex.KnownObjects;

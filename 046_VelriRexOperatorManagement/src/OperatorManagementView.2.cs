@@ -18,9 +18,6 @@ using Infragistics.Win.UltraWinEditors;
 using VelriRex.Messaging;
 using VelriRex.Plugin.Common.Properties;
 using Infragistics.Win.Misc;
-using VelriRex.Plugin.ControlLibrary.Properties;
-using VelriRex.Plugin.Common.Views;
-using VelriRex.Plugin.ControlLibrary.Enums;
 
 namespace VelriRex.OperatorManagement
 {

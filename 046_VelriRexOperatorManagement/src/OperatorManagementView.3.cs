@@ -6,11 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CardAccess;
-using VelriRex.BL.ClientConfiguration;
-using VelriRex.BL.ClientConfiguration.DTOClasses;
-using CardAccess.InfraHelpers;
 using VelriRex.Messaging;
-using VelriRex.Messaging.Messages;
 using VelriRex.Plugin.Common;
 using VelriRex.Plugin.Interface;
 using VelriRex.Plugin.ControlLibrary;
@@ -39,7 +35,7 @@ namespace VelriRex.OperatorManagement
             // Only a screen with full access is re-marked. It is first reset to the plain text and
             // image, then switched to the restricted marker as soon as any child object has a
             // level above zero. Screens with other levels keep whatever marker they already had.
-            if ((((ScreenClass)pParentNode.ListObject).PrivilegeLevel) == (int)PrivilegeLevel.FullAccess)
+            if ((((ScreenClass)pParentNode.ListObject).PrivilegeLevel) == (int)ScreenSecurityLevel.FullAccess)
             {
                 pParentNode.Cells["ScreenName"].Value = GetFieldChangedParentNodeText(pParentNode.Cells["ScreenName"].Text, false);
                 pParentNode.Cells["ScreenName"].Appearance.Image = GetParentNodeImage(0);
@@ -68,19 +64,19 @@ namespace VelriRex.OperatorManagement
             // holds the chosen level, setting it again would not raise ValueChanged, so the
             // handler is called directly to push the level to the children anyway.
             if (System.Windows.Forms.MessageBox.Show(LanguageLoader.GetText(LanguageConstants.OperatorViewPrivilegeApplyToChilderen), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                if (opPrivilegeLevelControl.Value.NullableIntToInt() == (int)PrivilegeLevel.FullAccess)
+                if (opPrivilegeLevelControl.Value.NullableIntToInt() == (int)ScreenSecurityLevel.FullAccess)
                     opPrivilegeLevelControl_ValueChanged(null, null);
                 else
-                    opPrivilegeLevelControl.Value = (int)PrivilegeLevel.FullAccess;
+                    opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.FullAccess;
         }
 
         private void readOnlyMenuClick_Parent(object sender, EventArgs e)
         {
             if (System.Windows.Forms.MessageBox.Show(LanguageLoader.GetText(LanguageConstants.OperatorViewPrivilegeApplyToChilderen), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                if (opPrivilegeLevelControl.Value.NullableIntToInt() == (int)PrivilegeLevel.ReadOnly)
+                if (opPrivilegeLevelControl.Value.NullableIntToInt() == (int)ScreenSecurityLevel.ReadOnly)
                     opPrivilegeLevelControl_ValueChanged(null, null);
                 else
-                    opPrivilegeLevelControl.Value = (int)PrivilegeLevel.ReadOnly;
+                    opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.ReadOnly;
         }
 
         /// <summary>
@@ -89,22 +85,22 @@ namespace VelriRex.OperatorManagement
         /// </summary>
         private void createOnlyMenuClick_Parent(object sender, EventArgs e)
         {
-            opPrivilegeLevelControl.Value = (int)PrivilegeLevel.CreateOnly;
+            opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.CreateOnly;
         }
 
         private void editOnlyMenuClick_Parent(object sender, EventArgs e)
         {
-            opPrivilegeLevelControl.Value = (int)PrivilegeLevel.EditOnly;
+            opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.EditOnly;
         }
 
         private void createEditOnlyMenuClick_Parent(object sender, EventArgs e)
         {
-            opPrivilegeLevelControl.Value = (int)PrivilegeLevel.CreateEditOnly;
+            opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.CreateAndEditOnly;
         }
 
         private void disableMenuClick_Parent(object sender, EventArgs e)
         {
-            opPrivilegeLevelControl.Value = (int)PrivilegeLevel.Disable;
+            opPrivilegeLevelControl.Value = (int)ScreenSecurityLevel.Disable;
         }
 
         private void fullAccessMenuClick_Children(object sender, EventArgs e)
@@ -348,42 +344,42 @@ namespace VelriRex.OperatorManagement
             Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
             // The parent option values are the enum values stored as strings. Order: full,
             // read-only, create, edit, create-and-edit, disable.
-            item.DataValue = ((int)PrivilegeLevel.FullAccess).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.FullAccess).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewFullAccess);
             appearance.Image = ImageLoader.GetImage(StatusImages.FullControl);
             item.Appearance = appearance;
             opPrivilegeLevelControl.Items.Add(item);
             item = new Infragistics.Win.ValueListItem();
             appearance = new Infragistics.Win.Appearance();
-            item.DataValue = ((int)PrivilegeLevel.ReadOnly).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.ReadOnly).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewReadOnly);
             appearance.Image = ImageLoader.GetImage(StatusImages.ViewOnly);
             item.Appearance = appearance;
             opPrivilegeLevelControl.Items.Add(item);
             item = new Infragistics.Win.ValueListItem();
             appearance = new Infragistics.Win.Appearance();
-            item.DataValue = ((int)PrivilegeLevel.CreateOnly).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.CreateOnly).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewCreateOnly);
             appearance.Image = ImageLoader.GetImage(StatusImages.CreateOnly);
             item.Appearance = appearance;
             opPrivilegeLevelControl.Items.Add(item);
             item = new Infragistics.Win.ValueListItem();
             appearance = new Infragistics.Win.Appearance();
-            item.DataValue = ((int)PrivilegeLevel.EditOnly).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.EditOnly).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewEditOnly);
             appearance.Image = ImageLoader.GetImage(StatusImages.EditOnly);
             item.Appearance = appearance;
             opPrivilegeLevelControl.Items.Add(item);
             item = new Infragistics.Win.ValueListItem();
             appearance = new Infragistics.Win.Appearance();
-            item.DataValue = ((int)PrivilegeLevel.CreateEditOnly).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.CreateAndEditOnly).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewCreateAndEditOnly);
             appearance.Image = ImageLoader.GetImage(StatusImages.CreateEditOnly);
             item.Appearance = appearance;
             opPrivilegeLevelControl.Items.Add(item);
             item = new Infragistics.Win.ValueListItem();
             appearance = new Infragistics.Win.Appearance();
-            item.DataValue = ((int)PrivilegeLevel.Disable).ToString();
+            item.DataValue = ((int)ScreenSecurityLevel.Disable).ToString();
             item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewDisable);
             appearance.Image = ImageLoader.GetImage(StatusImages.Disable);
             item.Appearance = appearance;
@@ -401,7 +397,7 @@ namespace VelriRex.OperatorManagement
             Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
             if (isOnlyFullAccess)
             {
-                item.DataValue = ((int)PrivilegeLevel.FullAccess).ToString();
+                item.DataValue = ((int)ScreenSecurityLevel.FullAccess).ToString();
                 item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewFullAccess);
                 appearance.Image = ImageLoader.GetImage(StatusImages.FullControl);
                 item.Appearance = appearance;
@@ -411,7 +407,7 @@ namespace VelriRex.OperatorManagement
             {
                 item = new Infragistics.Win.ValueListItem();
                 appearance = new Infragistics.Win.Appearance();
-                item.DataValue = ((int)PrivilegeLevel.ReadOnly).ToString();
+                item.DataValue = ((int)ScreenSecurityLevel.ReadOnly).ToString();
                 item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewReadOnly);
                 appearance.Image = ImageLoader.GetImage(StatusImages.ViewOnly);
                 item.Appearance = appearance;
@@ -421,7 +417,7 @@ namespace VelriRex.OperatorManagement
             {
                 item = new Infragistics.Win.ValueListItem();
                 appearance = new Infragistics.Win.Appearance();
-                item.DataValue = ((int)PrivilegeLevel.Disable).ToString();
+                item.DataValue = ((int)ScreenSecurityLevel.Disable).ToString();
                 item.DisplayText = LanguageLoader.GetText(LanguageConstants.OperatorViewDisable);
                 appearance.Image = ImageLoader.GetImage(StatusImages.Disable);
                 item.Appearance = appearance;

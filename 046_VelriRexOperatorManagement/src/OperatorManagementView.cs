@@ -14,8 +14,6 @@ using VelriRex.Languages;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
 using Telratix.Common;
-using CardAccess.Sys;
-using CardAccess.Sys.Extension;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -166,12 +166,12 @@ namespace VelriRex.OperatorManagement
             // Outside edit mode, every editing control is enabled unless the operator is
             // Restricted. The switch below then narrows this per level.
             if (pEditMode == false)
-                SetEnableControls((this.SecurityLevel != (int)MiscEnums.SecurityLevel.Restricted));
+                SetEnableControls((this.SecurityLevel != (int)ScreenSecurityLevel.CreateOnly));
 
             //Apply Role security level to controls
             switch (SecurityLevel)
             {
-                case (int)MiscEnums.SecurityLevel.ReadWrite:
+                case (int)ScreenSecurityLevel.ReadOnly:
                     txtRoleName.Enabled = false;
                     btnNew.Enabled = btnDelete.Enabled = false;
                     grdRoles.Enabled = grdAvailablePlugins.Enabled = grdAssignedPlugins.Enabled = true;
@@ -181,7 +181,7 @@ namespace VelriRex.OperatorManagement
                     this.grdAssignedPlugins.DoubleClickRow -= new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.grdAssignedPlugins_DoubleClickRow);
                     this.grdAvailablePlugins.DoubleClickRow -= new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.grdAvailablePlugins_DoubleClickRow);
                     break;
-                case (int)MiscEnums.SecurityLevel.Restricted:
+                case (int)ScreenSecurityLevel.CreateOnly:
                     btnDelete.Enabled = false;
                     btnNew.Enabled = !pEditMode;
                     grdRoles.Enabled = false;
@@ -201,10 +201,10 @@ namespace VelriRex.OperatorManagement
                         this.grdAvailablePlugins.DoubleClickRow -= new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.grdAvailablePlugins_DoubleClickRow);
                     }
                     break;
-                case (int)MiscEnums.SecurityLevel.NoAccess:
+                case (int)ScreenSecurityLevel.EditOnly:
                     btnNew.Enabled = btnDelete.Enabled = false;
                     break;
-                case (int)MiscEnums.SecurityLevel.ReadOnly:
+                case (int)ScreenSecurityLevel.CreateAndEditOnly:
                     btnDelete.Enabled = false;
                     break;
             }
@@ -241,20 +241,20 @@ namespace VelriRex.OperatorManagement
         {
             switch (subSecurityLevel)
             {
-                case (int)MiscEnums.SubSecurityLevel.ReadWrite:
+                case (int)FieldSecurityLevel.FullAccess:
                     {
                         txtRoleName.Visible = true;
                         tbCtrlRoles.Visible = true;
                         break;
                     }
-                case (int)MiscEnums.SubSecurityLevel.ReadOnly:
+                case (int)FieldSecurityLevel.ReadOnly:
                     {
                         txtRoleName.Visible = true;
                         tbCtrlRoles.Visible = true;                        
                         SetReadOnly();
                         break;
                     }
-                case (int)MiscEnums.SubSecurityLevel.Hide:
+                case (int)FieldSecurityLevel.Hidden:
                     {
                         txtRoleName.Visible =false;
                         btnDelete.Enabled = false;
@@ -302,7 +302,7 @@ namespace VelriRex.OperatorManagement
         {
             // A new role always starts at full sub-level access, whatever the sub-level of the
             // previously selected role.
-            subSecurityLevel = (int)MiscEnums.SubSecurityLevel.ReadWrite ;
+            subSecurityLevel = (int)FieldSecurityLevel.FullAccess ;
             grdAssignedPartitions.DataSource = null;
             isScreenPrivLevelchanged = false;
             CreateNewDevice();

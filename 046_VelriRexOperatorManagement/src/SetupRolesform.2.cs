@@ -8,8 +8,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.OperatorManagement;
 using VelriRex.Plugin.Interface;
-using VelriRex.Plugin.Interface.V1_0;
-using VelriRex.Plugin.Interface.V1_6;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Telratix.Common;

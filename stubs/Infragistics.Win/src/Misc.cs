@@ -26,12 +26,16 @@ namespace Infragistics.Win.Misc
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
+        /// <summary>The colour of the label's image that is drawn transparent.</summary>
+        public Color ImageTransparentColor { get; set; }
         protected override void OnCreateControl() { base.OnCreateControl(); Show(); }
         private new void Show()
         {
             appearance.ApplyTo(this);
             if (appearance.TextHAlign != HAlign.Default || appearance.TextVAlign != VAlign.Default) TextAlign = appearance.Align;
-            var img = appearance.GetImage(ImageList); if (img != null) { Image = img; ImageAlign = ContentAlignment.MiddleLeft; }
+            var img = appearance.GetImage(ImageList);
+            if (img != null && !ImageTransparentColor.IsEmpty) { var copy = new Bitmap(img); copy.MakeTransparent(ImageTransparentColor); img = copy; }
+            if (img != null) { Image = img; ImageAlign = ContentAlignment.MiddleLeft; }
         }
     }
 

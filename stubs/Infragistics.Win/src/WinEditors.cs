@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinEditors
         public void EndInit() { appearance.ApplyTo(this); }
     }
 
-    // A spin box whose Value is an int, double or decimal (NumericType) or null when Nullable and empty.
+    // A spin box whose Value is an int, double or decimal (NumericType) or DBNull when Nullable and empty.
     public class UltraNumericEditor : NumericUpDown, ISupportInitialize
     {
         private bool isNull; private NumericType type;
@@ -222,7 +222,7 @@ namespace Infragistics.Win.UltraWinEditors
         {
             get
             {
-                if (isNull) return null;
+                if (isNull) return DBNull.Value;
                 var d = base.Value;
                 return type == NumericType.Integer ? (object)(int)d : type == NumericType.Double ? (object)(double)d : d;
             }

@@ -65,7 +65,10 @@ namespace Infragistics.Win.UltraWinTree
         public string Key { get; set; }
         private string text;
         public string Text { get { return text ?? Key; } set { text = value; } }
-        public bool Visible { get; set; } = true;
+        private bool visible = true;
+        // Hiding or showing a column of a bound tree shows its nodes' labels again without or with its cells.
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; Tree?.ShowNodes(Tree.Nodes, this); } }
+        internal UltraTree Tree;
         public Type DataType { get; set; } = typeof(string);
         public AllowCellEdit AllowCellEdit { get; set; }
         public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
@@ -195,6 +198,8 @@ namespace Infragistics.Win.UltraWinTree
         public new UltraTreeNode Parent { get { return base.Parent as UltraTreeNode; } }
         public UltraTreeNodeCellsCollection Cells { get; }
         public object ListObject { get; internal set; }
+        // A bound node's text is the value of its column set's first column (the node text column); the label shows the visible cells.
+        public new string Text { get { return ListObject != null && ColumnSet != null && ColumnSet.Columns.Count > 0 ? Cells[0].Text : base.Text; } set { base.Text = value; } }
         internal UltraTreeColumnSet ColumnSet;
         public UltraTreeColumnSet DisplayColumnSetResolved { get { return ColumnSet ?? Tree?.ColumnSettings.RootColumnSet ?? (ColumnSet = new UltraTreeColumnSet()); } }
         public UltraTree Tree { get { return TreeView as UltraTree; } }
@@ -249,8 +254,10 @@ namespace Infragistics.Win.UltraWinTree
     {
         private readonly TreeNodeCollection inner; private readonly UltraTreeNode parent;
         internal TreeNodesCollection(UltraTreeNode parent, TreeNodeCollection inner) { this.parent = parent; this.inner = inner; }
-        public int Count { get { return inner.Count; } }
-        public UltraTreeNode this[int i] { get { return (UltraTreeNode)inner[i]; } }
+        // A bound node's child nodes follow its list property: items added to the list since are shown too.
+        private void Sync() { if (parent != null && parent.ListObject != null && parent.Tree != null) parent.Tree.SyncChildren(parent, inner); }
+        public int Count { get { Sync(); return inner.Count; } }
+        public UltraTreeNode this[int i] { get { Sync(); return (UltraTreeNode)inner[i]; } }
         public UltraTreeNode this[string key] { get { var i = inner.IndexOfKey(key); return i < 0 ? null : (UltraTreeNode)inner[i]; } }
         public Override Override { get { return parent != null ? parent.Override : new Override(); } }
         public UltraTreeColumnSet ColumnSetResolved { get { return Count > 0 ? this[0].DisplayColumnSetResolved : null; } }
@@ -267,7 +274,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool Exists(string key) { return inner.ContainsKey(key); }
         public bool Contains(UltraTreeNode n) { return inner.Contains(n); }
         public int IndexOf(UltraTreeNode n) { return inner.IndexOf(n); }
-        public IEnumerator<UltraTreeNode> GetEnumerator() { return ((IEnumerable<UltraTreeNode>)inner.Cast<UltraTreeNode>().ToArray()).GetEnumerator(); }
+        public IEnumerator<UltraTreeNode> GetEnumerator() { Sync(); return ((IEnumerable<UltraTreeNode>)inner.Cast<UltraTreeNode>().ToArray()).GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
     public class SelectedNodesCollection : List<UltraTreeNode> { }
@@ -357,6 +364,28 @@ namespace Infragistics.Win.UltraWinTree
             }
             EndUpdate();
         }
+        internal void ShowNodes(TreeNodesCollection nodes, UltraTreeNodeColumn column)
+        {
+            foreach (UltraTreeNode n in nodes) { if (n.ColumnSet != null && n.ColumnSet.Columns.Cast<UltraTreeNodeColumn>().Contains(column)) n.Show(); ShowNodes(n.Nodes, column); }
+        }
+        private bool syncing;
+        internal void SyncChildren(UltraTreeNode n, TreeNodeCollection shown)
+        {
+            if (syncing) return;
+            syncing = true;
+            try { AddNewChildren(n, shown); } finally { syncing = false; }
+        }
+        private void AddNewChildren(UltraTreeNode n, TreeNodeCollection shown)
+        {
+            var have = new HashSet<object>(shown.Cast<UltraTreeNode>().Select(c => c.ListObject));
+            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(n.ListObject))
+            {
+                if (!typeof(IList).IsAssignableFrom(p.PropertyType) || p.PropertyType == typeof(byte[])) continue;
+                var kids = p.GetValue(n.ListObject) as IList; if (kids == null) continue;
+                var sets = new Dictionary<string, UltraTreeColumnSet>();
+                foreach (var k in kids) if (k != null && !have.Contains(k)) { shown.Add(MakeNode(k, Lists.Props(kids, null), p.Name, sets, 1)); have.Add(k); }
+            }
+        }
         private UltraTreeNode MakeNode(object o, PropertyDescriptorCollection props, string path, Dictionary<string, UltraTreeColumnSet> sets, int depth)
         {
             UltraTreeColumnSet set;
@@ -368,6 +397,7 @@ namespace Infragistics.Win.UltraWinTree
                 {
                     if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
                     var c = set.Columns[p.Name]; if (c == null) { c = set.Columns.Add(p.Name); c.DataType = p.PropertyType; }
+                    c.Tree = this;
                     c.Property = p;
                 }
                 sets[setKey] = set;
