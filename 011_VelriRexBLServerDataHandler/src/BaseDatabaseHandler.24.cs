@@ -551,7 +551,7 @@ namespace VelriRex.BL.ServerDataHandler
 				{
 					ds = new DataSet();
 
-					StringBuilder sqlQuery = AddWhereUnionClause(GetWhere(filter), isUnion, ref queryString, isPartitioned, pCompanyNumber);
+					StringBuilder sqlQuery = AddWhereUnionClause(GetWhere(filter), isPartitioned, ref queryString, isUnion, pCompanyNumber);
 
 					//get command
 					DbCommand cmd = db.GetSqlStringCommand(sqlQuery.ToString());

@@ -434,11 +434,16 @@ namespace VelriRex.Plugin.Common
             {
                 if (c.Tag != null && c.Tag.ToString() == "0")
                     continue;
-                foreach (string name in new[] { "ValueChanged", "CheckedChanged", "SelectedIndexChanged", "TextChanged" })
+                // Choosing another tab page, or a caption's text (labels, group boxes, pages), edits nothing.
+                foreach (string name in c is TabControl || c is Label || c is GroupBox || c is TabPage ? new string[0] : new[] { "ValueChanged", "CheckedChanged", "SelectedIndexChanged", "TextChanged" })
                 {
                     System.Reflection.EventInfo evt = c.GetType().GetEvent(name);
+                    // Only the control's own value event: a check box's caption (TextChanged) is no edit.
                     if (evt != null && evt.EventHandlerType == typeof(EventHandler))
+                    {
                         evt.AddEventHandler(c, new EventHandler(OnChangesMadeToControl));
+                        break;
+                    }
                 }
                 if (c.HasChildren && !(c is UltraNumericEditor))
                     SetupValueChangeEvents(c);

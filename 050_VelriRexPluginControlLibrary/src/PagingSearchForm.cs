@@ -123,8 +123,9 @@ namespace VelriRex.Plugin.ControlLibrary
         }
 
         /// <summary>
-        /// With field mappings, a column shows the mapped field only if its key is mapped;
-        /// otherwise it is blank. Without mappings, only column 0 is filled, with ItemName.
+        /// With field mappings, a column shows the mapped field if its key is mapped; otherwise
+        /// column 0 shows ItemName and the others are blank. Without mappings, only column 0 is
+        /// filled, with ItemName.
         /// </summary>
         private void grdSearch_CellDataRequested(object sender, Infragistics.Win.UltraWinDataSource.CellDataRequestedEventArgs e)
         {
@@ -141,7 +142,9 @@ namespace VelriRex.Plugin.ControlLibrary
                         }
                         else
                         {
-                            e.Data = null;
+                            // The rows' own column names (047 maps each) seldom hold the form's
+                            // DisplayMember column, which then shows the item name.
+                            e.Data = e.Column.Index == 0 ? result.ItemName : null;
                         }
                     }
                     else
@@ -341,13 +344,14 @@ namespace VelriRex.Plugin.ControlLibrary
 
         /// <summary>
         /// Guards the getters below against a selected row whose index is past the end of the
-        /// current result set.
+        /// current result set, or past the rows that its pages brought.
         /// </summary>
         private bool SelectedOk
         {
             get
             {
-                return grdSearch.Selected.Rows.Count > 0 && grdSearch.Selected.Rows[0].ListIndex <= pagedData.Count - 1;
+                return grdSearch.Selected.Rows.Count > 0 && grdSearch.Selected.Rows[0].ListIndex <= pagedData.Count - 1
+                    && pagedData[grdSearch.Selected.Rows[0].ListIndex] != null;
             }
         }
 

@@ -35,8 +35,11 @@ namespace VelriRex.Plugin.ControlLibrary
             if (combo.Value != null)
                 lstRows.SelectedValue = combo.Value;
 
-            txtSearch.TextChanged += (s, e) => rows.RowFilter = string.Format("[{0}] LIKE '{1}*'", combo.DisplayMember,
-                Regex.Replace(txtSearch.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]"));
+            txtSearch.TextChanged += (s, e) =>
+            {
+                rows.RowFilter = string.Format("[{0}] LIKE '{1}*'", combo.DisplayMember, Regex.Replace(txtSearch.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]"));
+                lstRows.SelectedIndex = rows.Count > 0 ? 0 : -1;
+            };
             lstRows.DoubleClick += (s, e) => Accept();
             KeyDown += (s, e) =>
             {

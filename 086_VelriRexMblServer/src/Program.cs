@@ -44,7 +44,7 @@ namespace VelriRex.MblServer
             ChannelServices.RegisterChannel(new IpcChannel(new Hashtable { ["portName"] = "VelriRex" }, new BinaryClientFormatterSinkProvider(),
                 new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full }), false);
             var mbl = new ServerDatabaseHandler(true);
-            mbl.SetXmlFileName(ServerDatabaseHandler.XmlFileName);
+            mbl.SetXmlFileName(ServerDatabaseHandler.XmlFileName, ServerDatabaseHandler.XmlFileName);
             RemotingServices.Marshal(mbl, "CardAccess/Mbl");
             RemotingServices.Marshal(PublisherObject.Instance, "RemoteObj");
             var messageServer = ServerLoader.LoadServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObmelorBroadcaster.dll")) as DortelorMessageServer;

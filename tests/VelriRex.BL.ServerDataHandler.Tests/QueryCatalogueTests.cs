@@ -9,10 +9,12 @@ namespace VelriRex.BL.ServerDataHandler.Tests
 {
     public class QueryCatalogueTests
     {
-        // The data handler's methods that take the name of a catalogue query as their first argument.
+        // The data handler's methods that take the name of a catalogue query as their first argument,
+        // and the alternate-database event read that takes it after the server and database.
         private static readonly Regex NamedQueryCall = new Regex(
             @"\b(GetDBQuery|GetDBQueryEx|GetDBQueryReader|GetQueryString|GetQueryStringDBNeutral|DBExecCommand|DBExecCommandInTranaction|" +
-            @"ComDBExecCommand|GetComDBQuery|GetLiveEventDBQuery|GetDataForUpdateComDB|GetLiveEventDataForUpdateComDB|GetWhereResultSet)\s*\(\s*""(\w+)""");
+            @"ComDBExecCommand|GetComDBQuery|GetLiveEventDBQuery|GetDataForUpdateComDB|GetLiveEventDataForUpdateComDB|GetWhereResultSet)\s*\(\s*""(\w+)""" +
+            @"|\bGetAlternateLiveEventResultSet\s*\(\s*\w+\s*,\s*\w+\s*,\s*""(\w+)""");
 
         private static string OutputDir => System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 
@@ -26,7 +28,7 @@ namespace VelriRex.BL.ServerDataHandler.Tests
 
             var names = Directory.GetDirectories(root, "0*")
                 .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
-                .SelectMany(file => NamedQueryCall.Matches(File.ReadAllText(file)).Cast<Match>().Select(m => m.Groups[2].Value))
+                .SelectMany(file => NamedQueryCall.Matches(File.ReadAllText(file)).Cast<Match>().Select(m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value))
                 .Distinct().ToList();
 
             var missing = names.Where(name =>
