@@ -728,7 +728,7 @@ namespace VelriRex.Configuration
             PnlRef = -1;
             ProgNo = -1;
 
-            bc = ClientData.AddNewActivityLink(0, out  result, DelayedLookups);
+            bc = ClientData.AddNewActivityLink(0, ref  result, DelayedLookups);
 
             Guid objectId;
 

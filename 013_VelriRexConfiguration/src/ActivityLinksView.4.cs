@@ -4,14 +4,11 @@ using System.Data;
 using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Plugin.Common;
 using VelriRex.Plugin.ControlLibrary;
-using VelriRex.Scripting.Editor;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
-using Application = VelriRex.Plugin.Interface.Application;
 using VelriRex.Messaging.Common;
 using Keys = System.Windows.Forms.Keys;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.DVR.Base;
 using VelriRex.Plugin.Common;
 using VelriRex.Plugin.ControlLibrary;
@@ -167,6 +166,7 @@ namespace VelriRex.Configuration
 
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
+            BindSourcesToTables();
 
             // Device-type code the base class uses for this screen; its meaning is not defined
             // here.

@@ -342,7 +342,7 @@ namespace VelriRex.Configuration
           {
             // The duplicate check runs only for new inputs; on edit the number cannot change since
             // the panel and number editors are enabled only when adding.
-            if(AddingNew && InputExists(PnlRef, InpNo))
+            if(AddingNew && ClientData.InputExists(PnlRef, InpNo))
             {
               PluginBase.ShowMessage(LanguageLoader.GetText("InputView_InputExists"), LanguageLoader.GetText("String_Warning"));
             }
@@ -593,7 +593,7 @@ namespace VelriRex.Configuration
 
     protected override ShowEventType ShowEventFormType
     {
-      get { return ShowEventType.InputForm; }
+      get { return ShowEventType.Input; }
     }
     #endregion
 

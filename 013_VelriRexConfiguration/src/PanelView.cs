@@ -5,34 +5,19 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
 
-using Telratix.DataAccess;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;
-using CardAccess.Common;
-using VelriRex.Configuration.Utilities;
 using VelriRex.KnownObjects;
-using CardAccess.Administration.Utilities;
-using CardAccess.Administration;
 using Telratix.Common;
 using VelriRex.Plugin.Interface;
-using Telratix.UDS.DataAccess.Interfaces;
-using Telratix.UDS.UserRoles;
-using Telratix.UDS.UserContext;
-using CardAccess.Utilities.Network;
-using CardAccess.Utilities;
 using VelriRex.BL.ClientDataHandler;
-using CardAccess.Common.Utilities;
 using VelriRex.Plugin.ControlLibrary;
 using System.Diagnostics.CodeAnalysis;
-using CardAccess.ScriptSchedule;
-using VelriRex.Configuration.Common;
-using VelriRex.Plugin.Common.Utils;
 using VelriRex.Messaging;
-using VelriRex.Plugin.Common.Model;
 
 namespace VelriRex.Configuration
 {
@@ -47,17 +32,17 @@ namespace VelriRex.Configuration
 
                 // Panel type values above 100 mark a lock panel; the same threshold decides which
                 // type list and which priority columns are shown.
-                isLock = DatabaseHelper.CheckIntNull("PanelType", ds.Tables["Panel"].Rows[0]) > 100;
+                isLock = MiscUtils.CheckIntNull("PanelType", ds.Tables["Panel"].Rows[0]) > 100;
                 // The stored link value is kept so that later changes to the linked panel can be
                 // compared against it.
-                origTELRATIXPanel = DatabaseHelper.CheckIntNull("TELRATIXPanel", ds.Tables["Panel"].Rows[0]);
+                origTELRATIXPanel = MiscUtils.CheckIntNull("TELRATIXPanel", ds.Tables["Panel"].Rows[0]);
 
                 ClearAllBindings(scMain.Panel2);
 
                 txtDeviceName.DataBindings.Add("Text", ds, "panel.PanelName");
                 sePanelNumber.DataBindings.Add("Value", ds, IsNull("PnlNo", bc));
 
-                PnlNo = DatabaseHelper.CheckIntNull("PnlNo", ds.Tables[tn].Rows[0]);
+                PnlNo = MiscUtils.CheckIntNull("PnlNo", ds.Tables[tn].Rows[0]);
                 this.PopulateElevatorControlType();
                 cboPanelType.DataBindings.Add("Value", ds, "panel.PanelType");
                 telratixOrig = 0;
@@ -211,10 +196,12 @@ namespace VelriRex.Configuration
             this.tpMaps.Controls.Clear();
             // Builds a new read-only map for this panel each time; any previous map is removed
             // from the tab first.
+#if FACILITY_MAPS // 027 does not hold VelriRex.FacilityMaps.Common.ReadOnlyMapViewWithDetails yet
             VelriRex.FacilityMaps.Common.ReadOnlyMapViewWithDetails map = FacilityMaps.Common.ReadOnlyMapViewWithDetails.GetInstance(4, panelNo, 0, Restriction);
             // Clicking an object on the map asks the host to open the matching record.
             map.OnClickViewMaps += new VelriRex.FacilityMaps.Common.OnClickViewMapsHandler(delegate(object sender, VelriRex.FacilityMaps.Common.ViewMapsEventArg e) { FireViewRecordNeeded(new ViewRecordEventArgs(50, e.caObjectID)); });
             this.tpMaps.Controls.Add(map);
+#endif
         }
 
         private void DisplayDelayedLookups()
@@ -274,6 +261,7 @@ namespace VelriRex.Configuration
             // A missing panel type is sent to the download form as 0.
             if (this.cboPanelType.Value != null)
                 panelType = Convert.ToInt32(this.cboPanelType.Value);
+#if UNDECLARED_SCREENS // PanelDownloadView, AutoCreateForm and PanelTypeLookup: no file declares these dialogs
             PanelDownloadView frmPanel = new PanelDownloadView(this.PnlNo, this.txtDeviceName.Text, panelType);
             if (frmPanel != null)
             {
@@ -281,6 +269,7 @@ namespace VelriRex.Configuration
                 frmPanel.TopMost = true;
                 frmPanel.ShowDialog();
             }
+#endif
         }
 
         private void DoRetrieveLog()
@@ -366,7 +355,7 @@ namespace VelriRex.Configuration
         /// </summary>
         protected override ShowEventType ShowEventFormType
         {
-            get { return ShowEventType.PanelOnly; }
+            get { return ShowEventType.Panel; }
         }
 
 
@@ -388,6 +377,7 @@ namespace VelriRex.Configuration
         {
             // Reset to -1 so that a type found on an earlier attempt cannot be read as a result of
             // this one.
+#if UNDECLARED_SCREENS
             newPanelType = -1;
 
             worker = new Thread(GetPanelType);
@@ -456,6 +446,7 @@ namespace VelriRex.Configuration
                     {;}
                 }
             }
+#endif
         }
 
         public void GetPanelType()

@@ -287,7 +287,7 @@ namespace VelriRex.Configuration
             // A value above 59 switches the unit combo to index 1; for example, 75 picks index 1
             // and 45 picks index 0.
             this.cboMinSec.SelectedIndex = (SeStrikeTime > 59) ? 1 : 0;
-            DevLimits = ClientData.GetDevLimits(PnlRef, GroupType.Reader);
+            DevLimits = ClientData.GetDevLimits(PnlRef, GroupType.Door);
             // The designer limit is replaced with 196 before SetupNewGeneration and
             // SetDoorStrikeTime, which work with the strike time value.
             this.seDoorStrikeTime.MaxValue = 196;
@@ -352,7 +352,7 @@ namespace VelriRex.Configuration
             DisplayCatCounterDescriptions(this.PnlRef);
 
             //***** Elevator Access *****//
-            DevLimits = ClientData.GetDevLimits(PnlRef, GroupType.Reader);
+            DevLimits = ClientData.GetDevLimits(PnlRef, GroupType.Door);
             EnableDisableTelratixPanels();
             SetupElevUI();
             SetupElevServerLookup();

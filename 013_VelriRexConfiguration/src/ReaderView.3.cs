@@ -830,7 +830,7 @@ namespace VelriRex.Configuration {
 
 			if (base.AddingNew)
 			{
-				readerExists = ReaderExists(pPnlNo, pRdrNo);
+				readerExists = ClientData.ReaderExists(pPnlNo, pRdrNo);
 				if (readerExists)
 				{
                     ShowInformationMessage(LanguageLoader.GetText("ReaderView_ReaderExists"), LanguageLoader.GetText(("String_Information")));

@@ -10,14 +10,10 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 using VelriRex.Plugin.ControlLibrary;
-using VelriRex.Plugin.ControlLibrary.Tables;
 using VelriRex.Languages;
 using VelriRex.KnownObjects;
-using VelriRex.Plugin.ControlLibrary.DataJoin;
 using Telratix.Common;
 using VelriRex.DVR.Base;
-using VelriRex.Plugin.Common.Swc.AccessLocksCore.Models;
-using VelriRex.Scripting;
 
 namespace VelriRex.Configuration
 {
@@ -355,7 +351,7 @@ namespace VelriRex.Configuration
             if (!InLoadingData && cboPanel.Value != null && seReaderNumber.Value != DBNull.Value && AddingNew)
             {
                 sel = Convert.ToInt32(cboPanel.Value);
-                DevLimits = ClientData.GetDevLimits(sel, GroupType.Reader);
+                DevLimits = ClientData.GetDevLimits(sel, GroupType.Door);
                 SetupNewGeneration();
             }
 
@@ -365,13 +361,13 @@ namespace VelriRex.Configuration
                 int deviceNo = Convert.ToInt32(seReaderNumber.Value);
                 // When an existing reader is moved to another panel that already has this number,
                 // focus returns to the number so that the user can change it.
-                if (sel != PnlRef && ReaderExists(sel, deviceNo))
+                if (sel != PnlRef && ClientData.ReaderExists(sel, deviceNo))
                 {
                     //wrong panel selected, go back.
                     seReaderNumber.Focus();
                 }
 
-                DevLimits = ClientData.GetDevLimits(sel, GroupType.Reader);
+                DevLimits = ClientData.GetDevLimits(sel, GroupType.Door);
                 SetupNewGeneration();
                 if (DelayedLookups)
                     SetParameterWhereString();
@@ -389,7 +385,7 @@ namespace VelriRex.Configuration
                 {
                     sel = Convert.ToInt32(cboPanel.Value);
 
-                    DevLimits = ClientData.GetDevLimits(sel, GroupType.Reader);
+                    DevLimits = ClientData.GetDevLimits(sel, GroupType.Door);
                 }
 
                 // The next free reader number is clamped to the panel maximum. When the panel is
@@ -530,7 +526,7 @@ namespace VelriRex.Configuration
 
             // DevLimits is overwritten with the aux relay limits here, so later reader checks must
             // fetch the reader limits again.
-            DevLimits = ClientData.GetDevLimits(pPnlNo, GroupType.Aux_Relay);
+            DevLimits = ClientData.GetDevLimits(pPnlNo, GroupType.Relay);
 
             if (DevLimits != null && DevLimits.MaxDevice > 0)
             {
@@ -549,7 +545,7 @@ namespace VelriRex.Configuration
         {
             bool ok = true;
 
-            DevLimits = ClientData.GetDevLimits(Convert.ToInt32(cboPanel.Value), GroupType.Reader);
+            DevLimits = ClientData.GetDevLimits(Convert.ToInt32(cboPanel.Value), GroupType.Door);
 
             // TT#3368 - 2k2 Lock/Relay 
             if (ClientData.GetLockType(PnlRef) == 178)

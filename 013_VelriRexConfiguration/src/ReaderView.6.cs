@@ -4,25 +4,14 @@ using System.Windows.Forms;
 using VelriRex.Plugin.Common;
 using VelriRex.KnownObjects;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.Common;
 using VelriRex.Plugin.ControlLibrary;
 using VelriRex.Plugin.Interface;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
-using VelriRex.FacilityMaps.Common;
-using VelriRex.MapObjects.Objects;
-using VelriRex.MapObjects;
 using VelriRex.DVR;
-using VelriRex.Utilities.DiagnosticUtils;
-using VelriRex.Utilities;
-using DevExpress.XtraBars;
-using VelriRex.Plugin.Common.BLDependency;
 
-using VelriRex.Scripting.Wizard;
-using VelriRex.Scripting.EditorControls;
 
-using VelriRex.Configuration.Configuration;
 using System.Threading;
 namespace VelriRex.Configuration
 {

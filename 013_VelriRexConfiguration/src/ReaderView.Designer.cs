@@ -4,8 +4,6 @@ using VelriRex.Plugin.Common;
 using VelriRex.Plugin.ControlLibrary;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using VelriRex.Plugin.ControlLibrary.FilterWindow;
-using VelriRex.Plugin.Common.PluginClasses;
 using Infragistics.Win.FormattedLinkLabel;
 using Appearance = Infragistics.Win.Appearance;
 

@@ -6,24 +6,16 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.FacilityMaps.Common;
-using VelriRex.Messaging.Subscriber;
 using VelriRex.Plugin.Common;
 using VelriRex.Plugin.ControlLibrary;
 using VelriRex.Plugin.Interface;
-using CardAccess.ScriptLink;
-using CardAccess.ScriptSchedule;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
-using Languages.LanguageManager;
 using Telratix.Common;
-using Telratix.Configuration.ReaderUserMessage;
-using Telratix.DVR.OnPost;
-using Telratix.TelratixReport;
 using System.Data.SqlClient;
 
 namespace VelriRex.Configuration

@@ -29,6 +29,7 @@ namespace VelriRex.DVRConfiguration
             }
             else
             {
+                BL.ClientDataHandler.ClientData.AccessModule = System.Reflection.Assembly.GetExecutingAssembly();
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new FormConfig());

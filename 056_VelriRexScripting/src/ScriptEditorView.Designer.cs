@@ -554,7 +554,7 @@ namespace VelriRex.Scripting
 
         private void LoadTree()
         {
-            ReadAssembly(Application.StartupPath + @"\" + "VelriRex.Scripting.dll");
+            ReadAssembly(typeof(Script).Assembly.Location);
         }
 
         protected override void InternalDisableControls()
@@ -1274,7 +1274,7 @@ namespace VelriRex.Scripting
             }
             else
             {
-                ScriptLanguage = ScriptLanguage.CSharp;
+                ScriptLanguage = ScriptLanguage.cs;
             }
 
             this.rgLanguage.CheckedIndex = (int)ScriptLanguage;
@@ -1291,7 +1291,7 @@ namespace VelriRex.Scripting
                     scScriptEditor.ReadOnly = true;
                     scScriptEditor.Enabled = false;
                 }
-                else if (securityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (securityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     scScriptEditor.Visible = false;
                 }
@@ -1306,7 +1306,7 @@ namespace VelriRex.Scripting
                 {
                     btnCompile.Enabled = false;
                 }
-                else if (btnCompileSecurityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (btnCompileSecurityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     btnCompile.Visible = false;
                 }
@@ -1321,7 +1321,7 @@ namespace VelriRex.Scripting
                 {
                     chkGenerateEventOnExecute.Enabled = false;
                 }
-                else if (generateEventOnExecuteSecurityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (generateEventOnExecuteSecurityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     chkGenerateEventOnExecute.Visible = false;
                 }
@@ -1331,7 +1331,7 @@ namespace VelriRex.Scripting
                 {
                     txtScriptName.Enabled = false;
                 }
-                else if (scriptNameSecurityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (scriptNameSecurityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     txtScriptName.Visible = false;
                 }
@@ -1341,7 +1341,7 @@ namespace VelriRex.Scripting
                 {
                     txtProcName.Enabled = false;
                 }
-                else if (procNameSecurityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (procNameSecurityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     txtProcName.Visible = false;
                 }
@@ -1351,7 +1351,7 @@ namespace VelriRex.Scripting
                 {
                     spnAlertPriority.Enabled = false;
                 }
-                else if (alertPrioritySecurityLevel == (int)FieldSecurityLevel.Invisible) // make the control invisible
+                else if (alertPrioritySecurityLevel == (int)FieldSecurityLevel.Hidden) // make the control invisible
                 {
                     spnAlertPriority.Visible = false;
                 }
@@ -1655,19 +1655,19 @@ namespace VelriRex.Scripting
         private static string GetDefaultScriptText(ScriptLanguage scriptLanguage)
         {
             string strScript = string.Empty;
-            if (scriptLanguage == ScriptLanguage.CSharp)
+            if (scriptLanguage == ScriptLanguage.cs)
             {
                 strScript = appConfig.AppSettings.Settings["ScriptEditor_Controller_DefaultScriptCSharp"].Value.ToString();
             }
-            else if (scriptLanguage == ScriptLanguage.VBDOTNET)
+            else if (scriptLanguage == ScriptLanguage.vb)
             {
                 strScript = appConfig.AppSettings.Settings["ScriptEditor_Controller_DefaultScriptVBDOTNET"].Value.ToString();
             }
-            else if (scriptLanguage == ScriptLanguage.JS)
+            else if (scriptLanguage == ScriptLanguage.js)
             {
                 strScript = LanguageLoader.GetText("ScriptEditor_Controller_DefaultScriptJS");
             }
-            else if (scriptLanguage == ScriptLanguage.CPP)
+            else if (scriptLanguage == ScriptLanguage.cpp)
             {
                 strScript = LanguageLoader.GetText("ScriptEditor_Controller_DefaultScriptCPP");
             }

@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using VelriRex.Languages;
-using VelriRex.Utils;
 using Infragistics.Win.UltraWinGrid;
 using VelriRex.Scripting;
 
@@ -29,9 +28,9 @@ namespace VelriRex.Scripting
             Infragistics.Win.ValueList dropdownlist = new Infragistics.Win.ValueList();
             dropdownlist.ValueListItems.AddRange(new Infragistics.Win.ValueListItem[] {
                     new Infragistics.Win.ValueListItem(LinkAction.None, LanguageLoader.GetText("String_None")),
-                    new Infragistics.Win.ValueListItem(LinkAction.Close, LanguageLoader.GetText("String_Activate")),
-                    new Infragistics.Win.ValueListItem(LinkAction.OpenOne, LanguageLoader.GetText("String_Deactivate")),
-                    new Infragistics.Win.ValueListItem(LinkAction.Normal, LanguageLoader.GetText("ManualLinkView_SetToNormal"))                    
+                    new Infragistics.Win.ValueListItem(LinkAction.Activate, LanguageLoader.GetText("String_Activate")),
+                    new Infragistics.Win.ValueListItem(LinkAction.Deactivate, LanguageLoader.GetText("String_Deactivate")),
+                    new Infragistics.Win.ValueListItem(LinkAction.SetToNormal, LanguageLoader.GetText("ManualLinkView_SetToNormal"))                    
                 });
             DataSet ds = new DataSet();
             // ToTable copies the filtered view into a new table, so the Action column added below
@@ -70,8 +69,8 @@ namespace VelriRex.Scripting
             this.grdLinkAction.DisplayLayout.Bands[1].Columns["caObjectID"].Hidden = true; 
             this.grdLinkAction.DisplayLayout.Bands[0].Columns["Action"].ValueList = dropdownlist;
             this.grdLinkAction.DisplayLayout.Bands[1].Columns["Action"].ValueList = dropdownlist;
-            this.grdLinkAction.DisplayLayout.Bands[0].Columns["Action"].Style = ColumnStyle.DropDownList;
-            this.grdLinkAction.DisplayLayout.Bands[1].Columns["Action"].Style = ColumnStyle.DropDownList;
+            this.grdLinkAction.DisplayLayout.Bands[0].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            this.grdLinkAction.DisplayLayout.Bands[1].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             this.grdLinkAction.DisplayLayout.Bands[0].Columns["PanelName"].CellClickAction = CellClickAction.RowSelect;
             this.grdLinkAction.DisplayLayout.Bands[1].Columns["LinkName"].CellClickAction = CellClickAction.RowSelect;
         }
@@ -112,7 +111,7 @@ namespace VelriRex.Scripting
                 new Infragistics.Win.ValueListItem(RelayAction.None, LanguageLoader.GetText("String_None")),
                 new Infragistics.Win.ValueListItem(RelayAction.MomentaryOn, LanguageLoader.GetText("ManualRelayView_MomentaryON")),
                 new Infragistics.Win.ValueListItem(RelayAction.HoldEnergized, LanguageLoader.GetText("ManualRelayView_HoldEnergized")),
-                new Infragistics.Win.ValueListItem(RelayAction.DeEnergize, LanguageLoader.GetText("ManualRelayView_DeEnergize"))
+                new Infragistics.Win.ValueListItem(RelayAction.Deenergized, LanguageLoader.GetText("ManualRelayView_DeEnergize"))
             });
             DataSet ds = new DataSet();
             ds.Tables.Add(bc.StaticData.Data.Tables["ScriptWizard_Panel_GetALL1"].DefaultView.ToTable("Panel"));
@@ -142,8 +141,8 @@ namespace VelriRex.Scripting
             this.grdRelayCommand.DisplayLayout.Bands[1].Columns["caObjectID"].Hidden = true;
             this.grdRelayCommand.DisplayLayout.Bands[0].Columns["Action"].ValueList = dropdownlist;
             this.grdRelayCommand.DisplayLayout.Bands[1].Columns["Action"].ValueList = dropdownlist;
-            this.grdRelayCommand.DisplayLayout.Bands[0].Columns["Action"].Style = ColumnStyle.DropDownList;
-            this.grdRelayCommand.DisplayLayout.Bands[1].Columns["Action"].Style = ColumnStyle.DropDownList;
+            this.grdRelayCommand.DisplayLayout.Bands[0].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            this.grdRelayCommand.DisplayLayout.Bands[1].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             this.grdRelayCommand.DisplayLayout.Bands[0].Columns["PanelName"].CellClickAction = CellClickAction.RowSelect;
             this.grdRelayCommand.DisplayLayout.Bands[1].Columns["RelayName"].CellClickAction = CellClickAction.RowSelect;
         }
@@ -210,8 +209,8 @@ namespace VelriRex.Scripting
             this.grdAlarmArming.DisplayLayout.Bands[1].Columns["DisplayMember"].Hidden = true;
             this.grdAlarmArming.DisplayLayout.Bands[0].Columns["Action"].ValueList = dropdownlist;
             this.grdAlarmArming.DisplayLayout.Bands[1].Columns["Action"].ValueList = dropdownlist;
-            this.grdAlarmArming.DisplayLayout.Bands[0].Columns["Action"].Style = ColumnStyle.DropDownList;
-            this.grdAlarmArming.DisplayLayout.Bands[1].Columns["Action"].Style = ColumnStyle.DropDownList;
+            this.grdAlarmArming.DisplayLayout.Bands[0].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            this.grdAlarmArming.DisplayLayout.Bands[1].Columns["Action"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             this.grdAlarmArming.DisplayLayout.Bands[0].Columns["PanelName"].CellClickAction = CellClickAction.RowSelect;
             this.grdAlarmArming.DisplayLayout.Bands[1].Columns["AreaName"].CellClickAction = CellClickAction.RowSelect;
         }
@@ -240,19 +239,19 @@ namespace VelriRex.Scripting
         /// </summary>
         private void _controller_PanelTypeChanged(object sender, EventArgs e)
         {
-            if (PanelType == PanelTypes.Secure)
+            if (PanelType == PanelTypes.AllPanels)
             {
                 this.cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_Panel_GetALL1"];
             }
-            else if (PanelType == PanelTypes.Tallatra)
+            else if (PanelType == PanelTypes.TallatraPanels)
             {
                 this.cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_TallatraPanel_GetALL1"];
             }
-            else if (PanelType == PanelTypes.Lock)
+            else if (PanelType == PanelTypes.LocksPanels)
             {
                 this.cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_LockPanel_GetALL1"];
             }
-            else if (PanelType == PanelTypes.Telratix)
+            else if (PanelType == PanelTypes.TelratixPanels)
             {
                 this.cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_TelratixPanel_GetALL1"];
             }
@@ -394,7 +393,7 @@ namespace VelriRex.Scripting
             // The line “enableBadge” will be written only when the Badge Status is Enable
             if (chkBadgeEnableStatus.Checked)
             {
-                if (Convert.ToInt32(cmbBadgeEnableStatus.SelectedItem.DataValue) == (int)BadgeEnabledStatusEnum.Enable)
+                if (Convert.ToInt32(cmbBadgeEnableStatus.SelectedItem.DataValue) == (int)BadgeEnabledStatusEnum.Enabled)
                     ScriptContent.Append("\r\n        \tenableBadge(alertData.aFacNo ,  alertData.aBadge);  //enableBadge {0}-{1}");
                 else
                     ScriptContent.Append("\r\n        \tdisableBadge(alertData.aFacNo ,  alertData.aBadge);  //disableBadge {0}-{1}");
@@ -403,7 +402,7 @@ namespace VelriRex.Scripting
             // The badge track line will be written only when the Badge Track Status is checked
             if (chkBadgeTrackStatus.Checked)
             {
-                if (Convert.ToInt32(cmbBadgeTrackStatus.SelectedItem.DataValue) == (int)BadgeTrackStatusEnum.Track)
+                if (Convert.ToInt32(cmbBadgeTrackStatus.SelectedItem.DataValue) == (int)BadgeTrackStatusEnum.Tracked)
                     ScriptContent.Append("\r\n        \tuntrackBadge(alertData.aFacNo ,  alertData.aBadge);  //untrackBadge {0}-{1}");
                 else
                     ScriptContent.Append("\r\n        \ttrackBadge(alertData.aFacNo ,  alertData.aBadge);  //trackBadge {0}-{1}");

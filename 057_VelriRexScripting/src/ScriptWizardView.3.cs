@@ -8,7 +8,7 @@ using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
-using CardAccess.WizardControl;
+using VelriRex.WizardControl;
 using VelriRex.Plugin.Common;
 using VelriRex.BL.ClientDataHandler;
 
@@ -221,21 +221,21 @@ namespace VelriRex.Scripting
                     modifiedView.RowFilter = filter;
 
                     //by default all EventClass are Panel Panels i.e. Events
-                    this.PanelType = PanelTypes.EventClass;
-                    // PanelType was just set to EventClass; categories 10 and 6 override it to
-                    // ReaderPanel and 46 to LinkPanel, and each assignment may raise
+                    this.PanelType = PanelTypes.AllPanels;
+                    // PanelType was just set to AllPanels; categories 10 and 6 override it to
+                    // TallatraPanels and 46 to LocksPanels, and each assignment may raise
                     // PanelTypeChanged.
                     if ((categoryId == 10)
                                 || (categoryId == 6))
                     {
                         //In case of link and reader the panel is Reader
-                        this.PanelType = PanelTypes.ReaderPanel;
+                        this.PanelType = PanelTypes.TallatraPanels;
                     }
 
                     //for Relay Activities set panel type to link alarm panel type
                     if ((categoryId == 46))
                     {
-                        this.PanelType = PanelTypes.LinkPanel;
+                        this.PanelType = PanelTypes.LocksPanels;
                     }
                 }
 
@@ -243,7 +243,7 @@ namespace VelriRex.Scripting
                 if (((categoryId >= 30)
                             && (categoryId <= 33)))
                 {
-                    this.PanelType = PanelTypes.TelratixPanel;
+                    this.PanelType = PanelTypes.TelratixPanels;
                 }
 
                 if ((modifiedView != null))
@@ -273,13 +273,17 @@ namespace VelriRex.Scripting
                 // types; any other type clears it so the wizard follows the per-device page order.
                 switch (this.DeviceTypes)
                 {
-                    case DeviceType.Telratix4820Relay:
-                    case DeviceType.APBSpecificArea:
+                    case DeviceType.TelratixRelay:
+                    case DeviceType.APBAreaEvents:
+#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                     case DeviceType.LockDownSpecificDoors:
-                    case DeviceType.LockDownSpecificArea:
+#endif
+                    case DeviceType.AreaLockEvents:
+#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                     case DeviceType.LockDownAllArea:
                     case DeviceType.LockDownSpecificDoorGroup:
                     case DeviceType.LockDownSpecificFloors:
+#endif
                         break;
                     default:
                         this.chkSystemWideScript.Checked = false;
@@ -294,14 +298,14 @@ namespace VelriRex.Scripting
             {
                 Int32 categoryId = Convert.ToInt32(this.cmbScriptType.SelectedItem.DataValue);
                 // Only category 4 changes the panel type by status: codes 1, 260 and 261 pick
-                // EventClass, and every other code picks ReaderPanel.
+                // AllPanels, and every other code picks TallatraPanels.
                 if ((categoryId == 4))
                 {
                     Int32 eventCode = 0;
                     if ((this.cmbScriptTypeStatus.Value != null))
                     {
                         // If the value does not parse, eventCode stays 0 and falls to the default
-                        // branch, giving ReaderPanel.
+                        // branch, giving TallatraPanels.
                         Int32.TryParse(this.cmbScriptTypeStatus.Value.ToString(), out eventCode);
                     }
 
@@ -311,13 +315,13 @@ namespace VelriRex.Scripting
                         case 260:
                         case 261:
                             {
-                                this.PanelType = PanelTypes.EventClass;
+                                this.PanelType = PanelTypes.AllPanels;
                             }
 
                             break;
                         default:
                             {
-                                this.PanelType = PanelTypes.ReaderPanel;
+                                this.PanelType = PanelTypes.TallatraPanels;
                             }
 
                             break;
@@ -356,61 +360,66 @@ namespace VelriRex.Scripting
                     this.DeviceCode = (EventCats)Convert.ToInt32(((DataRowView)this.cmbScriptTypeStatus.SelectedItem.ListObject).Row.ItemArray[((DataView)(this.cmbScriptTypeStatus.DataSource)).Table.Columns["DeviceCode"].Ordinal]);
                    
                     #region TELRATIX Changes
-                    if ((this.DeviceCode == EventCats.Readers)
+                    if ((this.DeviceCode == EventCats.CatRdr)
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                                 || (this.DeviceCode == EventCats.AlarmPanel)
-                                || (this.DeviceCode == EventCats.Restoral))
+                                || (this.DeviceCode == EventCats.Restoral)
+#endif
+                                )
                     {
                         // DefaultView is the single shared view of the static data table, so this
                         // RowFilter stays on that table's default view until the next assignment.
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_Reader_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-                    else if ((this.DeviceCode == EventCats.Inputs))
+                    else if ((this.DeviceCode == EventCats.CatInp))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_Input_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-                    else if ((this.DeviceCode == EventCats.Links))
+                    else if ((this.DeviceCode == EventCats.CatLnk))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_Link_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-                    else if ((this.DeviceCode == EventCats.Relays))
+                    else if ((this.DeviceCode == EventCats.CatRel))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_Relay_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-                    else if ((this.DeviceCode == EventCats.ActivityLink))
+                    else if ((this.DeviceCode == EventCats.CatAlp))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_ActivityLink_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                     else if ((this.DeviceCode == EventCats.CategoryCounters))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_CategoryCounters_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
+#endif
                  
                     #endregion
                     
-                    else if ((this.PanelType == PanelTypes.TelratixPanel))
+                    else if ((this.PanelType == PanelTypes.TelratixPanels))
                     {
                         modifiedView = null;
 
                         //this devvice is Telratix panel area
-                        if ((this.DeviceCode == EventCats.TelratixPanelArea))
+                        if ((this.DeviceCode == EventCats.CatTELRATIXArea))
                         {
                             modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelArea_GetALL1"].DefaultView;
                             modifiedView.RowFilter = "AlarmPanelID = " + panelId;
                         }
                             //this devvice is Telratix panel Relays
-                        else if ((this.DeviceCode == EventCats.TELRATIXPanelRelays))
+                        else if ((this.DeviceCode == EventCats.CatTELRATIXRelay))
                         {
                             modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelRelays_GetALL1"].DefaultView;
                             modifiedView.RowFilter = "AlarmPanelID = " + panelId;
                         }
                             //this devvice is Telratix panel zone
-                        else if ((this.DeviceCode == EventCats.TELRATIXPanelZones))
+                        else if ((this.DeviceCode == EventCats.CatTELRATIXZone))
                         {
                             modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelZones_GetALL1"].DefaultView;
                             modifiedView.RowFilter = "AlarmPanelID = " + panelId;
@@ -440,11 +449,11 @@ namespace VelriRex.Scripting
             this.cmbDevice.Clear();
             DataView modifiedView = new DataView();
 
-            if (deviceCode == EventCats.AreaID)
+            if (deviceCode == EventCats.CatApbArea)
             {
                 modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_APBAreas_GetALL1"].DefaultView;
             }
-            else if (deviceCode == EventCats.LockDownAreaID)
+            else if (deviceCode == EventCats.CatAreaLockdown)
             {
                 modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_LockDownAreas_GetALL1"].DefaultView;
             }
@@ -546,18 +555,20 @@ namespace VelriRex.Scripting
 
             // Area-based codes hide the panel choice and fill the device combo directly; event
             // class, audit and 4820 codes hide the device choice instead.
-            if ((this.DeviceCode == EventCats.LockDownAreaID)
-                || (this.DeviceCode == EventCats.AreaID))
+            if ((this.DeviceCode == EventCats.CatAreaLockdown)
+                || (this.DeviceCode == EventCats.CatApbArea))
             {
                 this.pnlPanel.Visible = false;
                 this.LoadDevice(this.DeviceCode);
             }
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
             else if ((this.DeviceCode == EventCats.EventClass)
                     || (this.DeviceCode == EventCats.Audit)
                     || (this.DeviceCode == EventCats.Telratix4820))
             {
                 this.pnlDevice.Visible = false;
             }
+#endif
             else
             {
                 this.pnlPanel.Visible = true;
@@ -617,18 +628,20 @@ namespace VelriRex.Scripting
                 // This repeats the visibility setup in wpEvents_CloseFromNext, so the device page
                 // is ready whichever handler runs first.
                 this.DeviceCode = (EventCats)Convert.ToInt32(((DataRowView)this.cmbScriptTypeStatus.SelectedItem.ListObject).Row.ItemArray[((DataView)this.cmbScriptTypeStatus.DataSource).Table.Columns["DeviceCode"].Ordinal]);
-                if ((this.DeviceCode == EventCats.LockDownAreaID)
-                    || (this.DeviceCode == EventCats.AreaID))
+                if ((this.DeviceCode == EventCats.CatAreaLockdown)
+                    || (this.DeviceCode == EventCats.CatApbArea))
                 {
                     this.pnlPanel.Visible = false;
                     this.LoadDevice(this.DeviceCode);
                 }
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 else if ((this.DeviceCode == EventCats.EventClass)
                     || (this.DeviceCode == EventCats.Audit)
                     || (this.DeviceCode == EventCats.Telratix4820))
                 {
                     this.pnlDevice.Visible = false;
                 }
+#endif
                 else
                 {
                     this.pnlPanel.Visible = true;
@@ -651,7 +664,10 @@ namespace VelriRex.Scripting
             // Going back from the server list returns to the events page for system-wide and
             // maglock relay scripts, mirroring the forward jump that skipped the device page.
             if (this.chkSystemWideScript.Checked
-                    || (this.DeviceCode == EventCats.MaglockReleay))
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
+                    || (this.DeviceCode == EventCats.MaglockReleay)
+#endif
+                    )
             {
                 e.Page = this.wpEvents;
             }
@@ -707,8 +723,11 @@ namespace VelriRex.Scripting
         {
             // Only reader and restoral events go through the badge page; all others go straight to
             // the alarm page.
-            if (((this.DeviceCode == EventCats.Readers)
-                            || (this.DeviceCode == EventCats.Restoral)))
+            if (((this.DeviceCode == EventCats.CatRdr)
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
+                            || (this.DeviceCode == EventCats.Restoral)
+#endif
+                            ))
             {
                 e.Page = this.wpBadge;
             }
@@ -750,8 +769,11 @@ namespace VelriRex.Scripting
         {
             // Mirrors wpServerList_CloseFromNext, so going back returns to the page that was shown
             // going forward.
-            if ((this.DeviceCode == EventCats.Readers)
-                        || (this.DeviceCode == EventCats.Restoral))
+            if ((this.DeviceCode == EventCats.CatRdr)
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
+                        || (this.DeviceCode == EventCats.Restoral)
+#endif
+                        )
             {
                 e.Page = this.wpBadge;
             }

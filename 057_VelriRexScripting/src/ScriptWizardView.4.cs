@@ -154,16 +154,19 @@ namespace VelriRex.Scripting
                 int_ScriptType = Convert.ToInt32(cmbScriptType.SelectedItem.DataValue);
             switch ((DeviceType)int_ScriptType)
 			{
-                case DeviceType.DoorLock:
+                case DeviceType.Lock:
                   break;
-                case DeviceType.ReaderDevice:
+                case DeviceType.Reader:
 				  break;
+#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                 case DeviceType.ReaderReport:
 				  break;
                 case DeviceType.ReaderStatus:
 				  break;
-                case DeviceType.InputDevice:
+#endif
+                case DeviceType.Input:
 				  break;
+#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
 				case DeviceType.InputReport:
 				  break;
                 case DeviceType.InputStatus:
@@ -172,6 +175,7 @@ namespace VelriRex.Scripting
 				  break;
 				case DeviceType.Macro:
 				  break;
+#endif
 			}
 		}
 

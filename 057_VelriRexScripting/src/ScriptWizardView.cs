@@ -14,14 +14,17 @@ using VelriRex.Languages;
 using VelriRex.Plugin.Common;
 using VelriRex.Messaging;
 using VelriRex.Messaging.Common;
-using VelriRex.Messaging.Subscriber;
 
 namespace VelriRex.Scripting
 {
     public partial class ScriptWizardView : Form
     {
         #region Declarations
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
         private EventCats DeviceCode = EventCats.EventClass31;
+#else
+        private EventCats DeviceCode;
+#endif
         private bool ChangesMade = true;
         private string screenName = "ScriptWizard";
         private int scriptId = int.MinValue;
@@ -365,7 +368,7 @@ namespace VelriRex.Scripting
             grdOperatorList.DisplayLayout.Bands[0].Columns["ShouldSend"].Header.Caption = LanguageLoader.GetText("ScriptWizard_grdOperatorList_ShouldSend_HeaderCaption");
 
             grdOperatorList.DisplayLayout.Bands[0].Columns["ShouldSend"].Width = 50;
-            grdOperatorList.DisplayLayout.Bands[0].Columns["ShouldSend"].Style = ColumnStyle.CheckBox;
+            grdOperatorList.DisplayLayout.Bands[0].Columns["ShouldSend"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
 
             grdOperatorList.DisplayLayout.Bands[0].Columns["OperLogInName"].CellClickAction = CellClickAction.RowSelect;
             grdOperatorList.DisplayLayout.Bands[0].Columns["FullName"].CellClickAction = CellClickAction.RowSelect;
@@ -456,10 +459,10 @@ namespace VelriRex.Scripting
             grdDoorCommand.DisplayLayout.Bands[1].Columns["DoorAction"].ValueList = doorActionList;
             grdDoorCommand.DisplayLayout.Bands[1].Columns["ReaderAction"].ValueList = readerActionList;
 
-            grdDoorCommand.DisplayLayout.Bands[0].Columns["DoorAction"].Style = ColumnStyle.DropDownList;
-            grdDoorCommand.DisplayLayout.Bands[0].Columns["ReaderAction"].Style = ColumnStyle.DropDownList;
-            grdDoorCommand.DisplayLayout.Bands[1].Columns["DoorAction"].Style = ColumnStyle.DropDownList;
-            grdDoorCommand.DisplayLayout.Bands[1].Columns["ReaderAction"].Style = ColumnStyle.DropDownList;
+            grdDoorCommand.DisplayLayout.Bands[0].Columns["DoorAction"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            grdDoorCommand.DisplayLayout.Bands[0].Columns["ReaderAction"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            grdDoorCommand.DisplayLayout.Bands[1].Columns["DoorAction"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+            grdDoorCommand.DisplayLayout.Bands[1].Columns["ReaderAction"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 
             // Clicking a name selects the whole row instead of entering edit mode, which keeps the
             // names read-only.

@@ -87,7 +87,11 @@ namespace VelriRex.Scripting
         private int securityLevelDeviceDropDown;
         private bool dropdownDeviceSecurityLevelLoaded;
 
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
         private EventCats DeviceCode = EventCats.LiveEventServerConnection;
+#else
+        private EventCats DeviceCode;
+#endif
 
         private PanelTypes panelType;
         private DeviceType deviceType;
@@ -449,13 +453,13 @@ namespace VelriRex.Scripting
         /// </summary>
         private void _controller_PanelTypeChanged(object sender, EventArgs e)
         {
-            if (PanelType == PanelTypes.Microprocessor)
+            if (PanelType == PanelTypes.AllPanels)
                 cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_Panel_GetALL3"];
-            else if (PanelType == PanelTypes.CommendBP)
+            else if (PanelType == PanelTypes.TallatraPanels)
                 cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_TallatraPanel_GetALL3"];
-            else if (PanelType == PanelTypes.Lock)
+            else if (PanelType == PanelTypes.LocksPanels)
                 cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_LockPanel_GetALL3"];
-            else if (PanelType == PanelTypes.Telratix)
+            else if (PanelType == PanelTypes.TelratixPanels)
                 cmbPanel.DataSource = bc.StaticData.Data.Tables["ScriptWizard_TelratixPanel_GetALL3"];
             cmbPanel.DisplayMember = "DisplayMember";
             cmbPanel.ValueMember = "ValueMember";
@@ -1360,10 +1364,12 @@ namespace VelriRex.Scripting
             EnableDeviceControl();
 
             //System wide script option is forced in case of DSC800 event
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
             if (DeviceCode == EventCats.DSC800)
             {
                 chkSystemWideScript.Checked = true;
             }
+#endif
             pnlHardwareInfo.Visible = !chkSystemWideScript.Checked;
 
             cmbPanel.Enabled = cmbPanel.Enabled && (!chkSystemWideScript.Checked);
@@ -1410,53 +1416,59 @@ namespace VelriRex.Scripting
                     return;
                 }
 
-                if (DeviceCode == EventCats.Reader || DeviceCode == EventCats.Unlock || DeviceCode == EventCats.Lock)
+                if (DeviceCode == EventCats.CatRdr || DeviceCode == EventCats.CatWLock
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
+                    || DeviceCode == EventCats.Unlock
+#endif
+                    )
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_Reader_GetALL3"].DefaultView;
                     // The panel number is concatenated into a DataView filter. It is an int, so no
                     // quoting is needed.
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-                else if (DeviceCode == EventCats.Input)
+                else if (DeviceCode == EventCats.CatInp)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_Input_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-                else if (DeviceCode == EventCats.Fire)
+                else if (DeviceCode == EventCats.CatLnk)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_Link_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-                else if (DeviceCode == EventCats.Relay)
+                else if (DeviceCode == EventCats.CatRel)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_Relay_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-                else if (DeviceCode == EventCats.Activity_Link)
+                else if (DeviceCode == EventCats.CatAlp)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_ActivityLink_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 else if (DeviceCode == EventCats.Category_Counter)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_CategoryCounters_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-                else if (PanelType == PanelTypes.Telratix)
+#endif
+                else if (PanelType == PanelTypes.TelratixPanels)
                 {
                     dv = null;
 
-                    if (DeviceCode == EventCats.TelratixPanelArea)
+                    if (DeviceCode == EventCats.CatTELRATIXArea)
                     {
                         dv = bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelArea_GetALL3"].DefaultView;
                         dv.RowFilter = "AlarmPanelID = " + panelID;
                     }
-                    else if (DeviceCode == EventCats.Telratix_Status_Relays)
+                    else if (DeviceCode == EventCats.CatTELRATIXRelay)
                     {
                         dv = bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelRelays_GetALL3"].DefaultView;
                         dv.RowFilter = "AlarmPanelID = " + panelID;
                     }
-                    else if (DeviceCode == EventCats.TelratixPanelZone)
+                    else if (DeviceCode == EventCats.CatTELRATIXZone)
                     {
                         dv = bc.StaticData.Data.Tables["ScriptWizard_TelratixPanelZones_GetALL3"].DefaultView;
                         dv.RowFilter = "AlarmPanelID = " + panelID;
@@ -1520,22 +1532,23 @@ namespace VelriRex.Scripting
                 cmbScriptTypeStatus.DisplayMember = "LangEventDescription";
                 cmbScriptTypeStatus.ValueMember = "EventClassID";
 
-                PanelType = PanelTypes.Microprocessor;
+                PanelType = PanelTypes.AllPanels;
 
                 if (eventCategory == 10)
                 {
-                    PanelType = PanelTypes.CommendBP;
+                    PanelType = PanelTypes.TallatraPanels;
                 }
                 else if (eventCategory == 46)
                 {
-                    PanelType = PanelTypes.Lock;
+                    PanelType = PanelTypes.LocksPanels;
                 }
                 else if (eventCategory >= 30 && eventCategory <= 33)
                 {
-                    PanelType = PanelTypes.Telratix;
+                    PanelType = PanelTypes.TelratixPanels;
                 }
 
                 DeviceCode = (EventCats)eventCategory;
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 if (DeviceCode == EventCats.Activity_Changed ||
                     DeviceCode == EventCats.Unlock_Request_Denied ||
                     DeviceCode == EventCats.TelratixMonitoringServerAuditMessages)
@@ -1543,17 +1556,20 @@ namespace VelriRex.Scripting
                     pnlDevice.Visible = false;
                 }
                 else
+#endif
                 {
                     pnlDevice.Visible = true;
                 }
 
+#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 if (DeviceCode == EventCats.DSC800)
                 {
                     chkSystemWideScript.Checked = true;
                 }
+#endif
                 // Area categories have no panel, so the panel row is hidden and the device list is
                 // loaded from the area table straight away.
-                if (DeviceCode == EventCats.LockDownAreas || DeviceCode == EventCats.APBAreas)
+                if (DeviceCode == EventCats.CatAreaLockdown || DeviceCode == EventCats.CatApbArea)
                 {
                     pnlPanel.Visible = false;
                     LoadDevice();
@@ -1570,11 +1586,11 @@ namespace VelriRex.Scripting
             cmbDevice.Clear();
             DataView dv = new DataView();
 
-            if (DeviceCode == EventCats.APBAreas)
+            if (DeviceCode == EventCats.CatApbArea)
             {
                 dv = bc.StaticData.Data.Tables["ScriptWizard_APBAreas_GetALL3"].DefaultView;
             }
-            else if (DeviceCode == EventCats.LockDownAreas)
+            else if (DeviceCode == EventCats.CatAreaLockdown)
             {
                 dv = bc.StaticData.Data.Tables["ScriptWizard_LockDownAreas_GetALL3"].DefaultView;
             }
