@@ -5,8 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinEditors;
-using VelriRex.Scripting.Tests;
 using Xunit;
+using VelriRex.Configuration.Tests;
 
 namespace VelriRex.FindUsage.Tests
 {

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Xunit;
+using VelriRex.Configuration.Tests;
 
 namespace VelriRex.Scripting.Tests
 {
