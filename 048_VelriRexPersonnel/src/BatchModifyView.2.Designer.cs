@@ -19,7 +19,6 @@ namespace VelriRex.Personnel
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinTabControl;
-    using VelriRex.Plugin.ControlLibrary.Grid;
 
     public partial class BatchModifyView : System.Windows.Forms.Form
     {

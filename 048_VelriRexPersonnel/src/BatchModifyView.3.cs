@@ -7,9 +7,9 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Logging;
-using VelriRex.Messaging.Subscriber;
+using VelriRex.Messaging;
 using VelriRex.Plugin.Common;
-using VelriRex.Settings;
+using CardAccess.Settings;
 
 using Infragistics.Win.UltraWinEditors;
 

@@ -15,11 +15,10 @@ namespace VelriRex.Personnel
     using VelriRex.BL.ClientDataHandler;
     using VelriRex.KnownObjects;
     using VelriRex.Languages;
-    using VelriRex.Log;
     using VelriRex.Plugin.Common;
     using VelriRex.Plugin.ControlLibrary;
     using VelriRex.Plugin.Interface;
-    using VelriRex.Settings;
+    using CardAccess.Settings;
 
     using Infragistics.Win.UltraWinToolTip;
 

@@ -19,8 +19,9 @@ using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;
 using VelriRex.KnownObjects;
-using VelriRex.Messaging.Subscriber;
+using VelriRex.Messaging;
 using VelriRex.Plugin.ControlLibrary;
+using VelriRex.Paging;
 
 namespace VelriRex.Personnel
 {
@@ -943,7 +944,7 @@ namespace VelriRex.Personnel
             }
 
             Assembly badgingAssembly = Assembly.LoadFile(Application.StartupPath + @"\" + badgingAssemblyFileName);
-            Type t = badgingAssembly.GetType("CardAccess.Badging.Badging3000.Badging3000View", true);
+            Type t = badgingAssembly.GetType("VelriRex.Badging.Badging3000.Badging3000View", true);
             badgingView = (IBadging)Activator.CreateInstance(t);
         }
 

@@ -10,7 +10,6 @@ using VelriRex.KnownObjects;
 using Telratix.Common;
 using VelriRex.Plugin.ControlLibrary;
 using VelriRex.Plugin.Common;
-using VelriRex.Plugin.Common.Exceptions;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -19,8 +18,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 
 using VelriRex.Languages;
-using Telratix.Badge.Common;
-using VelriRex.Badging.PhotosOnly;
 using VelriRex.Database;
 
 namespace VelriRex.Personnel
@@ -493,11 +490,11 @@ namespace VelriRex.Personnel
         protected override void SetFieldMappings()
         {
             FieldMappings.Clear();
-            FieldMappings.Add("personID", PagedItemResultField.DatabaseKey);
-            FieldMappings.Add("ItemName", PagedItemResultField.NodeText);
+            FieldMappings.Add("personID", PagedItemResultField.caObjectId);
+            FieldMappings.Add("ItemName", PagedItemResultField.ItemName);
             FieldMappings.Add("Facility", PagedItemResultField.Facility);
             FieldMappings.Add("Badge", PagedItemResultField.BadgeID);
-            FieldMappings.Add("LastUpdated", PagedItemResultField.LastUpdated);
+            FieldMappings.Add("LastUpdated", PagedItemResultField.LastModified);
             FieldMappings.Add("LastName", PagedItemResultField.LastName);
             FieldMappings.Add("FrstName", PagedItemResultField.FirstName);
             // Middle name is mapped only when it is not hidden. This keeps the mappings consistent
@@ -506,9 +503,9 @@ namespace VelriRex.Personnel
             {
                 FieldMappings.Add("MiddleName", PagedItemResultField.MiddleName);
             }
-            FieldMappings.Add("ActvDate", PagedItemResultField.ActivationDate);
-            FieldMappings.Add("ExprDate", PagedItemResultField.ExpirationDate);
-            FieldMappings.Add("Enabled", PagedItemResultField.Enabled);
+            FieldMappings.Add("ActvDate", PagedItemResultField.DateField1);
+            FieldMappings.Add("ExprDate", PagedItemResultField.DateField2);
+            FieldMappings.Add("Enabled", PagedItemResultField.IsEnabled);
             FieldMappings.Add("PIVI", PagedItemResultField.PIVI);
         }
 

@@ -15,7 +15,6 @@ using CardAccess.Settings;
 using VelriRex.Logging;
 using VelriRex.Languages;
 
-using Log = VelriRex.Logging.Log;
 
 namespace VelriRex.Personnel
 {
@@ -1031,7 +1030,6 @@ namespace VelriRex.Personnel
         }
         #endregion
 
-        System.Windows.Forms.Timer privacyNotifyTimer = null;
         int _privacyNotifyTimeout = 0;
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace VelriRex.Personnel
                 cboValue.Text = string.Empty;
             }
 
-            OwnerSetupDataGrid(pDataList as Plugin.ControlLibrary.PagedItemResultDataSet, selectedId, filterAct);
+            OwnerSetupDataGrid(pDataList as Paging.PagedItemResultDataSet, selectedId, filterAct);
         }
 
         private void btnFacBadge_Click(object sender, EventArgs e)
@@ -677,7 +677,7 @@ namespace VelriRex.Personnel
                                     // Locks of this type keep their own LockId. For all other
                                     // readers the Bluetooth MAC replaces LockId, and readers whose
                                     // MAC is shorter than 8 characters are skipped.
-                                    if (KnownObjects.MobileCrendenttial.IsArchitechLock(lockType))
+                                    if (VelriRex.WirelessLocks.Core.LockTypeFinder.IsArchitekLock(lockType))
                                     {
                                         string macAddress = string.Empty;
                                         // Single quotes are doubled so the value can sit inside a

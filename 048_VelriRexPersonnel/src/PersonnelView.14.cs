@@ -16,20 +16,13 @@ namespace VelriRex.Personnel
     using Telratix.Common;
     using PagingComboEditor = Plugin.ControlLibrary.PagingComboEditor;
 
-    public class PersonnelView : Plugin.Common.PluginGridNoNameTabBase
+    public partial class PersonnelView : Plugin.Common.PluginGridNoNameTabBase
     {
         #region Fields
-        protected ILog Log;
-        private bool findingAll;
-        private VelriRex.Personnel.QuickSearch quickSearch;
-        private bool isPartitionChanged = false;
         #endregion Fields
 
         #region Properties
-        public int Facility { get; set; }
 
-        public long Badge { get; set; }
-        public DataTable Data { get; set; }
         #endregion Properties
 
         #region Methods
@@ -153,7 +146,7 @@ namespace VelriRex.Personnel
                 // null dictionary means there is nothing to search.
                 if (ClientData.SearchOnChange())
                 {
-                    var searchDictionary = GetSearchDictionary();
+                    var searchDictionary = quickSearch.GetSearchDictionary();
                     if (searchDictionary != null)
                         DoQuickFind(searchDictionary, true);
                 }
@@ -443,10 +436,10 @@ namespace VelriRex.Personnel
         {
             var c = new UltraComboEditor
             {
-                AutoCompleteMode = AutoCompleteMode.SuggestAppend,
+                AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend,
                 AutoSuggestFilterMode = AutoSuggestFilterMode.StartsWith,
                 DropDownStyle = DropDownStyle.DropDown,
-                DropDownButtonDisplayStyle = ButtonDisplayStyle.Always
+                DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always
             };
             c.LimitToList = true;
             return c;
@@ -470,10 +463,6 @@ namespace VelriRex.Personnel
         #endregion Base
    
         #region Designer
-        private PagingComboEditor cboAccessGroup;
-        private RadioButton rbAll;
-        private UltraLabel lblPartitionInfo;
-        private IContainer components;
 
         private void cboPartitionGroups_ValueChanged(object sender, EventArgs e)
         {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing; 
 using System.Linq;
 using System.Windows.Forms;
-using VelriRex.Badging.PhotosOnly;
 using VelriRex.BL.ClientDataHandler;
 
 using VelriRex.KnownObjects;

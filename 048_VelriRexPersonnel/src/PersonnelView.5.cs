@@ -9,8 +9,6 @@ using System.Reflection;
 using System.Resources;
 using System.Data.OleDb;
 using System.Timers;
-using Telratix.Business.Layer;
-using Telratix.Business.Transport;
 using Telratix.Common;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -24,8 +22,7 @@ using VelriRex.Plugin.Interface;
 using VelriRex.Plugin.Common;
 using CardAccess.Settings;
 using VelriRex.Languages;
-using VelriRex.Plugin.Properties;
-using VelriRex.Messaging.Subscriber;
+using VelriRex.Messaging;
 
 using Infragistics.Win.UltraWinEditors;
 
@@ -73,7 +70,7 @@ namespace VelriRex.Personnel
             cboAccessGroup.DropDownStyle = DropDownStyle.DropDown;
             cboAccessGroup.LimitToList = true;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].EditorComponent = this.cboAccessGroup;
-            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
+            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].Width = 350;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].CellActivation = Activation.AllowEdit;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupNo"].InvalidValueBehavior = InvalidValueBehavior.RevertValue;
@@ -82,13 +79,13 @@ namespace VelriRex.Personnel
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupActivationDate"].Hidden = false;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupActivationDate"].Header.Caption = LanguageLoader.GetText("PersonnelView_ActivationDate");
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupActivationDate"].Header.VisiblePosition = 2;
-            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupActivationDate"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
+            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupActivationDate"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
 
             //AGroupExpirationDate
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupExpirationDate"].Hidden = false;
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupExpirationDate"].Header.Caption = LanguageLoader.GetText("String_ExpirationDate");
             grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupExpirationDate"].Header.VisiblePosition = 3;
-            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupExpirationDate"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
+            grdAccessGroups.DisplayLayout.Bands[0].Columns["AGroupExpirationDate"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
 
 
             // Set width for Loaction 6/1/2016
@@ -360,10 +357,10 @@ namespace VelriRex.Personnel
 
                                     // Mobile credentials hide facility, embossed id and reissue,
                                     // and show the phone/email button in their place.
-                                    btnPhoneBadgeEmail.Visible = (iBadgeType == (int)BadgeType.MobileCredentials);
-                                    lblFacility.Visible = seFacility.Visible = (iBadgeType != (int)BadgeType.MobileCredentials);
-                                    lblEmbossedID.Visible = txtEmbossedID.Visible = (iBadgeType != (int)BadgeType.MobileCredentials);
-                                    lblReIssue.Visible = seReIssue.Visible = (iBadgeType != (int)BadgeType.MobileCredentials);
+                                    btnPhoneBadgeEmail.Visible = (iBadgeType == MiscUtils.BadgeType.MobileCredentials);
+                                    lblFacility.Visible = seFacility.Visible = (iBadgeType != MiscUtils.BadgeType.MobileCredentials);
+                                    lblEmbossedID.Visible = txtEmbossedID.Visible = (iBadgeType != MiscUtils.BadgeType.MobileCredentials);
+                                    lblReIssue.Visible = seReIssue.Visible = (iBadgeType != MiscUtils.BadgeType.MobileCredentials);
 
                                     EnableBadgeNumberControl(iBadgeType);
                                 }
@@ -449,16 +446,16 @@ namespace VelriRex.Personnel
             }
 
             btnFacBadge.Visible = ClientData.FacBadge();
-            if (securityLevelFacBadgeButton == (int)DenyLevelObj.normal)
+            if (securityLevelFacBadgeButton == (int)FieldSecurityLevel.FullAccess)
             {
                 btnFacBadge.Visible = ClientData.FacBadge();
             }
-            else if (securityLevelFacBadgeButton == (int)DenyLevelObj.disable)
+            else if (securityLevelFacBadgeButton == (int)FieldSecurityLevel.ReadOnly)
             {
                 btnFacBadge.Enabled = false;
                 btnFacBadge.Visible = ClientData.FacBadge(); ;
             }
-            else if (securityLevelFacBadgeButton == (int)DenyLevelObj.hidden)
+            else if (securityLevelFacBadgeButton == (int)FieldSecurityLevel.Hidden)
             {
                 btnFacBadge.Visible = false;
             }
@@ -474,15 +471,15 @@ namespace VelriRex.Personnel
 
             // Under normal security the badge number can be edited, except for mobile credentials.
             // Hidden leaves the control as it is.
-            if (securityLevelBadgeField == (int)DenyLevelObj.normal)
+            if (securityLevelBadgeField == (int)FieldSecurityLevel.FullAccess)
             {
-                txtBadgeNumber.Enabled = (badgeType != (int)BadgeType.MobileCredentials);
+                txtBadgeNumber.Enabled = (badgeType != MiscUtils.BadgeType.MobileCredentials);
             }
-            else if (securityLevelBadgeField == (int)DenyLevelObj.disable)
+            else if (securityLevelBadgeField == (int)FieldSecurityLevel.ReadOnly)
             {
                 txtBadgeNumber.Enabled = false;
             }
-            else if (securityLevelBadgeField == (int)DenyLevelObj.hidden)
+            else if (securityLevelBadgeField == (int)FieldSecurityLevel.Hidden)
             {
                 //Do nothing
             }
@@ -529,22 +526,22 @@ namespace VelriRex.Personnel
                     if (ultraGrid != null)
                     {
                         // When the screen is read-only or denied, every custom grid is disabled.
-                        if (this.SecurityLevel == (int)SecurityLevelObj.ReadOnly)
+                        if (this.SecurityLevel == (int)ScreenSecurityLevel.ReadOnly)
                         {
                             ultraGrid.Enabled = false;
                         }
-                        else if (this.SecurityLevel == (int)SecurityLevelObj.Denied)
+                        else if (this.SecurityLevel == (int)ScreenSecurityLevel.Disable)
                         {
                             ultraGrid.Enabled = false;
                         }
                     }
 
                     // Set Field Security for Grid
-                    if (customPrivilege == (int)FieldSecurityObj.read_only)
+                    if (customPrivilege == (int)FieldSecurityLevel.ReadOnly)
                     {
                         ultraGrid.Enabled = false;
                     }
-                    else if (customPrivilege == (int)FieldSecurityObj.hidden)
+                    else if (customPrivilege == (int)FieldSecurityLevel.Hidden)
                     {
                         ultraGrid.Visible = false;
                     }

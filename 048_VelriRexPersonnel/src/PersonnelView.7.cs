@@ -11,24 +11,15 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
-using Telratix.Security.Encryption;
-using VelriRex.Badging.PhotosOnly;
 using VelriRex.BL;
 using VelriRex.BL.ClientDataHandler;
-using VelriRex.BL.WriteRuleHelpers;
-using CardAccess.Common;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
-using CardAccess.LocalBindingSource;
 using VelriRex.Logging;
-using VelriRex.Personnel.Categories;
 using VelriRex.Plugin.ControlLibrary;
 using VelriRex.Plugin.Common;
-using VelriRex.Plugin.Common.FormManager;
-using VelriRex.Plugin.Common.UDFManager;
 using VelriRex.Plugin.Interface;
 using CardAccess.Settings;
-using CardAccess.UserAuthentication.Audit;
 using System.ComponentModel;
 using Telratix.Common;
 
@@ -40,22 +31,22 @@ namespace VelriRex.Personnel
         {
             MenuItemDisplayState buttonState = MenuItemDisplayState.Enabled;
             int security = ToolbarHelper.GetCustomButtonSecurity("NewBadgeButton", SecurityScreenName);
-            if (security == (Int32) Securities.NoAccess)
+            if (security == (Int32) FieldSecurityLevel.Hidden)
             {
                 buttonState = MenuItemDisplayState.None;
             }
-            else if (security == (Int32) Securities.ReadOnly)
+            else if (security == (Int32) FieldSecurityLevel.ReadOnly)
             {
                 buttonState = MenuItemDisplayState.Disabled;
             }
             ToolbarHelper.SetState(tbmPersonnel.Tools["New Badge"]  , buttonState);
             buttonState = MenuItemDisplayState.Enabled;
             security = ToolbarHelper.GetCustomButtonSecurity("DeleteBadgeButton", SecurityScreenName);
-            if (security == (Int32) Securities.NoAccess)
+            if (security == (Int32) FieldSecurityLevel.Hidden)
             {
                 buttonState = MenuItemDisplayState.None;
             }
-            else if (security == (Int32) Securities.ReadOnly)
+            else if (security == (Int32) FieldSecurityLevel.ReadOnly)
             {
                 buttonState = MenuItemDisplayState.Disabled;
             }
@@ -434,7 +425,7 @@ namespace VelriRex.Personnel
             ClearAllData(EditModeType.Person, true);
             AddNewBadge();
             
-            ((PluginBase)this).SetDataBindings();
+            SetDataBindings();
             SetupAccessGroupsGrid();
             // AddNewBadge is expected to leave a row at index 0 of the Badge table; this throws if
             // the table is empty.
@@ -465,7 +456,7 @@ namespace VelriRex.Personnel
             string badgeCountInfo = null;
             // A person with fewer than two badges is removed entirely, since deleting the only
             // badge would leave a person without one.
-            if (ClientData.PersonBadgeCount((Guid)bc.WriteData.Data.Tables["Badge"].Rows[0][nameof(myBadgeDataRow.PersonId)], out badgeCountInfo) < 2)
+            if (ClientData.PersonBadgeCount((Guid)bc.WriteData.Data.Tables["Badge"].Rows[0][nameof(myBadgeDataRow.PersonId)], ref badgeCountInfo) < 2)
             {
                 DeleteFromView();
                 return;
@@ -522,10 +513,10 @@ namespace VelriRex.Personnel
 
         private void SetShuntingRadioButtons()
         {
-            string pGroup;
+            string pGroup = null;
             // When the group is already shunting, the combo is locked so the active group cannot
             // be changed.
-            shuntEnableDidable = ShuntActive(Convert.ToInt32(cboShuntGroup.Value), out pGroup);
+            shuntEnableDidable = ShuntActive(Convert.ToInt32(cboShuntGroup.Value), ref pGroup);
             if (shuntEnableDidable)
             {
                 rbInactive.Checked = false;
@@ -909,7 +900,7 @@ namespace VelriRex.Personnel
                 // schedule metadata.
                 ClientData.InvokeZenmezoCallBack(delDedicPanel, (int)AccessGroupOperation.Add, Facility, -1, -1, (long)Badge, -1);
                 bool shiftAdditionNotification = false;
-                ClientData.InsertUpdatePanelTimeSchdule(delDedicPanel, out shiftAdditionNotification);
+                ClientData.InsertUpdatePanelTimeSchdule(delDedicPanel, ref shiftAdditionNotification);
                 CommunicationMetadata metadata = GetCommunicationMetadata(delDedicPanel, shiftAdditionNotification);
                 ClientData.InvokeZenmezoCallBack(delDedicPanel, false,
                     (int)AccessGroupOperation.Download, AccessGroupNo, -1, (int)AccessDownloadType.Badges, -1L, -1, false, metadata);

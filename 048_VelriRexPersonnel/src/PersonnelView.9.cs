@@ -625,7 +625,7 @@ namespace VelriRex.Personnel
                 }
 
                 //unauthorized keystrokes
-                if (!e.KeyCode.IsNavKey())
+                if (!MiscUtils.IsNavKey(e.KeyCode))
                 {
                     bool isNumeric = false;
                     int charLimit = 0;
@@ -648,7 +648,7 @@ namespace VelriRex.Personnel
                     {
                         // A key is blocked once the text reaches the limit exactly, and on numeric
                         // fields any non-digit key is blocked as well.
-                        e.SuppressKeyPress = !e.KeyValue.IsNumberKey(e.KeyCode) || stringVal.Length.Equals(charLimit);
+                        e.SuppressKeyPress = !MiscUtils.IsNumberKey(e.KeyValue, e.KeyCode) || stringVal.Length.Equals(charLimit);
                     }
                     else
                     {
@@ -679,7 +679,7 @@ namespace VelriRex.Personnel
                     if (e.Cell.Value.ToString().Length > Convert.ToInt32(gridC.ActiveRow.Cells["userfieldlength"].Value))
                     {
                         object val = e.Cell.OriginalValue;
-                        if (isNumeric && !val.ToString().IsNumeric())
+                        if (isNumeric && !MiscUtils.IsNumeric(val.ToString()))
                         {
                             val = DBNull.Value;
                         }

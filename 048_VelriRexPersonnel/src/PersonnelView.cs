@@ -19,6 +19,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using VelriRex.KnownObjects;
+using VelriRex.Paging;
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Caching.Expirations;
 
@@ -92,7 +93,6 @@ namespace VelriRex.Personnel
         private DataSet accessGroupDataSet;
         private DataSet checkDedicatedAG;
         private DataTable data;
-        private int _privacyNotifyTimeout;
         private SubscriberObject subscriber;
         public Timer privacyNotifyTimer;
         private DataTable _tableBackup;
@@ -471,7 +471,7 @@ namespace VelriRex.Personnel
                 case "BatchButton":
                     BatchModify();
                     caEventArgs = null;
-                    FindPersonnel();
+                    FindPersonnel(PersonnelSearchType.None, null, false);
                     UpdateChangesMadeControls();
                     break;
             }

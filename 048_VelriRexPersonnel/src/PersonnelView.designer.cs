@@ -15,13 +15,13 @@ namespace VelriRex.Personnel
     using VelriRex.Languages;
     using VelriRex.Messaging.Common;
     using MsgCommon = VelriRex.Messaging.Common;
-    using VelriRex.Messaging.Subscriber;
-    using MsgSubscriber = VelriRex.Messaging.Subscriber;
+    using VelriRex.Messaging;
     using VelriRex.Plugin.Common;
     using VelriRex.Plugin.ControlLibrary;
     using VelriRex.Plugin.Interface;
     using VelriRex.KnownObjects;
-    using VelriRex.Settings;
+    using VelriRex.Paging;
+    using CardAccess.Settings;
     using ModemObject = VelriRex.KnownObjects;
     using ModemLocalData = VelriRex.KnownObjects;
     using System.Runtime.Remoting;
@@ -41,7 +41,7 @@ namespace VelriRex.Personnel
 		#endregion
 		#region Enum.
 		private enum SetCustomGridType { datasource, enabled, update , isfocused };
-		private enum EditModeType{None,Person,Badge,Both};
+		private enum EditModeType{None,Person,Badge,Both,DataSource,GotPerson};
 		#endregion
 		
 	}

@@ -204,7 +204,7 @@ namespace VelriRex.Personnel
                 return;
             }
 
-            SendCredential(MobileCredentialType.FILE);
+            SendCredential(MobileCredentialType.Cloud);
         }
 
         private void btnSendSMS_Click(object sender, EventArgs e)
@@ -224,7 +224,7 @@ namespace VelriRex.Personnel
                 return;
             }
 
-            SendCredential(MobileCredentialType.EMAIL);
+            SendCredential(MobileCredentialType.Email);
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace VelriRex.Personnel
         /// </summary>
         private void btnShowQrCode_Click(object sender, EventArgs e)
         {
-            SendCredential(MobileCredentialType.QRCODE);
+            SendCredential(MobileCredentialType.QRCode);
         }
 
         #endregion

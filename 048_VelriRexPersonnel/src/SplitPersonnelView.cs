@@ -1,4 +1,5 @@
 using VelriRex.KnownObjects;
+using VelriRex.Paging;
 using VelriRex.Plugin.ControlLibrary;
 using VelriRex.Plugin.Interface;
 using System;
@@ -20,7 +21,7 @@ namespace VelriRex.Personnel
     /// <summary>
     /// Personnel view plugin.
     /// </summary>
-    public class SplitPersonnelView : VelriRex.Plugin.Common.PluginBase
+    public partial class SplitPersonnelView : VelriRex.Plugin.Common.PluginBase
     {
         #region Fields
 
@@ -623,7 +624,7 @@ namespace VelriRex.Personnel
             {
                 switch (pEditType)
                 {
-                    case EditType.Add:
+                    case EditType.Insert:
                         caGrid.AddPagedListItem(LookupHash(), PagedColumnsArray(), bc.WriteData.Data);
                         break;
                     case EditType.Delete:
@@ -636,7 +637,7 @@ namespace VelriRex.Personnel
                             pv.CallSetupControlsForEdit();
                         }
                         break;
-                    case EditType.Edit:
+                    case EditType.Update:
                         caGrid.UpdateCurrentPagedListItem(LookupHash(), PagedColumnsArray(), bc.WriteData.Data);
                         break;
                     // The current id is cleared in both this view and the editor before the search

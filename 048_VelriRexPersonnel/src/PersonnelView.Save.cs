@@ -1,0 +1,60 @@
+using System.Data;
+using VelriRex.Languages;
+
+namespace VelriRex.Personnel
+{
+    public partial class PersonnelView
+    {
+        /// <summary>
+        /// The save of the personnel record. The screen's own checks come first: the PIN and social
+        /// security number confirmed, the badge number, the badge and access group dates and the
+        /// access group rows. Then the values that no control binds go into the record (APB state,
+        /// features, categories, the PIV fields, the dedicated group's readers), the dates go back
+        /// to universal time, and PluginBase checks the fields and sends the record to the
+        /// application server. The dedicated group's name and the photo follow the record.
+        /// </summary>
+        protected override bool SaveChanges()
+        {
+            if (bc == null || !bc.BusinessLayerOk)
+                return false;
+            if (pinNotVerified || ssnNotVerified)
+            {
+                ShowMessage(LanguageLoader.GetText(pinNotVerified ? "PersonnelView_PINCodeNotConfirmed" : "PersonnelView_SSNNotConfirmed"));
+                return false;
+            }
+            DataTable badges = bc.WriteData.Data.Tables["Badge"];
+            bool hasBadge = badges != null && badges.Rows.Count > 0;
+            if (hasBadge && (!TrapBadgeNumberZero() || ActExpDatecompare() || ActExpAccessGroupDateCompare() || !AccessGroupsValid()))
+                return false;
+            if (hasBadge)
+            {
+                SetApbBits();
+                GetFeatures();
+                SaveCategories();
+                if (badgeType == 1)
+                {
+                    HexPersPIVToInt();
+                    UpdatePiviColumnForPiv();
+                }
+                if (chkDedicatedAccess.Checked && GetAccessGroupDetail != null)
+                {
+                    System.Collections.Generic.List<int> modifiedPanels = null;
+                    SaveDedicatedAccess(AccessGroupNo, ref modifiedPanels);
+                    if (CheckScheduleExists(modifiedPanels))
+                        return false;
+                }
+            }
+            ConvertBadgeActExpUTC(bc.WriteData.Data, true);
+            if (!base.SaveChanges())
+            {
+                ConvertBadgeActExpUTC(bc.WriteData.Data, false);
+                return false;
+            }
+            string message = SaveDedicatedAccessGroupName();
+            if (!string.IsNullOrEmpty(message))
+                ShowMessage(message);
+            SaveBadgePhoto();
+            return true;
+        }
+    }
+}
