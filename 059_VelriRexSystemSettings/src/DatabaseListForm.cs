@@ -10,12 +10,10 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTree;
 using CardAccess.Settings;
 using VelriRex.Plugin.Common;
-using VelriRex.Plugin.ControlLibrary.PluginProperties;
 using System.Xml.Serialization;
 using VelriRex.Plugin.ControlLibrary;
 using System.Collections.ObjectModel;
 using VelriRex.Languages;
-using VelriRex.Plugin.ControlLibrary.Classes;
 
 namespace VelriRex.SystemSettings
 {

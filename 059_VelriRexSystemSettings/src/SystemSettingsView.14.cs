@@ -4,17 +4,13 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using System.Windows.Forms;
 using System.Drawing;
-using systemsettinglanguage = VelriRex.Languages.Assemblies.CardAccess.SystemSettings.Properties.Resources;
 using LocalTranslation = VelriRex.SystemSettings.Properties.Resources;
-using globalinfo = VelriRex.Languages.Assemblies.CardAccess.General.Properties.Resources;
 using System.Management;
 using System.ServiceProcess;
 using VelriRex.BL.ClientDataHandler;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.Misc;
-using VelriRex.BL.Services;
-using ClientServiceConstants = VelriRex.BL.Services.ClientDataOperationServiceConstants;
 
 namespace VelriRex.SystemSettings
 {

@@ -172,7 +172,7 @@ namespace VelriRex.SystemSettings
             this.chkEnableFacilityBadgeConcatenation.Size = new System.Drawing.Size(0xa3, 0x19);
             this.chkEnableFacilityBadgeConcatenation.TabIndex = 4;
             this.chkEnableFacilityBadgeConcatenation.Text = "Concatenate Facility/Badge";
-            this.chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged += new CheckEditor.AfterCheckStateChangedHandler(this.chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
+            this.chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged += new Infragistics.Win.CheckEditor.AfterCheckStateChangedHandler(this.chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
             this.gbAPBControl.Controls.Add(this.cboPartitionGroups);
             this.gbAPBControl.Controls.Add(this.lblPartition);
             this.gbAPBControl.Controls.Add(this.dtAPBReset);

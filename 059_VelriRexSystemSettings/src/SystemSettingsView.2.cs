@@ -1,4 +1,5 @@
 using VelriRex.BL.ClientDataHandler;
+using ClientDataHandler = VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;

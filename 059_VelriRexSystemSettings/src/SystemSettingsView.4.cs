@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using VelriRex.BL.ClientDataHandler;
+using ClientDataHandler = VelriRex.BL.ClientDataHandler;
 
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.Misc;

@@ -13,7 +13,6 @@ using VelriRex.Languages;
 using VelriRex.Plugin.ControlLibrary;
 using CardAccess.Settings;
 using Infragistics.Win.UltraWinMaskedEdit;
-using VelriRex.Messaging.Subscriber;
 using Infragistics.Win;
 using VelriRex.Plugin.Common;
 using Infragistics.Win.UltraWinTree;
@@ -22,7 +21,6 @@ using System.Linq;
 using Infragistics.Win.UltraWinToolbars;
 using System.DirectoryServices.AccountManagement;
 using Telratix.Common;
-using ListItem = CardAccess.Settings.ListItem;
 using System.Security.AccessControl;
 using System.Security.Principal;
 

@@ -567,10 +567,10 @@ namespace VelriRex.SystemSettings
                         // The handler is detached while SetupForm reloads the values, so
                         // programmatic check changes do not fire it, and it is reattached
                         // afterwards. Keep the detach and reattach paired.
-                        chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged -= new CheckEditor.AfterCheckStateChangedHandler(chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
+                        chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged -= new Infragistics.Win.CheckEditor.AfterCheckStateChangedHandler(chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
                         SetupForm();
 
-                        chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged += new CheckEditor.AfterCheckStateChangedHandler(chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
+                        chkEnableFacilityBadgeConcatenation.AfterCheckStateChanged += new Infragistics.Win.CheckEditor.AfterCheckStateChangedHandler(chkEnableFacilityBadgeConcatenation_AfterCheckStateChanged);
                         // ResetSoundFiles runs after SetupForm, so the sound lists reflect the
                         // reloaded settings.
                         ResetSoundFiles();

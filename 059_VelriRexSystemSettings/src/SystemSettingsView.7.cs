@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using System.Linq;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
+using CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
@@ -19,7 +21,6 @@ using VelriRex.BL;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Plugin.Common;
-using CardAccess.Readers.RdrOut;
 using Telratix.Common;
 using VelriRex.Languages;
 

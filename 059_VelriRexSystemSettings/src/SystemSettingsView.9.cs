@@ -11,9 +11,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 
 using VelriRex.Plugin.Common;
-using CardAccess.ControlLibrary;
 using VelriRex.KnownObjects;
-using VelriRex.KnownObjects.Person;
 
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;

@@ -5,8 +5,6 @@ namespace VelriRex.SystemSettings
 {
     public partial class SystemSettingsView : System.Windows.Forms.Form
     {
-        private bool isLoadData = false;
-        private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {
@@ -16,31 +14,9 @@ namespace VelriRex.SystemSettings
             }
             base.Dispose(disposing);
         }
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkUseADAuthentication;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtADPassword;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtADUser;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkEnableADUsersIntegration;
-        private Infragistics.Win.Misc.UltraButton btnADSyncNow;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cboIntegrationInterval;
-        private Infragistics.Win.Misc.UltraLabel lblADIntegrationInterval;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkDeleteTransactionHistory;
-        private Infragistics.Win.Misc.UltraButton btnADFieldMap;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cboAutoBadgeOperationType;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor seAutoBadgeDeleteInDay;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkAutoBadgeDelete;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor teNetworkPath;
-        private System.Windows.Forms.CheckedListBox lbADGroups;
-
-        private System.Windows.Forms.GroupBox gbADGroupList;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkADBadgeOverwrite;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkIsSyncThisUser;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkSearchOnChange;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkPersonQuickSearch;
-        private Infragistics.Win.Misc.UltraGroupBox gbADConfiguration;
 
         #region User Fields
 
-        private string userFieldTabName = string.Empty;
 
         #endregion User Fields
 
@@ -302,7 +278,6 @@ namespace VelriRex.SystemSettings
             return context;
         }
 
-        private System.Data.DataTable _dtMt;
         private void tcScriptSetting_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
         {
             if(e.Tab.Text=="Message Templates")

@@ -56,6 +56,9 @@ namespace VelriRex.Shell
                 case "LogoffMenu":
                     ShellController.RestartApplication();
                     break;
+                case "System Settings":
+                    ShowSystemSettings();
+                    break;
                 default:
                     ShellController.HandleMenuItemClick(e.Tool.Key, e.Tool.SharedProps.Tag);
                     break;
@@ -143,11 +146,30 @@ namespace VelriRex.Shell
             lblInstructions.Text = string.Empty;
         }
 
-        // The plain shell shows no lockdown or threat-level indicator, no system settings, about or
-        // language window and holds no messaging subscriber of its own: nothing to refresh or close.
+        private SystemSettings.SystemSettingsView systemSettings;
+
+        /// <summary>The system settings window, at the level ShellController read for the operator.</summary>
+        private void ShowSystemSettings()
+        {
+            if (systemSettings == null || systemSettings.IsDisposed)
+            {
+                systemSettings = new SystemSettings.SystemSettingsView(ShellController.SystemSettingsSecurityLevel);
+                systemSettings.SystemSettingsChanged += (sender, e) => ShellController.FireSystemSettingsChanged();
+            }
+            systemSettings.Show(this);
+            systemSettings.Activate();
+        }
+
+        public void CloseSystemSettingsForLogoff()
+        {
+            if (systemSettings != null && !systemSettings.IsDisposed)
+                systemSettings.Close();
+        }
+
+        // The plain shell shows no lockdown or threat-level indicator, no about or language window
+        // and holds no messaging subscriber of its own: nothing to refresh or close.
         public void LockdownloChanged() { }
         public void ThreatLevelChanged() { }
-        public void CloseSystemSettingsForLogoff() { }
         public void CloseAboutBoxForLogoff() { }
         public void CloseLangualgeSettingsForLogoff() { }
         public void DeactivateShellSubscriberObject() { }

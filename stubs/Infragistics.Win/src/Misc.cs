@@ -138,6 +138,9 @@ namespace Infragistics.Win.Misc
         public UltraDesktopAlert() { }
         public UltraDesktopAlert(IContainer container) { container?.Add(this); }
         public event DesktopAlertClosedHandler DesktopAlertClosed;
+        public DefaultableBoolean AllowMove { get; set; }
+        public DefaultableBoolean AutoClose { get; set; }
+        public DefaultableBoolean TreatCaptionAsLink { get; set; }
         public void Show(string caption, string text)
         {
             var f = new Form { Text = caption, FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Size = new Size(300, 120) };
@@ -146,7 +149,7 @@ namespace Infragistics.Win.Misc
             var t = new Timer { Interval = 5000 };
             t.Tick += (s, e) => { t.Dispose(); f.Close(); };
             f.FormClosed += (s, e) => DesktopAlertClosed?.Invoke(this, new DesktopAlertClosedEventArgs());
-            f.Show(); t.Start();
+            f.Show(); if (AutoClose != DefaultableBoolean.False) t.Start();
         }
     }
 }

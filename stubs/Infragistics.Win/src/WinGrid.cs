@@ -319,6 +319,7 @@ namespace Infragistics.Win.UltraWinGrid
             c.Band.Layout?.Grid.Resort();
         }
         public new void Clear() { foreach (var c in this) c.sortIndicator = SortIndicator.None; base.Clear(); }
+        public void RefreshSort(bool regroup) { if (Count > 0) this[0].Band.Layout?.Grid.Resort(); }
         public UltraGridColumn this[string key] { get { return Find(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase)); } }
         public bool Exists(string key) { return this[key] != null; }
     }
@@ -729,7 +730,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class BeforeRowsDeletedEventArgs : CancelEventArgs { public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool prompt) { Rows = rows; DisplayPromptMsg = prompt; } public UltraGridRow[] Rows { get; } public bool DisplayPromptMsg { get; set; } }
     public class RowScrollRegionEventArgs : EventArgs { public RowScrollRegionEventArgs(RowScrollRegion r) { RowScrollRegion = r; } public RowScrollRegion RowScrollRegion { get; } }
     public class AfterColPosChangedEventArgs : EventArgs { public AfterColPosChangedEventArgs(ColumnHeader[] h) { ColumnHeaders = h; } public ColumnHeader[] ColumnHeaders { get; } public PosChanged PosChanged { get; internal set; } }
-    public enum PosChanged { Moved }
+    public enum PosChanged { Moved, Sized }
     public class CellDataErrorEventArgs : EventArgs { public bool RaiseErrorEvent { get; set; } = true; public bool RestoreOriginalValue { get; set; } = true; public bool StayInEditMode { get; set; } public bool ForceExit { get; } }
     public class ErrorEventArgs : EventArgs { public ErrorEventArgs(Exception ex) { Exception = ex; ErrorText = ex?.Message; } public Exception Exception { get; } public string ErrorText { get; set; } public bool Cancel { get; set; } }
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
@@ -742,6 +743,7 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void BeforeSelectChangeEventHandler(object sender, BeforeSelectChangeEventArgs e);
     public delegate void BeforeSortChangeEventHandler(object sender, BeforeSortChangeEventArgs e);
     public delegate void BandEventHandler(object sender, BandEventArgs e);
+    public delegate void AfterColPosChangedEventHandler(object sender, AfterColPosChangedEventArgs e);
     public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
     public delegate void RowScrollRegionEventHandler(object sender, RowScrollRegionEventArgs e);
     public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);

@@ -47,6 +47,7 @@ namespace Infragistics.Win.UltraWinGrid
         public event BeforeSelectChangeEventHandler BeforeSelectChange;
         public event BeforeSortChangeEventHandler BeforeSortChange;
         public event BandEventHandler AfterSortChange;
+        public event AfterColPosChangedEventHandler AfterColPosChanged;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event RowScrollRegionEventHandler AfterRowRegionScroll;
         public event CellDataErrorEventHandler CellDataError;
@@ -435,11 +436,13 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnColumnWidthChanged(e);
             if (!syncing && e.Column.Index < viewCols.Count) { var c = viewCols[e.Column.Index]; syncing = true; c.Width = e.Column.Width; syncing = false; }
+            if (!syncing && e.Column.Index < viewCols.Count) AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs(new[] { viewCols[e.Column.Index].Header }) { PosChanged = PosChanged.Sized });
         }
         protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnDisplayIndexChanged(e);
             if (syncing || e.Column.Index >= viewCols.Count) return;
+            AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs(new[] { viewCols[e.Column.Index].Header }) { PosChanged = PosChanged.Moved });
             var c = viewCols[e.Column.Index]; var order = c.Band.Columns.Ordered;
             var shown = Columns.Cast<DataGridViewColumn>().OrderBy(x => x.DisplayIndex).Select(x => viewCols[x.Index]).ToList();
             int k = 0; for (int i = 0; i < order.Count; i++) if (!order[i].Hidden && k < shown.Count) order[i] = shown[k++];

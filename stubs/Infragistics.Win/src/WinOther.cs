@@ -12,7 +12,12 @@ namespace Infragistics.Win.UltraWinStatusBar
     public enum ViewStyle { Default, Standard, Office2007, VisualStudio2005 }
     public enum PanelStyle { Text, Date, Time, Progress, Button }
     public enum PanelSizing { Fixed, Automatic, Adjustable }
-    public class UIElementMargins { public UIElementMargins(int left, int top, int right, int bottom) { } }
+    public class UIElementMargins
+    {
+        private readonly Padding padding;
+        public UIElementMargins(int left, int top, int right, int bottom) { padding = new Padding(left, top, right, bottom); }
+        public static implicit operator Padding(UIElementMargins m) { return m.padding; }
+    }
 
     public class UltraStatusPanel
     {

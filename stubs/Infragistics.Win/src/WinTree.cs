@@ -255,7 +255,8 @@ namespace Infragistics.Win.UltraWinTree
         private readonly TreeNodeCollection inner; private readonly UltraTreeNode parent;
         internal TreeNodesCollection(UltraTreeNode parent, TreeNodeCollection inner) { this.parent = parent; this.inner = inner; }
         // A bound node's child nodes follow its list property: items added to the list since are shown too.
-        private void Sync() { if (parent != null && parent.ListObject != null && parent.Tree != null) parent.Tree.SyncChildren(parent, inner); }
+        private void Sync() { if (parent != null && parent.ListObject != null && parent.Tree != null) parent.Tree.SyncChildren(parent, inner); else if (parent == null) tree?.SyncRoot(inner); }
+        internal UltraTree tree;
         public int Count { get { Sync(); return inner.Count; } }
         public UltraTreeNode this[int i] { get { Sync(); return (UltraTreeNode)inner[i]; } }
         public UltraTreeNode this[string key] { get { var i = inner.IndexOfKey(key); return i < 0 ? null : (UltraTreeNode)inner[i]; } }
@@ -302,7 +303,7 @@ namespace Infragistics.Win.UltraWinTree
     public class UltraTree : TreeView, ISupportInitialize
     {
         private object dataSource; private string dataMember;
-        public UltraTree() { Nodes = new TreeNodesCollection(null, base.Nodes); HideSelection = false; }
+        public UltraTree() { Nodes = new TreeNodesCollection(null, base.Nodes) { tree = this }; HideSelection = false; }
         public new TreeNodesCollection Nodes { get; }
         public Override Override { get; set; } = new Override();
         public OverridesCollection NodeLevelOverrides { get; } = new OverridesCollection();
@@ -377,14 +378,28 @@ namespace Infragistics.Win.UltraWinTree
         }
         private void AddNewChildren(UltraTreeNode n, TreeNodeCollection shown)
         {
-            var have = new HashSet<object>(shown.Cast<UltraTreeNode>().Select(c => c.ListObject));
             foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(n.ListObject))
             {
                 if (!typeof(IList).IsAssignableFrom(p.PropertyType) || p.PropertyType == typeof(byte[])) continue;
-                var kids = p.GetValue(n.ListObject) as IList; if (kids == null) continue;
-                var sets = new Dictionary<string, UltraTreeColumnSet>();
-                foreach (var k in kids) if (k != null && !have.Contains(k)) { shown.Add(MakeNode(k, Lists.Props(kids, null), p.Name, sets, 1)); have.Add(k); }
+                var kids = p.GetValue(n.ListObject) as IList; if (kids != null) SyncList(shown, kids, p.Name, 1);
             }
+        }
+        // The top nodes follow the bound list too: items added since get nodes, removed items lose theirs.
+        internal void SyncRoot(TreeNodeCollection shown)
+        {
+            var list = dataSource == null || syncing ? null : Lists.Get(dataSource, dataMember);
+            if (list == null) return;
+            syncing = true;
+            try { SyncList(shown, list, dataMember ?? "", 0); } finally { syncing = false; }
+        }
+        // New nodes take the column set of the shown nodes of their type, so a set's column settings hold for them too.
+        private void SyncList(TreeNodeCollection shown, IList list, string path, int depth)
+        {
+            foreach (var gone in shown.Cast<UltraTreeNode>().Where(c => c.ListObject != null && !list.Contains(c.ListObject)).ToList()) shown.Remove(gone);
+            var have = new HashSet<object>(shown.Cast<UltraTreeNode>().Select(c => c.ListObject));
+            var sets = new Dictionary<string, UltraTreeColumnSet>();
+            foreach (UltraTreeNode c in shown) if (c.ListObject != null && c.ColumnSet != null) sets[c.ListObject.GetType().FullName + "|" + path] = c.ColumnSet;
+            foreach (var k in list) if (k != null && !have.Contains(k)) { shown.Add(MakeNode(k, Lists.Props(list, null), path, sets, depth)); have.Add(k); }
         }
         private UltraTreeNode MakeNode(object o, PropertyDescriptorCollection props, string path, Dictionary<string, UltraTreeColumnSet> sets, int depth)
         {
