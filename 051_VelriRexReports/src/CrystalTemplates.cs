@@ -108,6 +108,18 @@ namespace VelriRex.Reports.Badges.CrystalTemplate
     }
 }
 
+namespace VelriRex.Reports.Events.CrystalTemplate
+{
+    public class EventsReport : ReportDocument
+    {
+        public EventsReport()
+        {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure");
+        }
+    }
+}
+
 namespace VelriRex.Reports.FacilityCode.CrystalTemplate
 {
     public class FacilityCodeReport : ReportDocument

@@ -1016,7 +1016,7 @@ namespace VelriRex.Reports
             selectedPanelID = -1;
             if (chkPanels.Checked)
             {
-                if (numStart.Value != null && numEnd.Value != null)
+                if (numStart.Value != DBNull.Value && numEnd.Value != DBNull.Value)
                 {
                     startPanelID = Convert.ToInt32(numStart.Value);
                     endPanelID = Convert.ToInt32(numEnd.Value);

@@ -286,13 +286,13 @@ namespace VelriRex.Reports
                         // for badges that already exist.
                         Guid personId = Guid.NewGuid();
 
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["caObjectID"] = personId;
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["PersonID"] = personId;
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["FrstName"] = string.Empty;
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["ExcludeFromPrivacyMode"] = 0;
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["PrivacyModeStatus"] = 0;
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["Gender"] = "0";
-                        WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows[recNo]["Supervisor"] = false;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["caObjectID"] = personId;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["PersonID"] = personId;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["FrstName"] = string.Empty;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["ExcludeFromPrivacyMode"] = 0;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["PrivacyModeStatus"] = 0;
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["Gender"] = "0";
+                        WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows[recNo]["Supervisor"] = false;
                         WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[recNo]["PersonID"] = personId;
 
                         BadgeDefaults(WriteData, recNo);
@@ -959,7 +959,7 @@ namespace VelriRex.Reports
                         resultmessage = ClientData.SetData(WriteData.WriteData, chkSendBadgesToPanels.Checked);
 
                         // Rows are counted even when SetData returns an error message.
-                        badgeCount = badgeCount + WriteData.WriteData.Data.Tables[WriteData.MainTable].Rows.Count;
+                        badgeCount = badgeCount + WriteData.WriteData.Data.Tables[WriteData.WriteData.MainTable].Rows.Count;
 
                         if (string.IsNullOrEmpty(resultmessage))
                         {

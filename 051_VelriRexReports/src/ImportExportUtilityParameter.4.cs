@@ -208,7 +208,7 @@ namespace VelriRex.Reports
                                 if (control is UltraTextEditor && control.Name.StartsWith(VALUE_USER_FIELD_STARTWITH) && ((UltraTextEditor)control).Value != null)
                                 {
                                     PagingComboEditor comboEditor = this.GetUserFieldComboEditor(control.Name.Replace(VALUE_USER_FIELD_STARTWITH, string.Empty));
-                                    if (comboEditor.Value != DBNull.Value)
+                                    if (comboEditor != null && comboEditor.Value != DBNull.Value)
                                     {
                                         userFieldDRs[rowIndex]["UserFieldID"] = comboEditor.Value;
                                         userFieldDRs[rowIndex]["UserFieldValue"] = ((UltraTextEditor)control).Value;

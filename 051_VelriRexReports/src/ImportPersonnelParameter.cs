@@ -28,12 +28,12 @@ namespace VelriRex.Reports
         private Infragistics.Win.UltraWinEditors.UltraTextEditor txtImportBadgesFileSeperator;
         private Infragistics.Win.Misc.UltraLabel ultraLabel7;
         private Infragistics.Win.Misc.UltraLabel lblImportBadgeFilePath;
-        private string BADGE_TABLE_NAME = "Badge";
-        private string BADGE_ACCESS_TABLE_NAME = "BadgeAccess";
-        private string USER_FIELDS_TABLE_NAME = "UserFields";
-        private string BADGE_CATEGORIES_TABLE_NAME = "BadgeCategories";
+        internal const string BADGE_TABLE_NAME = "Badge";
+        internal const string BADGE_ACCESS_TABLE_NAME = "BadgeAccess";
+        internal const string USER_FIELDS_TABLE_NAME = "UserFields";
+        internal const string BADGE_CATEGORIES_TABLE_NAME = "BadgeCategories";
 
-        private string[] TRUE_BOOL_VALUES = new[] { "TRUE", "T", "YES", "Y", "1" };
+        internal static readonly string[] TRUE_BOOL_VALUES = new[] { "TRUE", "T", "YES", "Y", "1" };
         private string[] GENDER_M = new[] { "M", "1", "MALE" };
         private string[] GENDER_F = new[] { "F", "2", "FEMALE" };
         private string _logFile = "";
@@ -717,7 +717,7 @@ namespace VelriRex.Reports
                     }
 
                     //Chage Holiday Code limits
-                    if (!CheckHolidaysAssignedCount(bcPersonnel))
+                    if (!CheckHolidaysAssignedCount(bcPersonnel, WriteLogFile))
                     {
                         //Remove previous records and save again
                         RemoveRecords(bcPersonnel);
@@ -776,9 +776,9 @@ namespace VelriRex.Reports
         /// <summary>
         /// Returns true when any panel used by the badge's access groups would have more than four
         /// distinct holiday calendars after this change. Errors give false, which lets the save go
-        /// ahead.
+        /// ahead. The import/export utility shares it and hands in its own log.
         /// </summary>
-        private bool CheckHolidaysAssignedCount(BusinessLayerClass bcPersonnel)
+        internal static bool CheckHolidaysAssignedCount(BusinessLayerClass bcPersonnel, Action<string> WriteLogFile)
         {
             bool result = false;
             try
@@ -945,7 +945,7 @@ namespace VelriRex.Reports
             }
         }
 
-        private void BadgeDefaults(BusinessLayerClass bcPersonnel, int rowIndex)
+        internal static void BadgeDefaults(BusinessLayerClass bcPersonnel, int rowIndex)
         {
             var badgeRow = bcPersonnel.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[rowIndex];
 

@@ -180,6 +180,14 @@ public class BasePage : System.Web.UI.Page
 		}
 		return -1;
 	}
+	/// <summary>The index of the list's first item with that text (case ignored), or -1.</summary>
+	protected static int GetItemIndex(ListControl list, string text)
+	{
+		for (int i = 0; i < list.Items.Count; i++)
+			if (list.Items[i].Text.Equals(text, StringComparison.CurrentCultureIgnoreCase))
+				return i;
+		return -1;
+	}
     
 
 	#region Control Setting

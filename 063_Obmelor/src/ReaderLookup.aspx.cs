@@ -251,7 +251,7 @@ public partial class Personnel_ReaderLookup : BasePage
 
         }
 
-        if (notifType == MobileCredentialType.SmsMessage && !CanSendSms())
+        if (notifType == MobileCredentialType.SMS && !CanSendSms())
         {
             return;
         }
@@ -260,7 +260,7 @@ public partial class Personnel_ReaderLookup : BasePage
         {
             return;
         }
-        if (notifType == MobileCredentialType.UploadCredential && !CanUploadCredential())
+        if (notifType == MobileCredentialType.Cloud && !CanUploadCredential())
         {
             return;
         }
@@ -574,7 +574,7 @@ public partial class Personnel_ReaderLookup : BasePage
 
     protected void lnkSendSMS_OnClick(object sender, EventArgs e)
     {
-        SendCredential(MobileCredentialType.SmsMessage);
+        SendCredential(MobileCredentialType.SMS);
     }
 
     protected void lnkSendEmail_OnClick(object sender, EventArgs e)
@@ -584,12 +584,12 @@ public partial class Personnel_ReaderLookup : BasePage
 
     protected void lnkSendUploadFile_OnClick(object sender, EventArgs e)
     {
-        SendCredential(MobileCredentialType.UploadCredential);
+        SendCredential(MobileCredentialType.Cloud);
     }
 
     protected void lnkShowQRCode_OnClick(object sender, EventArgs e)
     {
-        SendCredential(MobileCredentialType.QrCode);
+        SendCredential(MobileCredentialType.QRCode);
     }
 
     private void SetLanguageResource()

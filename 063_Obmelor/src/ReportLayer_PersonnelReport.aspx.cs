@@ -173,8 +173,8 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
 
             rp.ReportData = finalData;
             rp.ReportTitle = txtRptTitle.Text;
-            rp.ReportDllName = "CardAccess.Reports";
-            rp.ReportTemplateName = "CardAccess.Reports.Personnel.CrystalTemplate.PersonnelReport";
+            rp.ReportDllName = "VelriRex.Reports";
+            rp.ReportTemplateName = "VelriRex.Reports.Personnel.CrystalTemplate.PersonnelReport";
             rp.ReportName = ReportName.Personnel;
             rp.ShowReportStructure = false;
             rp.TimeFormat = _ReportController.TimeFormatType;

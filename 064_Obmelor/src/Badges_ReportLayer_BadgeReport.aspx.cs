@@ -819,7 +819,7 @@ public partial class ReportLayer_BadgeReport : BasePage
 
                     _sreportTitle = "Badge Holders having access to: " + strReaderName;
                     this.rp.InvludeBadgeNumber = this.chkIncludeBadgeNumberReader.Checked;
-                    setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.ReaderAccessListReport", BadgeReportType.ReaderAccessListReport);
+                    setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.ReaderAccessListReport", BadgeReportType.ReaderAccessListReport);
                 }
                 else if (rgAccessList.SelectedIndex == 1 && cmbAccessGroupList.SelectedItemIndex != -1) // Access Group selected
                 {
@@ -830,7 +830,7 @@ public partial class ReportLayer_BadgeReport : BasePage
 
                     _sreportTitle = "Badge Holders having Access Group: " + strAccessGroupName;
                     rp.InvludeBadgeNumber = chkIncludeBadgeNumberAG.Checked;
-                    setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.AccessGroupListReport", BadgeReportType.AccessGroupListReport);
+                    setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.AccessGroupListReport", BadgeReportType.AccessGroupListReport);
                 }
                 else if (rgAccessList.SelectedIndex == 2 && cmbBadgeHolderName.SelectedItemIndex != -1) // Badge holder selected
                 {
@@ -865,7 +865,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                     if (!IsDataExist(oSet, asyncPanel)) return;
 
                     _sreportTitle = string.Format("{0} {1} ({2}, {3})", LanguageLoader.GetText("String_Rdr_Access_List"), strBadgeName, iHandleNo, iFacility);
-                    setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.BadgeHolderNameReport", BadgeReportType.BadgeHolderNameReport);
+                    setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.BadgeHolderNameReport", BadgeReportType.BadgeHolderNameReport);
                 }
                 else
                 {
@@ -1003,7 +1003,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                         if (!IsDataExist(oSet, asyncPanel)) return;
 
                         _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
-                        setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.MinimalBadgeReport", BadgeReportType.MinimalBadgeReport);
+                        setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.MinimalBadgeReport", BadgeReportType.MinimalBadgeReport);
 
                         break;
                     case 1: //With Personnel
@@ -1011,7 +1011,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                         if (!IsDataExist(oSet, asyncPanel)) return;
 
                         _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
-                        setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.WithPersonnelBadgeReport", BadgeReportType.WithPersonnelBadgeReport);
+                        setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.WithPersonnelBadgeReport", BadgeReportType.WithPersonnelBadgeReport);
 
                         break;
                     case 2: //All Data
@@ -1019,21 +1019,21 @@ public partial class ReportLayer_BadgeReport : BasePage
                         if (!IsDataExist(oSet, asyncPanel)) return;
                         rp.UserField = oSet.Tables[0].Columns.Contains("UFieldSet1") ? 1 : 0;
                         _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
-                        setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.AllDataBadgeReport", BadgeReportType.AllDataBadgeReport);
+                        setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.AllDataBadgeReport", BadgeReportType.AllDataBadgeReport);
                         break;
                     case 3://UserField
                         oSet = MakeReportDataByChunk(this.rgReportContent.SelectedIndex, htSearchCriterias, strAdditionalCriteria, strOrderCriteria);
                         if (!IsDataExist(oSet, asyncPanel)) return;
 
                         _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
-                        setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.UserFieldsBadgeReport", BadgeReportType.UserFieldsBadgeReport);
+                        setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.UserFieldsBadgeReport", BadgeReportType.UserFieldsBadgeReport);
                         break;
                     case 4:
                         oSet = MakeReportDataByChunk(this.rgReportContent.SelectedIndex, htSearchCriterias, strAdditionalCriteria, strOrderCriteria);
                         if (!IsDataExist(oSet, asyncPanel)) return;
                         _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
                         
-                        setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.CompressedReport", BadgeReportType.CompressedReport);
+                        setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.CompressedReport", BadgeReportType.CompressedReport);
                         break;
 
                 }
@@ -1077,7 +1077,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                 oSet = _ReportController.GetAreaAccessListReport(areaCriteria.Substring(4), dateFrom, dateTo, badgeProperty, badgePropertyValue);
                 if (!IsDataExist(oSet, asyncPanel)) return;
                 _sreportTitle = tbReportTitle.Text.Equals(string.Empty) ? "" : tbReportTitle.Text;
-                setReportData(ref rp, oSet, _sreportTitle, "CardAccess.Reports", "CardAccess.Reports.Badges.CrystalTemplate.FirstInAreaAccessReport", BadgeReportType.FirstInAreaReport);
+                setReportData(ref rp, oSet, _sreportTitle, "VelriRex.Reports", "VelriRex.Reports.Badges.CrystalTemplate.FirstInAreaAccessReport", BadgeReportType.FirstInAreaReport);
                 
 
                 rp.IncludeReport = chkIncludeReport.Checked && ddlIncludeReport.SelectedItemIndex != -1 ? ddlIncludeReport.SelectedItem.Text : string.Empty;

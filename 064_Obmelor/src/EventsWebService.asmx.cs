@@ -1441,8 +1441,8 @@ public class EventsWebService : WebService
 
                 Guid guid = Guid.NewGuid();
                 sessionId = "ReportDocument" + guid.ToString();
-                reportParameter.ReportDllName = "CardAccess.Reports";
-                reportParameter.ReportTemplateName = "CardAccess.Reports.ShowUsage.ShowAccessList";
+                reportParameter.ReportDllName = "VelriRex.Reports";
+                reportParameter.ReportTemplateName = "VelriRex.Reports.ShowUsage.ShowAccessList";
                 reportParameter.ReportName = ReportName.ShowAccessList;
                 reportParameter.PrintDateTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                 Session[sessionId] = reportParameter;
@@ -1487,8 +1487,8 @@ public class EventsWebService : WebService
 
                 Guid guid = Guid.NewGuid();
                 sessionId = "ReportDocument" + guid.ToString();
-                reportParameter.ReportDllName = "CardAccess.Reports";
-                reportParameter.ReportTemplateName = "CardAccess.Reports.ShowUsage.AccessGroupUsage";
+                reportParameter.ReportDllName = "VelriRex.Reports";
+                reportParameter.ReportTemplateName = "VelriRex.Reports.ShowUsage.AccessGroupUsage";
                 reportParameter.ReportName = ReportName.AccessGroupUsage;
                 reportParameter.PrintDateTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                 Session[sessionId] = reportParameter;

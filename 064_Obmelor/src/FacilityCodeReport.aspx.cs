@@ -173,8 +173,8 @@ public partial class ReportLayer_FacilityCodeReport : BasePage
         // overwrites the ReportParameter another open tab still reads through ReportViewer.aspx.
         Guid gid = Guid.NewGuid();
         string sessionKeyDocument = ("ReportDocument" + gid.ToString());
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.FacilityCode.CrystalTemplate.FacilityCodeReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.FacilityCode.CrystalTemplate.FacilityCodeReport";
         rp.ReportName = ReportName.FacilityCode;
         rp.ShowReportStructure = this.chkReportStructure.Checked;
         rp.PrintDateTime = _ReportController.Is24HourTimeFormat ? DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_24_HOUR_MINUTE_SECOND) : DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_12_HOUR_MINUTE_SECOND);

@@ -206,8 +206,8 @@ public partial class ReportLayer_HolidaysReport : BasePage
         // A new Guid per preview gives each tab its own session slot. ReportViewer.aspx reads the
         // ReportParameter back through the Name query value.
         string key = "ReportDocument" + myGuid.ToString();
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.Holidays.CrystalTemplate.HolidaysReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.Holidays.CrystalTemplate.HolidaysReport";
         rp.ReportName = ReportName.Holiday;
         rp.ShowReportStructure = chkReportStructure.Checked;
         // The print stamp uses the server's current time, formatted as 24-hour or 12-hour to match

@@ -523,8 +523,8 @@ public class ReportLayer_LinkReport : BasePage
         // A fresh GUID per preview gives each report its own session key, so several open previews
         // never overwrite each other's parameters.
         string documentName = "ReportDocument" + reportGuid;
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.Links.CrystalTemplate.LinkReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.Links.CrystalTemplate.LinkReport";
         rp.ReportName = ReportName.Link;
         rp.ShowReportStructure = chkReportStructure.Checked;
         // The print stamp follows the 24-hour checkbox, not the time format drop-down.

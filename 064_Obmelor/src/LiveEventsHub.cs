@@ -110,7 +110,7 @@ public class LiveEventsHub : Microsoft.AspNet.SignalR.Hub
 
                             switch (evtData.EventChangeType)
                             {
-                                case caAlertData.ChangeType.PENDING:
+                                case caAlertData.ChangeType.Pending:
                                     // alarm pending event comes while we are clicking on any pending alarm and processing response form
                                     // we need to remove this alarm from pending page but it is needed on archive
                                     // hence updated event from core is not send

@@ -193,8 +193,8 @@ public partial class ReportLayer_ModemReport : BasePage
         Guid guidKey = Guid.NewGuid();
         string htmlEncodeKey = "ReportDocument" + guidKey.ToString();
 
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.Modem.CrystalTemplate.ModemReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.Modem.CrystalTemplate.ModemReport";
         rp.ReportName = ReportName.Modem;
         rp.ShowReportStructure = chkReportStructure.Checked;
         rp.TimeFormat = _ReportController.TimeFormatType;

@@ -209,8 +209,8 @@ public partial class ReportLayer_OperatorReport : BasePage
         Guid guidKey = Guid.NewGuid();
         // A fresh GUID key keeps each preview's parameters separate in Session.
         string htmlEncodeKey = "ReportDocument" + guidKey.ToString();
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.Operators.CrystalTemplate.OperatorsReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.Operators.CrystalTemplate.OperatorsReport";
         rp.ReportName = ReportName.Operator;
         rp.ShowReportStructure = chkReportStructure.Checked;
         rp.PrintDateTime = _ReportController.Is24HourTimeFormat ? DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_24_HOUR_MINUTE_SECOND) : DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_12_HOUR_MINUTE_SECOND);

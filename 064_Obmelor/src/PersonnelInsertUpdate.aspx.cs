@@ -1809,7 +1809,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
 
             foreach (int pnlNo in toDownLoadPanels)
             {
-                ClientData.InvokeZenmezoCallBack(pnlNo, (int)MercuryDaemonEvent.deleteBadge, Controller.Facility, -1, -1, Controller.Badge, -1);
+                ClientData.InvokeZenmezoCallBack(pnlNo, KnownConstants.BadgeEdit, Controller.Facility, -1, -1, Controller.Badge, -1);
 
                 bool panelScheduleHasChanged = false;
 
@@ -1817,13 +1817,13 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
 
                 CommunicationMetadata commMetaData = GetCommunicationMetadata(pnlNo, panelScheduleHasChanged);
 
-                ClientData.InvokeZenmezoCallBack(pnlNo, false, (int)MercuryDaemonEvent.AccessGroupChanged, Controller.AccessGroupNo, -1, (int)AccessGroupEventTypes.add, -1L, -1, false, commMetaData);
+                ClientData.InvokeZenmezoCallBack(pnlNo, false, KnownConstants.AccessGroupEdit, Controller.AccessGroupNo, -1, (int)AccessGroupEventTypes.add, -1L, -1, false, commMetaData);
             }
 
 
             foreach (int pnlNo in toDeletePanels)
             {
-                ClientData.InvokeZenmezoCallBack(pnlNo, (int)MercuryDaemonEvent.AccessGroupChanged, Controller.AccessGroupNo, -1, (int)AccessGroupEventTypes.add, -1L, -1);
+                ClientData.InvokeZenmezoCallBack(pnlNo, KnownConstants.AccessGroupEdit, Controller.AccessGroupNo, -1, (int)AccessGroupEventTypes.add, -1L, -1);
             }
 
         }
@@ -1844,7 +1844,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 CommunicationMetadata commMetaData = GetCommunicationMetadata(panelNo, panelScheduleHasChanged);
 
                 ClientData.InvokeZenmezoCallBack(panelNo, true,
-                                       (int)MercuryDaemonEvent.AccessGroupChanged, deleteDedicatedAccessGroupNo, -1, (int)AccessGroupEventTypes.delete, -1L, -1, false, commMetaData);
+                                       KnownConstants.AccessGroupEdit, deleteDedicatedAccessGroupNo, -1, (int)AccessGroupEventTypes.delete, -1L, -1, false, commMetaData);
             }
         }
     }

@@ -300,8 +300,8 @@ public partial class ReportLayer_AccessGroupReport : BasePage
         // overwritten.
         Guid rptguid = System.Guid.NewGuid();
         string sRepName = "ReportDocument" + rptguid.ToString();
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.AccessGroups.CrystalTemplate.AccessGroups";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.AccessGroups.CrystalTemplate.AccessGroups";
         rp.ReportName = ReportName.AccessGroup;
         rp.ShowReportStructure = chkReportStructure.Checked;
         rp.NewPage = chkNewPage.Checked;

@@ -341,8 +341,8 @@ public partial class ReportLayer_ActivityLinkReport : BasePage
         Guid changeIrepServer = Guid.NewGuid();
         string reportId = "ReportDocument" + changeIrepServer.ToString();
 
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.ActivityLinks.CrystalTemplate.ActivityLinks";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.ActivityLinks.CrystalTemplate.ActivityLinks";
         rp.ReportName = ReportName.ActivityLink;
         rp.ShowReportStructure = chkReportStructure.Checked;
         // The print time follows the 24-hour choice made for this run.

@@ -199,8 +199,8 @@ public partial class ReportLayer_AlertResponseReport : BasePage
         string reportId = "ReportDocument" + changeIrepServer.ToString();
 
 
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.AlertResponse.CrystalTemplate.AlertResponseReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.AlertResponse.CrystalTemplate.AlertResponseReport";
         rp.ReportName = ReportName.AlertResponse;
         rp.ShowReportStructure = chkReportStructure.Checked;
         // The print time follows the 24-hour choice made for this run.

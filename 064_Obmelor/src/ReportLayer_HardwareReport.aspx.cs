@@ -374,7 +374,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
         
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.PanelReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.PanelReport",
                         ReportTypeName.Panels);
 
         ShowReports(oSet);
@@ -408,7 +408,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.ReaderReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.ReaderReport",
                         ReportTypeName.Readers);
 
         ShowReports(oSet);
@@ -442,7 +442,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.InputReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.InputReport",
                         ReportTypeName.Inputs);
 
         ShowReports(oSet);
@@ -477,7 +477,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.RelayReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.RelayReport",
                         ReportTypeName.Relays);
 
         ShowReports(oSet);
@@ -513,7 +513,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.CompositeReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.CompositeReport",
                         ReportTypeName.Composite, true);
 
         ShowReports(oSet);
@@ -561,7 +561,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.TelratixPanelReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.TelratixPanelReport",
                         ReportTypeName.Telratix);
 
         ShowReports(oSet);
@@ -594,7 +594,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.ActivityLinksReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.ActivityLinksReport",
                         ReportTypeName.ActivityLinks);
 
         ShowReports(oSet);
@@ -629,7 +629,7 @@ public partial class ReportLayer_HardwareReport : BasePage
         }
 
         setReportData(rp, oSet,
-                        "CardAccess.Reports", "CardAccess.Reports.Hardware.CrystalTemplate.CategoryCountersReport",
+                        "VelriRex.Reports", "VelriRex.Reports.Hardware.CrystalTemplate.CategoryCountersReport",
                         ReportTypeName.CategoryCounter);
         
         ShowReports(oSet);

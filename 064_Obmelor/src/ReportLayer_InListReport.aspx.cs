@@ -759,8 +759,8 @@ public class ReportLayer_InListReport : BasePage
         // A new Guid gives each preview its own session key. ReportViewer.aspx receives this key
         // in the Name query value.
         string _ReportKey = "ReportDocument" + _tabId.ToString();
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = chkInListGeneralReport.Checked ? "CardAccess.Reports.InList.CrystalTemplate.InListGeneralReport" : "CardAccess.Reports.InList.CrystalTemplate.InListReport";
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = chkInListGeneralReport.Checked ? "VelriRex.Reports.InList.CrystalTemplate.InListGeneralReport" : "VelriRex.Reports.InList.CrystalTemplate.InListReport";
         rp.ReportName = ReportName.InList;
         rp.ShowReportStructure = chkReportStructure.Checked;
         rp.chkFilterVal = chkInListGeneralReport.Checked;

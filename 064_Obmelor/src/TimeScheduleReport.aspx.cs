@@ -227,9 +227,9 @@ public partial class ReportLayer_TimeScheduleReport : BasePage
         // not overwrite each other's ReportParameter.
         string strReport = "ReportDocument" + reportGuid.ToString();
 
-        rp.ReportDllName = "CardAccess.Reports";
-        rp.ReportTemplateName = "CardAccess.Reports.TimeSchedules.CrystalTemplate.TimeSchedulesReport";
-        rp.ReportName = KnownObjects.ReportName.TimeSchedule;
+        rp.ReportDllName = "VelriRex.Reports";
+        rp.ReportTemplateName = "VelriRex.Reports.TimeSchedules.CrystalTemplate.TimeSchedulesReport";
+        rp.ReportName = ReportName.TimeSchedule;
         rp.ShowReportStructure = this.chkReportStructure.Checked;
         rp.PrintDateTime = _ReportController.Is24HourTimeFormat ? DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_24_HOUR_MINUTE_SECOND) : DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_12_HOUR_MINUTE_SECOND);
         rp.TimeFormat = _ReportController.TimeFormatType;

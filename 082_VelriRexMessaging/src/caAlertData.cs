@@ -332,7 +332,9 @@ namespace VelriRex.Messaging
             /// </summary>
             New = 0,
             Update = 1,
-            Delete = 2
+            Delete = 2,
+            /// <summary>An alarm an operator is responding to: the web client's live events leave it out.</summary>
+            Pending = 3
         }
 
         #endregion

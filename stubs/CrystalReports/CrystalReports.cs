@@ -117,11 +117,13 @@ namespace CrystalDecisions.CrystalReports.Engine
     public class FormulaFieldDefinition
     {
         public string Name { get; internal set; }
+        /// <summary>The name as a formula refers to it: {@Name}.</summary>
+        public string FormulaName { get { return "{@" + Name + "}"; } }
         public string Text { get; set; }
     }
 
     /// <summary>Formula fields by name or by the order they were first named.</summary>
-    public class FormulaFieldDefinitions
+    public class FormulaFieldDefinitions : IEnumerable
     {
         private readonly List<FormulaFieldDefinition> fields = new List<FormulaFieldDefinition>();
         public FormulaFieldDefinition this[string name]
@@ -139,6 +141,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         }
         public int Count { get { return fields.Count; } }
         internal IEnumerable<FormulaFieldDefinition> All { get { return fields; } }
+        public IEnumerator GetEnumerator() { return fields.GetEnumerator(); }
     }
 
     public class ParameterFieldDefinitions
@@ -159,8 +162,25 @@ namespace CrystalDecisions.CrystalReports.Engine
         public int PageContentWidth { get; set; } = 11000;
     }
 
+    /// <summary>A table of the report's data, by name; the first one is the rows that the report shows.</summary>
+    public class Table
+    {
+        private readonly ReportDocument report;
+        internal Table(ReportDocument report, string name) { this.report = report; Name = name; }
+        public string Name { get; private set; }
+        internal DataTable Rows { get; private set; }
+        public void SetDataSource(DataTable table) { Rows = table; if (report.Database.Tables.IndexOf(this) == 0) report.DataSource = table; }
+    }
+
+    public class Tables : List<Table>
+    {
+        public Table this[string name] { get { return Find(t => t.Name == name); } }
+    }
+
+    /// <summary>The report's tables: one for each table of the data set that it was given.</summary>
     public class Database : IDisposable
     {
+        public Tables Tables { get; } = new Tables();
         public void Dispose() { }
     }
 
@@ -186,7 +206,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public PrintOptions PrintOptions { get; } = new PrintOptions();
         public Subreports Subreports { get; } = new Subreports();
         public Database Database { get; } = new Database();
-        public DataTable DataSource { get; private set; }
+        public DataTable DataSource { get; internal set; }
 
         private void Add(int section, ReportObject[] objects)
         {
@@ -200,8 +220,18 @@ namespace CrystalDecisions.CrystalReports.Engine
         protected void AddLineObject(int section, params string[] names) { Add(section, names.Select(n => new LineObject { Name = n }).ToArray()); }
         protected void AddSubreports(params string[] names) { foreach (var n in names) Subreports.Add(new ReportDocument { Name = n }); }
 
-        public void SetDataSource(DataTable table) { DataSource = table; }
-        public void SetDataSource(DataSet dataSet) { DataSource = dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null; }
+        public void SetDataSource(DataTable table)
+        {
+            DataSource = table;
+            Database.Tables.Clear();
+            if (table != null) { var t = new Table(this, table.TableName); Database.Tables.Add(t); t.SetDataSource(table); }
+        }
+        public void SetDataSource(DataSet dataSet)
+        {
+            DataSource = dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null;
+            Database.Tables.Clear();
+            if (dataSet != null) foreach (DataTable t in dataSet.Tables) { var table = new Table(this, t.TableName); Database.Tables.Add(table); table.SetDataSource(t); }
+        }
         public void SetDataSource(IEnumerable rows) { DataSource = rows as DataTable ?? (rows as DataView)?.ToTable(); }
         public void SetParameterValue(string name, object value) { DataDefinition.ParameterFields.Values[name] = value; }
 
@@ -219,11 +249,13 @@ namespace CrystalDecisions.CrystalReports.Engine
             foreach (var p in DataDefinition.ParameterFields.Values) sb.AppendLine(p.Key + "=" + p.Value);
             foreach (var f in DataDefinition.FormulaFields.All.Where(f => !string.IsNullOrEmpty(f.Text))) sb.AppendLine(f.Name + "=" + f.Text);
             sb.AppendLine();
-            if (DataSource != null)
+            Func<object, string> csv = v => { var s = Convert.ToString(v); return s.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\""; };
+            // The shown rows, then the report's other tables under their names.
+            foreach (var table in new[] { DataSource }.Concat(Database.Tables.Skip(1).Select(t => t.Rows)).Where(t => t != null))
             {
-                Func<object, string> csv = v => { var s = Convert.ToString(v); return s.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\""; };
-                sb.AppendLine(string.Join(",", DataSource.Columns.Cast<DataColumn>().Select(c => csv(c.ColumnName))));
-                foreach (DataRow row in DataSource.Rows) sb.AppendLine(string.Join(",", row.ItemArray.Select(csv)));
+                if (table != DataSource) sb.AppendLine("[" + table.TableName + "]");
+                sb.AppendLine(string.Join(",", table.Columns.Cast<DataColumn>().Select(c => csv(c.ColumnName))));
+                foreach (DataRow row in table.Rows) sb.AppendLine(string.Join(",", row.ItemArray.Select(csv)));
             }
             return sb.ToString();
         }

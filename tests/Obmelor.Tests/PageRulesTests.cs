@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -13,6 +14,8 @@ using Obmelor.Web.Enums;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Languages;
 using VelriRex.WebApp.UI;
+using VelriRex.Messaging;
+using Microsoft.AspNet.SignalR.Hubs;
 using Xunit;
 
 namespace Obmelor.Tests
@@ -108,6 +111,67 @@ namespace Obmelor.Tests
         private static void Set(object page, string field, object control)
         {
             page.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, control);
+        }
+
+        [Fact]
+        public void APersonsFullBadgeSplitsIntoFacilityAndBadgeAndJoinsBack()
+        {
+            var page = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Personnel_PersonnelInsertUpdate));
+            var badge = new WebNumericEditor();
+            var facility = new WebNumericEditor();
+            Call(page, "SetFacBadgeString", "1200045", badge, facility);
+            Assert.Equal("45", badge.Text);
+            Assert.Equal("12", facility.Text);
+
+            Assert.Equal(1200045L, Call(page, "GetFacBadgeValue", badge.Text, facility.Text));
+            Assert.Equal(45L, Call(page, "GetFacBadgeValue", "45", ""));
+            Call(page, "SetFacBadgeString", "345", badge, facility);
+            Assert.Equal("0", facility.Text);
+        }
+
+        [Fact]
+        public void TheLiveEventsHubSendsNewEventsToTheBrowsersButNotAlarmsBeingAnswered()
+        {
+            var hub = (LiveEventsHub)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(LiveEventsHub));
+            var browsers = new Browsers();
+            hub.Clients = browsers;
+            Func<caAlertData.ChangeType, object> message = change => new DataEventArgs(new DataPacket(0, "", new caAlertData { aSeqNo = Guid.NewGuid().ToString(), aName = "Front door", EventChangeType = change }));
+
+            Call(hub, "_subscriber_DataEvent", null, message(caAlertData.ChangeType.Pending));
+            Assert.Empty(browsers.Calls);
+            Call(hub, "_subscriber_DataEvent", null, message(caAlertData.ChangeType.New));
+            Assert.Equal("broadcastEvent", Assert.Single(browsers.Calls).Item1);
+            Assert.Contains("Front door", (string)browsers.Calls[0].Item2[0]);
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        // The browsers a hub calls: every group of them is the same recorder of the client methods called.
+        private class Browsers : System.Dynamic.DynamicObject, IHubCallerConnectionContext<object>
+        {
+            public readonly List<Tuple<string, object[]>> Calls = new List<Tuple<string, object[]>>();
+            public override bool TryInvokeMember(System.Dynamic.InvokeMemberBinder binder, object[] args, out object result)
+            {
+                Calls.Add(Tuple.Create(binder.Name, args));
+                result = null;
+                return true;
+            }
+            public object All => this;
+            public object Caller => this;
+            public object CallerState => this;
+            public object Others => this;
+            public object OthersInGroup(string groupName) => this;
+            public object OthersInGroups(IList<string> groupNames) => this;
+            public object AllExcept(params string[] excludeConnectionIds) => this;
+            public object Client(string connectionId) => this;
+            public object Clients(IList<string> connectionIds) => this;
+            public object Group(string groupName, params string[] excludeConnectionIds) => this;
+            public object Groups(IList<string> groupNames, params string[] excludeConnectionIds) => this;
+            public object User(string userId) => this;
+            public object Users(IList<string> userIds) => this;
         }
 
         [Fact]

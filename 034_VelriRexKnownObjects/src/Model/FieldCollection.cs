@@ -26,7 +26,7 @@ namespace VelriRex.KnownObjects
     }
 
     [Serializable]
-    public class FieldCollection : Collection<FieldObj>
+    public class FieldCollection : System.Collections.Generic.List<FieldObj>
     {
         public FieldObj AddField(string pFieldName, string pTableName, DbType pDBType, bool pNotNull, int pMin, int pMax, int pLen, bool pIdentity, string pDisplayLabel, bool pRequireDownload)
         {

@@ -13,5 +13,17 @@
     <igtxt:WebImageButton ID="btnFind" runat="server" OnClick="btnFind_Click" />
     <igtxt:WebImageButton ID="btnShowAll" runat="server" OnClick="btnShowAll_Click" />
     <igtxt:WebImageButton ID="btnClear" runat="server" OnClick="btnClear_Click" />
-    <uc:Grid ID="PersonalGrid" runat="server" OnInitializeRow="PersonalGrid_OnInitializeRow" OnCustomDataBinding="PersonalGrid_CustomDataBinding" />
+    <uc:Grid ID="PersonalGrid" runat="server" DataKeyField="caObjectId,KeyValue1,KeyValue2" OnInitializeRow="PersonalGrid_OnInitializeRow" OnCustomDataBinding="PersonalGrid_CustomDataBinding" />
+    <script type="text/javascript">
+        // The toolbar's New opens an empty personnel editor; a double-clicked row, that person with the row's badge.
+        document.addEventListener('click', function (e) {
+            if (e.target.closest('a[data-key="btnNew"]:not([disabled])')) { e.preventDefault(); location.href = 'PersonnelInsertUpdate.aspx'; }
+        });
+        document.addEventListener('dblclick', function (e) {
+            var row = e.target.closest('tr[data-key]');
+            if (!row) return;
+            var key = row.getAttribute('data-key').split(',');
+            location.href = 'PersonnelInsertUpdate.aspx?personId=' + key[0] + '&FCode=' + key[1] + '&BNo=' + key[2];
+        });
+    </script>
 </asp:Content>

@@ -104,6 +104,8 @@ namespace Infragistics.Web.UI.GridControls
     public class ContainerGridRecord : GridRecord
     {
         public int Level { get; set; }
+        /// <summary>The record's child rows (one grid per child band).</summary>
+        public List<ContainerGrid> RowIslands { get; } = new List<ContainerGrid>();
     }
 
     public class ContainerGridRecordCollection : GridRecordCollection { }
@@ -293,7 +295,10 @@ namespace Infragistics.Web.UI.GridControls
         public Infragistics.Web.UI.EditorControls.WebTextEditor EditorControl { get; } = new Infragistics.Web.UI.EditorControls.WebTextEditor();
     }
 
-    public class EditorProviderCollection : List<EditorProvider> { }
+    public class EditorProviderCollection : List<EditorProvider>
+    {
+        public EditorProvider this[string id] { get { return Find(p => p.ID == id); } }
+    }
 
     /// <summary>Infragistics' grid: a DataBoundControl that renders its records as an HTML table.</summary>
     [ParseChildren(true)]
@@ -312,7 +317,10 @@ namespace Infragistics.Web.UI.GridControls
 
         protected virtual GridRecordCollection NewRecords() { return new GridRecordCollection(); }
         protected virtual GridRecord NewRecord() { return new GridRecord(); }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public EditorProviderCollection EditorProviders { get; } = new EditorProviderCollection();
+        /// <summary>For a row island: the parent grid's record that it belongs to (null for a top grid).</summary>
+        public ContainerGridRecord ParentRow { get; internal set; }
         public bool AutoGenerateColumns { get; set; } = true;
         public string DataKeyFields { get; set; }
         public bool EnableDataViewState { get; set; }
@@ -412,9 +420,14 @@ namespace Infragistics.Web.UI.GridControls
                     rec.Items.Add(new GridRecordItem { Column = col, Value = value, Text = text, Index = rec.Items.Count, Row = rec });
                 }
                 Rows.Add(rec);
-                InitializeRow?.Invoke(this, new RowEventArgs(rec));
+                OnInitializeRow(new RowEventArgs(rec));
             }
         }
+
+        protected void OnInitializeRow(RowEventArgs e) { InitializeRow?.Invoke(this, e); }
+
+        /// <summary>What a record shows below itself (a hierarchical grid's row islands).</summary>
+        protected virtual void RenderChildRows(HtmlTextWriter writer, GridRecord record, int columns) { }
 
         protected override void OnPreRender(EventArgs e)
         {
@@ -453,6 +466,7 @@ namespace Infragistics.Web.UI.GridControls
                     writer.RenderEndTag();
                 }
                 writer.RenderEndTag();
+                RenderChildRows(writer, r, visible.Count);
             }
             if (Behaviors.Paging.Enabled && Behaviors.Paging.PageCount > 1 && Page != null)
             {
@@ -488,19 +502,61 @@ namespace Infragistics.Web.UI.GridControls
         public string Key { get; set; }
         public string DataMember { get; set; }
         public string DataKeyFields { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public GridFieldCollection Columns { get; } = new GridFieldCollection();
     }
 
     public class BandCollection : List<Band> { }
 
-    public class ContainerGrid : WebDataGrid { }
+    /// <summary>A row island: the child rows of one hierarchical grid record.</summary>
+    public class ContainerGrid : WebDataGrid
+    {
+        protected override GridRecordCollection NewRecords() { return new ContainerGridRecordCollection(); }
+        protected override GridRecord NewRecord() { return new ContainerGridRecord(); }
+    }
 
-    /// <summary>The hierarchical grid: its top band is rendered like WebDataGrid's rows.</summary>
+    /// <summary>
+    /// The hierarchical grid: its top band is rendered like WebDataGrid's rows; a data set's first relation gives each
+    /// record its child rows, a row island with the first band's columns, shown below the record.
+    /// </summary>
     public class WebHierarchicalDataGrid : WebDataGrid
     {
         protected override GridRecordCollection NewRecords() { return new ContainerGridRecordCollection(); }
         protected override GridRecord NewRecord() { return new ContainerGridRecord(); }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public BandCollection Bands { get; } = new BandCollection();
+
+        protected override void OnDataBound(EventArgs e)
+        {
+            DataSet ds = DataSource as DataSet;
+            DataRelation relation = ds != null && ds.Relations.Count > 0 ? ds.Relations[0] : null;
+            foreach (ContainerGridRecord record in Rows)
+            {
+                record.RowIslands.Clear();
+                DataRowView row = record.DataItem as DataRowView;
+                if (relation == null || row == null) continue;
+                var island = new ContainerGrid { ParentRow = record, AutoGenerateColumns = Bands.Count == 0 };
+                if (Bands.Count > 0) island.Columns.AddRange(Bands[0].Columns);
+                island.InitializeRow += (sender, args) => OnInitializeRow(args);
+                island.DataSource = row.CreateChildView(relation);
+                island.DataBind();
+                record.RowIslands.Add(island);
+            }
+            base.OnDataBound(e);
+        }
+
+        protected override void RenderChildRows(HtmlTextWriter writer, GridRecord record, int columns)
+        {
+            foreach (ContainerGrid island in ((ContainerGridRecord)record).RowIslands)
+            {
+                writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+                writer.AddAttribute(HtmlTextWriterAttribute.Colspan, Math.Max(1, columns).ToString());
+                writer.RenderBeginTag(HtmlTextWriterTag.Td);
+                island.RenderControl(writer);
+                writer.RenderEndTag();
+                writer.RenderEndTag();
+            }
+        }
         public WebDataGrid GridView { get { return this; } }
         public void ExpandAll() { }
     }

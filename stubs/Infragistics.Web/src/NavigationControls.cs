@@ -1,7 +1,7 @@
 // Stand-in for Infragistics.Web.UI.NavigationControls (WebDataMenu, WebExplorerBar and their items) and
 // Infragistics.Web.UI.LayoutControls (WebTab): not served by any registry. The menu renders its items as links
 // that post back with the item's key (raising ItemClick); the explorer bar and the tab strip render their
-// groups' and tabs' captions.
+// groups' and tabs' captions, the tab strip also the selected tab's page (ContentUrl) or the controls put on it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -172,6 +172,10 @@ namespace Infragistics.Web.UI.LayoutControls
 
     public class ContentTabItem
     {
+        /// <summary>The controls the page puts on the tab; the tab strip shows them while the tab is selected.</summary>
+        internal readonly TabContent Content = new TabContent();
+        public ControlCollection Controls { get { return Content.Controls; } }
+        public Control FindControl(string id) { return Content.FindControl(id); }
         public ContentPane ContentPane { get; } = new ContentPane();
         public string Key { get; set; }
         public string Text { get; set; }
@@ -189,6 +193,8 @@ namespace Infragistics.Web.UI.LayoutControls
         public int OldIndex { get; }
         public int NewIndex { get; }
     }
+
+    internal class TabContent : Control, INamingContainer { }
 
     public delegate void TabSelectedIndexChangedEventHandler(object sender, TabSelectedIndexChangedEventArgs e);
 
@@ -209,6 +215,16 @@ namespace Infragistics.Web.UI.LayoutControls
         }
 
         public event TabSelectedIndexChangedEventHandler SelectedIndexChanged;
+
+        /// <summary>Puts each tab's own controls in the page's control tree.</summary>
+        private void AddTabContents()
+        {
+            foreach (ContentTabItem t in Tabs)
+                if (t.Content.Parent == null) Controls.Add(t.Content);
+        }
+
+        protected override void OnLoad(EventArgs e) { AddTabContents(); base.OnLoad(e); }
+        protected override void OnPreRender(EventArgs e) { AddTabContents(); base.OnPreRender(e); }
 
         public void RaisePostBackEvent(string eventArgument)
         {
@@ -232,6 +248,7 @@ namespace Infragistics.Web.UI.LayoutControls
                 writer.Write(" ");
             }
             ContentTabItem selected = SelectedIndex >= 0 && SelectedIndex < Tabs.Count ? Tabs[SelectedIndex] : null;
+            selected?.Content.RenderControl(writer);
             string url = selected?.ContentPane.ContentUrl ?? selected?.ContentUrl;
             if (!string.IsNullOrEmpty(url))
             {

@@ -92,6 +92,23 @@ public enum FieldIndex
   Time = 3
 }
 
+/// <summary>
+/// What an access group change downloads with (the callback's third key, which the communications server
+/// does not read): 063's copy of the personnel editor passes 1 for an added group and -1 for a removed one.
+/// </summary>
+public enum AccessGroupEventTypes
+{
+  delete = -1,
+  add = 1
+}
+
+/// <summary>The Active value of ClientData.UpdateShuntGroup: 0 clears a shunt group, 1 sets it (as 048 passes).</summary>
+public enum ShuntCode
+{
+  Clear = 0,
+  Set = 1
+}
+
 /// <summary>Column names of the event class queries (EventClassCategory, EventClass).</summary>
 public static class Objects
 {
