@@ -163,28 +163,24 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_ReadersAmp";
           result = new ReaderView();
           break;
-#if UNDECLARED_SCREENS
         case "Relay":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_RelaysAmpe";
           result = new RelayView();
           break;
-#endif
         case "Input":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_InputsAmp";
           result = new InputView();
           break;
-#if UNDECLARED_SCREENS
         case "Link":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_LinksAmpl";
           result = new LinkView();
           break;
-#endif
         case "ActivityLink":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";

@@ -88,6 +88,7 @@ namespace VelriRex.Plugin.Common
         public void FireShowEventsNeeded(ShowEventsEventArgs e) { if (ShowEventsNeeded != null) ShowEventsNeeded(this, e); }
         public void FireShowAGUsageNeeded(ShowAGUsageEventArgs e) { if (ShowAGUsageNeeded != null) ShowAGUsageNeeded(this, e); }
         public void FireViewRecordNeeded(ViewRecordEventArgs e) { if (ViewRecordNeeded != null) ViewRecordNeeded(this, e); }
+        public void FireManualControlNeeded(ManualControlEventArgs e) { if (ManualControlNeeded != null) ManualControlNeeded(this, e); }
         public void FireShowTimeScheduleNeeded(int tzId) { if (ShowTimeScheduleNeeded != null) ShowTimeScheduleNeeded(this, new ShowTimeScheduleEventArgs(tzId)); }
 
         public void FireShowUsageNeeded(string showEventType, long badge, int facility, int pnlNo, int deviceNo)

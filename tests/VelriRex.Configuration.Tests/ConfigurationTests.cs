@@ -174,5 +174,57 @@ namespace VelriRex.Configuration.Tests
                 Assert.Empty(server.Boxes);
             }
         }
+
+        /// <summary>A new device's record as the server's AddNew... hands it: one row of the table with the columns given, all zero or false.</summary>
+        static BusinessLayerClass NewRecord(string table, string ints, string bools, string texts)
+        {
+            var t = new DataTable(table);
+            foreach (string c in ints.Split(',')) t.Columns.Add(c, typeof(int));
+            foreach (string c in bools.Split(',')) t.Columns.Add(c, typeof(bool));
+            foreach (string c in texts.Split(',')) t.Columns.Add(c, typeof(string));
+            t.Columns.Add("caObjectID", typeof(Guid));
+            t.Columns.Add("lastUpdated", typeof(DateTime));
+            DataRow row = t.NewRow();
+            foreach (DataColumn c in t.Columns)
+                if (c.DataType == typeof(int) || c.DataType == typeof(bool))
+                    row[c] = Convert.ChangeType(0, c.DataType);
+            t.Rows.Add(row);
+            var bc = new BusinessLayerClass();
+            bc.WriteData.Data = new DataSet();
+            bc.WriteData.Data.Tables.Add(t);
+            bc.WriteData.MainTable = table;
+            bc.StaticData.Data = new DataSet();
+            return bc;
+        }
+
+        [Fact]
+        public void ANewRelayIsSavedOnlyWithARelayNumberFreeOnItsPanel()
+        {
+            var server = new FakeServer();
+            server.Answers["AddNewRelay"] = a => NewRecord("Relay", "PnlRef,RelNo,ManualPriv,TrackTz,RelTime,Priority,UTCOffset", "Enabled,NormOn,XactRpt,RespReq,Dialup", "RelayName,Location,Remarks");
+            server.Answers["NextPrimary"] = a => 5;
+            bool exists = true;
+            server.Answers["RelayExists"] = a => exists;
+            var view = new RelayView();
+            using (server)
+            using (Show(view))
+            {
+                view.HandleButtonClick("btnNew");
+                Application.DoEvents();
+                var name = Field<Control>(view, "txtDeviceName");
+                name.Text = "Lobby strike";
+                name.DataBindings[0].WriteValue();
+                view.HandleButtonClick("AcceptButton");
+                Application.DoEvents();
+                Assert.Empty(server.CallsTo("SetData"));
+                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("RelayView_RelayExists")));
+
+                exists = false;
+                view.HandleButtonClick("AcceptButton");
+                Application.DoEvents();
+                var row = ((BusinessLayerDataClass)server.CallsTo("SetData").Single()[0]).Data.Tables["Relay"].Rows[0];
+                Assert.Equal(new object[] { "Lobby strike", 5, 60, true }, new[] { row["RelayName"], row["RelNo"], row["Priority"], row["Enabled"] });
+            }
+        }
     }
 }

@@ -42,6 +42,10 @@ namespace VelriRex.Reports.Tests
             set("bConnectionSetup", true);
             set("_nextConnectionCheck", long.MaxValue);
             set("_moduleAccessValidated", true);
+            // The settings beside the tests (the test process's own folder has none).
+            var settings = new CardAccess.Settings.CardAccessSettings();
+            settings.LoadEsfFileFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FakeServer).Assembly.Location), "CardAccess.xml"));
+            set("config", settings);
             set("currentOperator", new CurrentOperatorClass(OperatorId, Guid.NewGuid(), "A", "B", "ab", new Collection<string>(), new Collection<string>(),
                 ThreatLevel.Low, false, "", false, false, default(ClientAppDisplayType), 0, 0, 0, false, false, 0, 0, DateTime.MinValue));
             return this;
@@ -65,6 +69,7 @@ namespace VelriRex.Reports.Tests
                 }
             };
             timer.Start();
+            owner.FormClosed += (s, e) => timer.Dispose();
             return texts;
         }
     }

@@ -42,6 +42,8 @@ namespace VelriRex.Reports.Tests
 
         static T Open<T>() where T : Form, new()
         {
+            // A screen that an earlier test left open goes (and its message box closer with it).
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Close();
             var form = new T();
             form.Show();
             Application.DoEvents();
@@ -146,6 +148,129 @@ namespace VelriRex.Reports.Tests
             // Each saved person goes into the chosen partition.
             Assert.Equal(3, server.Calls.Count(c => c.Item1 == "AddToPartition" && (Guid)c.Item2[0] == Partition));
             Assert.Contains(boxes, b => b.Contains("= 3"));
+            form.Close();
+        }
+
+        /// <summary>The new person as the import/export utility reads it: the tables and columns its import writes too.</summary>
+        static BusinessLayerClass NewImportPerson()
+        {
+            var person = NewPerson();
+            DataSet data = person.WriteData.Data;
+            data.Tables["Individuals"].Columns.Add("FrstName");
+            data.Tables["Individuals"].Columns.Add("Supervisor", typeof(bool));
+            DataTable badge = data.Tables["Badge"];
+            badge.Columns.Remove("MApbExempt");
+            foreach (var c in new[] { "MApbExempt", "Shunt" }) if (!badge.Columns.Contains(c)) badge.Columns.Add(c, typeof(bool));
+            foreach (var c in new[] { "APBArea", "APBSet", "ShuntId", "HolidayCalendar" }) badge.Columns.Add(c, typeof(int));
+            DataTable access = data.Tables["BadgeAccess"];
+            access.Columns.Add("AGSeq", typeof(int));
+            access.Columns.Add("AGroupNo", typeof(int)).DefaultValue = 0;
+            access.Columns.Add("caObjectID", typeof(Guid));
+            access.Rows[0]["AGroupNo"] = 0;
+            foreach (var t in new[] { Table("BadgeCategories", "Badge,Facility,CatNumber", new object[] { 0L, 0, 0 }),
+                Table("UserFields", "PersonID,caObjectID,Badge,Facility,UserFieldID,UserFieldValue", new object[] { Guid.Empty, Guid.Empty, 0L, 0, 0, "" }) })
+            {
+                t.Rows.Clear();
+                data.Tables.Add(t);
+            }
+            return person;
+        }
+
+        /// <summary>The import/export utility against a server that hands out new people and keeps what is saved.</summary>
+        static ImportExportUtilityParameter OpenImportExport(List<DataSet> saved, out FakeServer server)
+        {
+            var answers = Answers();
+            answers["AddNewPerson"] = a => NewImportPerson();
+            answers["SetData"] = a => { saved.Add(((BusinessLayerDataClass)a[0]).Data.Copy()); return null; };
+            server = new FakeServer(answers).Install();
+            ReportSettings.Default.Reset();   // no column numbers saved by an earlier run
+            return Open<ImportExportUtilityParameter>();
+        }
+
+        static void SetNumber(Form form, string editor, object value) { ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)form.Controls.Find(editor, true)[0]).Value = value; }
+
+        [Fact]
+        public void TheImportExportUtilityImportsACsvOfPersonnelByItsColumnMapping()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            string file = Path.Combine(Path.GetTempPath(), "staff-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, new[]
+            {
+                "12,1001,Smith,Ann,yes,3",
+                "12,1001,Smith,Again,yes,4",     // the same facility and badge again: dropped
+                "12,1002,,NoName,yes,",          // no last name: dropped
+                "12,1003,\"Jones, Jr\",Bob,no,",  // a quoted comma stays in the field
+            });
+            var form = OpenImportExport(saved, out server);
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            form.Controls.Find("lblImportBadgeFilePath", true)[0].Text = file;
+            string[] columns = { "Facility", "Badge", "LastName", "FrstName", "Enabled", "AGroupNo1" };
+            for (int i = 0; i < columns.Length; i++) SetNumber(form, "seColumn" + columns[i], i + 1);
+
+            Run(form, "ImportBadgesFromFile");
+
+            Assert.True(1 == saved.Count, string.Join(" | ", boxes));
+            DataSet set = saved[0];
+            Assert.Equal(new object[] { 1001L, 1003L }, set.Tables["Badge"].Rows.Cast<DataRow>().Select(r => r["Badge"]));
+            Assert.Equal(new object[] { "Smith", "Jones, Jr" }, set.Tables["Individuals"].Rows.Cast<DataRow>().Select(r => r["LastName"]));
+            Assert.Equal(new object[] { "Ann", "Bob" }, set.Tables["Individuals"].Rows.Cast<DataRow>().Select(r => r["FrstName"]));
+            Assert.Equal(new object[] { true, false }, set.Tables["Badge"].Rows.Cast<DataRow>().Select(r => r["Enabled"]));
+            // Each badge's row points at its own new person.
+            Assert.Equal(set.Tables["Individuals"].Rows.Cast<DataRow>().Select(r => r["PersonID"]), set.Tables["Badge"].Rows.Cast<DataRow>().Select(r => r["PersonID"]));
+            // Access group 1's column gives badge 1001 group 3; the badge with none keeps no access row.
+            DataRow access = Assert.Single(set.Tables["BadgeAccess"].Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted));
+            Assert.Equal(new object[] { 1001L, 3, 1 }, new[] { access["Badge"], access["AGroupNo"], access["AGSeq"] });
+            Assert.Equal(2, server.Calls.Count(c => c.Item1 == "AddToPartition" && ((List<Guid>)c.Item2[4]).Contains(Partition)));
+            Assert.Contains(boxes, b => b.Contains("2 "));
+            // The column numbers are kept for the next time the screen opens.
+            form.Close();
+            Assert.Equal(2, ReportSettings.Default.Badge);
+            form = Open<ImportExportUtilityParameter>();
+            Assert.Equal(6, ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)form.Controls.Find("seColumnAGroupNo1", true)[0]).Value);
+            form.Close();
+        }
+
+        [Fact]
+        public void AFileBatchWithAnInvalidBadgeIsNotSaved()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            var form = OpenImportExport(saved, out server);
+            FakeServer.CloseMessageBoxes(form);
+            string file = Path.Combine(Path.GetTempPath(), "staff-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(file, new[] { "12;0;Zero", "12;1005;Fine" });
+            form.Controls.Find("lblImportBadgeFilePath", true)[0].Text = file;
+            form.Controls.Find("txtImportBadgesFileSeperator", true)[0].Text = ";";
+            foreach (var column in new[] { "Facility", "Badge", "LastName" }) SetNumber(form, "seColumn" + column, Array.IndexOf(new[] { "Facility", "Badge", "LastName" }, column) + 1);
+
+            Run(form, "ImportBadgesFromFile");
+
+            // Badge 0 is no badge: the batch that holds it, good rows too, is not saved.
+            Assert.Empty(saved);
+            form.Close();
+        }
+
+        [Fact]
+        public void BadgeModeImportsTheBadgeRangeWithTheFormsValues()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            var form = OpenImportExport(saved, out server);
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            SetNumber(form, "txtBadgeFrom", 2001);
+            SetNumber(form, "txtBadgeTo", 2003);
+            SetNumber(form, "valueFacility", 5);
+            form.Controls.Find("valueLastName", true)[0].Text = "Guest";
+            ((Infragistics.Win.UltraWinEditors.UltraCheckEditor)form.Controls.Find("valueEnabled", true)[0]).Checked = true;
+
+            Run(form, "ImportBadgesBadgeMode");
+
+            DataSet set = Assert.Single(saved);
+            Assert.Equal(new object[] { 2001L, 2002L, 2003L }, set.Tables["Badge"].Rows.Cast<DataRow>().Select(r => r["Badge"]));
+            Assert.All(set.Tables["Badge"].Rows.Cast<DataRow>(), r => Assert.Equal(new object[] { 5, true }, new[] { r["Facility"], r["Enabled"] }));
+            Assert.All(set.Tables["Individuals"].Rows.Cast<DataRow>(), r => Assert.Equal("Guest", r["LastName"]));
+            Assert.Equal(3, server.Calls.Count(c => c.Item1 == "AddToPartition"));
             form.Close();
         }
     }

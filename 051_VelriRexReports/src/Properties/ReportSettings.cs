@@ -7,7 +7,8 @@ namespace VelriRex.Reports.Properties
 {
     /// <summary>
     /// The report screens' saved user settings: the personnel import template (the table column that each file
-    /// column is written to, in file order) and the import/export utility's column numbers. It starts empty: the import asks for a template until one is saved.
+    /// column is written to, in file order) and the import/export utility's column numbers. The template starts
+    /// empty: the import asks for one until one is saved.
     /// </summary>
     public sealed class ReportSettings : ApplicationSettingsBase
     {

@@ -133,9 +133,11 @@ namespace Infragistics.Win.Misc
     public class DesktopAlertClosedEventArgs : EventArgs { }
 
     // Shows a short message in a small window at the bottom right of the screen.
-    public class UltraDesktopAlert : Component
+    public class UltraDesktopAlert : Component, ISupportInitialize
     {
         public UltraDesktopAlert() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public UltraDesktopAlert(IContainer container) { container?.Add(this); }
         public event DesktopAlertClosedHandler DesktopAlertClosed;
         public DefaultableBoolean AllowMove { get; set; }

@@ -265,6 +265,8 @@ namespace Infragistics.Win.UltraWinEditors
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
         public bool AlwaysInEditMode { get; set; }
         protected override void OnValueChanged(EventArgs e) { isNull = false; base.OnValueChanged(e); }
+        // An empty editor shows no number.
+        protected override void UpdateEditText() { if (isNull) Text = ""; else base.UpdateEditText(); }
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); if (BeforeExitEditMode == null || e.Cancel) return; var a = new BeforeExitEditModeEventArgs(false, false); BeforeExitEditMode(this, a); e.Cancel = a.Cancel; }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Nullable && Text.Length == 0) isNull = true; }
