@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 using System.Linq;
 using VelriRex.DVR.Base;
-using VelriRex.Plugin.ControlLibrary.Base;
 using VelriRex.Messaging;
 using VelriRex.Messaging.Common;
 using Telratix.Common;

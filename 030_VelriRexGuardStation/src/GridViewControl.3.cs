@@ -7,7 +7,7 @@ using Infragistics.Win.UltraWinGrid;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CardAccess.Common;
+using VelriRex.WirelessLocks.Core.ThreadSafe;
 using VelriRex.BL.ClientDataHandler;
 using System.Data;
 using VelriRex.Messaging;
@@ -154,7 +154,7 @@ namespace VelriRex.GuardStation
                                 _alertData.aSeqNo = MiscUtils.MakeSureItHasTheSquigglies(_alertData.aSeqNo);
                                 switch (_alertData.EventChangeType)
                                 {
-                                    case caAlertData.ChangeType.Add:
+                                    case caAlertData.ChangeType.New:
                                         // A pending Add goes only to the alerts grid and is
                                         // ignored while alerts are disabled; a non-pending Add on
                                         // the alerts grid means the alert is no longer pending, so

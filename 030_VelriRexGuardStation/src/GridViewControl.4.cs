@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.KnownObjects;
 using VelriRex.Plugin.ControlLibrary;
-using VelriRex.FacilityMaps.Common;
+using VelriRex.Paging;
 using VelriRex.InfoLogger;
 using VelriRex.Logging;
 using VelriRex.Messaging;
@@ -75,7 +75,7 @@ namespace VelriRex.GuardStation
                     }
                     catch (Exception exe)
                     {
-                        Logger.LogToFile("OpenEventResponsePopupWindow " + exe.Message);
+                        VelriRex.InfoLogger.Logger.LogToFile("OpenEventResponsePopupWindow " + exe.Message);
                     }
 
                 AcknowledgeAlert(row, timeout, null, byForced);
@@ -455,7 +455,7 @@ namespace VelriRex.GuardStation
                 // The acknowledging operator is the current operator, written as a braced GUID
                 // string.
                 oAlertData.aAckOpr = "{" + ClientData.CurrentOperator.OperatorId.ToString() + "}";
-                oAlertData.EventChangeType = caAlertData.ChangeType.Modify;
+                oAlertData.EventChangeType = caAlertData.ChangeType.Update;
                 oAlertData.UTCOffset = CheckIntCol(pRow, "UTCOffset");
                 if (AlertObject != null)
                     AlertObject.SendToServer(1234, "", oAlertData);
@@ -470,7 +470,7 @@ namespace VelriRex.GuardStation
         {
             data.aPending = false;
             data.aAckOpr = "{" + ClientData.CurrentOperator.OperatorId.ToString() + "}";
-            data.EventChangeType = caAlertData.ChangeType.Modify;
+            data.EventChangeType = caAlertData.ChangeType.Update;
             if (AlertObject != null)
                 AlertObject.SendToServer(1234, "", data);
         }
@@ -593,7 +593,7 @@ namespace VelriRex.GuardStation
             {
                 if (System.Threading.Thread.CurrentThread.CurrentUICulture.LCID != 1033)
                 {
-                    CommonUtils.TranslateEvent(dr);
+                    CommonUtils.TranslateEventByColNames(dr, new[] { "aCat", "aStatus", "aClass", "aDescription" });
                 }
 
                 int UTCOffSet = MiscUtils.CheckIntNull("UTCOffSet", dr);

@@ -1,6 +1,7 @@
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.InfoLogger;
 using Infragistics.Win.UltraWinGrid;
+using VelriRex.WirelessLocks.Core.ThreadSafe;
 using Telratix.Common;
 using System;
 using System.Drawing;

@@ -119,7 +119,7 @@ namespace VelriRex.ManualControls
 			gbReaderAction.Enabled = false;
 			gbKeyPadAction.Enabled = false;
 			FieldSecurityLevel securityLevel = fieldSecurityComponent.GetFieldSecurityLevelForControl(btnExecuteDoorAction);
-			if (securityLevel == FieldSecurityLevel.Enabled)
+			if (securityLevel == FieldSecurityLevel.FullAccess)
 			{
 				SetExecuteEnabled();
 			}
@@ -517,17 +517,17 @@ namespace VelriRex.ManualControls
 						if (rbLock.Checked)
 						{
 							cmd = 3;
-							dType = ManualDoorControlType.Locked;
+							dType = ManualDoorControlType.Lock;
 						}
 						if (rbUnLock.Checked)
 						{
 							cmd = 6;
-							dType = ManualDoorControlType.Strike;
+							dType = ManualDoorControlType.Unlock;
 						}
 						if (rbUnLockHold.Checked)
 						{
 							cmd = 9;
-							dType = ManualDoorControlType.Unlocked;
+							dType = ManualDoorControlType.UnlockHold;
 						}
 					}
 

@@ -259,14 +259,14 @@ namespace VelriRex.ManualControls
                     // A non-zero slider value turns the pulse into MomentaryCustom with that many
                     // seconds. Latch and DeEnergize ignore the value.
                     if (energizeOverride > 0) 
-                        actionType = ManualRelayControlType.MomentaryCustom;
+                        actionType = ManualRelayControlType.EnergizeTimeOverride;
                     else
-                        actionType = ManualRelayControlType.Momentary;
+                        actionType = ManualRelayControlType.MomentaryOn;
                 }
                 else if (this.rbHoldEnergized.Checked)
-                    actionType = ManualRelayControlType.Latch;
+                    actionType = ManualRelayControlType.HoldEnergized;
                 else if (this.rbDeEnergize.Checked)
-                    actionType = ManualRelayControlType.DeEnergize;
+                    actionType = ManualRelayControlType.Deenergized;
 
                 // Stops at the first relay whose call returns a message, so the relays checked
                 // after it are not sent. All checks are still cleared below.

@@ -395,8 +395,8 @@ namespace VelriRex.ManualControls
             fieldSecurityComponent.ApplySecurity();
             FieldSecurityLevel securityLevel = fieldSecurityComponent.GetFieldSecurityLevelForControl(btnExecuteTELRATIXAlarmAction);
             // The button states are recomputed only when the security level for the execute button
-            // is Visible.
-            if (securityLevel == FieldSecurityLevel.Visible)
+            // has full access.
+            if (securityLevel == FieldSecurityLevel.FullAccess)
             {
                 ExecuteButtonEnabler();
             }
