@@ -87,7 +87,7 @@ namespace VelriRex.Badging3000
         /// <summary>
         /// Holds the badge format data being edited.
         /// </summary>
-        private DataSet dsBadgeFormat;
+        private DataSet dsBadgeFormat = new DataSet { Tables = { new DataTable("Template") { Columns = { "Format_ID", "Format_Name", "Format_Layout", { "templateFileID", typeof(Guid) }, { "templateFileData", typeof(byte[]) } } } } };
 
         public bool IsEdit;
 

@@ -343,8 +343,9 @@ namespace AxEPIBUILDER
         public short BorderStyle { get; set; }
         public Color BorderColor { get; set; }
         public bool CanPaste { get { return clipboard.Count > 0; } }
-        public string UndoText { get { return undo.Count > 0 ? undo.Peek().Split('\n')[0] : ""; } }
-        public string RedoText { get { return redo.Count > 0 ? redo.Peek().Split('\n')[0] : ""; } }
+        // The menu texts of the control: "&Undo <what>\tCtrl+Z", or "Can't &Undo" / "Can't Redo" when there is none.
+        public string UndoText { get { return undo.Count > 0 ? "&Undo " + undo.Peek().Split('\n')[0] + "\tCtrl+Z" : "Can't &Undo"; } }
+        public string RedoText { get { return redo.Count > 0 ? "&Redo " + redo.Peek().Split('\n')[0] + "\tCtrl+Y" : "Can't Redo"; } }
 
         public event _DEPILayoutDesignEvents_SelectObjectEventHandler SelectObjectEvent;
         public event EventHandler ClearSelectionEvent;

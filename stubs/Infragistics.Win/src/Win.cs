@@ -134,7 +134,7 @@ namespace Infragistics.Win
         public object DataValue { get; set; }
         private string displayText;
         public string DisplayText { get { return displayText ?? (DataValue == null ? "" : DataValue.ToString()); } set { displayText = value; } }
-        public Appearance Appearance { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
         public object Tag { get; set; }
         public object ListObject { get; internal set; }
         private CheckState checkState;
