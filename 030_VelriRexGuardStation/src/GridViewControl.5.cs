@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
 using Telratix.Common;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.DVR.Base;
@@ -70,6 +71,7 @@ namespace VelriRex.GuardStation
             IsAlerts = isAlerts;
             ShowThisEventGridCat = ShowThisEventGridStatus = -1;
             InitializeComponent();
+            CreateToolbar();
             gridAlerts.AfterRowActivate += gridAlerts_AfterRowActivate;
             gridAlerts.MouseDown += gridAlerts_MouseDown;
             grdOffLineEvents.MouseDown += grdOffLineEvents_MouseDown;
@@ -78,7 +80,7 @@ namespace VelriRex.GuardStation
             Disposed += GridViewControl_Disposed;
             TableChanged += PerformTableChange;
             _alertQueueTimer = new System.Threading.Timer(CheckAlertQueue, null, System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
-            MaxRowsOnTrackMode = ClientData.CurrentOperator != null && ClientData.CurrentOperator.EventCount > 0 ? ClientData.CurrentOperator.EventCount : 100;
+            MaxRowsOnTrackMode = ClientData.CurrentOperator.EventCount;
             // The stored events are a tab of the event grid only.
             tpOffLineEvents.Tab.Visible = !IsAlerts;
             tpLiveEvents.Tab.Text = IsAlerts ? string.Format(LanguageLoader.GetText("AlertGridView_PendingAlerts"), 0) : LanguageLoader.GetText("String_LiveEvents");
@@ -86,12 +88,34 @@ namespace VelriRex.GuardStation
             DisableGridButton();
         }
 
+        /// <summary>
+        /// The grid's toolbar (its manager, AlertToolbarsWorkspace, is not in the designer) in its
+        /// dock areas: the alerts' acknowledge, acknowledge all, respond, disable alerts and sounds;
+        /// the events' respond and filter. AlertToolbarsWorkspace_ToolClick carries them out.
+        /// </summary>
+        private void CreateToolbar()
+        {
+            var AlertToolbarsWorkspace = new UltraToolbarsManager(components) { DockWithinContainer = this };
+            AlertToolbarsWorkspace.ToolClick += AlertToolbarsWorkspace_ToolClick;
+            foreach (UltraToolbarsDockArea area in new[] { _AlertGridView_Toolbars_Dock_Area_Left, _AlertGridView_Toolbars_Dock_Area_Right, _AlertGridView_Toolbars_Dock_Area_Top, _AlertGridView_Toolbars_Dock_Area_Bottom })
+                area.ToolbarsManager = AlertToolbarsWorkspace;
+            ToolBase[] tools = IsAlerts
+                ? new ToolBase[] { new ButtonTool("AckAlert"), new ButtonTool("Acknowledge All"), new ButtonTool("Respond"), new ButtonTool("DisableAlerts"), new StateButtonTool("EnableSounds") }
+                : new ToolBase[] { new ButtonTool("Respond"), new ButtonTool("Filter") };
+            string[] captions = IsAlerts ? new[] { "AlertGridView_AckAlert", "AlertGridView_AckAll", "EventGridView_Respond", "AlertGridView_DisableAlerts", "AlertGridView_Sounds" }
+                : new[] { "EventGridView_Respond", "EventGridView_FilterEvents" };
+            for (int i = 0; i < tools.Length; i++)
+                tools[i].SharedProps.Caption = LanguageLoader.GetText(captions[i]);
+            AlertToolbarsWorkspace.Tools.AddRange(tools);
+            AlertToolbarsWorkspace.Toolbars.AddToolbar("AlertGridView").Tools.AddRange(tools);
+        }
+
         public bool IsAlerts { get; private set; }
         public int MaxRowsOnTrackMode { get; set; }
         public int ShowThisEventGridCat { get; set; }
         public int ShowThisEventGridStatus { get; set; }
 
-        // The commands' states, read by the screen that hosts the grid after AlertGridRowSelected.
+        // The commands' states, set as rows are selected; the context menu's items follow them.
         public bool AcknowledgeDisabled { get; set; }
         public bool AcknowledgeAllDisabled { get; set; }
         public bool RespondDisabled { get; set; }
@@ -108,22 +132,16 @@ namespace VelriRex.GuardStation
         private bool IsLiveTab { get { return tbMain.SelectedTab == null || tbMain.SelectedTab == tpLiveEvents.Tab; } }
         private UltraGrid ActiveGrid { get { return IsLiveTab ? gridAlerts : grdOffLineEvents; } }
 
-        /// <summary>Connects the grid to the message service and loads its rows.</summary>
-        public void Start()
-        {
-            if (!bwAlertConnnection.IsBusy)
-                bwAlertConnnection.RunWorkerAsync();
-        }
-
         #region alert connection
 
         private void bwAlertConnnection_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The subscriber connects here, off the window's thread; the rows load on it.
+            // The subscriber connects here, off the window's thread; EnableAlerts loads the rows back on it.
             e.Result = LoadLiveAlerts();
         }
 
-        private void RunWorkerThread()
+        /// <summary>Connects the grid to the message service and loads its rows.</summary>
+        internal void RunWorkerThread()
         {
             if (!bwAlertConnnection.IsBusy)
                 bwAlertConnnection.RunWorkerAsync();
@@ -355,17 +373,20 @@ namespace VelriRex.GuardStation
         private static DateTime CheckDateTimeCol(UltraGridRow row, string key) { object v = row.Cells[key].Value; return v == null || v == DBNull.Value ? DateTime.UtcNow : Convert.ToDateTime(v); }
         private static double CheckDateCol(UltraGridRow row, string key) { return CheckDateTimeCol(row, key).ToOADate(); }
 
-        /// <summary>True when the response schedule (a time schedule) covers the moment.</summary>
-        private bool ExistsSchedule(DateTime moment)
+        /// <summary>
+        /// True when a row of the response schedule holds the alert's weekday (Sunday 0) and its
+        /// time, from TimeFrom to TimeTo (a TimeTo of midnight runs to the day's end); a universal
+        /// time (format 2) is moved by the station's offset first.
+        /// </summary>
+        private bool ExistsSchedule(DateTime dtAlert)
         {
             DataSet ds = ClientData.GetTimezone(ClientData.RespSchedule());
             if (!MiscUtils.GotData(ds)) return false;
-            DataRow r = ds.Tables[0].Rows[0];
-            int dow = (int)moment.DayOfWeek + 1;
-            Func<string, int> v = c => r[c].NullableIntToInt();
-            return dow >= v("DayFrom") && dow <= v("DayTo")
-                && (moment.Hour >= v("FrHr") || v("FrHr") == 0) && (moment.Hour <= v("ToHr") || v("ToHr") == 0)
-                && (moment.Minute >= v("FrMin") || v("FrMin") == 0) && (moment.Minute <= v("ToMin") || v("ToMin") == 0);
+            int day = (int)dtAlert.DayOfWeek;
+            TimeSpan time = (timeFormat == 2 ? dtAlert.AddMinutes(MiscUtils.GetUTCOffset) : dtAlert).TimeOfDay;
+            Func<DataRow, string, TimeSpan> at = (r, c) => DateTime.Parse(r[c].ToString()).TimeOfDay;
+            return ds.Tables[0].Rows.Cast<DataRow>().Any(r => day >= Convert.ToInt32(r["DayFrom"]) && day <= Convert.ToInt32(r["DayTo"])
+                && time >= at(r, "TimeFrom") && (time <= at(r, "TimeTo") || at(r, "TimeTo") == TimeSpan.Zero));
         }
 
         private void CloseMapViewer()

@@ -24,6 +24,7 @@ namespace VelriRex.GuardStation
             split.Panel1.Controls.Add(alerts);
             split.Panel2.Controls.Add(events);
             Controls.Add(split);
+            split.BringToFront();
             NewButtonState = DeleteButtonState = SearchButtonState = MenuItemDisplayState.Hidden;
             SaveButtonState = CancelButtonState = MenuItemDisplayState.Hidden;
             alerts.EventCountChanged += (s, e) =>
@@ -41,15 +42,12 @@ namespace VelriRex.GuardStation
 
         public override string SecurityScreenName { get { return "Guard Station"; } }
 
-        internal GridViewControl Alerts { get { return alerts; } }
-        internal GridViewControl Events { get { return events; } }
-
         /// <summary>The grids connect to the message service and read their rows.</summary>
         public override void LoadComplete(string caObjectIdStr, string[] filterAct)
         {
             Text = LanguageLoader.GetText("String_GuardStation");
-            alerts.Start();
-            events.Start();
+            alerts.RunWorkerThread();
+            events.RunWorkerThread();
         }
     }
 }

@@ -41,5 +41,12 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             Assert.True(names.Count > 300, "query names found in the code: " + names.Count);
             Assert.Empty(missing);
         }
+
+        [Fact]
+        public void APagedQueryIsReadFromTheShippedCatalogue()
+        {
+            var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
+            Assert.Equal("Event", reader.GetPagedQueryDetails("eventgrid")?.Table);
+        }
     }
 }
