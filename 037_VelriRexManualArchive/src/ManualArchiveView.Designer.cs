@@ -202,6 +202,7 @@ namespace VelriRex.ManualArchive
             this.fieldSecurityComponent.SetSecurityKey(this.cboDatabase, "Destination Database");
             this.cboDatabase.Size = new System.Drawing.Size(300, 21);
             this.cboDatabase.TabIndex = 4;
+            this.cboDatabase.ValueChanged += new System.EventHandler(this.cboDatabase_ValueChanged);
             // 
             // lblDatabase
             // 
