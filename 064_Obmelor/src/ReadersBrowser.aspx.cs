@@ -141,6 +141,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
             this.SetLanguageResource();
             SearchPanel.Groups[0].Text = ExpandMessage;
             QuickSearch1.DeviceLabelId = LanguageLoader.GetText("String_Reader") + " " + LanguageLoader.GetText("String_ID");
+            SetUpData();
             if (_controller != null)
             {
                 ucAdvancedSearch.ScreenDeviceType = ScreenDeviceType;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Security.Principal;
 using System.Web;
 using System.Web.SessionState;
@@ -172,6 +173,39 @@ namespace Obmelor.Tests
             public object Groups(IList<string> groupNames, params string[] excludeConnectionIds) => this;
             public object User(string userId) => this;
             public object Users(IList<string> userIds) => this;
+        }
+
+        [Fact]
+        public void TheAdvancedSearchAddsTheChosenConditionAndJoinsTheNextWithAnd()
+        {
+            var search = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Configuration_UserControl_AdvancedSearch));
+            var fields = new WebDropDown();
+            fields.Items.Add(new DropDownItem("Address", "1*Address*0*0*0*#Numeric"));
+            fields.SelectedItemIndex = 0;
+            var conditions = new WebDropDown();
+            conditions.Items.Add(new DropDownItem(">=", "4"));
+            conditions.SelectedItemIndex = 0;
+            var operators = new RadioButtonList();
+            foreach (var op in new[] { "-1 None", "1 NOT", "2 AND", "3 OR", "4 AND NOT", "5 OR NOT" })
+                operators.Items.Add(new ListItem(op.Substring(op.IndexOf(' ') + 1), op.Remove(op.IndexOf(' '))));
+            operators.Items[0].Selected = true;
+            var found = new ListBox();
+            var apply = new Infragistics.WebUI.WebDataInput.WebImageButton { Enabled = false };
+            Set(search, "cmbFields", fields);
+            Set(search, "cmbConditions", conditions);
+            Set(search, "rgOperators", operators);
+            Set(search, "lbConditions", found);
+            Set(search, "spinFieldValue", new WebNumericEditor { Text = "12" });
+            Set(search, "lblValueInfo", new Label());
+            Set(search, "btnOK", apply);
+            Set(search, "btnClearAll", new Infragistics.WebUI.WebDataInput.WebImageButton());
+            Set(search, "btnClearSelected", new Infragistics.WebUI.WebDataInput.WebImageButton());
+
+            Call(search, "btnAccept_Click", null, EventArgs.Empty);
+            Call(search, "btnAccept_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { " (Address >= 12)", "AND (Address >= 12)" }, found.Items.Cast<ListItem>().Select(i => i.Text));
+            Assert.True(apply.Enabled);
         }
 
         [Fact]

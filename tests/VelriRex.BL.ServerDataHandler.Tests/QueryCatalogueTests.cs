@@ -43,10 +43,13 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
-        public void APagedQueryIsReadFromTheShippedCatalogue()
+        public void ThePagedQueriesAndSearchFieldsAreReadFromTheShippedCatalogue()
         {
-            var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
+            string file = Path.Combine(OutputDir, "CBLComDBSchema.xml");
+            var reader = new SqlXmlReader(file);
             Assert.Equal("Event", reader.GetPagedQueryDetails("eventgrid")?.Table);
+            var fields = reader.BuildFieldColumnDataTableForAdvanceSearch("Panel", file).Rows.Cast<System.Data.DataRow>();
+            Assert.Contains(fields, row => row["Name"].ToString() == "Address" && row["Type"].ToString().EndsWith("#Numeric"));
         }
     }
 }

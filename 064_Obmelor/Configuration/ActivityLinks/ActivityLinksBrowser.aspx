@@ -3,7 +3,7 @@
     <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
     <uc:Toolbar ID="pnlToolbar" runat="server" OnbtnEdit_Click="pnlToolbar_btnEdit_Click" OnbtnNew_Click="btnNew_Click" OnbtnDelete_Click="btnDelete_Click" />
     <uc:QuickSearch ID="QuickSearch1" runat="server" OnApplySearch="QuickSearch1_ApplySearch" OnShowAllData="QuickSearch1_ShowAllData" />
-    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
+    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="ActivityLink" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
     <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
     <ig:WebExplorerBar ID="WebPanel1" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
     <asp:UpdatePanel ID="WARPGrid" runat="server" />

@@ -3,7 +3,7 @@
     <uc:Toolbar ID="pnlToolbar" runat="server" />
     <asp:HiddenField ID="SelectRowData" runat="server" />
     <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
-    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
+    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="Link" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
     <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
     <uc:QuickSearch ID="QuickSearch1" runat="server" OnTimeFormat="QuickSearch1_TimeFormat" OnApplySearch="QuickSearch1_ApplySearch" OnShowAllData="QuickSearch1_ShowAllData" />
     <asp:UpdatePanel ID="WARPAdvanced" runat="server" />

@@ -2,7 +2,7 @@
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:HiddenField ID="hfUTCOffset" runat="server" />
     <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
-    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
+    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="Panel" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
     <uc:Toolbar ID="pnlToolbar" runat="server" />
     <asp:HiddenField ID="SelectRowData" runat="server" />
     <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>

@@ -2,7 +2,7 @@
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
     <uc:Toolbar ID="ReaderToolbar" runat="server" />
-    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
+    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="Reader" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
     <asp:HiddenField ID="SelectRowData" runat="server" />
     <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
     <igmisc:WebGroupBox ID="WebGroupBox4" runat="server" />

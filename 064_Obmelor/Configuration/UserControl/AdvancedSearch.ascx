@@ -15,7 +15,9 @@
     <asp:Label ID="lblPartitionGroup" runat="server" />
     <ig:WebDropDown ID="cboPartitionGroup" runat="server" />
     <igmisc:WebGroupBox ID="pnlLogicalOperation" runat="server" />
-    <asp:RadioButtonList ID="rgOperators" runat="server" />
+    <asp:RadioButtonList ID="rgOperators" runat="server">
+        <asp:ListItem Value="-1" /><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" /><asp:ListItem Value="5" />
+    </asp:RadioButtonList>
     <igtxt:WebImageButton ID="btnAccept" runat="server" OnClick="btnAccept_Click" />
     <igmisc:WebGroupBox ID="gpConditions" runat="server" />
     <asp:ListBox ID="lbConditions" runat="server" />
