@@ -1,10 +1,10 @@
-// The report layouts (Crystal templates) that the report screens fill in: each names the objects its screen sets,
+// The report layouts (Crystal templates, each a ReportClass as the web's ReportFactory loads them) that the report screens fill in: each names the objects its screen sets,
 // section by section (0 report header, 1 page header, 2 details, 3 report footer, 4 page footer).
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace VelriRex.Reports.AccessGroups.CrystalTemplate
 {
-    public class AccessGroups : ReportDocument
+    public class AccessGroups : ReportClass
     {
         public AccessGroups()
         {
@@ -17,7 +17,7 @@ namespace VelriRex.Reports.AccessGroups.CrystalTemplate
 
 namespace VelriRex.Reports.ActivityLinks.CrystalTemplate
 {
-    public class ActivityLinks : ReportDocument
+    public class ActivityLinks : ReportClass
     {
         public ActivityLinks()
         {
@@ -28,7 +28,7 @@ namespace VelriRex.Reports.ActivityLinks.CrystalTemplate
 
 namespace VelriRex.Reports.AlertResponse.CrystalTemplate
 {
-    public class AlertResponseReport : ReportDocument
+    public class AlertResponseReport : ReportClass
     {
         public AlertResponseReport()
         {
@@ -39,7 +39,7 @@ namespace VelriRex.Reports.AlertResponse.CrystalTemplate
 
 namespace VelriRex.Reports.AuditTrail.CrystalTemplate
 {
-    public class AuditTrailReport : ReportDocument
+    public class AuditTrailReport : ReportClass
     {
         public AuditTrailReport()
         {
@@ -52,55 +52,55 @@ namespace VelriRex.Reports.AuditTrail.CrystalTemplate
 
 namespace VelriRex.Reports.Badges.CrystalTemplate
 {
-    public class ReaderAccessListReport : ReportDocument
+    public class ReaderAccessListReport : ReportClass
     {
         public ReaderAccessListReport()
         {
         }
     }
-    public class AccessGroupListReport : ReportDocument
+    public class AccessGroupListReport : ReportClass
     {
         public AccessGroupListReport()
         {
         }
     }
-    public class BadgeHolderNameReport : ReportDocument
+    public class BadgeHolderNameReport : ReportClass
     {
         public BadgeHolderNameReport()
         {
         }
     }
-    public class MinimalBadgeReport : ReportDocument
+    public class MinimalBadgeReport : ReportClass
     {
         public MinimalBadgeReport()
         {
         }
     }
-    public class WithPersonnelBadgeReport : ReportDocument
+    public class WithPersonnelBadgeReport : ReportClass
     {
         public WithPersonnelBadgeReport()
         {
         }
     }
-    public class AllDataBadgeReport : ReportDocument
+    public class AllDataBadgeReport : ReportClass
     {
         public AllDataBadgeReport()
         {
         }
     }
-    public class UserFieldsBadgeReport : ReportDocument
+    public class UserFieldsBadgeReport : ReportClass
     {
         public UserFieldsBadgeReport()
         {
         }
     }
-    public class CompressedReport : ReportDocument
+    public class CompressedReport : ReportClass
     {
         public CompressedReport()
         {
         }
     }
-    public class FirstInAreaAccessReport : ReportDocument
+    public class FirstInAreaAccessReport : ReportClass
     {
         public FirstInAreaAccessReport()
         {
@@ -110,7 +110,7 @@ namespace VelriRex.Reports.Badges.CrystalTemplate
 
 namespace VelriRex.Reports.Events.CrystalTemplate
 {
-    public class EventsReport : ReportDocument
+    public class EventsReport : ReportClass
     {
         public EventsReport()
         {
@@ -122,7 +122,7 @@ namespace VelriRex.Reports.Events.CrystalTemplate
 
 namespace VelriRex.Reports.FacilityCode.CrystalTemplate
 {
-    public class FacilityCodeReport : ReportDocument
+    public class FacilityCodeReport : ReportClass
     {
         public FacilityCodeReport()
         {
@@ -135,33 +135,34 @@ namespace VelriRex.Reports.FacilityCode.CrystalTemplate
 
 namespace VelriRex.Reports.Hardware.CrystalTemplate
 {
-    /// <summary>The objects that the hardware screen names in whichever of its reports it shows.</summary>
-    public class HardwareTemplate : ReportDocument
+    /// <summary>The objects that the hardware screen names in whichever of its reports it shows (each report is a
+    /// ReportClass of its own, as the web's report factory asks).</summary>
+    static class HardwareTemplate
     {
-        public HardwareTemplate()
+        internal static void Layout(System.Action<int, string[]> text, System.Action<int, string[]> field, System.Action<string[]> subreports)
         {
-            AddTextObject(0, "Text20", "Text4");
-            AddTextObject(1, "Text13", "Text16", "tStructure", "txtLastEdited", "txtPanelNoPanelName");
-            AddFieldObject(1, "txtUTCOffset");
-            AddFieldObject(3, "GroupNamePanelID1", "PanelName1");
-            AddTextObject(4, "Text105", "Text106", "Text107", "Text108", "Text19", "Text3", "Text6", "Text60", "txtCategory_Counters1", "txtTELRATIXAlarmPanelAreas1");
-            AddSubreports("InputSubReport", "ReaderSubReport", "RelaySubReport");
+            text(0, new[] { "Text20", "Text4" });
+            text(1, new[] { "Text13", "Text16", "tStructure", "txtLastEdited", "txtPanelNoPanelName" });
+            field(1, new[] { "txtUTCOffset" });
+            field(3, new[] { "GroupNamePanelID1", "PanelName1" });
+            text(4, new[] { "Text105", "Text106", "Text107", "Text108", "Text19", "Text3", "Text6", "Text60", "txtCategory_Counters1", "txtTELRATIXAlarmPanelAreas1" });
+            subreports(new[] { "InputSubReport", "ReaderSubReport", "RelaySubReport" });
         }
     }
 
-    public class PanelReport : HardwareTemplate { }
-    public class ReaderReport : HardwareTemplate { }
-    public class InputReport : HardwareTemplate { }
-    public class RelayReport : HardwareTemplate { }
-    public class CompositeReport : HardwareTemplate { }
-    public class TelratixPanelReport : HardwareTemplate { }
-    public class ActivityLinksReport : HardwareTemplate { }
-    public class CategoryCountersReport : HardwareTemplate { }
+    public class PanelReport : ReportClass { public PanelReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class ReaderReport : ReportClass { public ReaderReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class InputReport : ReportClass { public InputReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class RelayReport : ReportClass { public RelayReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class CompositeReport : ReportClass { public CompositeReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class TelratixPanelReport : ReportClass { public TelratixPanelReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class ActivityLinksReport : ReportClass { public ActivityLinksReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
+    public class CategoryCountersReport : ReportClass { public CategoryCountersReport() { HardwareTemplate.Layout(AddTextObject, AddFieldObject, AddSubreports); } }
 }
 
 namespace VelriRex.Reports.Holidays.CrystalTemplate
 {
-    public class HolidaysReport : ReportDocument
+    public class HolidaysReport : ReportClass
     {
         public HolidaysReport()
         {
@@ -174,7 +175,7 @@ namespace VelriRex.Reports.Holidays.CrystalTemplate
 
 namespace VelriRex.Reports.InList.CrystalTemplate
 {
-    public class InListGeneralReport : ReportDocument
+    public class InListGeneralReport : ReportClass
     {
         public InListGeneralReport()
         {
@@ -183,7 +184,7 @@ namespace VelriRex.Reports.InList.CrystalTemplate
             AddTextObject(2, "txtBadgeHolders");
         }
     }
-    public class InListReport : ReportDocument
+    public class InListReport : ReportClass
     {
         public InListReport()
         {
@@ -196,7 +197,7 @@ namespace VelriRex.Reports.InList.CrystalTemplate
 
 namespace VelriRex.Reports.Links.CrystalTemplate
 {
-    public class LinkReport : ReportDocument
+    public class LinkReport : ReportClass
     {
         public LinkReport()
         {
@@ -211,7 +212,7 @@ namespace VelriRex.Reports.Links.CrystalTemplate
 
 namespace VelriRex.Reports.Modem.CrystalTemplate
 {
-    public class ModemReport : ReportDocument
+    public class ModemReport : ReportClass
     {
         public ModemReport()
         {
@@ -221,7 +222,7 @@ namespace VelriRex.Reports.Modem.CrystalTemplate
 
 namespace VelriRex.Reports.Operators.CrystalTemplate
 {
-    public class OperatorsReport : ReportDocument
+    public class OperatorsReport : ReportClass
     {
         public OperatorsReport()
         {
@@ -235,7 +236,7 @@ namespace VelriRex.Reports.Operators.CrystalTemplate
 
 namespace VelriRex.Reports.Personnel.CrystalTemplate
 {
-    public class PersonnelReport : ReportDocument
+    public class PersonnelReport : ReportClass
     {
         public PersonnelReport()
         {
@@ -251,7 +252,7 @@ namespace VelriRex.Reports.Personnel.CrystalTemplate
 
 namespace VelriRex.Reports.SystemHealth.CrystalTemplate
 {
-    public class SystemHealthReport : ReportDocument
+    public class SystemHealthReport : ReportClass
     {
         public SystemHealthReport()
         {
@@ -262,7 +263,7 @@ namespace VelriRex.Reports.SystemHealth.CrystalTemplate
 
 namespace VelriRex.Reports.SystemSettings.CrystalTemplate
 {
-    public class SystemSettingsPartOneReport : ReportDocument
+    public class SystemSettingsPartOneReport : ReportClass
     {
         public SystemSettingsPartOneReport()
         {
@@ -272,7 +273,7 @@ namespace VelriRex.Reports.SystemSettings.CrystalTemplate
             AddTextObject(4, "txtLockdownArea", "txtTypeOfControl");
         }
     }
-    public class SystemSettingsPartTwoReport : ReportDocument
+    public class SystemSettingsPartTwoReport : ReportClass
     {
         public SystemSettingsPartTwoReport()
         {
@@ -286,7 +287,7 @@ namespace VelriRex.Reports.SystemSettings.CrystalTemplate
 
 namespace VelriRex.Reports.TimeAndAttendance.CrystalTemplate
 {
-    public class TimeAndAttendanceReport : ReportDocument
+    public class TimeAndAttendanceReport : ReportClass
     {
         public TimeAndAttendanceReport()
         {
@@ -298,7 +299,7 @@ namespace VelriRex.Reports.TimeAndAttendance.CrystalTemplate
 
 namespace VelriRex.Reports.TimeSchedules.CrystalTemplate
 {
-    public class TimeSchedulesReport : ReportDocument
+    public class TimeSchedulesReport : ReportClass
     {
         public TimeSchedulesReport()
         {
