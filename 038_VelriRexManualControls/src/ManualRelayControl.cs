@@ -256,8 +256,8 @@ namespace VelriRex.ManualControls
                 ManualRelayControlType actionType = default(ManualRelayControlType);
                 if (this.rbMomentaryON.Checked)
                 {
-                    // A non-zero slider value turns the pulse into MomentaryCustom with that many
-                    // seconds. Latch and DeEnergize ignore the value.
+                    // A non-zero slider value turns the pulse into EnergizeTimeOverride with that
+                    // many seconds. HoldEnergized and Deenergized ignore the value.
                     if (energizeOverride > 0) 
                         actionType = ManualRelayControlType.EnergizeTimeOverride;
                     else
@@ -302,7 +302,7 @@ namespace VelriRex.ManualControls
         {
             lblUnlockTime.Visible = true;
             // Slider runs 0 to trbEnergize.Maximum (120). Zero means no override, and execute then
-            // sends a plain Momentary pulse.
+            // sends a plain MomentaryOn pulse.
             energizeOverride = Convert.ToInt32(trbEnergize.Value);
             if (energizeOverride.Equals(0))
             {
