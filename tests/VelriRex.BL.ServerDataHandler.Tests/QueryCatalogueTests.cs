@@ -9,11 +9,11 @@ namespace VelriRex.BL.ServerDataHandler.Tests
 {
     public class QueryCatalogueTests
     {
-        // The data handler's methods that take the name of a catalogue query as their first argument,
+        // The data handler's methods (and the clients' GetResultSet) that take the name of a catalogue query as their first argument,
         // and the alternate-database event read that takes it after the server and database.
         private static readonly Regex NamedQueryCall = new Regex(
             @"\b(GetDBQuery|GetDBQueryEx|GetDBQueryReader|GetQueryString|GetQueryStringDBNeutral|DBExecCommand|DBExecCommandInTranaction|" +
-            @"ComDBExecCommand|GetComDBQuery|GetLiveEventDBQuery|GetDataForUpdateComDB|GetLiveEventDataForUpdateComDB|GetWhereResultSet)\s*\(\s*""(\w+)""" +
+            @"ComDBExecCommand|GetComDBQuery|GetLiveEventDBQuery|GetDataForUpdateComDB|GetLiveEventDataForUpdateComDB|GetWhereResultSet|GetResultSet)\s*\(\s*""(\w+)""" +
             @"|\bGetAlternateLiveEventResultSet\s*\(\s*\w+\s*,\s*\w+\s*,\s*""(\w+)""");
 
         private static string OutputDir => System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
