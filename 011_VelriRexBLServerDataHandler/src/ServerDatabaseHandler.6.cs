@@ -178,7 +178,7 @@ namespace VelriRex.BL.ServerDataHandler
         {
             QueryParamList p1 = new QueryParamList();
             p1.AddParam("ZENMEZONo", DbType.Int32, ZENMEZONo);
-            p1.AddParam("Hour", DbType.Int32, area);
+            p1.AddParam("AreaNo", DbType.Int32, area);
             return GetDBQuery("GetLockdownAreaLocks", p1);
         }
 
