@@ -40,7 +40,7 @@ namespace VelriRex.GuardStation
             }
         }
 
-        public override string SecurityScreenName { get { return "Guard Station"; } }
+        public override string SecurityScreenName { get { return "Alerts Grid"; } }
 
         /// <summary>The grids connect to the message service and read their rows.</summary>
         public override void LoadComplete(string caObjectIdStr, string[] filterAct)
