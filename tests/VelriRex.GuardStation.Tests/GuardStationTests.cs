@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using VelriRex.BL.ClientDataHandler;
+using VelriRex.Configuration.Tests;
 using VelriRex.KnownObjects;
 using VelriRex.Plugin.Interface;
 using Xunit;
@@ -18,38 +15,18 @@ using Xunit;
 
 namespace VelriRex.GuardStation.Tests
 {
-    /// <summary>The application server as ClientData sees it: records each call and answers those a test names (the rest get their type's default).</summary>
-    class Server : RealProxy
+    public class GuardStationTests
     {
-        public readonly List<Tuple<string, object[]>> Calls = new List<Tuple<string, object[]>>();
-        public readonly Dictionary<string, Func<object[], object>> Answers = new Dictionary<string, Func<object[], object>>();
-
-        public Server() : base(typeof(IMainBusinessLayer))
+        /// <summary>The fake server, with an operator who reads 50 events and no system settings read yet (they come from the server).</summary>
+        static FakeServer Serve()
         {
-            Action<string, object> set = (name, value) => typeof(ClientData).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
-            set("_mbl", GetTransparentProxy());
-            set("bConnectionSetup", true);
-            set("_nextConnectionCheck", long.MaxValue);
-            set("_moduleAccessValidated", true);
-            set("systemSettings", null);
-            set("currentOperator", new CurrentOperatorClass(Guid.NewGuid(), Guid.NewGuid(), "A", "B", "ab", new Collection<string>(), new Collection<string>(),
-                ThreatLevel.Low, false, "", false, false, default(ClientAppDisplayType), 0, 0, 0, false, true, 50, 0, DateTime.MinValue));
+            var server = new FakeServer();
+            ClientData.CurrentOperator.EventCount = 50;
+            typeof(ClientData).GetField("systemSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            return server;
         }
 
-        public override IMessage Invoke(IMessage msg)
-        {
-            var call = (IMethodCallMessage)msg;
-            var method = (MethodInfo)call.MethodBase;
-            Calls.Add(Tuple.Create(method.Name, call.Args));
-            Func<object[], object> answer;
-            object result = Answers.TryGetValue(method.Name, out answer) ? answer(call.Args)
-                : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
-            return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
-        }
-
-        public List<object[]> CallsTo(string name) { return Calls.Where(c => c.Item1 == name).Select(c => c.Item2).ToList(); }
-
-        public static DataSet Table(params object[][] rows)
+        static DataSet Table(params object[][] rows)
         {
             var t = new DataTable();
             foreach (string c in (string[])rows[0]) t.Columns.Add(c);
@@ -58,15 +35,12 @@ namespace VelriRex.GuardStation.Tests
             ds.Tables.Add(t);
             return ds;
         }
-    }
 
-    public class GuardStationTests
-    {
         static readonly string Seq1 = Guid.NewGuid().ToString(), Seq2 = Guid.NewGuid().ToString();
 
         static DataSet PendingAlerts(string respReq = "False")
         {
-            return Server.Table(new[] { "aSeqNo", "aClass", "aDescription", "aName", "aEDate", "UTCDate", "aPriority", "aRespReq", "UTCOffset", "acaObjectID", "aArch" },
+            return Table(new[] { "aSeqNo", "aClass", "aDescription", "aName", "aEDate", "UTCDate", "aPriority", "aRespReq", "UTCOffset", "acaObjectID", "aArch" },
                 new object[] { Seq1, "Door Forced", "Door 1 forced", "Lobby", "2026-01-05 10:00", "2026-01-05 10:00", "5", respReq, "0", Guid.Empty.ToString(), "0" },
                 new object[] { Seq2, "Input Alarm", "Input 3 alarm", "Dock", "2026-01-05 10:01", "2026-01-05 10:01", "9", "False", "0", Guid.Empty.ToString(), "0" });
         }
@@ -86,7 +60,7 @@ namespace VelriRex.GuardStation.Tests
         [Fact]
         public void TheScreenReadsThePendingAlertsFromTheServer()
         {
-            var server = new Server();
+            using var server = Serve();
             server.Answers["TopPendingEvents"] = a => PendingAlerts();
             server.Answers["GetPendingCount"] = a => 2;
             using (var view = Open())
@@ -102,7 +76,7 @@ namespace VelriRex.GuardStation.Tests
         [InlineData("The database is down")]
         public void AcknowledgingAnAlertRecordsTheResponseAndMovesItToTheEvents(string insertError)
         {
-            var server = new Server();
+            using var server = Serve();
             server.Answers["TopPendingEvents"] = a => PendingAlerts();
             server.Answers["GetPendingCount"] = a => 2;
             server.Answers["InsertEventResponse"] = a => insertError;
@@ -137,10 +111,10 @@ namespace VelriRex.GuardStation.Tests
         [InlineData(7, "11:00", "12:00", false)]
         public void AnAlertThatNeedsAResponseAsksForItInsideTheResponseSchedule(int respSchedule, string from, string to, bool asked)
         {
-            var server = new Server();
+            using var server = Serve();
             server.Answers["TopPendingEvents"] = a => PendingAlerts("True");
-            server.Answers["GetResultSet"] = a => Server.Table(new[] { "CompanyNumber", "RespSchedule" }, new object[] { ClientData.CompanyNumber.ToString(), respSchedule.ToString() });
-            server.Answers["GetTimezone"] = a => Server.Table(new[] { "DayFrom", "DayTo", "TimeFrom", "TimeTo" }, new object[] { "1", "5", from, to });
+            server.Answers["GetResultSet"] = a => Table(new[] { "CompanyNumber", "RespSchedule" }, new object[] { ClientData.CompanyNumber.ToString(), respSchedule.ToString() });
+            server.Answers["GetTimezone"] = a => Table(new[] { "DayFrom", "DayTo", "TimeFrom", "TimeTo" }, new object[] { "1", "5", from, to });
             var answerer = new Timer { Interval = 100 };
             answerer.Tick += (s, e) =>
             {
@@ -167,9 +141,9 @@ namespace VelriRex.GuardStation.Tests
         [Fact]
         public void AnAlertIsColouredByItsPriorityBand()
         {
-            var server = new Server();
+            using var server = Serve();
             server.Answers["TopPendingEvents"] = a => PendingAlerts();
-            server.Answers["GetResultSet"] = a => Server.Table(new[] { "CompanyNumber", "AlertSoundPriority1", "AlertSoundPriority2", "AlertSoundPriority3", "AlertSoundPriority4", "AlertColor1", "AlertColor2", "AlertColor3", "AlertColor4" },
+            server.Answers["GetResultSet"] = a => Table(new[] { "CompanyNumber", "AlertSoundPriority1", "AlertSoundPriority2", "AlertSoundPriority3", "AlertSoundPriority4", "AlertColor1", "AlertColor2", "AlertColor3", "AlertColor4" },
                 new object[] { ClientData.CompanyNumber.ToString(), "4", "8", "12", "16", "Red", "Yellow", "Blue", "Green" });
             using (var view = Open())
             {
@@ -183,7 +157,7 @@ namespace VelriRex.GuardStation.Tests
         [Fact]
         public void DisableAlertsOnTheToolbarStopsAndRestartsTheAlerts()
         {
-            var server = new Server();
+            using var server = Serve();
             server.Answers["TopPendingEvents"] = a => PendingAlerts();
             using (var view = Open())
             {
@@ -196,7 +170,7 @@ namespace VelriRex.GuardStation.Tests
                 Assert.Equal(0, grid.Rows.Count);
                 disable.PerformClick();
                 Assert.Equal(2, grid.Rows.Count);
-                Assert.Equal(2, server.CallsTo("TopPendingEvents").Count);
+                Assert.Equal(2, server.CallsTo("TopPendingEvents").Count());
             }
         }
 
@@ -209,10 +183,10 @@ namespace VelriRex.GuardStation.Tests
         [Fact]
         public void TheEventFilterKeepsTheEventsOfTheChosenCategory()
         {
-            var server = new Server();
-            server.Answers["GetLiveEventResultSet"] = a => Server.Table(new[] { "DeviceCode", "Status", "LangEventClassName" },
+            using var server = Serve();
+            server.Answers["GetLiveEventResultSet"] = a => Table(new[] { "DeviceCode", "Status", "LangEventClassName" },
                 new object[] { "1", "3", "String_DoorForced" }, new object[] { "2", "5", "String_InputAlarm" });
-            server.Answers["TopEvents"] = a => Server.Table(new[] { "SeqNo", "Priority", "Cat", "PnlNo", "EDate", "DeviceNo", "Status", "FacNo", "Badge", "Class", "Description", "Name", "Arch",
+            server.Answers["TopEvents"] = a => Table(new[] { "SeqNo", "Priority", "Cat", "PnlNo", "EDate", "DeviceNo", "Status", "FacNo", "Badge", "Class", "Description", "Name", "Arch",
                 "AckOpr", "AckTstamp", "RespReq", "caObjectID", "Tag", "HasPhoto", "HasVideo", "Pending", "UTCOffset" },
                 Event(Seq1, 1, 3, "Door 1 forced"), Event(Seq2, 2, 5, "Input 3 alarm"));
             using (var view = Open())
