@@ -86,12 +86,7 @@ namespace VelriRex.Configuration
         /// <summary>The facility map of the input, in the Maps tab.</summary>
         private void DisplayMap(int pPnlRef, int pInpNo)
         {
-            tpMaps.Controls.Clear();
-#if FACILITY_MAPS
-            FacilityMaps.Common.ReadOnlyMapViewWithDetails map = FacilityMaps.Common.ReadOnlyMapViewWithDetails.GetInstance((int)DeviceType.Input, pPnlRef, pInpNo, Restriction);
-            map.OnClickViewMaps += delegate(object sender, FacilityMaps.Common.ViewMapsEventArg e) { FireViewRecordNeeded(new ViewRecordEventArgs(50, e.caObjectID)); };
-            tpMaps.Controls.Add(map);
-#endif
+            ScreenLayout.DisplayMap(this, tpMaps, (int)DeviceType.Input, pPnlRef, pInpNo);
         }
 
         /// <summary>A new input's panel chosen: its limits, the next input number and its readers.</summary>

@@ -196,12 +196,10 @@ namespace VelriRex.Configuration
             this.tpMaps.Controls.Clear();
             // Builds a new read-only map for this panel each time; any previous map is removed
             // from the tab first.
-#if FACILITY_MAPS // the read-only map of 027
             VelriRex.FacilityMaps.Common.ReadOnlyMapViewWithDetails map = FacilityMaps.Common.ReadOnlyMapViewWithDetails.GetInstance(4, panelNo, 0, Restriction);
             // Clicking an object on the map asks the host to open the matching record.
             map.OnClickViewMaps += new VelriRex.FacilityMaps.Common.OnClickViewMapsHandler(delegate(object sender, VelriRex.FacilityMaps.Common.ViewMapsEventArg e) { FireViewRecordNeeded(new ViewRecordEventArgs(50, e.caObjectID)); });
             this.tpMaps.Controls.Add(map);
-#endif
         }
 
         private void DisplayDelayedLookups()
