@@ -422,7 +422,7 @@ namespace VelriRex.API
             QueryParamList qpl = new QueryParamList();
             qpl.AddParam("StartDate", DbType.DateTime, startDate.AddMinutes(-MiscUtils.GetUTCOffset));
             qpl.AddParam("EndDate", DbType.DateTime, endDate.AddMinutes(-MiscUtils.GetUTCOffset));
-            string sql = "SELECT * FROM Event WHERE EDate BETWEEN @StartDate AND @EndDate";
+            string sql = "SELECT *, '' AS ScrName FROM Event WHERE EDate BETWEEN @StartDate AND @EndDate";
             if (badge.HasValue)
             {
                 sql += " AND Badge = @Badge";

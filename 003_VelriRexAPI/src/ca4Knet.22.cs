@@ -122,7 +122,10 @@ namespace VelriRex.API
             return Run(() =>
             {
                 string err = null;
-                BusinessLayerClass bc = ClientData.GetData("Panel", Params("PnlNo", DbType.Int32, (int)Panel), ref err);
+                DataSet panel = ClientData.GetPanelFromNumber(Panel);
+                if (!MiscUtils.GotData(panel))
+                    return "Panel not Exist!";
+                BusinessLayerClass bc = ClientData.GetData("Panel", Params("caObjectID", DbType.Guid, (Guid)panel.Tables[0].Rows[0]["caObjectID"]), ref err);
                 if (bc == null || !string.IsNullOrEmpty(err))
                     return err ?? "Panel not Exist!";
                 bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["Enabled"] = Enabled;

@@ -91,7 +91,7 @@ namespace VelriRex.API
                         // and 0 is stored as a null department rather than a bad key.
                         bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["DeptID"] = retVal > 0 ? retVal : System.DBNull.Value;
                     }
-                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["DateOfBirth"] = bi.DOB;
+                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["DateOfBirth"] = (object)bi.DOB ?? DBNull.Value;
 
                     if (bi.InitLoad.HasValue)
                         bc.WriteData.Data.Tables["Badge"].Rows[0]["InitLoad"] = (bi.InitLoad != 0 ? true : false);

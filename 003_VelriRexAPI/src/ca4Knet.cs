@@ -77,6 +77,7 @@ namespace VelriRex.API
                 // Frame 0 is this constructor, so frame 1 is the method that called it. Its
                 // declaring type's assembly is the one checked below.
                 Assembly callingAssembly = stackFrames[1].GetMethod().DeclaringType.Assembly;
+                ClientData.AccessModule = callingAssembly;
                 String apiWebSvcGuid = ((System.Runtime.InteropServices.GuidAttribute)callingAssembly.GetCustomAttributes(typeof(System.Runtime.InteropServices.GuidAttribute), true)[0]).Value;
                 // The web API flag is set only when the calling assembly carries this exact GUID
                 // attribute, compared in lower case. Any other caller, or a caller with no

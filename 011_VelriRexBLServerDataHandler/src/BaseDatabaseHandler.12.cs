@@ -1027,6 +1027,16 @@ namespace VelriRex.BL.ServerDataHandler
                 case PersonnelSearchType.UIP: //User Identifier Personnel field search
                     pFieldStr = "p.PersonId";
                     break;
+                // The personnel screen finds the person it shows (PersonIdC) and, after a save, the
+                // saved badge number (SearchText).
+                case PersonnelSearchType.PersonIdC:
+                    pFieldStr = "p.PersonId";
+                    pDbType = DbType.Guid;
+                    break;
+                case PersonnelSearchType.SearchText:
+                    pFieldStr = "b.Badge";
+                    pDbType = DbType.Int64;
+                    break;
             }
         }
     }

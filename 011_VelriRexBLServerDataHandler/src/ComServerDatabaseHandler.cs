@@ -1323,12 +1323,12 @@ namespace VelriRex.BL.ServerDataHandler
 
             QueryParamList lQueryParamList = new QueryParamList();
             lQueryParamList.AddParam("AreaIn", DbType.Int32, pAreaIn);
-            DataSet ds = GetComDBQuery("Inlist");
+            DataSet ds = GetComDBQuery("Inlist", lQueryParamList);
             if (MiscUtils.GotData(ds))
             {
                 lQueryParamList = new QueryParamList();
-                lQueryParamList.AddParam("AreaOut", DbType.Int32, pAreaOut);
-                ds = GetComDBQuery("Inlist");
+                lQueryParamList.AddParam("AreaIn", DbType.Int32, pAreaOut);
+                ds = GetComDBQuery("Inlist", lQueryParamList);
                 if (MiscUtils.GotData(ds))
                 {
                     lQueryParamList = new QueryParamList();

@@ -149,14 +149,12 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_PanelsAmp";
           result = new PanelView();
           break;
-#if UNDECLARED_SCREENS // these screens are not among the first commit's files and no part declares them
         case "Modems":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_Modems";
           result = new NodesView();
           break;
-#endif
         case "Reader":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
@@ -187,7 +185,6 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_ActivityLinks";
           result = new ActivityLinksView();
           break;
-#if UNDECLARED_SCREENS
         case "ElevatorFloor":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
@@ -280,8 +277,6 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_TELRATIX_Relays";
           result = new TelratixRelayView();
           break;
-#endif
-#if SCRIPTING_SCREENS // the scripting screens of 056/057/074
         // The wizard runs as a modal dialog that blocks until it is closed, and no control is
         // returned. The out values are set but the caller gets null, so the shell has no tab to
         // show. The security level is not applied to the wizard.
@@ -298,24 +293,18 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_ScriptEditor";
           result = new Scripting.ScriptEditorView();
           break;
-#endif
-#if UNDECLARED_SCREENS
         case "ScriptLink":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_ScriptLinks";
           result = new Scripting.ScriptLinksView();
           break;
-#endif
-#if SCRIPTING_SCREENS
         case "ScriptSchedule":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_ScriptScheduler";
           result = new Scripting.ScriptScheduleView();
           break;
-#endif
-#if UNDECLARED_SCREENS
         case "ShuntGroups":
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
@@ -334,7 +323,6 @@ namespace VelriRex.Configuration
           screenTitleKey = "String_CentralStationReporting";
           result = new CentralStationReportingView();
           break;
-#endif
       }
       // The security level is passed only to views that implement DorteLorPluginEditor. Other views
       // open without it.

@@ -39,6 +39,8 @@ namespace VelriRex.Configuration
             InpNo = Telratix.Common.MiscUtils.CheckIntNull("InpNo", row);
             for (int i = 0; i < InpFName.Length; i++)
                 row[InpFName[i]] = InpValue[i];
+            // No category yet: the hidden number box that holds the category mask (SaveCategories) binds to it.
+            row["Categories"] = 0;
             return newGuid;
         }
 

@@ -12,7 +12,6 @@ using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Messaging;
-using VelriRex.Mapping.Module;
 
 using Telratix.Common;
 

@@ -259,7 +259,6 @@ namespace VelriRex.Configuration
             // A missing panel type is sent to the download form as 0.
             if (this.cboPanelType.Value != null)
                 panelType = Convert.ToInt32(this.cboPanelType.Value);
-#if UNDECLARED_SCREENS // PanelDownloadView, AutoCreateForm and PanelTypeLookup: no file declares these dialogs
             PanelDownloadView frmPanel = new PanelDownloadView(this.PnlNo, this.txtDeviceName.Text, panelType);
             if (frmPanel != null)
             {
@@ -267,7 +266,6 @@ namespace VelriRex.Configuration
                 frmPanel.TopMost = true;
                 frmPanel.ShowDialog();
             }
-#endif
         }
 
         private void DoRetrieveLog()
@@ -375,7 +373,6 @@ namespace VelriRex.Configuration
         {
             // Reset to -1 so that a type found on an earlier attempt cannot be read as a result of
             // this one.
-#if UNDECLARED_SCREENS
             newPanelType = -1;
 
             worker = new Thread(GetPanelType);
@@ -444,7 +441,6 @@ namespace VelriRex.Configuration
                     {;}
                 }
             }
-#endif
         }
 
         public void GetPanelType()

@@ -95,7 +95,18 @@ namespace VelriRex.Configuration
 
         protected override System.Collections.ArrayList HideColumnsArray()
         {
-            return new System.Collections.ArrayList { "caObjectID", "PnlRef", "RdrNo" };
+            return new System.Collections.ArrayList { "caObjectID" };
+        }
+
+        /// <summary>The reader list is paged (ListPagingLegacyMode): its columns, named as the Reader table's, so that a saved row updates them.</summary>
+        protected override void SetFieldMappings()
+        {
+            FieldMappings.Add("caObjectID", PagedItemResultField.caObjectId);
+            FieldMappings.Add("PnlRef", PagedItemResultField.KeyValue1);
+            FieldMappings.Add("RdrNo", PagedItemResultField.ItemField1);
+            FieldMappings.Add("ReaderName", PagedItemResultField.ItemName);
+            FieldMappings.Add("LastUpdated", PagedItemResultField.LastModified);
+            FieldMappingTypes.Add("LastUpdated", typeof(DateTime));
         }
 
         protected override void GetPrimaryKeys()
@@ -110,6 +121,7 @@ namespace VelriRex.Configuration
             paramLst.AddParam("caObjectID", DbType.Guid, pObjectId);
             paramLst.AddParam("PnlRef", DbType.Int32, PnlRef);
             paramLst.AddParam("RdrNo", DbType.Int32, RdrNo);
+            paramLst.AddParam("RdrRef", DbType.Int32, RdrNo);
             return paramLst;
         }
 
@@ -149,6 +161,9 @@ namespace VelriRex.Configuration
                     bc.WriteData.Data.Tables["ReaderPriority"].Rows[0][PriFName[i]] = PriValue[i];
             PnlRef = MiscUtils.CheckIntNull("PnlRef", row);
             RdrNo = MiscUtils.CheckIntNull("RdrNo", row);
+            // The row is in edit until the save ends it (EndEdit), as a bound control's first write puts it: the panel
+            // combo's handler writes the row while the bindings are pushed, and a row out of edit would re-enter them.
+            row.BeginEdit();
             return newGuid;
         }
 

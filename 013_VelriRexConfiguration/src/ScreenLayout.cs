@@ -53,6 +53,14 @@ namespace VelriRex.Configuration
             combo.DataSource = lookup;
         }
 
+        /// <summary>A fixed list whose values are 0, 1, 2 ... in the order of the texts (their keys).</summary>
+        internal static void Items(UltraComboEditor combo, params string[] textKeys)
+        {
+            combo.Items.Clear();
+            for (int i = 0; i < textKeys.Length; i++)
+                combo.Items.Add(i, LanguageLoader.GetText(textKeys[i]));
+        }
+
         /// <summary>The facility maps of the device in the page; View Maps opens the map in the facility maps screen.</summary>
         internal static void DisplayMap(PluginBase view, Control page, int deviceType, int panel, int device)
         {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace VelriRex.CustomerService
 {
     /// <summary>
-    /// The tool's window: opens the LDAP, manual archive and post release fix forms. Started with
+    /// The tool's window: opens the LDAP, manual archive and both post release fix forms. Started with
     /// index 11 (as caInstallHelper does after a service pack), it first runs the service pack's
     /// post-install scripts.
     /// </summary>
@@ -17,13 +17,14 @@ namespace VelriRex.CustomerService
         {
             this.initialIndex = initialIndex;
             Text = "CardAccess Customer Service Utility";
-            ClientSize = new System.Drawing.Size(260, 150);
+            ClientSize = new System.Drawing.Size(260, 194);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
             AddButton("LDAP Settings", 12, () => new FormLdap().ShowDialog(this));
             AddButton("Manual Archive", 56, () => new FormManualArchive().ShowDialog(this));
             AddButton("Post Release Fixes", 100, () => new FormPostFix().ShowDialog(this));
+            AddButton("Post Release Fixes for 1.1.16", 144, () => new FormPostFix2().ShowDialog(this));
             Shown += FormMain_Shown;
         }
 

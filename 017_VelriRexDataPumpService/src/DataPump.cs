@@ -31,6 +31,7 @@ namespace VelriRex.DataPumpService
         static List<string> ADPartitions = null;
 
         private Timer importTmr;
+        private Timer moveTmr;
         private string importFolder = "Import";
         private string importFolderPath;
         private int pollingInterval = 5000;
@@ -93,6 +94,75 @@ namespace VelriRex.DataPumpService
             {
                 ADSync.importADTmer.Start();
             }
+
+            StartMoveProcess();
+        }
+
+        /// <summary>
+        /// Moves what the communications database holds every DBServiceInterval seconds.
+        /// </summary>
+        private void StartMoveProcess()
+        {
+            CardAccessSettings setting = new CardAccessSettings();
+            setting.LoadEsfFile();
+            moveTmr = new Timer(setting.DBServiceInterval * 1000);
+            moveTmr.AutoReset = false;
+            moveTmr.Elapsed += delegate
+            {
+                try
+                {
+                    MoveHostData(DateTime.UtcNow, setting);
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.EventLog.WriteEntry("CA4K-DataPump > MoveHostData: ", ex.Message, System.Diagnostics.EventLogEntryType.Error);
+                }
+                finally
+                {
+                    if (moveTmr != null)
+                    {
+                        moveTmr.Start();
+                    }
+                }
+            };
+            moveTmr.Start();
+        }
+
+        /// <summary>
+        /// Runs the move procedures on the communications database: the host events, status and
+        /// in-list rows logged before the given time go to the events database, the badge updates to
+        /// the configuration database.
+        /// </summary>
+        internal void MoveHostData(DateTime beforeDateTime, CardAccessSettings setting)
+        {
+            SqlConnectionStringBuilder sqlBuilder = new SqlConnectionStringBuilder();
+            sqlBuilder.ApplicationName = "VelriRex.DataPump";
+            sqlBuilder.DataSource = setting.LiveCOMDBServer;
+            sqlBuilder.InitialCatalog = setting.LiveCOMDBDatabase;
+            // SQL authentication only when both user name and password are set.
+            sqlBuilder.IntegratedSecurity = string.IsNullOrEmpty(setting.DatabaseUserName) || string.IsNullOrEmpty(setting.ComDatabasePassword);
+            if (!sqlBuilder.IntegratedSecurity)
+            {
+                sqlBuilder.UserID = setting.DatabaseUserName;
+                sqlBuilder.Password = setting.ComDatabasePassword;
+            }
+            scCardAccess.ConnectionString = sqlBuilder.ToString();
+            scCardAccess.Open();
+            try
+            {
+                foreach (SqlCommand sp in new[] { spMoveEvents, spMoveStatus, spMoveInlist, spMoveBadgeUpdate })
+                {
+                    bool config = sp == spMoveBadgeUpdate;
+                    sp.Parameters["BeforeDateTime"].Value = beforeDateTime;
+                    sp.Parameters["ServerName"].Value = config ? setting.LiveConfigurationServer : setting.LiveEventsServer;
+                    sp.Parameters["DatabaseName"].Value = config ? setting.LiveConfigurationDatabase : setting.LiveEventsDatabase;
+                    sp.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                scCardAccess.Close();
+            }
         }
 
         /// <summary>
@@ -143,6 +213,11 @@ namespace VelriRex.DataPumpService
 
         protected override void OnStop()
         {
+            if (moveTmr != null)
+            {
+                moveTmr.Stop();
+                moveTmr = null;
+            }
             StopBadgeImportProcess();
             ADSync.importADTmer.Stop();
         }

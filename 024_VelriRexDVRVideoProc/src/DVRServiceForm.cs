@@ -24,6 +24,8 @@ namespace VelriRex.DVR.VideoProc
             Text = "Video Service";
             Size = new Size(720, 480);
             Controls.Add(lstStatus);
+            // The business layer serves a program that hands in its own assembly.
+            BL.ClientDataHandler.ClientData.AccessModule = System.Reflection.Assembly.GetExecutingAssembly();
             Load += (sender, e) => ConnectNotificationServers();
         }
 

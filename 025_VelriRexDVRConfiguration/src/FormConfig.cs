@@ -38,17 +38,52 @@ namespace VelriRex.DVRConfiguration
             Controls.Add(configControl);
             Controls.Add(panelRecorder);
             Controls.Add(toolStrip);
-            string operatorId = ClientData.CurrentOperator == null ? string.Empty : ClientData.CurrentOperator.OperatorId.ToString();
-            configControl.OperatorNumber = operatorId;
-            configControl.OperatorPartitioned = new DVRConfigurationClass().CheckOperatorParitioned(operatorId);
             configControl.OnPushRestrictionPriv += restriction => btnEdit.Enabled = btnNew.Enabled = restriction == 0;
             Load += (s, e) =>
             {
                 // Without the server's database the field security can't be read: the window opens with the message.
-                try { configControl.LoadDVRInformation(); }
+                try
+                {
+                    // The recorders listed are those of the signed-in operator's partitions: started alone, the window asks for a login.
+                    if (ClientData.CurrentOperator == null && !LogIn()) { Close(); return; }
+                    string operatorId = ClientData.CurrentOperator.OperatorId.ToString();
+                    configControl.OperatorNumber = operatorId;
+                    configControl.OperatorPartitioned = new DVRConfigurationClass().CheckOperatorParitioned(operatorId);
+                    configControl.LoadDVRInformation();
+                }
                 catch (ClientData.MBLConnectionException ex) { lblStatus.Text = ex.Message.Replace(Environment.NewLine, " "); }
                 SetEditing(0);
             };
+        }
+
+        /// <summary>Signs an operator in (ClientData.IsLoginValid) with the name and password asked for; false when cancelled.</summary>
+        private bool LogIn()
+        {
+            var user = new TextBox { Left = 110, Top = 12, Width = 160 };
+            var password = new TextBox { Left = 110, Top = 40, Width = 160, UseSystemPasswordChar = true };
+            var ok = new Button { Text = "OK", Left = 110, Top = 72, DialogResult = DialogResult.OK };
+            using (var login = new Form { Text = LanguageLoader.GetText("String_Login"), ClientSize = new Size(290, 106), FormBorderStyle = FormBorderStyle.FixedDialog,
+                StartPosition = FormStartPosition.CenterScreen, AcceptButton = ok })
+            {
+                login.Controls.AddRange(new Control[] { new Label { Text = LanguageLoader.GetText("String_UserName", "User Name"), Left = 10, Top = 15 }, user,
+                    new Label { Text = LanguageLoader.GetText("String_Password"), Left = 10, Top = 43 }, password, ok });
+                while (login.ShowDialog() == DialogResult.OK)
+                {
+                    // The workstation's licence check, as the shell's login makes it, comes first.
+                    string result = string.Empty;
+                    if (!ClientData.ValidLicense("WorkstationCount", ref result))
+                    {
+                        MessageBox.Show(result, LanguageLoader.GetText("String_Invalid_Lic"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        break;
+                    }
+                    var oper = ClientData.IsLoginValid(user.Text, password.Text);
+                    if (oper != null && oper.LoginAttempts == 0)
+                        return true;
+                    MessageBox.Show(LanguageLoader.GetText("Error_InvalidLogin"), LanguageLoader.GetText("String_Login"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+            ClientData.CurrentOperator = null;
+            return false;
         }
 
         private ToolStripButton AddButton(string text, EventHandler click)

@@ -14,6 +14,8 @@ namespace VelriRex.EventActionProcessor.Otis
     {
         static void Main()
         {
+            // The host reaches the application server as its own module, as every service does.
+            VelriRex.BL.ClientDataHandler.ClientData.AccessModule = typeof(Program).Assembly;
             IEventActionProcessorPlugin plugin = new EventProcessManager();
             plugin.Setup();
             plugin.ServiceStarted();

@@ -223,6 +223,7 @@ namespace VelriRex.Zenmezo.Service
                 {
                     Logger.LogToFile(" Start up : Invalid License");
                     this.Stop();
+                    return;
                 }
 
                 Utils.SetZenmezoWaitTime();

@@ -47,7 +47,41 @@ namespace VelriRex.KnownObjects
         Telratix911 = CatTELRATIXPanel,
         TelratixArea = CatTELRATIXArea,
         TelratixZone = CatTELRATIXZone,
-        TelratixRelay = CatTELRATIXRelay
+        TelratixRelay = CatTELRATIXRelay,
+        // The web client's status page's names for the same categories (063/064).
+        AllDevices = CatAll,
+        Panels = CatPnl,
+        Doors = CatRdr,
+        Relays = CatRel,
+        Links = CatLnk,
+        ActivityLinks = CatAlp,
+        // The alarm panels' event categories of the web client's status hub; no file gives their
+        // numbers, so they take the next free ones.
+        UnknownCategory = 16,
+        Communications = 17,
+        FireActivity = 18,
+        Miscellaneous = 19,
+        SecurityActivity = 20,
+        EmergencyCommunications = 21,
+        ClosingReport = 22,
+        // The scripting wizard's and schedule's device codes (057, 074); no file gives their
+        // numbers, so they take the next ones after CatAll. The schedule's Category_Counter is the
+        // wizard's CategoryCounters.
+        EventClass31 = 100,
+        AlarmPanel = 101,
+        Restoral = 102,
+        CategoryCounters = 103,
+        EventClass = 104,
+        Audit = 105,
+        Telratix4820 = 106,
+        MaglockReleay = 107,
+        LiveEventServerConnection = 108,
+        DSC800 = 109,
+        Unlock = 110,
+        Activity_Changed = 111,
+        Unlock_Request_Denied = 112,
+        TelratixMonitoringServerAuditMessages = 113,
+        Category_Counter = CategoryCounters
     }
 
 	#endregion
@@ -272,11 +306,14 @@ namespace VelriRex.KnownObjects
 		Scripting= 8,
         Wireless = 9,
         // The names the other programs and services use.
-        AccessControl, CAAlarm, CAPort, CASDAL, CardAccess, DynamicMapping, HardwareCommunicationServer, LivunaConfigTool,
+        AccessControl, CAAlarm, CAPort, CASDAL, DynamicMapping, HardwareCommunicationServer,
         QMT, ScriptingService, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert, WirelessSocketServer,
         WirelessWorkstation, WorkstationApplication,
         // The communications server (031-033) is the server configurator that attaches its callbacks (ClientData).
-        ServerConfigurator = HardwareCommunicationServer
+        ServerConfigurator = HardwareCommunicationServer,
+        // The two that attach callbacks get their callback channel (ClientData.RegisterChannel) under these names:
+        // the workstation ("CA4K tool", port + 1) and the communications server (port + 2).
+        CardAccess = WorkstationApplication, LivunaConfigTool = ServerConfigurator
     }
 
 	#endregion	
@@ -423,7 +460,10 @@ namespace VelriRex.KnownObjects
     {
         FullAccess = 0,
         ReadOnly = 1,
-        Hidden = 2
+        Hidden = 2,
+        // The input page's name for the screen level that keeps an existing item from being saved: 5, as the other
+        // editor pages number it (SecurityLevels.LockedWithToolbar, ScreenSecurityLevel.CreateOnly); 3 is a screen's full access.
+        NoAccess = 5
     }
 
     #endregion

@@ -57,6 +57,7 @@ namespace VelriRex.Paging
         /// </summary>
         private int _keyValue1 = 0;
         private string _keyValue2;
+        private readonly System.Collections.Generic.Dictionary<PagedItemResultField, string> _personnelFields = new System.Collections.Generic.Dictionary<PagedItemResultField, string>();
 
         #endregion
 
@@ -156,6 +157,16 @@ namespace VelriRex.Paging
 
                 case PagedItemResultField.KeyValue2:
                     return _keyValue2;
+
+                // The personnel grid's own columns.
+                case PagedItemResultField.Facility:
+                case PagedItemResultField.BadgeID:
+                case PagedItemResultField.LastName:
+                case PagedItemResultField.FirstName:
+                case PagedItemResultField.MiddleName:
+                case PagedItemResultField.PIVI:
+                    string personnelValue;
+                    return _personnelFields.TryGetValue(fldType, out personnelValue) ? personnelValue : null;
 
                 // ItemField10 to ItemField17 have no case here. Like any other unlisted identifier
                 // they yield null, so their values are reachable only through their properties.
@@ -265,6 +276,15 @@ namespace VelriRex.Paging
                     // Unlike the string cases above, Convert.ToString on an object turns null into
                     // String.Empty, so KeyValue2 cannot be reset to null this way.
                     _keyValue2 = Convert.ToString(pValue);
+                    break;
+
+                case PagedItemResultField.Facility:
+                case PagedItemResultField.BadgeID:
+                case PagedItemResultField.LastName:
+                case PagedItemResultField.FirstName:
+                case PagedItemResultField.MiddleName:
+                case PagedItemResultField.PIVI:
+                    _personnelFields[fldType] = pValue.ToString();
                     break;
             } // switch
         }

@@ -94,11 +94,25 @@ namespace VelriRex.Paging
             return true;
         }
 
+        /// <summary>
+        /// A column that the screen's own field mappings name (the personnel list's LastName, Badge ...)
+        /// fills that field; any other fills the field of its position. A value that its field can't
+        /// take (an empty text for a flag, a number for a date) leaves the field empty.
+        /// </summary>
         internal void AddRows(DataTable table)
         {
             int fieldCount = Math.Min(table.Columns.Count, Enum.GetValues(typeof(PagedItemResultField)).Length);
+            var fields = new PagedItemResultField[fieldCount];
             for (int i = 0; i < fieldCount; i++)
-                _ds.FieldMappings[table.Columns[i].ColumnName] = (PagedItemResultField)i;
+            {
+                string name = table.Columns[i].ColumnName;
+                string mapped = null;
+                foreach (string key in _ds.FieldMappings.Keys)
+                    if (string.Equals(key, name, StringComparison.OrdinalIgnoreCase)) mapped = key;
+                if (mapped == null)
+                    _ds.FieldMappings[name] = (PagedItemResultField)i;
+                fields[i] = _ds.FieldMappings[mapped ?? name];
+            }
             if (fieldCount > (int)PagedItemResultField.ItemName)
                 _ds.ItemNameColumnName = table.Columns[(int)PagedItemResultField.ItemName].ColumnName;
 
@@ -108,7 +122,9 @@ namespace VelriRex.Paging
                 for (int i = 0; i < fieldCount; i++)
                 {
                     if (!row.IsNull(i))
-                        item.SetValueFromField((PagedItemResultField)i, row[i]);
+                        try { item.SetValueFromField(fields[i], row[i]); }
+                        catch (FormatException) { }
+                        catch (InvalidCastException) { }
                 }
                 Add(item);
             }

@@ -215,7 +215,8 @@ namespace VelriRex.Plugin.Common
             try
             {
                 bc = ClientData.GetData(ScreenName, GetParameters(pObjectId), ref error, DelayedLookups);
-                if (bc == null || !bc.BusinessLayerOk || !string.IsNullOrEmpty(error))
+                // A record that is not (or no longer) in the database loads nothing: e.g. a new one that was not saved.
+                if (bc == null || !bc.BusinessLayerOk || !string.IsNullOrEmpty(error) || bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows.Count == 0)
                 {
                     bc = null;
                     if (!string.IsNullOrEmpty(error)) ShowMessage(error);
@@ -227,7 +228,7 @@ namespace VelriRex.Plugin.Common
                 AddingNew = InsertMode = partitionsSaved = false;
                 EnableControls(this);
                 SetDataBindings();
-                SetButtonState(true);
+                SetButtonState(false);
                 return true;
             }
             catch (ClientData.MBLConnectionException ex)
@@ -305,7 +306,9 @@ namespace VelriRex.Plugin.Common
                 ShowMessage(message);
                 return false;
             }
-            if (cboPartitionGroups.Items.Count > 0 && !partitionsSaved)
+            // A new record always goes into partitions: the groups checked, else the operator's own (the server's
+            // default); the screens that load no groups (their own SetDataBindings) have their new records listed too.
+            if ((AddingNew || cboPartitionGroups.Items.Count > 0) && !partitionsSaved)
                 message = AddingNew ? AddToPartitionNoId(CurrentObjectId) : UpdatePartitionNoIds(CurrentObjectId);
             LoadedCheckedPartitionIds = new List<Guid>(CheckedPartitionIDs);
             return true;
@@ -340,10 +343,11 @@ namespace VelriRex.Plugin.Common
                 ShowMessage(message);
                 return false;
             }
-            bc = null;
             CurrentObjectId = Guid.Empty;
             ResetChangesMade();
+            // The screens' PostDelete still reads the deleted record's data.
             PostDelete();
+            bc = null;
             FireDeleteEvent(ScreenName);
             return true;
         }
@@ -391,7 +395,9 @@ namespace VelriRex.Plugin.Common
                     Save();
                     break;
                 case "CancelButton":
+                    // What the screens reload after a cancel (lookups, lists) is no edit of the record.
                     CancelChanges();
+                    ResetChangesMade();
                     break;
                 case "btnSearch":
                     if (SearchNeeded != null)
@@ -400,12 +406,19 @@ namespace VelriRex.Plugin.Common
             }
         }
 
-        /// <summary>Toolbar states for a screen with (pEdit) or without a record.</summary>
+        /// <summary>
+        /// Toolbar states for a screen with or without a record (pEdit: a record is being edited). A screen
+        /// that hosts another (the personnel split view holds its editor) has the record and the changes of
+        /// that one too.
+        /// </summary>
         protected virtual void SetButtonState(bool pEdit)
         {
+            var hosted = Descendants(this).OfType<PluginBase>().ToList();
+            bool changes = ChangesMade || hosted.Any(p => p.ChangesMade);
+            bool record = pEdit || bc != null || hosted.Any(p => p.bc != null);
             NewButtonState = MenuItemDisplayState.Enabled;
-            DeleteButtonState = pEdit && !AddingNew && !ChangesMade ? MenuItemDisplayState.Enabled : MenuItemDisplayState.Disabled;
-            SaveButtonState = CancelButtonState = ChangesMade ? MenuItemDisplayState.Enabled : MenuItemDisplayState.Disabled;
+            DeleteButtonState = record && !AddingNew && !changes ? MenuItemDisplayState.Enabled : MenuItemDisplayState.Disabled;
+            SaveButtonState = CancelButtonState = changes ? MenuItemDisplayState.Enabled : MenuItemDisplayState.Disabled;
         }
 
         protected void SetLastChange(DateTime lastUpdated)
@@ -420,9 +433,10 @@ namespace VelriRex.Plugin.Common
 
         #region changes
 
+        /// <summary>The record is in edit while it has changes (the screens' own buttons follow, e.g. personnel's batch).</summary>
         protected virtual void UpdateChangesMadeControls()
         {
-            SetButtonState(bc != null);
+            SetButtonState(ChangesMade);
         }
 
         /// <summary>Every value change of the container's controls (Tag 0: none of its own) marks the record changed.</summary>
@@ -530,11 +544,17 @@ namespace VelriRex.Plugin.Common
             return table.TableName + "." + field;
         }
 
+        /// <summary>The bindings of the container and of all its controls, the pages of hidden tabs too.</summary>
         public static void ClearAllBindings(Control ctrl)
         {
             ctrl.DataBindings.Clear();
             foreach (Control c in ctrl.Controls)
                 ClearAllBindings(c);
+            var tabs = ctrl as Infragistics.Win.UltraWinTabControl.UltraTabControl;
+            if (tabs != null)
+                foreach (Infragistics.Win.UltraWinTabControl.UltraTab tab in tabs.Tabs)
+                    if (tab.TabPage != null && tab.TabPage.Parent == null)
+                        ClearAllBindings(tab.TabPage);
         }
 
         public static void UpdateAllBindings(Control ctrl)
@@ -554,10 +574,16 @@ namespace VelriRex.Plugin.Common
                     EndTableEdit(t);
         }
 
+        /// <summary>
+        /// A value that does not parse into its field (an empty text for a number) leaves the field as it
+        /// was and the control shows it again, as the framework's binding does; Mono's throws instead.
+        /// </summary>
         private static void WriteBindings(Control ctrl)
         {
             foreach (Binding b in ctrl.DataBindings)
-                if (b.IsBinding) b.WriteValue();
+                if (b.IsBinding)
+                    try { b.WriteValue(); }
+                    catch (ArgumentException) { b.ReadValue(); }
             foreach (Control c in ctrl.Controls)
                 WriteBindings(c);
         }
@@ -711,13 +737,14 @@ namespace VelriRex.Plugin.Common
 
         #region lookups
 
-        /// <summary>A lookup table of the record's static data, or else the query of that name.</summary>
+        /// <summary>A lookup table of the record's static data, or else the query of that name, or else the list of that name
+        /// (a delayed lookup names the query file's lists, e.g. readercontrollist, as it names its queries).</summary>
         protected DataTable GetStaticTable(string name, QueryParamList parameters = null)
         {
             if (bc != null && parameters == null && bc.StaticData.Data.Tables.Contains(name))
                 return bc.StaticData.Data.Tables[name];
             DataSet ds = ClientData.GetResultSet(name, parameters);
-            return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null;
+            return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : parameters == null ? ClientData.GetStaticListResultSet(name) : null;
         }
 
         /// <summary>The first table of a query's result (with one whole-number parameter).</summary>

@@ -169,7 +169,7 @@ namespace VelriRex.Plugin.ControlLibrary
         {
             if (Table == null || !HasMainRow(data)) return;
             DataRow r = Table.NewRow();
-            CopyRow(MainRow(data), r);
+            CopyRow(MainRow(data), r, columns, data);
             Table.Rows.Add(r);
             SelectRow(Rows.FirstOrDefault(x => ((DataRowView)x.ListObject).Row == r));
         }
@@ -178,7 +178,7 @@ namespace VelriRex.Plugin.ControlLibrary
         {
             DataRowView v = CurrentRow == null ? null : CurrentRow.ListObject as DataRowView;
             if (v == null || !HasMainRow(data)) return;
-            CopyRow(MainRow(data), v.Row);
+            CopyRow(MainRow(data), v.Row, columns, data);
             Refresh();
         }
 
@@ -199,11 +199,17 @@ namespace VelriRex.Plugin.ControlLibrary
 
         private static DataRow MainRow(DataSet data) { return data.Tables[0].Rows[0]; }
 
-        private static void CopyRow(DataRow from, DataRow to)
+        /// <summary>The list's columns from the record's main row; a column that the paged columns name in another table of the
+        /// record (the personnel list's badge columns) from that table's first row.</summary>
+        private static void CopyRow(DataRow from, DataRow to, ColumnCollection columns, DataSet data)
         {
             foreach (DataColumn c in to.Table.Columns)
-                if (from.Table.Columns.Contains(c.ColumnName) && !from.Table.Columns[c.ColumnName].DataType.IsArray)
-                    to[c] = ToColumnValue(from[c.ColumnName] == DBNull.Value ? null : from[c.ColumnName], c.DataType);
+            {
+                ColumnObj col = columns == null ? null : columns.FirstOrDefault(x => x.ColumnName == c.ColumnName && x.TableName != null && data.Tables.Contains(x.TableName));
+                DataRow src = col != null && data.Tables[col.TableName].Rows.Count > 0 ? data.Tables[col.TableName].Rows[0] : from;
+                if (src.Table.Columns.Contains(c.ColumnName) && !src.Table.Columns[c.ColumnName].DataType.IsArray)
+                    to[c] = ToColumnValue(src[c.ColumnName] == DBNull.Value ? null : src[c.ColumnName], c.DataType);
+            }
         }
 
         private void SelectRow(UltraGridRow row)
@@ -211,7 +217,9 @@ namespace VelriRex.Plugin.ControlLibrary
             selecting = true;
             if (row != null) { row.Selected = true; row.Activate(); }
             selecting = false;
-            RaiseSelectionChanged(true);
+            // Only a change of the selected record is told: the personnel screen's two grids bind each
+            // other again on every selection, and would do so for ever.
+            RaiseSelectionChanged(false);
         }
 
         #endregion

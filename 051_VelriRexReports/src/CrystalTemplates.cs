@@ -115,7 +115,9 @@ namespace VelriRex.Reports.Events.CrystalTemplate
         public EventsReport()
         {
             AddTextObject(0, "txtHeader", "txtPDate");
-            AddTextObject(1, "txtStructure");
+            AddTextObject(1, "txtStructure", "txtEventOccuredDate", "txtAlertClass", "txtDescription", "txtEventoccuredin", "txtAcknowledgeDate",
+                "txtAcknowledgeOperator", "txtAlertResponses", "txtResponseDateTime", "txtResponseOperator");
+            AddTextObject(2, "txtDate", "txtClass", "txtDescription2", "txtLocation", "txtAck");
         }
     }
 }

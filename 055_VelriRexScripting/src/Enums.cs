@@ -23,7 +23,19 @@ namespace VelriRex.Scripting
         WLServer = 45,
         Lock = 47,
         FacilityMap = 50,
-        Camera = 51
+        Camera = 51,
+        // The script types of the wizard (057); no file gives their numbers, so they take the next
+        // ones after Camera.
+        LockDownSpecificDoors = 52,
+        LockDownAllArea = 53,
+        LockDownSpecificDoorGroup = 54,
+        LockDownSpecificFloors = 55,
+        ReaderReport = 56,
+        ReaderStatus = 57,
+        InputReport = 58,
+        InputStatus = 59,
+        DualReader = 60,
+        Macro = 61
     }
 
     public enum TelratixCommand

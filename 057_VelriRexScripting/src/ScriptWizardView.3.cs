@@ -275,15 +275,11 @@ namespace VelriRex.Scripting
                 {
                     case DeviceType.TelratixRelay:
                     case DeviceType.APBAreaEvents:
-#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                     case DeviceType.LockDownSpecificDoors:
-#endif
                     case DeviceType.AreaLockEvents:
-#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                     case DeviceType.LockDownAllArea:
                     case DeviceType.LockDownSpecificDoorGroup:
                     case DeviceType.LockDownSpecificFloors:
-#endif
                         break;
                     default:
                         this.chkSystemWideScript.Checked = false;
@@ -361,10 +357,8 @@ namespace VelriRex.Scripting
                    
                     #region TELRATIX Changes
                     if ((this.DeviceCode == EventCats.CatRdr)
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                                 || (this.DeviceCode == EventCats.AlarmPanel)
                                 || (this.DeviceCode == EventCats.Restoral)
-#endif
                                 )
                     {
                         // DefaultView is the single shared view of the static data table, so this
@@ -392,13 +386,11 @@ namespace VelriRex.Scripting
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_ActivityLink_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                     else if ((this.DeviceCode == EventCats.CategoryCounters))
                     {
                         modifiedView = this.bc.StaticData.Data.Tables["ScriptWizard_CategoryCounters_GetALL1"].DefaultView;
                         modifiedView.RowFilter = "PnlRef = " + panelId;
                     }
-#endif
                  
                     #endregion
                     
@@ -561,14 +553,12 @@ namespace VelriRex.Scripting
                 this.pnlPanel.Visible = false;
                 this.LoadDevice(this.DeviceCode);
             }
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
             else if ((this.DeviceCode == EventCats.EventClass)
                     || (this.DeviceCode == EventCats.Audit)
                     || (this.DeviceCode == EventCats.Telratix4820))
             {
                 this.pnlDevice.Visible = false;
             }
-#endif
             else
             {
                 this.pnlPanel.Visible = true;
@@ -634,14 +624,12 @@ namespace VelriRex.Scripting
                     this.pnlPanel.Visible = false;
                     this.LoadDevice(this.DeviceCode);
                 }
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 else if ((this.DeviceCode == EventCats.EventClass)
                     || (this.DeviceCode == EventCats.Audit)
                     || (this.DeviceCode == EventCats.Telratix4820))
                 {
                     this.pnlDevice.Visible = false;
                 }
-#endif
                 else
                 {
                     this.pnlPanel.Visible = true;
@@ -664,9 +652,7 @@ namespace VelriRex.Scripting
             // Going back from the server list returns to the events page for system-wide and
             // maglock relay scripts, mirroring the forward jump that skipped the device page.
             if (this.chkSystemWideScript.Checked
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                     || (this.DeviceCode == EventCats.MaglockReleay)
-#endif
                     )
             {
                 e.Page = this.wpEvents;
@@ -724,9 +710,7 @@ namespace VelriRex.Scripting
             // Only reader and restoral events go through the badge page; all others go straight to
             // the alarm page.
             if (((this.DeviceCode == EventCats.CatRdr)
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                             || (this.DeviceCode == EventCats.Restoral)
-#endif
                             ))
             {
                 e.Page = this.wpBadge;
@@ -770,9 +754,7 @@ namespace VelriRex.Scripting
             // Mirrors wpServerList_CloseFromNext, so going back returns to the page that was shown
             // going forward.
             if ((this.DeviceCode == EventCats.CatRdr)
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                         || (this.DeviceCode == EventCats.Restoral)
-#endif
                         )
             {
                 e.Page = this.wpBadge;

@@ -158,15 +158,12 @@ namespace VelriRex.Scripting
                   break;
                 case DeviceType.Reader:
 				  break;
-#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
                 case DeviceType.ReaderReport:
 				  break;
                 case DeviceType.ReaderStatus:
 				  break;
-#endif
                 case DeviceType.Input:
 				  break;
-#if UNNUMBERED_DEVICE_TYPES // script types that 055's DeviceType does not hold and no file numbers
 				case DeviceType.InputReport:
 				  break;
                 case DeviceType.InputStatus:
@@ -175,7 +172,6 @@ namespace VelriRex.Scripting
 				  break;
 				case DeviceType.Macro:
 				  break;
-#endif
 			}
 		}
 

@@ -20,11 +20,7 @@ namespace VelriRex.Scripting
     public partial class ScriptWizardView : Form
     {
         #region Declarations
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
         private EventCats DeviceCode = EventCats.EventClass31;
-#else
-        private EventCats DeviceCode;
-#endif
         private bool ChangesMade = true;
         private string screenName = "ScriptWizard";
         private int scriptId = int.MinValue;

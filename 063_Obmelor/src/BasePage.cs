@@ -1100,6 +1100,8 @@ public class BasePage : System.Web.UI.Page
 		return table;
 	}
 	#endregion
+	/// <summary>The level of an object that is restricted for the operator (read only), as GetRestrictionLevel's callers set it.</summary>
+	public const int SecurityExceptionLevel = 99;
 	protected static Guid AdminPartitionId = Guid.Parse("3DC78C7B-C9CE-4485-A835-63D577F623E6");
 	/// <summary>
 	/// Returns -1 with no operator in the session, 0 when the screen is not listed, and the stored
@@ -1129,6 +1131,17 @@ public class BasePage : System.Web.UI.Page
 			return 0;
 		}
 		return -1;
+	}
+
+	/// <summary>
+	/// The screen's level, as above; 99 (read only) when the object is restricted for the operator.
+	/// </summary>
+	protected static int GetSecurityLevel(string screenName, string caObjectId, int screenDeviceType)
+	{
+		int securityLevel = GetSecurityLevel(screenName);
+		if (!string.IsNullOrEmpty(caObjectId) && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
+			securityLevel = SecurityExceptionLevel;
+		return securityLevel;
 	}
 
 	protected bool IsMappingEnabled

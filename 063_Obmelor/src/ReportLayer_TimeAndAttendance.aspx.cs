@@ -11,6 +11,7 @@ using Infragistics.Web.UI.LayoutControls;
 using Infragistics.Web.UI.ListControls;
 using VelriRex.Reports;
 using VelriRex.Reports.Controllers;
+using TemplateType = VelriRex.Reports.Controllers.TemplateType;
 using VelriRex.Languages;
 using Telratix.Common;
 

@@ -858,6 +858,12 @@ public class StatusController : BaseController
         return null;
     }
     
+    /// <summary>The threat levels that are active now (named query activethreatlevel: LockdownID, LockoutArea, Active, ...).</summary>
+    public DataSet GetActiveThreatLevel()
+    {
+        return ClientData.GetResultSet("activethreatlevel");
+    }
+
     public string RequestThreatLevel(bool activate, int areaNo)
     {
         // The area is stripped of the active bit the same way as in RequestLockDown.

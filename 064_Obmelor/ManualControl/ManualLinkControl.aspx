@@ -7,7 +7,7 @@
     <igmisc:WebGroupBox ID="btnGroup1" runat="server" />
     <igtxt:WebImageButton ID="btnExecuteLinkAction" runat="server" OnClick="btnExecuteLinkAction_Click" />
     <igmisc:WebGroupBox ID="gbLinkAction" runat="server" />
-    <asp:RadioButtonList ID="rdoLinkAction" runat="server" />
+    <asp:RadioButtonList ID="rdoLinkAction" runat="server"><asp:ListItem Value="0" Selected="True" /><asp:ListItem Value="1" /><asp:ListItem Value="2" /></asp:RadioButtonList>
     <igmisc:WebGroupBox ID="WebGroupBox2" runat="server" />
     <table id="Table1" runat="server"></table>
     <asp:Label ID="lblPartitions" runat="server" />

@@ -5,7 +5,7 @@
     <table id="tblManualDoor" runat="server"></table>
     <igmisc:WebGroupBox ID="gbRAParent" runat="server" />
     <igmisc:WebGroupBox ID="gbRelayAction" runat="server" />
-    <asp:RadioButtonList ID="rdoRelayAction" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rdoRelayAction_SelectedIndexChanged" />
+    <asp:RadioButtonList ID="rdoRelayAction" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rdoRelayAction_SelectedIndexChanged"><asp:ListItem Value="0" Selected="True" /><asp:ListItem Value="1" /><asp:ListItem Value="2" /></asp:RadioButtonList>
     <igmisc:WebGroupBox ID="gbExecuteRelayAction" runat="server" />
     <igtxt:WebImageButton ID="btnExecuteRelayAction" runat="server" OnClick="btnExecuteRelayAction_Click" />
     <igmisc:WebGroupBox ID="pnlUnlockTime" runat="server" />

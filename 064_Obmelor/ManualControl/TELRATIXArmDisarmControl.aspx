@@ -13,9 +13,9 @@
     <table id="Table3" runat="server"></table>
     <asp:Label ID="lblTELRATIXPanel" runat="server" />
     <ig:WebDropDown ID="cboTELRATIXPanel" runat="server" AutoPostBack="true" OnSelectionChanged="cboTELRATIXPanel_SelectedRowChanged" />
-    <asp:CheckBox ID="chkAll" runat="server" AutoPostBack="true" OnCheckedChanged="chkAll_CheckedChanged" />
+    <asp:CheckBox ID="chkAll" runat="server" Checked="true" AutoPostBack="true" OnCheckedChanged="chkAll_CheckedChanged" />
     <igmisc:WebGroupBox ID="gbTELRATIXPanelAction" runat="server" />
-    <asp:RadioButtonList ID="rdoTELRATIXPanelAction" runat="server" />
+    <asp:RadioButtonList ID="rdoTELRATIXPanelAction" runat="server"><asp:ListItem Value="0" Selected="True" /><asp:ListItem Value="1" /></asp:RadioButtonList>
     <igmisc:WebGroupBox ID="grpLinks" runat="server" />
     <asp:Table ID="Table2" runat="server" />
     <asp:CheckBox ID="chkAlphaSort" runat="server" AutoPostBack="true" OnCheckedChanged="chkAlphaSort_CheckedChange" />

@@ -1,4 +1,43 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="View_Status" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <igmisc:WebGroupBox ID="groupLiveEvents" runat="server" />
+    <table id="deviceStatusGrid">
+        <thead><tr>
+            <th data-column="0"><%= GroupName %></th><th data-column="1"><%= Description %></th><th data-column="2"><%= DeviceName %></th>
+            <th data-column="3"><%= PanelName %></th><th data-column="4"><%= PanelNo %></th><th data-column="5"><%= DeviceNo %></th>
+            <th data-column="6"><%= LastChange %></th>
+        </tr></thead>
+        <tbody></tbody>
+    </table>
+    <script type="text/javascript">
+        // The device status grid: its rows come from the page's own web service (statusWebService.asmx, LoadDeviceStatus),
+        // one per device, in the columns that DeviceGridClientColumnIndices numbers; a click on a heading sorts by it.
+        (function () {
+            var grid = document.getElementById("deviceStatusGrid"), column = -1, sortType = "ASC";
+            function cell(row, text) { row.insertCell(-1).appendChild(document.createTextNode(text == null ? "" : text)); }
+            function load() {
+                var request = new XMLHttpRequest();
+                request.open("POST", "<%= ResolveUrl("~/statusWebService.asmx/LoadDeviceStatus") %>");
+                request.setRequestHeader("Content-Type", "application/json; charset=utf-8");
+                request.onload = function () {
+                    if (request.status != 200) return;
+                    var body = grid.tBodies[0], devices = JSON.parse(JSON.parse(request.responseText).d);
+                    while (body.rows.length) body.deleteRow(0);
+                    devices.forEach(function (d) {
+                        var row = body.insertRow(-1);
+                        [d.StringItem1, d.StringItem2, d.StringItem3, d.StringItem4, d.IntItem2, d.IntItem3, d.DateItem1].forEach(function (v) { cell(row, v); });
+                    });
+                };
+                request.send(JSON.stringify({ sortType: sortType, columnIndex: column, timeFormat: 1, operatorLoginName: "<%= OperatorLoginName %>" }));
+            }
+            grid.tHead.onclick = function (e) {
+                var clicked = parseInt(e.target.getAttribute("data-column"), 10);
+                if (isNaN(clicked)) return;
+                sortType = clicked == column && sortType == "ASC" ? "DESC" : "ASC";
+                column = clicked;
+                load();
+            };
+            load();
+        })();
+    </script>
 </asp:Content>

@@ -800,7 +800,9 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
                 int category = seCategory.Value != null ? Convert.ToInt32(seCategory.Value) : 0;
                 int progno = seProgNo.Value != null ? Convert.ToInt32(seProgNo.Value) : 0;
 
-                if (_controller.CheckForDuplicateALP(pnlRef, evCode, device, category, progno))
+                // As the workstation's screen checks it: only a new rule, whose panel and number must not be taken yet
+                // (an existing rule always finds itself).
+                if (AddingNew && _controller.CheckForDuplicateALP(pnlRef, evCode, device, category, progno))
                 {
                     completed = false;
                     ShowMessage(LanguageLoader.GetText("ACLinkView_DuplicateLink"));

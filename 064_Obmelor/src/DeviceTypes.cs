@@ -7,4 +7,9 @@ public class DeviceTypes
     public const int cInput = 1;
     public const int cRelay = 2;
     public const int cLink = 3;
+    // The partition device types of the panel and TELRATIX pages: panels 1 (as 063's copy of the panel page
+    // passes), the TELRATIX alarm panels 30 and areas 31 (VelriRex.KnownObjects.DeviceType).
+    public const int PANEL = 1;
+    public const int TelratixAlarmPanel = 30;
+    public const int TELRATIX_AREAS = 31;
 }

@@ -16,6 +16,8 @@ using VelriRex.KnownObjects;
 using Telratix.Common;
 using Obmelor.Web.Controllers;
 using VelriRex.Languages;
+using VelriRex.BL.ClientDataHandler;
+using CardAccess.Logic;
 
 public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICallbackEventHandler
 {

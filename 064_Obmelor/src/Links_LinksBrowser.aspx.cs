@@ -135,7 +135,7 @@ public partial class Configuration_Links_LinksBrowser : BasePage
         }
         else
         {
-            ScreenDeviceType = (int)DeviceType.Link;
+            ScreenDeviceType = (int)VelriRex.KnownObjects.DeviceType.Link;
             SetUpData();
             if (!IsPostBack)
             {

@@ -223,7 +223,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         // The grid edits badges through a string column, BadgeStr, which is filled from Badge
         // here. SaveTelratixPanelUsers removes it again before saving, so it is added back on every
         // bind.
-        DataTable dt = dataSet.Tables["napcopanelusers"];
+        DataTable dt = dataSet.Tables["telratixPanelUsers"];
         if (dt != null)
         {
             if (!dt.Columns.Contains("BadgeStr"))
@@ -297,7 +297,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
             _controller.LoadedCheckedPartitionIds = LoadedCheckedPartitionIds;
 
             SetupEventDefinitionsGrid("napcopaneleventdefgrid1");
-            SetupPanelUsersGrid("napcopanelusers");
+            SetupPanelUsersGrid("telratixPanelUsers");
 
         }
         // Field security must run after binding, because it works on the bound controls. The
@@ -370,7 +370,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         {
             if (Request.QueryString["caObjectID"] != null)
             {
-                DataRow[] dr = _controller.bc.WriteData.Data.Tables["napcopanelusers"].Select("caObjectId='" + Request.QueryString["caObjectID"].ToString().Replace("'", "''") + "'");
+                DataRow[] dr = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"].Select("caObjectId='" + Request.QueryString["caObjectID"].ToString().Replace("'", "''") + "'");
                 if (dr != null && dr.Length > 0)
                     dr[0].Delete();
             }
@@ -451,7 +451,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
             }
 
 
-            DataTable dt = _controller.bc.WriteData.Data.Tables["napcopanelusers"];
+            DataTable dt = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"];
             if (dt != null)
             {
 
@@ -493,7 +493,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
 
     protected void grdPanelUsers_ColumnSorted(object sender, SortingEventArgs e)
     {
-        DataTable dt = _controller.bc.WriteData.Data.Tables["napcopanelusers"];
+        DataTable dt = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"];
         if (dt != null)
         {
             DataView dv = new DataView(dt);
@@ -718,7 +718,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         if (_controller.bc == null)
             return;
 
-        var dt = _controller.bc.WriteData.Data.Tables["napcopanelusers"];
+        var dt = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"];
         if (dt != null)
         {
             int numberOfRows = dt.Rows.Count + 1;
@@ -745,7 +745,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
             dr["BadgeStr"] = "0";
 
             dt.Rows.Add(dr);
-            SetupPanelUsersGrid("napcopanelusers");
+            SetupPanelUsersGrid("telratixPanelUsers");
         }
     }
 
@@ -1052,7 +1052,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         try
         {
             DataRow[] drArr = null;
-            DataTable dt = _controller.bc.WriteData.Data.Tables["napcopanelusers"];
+            DataTable dt = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"];
             foreach (GridRecord dataRow in grdPanelUsers.Rows)
             {
                 long badgeStr = Convert.ToInt64(((ControlDataItem)dataRow.Items[1]).Value);

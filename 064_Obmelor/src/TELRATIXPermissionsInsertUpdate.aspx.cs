@@ -354,7 +354,7 @@ public class Configuration_TELRATIX_TELRATIXPermissionsInsertUpdate : BasePage
         writeData.Data.Tables[tableName].Rows[0]["PermissionName"] = txtDeviceName.Text;
         writeData.Data.Tables[tableName].Rows[0]["PermissionID"] = ((WebTextEditor)nePermissionNo).Value;
      
-        DataTable permTable = writeData.Data.Tables["napcopermissions"];
+        DataTable permTable = writeData.Data.Tables["telratixPermissions"];
         if (permTable != null)
         {
             foreach (ContainerGridRecord row in telratixPermissionsTree.Rows)

@@ -87,11 +87,7 @@ namespace VelriRex.Scripting
         private int securityLevelDeviceDropDown;
         private bool dropdownDeviceSecurityLevelLoaded;
 
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
         private EventCats DeviceCode = EventCats.LiveEventServerConnection;
-#else
-        private EventCats DeviceCode;
-#endif
 
         private PanelTypes panelType;
         private DeviceType deviceType;
@@ -1364,12 +1360,10 @@ namespace VelriRex.Scripting
             EnableDeviceControl();
 
             //System wide script option is forced in case of DSC800 event
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
             if (DeviceCode == EventCats.DSC800)
             {
                 chkSystemWideScript.Checked = true;
             }
-#endif
             pnlHardwareInfo.Visible = !chkSystemWideScript.Checked;
 
             cmbPanel.Enabled = cmbPanel.Enabled && (!chkSystemWideScript.Checked);
@@ -1417,9 +1411,7 @@ namespace VelriRex.Scripting
                 }
 
                 if (DeviceCode == EventCats.CatRdr || DeviceCode == EventCats.CatWLock
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                     || DeviceCode == EventCats.Unlock
-#endif
                     )
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_Reader_GetALL3"].DefaultView;
@@ -1447,13 +1439,11 @@ namespace VelriRex.Scripting
                     dv = bc.StaticData.Data.Tables["ScriptWizard_ActivityLink_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 else if (DeviceCode == EventCats.Category_Counter)
                 {
                     dv = bc.StaticData.Data.Tables["ScriptWizard_CategoryCounters_GetALL3"].DefaultView;
                     dv.RowFilter = "PnlRef = " + panelID;
                 }
-#endif
                 else if (PanelType == PanelTypes.TelratixPanels)
                 {
                     dv = null;
@@ -1548,7 +1538,6 @@ namespace VelriRex.Scripting
                 }
 
                 DeviceCode = (EventCats)eventCategory;
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 if (DeviceCode == EventCats.Activity_Changed ||
                     DeviceCode == EventCats.Unlock_Request_Denied ||
                     DeviceCode == EventCats.TelratixMonitoringServerAuditMessages)
@@ -1556,17 +1545,14 @@ namespace VelriRex.Scripting
                     pnlDevice.Visible = false;
                 }
                 else
-#endif
                 {
                     pnlDevice.Visible = true;
                 }
 
-#if UNNUMBERED_EVENT_CATS // device codes that 034's EventCats does not hold and no file numbers
                 if (DeviceCode == EventCats.DSC800)
                 {
                     chkSystemWideScript.Checked = true;
                 }
-#endif
                 // Area categories have no panel, so the panel row is hidden and the device list is
                 // loaded from the area table straight away.
                 if (DeviceCode == EventCats.CatAreaLockdown || DeviceCode == EventCats.CatApbArea)

@@ -318,7 +318,9 @@ namespace AxEPIBUILDER
     /// </summary>
     public class AxEPILayoutDesign : EPIControl
     {
-        private readonly IEPILayoutObjectSet objects = new IEPILayoutObjectSet();
+        // Each side of the card (front, back, header, footer: LayoutDisplay) holds objects of its own.
+        private readonly Dictionary<int, IEPILayoutObjectSet> sides = new Dictionary<int, IEPILayoutObjectSet>();
+        private IEPILayoutObjectSet objects { get { IEPILayoutObjectSet set; if (!sides.TryGetValue(LayoutDisplay, out set)) sides[LayoutDisplay] = set = new IEPILayoutObjectSet(); return set; } }
         private readonly IEPILayoutObjectSet selected = new IEPILayoutObjectSet();
         private readonly Stack<string> undo = new Stack<string>(), redo = new Stack<string>();
         private List<IEPILayoutObject> clipboard = new List<IEPILayoutObject>();
@@ -331,7 +333,8 @@ namespace AxEPIBUILDER
         public bool ShowScrollbars { get; set; }
         public int RulerMeasurement { get; set; }
         public int Zoom { get; set; } = 100;
-        public int LayoutDisplay { get; set; }
+        public int LayoutDisplay { get { return display; } set { display = value; selected.List.Clear(); Invalidate(); } }
+        private int display;
         public bool UseBitmapResolution { get; set; }
         public bool OutlineAllObjects { get; set; }
         public bool CursorCrosshair { get; set; }
@@ -355,11 +358,12 @@ namespace AxEPIBUILDER
         public event _DEPILayoutDesignEvents_ModifyObjectEventHandler ModifyObject;
         public event EventHandler ChangeOptions;
 
-        private string Layout() { return string.Join("\r\n", objects.List.Select(o => o.ToString())); }
+        // One line an object; an object of another side than the front names its side after its fields.
+        private string Layout() { return string.Join("\r\n", sides.SelectMany(side => side.Value.List.Select(o => o + (side.Key == 0 ? "" : "\t" + side.Key)))); }
 
         private void Restore(string layout)
         {
-            objects.List.Clear();
+            sides.Clear();
             selected.List.Clear();
             foreach (var line in layout.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -367,7 +371,10 @@ namespace AxEPIBUILDER
                 if (p.Length < 9) continue;
                 var o = new EPILayoutObject { Type = int.Parse(p[0]), Key = p[1], Left = int.Parse(p[2]), Top = int.Parse(p[3]), Width = int.Parse(p[4]), Height = int.Parse(p[5]), FieldName = p[7], Text = p[8] };
                 o.Rotate(int.Parse(p[6]));
-                objects.List.Add(o);
+                int side = p.Length > 9 ? int.Parse(p[9]) : 0;
+                IEPILayoutObjectSet set;
+                if (!sides.TryGetValue(side, out set)) sides[side] = set = new IEPILayoutObjectSet();
+                set.List.Add(o);
             }
             Invalidate();
         }
@@ -395,7 +402,7 @@ namespace AxEPIBUILDER
             Invalidate();
         }
         public void DeleteObjects() { foreach (var o in selected.List) objects.List.Remove(o); selected.List.Clear(); Invalidate(); }
-        public void ClearLayout() { objects.List.Clear(); selected.List.Clear(); undo.Clear(); redo.Clear(); Invalidate(); }
+        public void ClearLayout() { sides.Clear(); selected.List.Clear(); undo.Clear(); redo.Clear(); Invalidate(); }
 
         public void ChangeOrderOfObjects(int order)
         {

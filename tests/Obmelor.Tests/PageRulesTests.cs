@@ -21,6 +21,8 @@ using Xunit;
 
 namespace Obmelor.Tests
 {
+    // With the application server's collection: its start registers the remoting channels that the sign-in test's client would take first.
+    [Collection("LiveServer")]
     public class PageRulesTests
     {
         [Fact]
@@ -99,9 +101,12 @@ namespace Obmelor.Tests
             Assert.Equal(0, Personnel_PersonnelBrowser.GetSecurityLevel("", 9));
         }
 
-        // A request of a signed-in user with its own session, as the site hands the pages one.
-        private static HttpContext NewRequest()
+        // A request of a signed-in user with its own session, as the site hands the pages one (in an application at "/", so that
+        // the configuration that a data set's deserialization reads is found).
+        internal static HttpContext NewRequest()
         {
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             var context = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
             context.User = new GenericPrincipal(new GenericIdentity("admin"), new string[0]);
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
@@ -151,7 +156,7 @@ namespace Obmelor.Tests
         }
 
         // The browsers a hub calls: every group of them is the same recorder of the client methods called.
-        private class Browsers : System.Dynamic.DynamicObject, IHubCallerConnectionContext<object>
+        internal class Browsers : System.Dynamic.DynamicObject, IHubCallerConnectionContext<object>
         {
             public readonly List<Tuple<string, object[]>> Calls = new List<Tuple<string, object[]>>();
             public override bool TryInvokeMember(System.Dynamic.InvokeMemberBinder binder, object[] args, out object result)

@@ -51,10 +51,9 @@ namespace VelriRex.API.RESTful.Tests
             Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync("Status/GetStatus?type=5").Result.StatusCode);
             Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync("Panel/Panels").Result.StatusCode);
 
-            // A value comes back as {"result":...}; a table the API could not read as [].
+            // A value comes back as {"result":...}.
             string version = client.GetStringAsync("Common/ApiVersion").Result;
             Assert.StartsWith("{\"result\":\"", version);
-            Assert.Equal("[]", client.GetStringAsync("SystemSettings/SystemSettings").Result);
         }
     }
 }

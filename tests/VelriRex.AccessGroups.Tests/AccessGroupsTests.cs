@@ -3,30 +3,65 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
-using VelriRex.AddIns.Tests;
+using VelriRex.Configuration.Tests;
 using VelriRex.Plugin.ControlLibrary;
+using VelriRex.Plugin.Interface;
 using Xunit;
 
 namespace VelriRex.AccessGroups.Tests
 {
     public class AccessGroupsTests
     {
+        /// <summary>
+        /// The screen as the shell opens it (its menu item's screen key, GetEditorForObject, LoadComplete) over the application server
+        /// and the databases: a group is added, renamed and deleted; a blank name gets the screen's own message.
+        /// </summary>
         [Fact]
-        public void TheAdministrationMenuOpensTheAccessGroupsScreen()
+        public void AGroupIsAddedRenamedAndDeletedAndABlankNameIsRefused()
         {
-            var addIn = new AccessGroupsAddIn();
-            Assert.Equal(new[] { "Access Groups" }, XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Where(k => k != null));
-            Assert.IsType<AccessGroupsView>(addIn.GetEditorForObject("Access Groups", "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 0));
+            using (var live = new LiveServer())
+            using (var form = new Form())
+            {
+                var addIn = new AccessGroupsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (AccessGroupsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                var name = (UltraTextEditor)typeof(AccessGroupsView).GetField("txtDescription", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT Description FROM MAccGrp").Rows.Cast<DataRow>().Select(r => r[0]));
+
+                view.HandleButtonClick("btnNew");
+                name.Text = "Staff";
+                name.DataBindings[0].WriteValue();
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Staff", stored());
+                name.Text = "Staff Day";
+                name.DataBindings[0].WriteValue();
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Staff Day", stored());
+                name.Text = "";
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Staff Day", stored());
+                view.HandleButtonClick("CancelButton");
+                view.HandleButtonClick("btnDelete");
+                Assert.Equal("", stored());
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(Languages.LanguageLoader.GetText("AccessGroupsView_BlankName")));
+            }
         }
 
         [Fact]
         public void AReaderFoundAndGivenAScheduleBringsItsPanelIntoTheGroupAndAPanelLeftWithoutOneLeaves()
         {
-            var server = new FakeApplicationServer();
-            DataTable details = FakeApplicationServer.Table(new[] { "Panel", "PnlNo", "Reader", "RdrNo", "TimeZone" },
+            // Leaving a panel goes to the application server (RemovePanelFromAG).
+            using (new LiveServer())
+            {
+            DataTable details = Table(new[] { "Panel", "PnlNo", "Reader", "RdrNo", "TimeZone" },
                 new object[] { "Lobby", 1, "Front Door", 1, 0 }, new object[] { "Lobby", 1, "Side Door", 2, 0 }, new object[] { "Dock", 2, "Back Door", 2, 0 });
-            DataTable schedules = FakeApplicationServer.Table(new[] { "ValueMember", "DisplayMember" }, new object[] { 3, "Nights" }, new object[] { 4, "Always" });
+            DataTable schedules = Table(new[] { "ValueMember", "DisplayMember" }, new object[] { 3, "Nights" }, new object[] { 4, "Always" });
             DataTable group = new DataTable("AccGrp");
             group.Columns.Add("PnlRef", typeof(int));
             group.Columns.Add("AgNo", typeof(int));
@@ -56,7 +91,17 @@ namespace VelriRex.AccessGroups.Tests
             DataRow dock = group.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { 2, 7, 0, 3 }, new[] { dock["PnlRef"], dock["AgNo"], dock["Tz1"], dock["Tz2"] });
             Assert.True(download);
-            Assert.Equal(new object[] { 7, 1 }, server.Calls.Single(c => c.Key == "RemovePanelFromAG").Value);
+            }
+        }
+
+        static DataTable Table(string[] columns, params object[][] rows)
+        {
+            var table = new DataTable("Table");
+            for (int i = 0; i < columns.Length; i++)
+                table.Columns.Add(columns[i], rows[0][i].GetType());
+            foreach (object[] row in rows)
+                table.Rows.Add(row);
+            return table;
         }
     }
 }

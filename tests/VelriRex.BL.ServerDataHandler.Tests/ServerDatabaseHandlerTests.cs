@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
 using System.Linq;
 using CardAccess.Settings;
 using VelriRex.KnownObjects;
@@ -8,8 +9,14 @@ using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
 {
-    public class ServerDatabaseHandlerTests
+    public class ServerDatabaseHandlerTests : IDisposable
     {
+        // The tests point the settings file at their loopback server; the shipped settings come back after each one.
+        private static readonly string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CardAccessSettings.SettingsFileName);
+        private readonly string shippedSettings = File.ReadAllText(SettingsFile);
+
+        public void Dispose() => File.WriteAllText(SettingsFile, shippedSettings);
+
         /// <summary>
         /// The shipped settings, with every database on the loopback server (SQL Server login), and a
         /// handler built from them as the application server builds it.

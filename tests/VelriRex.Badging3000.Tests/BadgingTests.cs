@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -7,7 +8,9 @@ using System.Windows.Forms;
 using AxEPIBUILDER;
 using EPIBUILDER;
 using Infragistics.Win.UltraWinToolbars;
+using VelriRex.BL.ClientDataHandler;
 using VelriRex.Configuration.Tests;
+using VelriRex.Languages;
 using VelriRex.Plugin.Interface;
 using Xunit;
 
@@ -15,13 +18,6 @@ namespace VelriRex.Badging3000.Tests
 {
     public class BadgingTests
     {
-        // The settings (CardAccess.xml) are read beside the program: here, beside the tests (Mono's setup of this domain).
-        static BadgingTests()
-        {
-            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
-            setup.ApplicationBase = System.IO.Path.GetDirectoryName(typeof(BadgingTests).Assembly.Location);
-        }
-
         static T Field<T>(BadgeDesignerView o, string name) { return (T)typeof(BadgeDesignerView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o); }
 
         static void Click(BadgeDesignerView view, string tool)
@@ -30,28 +26,116 @@ namespace VelriRex.Badging3000.Tests
             typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { new ToolClickEventArgs(manager.Tools[tool]) });
         }
 
-        /// <summary>The designer, with its CA300 template conversion at hand.</summary>
-        class Designer : BadgeDesignerView
+        /// <summary>The badge templates of the database whose names end so.</summary>
+        static string Stored(string end)
         {
-            public Designer() : base("1a2b3c4d", "Staff") { }
-            public void Convert() { TempleteMigration(); }
+            return string.Join(",", LiveServer.Rows("SELECT Format_Name FROM Template WHERE Format_Name LIKE '%" + end + "' ORDER BY Format_Name").Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
-        /// <summary>The server's Template row of format 1a2b3c4d: two text objects showing CA300 fields.</summary>
-        static FakeServer ServerWithTemplate()
+        /// <summary>
+        /// The designer and the template browser as the add-in opens them, over the application server and the databases: a
+        /// template with a rectangle is saved under a name, one more is refused the name already taken (the designer's own
+        /// message) and saved under another, the first one's rectangle is moved and saved, the browser lists and finds them
+        /// and deletes one.
+        /// </summary>
+        [Fact]
+        public void ATemplateIsDesignedEditedListedAndDeletedAndATakenNameIsRefused()
         {
-            var server = new FakeServer();
-            var template = new DataTable("Template") { Columns = { "Format_ID", "Format_Name", "Format_Layout", { "templateFileID", typeof(Guid) }, { "templateFileData", typeof(byte[]) } } };
-            template.Rows.Add("1a2b3c4d", "Staff", "Staff.dgn", Guid.NewGuid(), Encoding.UTF8.GetBytes("5\tk1\t100\t200\t1440\t360\t0\t[Badge.Dept]\tDept\r\n5\tk2\t100\t600\t1440\t360\t0\t[Badge.UserField3]\tUF3"));
-            server.Answers["GetBadgeTemplate"] = a => new DataSet { Tables = { template } };
-            server.Answers["GetBadgingFieldList"] = a => new DataSet { Tables = { new DataTable { Columns = { "FieldName" }, Rows = { { "Person.DeptID" } } } } };
-            return server;
+            using (var live = new LiveServer())
+            using (var namer = new Timer { Interval = 100 })
+            {
+                // The name dialog answered as the operator types each name and presses OK.
+                var names = new Queue<string>(new[] { "Staff Card", "Staff Card", "Visitor Card" });
+                namer.Tick += (s, e) =>
+                {
+                    foreach (BadgeFormatNameDialog dialog in Application.OpenForms.OfType<BadgeFormatNameDialog>().Where(d => d.Visible).ToList())
+                    {
+                        dialog.Controls.OfType<TextBox>().Single().Text = names.Dequeue();
+                        dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                    }
+                };
+                namer.Start();
+
+                using (var designer = new BadgeDesignerView(false))
+                {
+                    designer.Show();
+                    Click(designer, "Rectangle");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Field<AxEPILayoutDesign>(designer, "layoutDesigner"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0) });
+                    Click(designer, "Save");
+                }
+                Assert.Equal("Staff Card", Stored("Card"));
+                using (var designer = new BadgeDesignerView(false))
+                {
+                    designer.Show();
+                    Click(designer, "Save");
+                }
+                Assert.Equal("Staff Card,Visitor Card", Stored("Card"));
+                string staff = (string)LiveServer.Rows("SELECT Format_ID FROM Template WHERE Format_Name = 'Staff Card'").Rows[0][0];
+                using (var designer = new BadgeDesignerView(staff, "Staff Card"))
+                {
+                    designer.Show();
+                    Field<AxEPILayoutDesign>(designer, "layoutDesigner").Objects[0].Left = 3000;
+                    Click(designer, "Save");
+                }
+                Assert.Contains("\t3000\t", Encoding.UTF8.GetString((byte[])ClientData.GetBadgeTemplate(staff).Tables[0].Rows[0]["templateFileData"]));
+
+                using (var browser = new BadgeTemplateView())
+                {
+                    browser.Show();
+                    var list = browser.Controls.OfType<ListBox>().Single();
+                    browser.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().Single().Text = "visitor c";
+                    Assert.Equal("Visitor Card", list.GetItemText(list.Items.Cast<object>().Single()));
+                    list.SelectedIndex = 0;
+                    browser.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == LanguageLoader.GetText("String_Delete")).PerformClick();
+                }
+                Assert.Equal("Staff Card", Stored("Card"));
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains("Staff Card " + LanguageLoader.GetText("BadgeDesignerView_AlreadyExists")));
+            }
+        }
+
+        /// <summary>
+        /// The badging screen of a person's badge (008, as the personnel screen holds it) over the application server and the
+        /// databases: the templates are listed when the list is opened, the one chosen is kept with the badge and shown again.
+        /// </summary>
+        [Fact]
+        public void TheBadgingScreenGivesAPersonsBadgeTheTemplateChosen()
+        {
+            using (new LiveServer())
+            using (var form = new Form())
+            {
+                var template = new DataTable("Template") { Columns = { "Format_ID", "Format_Name", "Format_Layout", { "templateFileID", typeof(Guid) }, { "templateFileData", typeof(byte[]) } } };
+                template.Rows.Add("b3000aaa", "Guest Pass", "Guest Pass.dgn", Guid.NewGuid(), new byte[0]);
+                ClientData.UpdateEpiBadgeTemplate(new DataSet { Tables = { template } });
+                Guid person = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Person (PersonID, caObjectID, LastName) VALUES ('" + person + "', '" + person + "', 'Guest') "
+                    + "INSERT INTO Badge (Badge, Facility, PersonID, caObjectId) VALUES (9301, 0, '" + person + "', NEWID()) SELECT 1");
+                Func<Badging.Badging3000.Badging3000View> open = () =>
+                {
+                    var badging = new Badging.Badging3000.Badging3000View { PersonID = person, Badge = 9301, Facility = 0 };
+                    form.Controls.Clear();
+                    form.Controls.Add(badging);
+                    form.Show();
+                    badging.LoadData(person);
+                    return badging;
+                };
+
+                var view = open();
+                var list = view.Controls.Find("cmbBadgeType", true).OfType<Infragistics.Win.UltraWinEditors.UltraComboEditor>().Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                view.BadgeFormatID = "b3000aaa";
+                Assert.Equal("Guest Pass", list.Text);
+                view.UpdatePhoto();
+                Assert.Equal("b3000aaa", LiveServer.Rows("SELECT FormatID FROM Badge WHERE Badge = 9301").Rows[0][0]);
+                Assert.Equal("b3000aaa", open().BadgeFormatID);
+            }
         }
 
         [Fact]
         public void AddIn_MenuLinksBothScreens_AndPhotoIdMenuIsDisabledWithoutBadging3000()
         {
-            using (new FakeServer())
+            using (new LiveServer())
             {
                 DorteLorPlugin addIn = new Badging3000AddIn();
                 Assert.Contains("Key=\"PhotoIDMenu\"", addIn.MenuXML);
@@ -64,41 +148,25 @@ namespace VelriRex.Badging3000.Tests
             }
         }
 
-        [Fact]
-        public void Designer_EditsTheServersTemplate_AndSavesItBack()
-        {
-            using (var server = ServerWithTemplate())
-            using (var view = new BadgeDesignerView("1a2b3c4d", "Staff"))
-            {
-                var layout = Field<AxEPILayoutDesign>(view, "layoutDesigner");
-                Assert.Equal("[Badge.Dept]", layout.Objects[0].FieldName);
-                // A CA300 field: the designer asks before converting (the box is closed: not converted).
-                Assert.Contains(VelriRex.Languages.LanguageLoader.GetText("String_Templete_convertion"), server.Boxes.Single());
-                Assert.Contains("Person.DeptID", Field<System.Collections.Generic.List<string>>(view, "lstFeildList"));
-
-                layout.Objects[0].Left = 300;
-                Click(view, "Save");
-                var saved = (DataSet)server.CallsTo("UpdateEpiBadgeTemplate").Single()[0];
-                Assert.Equal("1a2b3c4d", saved.Tables[0].Rows[0]["Format_ID"]);
-                Assert.StartsWith("5\tk1\t300\t200", Encoding.UTF8.GetString((byte[])saved.Tables[0].Rows[0]["templateFileData"]));
-            }
-        }
-
+        /// <summary>A CA300 template opened in the designer: asked, and answered Yes, it is converted (its Badge fields to Person's, its
+        /// user fields to this system's, which has one of its own here, the missing one made).</summary>
         [Fact]
         public void Ca300Conversion_MapsBadgeFieldsToPerson_AndMakesTheUserFieldsThatAreMissing()
         {
-            using (var server = ServerWithTemplate())
+            using (var live = new LiveServer())
             {
-                server.Answers["GetResultSet"] = a => (string)a[0] == "customfields" ? new DataSet { Tables = { new DataTable { Columns = { { "UserFieldID", typeof(int) }, "UserFieldName" }, Rows = { { 1, "Dept2" } } } } } : null;
-                using (var view = new Designer())
+                var template = new DataTable("Template") { Columns = { "Format_ID", "Format_Name", "Format_Layout", { "templateFileID", typeof(Guid) }, { "templateFileData", typeof(byte[]) } } };
+                template.Rows.Add("ca300aaa", "Legacy", "Legacy.dgn", Guid.NewGuid(), Encoding.UTF8.GetBytes("5\tk1\t100\t200\t1440\t360\t0\t[Badge.Dept]\tDept\r\n5\tk2\t100\t600\t1440\t360\t0\t[Badge.UserField3]\tUF3"));
+                Assert.Equal("", ClientData.UpdateEpiBadgeTemplate(new DataSet { Tables = { template } }) ?? "");
+                LiveServer.Rows("IF NOT EXISTS (SELECT 1 FROM UserFieldDef WHERE UserFieldID = 1) INSERT INTO UserFieldDef (UserFieldID, UserFieldName, UserFieldTabId, UserFieldType, UserFieldLength) VALUES (1, 'Dept2', 1, 0, 32) SELECT 1");
+                using (var view = new BadgeDesignerView("ca300aaa", "Legacy"))
                 {
                     var layout = Field<AxEPILayoutDesign>(view, "layoutDesigner");
-                    layout.LayoutDisplay = (int)LayoutIndex.Back;  // the back side converts without asking
-                    view.Convert();
-                    Assert.Equal("Person.DeptID", layout.Objects[0].FieldName);
-                    Assert.Equal("[UserFieldDef.UserField3]", layout.Objects[1].FieldName);
-                    var added = (VelriRex.KnownObjects.QueryParamList)server.CallsTo("AddUserFieldDef").Single()[0];
-                    Assert.Equal("UserField3", added.Single(p => p.ParamName == "UserFieldName").ParamValue);
+                    Application.DoEvents();
+                    Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("String_Templete_convertion")));
+                    layout.LayoutDisplay = (int)LayoutIndex.Front;
+                    Assert.Equal(new[] { "Person.DeptID", "[UserFieldDef.UserField3]" }, Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].FieldName));
+                    Assert.Equal(1, LiveServer.Rows("SELECT COUNT(*) FROM UserFieldDef WHERE UserFieldName = 'UserField3'").Rows[0][0]);
                 }
             }
         }
@@ -106,27 +174,13 @@ namespace VelriRex.Badging3000.Tests
         [Fact]
         public void Designer_PrintIsRefusedWithoutTheEpiLicence()
         {
-            using (var server = new FakeServer())
+            using (var live = new LiveServer())
             using (var view = new BadgeDesignerView())
             {
                 Click(view, "Print");
                 Assert.False(EPILicense.Licensed);
-                Assert.Contains(VelriRex.Languages.LanguageLoader.GetText("String_NothingToPrint"), server.Boxes.Single());
-            }
-        }
-
-        [Fact]
-        public void TemplateBrowser_ListsTheFormats_AndFiltersBySearchKey()
-        {
-            using (var server = new FakeServer())
-            using (var browser = new BadgeTemplateView())
-            {
-                server.Answers["GetBadgeFormatLookup"] = a => new DataSet { Tables = { new DataTable { Columns = { "ValueMember", "DisplayMember" }, Rows = { { "1", "Staff" }, { "2", "Visitor" } } } } };
-                browser.Show();
-                var list = browser.Controls.OfType<ListBox>().Single();
-                Assert.Equal(2, list.Items.Count);
-                browser.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().Single().Text = "vis";
-                Assert.Equal("Visitor", list.GetItemText(list.Items.Cast<object>().Single()));
+                Application.DoEvents();
+                Assert.Contains(LanguageLoader.GetText("String_NothingToPrint"), live.Boxes.Single());
             }
         }
     }

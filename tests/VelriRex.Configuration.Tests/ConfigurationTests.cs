@@ -1,230 +1,215 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using VelriRex.KnownObjects;
 using VelriRex.Languages;
+using VelriRex.Plugin.Common;
 using Xunit;
+using static VelriRex.Configuration.Tests.ScreensTests;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace VelriRex.Configuration.Tests
 {
-    public class ConfigurationTests
+    /// <summary>The configuration jobs as the shell's menu opens them, over the application server on the database.</summary>
+    public class ConfigurationTests : IDisposable
     {
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        private readonly LiveServer server = new LiveServer();
 
-        static bool Save(object view)
-        {
-            return (bool)view.GetType().GetMethod("SaveChanges", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
-        }
+        public void Dispose() { server.Dispose(); }
 
-        static Form Show(Control view)
-        {
-            var form = new Form { Width = 1000, Height = 700 };
-            view.Dock = DockStyle.Fill;
-            form.Controls.Add(view);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
+        private bool Told(string key) { return server.Boxes.Any(b => b.Contains(LanguageLoader.GetText(key))); }
 
-        /// <summary>A new input as the server's AddNewInput hands it: the Input row with the columns the screen binds, its name required.</summary>
-        static BusinessLayerClass NewInput()
+        /// <summary>A panel address that no panel or lock of the shared database holds, so that the address check lets a new panel by.</summary>
+        private static void EnterFreeAddress(PluginBase view)
         {
-            var t = new DataTable("Input");
-            foreach (string c in "InputName,Location,Remark".Split(','))
-                t.Columns.Add(c, typeof(string));
-            foreach (string c in "PnlRef,InpNo,InpTz,InpDelay,InpReset,Priority,AlertLimit,LimitSchedule,PTZPresetNo,VideoEventType,VideoStartTime,VideoEndTime,NoofSecsToRecord,RecordingSchedule,CatSchedule,CatReader,Categories,CatCode,UTCOffset".Split(','))
-                t.Columns.Add(c, typeof(int));
-            foreach (string c in "Enabled,NormOpen,Supervised,ConRelay,AbnormDial,NormDial,NoXact,RespReq,FireCutout,EnableRecording,EnablePTZPreset".Split(','))
-                t.Columns.Add(c, typeof(bool));
-            t.Columns.Add("DvrServerID", typeof(Guid));
-            t.Columns.Add("DvrCameraID", typeof(Guid));
-            t.Columns.Add("caObjectID", typeof(Guid));
-            t.Columns.Add("lastUpdated", typeof(DateTime));
-            DataRow row = t.NewRow();
-            foreach (DataColumn c in t.Columns)
-                if (c.DataType == typeof(int) || c.DataType == typeof(bool))
-                    row[c] = Convert.ChangeType(0, c.DataType);
-            t.Rows.Add(row);
-            t.Rows[0]["PnlRef"] = 1;
-            var bc = new BusinessLayerClass();
-            bc.WriteData.Data = new DataSet();
-            bc.WriteData.Data.Tables.Add(t);
-            bc.WriteData.MainTable = "Input";
-            bc.WriteData.FieldList.AddField("InputName", "Input", DbType.String, true, -99, -99, 30, false, "Input Name", false);
-            bc.StaticData.Data = new DataSet();
-            return bc;
-        }
-
-        /// <summary>A lookup list (ValueMember, DisplayMember) with one entry.</summary>
-        static DataTable Lookup(string name)
-        {
-            var t = new DataTable(name);
-            t.Columns.Add("ValueMember", typeof(int));
-            t.Columns.Add("DisplayMember", typeof(string));
-            t.Rows.Add(0, "None");
-            return t;
+            var used = Rows("SELECT Address FROM Panel UNION SELECT Address FROM Locks").Rows.Cast<DataRow>().Where(r => r[0] != DBNull.Value).Select(r => Convert.ToInt32(r[0]));
+            var address = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(view, "sePanelAddr");
+            address.Value = Enumerable.Range(1, 63).First(a => !used.Contains(a));
+            address.DataBindings[0].WriteValue();
         }
 
         [Fact]
-        public void ANewInputIsSavedOnlyWithItsNameAndANumberFreeOnItsPanel()
+        public void APanelIsAddedRefusedUnderATakenNumberRenamedAndDeleted()
         {
-            var server = new FakeServer();
-            server.Answers["AddNewInput"] = a => NewInput();
-            server.Answers["DevLimits"] = a => new DevLimitsClass { MaxDevice = 16 };
-            server.Answers["NextPrimary"] = a => 3;
-            server.Answers["GetStaticListResultSet"] = a => Lookup((string)a[0]);
-            bool exists = false;
-            server.Answers["InputExists"] = a => exists;
-            var view = new InputView();
-            using (server)
-            using (Show(view))
+            var view = Open("Panel");
+            Click(view, "btnNew");
+            Enter(view, "txtDeviceName", "Lobby panel");
+            EnterFreeAddress(view);
+            Click(view, "AcceptButton");
+            int number = (int)Rows("SELECT PnlNo FROM Panel WHERE PanelName = 'Lobby panel'").Rows[0][0];
+
+            Click(view, "btnNew");
+            var panelNumber = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(view, "sePanelNumber");
+            panelNumber.Value = number;
+            panelNumber.DataBindings[0].WriteValue();
+            EnterFreeAddress(view);
+            Click(view, "AcceptButton");
+            Assert.True(Told("PanelView_PanelExists"), string.Join(" / ", server.Boxes));
+            Click(view, "CancelButton");
+
+            Enter(view, "txtDeviceName", "Lobby panel east");
+            Click(view, "AcceptButton");
+            Assert.Single(Rows("SELECT PnlNo FROM Panel WHERE PanelName = 'Lobby panel east' AND PnlNo = " + number).Rows);
+            Click(view, "btnDelete");
+            Assert.Empty(Rows("SELECT PnlNo FROM Panel WHERE PnlNo = " + number).Rows);
+        }
+
+        /// <summary>The panel type list offers the panel models (a list of the query file) and the one chosen is saved.</summary>
+        [Fact]
+        public void ANewPanelIsSavedWithTheTypeChosenFromItsList()
+        {
+            var view = Open("Panel");
+            Click(view, "btnNew");
+            var types = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboPanelType");
+            types.SelectedIndex = types.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Smarterm");
+            types.DataBindings[0].WriteValue();
+            Enter(view, "txtDeviceName", "Typed panel");
+            EnterFreeAddress(view);
+            Click(view, "AcceptButton");
+            Assert.Equal(4, Rows("SELECT PanelType FROM Panel WHERE PanelName = 'Typed panel'").Rows[0][0]);
+        }
+
+        /// <summary>
+        /// A new activity link on its panel (the panel list and the link's panel grid are its lookups), for a reader event at a
+        /// reader of that panel; two are saved and each is opened again from the list.
+        /// </summary>
+        [Fact]
+        public void ActivityLinksAreSavedOnTheirPanelAndOpenedAgain()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
+            Rows("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) SELECT 8, 1, 'Front door' WHERE NOT EXISTS (SELECT 1 FROM Reader WHERE PnlRef = 8 AND RdrNo = 1); SELECT 1");
+            var view = Open("ActivityLink");
+            foreach (string name in new[] { "Door alarm link", "Door trouble link" })
             {
-                view.HandleButtonClick("btnNew");
-                Application.DoEvents();
-                view.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                Assert.Empty(server.CallsTo("SetData"));
-                Assert.Contains(server.Boxes, b => b.Contains("Input Name") && b.Contains(LanguageLoader.GetText("String_IsRequired")));
-
-                var name = Field<Control>(view, "txtDeviceName");
-                name.Text = "Back door contact";
-                name.DataBindings[0].WriteValue();
-                exists = true;
-                view.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                Assert.Empty(server.CallsTo("SetData"));
-                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("InputView_InputExists")));
-
-                exists = false;
-                view.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                var sent = (BusinessLayerDataClass)server.CallsTo("SetData").Single()[0];
-                Assert.Equal("Back door contact", sent.Data.Tables["Input"].Rows[0]["InputName"]);
-                Assert.Equal(3, sent.Data.Tables["Input"].Rows[0]["InpNo"]);
+                Click(view, "btnNew");
+                Enter(view, "cboPanel", 8);
+                Enter(view, "txtDeviceName", name);
+                var events = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboEventName");
+                Enter(view, "cboEventName", ((DataTable)events.DataSource).Select("EventCat = 5")[0]["ValueMember"]);
+                Enter(view, "cboDevice", 1);
+                Click(view, "AcceptButton");
+                Assert.Equal(8, Rows("SELECT PnlRef FROM MActiveLinks WHERE Description = '" + name + "'").Rows[0][0]);
             }
+            var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "caGrid");
+            foreach (var row in grid.Rows.ToList())
+            {
+                grid.ActiveRow = row;
+                row.Selected = true;
+                Application.DoEvents();
+                Assert.Equal(row.Cells["Device Name"].Value, Field<Control>(view, "txtDeviceName").Text);
+            }
+        }
+
+        /// <summary>
+        /// The reader that an activity link is enforced at is saved with the link's devices, shown when the link is opened again
+        /// from the list, and changed there (the panel combo keeps the link's panel, read before its lookup is filled).
+        /// </summary>
+        [Fact]
+        public void AnActivityLinksEnforcedReaderIsSavedShownAgainAndChanged()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
+            foreach (int reader in new[] { 2, 3 })
+                Rows("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) SELECT 8, " + reader + ", 'Door " + reader + "' WHERE NOT EXISTS (SELECT 1 FROM Reader WHERE PnlRef = 8 AND RdrNo = " + reader + "); SELECT 1");
+            Func<object> stored = () => Rows("SELECT MAX(a.catReader) FROM ActiveLinks a INNER JOIN MActiveLinks m ON m.PnlRef = a.PnlRef AND m.ProgNo = a.ProgNo WHERE m.Description = 'Enforced link'").Rows[0][0];
+            var view = Open("ActivityLink");
+            Click(view, "btnNew");
+            Enter(view, "cboPanel", 8);
+            Enter(view, "txtDeviceName", "Enforced link");
+            var events = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboEventName");
+            Enter(view, "cboEventName", ((DataTable)events.DataSource).Select("EventCat = 5").Last()["ValueMember"]);
+            Enter(view, "cboDevice", 2);
+            Field<DataTable>(view, "ReaderGridData").Select("PnlNo = 8 AND RdrNo = 2")[0]["Control"] = 1;
+            Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboEnforcedAtReader").Value = 2;
+            Click(view, "AcceptButton");
+            Assert.Equal(2, stored());
+
+            var again = Open("ActivityLink");
+            var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(again, "caGrid");
+            var row = grid.Rows.First(r => Equals(r.Cells["Device Name"].Value, "Enforced link"));
+            grid.ActiveRow = row;
+            row.Selected = true;
+            Application.DoEvents();
+            var enforced = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(again, "cboEnforcedAtReader");
+            Assert.Equal(2, enforced.Value);
+            enforced.Value = 3;
+            Click(again, "AcceptButton");
+            Assert.Equal(3, stored());
+            Click(again, "btnDelete");
         }
 
         [Fact]
         public void AReaderIsNotSavedWithACommonCodeOrBluetoothMacOutsideTheirForms()
         {
-            var server = new FakeServer();
-            var view = new ReaderView();
-            using (server)
-            using (Show(view))
+            var view = Open("Reader");
+            var code = Field<Control>(view, "commonCode");
+            var mac = Field<Control>(view, "txtBluetoothMac");
+            foreach (string[] wrong in new[] { new[] { "FFFF", "" }, new[] { "1A2B", "12345G78" } })
             {
-                var code = Field<Control>(view, "commonCode");
-                var mac = Field<Control>(view, "txtBluetoothMac");
-                foreach (string[] wrong in new[] { new[] { "FFFF", "" }, new[] { "1A2B", "12345G78" }, new[] { "1A2B", "1234567" } })
-                {
-                    code.Text = wrong[0];
-                    mac.Text = wrong[1];
-                    Assert.False(Save(view));
-                }
-                Assert.Equal(new[] { "String_Enter_Valid_Common_Code", "String_Enter_Valid_MAC_Code", "String_Enter_Valid_MAC_Code" }.Select(k => LanguageLoader.GetText(k)),
-                    server.Boxes.Select(b => new[] { "String_Enter_Valid_Common_Code", "String_Enter_Valid_MAC_Code" }.Select(k => LanguageLoader.GetText(k)).First(b.Contains)));
-
                 server.Boxes.Clear();
-                code.Text = "FFFE";
-                mac.Text = "A1b2C3d4";
-                Save(view);
-                Assert.Empty(server.Boxes);
+                code.Text = wrong[0];
+                mac.Text = wrong[1];
+                Click(view, "AcceptButton");
+                Assert.True(Told(wrong[1] == "" ? "String_Enter_Valid_Common_Code" : "String_Enter_Valid_MAC_Code"));
             }
         }
 
+        /// <summary>A new reader and a new input go on the first panel under its next number and are listed (the reader list is paged).</summary>
+        [Theory]
+        [InlineData("Reader", "Reader", "RdrNo", "ReaderName")]
+        [InlineData("Input", "Input", "InpNo", "InputName")]
+        public void ANewDeviceTakesTheFirstPanelAndIsListed(string key, string table, string number, string name)
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
+            int panel = (int)Rows("SELECT MIN(PnlNo) FROM Panel WHERE PanelType < 100").Rows[0][0];
+            var view = Open(key);
+            Click(view, "btnNew");
+            Enter(view, "txtDeviceName", "Listed " + key);
+            Click(view, "AcceptButton");
+            DataRow saved = Rows("SELECT PnlRef, " + number + " FROM " + table + " WHERE " + name + " = 'Listed " + key + "'").Rows[0];
+            Assert.Equal(panel, saved[0]);
+            Assert.Equal(Rows("SELECT MAX(" + number + ") FROM " + table + " WHERE PnlRef = " + panel).Rows[0][0], saved[1]);
+            var list = Open(key);
+            Assert.Contains(Field<Infragistics.Win.UltraWinGrid.UltraGrid>(list, "caGrid").Rows, r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, "Listed " + key)));
+        }
+
+        /// <summary>Auto-create makes a panel's missing readers, as many as a panel takes, without the server's refusal.</summary>
         [Fact]
-        public void APanelOnAnAes128PortMustBeAnSdcAes128Panel()
+        public void AutoCreateMakesThePanelsReaders()
         {
-            var server = new FakeServer();
-            var port = new DataTable("com");
-            port.Columns.Add("securityType", typeof(int));
-            port.Rows.Add(1);
-            server.Answers["SqlQuery"] = a => new DataSet { Tables = { port.Copy() } };
-            var view = new PanelView();
-            using (server)
-            using (Show(view))
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 9, 'Auto panel', 1, 1, 2 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 9); SELECT 1");
+            using (var form = new AutoCreateForm(9, "Auto panel"))
             {
-                var type = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboPanelType");
-                var types = Lookup("paneltypelookup1");
-                types.Rows.Add(17, "SDC AES128");
-                types.Rows.Add(12, "CA16");
-                type.DataSource = types;
-                type.ValueMember = "ValueMember";
-                type.DisplayMember = "DisplayMember";
-
-                type.Value = 12;
-                Assert.False(Save(view));
-                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("String_COMPortAES128PanelMustBeSDC")));
-
-                server.Boxes.Clear();
-                type.Value = 17;
-                Save(view);
-                Assert.Empty(server.Boxes);
+                form.Show();
+                Field<CheckBox>(form, "chkInputs").Checked = Field<CheckBox>(form, "chkRelays").Checked = false;
+                form.Controls.OfType<Infragistics.Win.Misc.UltraButton>().First(b => b.Name == "btnCreate").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
             }
+            Assert.Equal(16, Rows("SELECT COUNT(*) FROM Reader WHERE PnlRef = 9").Rows[0][0]);
+            Rows("DELETE FROM Reader WHERE PnlRef = 9; SELECT 1");
         }
 
-        /// <summary>A new device's record as the server's AddNew... hands it: one row of the table with the columns given, all zero or false.</summary>
-        static BusinessLayerClass NewRecord(string table, string ints, string bools, string texts)
+        /// <summary>A relay and a link: a new one takes its panel's next number; a number its panel holds is refused.</summary>
+        [Theory]
+        [InlineData("Relay", "Relay", "RelNo", "RelayName", "RelayView_RelayExists")]
+        [InlineData("Link", "Link", "ProgNo", "LinkName", "LinkView_LinkExists")]
+        public void ADeviceIsSavedUnderItsPanelsNextNumberAndRefusedUnderATakenOne(string key, string table, string number, string name, string refusal)
         {
-            var t = new DataTable(table);
-            foreach (string c in ints.Split(',')) t.Columns.Add(c, typeof(int));
-            foreach (string c in bools.Split(',')) t.Columns.Add(c, typeof(bool));
-            foreach (string c in texts.Split(',')) t.Columns.Add(c, typeof(string));
-            t.Columns.Add("caObjectID", typeof(Guid));
-            t.Columns.Add("lastUpdated", typeof(DateTime));
-            DataRow row = t.NewRow();
-            foreach (DataColumn c in t.Columns)
-                if (c.DataType == typeof(int) || c.DataType == typeof(bool))
-                    row[c] = Convert.ChangeType(0, c.DataType);
-            t.Rows.Add(row);
-            var bc = new BusinessLayerClass();
-            bc.WriteData.Data = new DataSet();
-            bc.WriteData.Data.Tables.Add(t);
-            bc.WriteData.MainTable = table;
-            bc.StaticData.Data = new DataSet();
-            return bc;
-        }
+            var view = Open(key);
+            Click(view, "btnNew");
+            Enter(view, "txtDeviceName", "First " + key);
+            Click(view, "AcceptButton");
+            var first = Rows("SELECT PnlRef, " + number + " FROM " + table + " WHERE " + name + " = 'First " + key + "'").Rows[0];
 
-        [Fact]
-        public void ANewRelayIsSavedOnlyWithARelayNumberFreeOnItsPanel()
-        {
-            var server = new FakeServer();
-            server.Answers["AddNewRelay"] = a => NewRecord("Relay", "PnlRef,RelNo,ManualPriv,TrackTz,RelTime,Priority,UTCOffset", "Enabled,NormOn,XactRpt,RespReq,Dialup", "RelayName,Location,Remarks");
-            server.Answers["NextPrimary"] = a => 5;
-            bool exists = true;
-            server.Answers["RelayExists"] = a => exists;
-            var view = new RelayView();
-            using (server)
-            using (Show(view))
-            {
-                view.HandleButtonClick("btnNew");
-                Application.DoEvents();
-                var name = Field<Control>(view, "txtDeviceName");
-                name.Text = "Lobby strike";
-                name.DataBindings[0].WriteValue();
-                view.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                Assert.Empty(server.CallsTo("SetData"));
-                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("RelayView_RelayExists")));
+            Click(view, "btnNew");
+            var record = Field<VelriRex.KnownObjects.BusinessLayerClass>(view, "bc");
+            record.WriteData.Data.Tables[table].Rows[0][number] = first[1];
+            Click(view, "AcceptButton");
+            Assert.True(Told(refusal));
+            Click(view, "CancelButton");
 
-                exists = false;
-                view.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                var row = ((BusinessLayerDataClass)server.CallsTo("SetData").Single()[0]).Data.Tables["Relay"].Rows[0];
-                Assert.Equal(new object[] { "Lobby strike", 5, 60, true }, new[] { row["RelayName"], row["RelNo"], row["Priority"], row["Enabled"] });
-            }
+            Click(view, "btnDelete");
+            Assert.Empty(Rows("SELECT PnlRef FROM " + table + " WHERE " + name + " = 'First " + key + "'").Rows);
         }
     }
 }

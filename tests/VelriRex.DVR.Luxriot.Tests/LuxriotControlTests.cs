@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using VelriRex.DVR.Base;
+using LuxriotServer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -75,7 +76,7 @@ namespace VelriRex.DVR.Luxriot.Tests
         [Fact]
         public void RecordingActivatesTheUserButtonNamedForTheCamera()
         {
-            using (var server = new LuxriotStandIn { Channels = ChannelList, UserButtons = new[] { 41 } })
+            using (var server = new LuxriotStandIn { Channels = ChannelList })
             using (var control = NewControl())
             {
                 DVRServerListClass received = null;

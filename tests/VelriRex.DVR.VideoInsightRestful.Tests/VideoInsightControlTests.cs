@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using VelriRex.DVR.Base;
+using VideoInsightServer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

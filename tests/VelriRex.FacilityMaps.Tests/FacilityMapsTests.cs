@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using VelriRex.FacilityMaps.Common;
@@ -15,12 +16,43 @@ namespace VelriRex.FacilityMaps.Tests
 {
     public class FacilityMapsTests
     {
+        /// <summary>
+        /// The screen as the shell opens it over the application server and the databases (a panel in place): a map with a
+        /// picture is added, renamed and deleted; a blank name gets the screen's own message and is not saved.
+        /// </summary>
         [Fact]
-        public void TheConfigurationMenuOpensTheFacilityMapsScreen()
+        public void AMapIsAddedRenamedAndDeletedAndABlankNameIsRefused()
         {
-            var addIn = new FacilityMapsAddIn();
-            Assert.Equal(new[] { "ConfigureMaps" }, XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Where(k => k != null));
-            Assert.IsType<ConfigureMapView>(addIn.GetEditorForObject("ConfigureMaps", "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 0));
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                LiveServer.Rows("IF NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 77) INSERT INTO Panel (PnlNo, PanelName) VALUES (77, 'Maps Panel') SELECT 1");
+                var addIn = new FacilityMapsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (ConfigureMapView)addIn.GetEditorForObject(key, "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 3);
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                Func<string, Control> field = name => (Control)typeof(ConfigureMapView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT MapName, DATALENGTH(MapImage) FROM FacilityMap WHERE MapName LIKE 'Lobby%'")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + ":" + (r[1] is DBNull ? "no picture" : "picture")));
+
+                view.HandleButtonClick("btnNew");
+                ((MapView)field("mapView1")).SetMap(new FacilityMap { MapImage = new Bitmap(64, 48) });
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("", stored());
+                field("txtName").Text = "Lobby";
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Lobby:picture", stored());
+                field("txtName").Text = "Lobby East";
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Lobby East:picture", stored());
+                view.HandleButtonClick("btnDelete");
+                Assert.Equal("", stored());
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains("Map Name " + Languages.LanguageLoader.GetText("String_IsRequired")));
+            }
         }
 
         [Fact]
@@ -44,35 +76,21 @@ namespace VelriRex.FacilityMaps.Tests
         [Fact]
         public void ADeviceScreenShowsEachMapThatHoldsTheDeviceWithTheDeviceMarked()
         {
-            var points = new DataTable();
-            foreach (string c in "MapPointId,MapId,Type,PanelNo,DevNo".Split(','))
-                points.Columns.Add(c, typeof(int));
-            points.Columns.Add("PtX", typeof(float));
-            points.Columns.Add("PtY", typeof(float));
-            points.Columns.Add("caObjectID", typeof(Guid));
-            points.Columns.Add("MapName", typeof(string));
-            points.Columns.Add("MapDescription", typeof(string));
-            Guid second = Guid.NewGuid();
-            points.Rows.Add(1, 10, 1, 3, 7, 5f, 6f, Guid.NewGuid(), "Lobby", "Ground floor");
-            points.Rows.Add(2, 11, 1, 3, 7, 50f, 60f, second, "Roof", "Top");
-            var server = new FakeServer();
-            server.Answers["GetResultSet"] = a =>
-            {
-                var p = (QueryParamList)a[1];
-                bool device = (string)a[0] == "GetFacilityMapPoints" && (int)p.Item("Type").ParamValue == 1 && (int)p.Item("PnlNo").ParamValue == 3 && (int)p.Item("DevNo").ParamValue == 7;
-                return new DataSet { Tables = { device ? points.Copy() : points.Clone() } };
-            };
-            using (server)
+            using (new LiveServer())
             using (var form = new Form())
             {
+                Guid second = Guid.NewGuid();
+                LiveServer.Rows("DELETE FROM FacilityMapPoints WHERE MapId IN (910, 911) DELETE FROM FacilityMap WHERE MapId IN (910, 911) "
+                    + "INSERT INTO FacilityMap (MapId, MapName, MapDescription, caObjectID) VALUES (910, 'Level 1', 'Ground floor', NEWID()), (911, 'Roof', 'Top', '" + second + "') "
+                    + "INSERT INTO FacilityMapPoints (MapPointId, MapId, Type, PanelNo, DevNo, PtX, PtY) VALUES (1, 910, 1, 3, 7, 5, 6), (1, 911, 1, 3, 7, 50, 60) SELECT 1");
                 var view = ReadOnlyMapViewWithDetails.GetInstance(1, 3, 7, 0);
                 form.Controls.Add(view);
                 form.Show();
                 string opened = null;
                 view.OnClickViewMaps += (s, e) => opened = e.caObjectID;
                 var maps = view.Controls.OfType<ComboBox>().Single();
-                Assert.Equal(new[] { "Lobby", "Roof" }, maps.Items.Cast<string>());
-                Assert.Equal("Lobby", view.MapView.Map.MapName);
+                Assert.Equal(new[] { "Level 1", "Roof" }, maps.Items.Cast<string>());
+                Assert.Equal("Level 1", view.MapView.Map.MapName);
 
                 maps.SelectedIndex = 1;
                 Assert.Equal(new PointF(50, 60), new PointF(view.MapView.MapPoints.Single().PointX, view.MapView.MapPoints.Single().PointY));

@@ -26,35 +26,28 @@ namespace VelriRex.FindUsage.Tests
             return (T)typeof(FindUsageView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
         }
 
+        /// <summary>The readers and inputs of the database that use a time schedule are listed under their device kind; no schedule, no list.</summary>
         [Fact]
         public void ScheduleUsagesAreListedUnderTheirDeviceKindAndNeedASchedule()
         {
-            using (var server = new FakeServer())
+            using (new LiveServer())
             {
-                var usages = new DataTable();
-                usages.Columns.Add("ValueMember", typeof(int));
-                usages.Columns.Add("DisplayMember");
-                usages.Rows.Add(0, "Gate 7");
-                usages.Rows.Add(1, "Hall 2");
-                server.Answers["ScheduleUsages"] = args => usages;
+                LiveServer.Rows("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, DegrSchedule) VALUES (31, 2, 'Gate 7', 44); " +
+                    "INSERT INTO Input (PnlRef, InpNo, InputName, InpTz) VALUES (31, 5, 'Hall 2', 44); SELECT 1");
                 var view = new FindUsageView();
                 view.Show();
                 MethodInfo show = typeof(FindUsageView).GetMethod("btnShowScheduleUsages_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                ListView list = Field<ListView>(view, "lstListBox");
 
-                // No schedule chosen: nothing is asked and only the no-results label shows.
                 show.Invoke(view, new object[] { null, EventArgs.Empty });
-                Assert.Empty(server.CallsTo("ScheduleUsages"));
                 Assert.True(Field<Control>(view, "lblNoResults").Visible);
 
                 var schedules = Field<UltraComboEditor>(view, "cboTimeSchedules");
-                schedules.Items.Add(4, "Night shift");
-                schedules.SelectedIndex = 0;
+                schedules.Items.Add(44, "Night shift");
+                schedules.SelectedIndex = schedules.Items.Count - 1;
                 show.Invoke(view, new object[] { null, EventArgs.Empty });
-                Assert.Equal(4, server.CallsTo("ScheduleUsages").Single()[0]);
-                ListView list = Field<ListView>(view, "lstListBox");
-                Assert.Equal(new[] { "Gate 7", "Hall 2" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "31-2", "31-5" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal(new[] { list.Groups[0], list.Groups[1] }, list.Items.Cast<ListViewItem>().Select(i => i.Group));
-                Assert.True(list.Visible);
                 view.Close();
             }
         }

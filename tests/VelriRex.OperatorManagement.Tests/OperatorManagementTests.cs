@@ -1,11 +1,14 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
+using VelriRex.Configuration.Tests;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Plugin.Interface;
@@ -17,196 +20,180 @@ namespace VelriRex.OperatorManagement.Tests
 {
     public class OperatorManagementTests
     {
-        static readonly Guid Role = Guid.NewGuid();
-        static readonly Guid Plugin = Guid.NewGuid();
-
-        static T Field<T>(object o, string name)
+        static Control Field(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
                 FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(o);
+                if (f != null) return (Control)f.GetValue(o);
             }
             throw new MissingFieldException(name);
         }
 
-        /// <summary>A result set as the server hands it: columns "Name" (text) or "Name:Type", then the rows.</summary>
-        static DataSet Set(string columns, params object[][] rows)
+        /// <summary>The control, its tab opened as the operator opens it.</summary>
+        static Control Open(object view, string name)
         {
-            var t = new DataTable("Table");
-            foreach (string c in columns.Split(','))
-            {
-                string[] p = c.Split(':');
-                t.Columns.Add(p[0], p.Length > 1 ? Type.GetType("System." + p[1]) : typeof(string));
-            }
-            foreach (object[] r in rows) t.Rows.Add(r);
-            var ds = new DataSet();
-            ds.Tables.Add(t);
-            ds.AcceptChanges();
-            return ds;
+            for (Control c = Field(view, name); c != null; c = c.Parent)
+                if (c is UltraTabPageControl) ((UltraTabPageControl)c).Tab.Selected = true;
+            return Field(view, name);
         }
 
-        static void Add(DataSet ds, string name, string columns, params object[][] rows)
+        /// <summary>Types into a box and leaves it, as the operator does: the text goes into the record.</summary>
+        static void Type(object view, string box, string text)
         {
-            DataTable t = Set(columns, rows).Tables[0];
-            t.DataSet.Tables.Remove(t);
-            t.TableName = name;
-            ds.Tables.Add(t);
-        }
-
-        /// <summary>A record as the server's GetData hands it: its main table.</summary>
-        static BusinessLayerClass Record(string table, string columns, params object[][] rows)
-        {
-            var bc = new BusinessLayerClass();
-            bc.WriteData.Data = new DataSet();
-            Add(bc.WriteData.Data, table, columns, rows);
-            bc.WriteData.MainTable = table;
-            bc.StaticData.Data = new DataSet();
-            return bc;
+            Open(view, box).Text = text;
+            foreach (Binding b in Field(view, box).DataBindings) b.WriteValue();
         }
 
         /// <summary>
-        /// A new operator as AddNewOperator hands it: the row with the columns the screen binds (the
-        /// login name required), its manual-control privileges, and the list of the eight privileges.
+        /// The operators screen as the shell opens it over the application server and the databases: an operator is added with
+        /// a hashed password, renamed and deleted; a confirmation that differs from the password gets the screen's own message.
         /// </summary>
-        static BusinessLayerClass NewOperator()
+        [Fact]
+        public void AnOperatorIsAddedRenamedAndDeletedAndAPasswordNotConfirmedIsRefused()
         {
-            var bc = Record("operators", "OperatorID:Guid,RoleId:Guid,caObjectID:Guid,OperLoginName,OperPassword,OperFName,OperLName,PhoneNo,PagerID,EmailID,"
-                + "Enabled:Boolean,IsGlobalAdministrator:Boolean,UseLegacyDisplay:Boolean,DisableLogoff:Boolean,OperUseSNPP:Boolean,OperUseSMS:Boolean,OperUseEMail:Boolean,"
-                + "LogOffTime:Int32,AutoAckTime:Int32,EventCount:Int32,UTCOffset:Int32,OperSNPPHostID:Int32,OperSMSHostID:Int32,LastUpdated:DateTime");
-            DataTable t = bc.WriteData.Data.Tables["operators"];
-            t.Rows.Add(t.NewRow());
-            Add(bc.WriteData.Data, "ManualPrivilege", "OperatorId:Guid,ManualPrivilege:Int32");
-            bc.WriteData.FieldList.AddField("OperLoginName", "operators", DbType.String, true, -99, -99, 50, false, "Login Name", false);
-            Add(bc.StaticData.Data, "operatormanprivlist1", "ValueMember:Int32,DisplayMember", Enumerable.Range(1, 8).Select(i => new object[] { i, "Privilege " + i }).ToArray());
-            return bc;
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                var addIn = new OperatorManagementAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).First(k => k != null);
+                var view = (OperatorManagementView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT OperFName, OperPassword, Enabled FROM Operators WHERE OperLoginName = 'jdoe'")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + ":" + (r[1].Equals(CurrentOperatorClass.GenerateHashedPassword("XyZw#$34ab")) ? "hashed" : r[1]) + ":" + r[2]));
+
+                view.HandleButtonClick("btnNew");
+                Type(view, "txtLoginName", "jdoe");
+                Type(view, "txtFirstName", "John");
+                var role = (UltraComboEditor)Field(view, "cboRole");
+                role.Value = LiveServer.Rows("SELECT RoleID FROM Roles WHERE RoleName = 'Administrator'").Rows[0][0];
+                role.DataBindings[0].WriteValue();
+                Type(view, "txtPassword", "XyZw#$34ab");
+                Type(view, "txtConfirmPwd", "XyZw#$34ac");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("", stored());
+                Type(view, "txtConfirmPwd", "XyZw#$34ab");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("John:hashed:True", stored());
+                Type(view, "txtFirstName", "Jon");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Jon:hashed:True", stored());
+                view.HandleButtonClick("btnDelete");
+                Assert.Equal("", stored());
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("Mapping_PasswordConfirmed")));
+            }
         }
 
-        /// <summary>A role as GetData("Roles") hands it: the role, its plug-ins and the plug-in lists.</summary>
-        static BusinessLayerClass RoleRecord()
+        /// <summary>
+        /// The roles window as the operators screen opens it over the application server and the databases: a role is added,
+        /// renamed and deleted; a blank name gets the window's own message and is not saved.
+        /// </summary>
+        [Fact]
+        public void ARoleIsAddedRenamedAndDeletedAndABlankNameIsRefused()
         {
-            var bc = Record("Roles", "RoleID:Guid,RoleName,caObjectID:Guid", new object[] { Role, "Guards", Role });
-            Add(bc.WriteData.Data, "roleplugins", "RoleId:Guid,PluginId:Guid,LastUpdated:DateTime", new object[] { Role, Plugin, DateTime.UtcNow });
-            const string plugins = "displayname,pluginAssembly,PluginId:Guid,availPartGroups";
-            Add(bc.StaticData.Data, "getassignedroles1", plugins, new object[] { "Operators", "CardAccess.OperatorManagement", Plugin, "0" });
-            Add(bc.StaticData.Data, "getunassignedroles1", plugins);
-            return bc;
+            using (var live = new LiveServer())
+            using (var form = new SetupRolesForm((int)ScreenSecurityLevel.FullAccess))
+            {
+                form.Show();
+                Application.DoEvents();
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT RoleName FROM Roles WHERE RoleName LIKE 'Guards%'").Rows.Cast<DataRow>().Select(r => r[0]));
+                Action<string> click = button => ((Button)Open(form, button)).PerformClick();
+
+                click("btnNew");
+                Type(form, "txtRoleName", "   ");
+                click("btnSave");
+                Assert.Equal("", stored());
+                Type(form, "txtRoleName", "Guards");
+                ((UltraButton)Open(form, "btnAddPartition")).PerformClick();
+                click("btnSave");
+                Assert.Equal("Guards", stored());
+                Type(form, "txtRoleName", "Guards Night");
+                click("btnSave");
+                Assert.Equal("Guards Night", stored());
+                click("btnDelete");
+                Assert.Equal("", stored());
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("RolesForm_RoleNameCannotBeBlank")));
+            }
         }
 
-        /// <summary>The rows of the database that both screens read: screens, their objects, partitions, roles.</summary>
-        static FakeServer Server()
+        /// <summary>The operators screen as the shell opens it, with a new operator.</summary>
+        static OperatorManagementView NewOperator(Form form)
         {
-            var server = new FakeServer().Install();
-            server.Answers["SqlQuery"] = a => ((string)a[0]).Contains("From Screens")
-                ? Set("ScreenID:Int32,ScreenName,PluginAssembly", new object[] { 9, "Operators", "CardAccess.OperatorManagement" }, new object[] { 7, "Personnel", "CardAccess.Personnel" }) : null;
-            server.Answers["GetResultSet:getscreenobjects"] = a => (int)((QueryParamList)a[1]).Item("ScreenID").ParamValue == 9
-                ? Set("ScreenID:Int32,ScreenObjectID:Int32,ObjectName,LangObjectName", new object[] { 9, 91, "Password", "" }, new object[] { 9, 92, "Role", "" })
-                : Set("ScreenID:Int32,ScreenObjectID:Int32,ObjectName,LangObjectName");
-            server.Answers["GetResultSet:getallpartitions"] = server.Answers["GetResultSet:getassignedpartitions"] = a => Set("PartitionID:Guid,PartitionName");
-            server.Answers["GetResultSet:getroles"] = a => Set("RoleID:Guid,RoleName", new object[] { Role, "Guards" });
-            server.Answers["GetResultSet:getallprivilegesbyroleid"] = a => Set("RoleID:Guid,ScreenID:Int32,ScreenObjectID:Int32,SecurityLevel:Int32");
-            server.Answers["GetResultSet:getpartitions"] = a => Set("PartitionID:Guid,PartitionName,DeviceType:Int32", new object[] { Guid.NewGuid(), "Lobby", 0 });
-            server.Answers["GetResultSet:getassignedpartitionsbyroleid"] = a => Set("PartitionID:Guid,PartitionName,DeviceType:Int32,Restriction:Int32", new object[] { Guid.NewGuid(), "Main", 0, 0 });
-            server.Answers["GetData:Roles"] = a => RoleRecord();
-            server.Answers["GetData:RolePrivileges"] = a => Record("RolePrivileges", "RoleID:Guid,ScreenID:Int32,ScreenObjectID:Int32,SecurityLevel:Int32");
-            server.Answers["AddNewOperator"] = a => NewOperator();
-            server.Answers["GetData:OperatorPrivileges"] = a => Record("OperatorPrivileges", "OperatorID:Guid,ScreenID:Int32,ScreenObjectID:Int32,SecurityLevel:Int32");
-            return server;
-        }
-
-        /// <summary>The operator screen on a form, with a new operator whose login, password and confirmation are typed.</summary>
-        static OperatorManagementView NewOperatorTyped(string password, string confirm)
-        {
-            var view = new OperatorManagementView { Dock = DockStyle.Fill };
-            var form = new Form { Width = 1000, Height = 700 };
+            var addIn = new OperatorManagementAddIn();
+            string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).First(k => k != null);
+            var view = (OperatorManagementView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+            view.Dock = DockStyle.Fill;
             form.Controls.Add(view);
             form.Show();
+            view.LoadComplete("", null);
             view.HandleButtonClick("btnNew");
-            Field<Control>(view, "txtLoginName").Text = "jdoe";
-            Field<Control>(view, "txtPassword").Text = password;
-            Field<Control>(view, "txtConfirmPwd").Text = confirm;
-            // As when the operator leaves each box: the typed text goes into the record.
-            foreach (string box in new[] { "txtLoginName", "txtPassword", "txtConfirmPwd" })
-                foreach (Binding b in Field<Control>(view, box).DataBindings) b.WriteValue();
             return view;
         }
 
         [Theory]
-        [InlineData("", "", "Mapping_PassswordNewEmpty")]
-        [InlineData("secret", "secret", "String_PasswordStrength")]
-        [InlineData("AbCd#$12xy", "AbCd#$12xz", "Mapping_PasswordConfirmed")]
-        public void AnOperatorWhosePasswordFailsTheScreensRulesIsNotSent(string password, string confirm, string message)
+        [InlineData("", "Mapping_PassswordNewEmpty")]
+        [InlineData("secret", "String_PasswordStrength")]
+        public void AnOperatorWhosePasswordFailsTheScreensRulesIsNotSaved(string password, string message)
         {
-            var server = Server();
-            var boxes = FakeServer.Boxes;
-            var view = NewOperatorTyped(password, confirm);
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                var view = NewOperator(form);
+                Type(view, "txtLoginName", "rules");
+                Type(view, "txtPassword", password);
+                Type(view, "txtConfirmPwd", password);
 
-            view.HandleButtonClick("AcceptButton");
+                view.HandleButtonClick("AcceptButton");
 
-            Assert.Equal(LanguageLoader.GetText(message), boxes.Single());
-            Assert.Empty(server.CallsTo("SetData"));
-            view.FindForm().Close();
+                Application.DoEvents();
+                Assert.Equal(new[] { LanguageLoader.GetText(message) }, live.Boxes.Select(b => b.Trim()));
+                Assert.Equal(0, LiveServer.Rows("SELECT COUNT(*) FROM Operators WHERE OperLoginName = 'rules'").Rows[0][0]);
+            }
         }
 
-        [Fact]
-        public void ANewOperatorIsSentToTheServerEnabledWithItsPasswordHashedThenGivenItsRolesPartitions()
-        {
-            var server = Server();
-            var boxes = FakeServer.Boxes;
-            var view = NewOperatorTyped("AbCd#$12xy", "AbCd#$12xy");
-
-            view.HandleButtonClick("AcceptButton");
-
-            Assert.Empty(boxes);
-            var written = (BusinessLayerDataClass)server.CallsTo("SetData").First()[0];
-            DataRow row = written.Data.Tables["operators"].Rows[0];
-            Assert.Equal("jdoe", row["OperLoginName"]);
-            Assert.Equal(CurrentOperatorClass.GenerateHashedPassword("AbCd#$12xy"), row["OperPassword"]);
-            Assert.Equal(true, row["Enabled"]);
-            Assert.Equal(row["OperatorID"], server.CallsTo("AddRemoveOperatorToFromPartitionsByRole").Single()[2]);
-            view.FindForm().Close();
-        }
-
+        /// <summary>A role of the default partition with the operators add-in ("Staff", made here once) that the roles window opens on.</summary>
         static SetupRolesForm OpenRoles(int securityLevel)
         {
+            const string staff = "5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E00AA";
+            LiveServer.Rows("IF NOT EXISTS (SELECT 1 FROM Roles WHERE RoleID = '" + staff + "') BEGIN "
+                + "INSERT INTO Roles (RoleID, RoleName, caObjectID) VALUES ('" + staff + "', 'Staff', '" + staff + "') "
+                + "INSERT INTO RolePartitions (PartitionID, RoleID, Restriction) VALUES ('" + Constants.ADMIN_PARTITION_ID + "', '" + staff + "', 0) "
+                + "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + staff + "', '" + Constants.ADMIN_PARTITION_ID + "') "
+                + "INSERT INTO RolePlugins (pluginId, RoleID) SELECT pluginId, '" + staff + "' FROM guiPlugins WHERE pluginAssembly = 'CardAccess.OperatorManagement.dll' END "
+                + "SELECT RoleID FROM Roles WHERE RoleID = '" + staff + "'");
             var form = new SetupRolesForm(securityLevel);
             form.Show();
             Application.DoEvents();
+            form.ShowRoles(staff, 0);
             return form;
-        }
-
-        [Fact]
-        public void ARoleIsNotSavedWithoutAName()
-        {
-            var server = Server();
-            var boxes = FakeServer.Boxes;
-            var form = OpenRoles(0);
-            Field<Control>(form, "txtRoleName").Text = "   ";
-
-            Field<Button>(form, "btnSave").PerformClick();
-
-            Assert.Equal(LanguageLoader.GetText("RolesForm_RoleNameCannotBeBlank"), boxes.Single());
-            Assert.Empty(server.CallsTo("SetData"));
-            form.Close();
         }
 
         [Fact]
         public void AScreenMadeReadOnlyForARoleMakesItsObjectsReadOnlyAndIsSavedWithThem()
         {
-            var server = Server();
-            var form = OpenRoles(0);
-            UltraTreeNode screen = Field<UltraTree>(form, "tvprivileges1").Nodes[0];
-            Assert.Same(screen, Field<UltraTree>(form, "tvprivileges1").ActiveNode);
+            using (new LiveServer())
+            using (var form = OpenRoles((int)ScreenSecurityLevel.FullAccess))
+            {
+                var tree = (UltraTree)Open(form, "tvprivileges1");
+                UltraTreeNode screen = tree.Nodes[0];
+                Assert.Same(screen, tree.ActiveNode);
 
-            Field<UltraOptionSet>(form, "opPrivilegeLevelControl").Value = ((int)ScreenSecurityLevel.ReadOnly).ToString();
-            Field<Button>(form, "btnSave").PerformClick();
+                ((UltraOptionSet)Field(form, "opPrivilegeLevelControl")).Value = ((int)ScreenSecurityLevel.ReadOnly).ToString();
+                ((Button)Open(form, "btnSave")).PerformClick();
 
-            Assert.All(screen.Nodes, n => Assert.Equal(1, ((ScreenObjectClass)n.ListObject).PrivilegeLevel));
-            var privileges = server.CallsTo("SetData").Select(c => (BusinessLayerDataClass)c[0]).Single(w => w.MainTable == "RolePrivileges").Data.Tables[0];
-            var levels = privileges.Rows.Cast<DataRow>().Where(r => (int)r["ScreenID"] == 9).ToDictionary(r => (int)r["ScreenObjectID"], r => (int)r["SecurityLevel"]);
-            Assert.Equal(new Dictionary<int, int> { { 0, 4 }, { 91, 1 }, { 92, 1 } }, levels);
-            Assert.All(privileges.Rows.Cast<DataRow>(), r => Assert.Equal(Role, r["RoleID"]));
-            form.Close();
+                Assert.All(screen.Nodes, n => Assert.Equal(1, ((ScreenObjectClass)n.ListObject).PrivilegeLevel));
+                int screenId = ((ScreenObjectClass)screen.Nodes[0].ListObject).ScreenID;
+                var levels = LiveServer.Rows("SELECT ScreenObjectID, SecurityLevel FROM RolePrivileges WHERE RoleID = '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E00AA' AND ScreenID = "
+                    + screenId).Rows.Cast<DataRow>().ToDictionary(r => (int)r[0], r => (int)r[1]);
+                Assert.Equal(4, levels[0]);
+                Assert.Equal(screen.Nodes.Count + 1, levels.Count);
+                Assert.All(levels.Where(l => l.Key != 0), l => Assert.Equal(1, l.Value));
+            }
         }
 
         [Theory]
@@ -215,13 +202,13 @@ namespace VelriRex.OperatorManagement.Tests
         [InlineData(ScreenSecurityLevel.CreateAndEditOnly, true, true)]
         public void TheRolesScreenFollowsTheOperatorsPrivilegeOnIt(ScreenSecurityLevel level, bool canCreate, bool canEditName)
         {
-            Server();
-            var form = OpenRoles((int)level);
-
-            Assert.Equal(canCreate, Field<Control>(form, "btnNew").Enabled);
-            Assert.False(Field<Control>(form, "btnDelete").Enabled);
-            Assert.Equal(canEditName, Field<Control>(form, "txtRoleName").Enabled);
-            form.Close();
+            using (new LiveServer())
+            using (var form = OpenRoles((int)level))
+            {
+                Assert.Equal(canCreate, Field(form, "btnNew").Enabled);
+                Assert.False(Field(form, "btnDelete").Enabled);
+                Assert.Equal(canEditName, Field(form, "txtRoleName").Enabled);
+            }
         }
     }
 }

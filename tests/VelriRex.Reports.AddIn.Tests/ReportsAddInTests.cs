@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using VelriRex.Plugin.Interface;
-using VelriRex.Reports.Tests;
 using Xunit;
 
 namespace VelriRex.Reports.AddIn.Tests
@@ -13,7 +12,7 @@ namespace VelriRex.Reports.AddIn.Tests
         [Fact]
         public void AReportMenuOpensOneWindowPerReportUntilItIsClosed()
         {
-            new FakeServer(new Dictionary<string, Func<object[], object>>()).Install();
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
             DorteLorPlugin addIn = new ReportsAddIn();
             // As the shell: a screen request from the add-in goes back to its GetEditorForObject.
             addIn.ScreenDisplayNeeded += (s, e) =>
@@ -23,7 +22,6 @@ namespace VelriRex.Reports.AddIn.Tests
             };
             Assert.Contains("Key=\"FacilityCodeReportMenu\"", addIn.MenuXML);
             Func<List<FacilityCodeParameter>> open = () => { Application.DoEvents(); return Application.OpenForms.OfType<FacilityCodeParameter>().ToList(); };
-            FakeServer.CloseMessageBoxes(new Form());
 
             addIn.MenuItemClicked("FacilityCodeReportMenu", 0);
             FacilityCodeParameter first = Assert.Single(open());

@@ -55,30 +55,26 @@ namespace VelriRex.Reports.Tests
             form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
         }
 
+        /// <summary>A report previewed on the application server shows the rows the database holds for the operator's partition.</summary>
         [Fact]
-        public void APreviewedReportAsksTheServerForItsRowsInThePartitionAndShowsThem()
+        public void APreviewedReportShowsTheRowsOfTheDatabase()
         {
-            var answers = Answers();
-            answers["GetDataForReport"] = a => Set(Table("FacilityCode", "PanelID,PanelName,FacOne,LastEdit,UTCOffset", new object[] { 7, "Front Door", "ff", "2024-03-05 10:00:00", 0 }));
-            var server = new FakeServer(answers).Install();
-            var form = Open<FacilityCodeParameter>();
-            FakeServer.CloseMessageBoxes(form);
-
-            Run(form, "PrepareReport");
-
-            object[] call = server.Last("GetDataForReport");
-            Assert.Equal("FacilityCode", call[0]);
-            Assert.Equal(FakeServer.OperatorId, call[1]);
-            Assert.Equal(Partition, call[3]);
-            // Local time (the first time format) is asked for with this workstation's UTC offset.
-            Assert.Equal(Telratix.Common.MiscUtils.GetUTCOffset, ((QueryParamList)call[2]).Item("UTCOffset").ParamValue);
-
-            var viewer = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CrystalReportViewer>()).Single();
-            string written = viewer.ReportSource.ToString();
-            Assert.Contains("PanelID,PanelName,FacOne,LastEdit,UTCOffset", written);
-            Assert.Contains("7,Front Door,ff,", written);
-            viewer.FindForm().Close();
-            form.Close();
+            using (new VelriRex.Configuration.Tests.LiveServer())
+            {
+                // The panel's facility codes, in the operator's partition.
+                Guid codes = Guid.NewGuid();
+                VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (7, 'Front Door', 1); " +
+                    "INSERT INTO Facility (PnlRef, Facil1, UTCOffset, caObjectID, LastUpdated) VALUES (7, 255, 0, '" + codes + "', GETUTCDATE()); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + codes + "', PartitionId FROM OperatorPartitions; SELECT 1");
+                var form = Open<FacilityCodeParameter>();
+                Run(form, "PrepareReport");
+                var viewer = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CrystalReportViewer>()).Single();
+                string written = viewer.ReportSource.ToString();
+                Assert.Contains("7,Front Door,", written);
+                Assert.Contains(",ff,", written);
+                viewer.FindForm().Close();
+                form.Close();
+            }
         }
 
         /// <summary>A person as the server hands a new one out: one blank row in each table the import writes.</summary>

@@ -7,6 +7,8 @@ using Xunit;
 
 namespace VelriRex.Scripting.Tests
 {
+    // The engines of these tests share the static event queue: one at a time (see ScriptOnDatabaseTests).
+    [Collection("ScriptEngine")]
     public class ScriptEngineTests
     {
         // The engine as its loading thread leaves it: the compiler holds the loaded scripts.

@@ -13,7 +13,10 @@ namespace VelriRex.Scripting.Tests
     {
         private static T Field<T>(object view, string name)
         {
-            return (T)view.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Type type = view.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
         }
 
         private static object Call(object view, string name)
@@ -24,7 +27,7 @@ namespace VelriRex.Scripting.Tests
         [Fact]
         public void TheEditorCompilesItsDefaultScriptAndListsTheErrorsOfABrokenOne()
         {
-            using (new FakeServer())
+            using (new LiveServer())
             {
                 var view = new ScriptEditorView();
                 // A change of language loads that language's default script (the editor's App.config).
@@ -69,10 +72,85 @@ namespace VelriRex.Scripting.Tests
             Assert.True(compiler.CompileScriptForEditor(script, ScriptLanguage.cs), compiler.errors?.Cast<object>().FirstOrDefault()?.ToString());
         }
 
+        private static void Pick(object view, string combo, string text)
+        {
+            var c = Field<UltraComboEditor>(view, combo);
+            c.SelectedIndex = c.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == text);
+            // Leaving the combo writes the choice into the record, as for the operator.
+            foreach (Binding b in c.DataBindings)
+                b.WriteValue();
+        }
+
+        /// <summary>
+        /// The script schedule as the configuration add-in opens it: a weekly schedule of a script and a script server chosen
+        /// from their lists (the screen's lookups) is saved with its weekday (the screen's child table) and opened again.
+        /// </summary>
+        [Fact]
+        public void AWeeklyScheduleIsSavedForAScriptAndServerFromTheirListsAndOpenedAgain()
+        {
+            var view = new ScriptScheduleView { Dock = DockStyle.Fill };
+            using (new LiveServer())
+            using (var form = new Form { Controls = { view } })
+            {
+                LiveServer.Rows("INSERT INTO AlarmLink_Scripts (scriptID, scriptName, scriptText) VALUES (74, 'Night report', 'return;'); " +
+                    "INSERT INTO WorkStationSettings (UNCName, WorkstationID) VALUES ('SCRIPTHOST', 74); SELECT 1");
+                form.Show();
+                view.LoadComplete("", null);
+                view.HandleButtonClick("btnNew");
+                Field<UltraTextEditor>(view, "txtDeviceName").Text = "Monday report";
+                Pick(view, "cmbScriptID", "Night report");
+                Pick(view, "cmbWorkstation", "SCRIPTHOST");
+                Field<UltraComboEditor>(view, "cmbScheduleType").SelectedIndex = 1; // Weekly
+                Field<UltraCheckEditor>(view, "chkMonday").Checked = true;
+                view.HandleButtonClick("AcceptButton");
+                DataRow saved = LiveServer.Rows("SELECT ScheduleID, scriptID, workstationID FROM AlarmLink_Schedule WHERE ScheduleName = 'Monday report'").Rows[0];
+                Assert.Equal(new object[] { 74, 74 }, new[] { saved[1], saved[2] });
+                Assert.Equal(1, LiveServer.Rows("SELECT ScheduleExtraData FROM AlarmLink_ScheduleDetail WHERE ScheduleID = " + saved[0]).Rows[0][0]);
+
+                var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "caGrid");
+                grid.Rows.First(r => Equals(r.Cells["Schedule Name"].Value, "Monday report")).Selected = true;
+                Application.DoEvents();
+                Assert.True(Field<UltraCheckEditor>(view, "chkMonday").Checked);
+            }
+        }
+
+        /// <summary>
+        /// The script wizard as the configuration add-in opens it: its lists come with the screen; a script that pulses a relay
+        /// chosen in its relay list, for an event of its event list, on a script server of its list, is saved with its link.
+        /// </summary>
+        [Fact]
+        public void TheWizardSavesAScriptThatPulsesARelayOfItsList()
+        {
+            using (new LiveServer())
+            {
+                LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (57, 'Wizard panel', 1); INSERT INTO Relay (PnlRef, RelNo, RelayName) VALUES (57, 3, 'Yard gate'); " +
+                    "INSERT INTO WorkStationSettings (UNCName, WorkstationID) VALUES ('WIZARDHOST', 57); SELECT 1");
+                var wizard = new ScriptWizardView();
+                var events = Field<UltraComboEditor>(wizard, "cmbScriptType");
+                var statuses = Field<UltraComboEditor>(wizard, "cmbScriptTypeStatus");
+                for (int i = 0; statuses.Items.Count == 0; i++)
+                    events.SelectedIndex = i;
+                statuses.SelectedIndex = 0;
+                DataTable relays = ((DataSet)Field<Infragistics.Win.UltraWinGrid.UltraGrid>(wizard, "grdRelayCommand").DataSource).Tables["Relay"];
+                relays.Select("PnlRef = 57 AND RelNo = 3")[0]["Action"] = RelayAction.MomentaryOn;
+                Pick(wizard, "cmbScriptServerList", "WIZARDHOST");
+                Field<UltraTextEditor>(wizard, "txtScriptName").Text = "Yard gate pulse";
+                foreach (string page in new[] { "wpScriptPrivilege_ClosingFormNext", "wpScriptInfo_ClosingFormNext" })
+                {
+                    var next = new System.ComponentModel.CancelEventArgs();
+                    wizard.GetType().GetMethod(page, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { null, next });
+                    Assert.False(next.Cancel, page);
+                }
+                Assert.Contains("performRelayCommand(57, 3, RelayAction.MomentaryOn);",
+                    (string)LiveServer.Rows("SELECT scriptText FROM AlarmLink_Scripts WHERE scriptName = 'Yard gate pulse'").Rows[0][0]);
+                Assert.Equal(57, LiveServer.Rows("SELECT l.workstationID FROM AlarmLink_ScriptLinks l JOIN AlarmLink_Scripts s ON s.scriptID = l.scriptID WHERE s.scriptName = 'Yard gate pulse'").Rows[0][0]);
+            }
+        }
+
         [Fact]
         public void AWeeklyScheduleWithoutADayOrAMonthlyRangeBackwardsIsRefused()
         {
-            using (var server = new FakeServer())
+            using (var server = new LiveServer())
             {
                 var view = new ScriptScheduleView();
                 Field<UltraTextEditor>(view, "txtDeviceName").Text = "Nightly";

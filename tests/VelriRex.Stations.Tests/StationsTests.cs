@@ -1,41 +1,53 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
-using VelriRex.AddIns.Tests;
+using VelriRex.BL.ClientDataHandler;
+using VelriRex.Configuration.Tests;
+using VelriRex.KnownObjects;
+using VelriRex.Languages;
+using VelriRex.Plugin.Interface;
 using Xunit;
 
 namespace VelriRex.Stations.Tests
 {
     public class StationsTests
     {
+        /// <summary>
+        /// The screen as the shell opens it over the application server and the events database: the stations that logged on are
+        /// listed; a service that stopped is removed, one that runs is refused with the screen's own message.
+        /// </summary>
         [Fact]
-        public void TheEventsMenuOpensTheStationsScreen()
+        public void TheStationsAreListedAndAStoppedServiceIsRemovedButARunningOneIsNot()
         {
-            var addIn = new StationsAddIn();
-            Assert.Equal(new[] { "View Stations" }, XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Where(k => k != null));
-            Assert.Contains("View Stations", addIn.ObjectTypeEditors);
-        }
+            using (var live = new LiveServer())
+            using (var form = new Form())
+            {
+                ClientData.InsertUpdateStation(0, 0, "WS-STATIONS", WorkstationStatus.RunningWithOperator, "admin");
+                ClientData.InsertUpdateStation(0, 5, "SRV-STOPPED", WorkstationStatus.NotRunning, "system");
+                ClientData.InsertUpdateStation(0, 5, "SRV-RUNNING", WorkstationStatus.RunningWithOperator, "system");
+                var addIn = new StationsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (StationsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                Func<string, UltraGrid> grid = name => (UltraGrid)typeof(StationsView).BaseType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Func<string, UltraGridRow> server = unc => grid("grdTelratixView").Rows.Cast<UltraGridRow>().SingleOrDefault(r => (string)r.Cells["UNCName"].Value == unc);
+                Assert.Contains("WS-STATIONS", grid("grdDeviceView").Rows.Cast<UltraGridRow>().Select(r => (string)r.Cells["UNCName"].Value));
 
-        [Fact]
-        public void OnlyTheWorkstationsOfOperatorsInTheOperatorsPartitionsAreListed()
-        {
-            var server = new FakeApplicationServer();
-            string[] columns = { "NetStationId", "Device", "UNCName", "Station Type", "Operator", "LoggedOn", "LoggedOnTime", "LastUpdated", "LogTime", "LastChange" };
-            DateTime t = new DateTime(2020, 1, 1, 8, 0, 0);
-            server.ResultSets["stationgrid"] = FakeApplicationServer.Table(columns,
-                new object[] { 1, 0, "WS1", "Workstation", "alice", true, t, t, t, t },
-                new object[] { 2, 0, "WS2", "Workstation", "bob", false, t, t, t, t },
-                new object[] { 3, 0, "WS3", "Workstation", "o'hara", true, t, t, t, t });
-            server.ResultSets["servergrid"] = FakeApplicationServer.Table(columns, new object[] { 9, 1, "SRV", "Service", "system", true, t, t, t, t });
-            server.ResultSets["operatorgrid"] = FakeApplicationServer.Table(new[] { "Screen Name" }, new object[] { "alice" }, new object[] { "o'hara" });
-
-            var view = new StationsView();
-
-            var grid = (UltraGrid)typeof(StationsView).BaseType.GetField("grdDeviceView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-            Assert.Equal(new[] { "WS1", "WS3" }, grid.Rows.Cast<UltraGridRow>().Select(r => (string)r.Cells["UNCName"].Value));
-            Assert.Contains(server.Calls, c => c.Key == "GetResultSet" && (string)c.Value[0] == "operatorgrid");
+                server("SRV-RUNNING").Selected = true;
+                view.HandleButtonClick("RemoveOfflineServiceButton");
+                Assert.NotNull(server("SRV-RUNNING"));
+                server("SRV-STOPPED").Selected = true;
+                view.HandleButtonClick("RemoveOfflineServiceButton");
+                Assert.Null(server("SRV-STOPPED"));
+                Assert.Equal(0, LiveServer.Rows("SELECT COUNT(*) FROM CardAccessEvents.dbo.Station WHERE UNCName = 'SRV-STOPPED'").Rows[0][0]);
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("String_Remove_SeviceEntry")));
+            }
         }
     }
 }

@@ -8,19 +8,51 @@ using Infragistics.Win.Misc;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;
-using VelriRex.AddIns.Tests;
+using Infragistics.Win.UltraWinEditors;
+using VelriRex.Configuration.Tests;
 using Xunit;
 
 namespace VelriRex.TimeSchedules.Tests
 {
     public class TimeSchedulesTests
     {
+        /// <summary>
+        /// The screen as the shell opens it over the application server and the databases: a schedule with a time block is added,
+        /// renamed and deleted; a blank name gets the screen's own message and is not saved.
+        /// </summary>
         [Fact]
-        public void TheAdministrationMenuOpensTheTimeSchedulesScreen()
+        public void AScheduleIsAddedRenamedAndDeletedAndABlankNameIsRefused()
         {
-            var addIn = new TimeSchedulesAddIn();
-            Assert.Equal(new[] { "Time Schedules" }, XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Where(k => k != null));
-            Assert.IsType<TimeSchedulesView>(addIn.GetEditorForObject("Time Schedules", "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 0));
+            using (var live = new LiveServer())
+            using (var form = new Form())
+            {
+                var addIn = new TimeSchedulesAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (TimeSchedulesView)addIn.GetEditorForObject(key, "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                var name = (UltraTextEditor)typeof(TimeSchedulesView).GetField("txtScheduleName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT m.Description, COUNT(t.TzId) FROM MTimeZon m LEFT JOIN Timezone t ON t.TzNo = m.TZNum "
+                    + "WHERE m.Description LIKE 'Night Shift%' GROUP BY m.Description").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+
+                view.HandleButtonClick("btnNew");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("", stored());
+                name.Text = "Night Shift";
+                name.DataBindings[0].WriteValue();
+                ((UltraButton)typeof(TimeSchedulesView).GetField("btnNewBlock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view)).PerformClick();
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Night Shift:1", stored());
+                name.Text = "Night Shift B";
+                name.DataBindings[0].WriteValue();
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal("Night Shift B:1", stored());
+                view.HandleButtonClick("btnDelete");
+                Assert.Equal("", stored());
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("SchedulesView_BlankName")));
+            }
         }
 
         [Fact]
@@ -54,10 +86,13 @@ namespace VelriRex.TimeSchedules.Tests
             Assert.Equal(10, blocks.Select().Length);
             Assert.Equal(new object[] { 1, 8, 10, 0, 0 }, new[] { added["DayFrom"], added["DayTo"], added["TzId"], added["FrHr"], added["ToMin"] });
 
-            var shown = FakeApplicationServer.CloseMessageBoxes();
-            newBlock.PerformClick();
-            Assert.Equal(10, blocks.Select().Length);
-            Assert.Contains(LanguageLoader.GetText("String_TimeBlockLimit"), string.Join(" ", shown));
+            using (var live = new LiveServer())
+            {
+                newBlock.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(10, blocks.Select().Length);
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("String_TimeBlockLimit")));
+            }
             form.Close();
         }
     }

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net;
 using Telratix.NetworkUtils;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
+using WirelessLockGateway;
 using Xunit;
 
 namespace VelriRex.WirelessLocks.Core.Tests

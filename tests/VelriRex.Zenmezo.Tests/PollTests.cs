@@ -8,6 +8,7 @@ using VelriRex.Zenmezo.Miscellaneous;
 using VelriRex.Zenmezo.SolvetraPolling.DeviceConnection;
 using VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol;
 using Xunit;
+using ZenmezoPanel;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -15,6 +16,21 @@ namespace VelriRex.Zenmezo.Tests
 {
     public class PollTests
     {
+        static PollTests()
+        {
+            WithoutApplicationServer();
+        }
+
+        /// <summary>
+        /// Without an application server the business layer's first use fails in its culture
+        /// lookup; the instance it made then serves the ports' alert processors.
+        /// </summary>
+        internal static void WithoutApplicationServer()
+        {
+            try { var unused = Cbl.ComServerBusinessLayer.NonCallbackInstance; }
+            catch (BL.ClientDataHandler.ClientData.MBLConnectionException) { }
+        }
+
         /// <summary>
         /// The panel's database row as the server reads it; its port settings point at the
         /// stand-in on this machine.

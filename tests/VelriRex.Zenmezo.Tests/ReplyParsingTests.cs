@@ -5,6 +5,7 @@ using VelriRex.Zenmezo.Miscellaneous;
 using VelriRex.Zenmezo.SolvetraPolling.DeviceConnection;
 using VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol;
 using Xunit;
+using ZenmezoPanel;
 
 namespace VelriRex.Zenmezo.Tests
 {
@@ -14,6 +15,11 @@ namespace VelriRex.Zenmezo.Tests
     public class ReplyParsingTests
     {
         private const int Address = 5;
+
+        static ReplyParsingTests()
+        {
+            PollTests.WithoutApplicationServer();
+        }
 
         private static caComPolling Connect(StandInPanel panel, bool binary)
         {

@@ -39,6 +39,13 @@ namespace VelriRex.API.RESTful.Controllers
             SetCurrentOperatorProps();
         }
 
+        /// <summary>The caller's operator is known once the request is handed to the controller.</summary>
+        protected override void Initialize(System.Web.Http.Controllers.HttpControllerContext controllerContext)
+        {
+            base.Initialize(controllerContext);
+            SetCurrentOperatorProps();
+        }
+
         private static void InitApi()
         {
             if (api == null)

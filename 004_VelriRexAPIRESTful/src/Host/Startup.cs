@@ -32,6 +32,8 @@ namespace VelriRex.API.RESTful
             app.UseOAuthBearerAuthentication(new OAuthBearerAuthenticationOptions());
             HttpConfiguration config = new HttpConfiguration();
             config.MapHttpAttributeRoutes();
+            // Request bodies bind by property name, as the actions' Json results write them (BadgeInfo is [Serializable]).
+            config.Formatters.JsonFormatter.SerializerSettings.ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver();
             app.UseWebApi(config);
             app.MapSignalR();
         }

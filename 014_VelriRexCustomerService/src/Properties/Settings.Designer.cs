@@ -437,5 +437,55 @@ namespace VelriRex.CustomerService.Properties {
             }
         }
 
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+        UPDATE I SET I.[MapID] = C.[MapID] FROM [dbo].[Input] AS I INNER JOIN [CA3KDB].[dbo].[Input] AS C ON C.[PnlRef] = I.[PnlRef] AND C.[InpNo] = I.[InpNo]
+        UPDATE L SET L.[MapID] = C.[MapID] FROM [dbo].[Link] AS L INNER JOIN [CA3KDB].[dbo].[Link] AS C ON C.[PnlRef] = L.[PnlRef] AND C.[ProgNo] = L.[ProgNo]
+      ")]
+        public string sql_UpdateInputLink {
+            get {
+                return ((string)(this["sql_UpdateInputLink"]));
+            }
+            set {
+                this["sql_UpdateInputLink"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+        DELETE FROM [dbo].[MapPoints]
+        DELETE FROM [dbo].[Map]
+        INSERT INTO [dbo].[Map] ([MapID], [MapName], [MapUID], [MapDescription], [MapImage], [MapWidth], [MapHeight])
+        SELECT [MapID], [MapName], [MapUID], [MapDescription], [MapImage], [MapWidth], [MapHeight] FROM [CA3KDB].[dbo].[Map]
+        INSERT INTO [dbo].[MapPoints] ([MapPointsUID], [MapUID], [DeviceObjectID], [DeviceType], [PointX], [PointY])
+        SELECT [MapPointsUID], [MapUID], [DeviceObjectID], [DeviceType], [PointX], [PointY] FROM [CA3KDB].[dbo].[MapPoints]
+      ")]
+        public string sql_Map_MapPoint {
+            get {
+                return ((string)(this["sql_Map_MapPoint"]));
+            }
+            set {
+                this["sql_Map_MapPoint"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+        INSERT INTO [dbo].[DevicePartitions] ([PartitionId], [caObjectID])
+        SELECT '3dc78c7b-c9ce-4485-a835-63d577f623e6', M.[MapUID] FROM [dbo].[Map] AS M
+        WHERE NOT EXISTS (SELECT 1 FROM [dbo].[DevicePartitions] AS DP WHERE DP.[caObjectID] = M.[MapUID])
+      ")]
+        public string sql_Map_Partition {
+            get {
+                return ((string)(this["sql_Map_Partition"]));
+            }
+            set {
+                this["sql_Map_Partition"] = value;
+            }
+        }
+
     }
 }

@@ -438,7 +438,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                     paramList.AddParam("Tag", DbType.Int32, (int)alertData.aTag);
                     paramList.AddParam("HasPhoto", DbType.Boolean, Convert.ToByte(alertData.aHasPhoto));
                     paramList.AddParam("HasVideo", DbType.Boolean, Convert.ToByte(alertData.aHasVideo));
-                    paramList.AddParam("SeqNo", DbType.Guid, Guid.Empty.ToString());
+                    paramList.AddParam("SeqNo", DbType.Guid, Guid.Empty);
                     paramList.AddParam("UTCOffSet", DbType.Int32, MiscUtils.GetUTCOffset);
                     paramList.AddParam("EventCode", DbType.Int32, 22);
                     paramList.AddOutputParam("EventDesc", DbType.String, 64);

@@ -46,13 +46,14 @@ namespace VelriRex.KnownObjects
         }
 
         /// <summary>
-        /// First field of that name in that table, exact match, or null.
+        /// First field of that name in that table, or null. Names match ignoring case, as the data set's tables and columns do
+        /// (the screens ask for "panelType", "DwnloadPrior", "readerpriority").
         /// </summary>
         public FieldObj Item(string pFieldName, string pTableName)
         {
             foreach (FieldObj field in this)
             {
-                if (field.FieldName == pFieldName && field.TableName == pTableName)
+                if (string.Equals(field.FieldName, pFieldName, StringComparison.OrdinalIgnoreCase) && string.Equals(field.TableName, pTableName, StringComparison.OrdinalIgnoreCase))
                     return field;
             }
             return null;
@@ -100,7 +101,7 @@ namespace VelriRex.KnownObjects
         {
             foreach (GuiFieldObj field in this)
             {
-                if (field.FieldName == pFieldName && field.TableName == pTableName)
+                if (string.Equals(field.FieldName, pFieldName, StringComparison.OrdinalIgnoreCase) && string.Equals(field.TableName, pTableName, StringComparison.OrdinalIgnoreCase))
                     return field;
             }
             return null;
@@ -145,7 +146,7 @@ namespace VelriRex.KnownObjects
         {
             foreach (TableObj table in this)
             {
-                if (table.TableName == pTableName)
+                if (string.Equals(table.TableName, pTableName, StringComparison.OrdinalIgnoreCase))
                     return table;
             }
             return null;

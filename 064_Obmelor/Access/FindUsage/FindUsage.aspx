@@ -23,10 +23,13 @@
     <igtxt:WebImageButton ID="btnShowAccessGrpUsages" runat="server" OnClick="btnShowAccessGrpUsages_Click" />
     <igmisc:WebGroupBox ID="grpUnusedAccessGroups" runat="server" />
     <igtxt:WebImageButton ID="btnUnusedAccessGroups" runat="server" OnClick="btnUnusedAccessGroups_Click" />
-    <table id="tlbNoData" runat="server"></table>
-    <asp:Label ID="lblFindUtility" runat="server" />
-    <td id="NoData" runat="server"></td>
-    <asp:Label ID="lblNoData" runat="server" />
+    <table id="tlbNoData" runat="server">
+        <tr runat="server"><td runat="server"><asp:Label ID="lblFindUtility" runat="server" /></td></tr>
+        <tr runat="server"><td id="NoData" runat="server"><asp:Label ID="lblNoData" runat="server" /></td></tr>
+    </table>
     <ig:WebDataGrid ID="gridFindUsage" runat="server" OnPageIndexChanged="gridFindUsage_PageIndexChanged" OnInitializeRow="gridFindUsage_InitializeRow" />
-    <asp:ListView ID="lstListBox" runat="server" />
+    <asp:ListView ID="lstListBox" runat="server">
+        <LayoutTemplate><ul><asp:PlaceHolder ID="itemPlaceholder" runat="server" /></ul></LayoutTemplate>
+        <ItemTemplate><li><b><%# Eval("GroupName") %></b><asp:Repeater runat="server" DataSource='<%# Eval("Items") %>'><HeaderTemplate><ul></HeaderTemplate><ItemTemplate><li><%# Eval("DisplayMember") %></li></ItemTemplate><FooterTemplate></ul></FooterTemplate></asp:Repeater></li></ItemTemplate>
+    </asp:ListView>
 </asp:Content>

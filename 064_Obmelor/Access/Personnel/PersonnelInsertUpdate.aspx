@@ -66,7 +66,7 @@
     <ig:WebDatePicker ID="deExpirationDate" runat="server" />
     <ig:WebMonthCalendar ID="ExpirationDateCalendarView" runat="server" />
     <asp:Label ID="lblPartitionGroup" runat="server" />
-    <ig:WebDropDown ID="cboPartitionGroup" runat="server" />
+    <ig:WebDropDown ID="cboPartitionGroup" runat="server" EnableMultipleSelection="true" />
     <table>
         <tr id="FacilityRow" runat="server"><td>
             <asp:Label ID="lblFacility" runat="server" />
@@ -121,7 +121,8 @@
     <asp:Label ID="lblPartitionInfo" runat="server" />
     <asp:UpdatePanel ID="asyncAGD" runat="server" />
     <igmisc:WebGroupBox ID="gboAccessGroups" runat="server">
-        <ig:WebDataGrid ID="grdAccessGroups" runat="server" OnInitializeRow="grdAccessGroups_OnInitializeRow" OnRowUpdating="grdAccessGroups_OnRowUpdating"><EditorProviders><ig:DropDownProvider ID="ddlAGroupNo" /><ig:DatePickerProvider ID="dppAGroupActivationDate" /><ig:DatePickerProvider ID="dppAGroupExpirationDate" /></EditorProviders></ig:WebDataGrid>
+        <ig:WebDataGrid ID="grdAccessGroups" runat="server" OnInitializeRow="grdAccessGroups_OnInitializeRow" OnRowUpdating="grdAccessGroups_OnRowUpdating"><EditorProviders><ig:DropDownProvider ID="ddlAGroupNo" /><ig:DatePickerProvider ID="dppAGroupActivationDate" /><ig:DatePickerProvider ID="dppAGroupExpirationDate" /></EditorProviders>
+            <Behaviors><EditingCore><Behaviors><CellEditing><ColumnSettings><ig:EditingColumnSetting ColumnKey="AGroupNo" EditorID="ddlAGroupNo" /><ig:EditingColumnSetting ColumnKey="AGroupActivationDate" EditorID="dppAGroupActivationDate" /><ig:EditingColumnSetting ColumnKey="AGroupExpirationDate" EditorID="dppAGroupExpirationDate" /></ColumnSettings></CellEditing></Behaviors></EditingCore></Behaviors></ig:WebDataGrid>
         <igtxt:WebImageButton ID="btnNewAG" runat="server" Text="+" OnClick="btnNewAG_Click" />
         <igtxt:WebImageButton ID="btnDeleteAG" runat="server" Text="-" OnClick="btnDeleteAG_Click" />
     </igmisc:WebGroupBox>
@@ -133,7 +134,8 @@
         <ig:WebTextEditor ID="txtAccessGroupName" runat="server" />
         <ig:WebHierarchicalDataGrid ID="accessGroupTree" runat="server" AutoGenerateColumns="false" DataKeyFields="PnlNo" OnInitializeRow="accessGroupTree_OnInitializeRow">
             <Columns><ig:BoundDataField Key="PnlNo" DataFieldName="PnlNo" Hidden="true" /><ig:BoundDataField Key="Panel" DataFieldName="Panel" /></Columns>
-            <Bands><ig:Band Key="PanelReader"><Columns><ig:BoundDataField Key="PnlNo" DataFieldName="PnlNo" Hidden="true" /><ig:BoundDataField Key="Panel" DataFieldName="Panel" Hidden="true" /><ig:BoundDataField Key="RdrNo" DataFieldName="RdrNo" Hidden="true" /><ig:BoundDataField Key="Reader" DataFieldName="Reader" /><ig:BoundDataField Key="TimeZone" DataFieldName="TimeZone" /></Columns></ig:Band></Bands>
+            <Bands><ig:Band Key="PanelReader"><Columns><ig:BoundDataField Key="PnlNo" DataFieldName="PnlNo" Hidden="true" /><ig:BoundDataField Key="Panel" DataFieldName="Panel" Hidden="true" /><ig:BoundDataField Key="RdrNo" DataFieldName="RdrNo" Hidden="true" /><ig:BoundDataField Key="Reader" DataFieldName="Reader" /><ig:BoundDataField Key="TimeZone" DataFieldName="TimeZone" /></Columns>
+                <Behaviors><EditingCore><Behaviors><CellEditing><ColumnSettings><ig:EditingColumnSetting ColumnKey="TimeZone" EditorID="ddlTimeZone" /></ColumnSettings></CellEditing></Behaviors></EditingCore></Behaviors></ig:Band></Bands>
             <EditorProviders><ig:DropDownProvider ID="ddlTimeZone" /></EditorProviders></ig:WebHierarchicalDataGrid>
     </igmisc:WebGroupBox>
     <igmisc:WebGroupBox ID="gboApbControl" runat="server">

@@ -17,7 +17,7 @@
     <ig:WebDropDown ID="cboALPToUndo" runat="server" />
     <igmisc:WebGroupBox ID="gbEventToLink" runat="server" />
     <asp:Label ID="ulEventName" runat="server" />
-    <asp:DropDownList ID="cboEventName" runat="server" />
+    <asp:DropDownList ID="cboEventName" runat="server" AutoPostBack="true" OnSelectedIndexChanged="EventCM_CurrentChanged" />
     <asp:Label ID="lblControlBySchedule" runat="server" />
     <ig:WebDropDown ID="cboControlBySchedule" runat="server" />
     <asp:Label ID="lblDevice" runat="server" />

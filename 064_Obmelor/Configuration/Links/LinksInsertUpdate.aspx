@@ -65,4 +65,18 @@
     <ig:WebTextEditor ID="txtLocation" runat="server" />
     <asp:Label ID="lblRemarks" runat="server" />
     <asp:TextBox ID="txtRemarks" runat="server" />
+    <script type="text/javascript">
+    // The link number check of the page's callback: "number,2,panel" asks whether the number is taken on the panel
+    // ("1,2" taken, "0,2" free); "next,1" gives a panel's next free number.
+    var Client;
+    function ClientCallback(result) {
+        var reply = result.split(','), linkNo = document.getElementById('<%= spLinkNo.ClientID %>');
+        if (reply[1] == '1') linkNo.value = reply[0];
+        else if (reply[0] == '1') { alert('<%= HttpUtility.JavaScriptStringEncode(ExistDataMessage) %>'); linkNo.focus(); }
+    }
+    document.getElementById('<%= spLinkNo.ClientID %>').addEventListener('change', function () {
+        Client = this.value + ',2,' + document.getElementById('<%= cboPanel.ClientID %>').value;
+        WebForm_DoCallback('__Page', Client, ClientCallback, null, null, false);
+    });
+    </script>
 </asp:Content>

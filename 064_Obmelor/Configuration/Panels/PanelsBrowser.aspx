@@ -3,7 +3,7 @@
     <asp:HiddenField ID="hfUTCOffset" runat="server" />
     <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
     <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="Panel" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
-    <uc:Toolbar ID="pnlToolbar" runat="server" />
+    <uc:Toolbar ID="pnlToolbar" runat="server" ClientSideEventButton="panelButton" />
     <asp:HiddenField ID="SelectRowData" runat="server" />
     <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
     <igmisc:WebGroupBox ID="WebGroupBox4" runat="server" />
@@ -11,5 +11,11 @@
     <uc:QuickSearch ID="QuickSearch1" runat="server" OnTimeFormat="QuickSearch1_TimeFormat" OnApplySearch="QuickSearch1_ApplySearch" OnShowAllData="QuickSearch1_ShowAllData" />
     <asp:UpdatePanel ID="WARPGrid" runat="server" />
     <asp:Literal ID="litMsg" runat="server" />
-    <uc:Grid ID="pnlGrid" runat="server" OnInitializeRow="pnlGrid_OnInitializeRow" OnCustomDataBinding="pnlGrid_CustomDataBinding" />
+    <uc:Grid ID="pnlGrid" runat="server" OnInitializeRow="pnlGrid_OnInitializeRow" OnCustomDataBinding="pnlGrid_CustomDataBinding" ClientSideEvent="browserRowSelected" />
+    <script type="text/javascript">
+    function panelButton(key) {
+        return browserButton(key, 'PanelsInsertUpdate.aspx', {}, {}, '<%= HttpUtility.JavaScriptStringEncode(NullValueCheck) %>',
+            '<%= HttpUtility.JavaScriptStringEncode(DeletePrompt) %>', '<%= HttpUtility.JavaScriptStringEncode(SuccessMessage) %>');
+    }
+    </script>
 </asp:Content>

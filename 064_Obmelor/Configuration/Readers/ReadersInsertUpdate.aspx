@@ -55,7 +55,7 @@
     <asp:Label ID="lblDoorStrikeRelay" runat="server" />
     <ig:WebNumericEditor ID="neDoorStrikeRelay" runat="server" />
     <asp:Panel ID="pnlInputDesignation" runat="server" />
-    <asp:RadioButton ID="rbWirelessNone" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
+    <asp:RadioButton ID="rbWirelessNone" runat="server" GroupName="WirelessInput" Checked="true" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
     <asp:RadioButton ID="rbWirelessDoorContact" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
     <asp:RadioButton ID="rbWirelessBypass" runat="server" GroupName="WirelessInput" AutoPostBack="true" OnCheckedChanged="rbWirelessInput_CheckedChanged" />
     <asp:CheckBox ID="chkRemoteBypassLocksDoor" runat="server" />

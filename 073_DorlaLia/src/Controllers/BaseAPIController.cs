@@ -27,6 +27,13 @@ namespace DorlaLia.Controllers
             SetCurrentOperatorProps();
         }
 
+        /// <summary>The caller's operator is known once the request is handed to the controller.</summary>
+        protected override void Initialize(System.Web.Http.Controllers.HttpControllerContext controllerContext)
+        {
+            base.Initialize(controllerContext);
+            SetCurrentOperatorProps();
+        }
+
         protected virtual void SetCurrentOperatorProps()
         {
             if (this.api != null)

@@ -33,6 +33,8 @@ namespace DorlaLia
             app.UseOAuthBearerAuthentication(new OAuthBearerAuthenticationOptions());
             HttpConfiguration config = new HttpConfiguration();
             config.MapHttpAttributeRoutes();
+            // Request bodies bind by property name, as the JSON results write them (PostEvent is [Serializable]).
+            config.Formatters.JsonFormatter.SerializerSettings.ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver();
             config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional });
             app.UseWebApi(config);
             app.MapSignalR();

@@ -1,7 +1,11 @@
 // Stand-in for Infragistics.Web.UI.GridControls (WebDataGrid, WebHierarchicalDataGrid and their records, columns,
 // behaviors, editor providers and events): not served by any registry. The grid is a DataBoundControl that builds its
 // records from the bound rows (custom binding first, as the grid's own CustomDataBinding event allows), raises
-// InitializeRow for each record and renders an HTML table of the visible columns.
+// InitializeRow for each record and renders an HTML table of the visible columns (the hidden columns' cells too, not
+// shown). Its columns and records survive a postback in view state; a click on a row selects it (a hidden field posts
+// the selected rows' places back) and calls the page's RowSelectionChanged client handler, if any. The cells of a column
+// that the cell editing behavior's settings make editable are editors (a text box, or the drop-down of the setting's
+// provider); their posted values go into the records and each edited row raises RowUpdating.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +36,8 @@ namespace Infragistics.Web.UI.GridControls
         public bool Hidden { get; set; }
         public Unit Width { get; set; }
         public string CssClass { get; set; }
+        /// <summary>Made by the grid from its data source (AutoGenerateColumns); ClearDataSource drops it.</summary>
+        internal bool Generated { get; set; }
         public override string ToString() { return Key; }
     }
 
@@ -51,7 +57,20 @@ namespace Infragistics.Web.UI.GridControls
 
     public class BoundCheckBoxField : BoundDataField { }
 
-    public class TemplateDataField : ControlDataField { }
+    /// <summary>A column whose cells are its item template's controls, instantiated per record and bound to the record's data.</summary>
+    public class TemplateDataField : ControlDataField
+    {
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(TemplateContainer))]
+        public ITemplate ItemTemplate { get; set; }
+    }
+
+    /// <summary>The controls of one template cell (a child of the grid, so that they post back and keep their state).</summary>
+    public class TemplateContainer : Control, INamingContainer, IDataItemContainer
+    {
+        public object DataItem { get; set; }
+        public int DataItemIndex { get; set; }
+        public int DisplayIndex { get { return DataItemIndex; } }
+    }
 
     public class UnboundField : FormattedGridField { }
 
@@ -64,7 +83,8 @@ namespace Infragistics.Web.UI.GridControls
 
     public class GridFieldCollection : FieldCollection { }
 
-    public class GridRecordItem
+    /// <summary>A cell of a record: its column, bound value (DBNull as bound) and shown text.</summary>
+    public class ControlDataItem
     {
         public GridField Column { get; internal set; }
         public object Value { get; set; }
@@ -73,8 +93,11 @@ namespace Infragistics.Web.UI.GridControls
         public GridRecord Row { get; internal set; }
         public string CssClass { get; set; }
         public string Tooltip { get; set; }
-        public Control FindControl(string id) { return null; }
+        internal TemplateContainer Container { get; set; }
+        public Control FindControl(string id) { return Container?.FindControl(id); }
     }
+
+    public class GridRecordItem : ControlDataItem { }
 
     public class ControlDataItemCollection : List<GridRecordItem>
     {
@@ -84,7 +107,8 @@ namespace Infragistics.Web.UI.GridControls
 
     public class GridRecordItemCollection : ControlDataItemCollection { }
 
-    public class GridRecord
+    /// <summary>A row of the grid: its cells, data key and place among the grid's rows.</summary>
+    public class ControlDataRecord
     {
         public GridRecordItemCollection Items { get; } = new GridRecordItemCollection();
         public object[] DataKey { get; set; }
@@ -96,9 +120,7 @@ namespace Infragistics.Web.UI.GridControls
         public GridRecordCollection Owner { get; internal set; }
     }
 
-    public class ControlDataRecord : GridRecord { }
-
-    public class ControlDataItem : GridRecordItem { }
+    public class GridRecord : ControlDataRecord { }
 
     /// <summary>A record of the hierarchical grid: its level (0 for the top band).</summary>
     public class ContainerGridRecord : GridRecord
@@ -117,9 +139,16 @@ namespace Infragistics.Web.UI.GridControls
         public ContainerGridRecord ParentRow { get; internal set; }
 
         public GridRecord FromKey(object[] key) { return this.FirstOrDefault(r => r.DataKey != null && r.DataKey.SequenceEqual(key)); }
+
+        /// <summary>A record by place; past the last record, null (a page selects Rows[0] of a grid that may be empty).</summary>
+        public new GridRecord this[int index] { get { return index >= 0 && index < Count ? base[index] : null; } set { base[index] = value; } }
     }
 
-    public class SelectedRowCollection : List<GridRecord> { }
+    /// <summary>The selected rows; an index past the last selected row gives null (the pages test SelectedRows[0] for null).</summary>
+    public class SelectedRowCollection : List<GridRecord>
+    {
+        public new GridRecord this[int index] { get { return index >= 0 && index < Count ? base[index] : null; } set { base[index] = value; } }
+    }
 
     public enum SelectType { None, Single, Multiple }
 
@@ -261,6 +290,8 @@ namespace Infragistics.Web.UI.GridControls
 
     public delegate void PagingEventHandler(object sender, PagingEventArgs e);
 
+    public delegate void RowUpdatingEventHandler(object sender, RowUpdatingEventArgs e);
+
     public class SortingEventArgs : EventArgs
     {
         public GridField Column { get; set; }
@@ -303,9 +334,10 @@ namespace Infragistics.Web.UI.GridControls
     /// <summary>Infragistics' grid: a DataBoundControl that renders its records as an HTML table.</summary>
     [ParseChildren(true)]
     [PersistChildren(false)]
-    public class WebDataGrid : DataBoundControl, INamingContainer, IPostBackEventHandler
+    public class WebDataGrid : DataBoundControl, INamingContainer, IPostBackEventHandler, IPostBackDataHandler
     {
         private bool bound;
+        private string postedSelection;
 
         public GridBehaviors Behaviors { get; } = new GridBehaviors();
         public GridClientEvents ClientEvents { get; } = new GridClientEvents();
@@ -331,6 +363,9 @@ namespace Infragistics.Web.UI.GridControls
         public event DataBindingEventHandler CustomDataBinding;
         public event InitializeRowEventHandler InitializeRow;
         public event PagingEventHandler PageIndexChanged;
+        /// <summary>A row whose cells the operator edited in place (raised on the postback, after the rows took the new values).</summary>
+        public event RowUpdatingEventHandler RowUpdating;
+        private readonly List<RowUpdatingEventArgs> edited = new List<RowUpdatingEventArgs>();
 
         /// <summary>A click on the pager: moves to that page, raises PageIndexChanged and binds again.</summary>
         public void RaisePostBackEvent(string eventArgument)
@@ -343,21 +378,166 @@ namespace Infragistics.Web.UI.GridControls
             bound = false;
         }
 
+        /// <summary>Keeps the paging, the columns as the rows' handlers left them, and the rows (keys, values, texts) for the postback.</summary>
         protected override object SaveViewState()
         {
-            return new Triplet(base.SaveViewState(), Behaviors.Paging.PageIndex, Behaviors.Sorting.Sort);
+            object[] columns = Columns.Select(c => (object)new object[] { c.Key, c.DataFieldName, c.Header.Text, c.Hidden, c.VisibleIndex, c.Width.ToString(), c.CssClass, c.Generated }).ToArray();
+            object[] rows = Rows.Select(r => (object)new object[] { r.DataKey, r.Items.Select(i => i.Value).ToArray(), r.Items.Select(i => i.Text).ToArray(), r.CssClass }).ToArray();
+            return new object[] { base.SaveViewState(), Behaviors.Paging.PageIndex, Behaviors.Sorting.Sort, columns, rows, Behaviors.Paging.TotalRowCount, Behaviors.Paging.RowCount };
         }
 
         protected override void LoadViewState(object savedState)
         {
-            var t = savedState as Triplet;
-            base.LoadViewState(t?.First);
+            var t = savedState as object[];
+            base.LoadViewState(t?[0]);
             if (t == null) return;
-            Behaviors.Paging.PageIndex = (int)t.Second;
-            Behaviors.Sorting.Sort = (string)t.Third;
+            Behaviors.Paging.PageIndex = (int)t[1];
+            Behaviors.Sorting.Sort = (string)t[2];
+            Behaviors.Paging.TotalRowCount = (int)t[5];
+            Behaviors.Paging.RowCount = (int)t[6];
+            foreach (object[] c in (object[])t[3])
+            {
+                ControlDataField col = Columns.FromKey((string)c[0]);
+                if (col == null) Columns.Add(col = new BoundDataField { Key = (string)c[0] });
+                col.DataFieldName = (string)c[1];
+                col.Header.Text = (string)c[2];
+                col.Hidden = (bool)c[3];
+                col.VisibleIndex = (int)c[4];
+                col.Width = Unit.Parse((string)c[5]);
+                col.CssClass = (string)c[6];
+                col.Generated = (bool)c[7];
+            }
+            Rows.Clear();
+            foreach (object[] r in (object[])t[4])
+            {
+                GridRecord rec = NewRecord();
+                rec.Index = Rows.Count;
+                rec.Owner = Rows;
+                rec.DataKey = (object[])r[0];
+                rec.CssClass = (string)r[3];
+                object[] values = (object[])r[1];
+                string[] texts = (string[])r[2];
+                for (int i = 0; i < values.Length && i < Columns.Count; i++)
+                    rec.Items.Add(new GridRecordItem { Column = Columns[i], Value = values[i], Text = texts[i], Index = i, Row = rec });
+                Rows.Add(rec);
+            }
+            Controls.Clear();
+            foreach (GridRecord rec in Rows) AddTemplates(rec, false);
         }
 
-        public void ClearDataSource() { DataSource = null; Rows.Clear(); bound = false; }
+        /// <summary>The record's template cells: each column's item template instantiated in a container (bound when the record is).</summary>
+        private void AddTemplates(GridRecord record, bool bind)
+        {
+            foreach (GridRecordItem item in record.Items)
+            {
+                ITemplate template = (item.Column as TemplateDataField)?.ItemTemplate;
+                if (template == null) continue;
+                item.Container = new TemplateContainer { ID = "t" + record.Index + "_" + item.Index, DataItem = record.DataItem, DataItemIndex = record.Index };
+                template.InstantiateIn(item.Container);
+                Controls.Add(item.Container);
+                if (bind) item.Container.DataBind();
+            }
+        }
+
+        /// <summary>The rows that the operator selected (their indexes, posted in the grid's hidden field).</summary>
+        public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            string posted = postCollection[postDataKey];
+            if (posted == null) return false;
+            postedSelection = posted;
+            string before = SelectionText();
+            Behaviors.Selection.SelectedRows.Clear();
+            foreach (string part in posted.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int index;
+                if (int.TryParse(part, out index) && index >= 0 && index < Rows.Count) Behaviors.Selection.SelectedRows.Add(Rows[index]);
+            }
+            LoadEditedCells(postCollection);
+            return before != SelectionText() || edited.Count > 0;
+        }
+
+        public void RaisePostDataChangedEvent()
+        {
+            foreach (RowUpdatingEventArgs e in edited) RowUpdating?.Invoke(this, e);
+            edited.Clear();
+        }
+
+        /// <summary>The cell editing setting of a shown column that edits in place (a setting that is not read-only), or null.</summary>
+        private EditingColumnSetting EditSetting(GridField column)
+        {
+            CellEditing editing = Behaviors.EditingCore.Behaviors.CellEditing;
+            if (column.Hidden || !Behaviors.EditingCore.Enabled || !editing.Enabled) return null;
+            return editing.ColumnSettings.FirstOrDefault(s => !s.ReadOnly && string.Equals(s.ColumnKey, column.Key, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private string CellName(GridRecord row, GridRecordItem item) { return UniqueID + "$" + Rows.IndexOf(row) + "_" + item.Index; }
+
+        /// <summary>
+        /// The edited cells' posted texts: a cell takes the value in its old value's type (the text itself when it can't
+        /// convert, DBNull when empty), and each edited row is kept for RowUpdating with all its values, old and new.
+        /// </summary>
+        private void LoadEditedCells(System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            edited.Clear();
+            foreach (GridRecord r in Rows)
+            {
+                var e = new RowUpdatingEventArgs { Row = r };
+                bool changed = false;
+                foreach (GridRecordItem i in r.Items)
+                {
+                    e.OldValues[i.Column.Key] = i.Value;
+                    string text = EditSetting(i.Column) == null ? null : postCollection[CellName(r, i)];
+                    if (text == null || text == Convert.ToString(i.Value)) continue;
+                    object value = text;
+                    if (text.Length == 0) value = DBNull.Value;
+                    else if (i.Value != null && i.Value != DBNull.Value)
+                        try { value = Convert.ChangeType(text, i.Value.GetType()); } catch (FormatException) { } catch (InvalidCastException) { }
+                    i.Value = value;
+                    i.Text = Convert.ToString(value);
+                    changed = true;
+                }
+                if (!changed) continue;
+                foreach (GridRecordItem i in r.Items) e.Values[i.Column.Key] = i.Value;
+                edited.Add(e);
+            }
+        }
+
+        /// <summary>An edited cell's editor: the drop-down of its setting's provider when that has items, else a text box.</summary>
+        private void RenderEditor(HtmlTextWriter writer, GridRecord row, GridRecordItem item, EditingColumnSetting setting)
+        {
+            string value = Convert.ToString(item.Value);
+            List<Infragistics.Web.UI.ListControls.DropDownItem> list = (EditorProviders[setting.EditorID] as DropDownProvider)?.EditorControl.Items;
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, CellName(row, item));
+            if (list == null || list.Count == 0)
+            {
+                writer.AddAttribute(HtmlTextWriterAttribute.Value, value);
+                writer.RenderBeginTag(HtmlTextWriterTag.Input);
+                writer.RenderEndTag();
+                return;
+            }
+            writer.RenderBeginTag(HtmlTextWriterTag.Select);
+            // a value that the list lacks stays the cell's own (and is posted back unchanged)
+            if (!list.Any(o => o.Value == value)) list = new List<Infragistics.Web.UI.ListControls.DropDownItem>(list) { new Infragistics.Web.UI.ListControls.DropDownItem(item.Text, value) };
+            foreach (var option in list)
+            {
+                writer.AddAttribute(HtmlTextWriterAttribute.Value, option.Value);
+                if (option.Value == value) writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
+                writer.RenderBeginTag(HtmlTextWriterTag.Option);
+                writer.WriteEncodedText(option.Text);
+                writer.RenderEndTag();
+            }
+            writer.RenderEndTag();
+        }
+
+        private string SelectionText() { return string.Join(",", Behaviors.Selection.SelectedRows.Select(r => Rows.IndexOf(r)).Where(i => i >= 0)); }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            if (Page != null) Page.RegisterRequiresPostBack(this);
+        }
+
+        public void ClearDataSource() { DataSource = null; Rows.Clear(); Columns.RemoveAll(c => c.Generated); bound = false; }
 
         protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Table; } }
 
@@ -392,7 +572,10 @@ namespace Infragistics.Web.UI.GridControls
         private void PerformDataBinding(IEnumerable data, bool pagedByCaller)
         {
             bound = true;
+            List<GridRecord> selected = Behaviors.Selection.SelectedRows.ToList();
+            Behaviors.Selection.SelectedRows.Clear();
             Rows.Clear();
+            Controls.Clear();
             List<object> items = data == null ? new List<object>() : data.Cast<object>().ToList();
             Behaviors.Paging.RowCount = items.Count;
             if (Behaviors.Paging.Enabled && !pagedByCaller)
@@ -401,7 +584,7 @@ namespace Infragistics.Web.UI.GridControls
             if (props != null && AutoGenerateColumns)
                 foreach (PropertyDescriptor p in props)
                     if (!Columns.Contains(p.Name))
-                        Columns.Add(new BoundDataField { Key = p.Name, DataFieldName = p.Name, Header = { Text = p.DisplayName } });
+                        Columns.Add(new BoundDataField { Key = p.Name, DataFieldName = p.Name, Header = { Text = p.DisplayName }, Generated = true });
             string[] keys = string.IsNullOrEmpty(DataKeyFields) ? new string[0] : DataKeyFields.Split(',').Select(k => k.Trim()).ToArray();
             foreach (object item in items)
             {
@@ -414,12 +597,15 @@ namespace Infragistics.Web.UI.GridControls
                 foreach (GridField col in Columns)
                 {
                     object value = ip.Find(col.DataFieldName ?? col.Key, true)?.GetValue(item);
-                    if (value == DBNull.Value) value = null;
                     string format = (col as FormattedGridField)?.DataFormatString;
-                    string text = value == null ? string.Empty : string.IsNullOrEmpty(format) ? Convert.ToString(value) : string.Format(format, value);
+                    string text = value == null || value == DBNull.Value ? string.Empty : string.IsNullOrEmpty(format) ? Convert.ToString(value) : string.Format(format, value);
                     rec.Items.Add(new GridRecordItem { Column = col, Value = value, Text = text, Index = rec.Items.Count, Row = rec });
                 }
                 Rows.Add(rec);
+                AddTemplates(rec, true);
+                // a row selected before the binding stays selected: the same key, or the same place when there are no keys
+                if (selected.Any(o => keys.Length > 0 ? o.DataKey != null && o.DataKey.SequenceEqual(rec.DataKey) : o.Index == rec.Index))
+                    Behaviors.Selection.SelectedRows.Add(rec);
                 OnInitializeRow(new RowEventArgs(rec));
             }
         }
@@ -435,14 +621,24 @@ namespace Infragistics.Web.UI.GridControls
             base.OnPreRender(e);
         }
 
-        protected override void AddAttributesToRender(HtmlTextWriter writer)
-        {
-            base.AddAttributesToRender(writer);
-            if (!string.IsNullOrEmpty(ClientEvents.DoubleClick)) writer.AddAttribute("data-dblclick", ClientEvents.DoubleClick);
-        }
+        // the click on a row: marks it (and, for a single selection, unmarks the others) and keeps the marked rows' indexes in the hidden field
+        private const string SelectOne = "var t=this.closest('table');t.querySelectorAll(':scope>tbody>tr.selected,:scope>tr.selected').forEach(function(x){x.classList.remove('selected')});"
+            + "this.classList.add('selected');t.querySelector('input[type=hidden]').value=this.getAttribute('data-index');";
+        private const string SelectMany = "var t=this.closest('table');this.classList.toggle('selected');var s=[];"
+            + "t.querySelectorAll(':scope>tbody>tr.selected,:scope>tr.selected').forEach(function(x){s.push(x.getAttribute('data-index'))});t.querySelector('input[type=hidden]').value=s.join(',');";
+
+        /// <summary>Which rows a click selects: none, one, or each clicked row in turn.</summary>
+        private SelectType ClickSelects { get { return Behaviors.Selection.Enabled ? Behaviors.Selection.RowSelectType : SelectType.None; } }
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
+            // the selected rows' indexes, posted back under the grid's name; a click on a row changes them
+            writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
+            writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_selected");
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, SelectionText());
+            writer.RenderBeginTag(HtmlTextWriterTag.Input);
+            writer.RenderEndTag();
             List<GridField> visible = Columns.Where(c => !c.Hidden).OrderBy(c => c.VisibleIndex < 0 ? Columns.IndexOf((ControlDataField)c) : c.VisibleIndex).Cast<GridField>().ToList();
             writer.RenderBeginTag(HtmlTextWriterTag.Tr);
             foreach (GridField c in visible)
@@ -457,12 +653,27 @@ namespace Infragistics.Web.UI.GridControls
             {
                 if (r.DataKey != null && r.DataKey.Length > 0) writer.AddAttribute("data-key", string.Join(",", r.DataKey));
                 if (Behaviors.Selection.SelectedRows.Contains(r)) writer.AddAttribute(HtmlTextWriterAttribute.Class, "selected");
+                if (ClickSelects != SelectType.None)
+                {
+                    writer.AddAttribute("data-index", Rows.IndexOf(r).ToString());
+                    string changed = Behaviors.Selection.SelectionClientEvents.RowSelectionChanged;
+                    writer.AddAttribute(HtmlTextWriterAttribute.Onclick, (ClickSelects == SelectType.Multiple ? SelectMany : SelectOne)
+                        + (string.IsNullOrEmpty(changed) ? string.Empty : changed + "(t, this);"));
+                    if (!string.IsNullOrEmpty(ClientEvents.DoubleClick)) writer.AddAttribute("ondblclick", ClientEvents.DoubleClick + "(this)");
+                }
                 writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-                foreach (GridRecordItem item in visible.Select(c => r.Items.FirstOrDefault(i => i.Column == c)).Where(i => i != null))
+                // the hidden columns' cells follow, not shown: the page's script reads a row's values by column key
+                foreach (GridRecordItem item in visible.Select(c => r.Items.FirstOrDefault(i => i.Column == c)).Where(i => i != null)
+                    .Concat(r.Items.Where(i => i.Column.Hidden)))
                 {
                     if (!string.IsNullOrEmpty(item.Column.CssClass)) writer.AddAttribute(HtmlTextWriterAttribute.Class, item.Column.CssClass);
+                    if (item.Column.Hidden) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
+                    writer.AddAttribute("data-col", item.Column.Key);
                     writer.RenderBeginTag(HtmlTextWriterTag.Td);
-                    if ((item.Column as FormattedGridField)?.HtmlEncode == false) writer.Write(item.Text); else writer.WriteEncodedText(item.Text);
+                    EditingColumnSetting setting = EditSetting(item.Column);
+                    if (item.Container != null) item.Container.RenderControl(writer);
+                    else if (setting != null) RenderEditor(writer, r, item, setting);
+                    else if ((item.Column as FormattedGridField)?.HtmlEncode == false) writer.Write(item.Text); else writer.WriteEncodedText(item.Text);
                     writer.RenderEndTag();
                 }
                 writer.RenderEndTag();
@@ -504,6 +715,8 @@ namespace Infragistics.Web.UI.GridControls
         public string DataKeyFields { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public GridFieldCollection Columns { get; } = new GridFieldCollection();
+        /// <summary>The band's behaviors (its cell editing settings, with the grid's editor providers).</summary>
+        public GridBehaviors Behaviors { get; } = new GridBehaviors();
     }
 
     public class BandCollection : List<Band> { }
@@ -535,14 +748,39 @@ namespace Infragistics.Web.UI.GridControls
                 record.RowIslands.Clear();
                 DataRowView row = record.DataItem as DataRowView;
                 if (relation == null || row == null) continue;
-                var island = new ContainerGrid { ParentRow = record, AutoGenerateColumns = Bands.Count == 0 };
-                if (Bands.Count > 0) island.Columns.AddRange(Bands[0].Columns);
+                ContainerGrid island = AddIsland(record);
                 island.InitializeRow += (sender, args) => OnInitializeRow(args);
                 island.DataSource = row.CreateChildView(relation);
                 island.DataBind();
-                record.RowIslands.Add(island);
             }
             base.OnDataBound(e);
+        }
+
+        /// <summary>A record's row island, a child of the grid (its rows and template cells survive a postback in its own view state).</summary>
+        private ContainerGrid AddIsland(ContainerGridRecord record)
+        {
+            var island = new ContainerGrid { ID = "i" + record.Index, ParentRow = record, AutoGenerateColumns = Bands.Count == 0 };
+            if (Bands.Count > 0) island.Columns.AddRange(Bands[0].Columns);
+            if (Bands.Count > 0) island.Behaviors.EditingCore.Behaviors.CellEditing.ColumnSettings.AddRange(Bands[0].Behaviors.EditingCore.Behaviors.CellEditing.ColumnSettings);
+            island.EditorProviders.AddRange(EditorProviders);
+            Controls.Add(island);
+            record.RowIslands.Add(island);
+            return island;
+        }
+
+        protected override object SaveViewState()
+        {
+            return new Pair(base.SaveViewState(), Rows.Select(r => ((ContainerGridRecord)r).RowIslands.Count > 0).ToArray());
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            var state = savedState as Pair;
+            base.LoadViewState(state?.First);
+            if (state == null) return;
+            bool[] islands = (bool[])state.Second;
+            for (int i = 0; i < islands.Length && i < Rows.Count; i++)
+                if (islands[i]) AddIsland((ContainerGridRecord)Rows[i]);
         }
 
         protected override void RenderChildRows(HtmlTextWriter writer, GridRecord record, int columns)

@@ -1,5 +1,6 @@
 // Stand-in for Infragistics.Web.UI.ListControls (WebDropDown, its items and events): not served by any registry.
-// WebDropDown is a data-bound list control rendered as an HTML <select>; the posted value selects its item again.
+// WebDropDown is a data-bound list control rendered as an HTML <select>; the posted value selects its item again (with
+// multiple selection, the posted values tick theirs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,6 +83,12 @@ namespace Infragistics.Web.UI.ListControls
     public class WebDropDown : DataBoundControl, IPostBackDataHandler
     {
         private string postedValue;
+        private bool pending;
+
+        /// <summary>A source given and not yet bound is bound before a selection is made by place or value, and before rendering.</summary>
+        public override object DataSource { get { return base.DataSource; } set { base.DataSource = value; pending = value != null; } }
+
+        private void BindPending() { if (pending) DataBind(); }
 
         public DropDownItemCollection Items { get; } = new DropDownItemCollection();
         public string TextField { get; set; }
@@ -119,21 +126,23 @@ namespace Infragistics.Web.UI.ListControls
         public int SelectedItemIndex
         {
             get { DropDownItem s = SelectedItem; return s == null ? -1 : Items.IndexOf(s); }
-            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; if (value >= 0 && value < Items.Count) CurrentValue = Items[value].Text; }
+            set { BindPending(); for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; if (value >= 0 && value < Items.Count) CurrentValue = Items[value].Text; }
         }
 
         public int SelectedIndex { get { return SelectedItemIndex; } set { SelectedItemIndex = value; } }
 
+        /// <summary>The selected item's value; with none selected, an empty string, as ASP.NET's list controls answer.</summary>
         public string SelectedValue
         {
-            get { return SelectedItem?.Value; }
-            set { SelectedItemIndex = Items.FindIndex(i => i.Value == value); }
+            get { return SelectedItem == null ? string.Empty : SelectedItem.Value; }
+            set { BindPending(); SelectedItemIndex = Items.FindIndex(i => i.Value == value); }
         }
 
         public void ClearSelection() { foreach (DropDownItem i in Items) i.Selected = false; }
 
         protected override void PerformDataBinding(IEnumerable data)
         {
+            pending = false;
             base.PerformDataBinding(data);
             if (data == null) return;
             Items.Clear();
@@ -174,16 +183,26 @@ namespace Infragistics.Web.UI.ListControls
 
         protected override void OnPreRender(EventArgs e)
         {
+            BindPending();
             base.OnPreRender(e);
             if (Page != null) Page.RegisterRequiresPostBack(this);
         }
 
         public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
+            if (EnableMultipleSelection)
+            {
+                // the ticked items (none when nothing is posted)
+                string[] ticked = postCollection.GetValues(postDataKey) ?? new string[0];
+                string before = string.Join(",", SelectedItems.Select(i => i.Value));
+                foreach (DropDownItem item in Items) item.Selected = ticked.Contains(item.Value);
+                return before != string.Join(",", SelectedItems.Select(i => i.Value));
+            }
             string value = postCollection[postDataKey];
             if (value == null) return false;
             postedValue = value;
-            int old = SelectedItemIndex;
+            // with none selected, the browser shows (and posts) the first item: posting it back is no change
+            int old = SelectedItemIndex < 0 && Items.Count > 0 ? 0 : SelectedItemIndex;
             SelectedValue = value;
             if (SelectedItem == null) CurrentValue = value;
             return old != SelectedItemIndex;

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Web.UI.NavigationControls (WebDataMenu, WebExplorerBar and their items) and
 // Infragistics.Web.UI.LayoutControls (WebTab): not served by any registry. The menu renders its items as links
-// that post back with the item's key (raising ItemClick); the explorer bar and the tab strip render their
+// that post back with the item's key (raising ItemClick), after the page's client ItemClick handler, if any, lets them; the explorer bar and the tab strip render their
 // groups' and tabs' captions, the tab strip also the selected tab's page (ContentUrl) or the controls put on it.
 using System;
 using System.Collections.Generic;
@@ -112,6 +112,13 @@ namespace Infragistics.Web.UI.NavigationControls
             RenderItems(writer, Items);
         }
 
+        /// <summary>An item's click: the page's client handler gets the item's key first; when it answers false nothing is posted back.</summary>
+        private string ItemScript(DataMenuItem i)
+        {
+            string postBack = Page.ClientScript.GetPostBackEventReference(this, i.Key ?? string.Empty);
+            return "javascript:" + (string.IsNullOrEmpty(ClientEvents.ItemClick) ? postBack : "if (" + ClientEvents.ItemClick + "('" + i.Key + "') !== false) " + postBack);
+        }
+
         private void RenderItems(HtmlTextWriter writer, DataMenuItemCollection items)
         {
             foreach (DataMenuItem i in items.Where(x => x.Visible))
@@ -120,10 +127,13 @@ namespace Infragistics.Web.UI.NavigationControls
                 if (!string.IsNullOrEmpty(i.ToolTip)) writer.AddAttribute(HtmlTextWriterAttribute.Title, i.ToolTip);
                 if (!string.IsNullOrEmpty(i.Key)) writer.AddAttribute("data-key", i.Key);
                 if (i.Enabled && Enabled)
-                    writer.AddAttribute(HtmlTextWriterAttribute.Href, !string.IsNullOrEmpty(i.NavigateUrl) ? ResolveClientUrl(i.NavigateUrl)
-                        : Page != null ? Page.ClientScript.GetPostBackClientHyperlink(this, i.Key ?? string.Empty) : "#");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Href, !string.IsNullOrEmpty(i.NavigateUrl) ? ResolveClientUrl(i.NavigateUrl) : Page == null ? "#" : ItemScript(i));
                 else
+                {
+                    // what the link does once the page's script enables it
                     writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+                    if (Page != null && string.IsNullOrEmpty(i.NavigateUrl)) writer.AddAttribute("data-href", ItemScript(i));
+                }
                 writer.AddAttribute(HtmlTextWriterAttribute.Class, "menuItem");
                 writer.RenderBeginTag(HtmlTextWriterTag.A);
                 writer.WriteEncodedText(i.Text ?? i.Key ?? string.Empty);

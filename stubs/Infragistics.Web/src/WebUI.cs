@@ -23,7 +23,8 @@ namespace Infragistics.WebUI.WebDataInput
     {
         public WebImageButton() : base(HtmlTextWriterTag.Input) { }
 
-        public string Text { get; set; }
+        /// <summary>Kept across postbacks (view state), as the pages set it on the first request only.</summary>
+        public string Text { get { return (string)ViewState["Text"]; } set { ViewState["Text"] = value; } }
         public bool AutoSubmit { get; set; } = true;
         public bool CausesValidation { get; set; } = true;
         public string ValidationGroup { get; set; }

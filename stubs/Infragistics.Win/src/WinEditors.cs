@@ -80,6 +80,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private ValueList valueList = new ValueList();
         private object dataSource; private string displayMember, valueMember, dataMember; private bool filling;
+        // A value set before its item is in the list (a bound value read before the lookup is filled) is selected once the list holds it.
+        private object pendingValue;
         public UltraComboEditor()
         {
             base.DropDownStyle = ComboBoxStyle.DropDown;
@@ -169,7 +171,7 @@ namespace Infragistics.Win.UltraWinEditors
             }
             filling = true; valueList.ValueListItems.Clear(); valueList.ValueListItems.AddRange(items.ToArray()); filling = false;
             Refill();
-            if (keep != null) Value = keep;
+            if (keep != null || pendingValue != null) Value = pendingValue ?? keep;
         }
         private void Refill()
         {
@@ -193,6 +195,7 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 var i = value == null || value == DBNull.Value ? null : valueList.FindByDataValue(value);
+                pendingValue = i == null && value != DBNull.Value ? value : null;
                 if (i != null) base.SelectedItem = i;
                 else { SelectedIndex = -1; if (base.DropDownStyle == ComboBoxStyle.DropDown) Text = value == null || value == DBNull.Value ? "" : value.ToString(); }
             }
@@ -203,6 +206,7 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 var i = SelectedItem; i.Checked = !i.Checked; valueList.OnChanged();
             }
+            if (SelectedItem != null && !filling) pendingValue = null;
             base.OnSelectedIndexChanged(e);
             SelectionChanged?.Invoke(this, EventArgs.Empty);
             ValueChanged?.Invoke(this, EventArgs.Empty);
@@ -284,11 +288,13 @@ namespace Infragistics.Win.UltraWinEditors
             get { return isNull ? null : (object)base.Value; }
             set
             {
-                if (value == null || value == DBNull.Value || (value is string s && s.Length == 0)) { isNull = true; Show(); OnValueChanged(EventArgs.Empty); return; }
+                // ValueChanged is raised only when the value changes (null to a date counts).
+                bool wasNull = isNull;
+                if (value == null || value == DBNull.Value || (value is string s && s.Length == 0)) { isNull = true; Show(); if (!wasNull) OnValueChanged(EventArgs.Empty); return; }
                 isNull = false;
                 var d = value is DateTime dt ? dt : Convert.ToDateTime(value, CultureInfo.CurrentCulture);
                 if (d < MinDate) d = MinDate; if (d > MaxDate) d = MaxDate;
-                var changed = base.Value != d; Show(); base.Value = d; if (!changed) OnValueChanged(EventArgs.Empty);
+                var changed = base.Value != d; Show(); base.Value = d; if (!changed && wasNull) OnValueChanged(EventArgs.Empty);
             }
         }
         public DateTime DateTime { get { return base.Value; } set { Value = value; } }
@@ -365,10 +371,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     // Radio buttons made from Items; Value is the checked item's DataValue.
-    public class UltraOptionSet : Panel, ISupportInitialize
+    public class UltraOptionSet : ContainerControl, ISupportInitialize
     {
         private readonly ValueList list = new ValueList(); private int checkedIndex = -1; private bool building;
-        public UltraOptionSet() { list.ValueListItems.Changed += (s, e) => Build(); }
+        public UltraOptionSet() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); list.ValueListItems.Changed += (s, e) => Build(); }
         public ValueListItemsCollection Items { get { return list.ValueListItems; } }
         public event EventHandler ValueChanged;
         public Appearance Appearance { get; set; } = new Appearance();

@@ -160,6 +160,14 @@ namespace Infragistics.Win.UltraWinTabControl
                 base.Add(value);
             }
             public override void SetChildIndex(Control child, int newIndex) { if (Contains(child)) base.SetChildIndex(child, newIndex); }
+            // As the tab control's children, a hidden tab's page is listed too (it is only left out of the shown tabs).
+            public override IEnumerator GetEnumerator()
+            {
+                var pages = new List<Control>();
+                for (int i = 0; i < Count; i++) pages.Add(this[i]);
+                foreach (UltraTab t in owner.Tabs) if (t.TabPage != null && !pages.Contains(t.TabPage)) pages.Add(t.TabPage);
+                return pages.GetEnumerator();
+            }
         }
     }
 }

@@ -287,6 +287,12 @@ namespace Infragistics.Win.UltraWinToolbars
     public class FontListTool : ComboBoxTool
     {
         public FontListTool(string key) : base(key) { foreach (var f in FontFamily.Families) ValueList.ValueListItems.Add(f.Name); }
+        // A font that is not installed is the family that the system shows in its place (Times New Roman: Liberation Serif here).
+        public new object Value
+        {
+            get { return base.Value; }
+            set { var name = value as string; if (name != null && ValueList.FindByDataValue(name) == null) try { value = new FontFamily(name).Name; } catch (ArgumentException) { } base.Value = value; }
+        }
     }
 
     public class ControlContainerTool : ToolBase

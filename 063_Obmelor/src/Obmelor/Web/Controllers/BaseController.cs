@@ -157,6 +157,40 @@ public class BaseController
   }
 
   /// <summary>
+  /// The web's shunt group, scheduled change and TELRATIX controllers load their record through this: the screen's
+  /// data for GetParameters, bound when rows came back. True when the business layer answered.
+  /// </summary>
+  protected bool LoadScreenData(Guid pObjectId)
+  {
+    currentObjectId = pObjectId;
+    string err = null;
+    bc = ClientData.GetData(screenName, GetParameters(pObjectId), ref err, DelayedLookups);
+    if (string.IsNullOrEmpty(err) && bc != null && bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows.Count > 0 && setDataBindings != null)
+      setDataBindings();
+    return bc != null;
+  }
+
+  /// <summary>
+  /// Takes a new record that the server made (ClientData.AddNew...): its row gets a new caObjectID, which is
+  /// returned; Guid.Empty, with the server's message in ErrorMessage, when the server refused.
+  /// </summary>
+  protected Guid TakeNewRecord(BusinessLayerClass added, string pErrString)
+  {
+    bc = added;
+    if (!string.IsNullOrEmpty(pErrString) || bc == null)
+    {
+      ErrorMessage = pErrString;
+      return Guid.Empty;
+    }
+    AddingNew = true;
+    Guid guid = Guid.NewGuid();
+    DataTable main = bc.WriteData.Data.Tables[bc.WriteData.MainTable];
+    if (main.Rows.Count > 0)
+      main.Rows[0]["caObjectID"] = guid;
+    return guid;
+  }
+
+  /// <summary>
   /// LoadObjectIDFromRow is a virtual function that is used by the Management Station controls to load up the business layer from the database.
   /// </summary>
   public virtual bool LoadObjectFromId(Guid pObjectId)

@@ -52,6 +52,8 @@ namespace Obmelor.Web.Controllers
             Guid newGuid = Guid.NewGuid();
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
             row["caObjectID"] = newGuid;
+            // A new device's alert priority, as the input and relay controllers give it.
+            row["Priority"] = 60;
             int.TryParse(row["PnlRef"].ToString(), out pnlRef);
             int.TryParse(row["ProgNo"].ToString(), out progNo);
             return newGuid;
@@ -131,9 +133,12 @@ namespace Obmelor.Web.Controllers
             return ClientData.GetPanelGuid(PnlRef, ref pErrString);
         }
 
+        /// <summary>A device lookup of every panel (PnlRef 0): the link page keeps the rows of its panel itself.</summary>
         public DataSet DelayLookup_DataSet(string qS)
         {
-            return ClientData.GetDelayedLookupResultSet(qS);
+            QueryParamList allPanels = new QueryParamList();
+            allPanels.AddParam("PnlRef", DbType.Int32, 0);
+            return ClientData.GetDelayedLookupResultSet(qS, false, allPanels);
         }
 
         public DataSet DelayLookup_ListSet(string lstName)

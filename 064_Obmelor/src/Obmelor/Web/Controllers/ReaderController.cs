@@ -21,6 +21,18 @@ namespace Obmelor.Web.Controllers
             DelayedLookups = true;
         }
 
+        /// <summary>
+        /// A new reader's type defaults, paired by index, as the workstation's reader screen and the API name them (013 ReaderView,
+        /// 003 ca4Knet), less TELRATIXAreas, which the web's reader page has no field for.
+        /// </summary>
+        private static readonly string[] RdrFName = { "Ctz", "Cctz", "Cytz", "Fatz", "Fdd", "Otl", "Dst", "APBType", "TAType", "LockCtl", "Shunt", "DurUse",
+            "Cyph", "Type", "DegrSchedule", "ShuntTime", "TagTimeout", "APBEntry", "APBExit", "OTLSchedule", "TAAPBType", "ManRule", "CatSchedule" };
+        private static readonly int[] RdrValue = { 0, 0, 0, 0, 0, 30, 5, 2, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0 };
+
+        /// <summary>A new reader's alarm priorities, paired by index.</summary>
+        private static readonly string[] PriFName = { "FDPrior", "OTLPrior", "DuPrior", "TrkPrior", "VPrior", "APBPrior", "OTHPrior", "ManPrior", "BypPrior", "FreePrior", "PINPrior", "ValidPrior" };
+        private static readonly int[] PriValue = { 10, 30, 5, 20, 40, 40, 50, 60, 60, 60, 70, 70 };
+
         public int PnlRef { get { return pnlRef; } set { pnlRef = value; } }
 
         public int RdrNo { get { return rdrNo; } set { rdrNo = value; } }
@@ -60,6 +72,11 @@ namespace Obmelor.Web.Controllers
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
             row["caObjectID"] = newGuid;
             row["Enabled"] = true;
+            for (int i = 0; i < RdrFName.Length; i++)
+                row[RdrFName[i]] = RdrValue[i];
+            if (bc.WriteData.Data.Tables.Contains("ReaderPriority") && bc.WriteData.Data.Tables["ReaderPriority"].Rows.Count > 0)
+                for (int i = 0; i < PriFName.Length; i++)
+                    bc.WriteData.Data.Tables["ReaderPriority"].Rows[0][PriFName[i]] = PriValue[i];
             int.TryParse(row["PnlRef"].ToString(), out pnlRef);
             int.TryParse(row["RdrNo"].ToString(), out rdrNo);
             return newGuid;
@@ -116,6 +133,7 @@ namespace Obmelor.Web.Controllers
             paramLst.AddParam("caObjectID", DbType.Guid, pObjectId);
             paramLst.AddParam("PnlRef", DbType.Int32, PnlRef);
             paramLst.AddParam("RdrNo", DbType.Int32, RdrNo);
+            paramLst.AddParam("RdrRef", DbType.Int32, RdrNo);
             return paramLst;
         }
 

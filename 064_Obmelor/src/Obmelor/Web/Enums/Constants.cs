@@ -59,15 +59,16 @@ public enum SecurityLevels
 /// The same levels under the names of the holiday, privilege and alarm-panel pages: 4 view only,
 /// 5 create only, 6 no new items, 99 an object in a restricted partition.
 /// </summary>
-public enum SecurityLevel
+public static class SecurityLevel
 {
-  ReadOnly = 4,
-  SHOWONLY = 4,
-  AllowCreate = 5,
-  NoAccess = 6,
-  NOACCESS = 99,
-  Prohibited = 99,
-  CustomUnlisted = 99
+  // Constants, not an enum: the alarm-panel page switches on the int level with these as its cases.
+  public const int ReadOnly = 4;
+  public const int SHOWONLY = 4;
+  public const int AllowCreate = 5;
+  public const int NoAccess = 6;
+  public const int NOACCESS = 99;
+  public const int Prohibited = 99;
+  public const int CustomUnlisted = 99;
 }
 
 /// <summary>Reader Type column: a plain panel's reader is a door (0), a lock panel's a wireless lock (3).</summary>
@@ -130,8 +131,194 @@ public enum BadgeReportType
   CompressedReport = 9
 }
 
+/// <summary>
+/// Levels of the panel page's security check (BasePage.GetSecurityLevel's levels: 4 view only,
+/// 5 create only, 99 an object restricted for the operator).
+/// </summary>
+public enum DataRestriction
+{
+  PanelNotOperative = 4,
+  PanelViewOnly = 5,
+  PanelNotAvailable = 99
+}
+
+/// <summary>
+/// A lock panel's update and retrieval schedule choices, numbered as the workstation's panel screen
+/// stores them (LockUpdateSchedule 1 real time; RetrievalSchedule 1 daily, 2 weekly, 3 on demand).
+/// </summary>
+public static class PanelView
+{
+  public enum UPDATE_SCHEDULE_BUTTONS { REALTIME = 1 }
+  public enum RETRIEVAL_SCHEDULE_BUTTONS { DAILY = 1, WEEKLY = 2, ONDEMAND = 3 }
+}
+
+/// <summary>The scheduled changes pages' partition device type (063's copy of the page passes 37).</summary>
+public enum ACScreenDeviceType
+{
+  ScheduledChangesBtn = 37
+}
+
+/// <summary>Levels of the scheduled change page's security check: 4 view only, 5 create only, 99 a restricted object.</summary>
+public enum ACIneterlockSecurityLevel
+{
+  ReadOnly = 4,
+  ReadOnlyForExistingRow = 5,
+  ReadOnlyLocked = 99
+}
+
+/// <summary>The device kinds of a scheduled change (the Device column and the device list's values), as 063's copy numbers them.</summary>
+public enum ACSchedChangeDeviceType
+{
+  Reader = 0,
+  Input = 1,
+  Output = 2,
+  Link = 3
+}
+
+/// <summary>The partition device type of each scheduled change device kind (readers 2, inputs 3, relays 4, links 5).</summary>
+public enum ACSchedChangeDeviceNo
+{
+  Reader = 2,
+  Input = 3,
+  Output = 4,
+  Link = 5
+}
+
+/// <summary>The schedule fields (FieldNo) a scheduled change can set on a reader: Ctz, Cctz, Cytz, Fatz, DegrSchedule.</summary>
+public enum ACSchedChangeReaderField
+{
+  ReaderScReader_CardOnlyScheduleNo = 0,
+  ReaderScReader_CardAndPINScheduleNo = 1,
+  ReaderScReader_CommonCodeOnlyScheduleNo = 2,
+  ReaderScReader_FreeAccessScheduleNo = 3,
+  ReaderScReader_DegradeModeScheduleNo = 4
+}
+
+/// <summary>The schedule field a scheduled change can set on an input (InpTz).</summary>
+public enum ACSchedChangeInputField
+{
+  Input_InputTimeScheduleNo = 0
+}
+
+/// <summary>The schedule field a scheduled change can set on a relay (TrackTz).</summary>
+public enum ACSchedChangeRelayField
+{
+  RelayScReader_TrackingTimeScheduleNo = 0
+}
+
+/// <summary>The schedule fields a scheduled change can set on a link (ETz, TrkTz).</summary>
+public enum ACSchedChangeLinkReaderField
+{
+  LinkScReader_EnableTimeScheduleNo = 0,
+  LinkScReader_TrackTimeScheduleNo = 1
+}
+
+/// <summary>The two screen levels at which a browser offers no New (4 view only, 6 edit only), as the other browsers test them.</summary>
+public enum SecurityLevelEnum
+{
+  NoAccess = 4,
+  Deny = 6
+}
+
+/// <summary>A role's privilege on an assigned partition, numbered as the workstation's role screen stores it.</summary>
+public enum UserPrivilegeLevel
+{
+  FullAccess = 0,
+  ReadOnly = 1
+}
+
+/// <summary>The partition device type groups of a role's plug-ins: 0 is the "All Devices" group.</summary>
+public enum DeviceTypeGroup
+{
+  All = 0
+}
+
+/// <summary>What the time and attendance report's partitions are asked for; no file gives the number, so it takes the next free one.</summary>
+public enum ApplicationTypes
+{
+  AdminServer
+}
+
+/// <summary>The time and attendance report's selection fields, numbered as the workstation's report screen numbers them (0 all, 5 badge, 6 facility, 8 user code fields).</summary>
+public enum FieldName
+{
+  None = 0,
+  BadgeNo = 5,
+  FacCode = 6,
+  UserField8 = 8
+}
+
+/// <summary>The partition device type of the TELRATIX alarm panels (VelriRex.KnownObjects.DeviceType.TelratixPanel).</summary>
+public enum DeviceListItemType
+{
+  TELRATIXPanel = 30
+}
+
+/// <summary>The partition device type of the TELRATIX areas (VelriRex.KnownObjects.DeviceType.TelratixArea).</summary>
+public enum ControllerType
+{
+  TelratixArea = 31
+}
+
+/// <summary>
+/// Columns of the status page's device grid, as its client script numbers them when it asks for a sort;
+/// no file gives the numbers, so they follow one another. Any other index sorts by type.
+/// </summary>
+public enum DeviceGridClientColumnIndices
+{
+  Group_Name, Description, Device_Name, Panel_Name, Panel, No, Last_Change, UTCOffset
+}
+
+/// <summary>Columns of the status page's panel grid, as its client script numbers them; any other index sorts by panel.</summary>
+public enum PanelStatusGridClientColumnIndices
+{
+  Version, PanelName, COMPort, PanelAddress, Workstation, MaxCards, CardCnt, MaxAlp, MaxXact, Xacts, AgBlks, ExpMem, ExpIO, ThreadCount, PPSLoadd
+}
+
+/// <summary>Columns of the status page's TELRATIX grid, as its client script numbers them; any other index sorts by type.</summary>
+public enum TelratixStatusGridClientColumnIndices
+{
+  PanelNo, Group_Name, No, DeviceName, PanelName, Description, LastChange
+}
+
+/// <summary>Columns of the status page's wireless gateway grid, as its client script numbers them; any other index sorts by COM port.</summary>
+public enum WirelessLocksGridClientColumnIndices
+{
+  IPAddress, COMPort, MACAddress, Type, Version, Status, RFChannel, Location, LastUpdated
+}
+
+/// <summary>The communications server callback the status page sends for a wireless lock: locate it.</summary>
+public enum MadgeTechCallBackIndex
+{
+  AwOutput = VelriRex.KnownObjects.KnownConstants.LocateLock
+}
+
 namespace Obmelor.Web.Enums
 {
+  /// <summary>Screen levels at which the TELRATIX area browser offers no New: 4 read only, 6 report (edit) only.</summary>
+  public enum SecurityType
+  {
+    Read = 4,
+    Report = 6
+  }
+
+  /// <summary>Screen levels at which the TELRATIX zone browser offers no New: 4 and 6, as the other browsers test them.</summary>
+  public enum AccessMode
+  {
+    AddEdit = 4,
+    ViewAddEdit = 6
+  }
+
+  /// <summary>
+  /// Partition device types of the TELRATIX browsers (VelriRex.KnownObjects.DeviceType numbers them the same:
+  /// zones 32, relays 33).
+  /// </summary>
+  public enum DeviceType
+  {
+    AdvancedMapRelay = 32,
+    TelratixRelays = 33
+  }
+
   /// <summary>
   /// Values are not contiguous or sorted; About is 80, Report is 50 and SignOut is 99, so code must
   /// match on the value and not on position.

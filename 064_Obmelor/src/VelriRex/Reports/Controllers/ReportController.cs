@@ -1691,7 +1691,9 @@ namespace VelriRex.Reports.Controllers
     public enum TemplateType
     {
         PersonalQuery = 1,
-        GeneralQuery
+        GeneralQuery,
+        // The time and attendance report's templates (RptType 2, which UpdateTemplate stores without a period or filter).
+        TimeAttendance = 2
     }
 
     #endregion Enums

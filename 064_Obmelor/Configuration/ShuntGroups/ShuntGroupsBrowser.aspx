@@ -1,0 +1,12 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" Inherits="Configuration_ShuntGroups_ShuntGroupsBrowser" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:UpdatePanel ID="WebAsyncRefreshPanel2" runat="server" />
+    <uc:Toolbar ID="pnlToolbar" runat="server" OnbtnEdit_Click="pnlToolbar_btnEdit_Click" OnbtnNew_Click="btnNew_Click" OnbtnDelete_Click="btnDelete_Click" />
+    <uc:AdvancedSearch ID="ucAdvancedSearch" runat="server" ScreenName="MShunt" OnApplyFilter="ucAdvancedSearch_ApplyFilter" />
+    <uc:QuickSearch ID="QuickSearch1" runat="server" OnApplySearch="QuickSearch1_ApplySearch" OnShowAllData="QuickSearch1_ShowAllData" />
+    <ig:WebExplorerBar ID="SearchPanel" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
+    <ig:WebExplorerBar ID="WebPanel1" runat="server"><Groups><ig:ExplorerBarGroup /></Groups></ig:WebExplorerBar>
+    <asp:UpdatePanel ID="WARPGrid" runat="server" />
+    <asp:Literal ID="litMsg" runat="server" />
+    <uc:Grid ID="pnlGrid" runat="server" OnInitializeRow="pnlGrid_OnInitializeRow" OnCustomDataBinding="pnlGrid_CustomDataBinding" />
+</asp:Content>

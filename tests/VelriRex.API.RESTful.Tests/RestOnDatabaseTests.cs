@@ -1,0 +1,85 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Security.Claims;
+using System.Text;
+using Microsoft.Owin.Hosting;
+using Newtonsoft.Json;
+using Owin;
+using VelriRex.API.RESTful.Controllers;
+using VelriRex.API.RESTful.Models;
+using VelriRex.API.Tests;
+using Xunit;
+
+namespace VelriRex.API.RESTful.Tests
+{
+    /// <summary>
+    /// The REST service on its own pipeline (Startup), over the application server and the databases on the SQL Server
+    /// stand-in. The licence refuses every login, so the jobs behind it run with the identity that /token grants: the
+    /// operator claim, set on each request.
+    /// </summary>
+    [Collection("Api")]
+    public class RestOnDatabaseTests : IDisposable
+    {
+        private readonly IDisposable host;
+        private readonly HttpClient client;
+
+        public RestOnDatabaseTests(ApiOnDatabase server)
+        {
+            var op = server.Operator;
+            var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
+                AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount, AdminPartition = op.AdminPartition };
+            var identity = new ClaimsIdentity("Bearer");
+            identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            host = WebApp.Start(url, app =>
+            {
+                app.Use((context, next) => { context.Request.User = new ClaimsPrincipal(identity); return next(); });
+                new Startup().Configuration(app);
+            });
+            client = new HttpClient { BaseAddress = new Uri(url), Timeout = TimeSpan.FromSeconds(60) };
+            server.LoggedIn(BaseRestApiController.GetApiInst);
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
+            host.Dispose();
+        }
+
+        [Fact]
+        public void TheAdministratorsLoginReachesTheLicenceCheck()
+        {
+            Assert.Equal("{\"result\":\"Failed! Don't have valid API License!\"}", client.GetStringAsync("Login?Username=admin&Password=admin").Result);
+        }
+
+        [Fact]
+        public void ABadgeAddedWithItsPersonIsReadBack()
+        {
+            var body = new StringContent("{\"Facility\":5,\"Badge\":4720,\"FirstName\":\"Katherine\",\"LastName\":\"Johnson\",\"Enabled\":1,\"AGNos\":[1],\"BCategories\":[],\"PIN\":1234}",
+                Encoding.UTF8, "application/json");
+            Assert.Equal("0", client.PostAsync("Badges/AddBadge", body).Result.Content.ReadAsStringAsync().Result);
+
+            Assert.Contains("\"Badge\":4720,\"Facility\":5,\"Pin\":1234", client.GetStringAsync("Personnel/Persons?FilterOption=LastName&FilterText=Johns").Result);
+            string badge = client.GetStringAsync("Badges/BadgeInfo?Badge=4720&Facility=5").Result;
+            Assert.Contains("\"FrstName\":\"Katherine\",\"LastName\":\"Johnson\"", badge);
+            Assert.Contains("\"AG1\":\"1\"", badge);
+        }
+
+        [Fact]
+        public void APostedEventIsAmongTheBadgesEvents()
+        {
+            var posted = client.PostAsync("Events/PostEvent?Cat=1&Class=Door%20Forced&Description=Lab%20door&Name=Reader%209&PanelNo=2&DeviceNo=9&Badge=4711&Facility=5&Status=3&Pending=true&Priority=20&RespReq=false",
+                new StringContent("")).Result;
+            Assert.Equal("{\"result\":true}", posted.Content.ReadAsStringAsync().Result);
+
+            string from = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), to = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
+            Assert.Contains("\"Class\":\"Door Forced\",\"Description\":\"Lab door\",\"Location\":\"Reader 9\"",
+                client.GetStringAsync("Events/BadgeEvents?StartDate=" + from + "&EndDate=" + to + "&Badge=4711&Facility=5").Result);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VelriRex.Tests;
+using VelriRex.WirelessLocks.Core.ThreadSafe;
+using VelriRex.WirelessLocks.Gui;
+using Xunit;
+
+namespace VelriRex.WirelessLocks.Core.Tests
+{
+    // The wireless-lock configuration window (067) as its add-in opens it behind the workstation's licence check: its station
+    // list and the gateways of the station chosen, from the database through the application server.
+    [Collection("LiveServer")]
+    public class ConfigurationWindowTests
+    {
+        private readonly LiveApplicationServer server;
+
+        public ConfigurationWindowTests(LiveApplicationServer server)
+        {
+            this.server = server;
+            server.Connect();
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void TheWindowListsTheStationsAndTheGatewaysOfTheStationChosen()
+        {
+            server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName, hcsno) VALUES (67, 'Wireless station', 'WLWS', 67)");
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, Description) VALUES (3, 1, 67, '127.0.0.67', '00-20-4A-0A-0B-67', 'Lobby gateway')");
+            var window = new WirelessLockConfiguration();
+            window.Show();
+            var stations = Field<ToolStripComboBox>(window, "toolStripCboComServer");
+            stations.SelectedIndex = stations.ComboBox.Items.Cast<object>().ToList().FindIndex(i => stations.ComboBox.GetItemText(i) == "Wireless station");
+            Application.DoEvents();
+            var gateways = Field<DataGridView>(window, "gvAssignedGateways");
+            Assert.Equal(new[] { "00-20-4A-0A-0B-67" }, gateways.Rows.Cast<DataGridViewRow>().Select(r => ((ThreadSafeGateway)r.DataBoundItem).MACAddress));
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Data.SqlClient;
+using System.Threading;
+using VelriRex.Tests;
+using VelriRex.WirelessLocks.Common;
+using VelriRex.WirelessLocks.Core.ThreadSafe;
+using WirelessLockGateway;
+using Xunit;
+
+// The socket-server test and this one share the socket server's static parts (its crypto helpers, its event handling): one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VelriRex.WirelessLocks.Core.Tests
+{
+    // A lock's event as the socket server window's helper takes it (behind the window's licence check): the alert service on
+    // the gateways' port, over the application server and the database, fed by the gateway stand-in.
+    [Collection("LiveServer")]
+    public class LockEventOnDatabaseTests
+    {
+        private readonly LiveApplicationServer server;
+
+        public LockEventOnDatabaseTests(LiveApplicationServer server)
+        {
+            this.server = server;
+            server.Connect();
+            // The logging settings are looked for beside the entry program; here that is the test host, so the copy beside
+            // the tests is named (the alert service logs without checking for a logger).
+            typeof(VelriRex.Logging.Logger).GetField("_logConfigPath", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(null, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config"));
+        }
+
+        private object EventsScalar(string sql)
+        {
+            var s = server.Databases.Settings;
+            using (var connection = new SqlConnection(string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
+                s.LiveEventsServer, s.LiveEventsDatabase, s.DatabaseUserName, s.EventDatabasePassword)))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void ALockEventFromItsGatewayIsStoredAsAnEventOfTheLocksPanel()
+        {
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (1, 1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
+            // The gateway's row, by which the monitor learns a gateway's address when its address list (kept for the process,
+            // perhaps read by an earlier test) lacks it.
+            server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
+            server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCD', 5, 1, 0, 1, 164)");
+            server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (5, 1, 'Office lock')");
+            AlertService.Instance.Start(new ThreadSafeGateways(0));
+            try
+            {
+                Assert.Equal(new byte[] { 37, 0, 5, 0, 42 }, GatewayStandIn.SendEvent(GatewayMonitorService.SOCKET_SERVER_PORT, 0x1234ABCD, 1, 4711, 12, DateTime.Now));
+                object name = null;
+                for (int i = 0; i < 100 && name == null; i++, Thread.Sleep(100))
+                    name = EventsScalar("SELECT Name FROM Event WHERE PnlNo = 5 AND DeviceNo = 1 AND Badge = 4711 AND Facno = 12");
+                Assert.Equal("Office lock", name);
+            }
+            finally
+            {
+                AlertService.Instance.Stop();
+            }
+        }
+    }
+}
