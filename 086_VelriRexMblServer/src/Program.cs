@@ -5,6 +5,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
 using CardAccess.Settings;
@@ -47,6 +48,8 @@ namespace VelriRex.MblServer
             mbl.SetXmlFileName(ServerDatabaseHandler.XmlFileName, ServerDatabaseHandler.XmlFileName);
             RemotingServices.Marshal(mbl, "CardAccess/Mbl");
             RemotingServices.Marshal(PublisherObject.Instance, "RemoteObj");
+            // The publisher's class keeps the default lease, which ends after five idle minutes: a sponsor renews it.
+            new ClientSponsor(TimeSpan.FromMinutes(5)).Register(PublisherObject.Instance);
             var messageServer = ServerLoader.LoadServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObmelorBroadcaster.dll")) as DortelorMessageServer;
             if (messageServer != null) PublisherObject.Instance.AddServer(messageServer);
             PublisherObject.Instance.ConnectToServers();
