@@ -64,8 +64,10 @@ namespace VelriRex.Scripting.Tests
                     for (int i = 0; i < 200 && !File.Exists(result); i++)
                         Thread.Sleep(100);
                     Assert.Equal("Front door on panel 3", File.ReadAllText(result));
-                    Thread.Sleep(1000);
-                    Assert.Equal(1, LiveServer.Rows("SELECT WorkstationId FROM " + events + "ScriptEventState WHERE SeqNo = '" + seqNo + "'").Rows.Count);
+                    string executed = "SELECT WorkstationId FROM " + events + "ScriptEventState WHERE SeqNo = '" + seqNo + "'";
+                    for (int i = 0; i < 100 && LiveServer.Rows(executed).Rows.Count == 0; i++)
+                        Thread.Sleep(100);
+                    Assert.Equal(1, LiveServer.Rows(executed).Rows.Count);
                 }
                 finally
                 {
