@@ -93,16 +93,11 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewDataChannel(ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             ZENMEZONo = MiscUtils.CheckIntNull("ZENMEZONo", row);
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -111,7 +106,7 @@ namespace VelriRex.Configuration
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             return true;
         }
 

@@ -49,14 +49,8 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewElevatorFacility(ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
-                return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = newGuid;
-            return newGuid;
+            DataRow row = TakeNewRecord(errString);
+            return row == null ? Guid.Empty : (Guid)row["caObjectID"];
         }
 
         protected override void SetDataBindings()

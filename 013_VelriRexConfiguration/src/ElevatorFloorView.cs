@@ -59,17 +59,12 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewElevatorFloor(ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["FrontDoor"] = true;
             row["RearDoor"] = false;
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override void SetDataBindings()

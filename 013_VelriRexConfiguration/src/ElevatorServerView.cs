@@ -81,17 +81,12 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewElevatorServer(ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["ServerType"] = 0;
             ServerId = MiscUtils.CheckIntNull("ServerId", row);
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)

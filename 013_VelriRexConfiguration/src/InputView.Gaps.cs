@@ -25,15 +25,10 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewInput(PnlRef, ref errString, DelayedLookups, 0);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
             AddingNew = true;
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["Enabled"] = true;
             PnlRef = Telratix.Common.MiscUtils.CheckIntNull("PnlRef", row);
             InpNo = Telratix.Common.MiscUtils.CheckIntNull("InpNo", row);
@@ -41,7 +36,7 @@ namespace VelriRex.Configuration
                 row[InpFName[i]] = InpValue[i];
             // No category yet: the hidden number box that holds the category mask (SaveCategories) binds to it.
             row["Categories"] = 0;
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         /// <summary>The lookups of the input's combos that come apart from the record (DelayedLookups).</summary>

@@ -121,14 +121,8 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewLink(PnlRef, ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
-                return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = newGuid;
-            return newGuid;
+            DataRow row = TakeNewRecord(errString);
+            return row == null ? Guid.Empty : (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -137,7 +131,7 @@ namespace VelriRex.Configuration
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            SetLastChange(row["lastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["lastUpdated"]);
+            SetLastChange(row);
             ScreenLayout.DisplayMap(this, tpMaps, (int)DeviceType.Link, PnlRef, ProgNo);
             return true;
         }

@@ -81,16 +81,11 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewNode(ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             NodeId = MiscUtils.CheckIntNull("NodeID", row);
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -99,7 +94,7 @@ namespace VelriRex.Configuration
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
             NodeId = MiscUtils.CheckIntNull("NodeID", row);
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             return true;
         }
 

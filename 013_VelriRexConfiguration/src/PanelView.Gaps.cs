@@ -162,7 +162,7 @@ namespace VelriRex.Configuration
             PnlNo = row.CheckIntNull("PnlNo");
             ZENMEZONo = station = row.CheckIntNull("ZENMEZONo");
             ComPort = row.CheckIntNull("ComPort");
-            SetLastChange(row["lastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["lastUpdated"]);
+            SetLastChange(row);
             SetLockPanelType(row);
             string xact = null, maxAg = null, maxAlp = null;
             ClientData.GetActualInitParams(PnlNo, ref xact, ref maxAg, ref maxAlp);

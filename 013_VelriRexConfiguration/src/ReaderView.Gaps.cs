@@ -135,7 +135,7 @@ namespace VelriRex.Configuration
             RdrNo = MiscUtils.CheckIntNull("RdrNo", row);
             PnlNo = PnlRef;
             safeType = MiscUtils.CheckIntNull("Type", row);
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             cboPanel.Enabled = false;
             return true;
         }
@@ -145,15 +145,10 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewReader(PnlRef, ref errString, DelayedLookups, true);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
             AddingNew = true;
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["Enabled"] = true;
             // Type defaults of a new reader: the alarm priorities in PriValue.
             if (bc.WriteData.Data.Tables.Contains("ReaderPriority") && bc.WriteData.Data.Tables["ReaderPriority"].Rows.Count > 0)
@@ -164,7 +159,7 @@ namespace VelriRex.Configuration
             // The row is in edit until the save ends it (EndEdit), as a bound control's first write puts it: the panel
             // combo's handler writes the row while the bindings are pushed, and a row out of edit would re-enter them.
             row.BeginEdit();
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         /// <summary>The tabs the system's options leave out are hidden before the first reader loads.</summary>

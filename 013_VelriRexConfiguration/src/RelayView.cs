@@ -103,18 +103,13 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = ClientData.AddNewRelay(PnlRef, ref errString, DelayedLookups, 0);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["Enabled"] = true;
             for (int i = 0; i < RelFName.Length; i++)
                 row[RelFName[i]] = RelValue[i];
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -125,7 +120,7 @@ namespace VelriRex.Configuration
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
             PnlRef = MiscUtils.CheckIntNull("PnlRef", row);
             RelNo = MiscUtils.CheckIntNull("RelNo", row);
-            SetLastChange(row["lastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["lastUpdated"]);
+            SetLastChange(row);
             ScreenLayout.DisplayMap(this, tpMaps, (int)DeviceType.Relay, PnlRef, RelNo);
             return true;
         }

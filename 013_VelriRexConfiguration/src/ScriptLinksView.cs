@@ -87,19 +87,14 @@ namespace VelriRex.Scripting
         {
             string errString = string.Empty;
             bc = ClientData.AddNewScriptLink(0, 0, 0, 0, 0, ref errString);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            row["caObjectID"] = newGuid;
             row["scriptLinkEnabled"] = true;
             foreach (string column in new[] { "EventClassID", "facility", "badge" })
                 if (row.Table.Columns.Contains(column) && row[column] == DBNull.Value)
                     row[column] = 0;
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -108,7 +103,7 @@ namespace VelriRex.Scripting
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             return true;
         }
 

@@ -103,14 +103,8 @@ namespace VelriRex.Configuration
         {
             string errString = null;
             bc = AddNewDevice(ref errString);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
-                return Guid.Empty;
-            }
-            Guid newGuid = Guid.NewGuid();
-            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = newGuid;
-            return newGuid;
+            DataRow row = TakeNewRecord(errString);
+            return row == null ? Guid.Empty : (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -119,7 +113,7 @@ namespace VelriRex.Configuration
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             return true;
         }
 

@@ -125,23 +125,18 @@ namespace VelriRex.Configuration
             string errString = null;
             PanelType = 1;
             bc = ClientData.AddNewTelratixPanel(PanelType, ref errString, DelayedLookups);
-            if (!string.IsNullOrEmpty(errString) || bc == null)
-            {
-                ShowMessage(errString);
+            DataRow row = TakeNewRecord(errString);
+            if (row == null)
                 return Guid.Empty;
-            }
             PopulateValues(PanelType);
-            Guid newGuid = Guid.NewGuid();
-            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
             PnlNo = MiscUtils.CheckIntNull("AlarmPanelID", row);
-            row["caObjectID"] = newGuid;
             row["PanelName"] = LanguageLoader.GetText("TelratixPanelView_NewPanel") + " " + PnlNo;
             row["PanelType"] = PanelType;
             row["PortNumber"] = 10081;
             row["ConnectionType"] = 1;
             row["Enabled"] = true;
             row["MasterProgramCode"] = string.Empty;
-            return newGuid;
+            return (Guid)row["caObjectID"];
         }
 
         protected override bool LoadObjectFromId(Guid pObjectId)
@@ -150,7 +145,7 @@ namespace VelriRex.Configuration
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+            SetLastChange(row);
             return true;
         }
 

@@ -427,6 +427,28 @@ namespace VelriRex.Plugin.Common
             lblLastUpdate.Text = LanguageLoader.GetText("String_Last_Change") + ": " + local.ToString(LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND);
         }
 
+        /// <summary>
+        /// The new record that the server put in bc, given a new object id: its main row, or null (the server's error shown)
+        /// when there is none.
+        /// </summary>
+        protected DataRow TakeNewRecord(string errString)
+        {
+            if (!string.IsNullOrEmpty(errString) || bc == null)
+            {
+                ShowMessage(errString);
+                return null;
+            }
+            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            row["caObjectID"] = Guid.NewGuid();
+            return row;
+        }
+
+        /// <summary>The record's LastUpdated column; a record that has none yet shows now.</summary>
+        protected void SetLastChange(DataRow row)
+        {
+            SetLastChange(row["LastUpdated"] == DBNull.Value ? DateTime.UtcNow : (DateTime)row["LastUpdated"]);
+        }
+
         protected void ClearLastChange() { lblLastUpdate.Text = string.Empty; }
 
         #endregion
