@@ -16,7 +16,7 @@
           <td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
               <asp:CustomValidator ID="csVal" runat="server" /></td></tr>
       <tr><td></td><td><asp:CheckBox ID="chkRememberMe" runat="server" /></td></tr>
-      <tr><td></td><td><igtxt:WebImageButton ID="btnLogin" runat="server" OnClick="btnLogin_Click" /></td></tr>
+      <tr><td></td><td><igtxt:WebImageButton ID="btnLogin" runat="server" Text="Login" OnClick="btnLogin_Click" /></td></tr>
     </table>
     <asp:Label ID="lblMsg" runat="server" ForeColor="Red" />
     <div id="changePassword" style="display:none">

@@ -1033,6 +1033,11 @@ namespace VelriRex.BL.ServerDataHandler
                     pFieldStr = "p.PersonId";
                     pDbType = DbType.Guid;
                     break;
+                // Its find and quick search by badge number (Badge): the typed text, quoted.
+                case PersonnelSearchType.Badge:
+                    pFieldStr = "b.Badge";
+                    pDbType = DbType.String;
+                    break;
                 case PersonnelSearchType.SearchText:
                     pFieldStr = "b.Badge";
                     pDbType = DbType.Int64;

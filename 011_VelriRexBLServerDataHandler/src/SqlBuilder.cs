@@ -26,28 +26,32 @@ namespace VelriRex.BL.ServerDataHandler
             return field == null ? DbType.String : field.DBType;
         }
 
-        private static string KeyWhere(Database db, KeyCollection keys)
+        /// <summary>The name of an update's parameter of a key's original value (its current one sets the column).</summary>
+        private const string OriginalPrefix = "Original_";
+
+        private static string KeyWhere(Database db, KeyCollection keys, string prefix = "")
         {
-            return string.Join(" AND ", keys.Select(k => k.KeyName + " = " + Parm(db, k.KeyName)));
+            return string.Join(" AND ", keys.Select(k => k.KeyName + " = " + Parm(db, prefix + k.KeyName)));
         }
 
         /// <summary>
-        /// Sets every column of the table but the keys and identity columns (listed in
-        /// pRefreshColList); null when there is none to set.
+        /// Sets every column of the table but the identity columns (listed in pRefreshColList), the
+        /// keys too (a badge's number changes), in the row that the keys' original values name; null
+        /// when there is none to set.
         /// </summary>
         public static string BuildUpdateStatement(Database db, KeyCollection keys, string table,
             ArrayList pRefreshColList, DataTable dt, ArrayList identityList)
         {
             foreach (DataColumn column in dt.Columns)
             {
-                if (keys.Item(column.ColumnName) == null && !identityList.Contains(column.ColumnName) && column.Expression.Length == 0)
+                if (!identityList.Contains(column.ColumnName) && column.Expression.Length == 0)
                     pRefreshColList.Add(column.ColumnName);
             }
             if (pRefreshColList.Count == 0 || keys.Count == 0)
                 return null;
             return "UPDATE " + table + " SET " +
                 string.Join(", ", pRefreshColList.Cast<string>().Select(c => c + " = " + Parm(db, c))) +
-                " WHERE " + KeyWhere(db, keys);
+                " WHERE " + KeyWhere(db, keys, OriginalPrefix);
         }
 
         /// <summary>
@@ -96,7 +100,8 @@ namespace VelriRex.BL.ServerDataHandler
                 return;
             foreach (string name in pRefreshColList)
                 db.AddInParameter(command, name, FieldType(fields, table, name), name, DataRowVersion.Current);
-            AddDBDeleteParams(db, command, keys);
+            foreach (KeyObj key in keys)
+                db.AddInParameter(command, OriginalPrefix + key.KeyName, key.KeyType, key.KeyName, DataRowVersion.Original);
         }
     }
 }

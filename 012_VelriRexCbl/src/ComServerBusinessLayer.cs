@@ -1675,13 +1675,13 @@ namespace VelriRex.Cbl
                 ds = ClientData.GetDataForUpdateComDB("GetComDbDataRelay", pZENMEZONo, pPnlNo);
                 if (ds.GotTable())
                 {
-                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"Relay", @"DeleteRelay", param);
+                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"Relay", @"DeleteComDbDataRelay", param);
                 }
 
                 ds = ClientData.GetDataForUpdateComDB("GetComDbDataReader", pZENMEZONo, pPnlNo);
                 if (ds.GotTable())
                 {
-                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"Reader", @"DeleteReader", param);
+                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"Reader", @"DeleteComDbDataReader", param);
                 }
 
                 ds = ClientData.GetDataForUpdateComDB("GetComDbDataMActiveLinks", pZENMEZONo, pPnlNo);
@@ -1693,7 +1693,7 @@ namespace VelriRex.Cbl
                 ds = ClientData.GetDataForUpdateComDB("GetComDbDataActiveLinks", pZENMEZONo, pPnlNo);
                 if (ds.GotTable())
                 {
-                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"ActiveLinks", @"DeleteActiveLinks", param);
+                    serverDbHandler.UpdateComDBBulkData(ds.Tables[0].Select(), @"ActiveLinks", @"DeleteComDbDataActiveLinks", param);
                 }
 
                 ds = ClientData.GetDataForUpdateComDB("GetComDbDataAPBAreas", pZENMEZONo, pPnlNo);

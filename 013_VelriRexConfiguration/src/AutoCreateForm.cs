@@ -15,7 +15,7 @@ namespace VelriRex.Configuration
     /// settings ask for it): for each kind chosen (readers, inputs, relays), every device number up
     /// to the panel model's physical count (GetDevLimits) that the panel does not hold yet is made
     /// through the server's own new-device records, named after its kind and number, enabled, and
-    /// saved.
+    /// saved into the operator's partitions.
     /// </summary>
     public class AutoCreateForm : Form
     {
@@ -94,6 +94,13 @@ namespace VelriRex.Configuration
                 if (row.Table.Columns.Contains("Enabled"))
                     row["Enabled"] = true;
                 string message = ClientData.SetData(created.Item1.WriteData);
+                // As the device's own screen saves a new one: into the operator's partitions, where the partitioned lists find it.
+                if (string.IsNullOrEmpty(message))
+                {
+                    QueryParamList ids = new QueryParamList();
+                    ids.AddParam("id", DbType.Guid, row["caObjectID"]);
+                    message = ClientData.AddToPartition(Guid.Empty, ids, ClientData.CurrentOperator.OperatorId);
+                }
                 if (!string.IsNullOrEmpty(message))
                     return message;
             }

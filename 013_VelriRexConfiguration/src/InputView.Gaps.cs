@@ -86,12 +86,16 @@ namespace VelriRex.Configuration
             ScreenLayout.DisplayMap(this, tpMaps, (int)DeviceType.Input, pPnlRef, pInpNo);
         }
 
-        /// <summary>A new input's panel chosen: its limits, the next input number and its readers.</summary>
+        /// <summary>
+        /// A new input's panel chosen: its limits, the next input number and its readers. The panel goes into the row first (as
+        /// DefaultToFirstPanel does): the row's change pushes the record back into the bound editors, which would put the old panel back.
+        /// </summary>
         private void cboPanel_ValueChanged(object sender, EventArgs e)
         {
             if (InLoadingData || !AddingNew || bc == null || cboPanel.Value == null)
                 return;
             PnlRef = Convert.ToInt32(cboPanel.Value);
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["PnlRef"] = PnlRef;
             DevLimits = ClientData.GetDevLimits(PnlRef, GroupType.Input);
             SetupNewGeneration();
             SetInputNumber(PnlRef);

@@ -177,6 +177,14 @@ BEGIN
     IF NOT EXISTS (SELECT 1 FROM [dbo].[telratixAlarmPanelDef])
         INSERT INTO [dbo].[telratixAlarmPanelDef] ([PanelType], [Description], [maxAreas], [maxZones], [maxUsers], [maxRelays])
         VALUES (1, N'Gem-X255', 8, 255, 255, 8)
+
+    -- The panel models (034's ZenmezoHardware, the query file's paneltypelist) that the panel-type dialog (013 PanelTypeLookup,
+    -- GetPanelTypes) offers when a new panel did not report its type.
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[PanelType])
+        INSERT INTO [dbo].[PanelType] ([PanelType], [Description]) VALUES
+            (1, N'Microterm'), (2, N'Miniterm'), (3, N'Super2'), (4, N'Smarterm'), (5, N'OldSuper4'), (6, N'TurboSuper4'),
+            (7, N'OldSuper'), (8, N'TurboSuper'), (9, N'SuperPlus'), (10, N'SuperPlus4'), (11, N'Accelerator'), (12, N'Accelerator4'),
+            (13, N'Accelaterm'), (14, N'Accelaterm8'), (15, N'Accelaterm8CL'), (16, N'AccelatermCL'), (17, N'SingleDoor'), (18, N'SingleDoorCL')
 END
 
 -- Event classes, in every database that holds them (events, its archives and the COM copy; the configuration database's
@@ -186,7 +194,8 @@ END
 -- AlertProcessor.AccessType, sent as door events (DeviceCode 5 = DeviceType.Door); inputs 0/1 and 5/6, relays, links and
 -- activity links. Status is the class itself (the event's Status), as the events' name lookups read it; the events that
 -- 055's scripts (category 40/41) and 026's elevator server (EventCats.CatSystem 12, status 1-4) raise are looked up by
--- DeviceCode and Status (named query EventClassName).
+-- DeviceCode and Status (named query EventClassName); the elevator server's are its port events (category 1), as category 0
+-- (All Events) holds no class: 075 clears the filter for a category without classes.
 IF OBJECT_ID(N'dbo.EventClassCategoryDefs') IS NOT NULL
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM [dbo].[EventClassCategoryDefs])
@@ -268,8 +277,8 @@ BEGIN
             (1402, 10, 1402, N'Activity Link Deactivated', N'sLnkDeactivate', N'sLnkDeactivate', 11, 0, -1),
             (1501, 40, 0, N'Script Executed', N'sScriptExecuted_Event', N'sScriptExecuted_Event', 25, NULL, -1),
             (1502, 41, 1, N'Script Execution Error', N'sScriptExecutedErr_Event', N'sScriptExecutedErr_Event', 25, NULL, -1),
-            (1511, 12, 1, N'Elevator Server Connected', N'sElev_Server_Connect', N'sElev_Server_Connect', 0, NULL, -1),
-            (1512, 12, 2, N'Elevator Server Disconnected', N'sElev_Server_Disconnect', N'sElev_Server_Disconnect', 0, NULL, -1),
-            (1513, 12, 3, N'Elevator Command Executed', N'sElev_Command_Executed', N'sElev_Command_Executed', 0, NULL, -1),
-            (1514, 12, 4, N'Elevator Command Failed', N'sElev_Command_Failed', N'sElev_Command_Failed', 0, NULL, -1)
+            (1511, 12, 1, N'Elevator Server Connected', N'sElev_Server_Connect', N'sElev_Server_Connect', 1, NULL, -1),
+            (1512, 12, 2, N'Elevator Server Disconnected', N'sElev_Server_Disconnect', N'sElev_Server_Disconnect', 1, NULL, -1),
+            (1513, 12, 3, N'Elevator Command Executed', N'sElev_Command_Executed', N'sElev_Command_Executed', 1, NULL, -1),
+            (1514, 12, 4, N'Elevator Command Failed', N'sElev_Command_Failed', N'sElev_Command_Failed', 1, NULL, -1)
 END

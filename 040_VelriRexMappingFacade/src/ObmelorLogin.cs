@@ -34,7 +34,8 @@ namespace VelriRex.Mapping.Facade
             else
                 errorMsg = ClientData.ConnectionToServerMessage;
 
-            if (co != null)
+            // A wrong password comes back as the operator with its failed attempts counted.
+            if (co != null && co.LoginAttempts == 0)
             {
                 ClientData.CurrentOperator = co;
                 //to make mapping similar to the alpha workstation. Eg, the add map menu

@@ -314,19 +314,26 @@ namespace VelriRex.Plugin.Common
             return true;
         }
 
-        /// <summary>Drops the edits: the record (or, for a new one, the record shown before) is read again.</summary>
+        /// <summary>
+        /// Drops the edits: the record (or, for a new one, the record shown before) is read again. With none to go back to,
+        /// bc stays with its edits dropped (a new record's rows go) for the screen's override, the screen is left empty and
+        /// false is returned (HandleButtonClick then drops bc); AddingNew is left for the override and HandleButtonClick clears it.
+        /// </summary>
         protected virtual bool CancelChanges()
         {
             Guid id = AddingNew ? ObjectIdBeforeNew : CurrentObjectId;
-            AddingNew = InsertMode = false;
             ResetChangesMade();
             if (id != Guid.Empty)
+            {
+                AddingNew = InsertMode = false;
                 return LoadObjectFromId(id);
-            bc = null;
+            }
+            if (bc != null)
+                bc.WriteData.Data.RejectChanges();
             ClearAllBindings(this);
             InternalDisableControls();
             SetButtonState(false);
-            return true;
+            return false;
         }
 
         protected virtual string InternalDeleteItem(Guid pObjectId)
@@ -396,7 +403,9 @@ namespace VelriRex.Plugin.Common
                     break;
                 case "CancelButton":
                     // What the screens reload after a cancel (lookups, lists) is no edit of the record.
-                    CancelChanges();
+                    if (!CancelChanges())
+                        bc = null;
+                    AddingNew = InsertMode = false;
                     ResetChangesMade();
                     break;
                 case "btnSearch":
@@ -566,9 +575,18 @@ namespace VelriRex.Plugin.Common
             return table.TableName + "." + field;
         }
 
-        /// <summary>The bindings of the container and of all its controls, the pages of hidden tabs too.</summary>
+        /// <summary>
+        /// The bindings of the container and of all its controls, the pages of hidden tabs too. Mono leaves a removed binding on its
+        /// control's events and in its record's binding manager (the framework detaches it): the box's Validating would still write
+        /// into the record shown before, whose change would show its values again. A removed binding here writes and reads no more.
+        /// </summary>
         public static void ClearAllBindings(Control ctrl)
         {
+            foreach (Binding b in ctrl.DataBindings)
+            {
+                b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                b.ControlUpdateMode = ControlUpdateMode.Never;
+            }
             ctrl.DataBindings.Clear();
             foreach (Control c in ctrl.Controls)
                 ClearAllBindings(c);

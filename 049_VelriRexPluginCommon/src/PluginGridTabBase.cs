@@ -37,12 +37,12 @@ namespace VelriRex.Plugin.Common
         /// <summary>The device limits of the selected panel's model.</summary>
         protected DevLimitsClass DevLimits { get; set; }
 
-        /// <summary>A new device's panel combo lists just the chosen panel.</summary>
+        /// <summary>A new device's panel combo lists the panels a device can go on (panellookupwithoutlock), the chosen one among them.</summary>
         protected void SetupPanelLookupForNewDevice(Infragistics.Win.UltraWinEditors.UltraComboEditor pCbo, int pnlRef, string pnlName)
         {
             pCbo.ValueMember = "ValueMember";
             pCbo.DisplayMember = "DisplayMember";
-            pCbo.DataSource = SetupOneLookup(pnlRef, pnlName, "ValueMember", "DisplayMember");
+            pCbo.DataSource = GetStaticTable("panellookupwithoutlock") ?? SetupOneLookup(pnlRef, pnlName, "ValueMember", "DisplayMember");
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace VelriRex.Plugin.ControlLibrary
     public class CAGrid : UltraGrid
     {
         private Guid lastRaised = Guid.Empty;
-        private bool selecting;
+        private bool selecting, telling;
         private string badgeColumn, facilityColumn, readerNameColumn, rdrColumn, objectTypeKey;
         private ShowEventType showEventType;
 
@@ -50,9 +50,15 @@ namespace VelriRex.Plugin.ControlLibrary
             Bind(ds, selectedId);
         }
 
-        /// <summary>Shows a paged list: one column per field mapping, typed by FieldMappingTypes.</summary>
+        /// <summary>
+        /// Shows a paged list: one column per field mapping, typed by FieldMappingTypes. A list handed in while the grid tells its
+        /// owner of a new selection (the owner loading the record just chosen: the personnel screen searches that person again)
+        /// leaves the rows the operator chose from as they are.
+        /// </summary>
         public void SetupDataGrid(IPagedItemResultDataSet list, string selectedId, string[] filterAct)
         {
+            if (telling)
+                return;
             PagedData = list;
             DataSet ds = new DataSet();
             ds.Tables.Add(ToTable(list));
@@ -115,7 +121,9 @@ namespace VelriRex.Plugin.ControlLibrary
             if ((always || id != lastRaised) && SelectionChanged != null)
             {
                 lastRaised = id;
-                SelectionChanged(this, EventArgs.Empty);
+                telling = true;
+                try { SelectionChanged(this, EventArgs.Empty); }
+                finally { telling = false; }
             }
         }
 

@@ -21,7 +21,9 @@ namespace VelriRex.Reports.ActivityLinks.CrystalTemplate
     {
         public ActivityLinks()
         {
-            AddTextObject(0, "Text4", "txtActivityLinkDescription", "txtAlertPriority", "txtAlertRequiresResponse", "txtDescription", "txtDevice", "txtDeviceName", "txtDeviceType", "txtEnabled", "txtEvent", "txtGlobal", "txtHeader", "txtLastEdit", "txtManualControlPrivileze", "txtPDate", "txtPanel", "txtStatus", "txtStructure", "txtUTCOffset", "txtUndo");
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "Text4", "txtActivityLinkDescription", "txtAlertPriority", "txtAlertRequiresResponse", "txtDescription", "txtDevice", "txtDeviceName", "txtDeviceType", "txtEnabled", "txtEvent", "txtGlobal", "txtLastEdit", "txtManualControlPrivileze", "txtPanel", "txtStatus", "txtStructure", "txtUndo");
+            AddFieldObject(1, "txtUTCOffset");
         }
     }
 }
@@ -32,7 +34,8 @@ namespace VelriRex.Reports.AlertResponse.CrystalTemplate
     {
         public AlertResponseReport()
         {
-            AddTextObject(0, "txtAlertResponseMessage", "txtDescription", "txtHeader", "txtPDate", "txtStructure");
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtAlertResponseMessage", "txtDescription", "txtStructure");
         }
     }
 }
@@ -56,54 +59,84 @@ namespace VelriRex.Reports.Badges.CrystalTemplate
     {
         public ReaderAccessListReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtLastFirstName", "txtBadgeIDLastName", "txtFacility", "txtAccessGroupName", "txtTimeZoneName");
         }
     }
     public class AccessGroupListReport : ReportClass
     {
         public AccessGroupListReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtBadgeID", "txtFacility", "txtLastNameFirstName");
         }
     }
     public class BadgeHolderNameReport : ReportClass
     {
         public BadgeHolderNameReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtPanelNoReaderNo", "txtTimeSchedule");
         }
     }
     public class MinimalBadgeReport : ReportClass
     {
         public MinimalBadgeReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtLastNameFirstName", "txtFacilityBadge", "txtBasicInformationOther", "txtAccessGroups", "txtCagegories", "txtPageHeaderShunt", "txtLastAccess");
+            AddTextObject(3, "txtLastNameFirstName1", "txtFacility", "txtBadge");
+            AddFieldObject(3, "facilityID", "BadgeID");
+            AddTextObject(5, "txtlasAccess", "txtAccGroups", "txtCategory", "txtShuntHeader");
         }
     }
     public class WithPersonnelBadgeReport : ReportClass
     {
         public WithPersonnelBadgeReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtLastNameFirstName", "txtFacilityBadge", "txtBasicInformationOther", "txtAccessGroups", "txtHireDate", "txtCustomFieldsValues", "txtCagegories", "txtPageHeaderShunt", "txtPersonalInformation");
+            AddTextObject(3, "txtPersonalInfo", "txtLastNameFrstName");
+            AddFieldObject(3, "BadgeID1", "FacilityID1");
+            AddTextObject(5, "txtCategories", "txtShuntHeader", "txtAccGroups", "txtlastAccess", "txtUserFields", "txtFacility", "txtBadge");
+            AddTextObject(6);
         }
     }
     public class AllDataBadgeReport : ReportClass
     {
         public AllDataBadgeReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtLastNameFirstName", "txtFacilityBadge", "txtBasicInformationOther", "txtAccessGroups", "txtHireDate", "txtCustomFieldsValues", "txtCagegories", "txtPageHeaderShunt", "txtPersonalInformation");
+            AddTextObject(3, "txtPersonalInfo", "txtLastNameFrstName");
+            AddFieldObject(3, "BadgeID1", "FacilityID1");
+            AddTextObject(5, "txtCategories", "txtShuntHeader", "txtAccGroups", "txtlastAccess", "txtUserFields", "txtFacility", "txtBadge");
+            AddTextObject(6);
         }
     }
     public class UserFieldsBadgeReport : ReportClass
     {
         public UserFieldsBadgeReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtName", "txtBadgeName", "txtFacility", "txtBadgeFacility", "txtBadgeNo", "txtBadgebadge", "txtCustomFieldsValues");
+            AddTextObject(3, "txtFirstLastName");
         }
     }
     public class CompressedReport : ReportClass
     {
         public CompressedReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(2, "txtBadge", "txtName", "txtEnabled", "txtEscort", "txtTracked", "txtResident", "txtDoorShunt", "txtDedicated");
         }
     }
     public class FirstInAreaAccessReport : ReportClass
     {
         public FirstInAreaAccessReport()
         {
+            AddTextObject(0, "txtHeader", "txtPDate");
+            AddTextObject(1, "txtStructure", "txtArea", "txtBadgeID", "txtLastNameFirstName", "txtBadgeNo", "txtDateTime", "txtReader");
         }
     }
 }

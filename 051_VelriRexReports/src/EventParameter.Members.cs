@@ -80,7 +80,7 @@ namespace VelriRex.Reports
             }
             catch (Exception ex)
             {
-                Logging.Logger.GetLogger<EventParameter>().Error("PopulateTemplateCombo", ex);
+                Logging.Logger.GetLogger<EventParameter>()?.Error("PopulateTemplateCombo", ex);
             }
         }
 

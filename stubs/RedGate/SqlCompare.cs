@@ -156,7 +156,7 @@ namespace RedGate.SQLCompare.Engine
                 case ProcedureStatementBody procedure:
                     string name = procedure.ProcedureReference.Name.BaseIdentifier.Value;
                     Objects.Add(new SchemaObject { Kind = ObjectKind.Procedure, Name = name, Script = source });
-                    StoredProcedures["[dbo].[" + name + "]"] = new StoredProcedure { Text = source };
+                    StoredProcedures["[dbo].[" + name + "]"] = new StoredProcedure { Text = text.Substring(procedure.StatementList.StartOffset, procedure.StatementList.FragmentLength) };
                     break;
                 default:
                     throw new InvalidDataException(path + "(" + line + "): a snapshot holds only CREATE TABLE, INDEX, FUNCTION, VIEW and PROCEDURE statements, not "
@@ -219,6 +219,7 @@ namespace RedGate.SQLCompare.Engine
 
 namespace RedGate.SQLCompare.Engine.Model
 {
+    /// <summary>A procedure of a snapshot: Text is its body, the statements after AS.</summary>
     public class StoredProcedure
     {
         public string Text { get; set; }

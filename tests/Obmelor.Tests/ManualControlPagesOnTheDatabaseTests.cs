@@ -57,11 +57,13 @@ namespace Obmelor.Tests
             server.Execute("IF NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = @p0) INSERT INTO Panel (caObjectID, PnlNo, PanelName, PanelType, Enabled, LastUpdated) VALUES (NEWID(), @p0, 'Web status panel', 14, 1, GETUTCDATE()); " +
                 "IF NOT EXISTS (SELECT 1 FROM Reader WHERE PnlRef = @p0 AND RdrNo = 2) INSERT INTO Reader (PnlRef, RdrNo, ReaderName, caObjectID, LastUpdated) VALUES (@p0, 2, 'Web status door', NEWID(), GETUTCDATE()); " +
                 "DELETE FROM CardAccessEvents.dbo.Status WHERE Panel = @p0; " +
-                "INSERT INTO CardAccessEvents.dbo.Status (Panel, Type, Device, Status, SDate, Description) VALUES (@p0, 5, 2, 1, GETUTCDATE(), 'Web door forced')", StatusPanel);
+                "INSERT INTO CardAccessEvents.dbo.Status (Panel, Type, Device, Status, SDate, Description) VALUES (@p0, 5, 2, 1, GETUTCDATE(), 'Web door forced'); " +
+                "IF NOT EXISTS (SELECT 1 FROM Locks WHERE PnlNo = @p0 + 1) INSERT INTO Locks (caObjectID, LockId, LockType, PnlNo, ComPort, ZENMEZONo) VALUES (NEWID(), 'Web lock', 1, @p0 + 1, 1, 1)", StatusPanel);
 
-            // the page asks for all devices
-            DataRow row = new StatusController { TimeFormat = 1, LoginUserName = "admin" }.GetDeviceStatus(EventCats.AllDevices, "ASC", -1)
-                .Select("PanelNo = " + StatusPanel).Single();
+            // the page asks for all devices; a wireless lock is listed among them
+            DataTable rows = new StatusController { TimeFormat = 1, LoginUserName = "admin" }.GetDeviceStatus(EventCats.AllDevices, "ASC", -1);
+            DataRow row = rows.Select("PanelNo = " + StatusPanel).Single();
+            Assert.Equal("Web lock", rows.Select("PanelNo = " + (StatusPanel + 1)).Single()["Device Name"]);
 
             Assert.Equal("Web status door", row["Device Name"]);
             Assert.Equal("Web status panel", row["Panel Name"]);

@@ -27,6 +27,14 @@ namespace Obmelor.Tests
         private static DataRow Main(VelriRex.KnownObjects.BusinessLayerClass bc) => bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
 
         [Fact]
+        public void AWrongPasswordDoesNotSignIn()
+        {
+            string error = null;
+            Assert.False(new LoginController().ValidateUser("admin", "wrong", false, ref error));
+            Assert.True(new LoginController().ValidateUser("admin", "admin", false, ref error));
+        }
+
+        [Fact]
         public void ANewScheduleIsSavedAndListedInTheSchedulesGrid()
         {
             var controller = new ScheduleController();
@@ -53,6 +61,26 @@ namespace Obmelor.Tests
             Assert.Equal(Enumerable.Range(1, 8).Select(i => i.ToString()), controller.bc.StaticData.Data.Tables["operatormanprivlist1"].Rows.Cast<DataRow>().Select(r => r["ValueMember"].ToString()));
             DataTable permissions = ToolbarHelper.GetOperatorScreenPermissions(ClientData.CurrentOperator.RoleId).Tables[0];
             Assert.Equal(3, Convert.ToInt32(permissions.Select("ScreenName = 'Panels'").First()["SecurityLevel"]));
+        }
+
+        [Fact]
+        public void AScheduledChangeSavedFromItsPageKeepsTheOffsetThePageSets()
+        {
+            var controller = new ScheduledChangesController();
+            controller.CreateNewDevice();
+            var page = (ManualControl_ScheduledChangesInsertUpdate)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ManualControl_ScheduledChangesInsertUpdate));
+            foreach (var control in new Dictionary<string, object> { ["txtDescription"] = new Infragistics.Web.UI.EditorControls.WebTextEditor { Text = "Lobby held open" },
+                ["deFrom"] = new Infragistics.Web.UI.EditorControls.WebDatePicker { Value = DateTime.Now.AddHours(-1) }, ["deTo"] = new Infragistics.Web.UI.EditorControls.WebDatePicker { Value = DateTime.Now.AddHours(1) },
+                ["cboNewTimeSchedule"] = new Infragistics.Web.UI.ListControls.WebDropDown(), ["cboDevice"] = new Infragistics.Web.UI.ListControls.WebDropDown(),
+                ["cboField"] = new Infragistics.Web.UI.ListControls.WebDropDown(), ["cboDeviceType"] = new Infragistics.Web.UI.ListControls.WebDropDown() })
+                typeof(ManualControl_ScheduledChangesInsertUpdate).GetField(control.Key, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, control.Value);
+            typeof(ManualControl_ScheduledChangesInsertUpdate).GetMethod("BindDataFromControls", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { controller.bc.WriteData });
+            string error = null;
+
+            Assert.True(controller.SaveChanges(ref error), error);
+
+            DataRow saved = ClientData.SqlQuery("SELECT UTCOffset FROM SchedEvent WHERE Description = 'Lobby held open'").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(-1 * Telratix.Common.MiscUtils.GetUTCOffset, Convert.ToInt32(saved["UTCOffset"]));
         }
 
         [Fact]

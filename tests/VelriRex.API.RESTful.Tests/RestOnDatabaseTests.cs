@@ -81,5 +81,19 @@ namespace VelriRex.API.RESTful.Tests
             Assert.Contains("\"Class\":\"Door Forced\",\"Description\":\"Lab door\",\"Location\":\"Reader 9\"",
                 client.GetStringAsync("Events/BadgeEvents?StartDate=" + from + "&EndDate=" + to + "&Badge=4711&Facility=5").Result);
         }
+
+        [Fact]
+        public void ABadgeIsRenumbered()
+        {
+            var body = new StringContent("{\"Facility\":6,\"Badge\":5100,\"FirstName\":\"Mary\",\"LastName\":\"Jackson\",\"Enabled\":1,\"AGNos\":[1],\"BCategories\":[]}",
+                Encoding.UTF8, "application/json");
+            Assert.Equal("0", client.PostAsync("Badges/AddBadge", body).Result.Content.ReadAsStringAsync().Result);
+            var renumber = new StringContent("{\"Facility\":6,\"Badge\":5100,\"NewBadge\":5200,\"NewFacility\":7,\"Enabled\":-1,\"Track\":-1,\"Escort\":-1,\"UseCount\":-1}",
+                Encoding.UTF8, "application/json");
+            Assert.Equal("0", client.PostAsync("Badges/UpdateBadge", renumber).Result.Content.ReadAsStringAsync().Result);
+
+            Assert.Equal("[]", client.GetStringAsync("Badges/BadgeInfo?Badge=5100&Facility=6").Result);
+            Assert.Contains("\"Facility\":7,\"Badge\":5200,\"FrstName\":\"Mary\",\"LastName\":\"Jackson\"", client.GetStringAsync("Badges/BadgeInfo?Badge=5200&Facility=7").Result);
+        }
     }
 }

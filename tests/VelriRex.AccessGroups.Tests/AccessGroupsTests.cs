@@ -53,6 +53,41 @@ namespace VelriRex.AccessGroups.Tests
             }
         }
 
+        /// <summary>
+        /// The screen in the shell's editor frame: a rename typed into the name box and saved with the frame's Save tool, the focus
+        /// still in the box, is stored.
+        /// </summary>
+        [Fact]
+        public void ARenameSavedWithTheToolbarWhileTheNameBoxHasTheFocusIsStored()
+        {
+            using (new LiveServer())
+            using (var form = new Form())
+            {
+                var addIn = new AccessGroupsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (AccessGroupsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out string category, out _, 3);
+                form.Controls.Add(new Shell.EmbeddedEditorDisplay(view, category) { Dock = DockStyle.Fill });
+                form.Show();
+                view.LoadComplete("", null);
+                var name = (UltraTextEditor)typeof(AccessGroupsView).GetField("txtDescription", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                ToolStripItem save = form.Controls[0].Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>()
+                    .SelectMany(a => a.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.Cast<ToolStripItem>())
+                    .Single(i => i.Text == Languages.LanguageLoader.GetText("String_Toolbar_SaveShortCut"));
+                Action<string> typeAndSave = text =>
+                {
+                    name.Focus();
+                    name.Text = text;
+                    save.PerformClick();
+                };
+
+                view.HandleButtonClick("btnNew");
+                typeAndSave("Visitors");
+                typeAndSave("Visitors Day");
+                try { Assert.Equal("Visitors Day", LiveServer.Rows("SELECT Description FROM MAccGrp").Rows[0][0]); }
+                finally { view.HandleButtonClick("btnDelete"); }
+            }
+        }
+
         [Fact]
         public void AReaderFoundAndGivenAScheduleBringsItsPanelIntoTheGroupAndAPanelLeftWithoutOneLeaves()
         {
@@ -91,6 +126,40 @@ namespace VelriRex.AccessGroups.Tests
             DataRow dock = group.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { 2, 7, 0, 3 }, new[] { dock["PnlRef"], dock["AgNo"], dock["Tz1"], dock["Tz2"] });
             Assert.True(download);
+            }
+        }
+
+        /// <summary>
+        /// A schedule of the operator's partitions (the screen's schedule list) is given to a reader of a new group and saved in
+        /// the group's row for the reader's panel.
+        /// </summary>
+        [Fact]
+        public void AReaderOfANewGroupIsGivenAScheduleFromTheScreensList()
+        {
+            using (new LiveServer())
+            using (var form = new Form())
+            {
+                LiveServer.Rows("INSERT INTO MTimezon (TzNum, Description, caObjectID) VALUES (23, 'Late shift', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0076'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0076', '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "'); " +
+                    "INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (76, 'Group panel', 1); INSERT INTO Reader (PnlRef, RdrNo, ReaderName, caObjectID) VALUES (76, 2, 'Store door', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0077'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0077', '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "'); SELECT 1");
+                var addIn = new AccessGroupsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (AccessGroupsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                view.HandleButtonClick("btnNew");
+                var name = (UltraTextEditor)typeof(AccessGroupsView).GetField("txtDescription", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                name.Text = "Stores";
+                name.DataBindings[0].WriteValue();
+                var tree = (UCAccessGroupTree)typeof(AccessGroupsView).GetField("ucAccessGroupTree1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                var schedule = (UltraComboEditor)typeof(UCAccessGroupTree).GetField("cboSchedule", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+                tree.FocusOnTreeNode("store door");
+                schedule.SelectedIndex = schedule.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Late shift");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal(23, Convert.ToInt32(LiveServer.Rows("SELECT a.Tz2 FROM AccGrp a INNER JOIN MAccGrp m ON m.AgrpNo = a.AgNo WHERE m.Description = 'Stores' AND a.PnlRef = 76").Rows[0][0]));
+                view.HandleButtonClick("btnDelete");
             }
         }
 

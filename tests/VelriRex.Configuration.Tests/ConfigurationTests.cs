@@ -154,6 +154,23 @@ namespace VelriRex.Configuration.Tests
             }
         }
 
+        /// <summary>The reader's degrade-mode schedule box lists the time schedules; the one chosen is saved with the reader.</summary>
+        [Fact]
+        public void AReadersDegradeModeScheduleIsChosenFromItsListAndSaved()
+        {
+            Rows("INSERT INTO MTimezon (TzNum, Description) VALUES (13, 'Degraded nights'); " +
+                "INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
+            var view = Open("Reader");
+            Click(view, "btnNew");
+            var degrade = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboDegradeModeTimeSchedule");
+            Field<Infragistics.Win.UltraWinTabControl.UltraTabPageControl>(view, "tpDoorControl").Tab.Selected = true;
+            degrade.SelectedIndex = degrade.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Degraded nights");
+            degrade.DataBindings[0].WriteValue();
+            Enter(view, "txtDeviceName", "Degraded reader");
+            Click(view, "AcceptButton");
+            Assert.Equal(13, Rows("SELECT DegrSchedule FROM Reader WHERE ReaderName = 'Degraded reader'").Rows[0][0]);
+        }
+
         /// <summary>A new reader and a new input go on the first panel under its next number and are listed (the reader list is paged).</summary>
         [Theory]
         [InlineData("Reader", "Reader", "RdrNo", "ReaderName")]
@@ -173,7 +190,55 @@ namespace VelriRex.Configuration.Tests
             Assert.Contains(Field<Infragistics.Win.UltraWinGrid.UltraGrid>(list, "caGrid").Rows, r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, "Listed " + key)));
         }
 
-        /// <summary>Auto-create makes a panel's missing readers, as many as a panel takes, without the server's refusal.</summary>
+        /// <summary>A new input goes on the panel chosen from the list (not the first one) under that panel's next number.</summary>
+        [Fact]
+        public void ANewInputIsSavedOnThePanelChosen()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); " +
+                "INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 9, 'Second panel', 1, 1, 2 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 9); SELECT 1");
+            int next = Convert.ToInt32(Rows("SELECT ISNULL(MAX(InpNo), 0) + 1 FROM Input WHERE PnlRef = 9").Rows[0][0]);
+            var view = Open("Input");
+            Click(view, "btnNew");
+            Enter(view, "cboPanel", 9);
+            Enter(view, "txtDeviceName", "Second panel input");
+            Click(view, "AcceptButton");
+            Assert.Equal(new object[] { 9, next }, Rows("SELECT PnlRef, InpNo FROM Input WHERE InputName = 'Second panel input'").Rows[0].ItemArray);
+        }
+
+        /// <summary>Cancel on a stored input that was edited shows it as stored again, its delay time included.</summary>
+        [Fact]
+        public void AnEditedInputIsCancelled()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
+            var view = Open("Input");
+            Click(view, "btnNew");
+            Enter(view, "txtDeviceName", "Stored input");
+            Click(view, "AcceptButton");
+            var delay = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(view, "seAlertDelayTime");
+            delay.Value = 7;
+            delay.DataBindings[0].WriteValue();
+            Enter(view, "txtDeviceName", "Renamed input");
+            Click(view, "CancelButton");
+            Assert.Equal("Stored input", Field<Control>(view, "txtDeviceName").Text);
+            Assert.Equal(Rows("SELECT InpDelay FROM Input WHERE InputName = 'Stored input'").Rows[0][0], delay.Value);
+        }
+
+        /// <summary>A new activity link cancelled where no link was shown before leaves the screen without a record.</summary>
+        [Fact]
+        public void ANewActivityLinkIsCancelledOnAScreenWithoutLinks()
+        {
+            Rows("DELETE FROM ActiveLinks; DELETE FROM MActiveLinks; SELECT 1");
+            var view = Open("ActivityLink");
+            Click(view, "btnNew");
+            Click(view, "CancelButton");
+            Assert.Null(Field<VelriRex.KnownObjects.BusinessLayerClass>(view, "bc"));
+            Assert.Equal(VelriRex.Plugin.Interface.MenuItemDisplayState.Disabled, view.CancelButtonState);
+        }
+
+        /// <summary>
+        /// Auto-create makes a panel's missing readers, as many as a panel takes, without the server's refusal, and its inputs in
+        /// the operator's partitions: the input list (partitioned) shows them.
+        /// </summary>
         [Fact]
         public void AutoCreateMakesThePanelsReaders()
         {
@@ -181,12 +246,14 @@ namespace VelriRex.Configuration.Tests
             using (var form = new AutoCreateForm(9, "Auto panel"))
             {
                 form.Show();
-                Field<CheckBox>(form, "chkInputs").Checked = Field<CheckBox>(form, "chkRelays").Checked = false;
+                Field<CheckBox>(form, "chkRelays").Checked = false;
                 form.Controls.OfType<Infragistics.Win.Misc.UltraButton>().First(b => b.Name == "btnCreate").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             Assert.Equal(16, Rows("SELECT COUNT(*) FROM Reader WHERE PnlRef = 9").Rows[0][0]);
-            Rows("DELETE FROM Reader WHERE PnlRef = 9; SELECT 1");
+            var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(Open("Input"), "caGrid");
+            Assert.Contains(list.Rows, r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, LanguageLoader.GetText("String_Input") + " 82")));
+            Rows("DELETE FROM Reader WHERE PnlRef = 9; DELETE FROM Input WHERE PnlRef = 9; SELECT 1");
         }
 
         /// <summary>A relay and a link: a new one takes its panel's next number; a number its panel holds is refused.</summary>

@@ -223,7 +223,7 @@ namespace VelriRex.Configuration.Tests
         }
 
         [Fact]
-        public void ThePanelsDownloadSendsThePartChosenAndItsTypeDialogKeepsTheChoice()
+        public void ThePanelsDownloadSendsThePartChosenAndItsTypeDialogListsTheTypesAndKeepsTheChoice()
         {
             LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); SELECT 1");
             using (var download = new PanelDownloadView(8, "Dialog panel", 1))
@@ -236,6 +236,7 @@ namespace VelriRex.Configuration.Tests
             }
             using (var types = new PanelTypeLookup())
             {
+                Assert.Equal("Smarterm", Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(types, "cboPanelType").Items.Cast<Infragistics.Win.ValueListItem>().Single(i => Equals(i.DataValue, 4)).DisplayText);
                 types.SelectedPanelType = 1;
                 Assert.Equal(1, types.SelectedPanelType);
             }

@@ -89,6 +89,27 @@ namespace VelriRex.DVR.VideoInsightRestful.Tests
         }
 
         [Fact]
+        public void AMotionEntryOfTheServersLogBecomesAServerAlert()
+        {
+            // The control names the camera of a log entry by a number of five digits or more in its message.
+            using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = "[{\"ID\":10101,\"Name\":\"Dock\",\"ServerID\":1,\"DataType\":\"C\"}]" })
+            using (var control = NewControl())
+            {
+                ConnectAndWait(control);
+                var alerts = new System.Collections.Generic.List<VideoEvent>();
+                control.DisplayControl.Controls.OfType<DisplayCtrl>().Single().SubscribeAlert(alerts.Add);
+                // Typed between two polls of the log (every 5 seconds, each asking for the 5 seconds before it).
+                Assert.True(PumpUntil(() => server.Requests.Any(r => r.StartsWith("GET /api/v1/logs/1/"))));
+                var typed = Stopwatch.StartNew();
+                PumpUntil(() => typed.ElapsedMilliseconds > 1500);
+                server.Log("motion 10101");
+
+                Assert.True(PumpUntil(() => alerts.Count > 0));
+                Assert.Equal("Dock 10101 Motion Detected VI", $"{alerts[0].CameraName} {alerts[0].CameraNo} {alerts[0].EventType} {alerts[0].ServerName}");
+            }
+        }
+
+        [Fact]
         public void AnExpiredTokenIsRenewedBeforeTheNextCall()
         {
             using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = Cameras })

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using OtisDispatcher;
 using VelriRex.EventActionProcessor.Otis;
 using VelriRex.KnownObjects;
 using VelriRex.Messaging;
@@ -9,7 +8,7 @@ using VelriRex.Tests;
 using Xunit;
 
 // A valid badge read at an elevator reader, as the host hands it to the plug-in, on the application server over the
-// database: the dispatcher (a stand-in on this machine at the configured command port) gets the badge's floors.
+// database: the dispatcher (stubs/OtisDispatcher, on the configured heartbeat group and command port) gets the badge's floors.
 [Collection("LiveServer")]
 public class FloorCommandOnDatabaseTests
 {
@@ -34,28 +33,33 @@ public class FloorCommandOnDatabaseTests
         server.Execute("INSERT INTO Badge (PersonID, Badge, Facility, Enabled) VALUES (@p0, 4711, 12, 1)", person);
         server.Execute("INSERT INTO BadgeAccess (PersonID, Badge, Facility, AgNo) VALUES (@p0, 4711, 12, 7)", person);
 
-        using (UdpClient dispatcher = new UdpClient(new IPEndPoint(IPAddress.Loopback, 45308)))
+        using (StandInDispatcher dispatcher = new StandInDispatcher())
         {
-            dispatcher.Client.ReceiveTimeout = 20000;
+            Func<byte, Command[]> received = code => { lock (dispatcher.Received) return dispatcher.Received.Where(c => c.Code == code).ToArray(); };
             EventProcessManager plugin = new EventProcessManager();
             plugin.Setup();
             plugin.ServiceStarted();
             try
             {
+                // The heartbeat links up, and the plug-in then puts each dispatcher of ElevServers in its operation mode.
+                Assert.True(Wait(() => received(0x33).Length > 0));
                 plugin.ProcessAlert(new caAlertData { aCat = 0, aStatus = 1, aPnlNo = 1, aDeviceNo = 2, aBadge = 4711, aFacNo = 12, EventChangeType = caAlertData.ChangeType.New });
-                IPEndPoint from = null;
-                byte[] command = dispatcher.Receive(ref from);
-                while (command[4] != 0x34)
-                    command = dispatcher.Receive(ref from);
-                Assert.Equal(4711, BitConverter.ToInt64(command, 7));
-                // Floors 3 and 5 (bits 3 and 5 of the floor map), not 7: the badge's access group has no floor 7.
-                Assert.Equal(0x28, command[26]);
-                Assert.True(command.Skip(27).Take(31).All(b => b == 0));
+                Assert.True(Wait(() => received(0x34).Length > 0));
+                Command floors = received(0x34).Single();
+                // Floors 3 and 5, not 7: the badge's access group has no floor 7.
+                Assert.Equal("4711: 3,5", floors.Badge + ": " + string.Join(",", floors.Floors));
             }
             finally
             {
                 plugin.ServiceStopped();
             }
         }
+    }
+
+    static bool Wait(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++)
+            System.Threading.Thread.Sleep(100);
+        return done();
     }
 }

@@ -187,6 +187,19 @@ namespace VelriRex.Mapping.Facade.Tests
         }
 
         [Fact]
+        public void AWrongPasswordDoesNotSignIn()
+        {
+            CurrentOperatorClass op = Operator(0);
+            op.LoginAttempts = 1;
+            server.Replies["IsLoginValid"] = a => op;
+            int logOff = 0;
+            bool noLogOff = false;
+            string error = null;
+
+            Assert.False(ObmelorLogin.ValidateUser("mapop", "wrong", false, ref logOff, ref noLogOff, ref error));
+        }
+
+        [Fact]
         public void ALoginTheServerCannotAnswerFailsWithTheConnectionMessage()
         {
             server.Replies["IsLoginValid"] = a => { throw new InvalidOperationException("database down"); };

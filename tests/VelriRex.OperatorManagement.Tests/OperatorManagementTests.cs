@@ -121,6 +121,35 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>
+        /// A role made in the roles window and given the personnel add-in alone: the login of its operator hands the shell that
+        /// add-in alone.
+        /// </summary>
+        [Fact]
+        public void ARoleGivenOnlyThePersonnelAddInGivesItsOperatorOnlyThatAddIn()
+        {
+            using (new LiveServer())
+            {
+                using (var form = new SetupRolesForm((int)ScreenSecurityLevel.FullAccess))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ((Button)Open(form, "btnNew")).PerformClick();
+                    Type(form, "txtRoleName", "Enrolment");
+                    var available = (Infragistics.Win.UltraWinGrid.UltraGrid)Open(form, "grdAvailablePlugins");
+                    available.Selected.Rows.Clear();
+                    available.Rows.Single(r => (string)r.Cells["pluginAssembly"].Value == "CardAccess.Personnel.dll").Selected = true;
+                    ((UltraButton)Open(form, "btnAdd")).PerformClick();
+                    ((UltraButton)Open(form, "btnAddPartition")).PerformClick();
+                    ((Button)Open(form, "btnSave")).PerformClick();
+                }
+                LiveServer.Rows("INSERT INTO Operators (OperatorID, OperLoginName, OperPassword, RoleID, Enabled) SELECT NEWID(), 'enroller', '"
+                    + CurrentOperatorClass.GenerateHashedPassword("enrol") + "', RoleID, 1 FROM Roles WHERE RoleName = 'Enrolment'; SELECT 1");
+
+                Assert.Equal(new[] { "CardAccess.Personnel.dll" }, BL.ClientDataHandler.ClientData.IsLoginValid("enroller", "enrol").AuthorizedPlugins);
+            }
+        }
+
         /// <summary>The operators screen as the shell opens it, with a new operator.</summary>
         static OperatorManagementView NewOperator(Form form)
         {

@@ -50,20 +50,20 @@ namespace VelriRex.Personnel.Tests
 
         /// <summary>
         /// Batch modify as the personnel screen opens it, over the application server and the databases: a range of badges is
-        /// created with a last name, then modified (disabled), then deleted.
+        /// created with a last name, then modified (renamed, disabled), then deleted; a badge and person beside the range stay as they were.
         /// </summary>
         [Fact]
         public void ARangeOfBadgesIsCreatedModifiedAndDeletedInBatches()
         {
             using (new LiveServer())
             {
-                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT b.Badge, p.LastName, b.Enabled FROM Badge b INNER JOIN Person p ON p.PersonID = b.PersonID "
-                    + "WHERE b.Badge BETWEEN 9001 AND 9003 ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2]));
-                Action<Action<BatchModifyView>> batch = fill =>
+                Func<string> stored = () => string.Join(",", LiveServer.Rows("SELECT b.Badge, p.FrstName, p.LastName, b.Enabled FROM Badge b INNER JOIN Person p "
+                    + "ON p.PersonID = b.PersonID WHERE b.Badge BETWEEN 9001 AND 9004 ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2] + ":" + r[3]));
+                Action<Action<BatchModifyView>, string> batch = (fill, to) =>
                 {
                     var view = OpenBatchModify();
                     Field<Control>(view, "txtBadgeFrom").Text = "9001";
-                    Field<Control>(view, "txtBadgeTo").Text = "9003";
+                    Field<Control>(view, "txtBadgeTo").Text = to ?? "9003";
                     fill(view);
                     Execute(view);
                     view.Close();
@@ -76,17 +76,19 @@ namespace VelriRex.Personnel.Tests
                     Field<Control>(view, "txtLastName").Text = "Contractor";
                     Check(view, "chkYesEnabled");
                     Check(view, "chkEnabled");
-                });
-                Assert.Equal("9001:Contractor:True,9002:Contractor:True,9003:Contractor:True", stored());
+                }, "9004");
+                Assert.Equal("9001::Contractor:True,9002::Contractor:True,9003::Contractor:True,9004::Contractor:True", stored());
                 batch(view =>
                 {
                     Field<RadioButton>(view, "rbModifyExistingOnly").Checked = true;
+                    Check(view, "chkYesFirstName");
+                    Field<Control>(view, "txtFirstName").Text = "Modified";
                     Check(view, "chkYesEnabled");
                     Check(view, "chkEnabled", false);
-                });
-                Assert.Equal("9001:Contractor:False,9002:Contractor:False,9003:Contractor:False", stored());
-                batch(view => Field<RadioButton>(view, "rbDeleteExisting").Checked = true);
-                Assert.Equal("", stored());
+                }, null);
+                Assert.Equal("9001:Modified:Contractor:False,9002:Modified:Contractor:False,9003:Modified:Contractor:False,9004::Contractor:True", stored());
+                batch(view => Field<RadioButton>(view, "rbDeleteExisting").Checked = true, null);
+                Assert.Equal("9004::Contractor:True", stored());
             }
         }
 
@@ -237,6 +239,125 @@ namespace VelriRex.Personnel.Tests
                     Assert.Equal("9102", Field<Control>(view, "txtBadgeNumber").Text);
                 }
                 finally { screen.HandleButtonClick("btnDelete"); }
+            }
+        }
+
+        static SplitPersonnelView OpenPersonnel(Form form)
+        {
+            var addIn = new PersonnelAddIn();
+            string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+            var screen = (SplitPersonnelView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+            screen.Dock = DockStyle.Fill;
+            form.Controls.Add(screen);
+            form.Show();
+            screen.LoadComplete("", null);
+            return screen;
+        }
+
+        /// <summary>Typed as an operator types: the box gets the focus, its text changes, the focus goes on to the next box.</summary>
+        static void Type(PersonnelView view, string box, string text, string next)
+        {
+            Field<Control>(view, box).Focus();
+            Field<Control>(view, box).Text = text;
+            Field<Control>(view, next).Focus();
+        }
+
+        /// <summary>
+        /// A new person typed after another was saved keeps its own boxes: its first name brings back no last name of the person
+        /// shown before, and it is saved with its own.
+        /// </summary>
+        [Fact]
+        public void ANewPersonAfterAnotherTakesNothingOfThePersonShownBefore()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtLastName", "Jones", "txtFirstName");
+                Type(view, "txtBadgeNumber", "9111", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtFirstName", "Ann", "txtBadgeNumber");
+                Assert.Equal("", Field<Control>(view, "txtLastName").Text);
+                Type(view, "txtLastName", "Smith", "txtBadgeNumber");
+                Type(view, "txtBadgeNumber", "9112", "txtFirstName");
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal(":Jones:9111,Ann:Smith:9112", string.Join(",", LiveServer.Rows("SELECT p.FrstName, p.LastName, b.Badge FROM Person p "
+                    + "INNER JOIN Badge b ON b.PersonID = p.PersonID WHERE b.Badge IN (9111, 9112) ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2])));
+            }
+        }
+
+        /// <summary>
+        /// The list of the personnel screen: Show All lists every person, also once the first of them is loaded; the quick search by
+        /// badge number finds the badge's person.
+        /// </summary>
+        [Fact]
+        public void ShowAllListsEveryPersonAndTheQuickSearchByBadgeNumberFindsItsPerson()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                foreach (var person in new[] { new[] { "Able", "9121" }, new[] { "Baker", "9122" } })
+                {
+                    screen.HandleButtonClick("btnNew");
+                    Type(view, "txtLastName", person[0], "txtBadgeNumber");
+                    Type(view, "txtBadgeNumber", person[1], "txtLastName");
+                    screen.HandleButtonClick("AcceptButton");
+                }
+                var quickSearch = Field<QuickSearch>(view, "quickSearch");
+                var grid = Field<UltraGrid>(screen, "caGrid");
+                int persons = Convert.ToInt32(LiveServer.Rows("SELECT COUNT(*) FROM Person").Rows[0][0]);
+
+                quickSearch.btnQuichShowAll.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(persons, grid.Rows.Count);
+
+                foreach (DataRow row in Field<DataTable>(quickSearch, "_dtQuickSearch").Rows)
+                    if (Convert.ToInt32(row["SearchType"]) == (int)PersonnelSearchType.Badge)
+                        row["Values"] = "9122";
+                quickSearch.btnQuickSearch.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("Baker", Field<Control>(view, "txtLastName").Text);
+            }
+        }
+
+        /// <summary>
+        /// Cancel of a new person: with no person listed (a quick search that found none) the screen is left empty and
+        /// disabled; after a person was shown, that person and badge come back.
+        /// </summary>
+        [Fact]
+        public void ACancelledNewPersonLeavesTheScreenEmptyOrShowsThePersonShownBefore()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                var quickSearch = Field<QuickSearch>(view, "quickSearch");
+                foreach (DataRow row in Field<DataTable>(quickSearch, "_dtQuickSearch").Rows)
+                    if (Convert.ToInt32(row["SearchType"]) == (int)PersonnelSearchType.Badge)
+                        row["Values"] = "9139";
+                quickSearch.btnQuickSearch.PerformClick();
+                Application.DoEvents();
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtLastName", "Dropped", "txtBadgeNumber");
+                screen.HandleButtonClick("CancelButton");
+                Assert.Equal("", Field<Control>(view, "txtLastName").Text);
+                Assert.False(Field<Control>(view, "txtLastName").Enabled);
+
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtLastName", "Shown", "txtBadgeNumber");
+                Type(view, "txtBadgeNumber", "9131", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtBadgeNumber", "9132", "txtLastName");
+                screen.HandleButtonClick("CancelButton");
+                Assert.Equal("Shown 9131", Field<Control>(view, "txtLastName").Text + " " + Field<Control>(view, "txtBadgeNumber").Text);
             }
         }
 

@@ -93,7 +93,7 @@ namespace VelriRex.Scripting.Tests
             using (var form = new Form { Controls = { view } })
             {
                 LiveServer.Rows("INSERT INTO AlarmLink_Scripts (scriptID, scriptName, scriptText) VALUES (74, 'Night report', 'return;'); " +
-                    "INSERT INTO WorkStationSettings (UNCName, WorkstationID) VALUES ('SCRIPTHOST', 74); SELECT 1");
+                    "INSERT INTO scriptingServers (workstationID, pollingUNCname) VALUES (74, 'SCRIPTHOST'); SELECT 1");
                 form.Show();
                 view.LoadComplete("", null);
                 view.HandleButtonClick("btnNew");
@@ -116,7 +116,7 @@ namespace VelriRex.Scripting.Tests
 
         /// <summary>
         /// The script wizard as the configuration add-in opens it: its lists come with the screen; a script that pulses a relay
-        /// chosen in its relay list, for an event of its event list, on a script server of its list, is saved with its link.
+        /// chosen in its relay list, for an event of its event list, on a scripting server of System Settings (its list), is saved with its link.
         /// </summary>
         [Fact]
         public void TheWizardSavesAScriptThatPulsesARelayOfItsList()
@@ -124,7 +124,7 @@ namespace VelriRex.Scripting.Tests
             using (new LiveServer())
             {
                 LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (57, 'Wizard panel', 1); INSERT INTO Relay (PnlRef, RelNo, RelayName) VALUES (57, 3, 'Yard gate'); " +
-                    "INSERT INTO WorkStationSettings (UNCName, WorkstationID) VALUES ('WIZARDHOST', 57); SELECT 1");
+                    "INSERT INTO scriptingServers (workstationID, pollingUNCname) VALUES (57, 'WIZARDHOST'); SELECT 1");
                 var wizard = new ScriptWizardView();
                 var events = Field<UltraComboEditor>(wizard, "cmbScriptType");
                 var statuses = Field<UltraComboEditor>(wizard, "cmbScriptTypeStatus");

@@ -49,5 +49,29 @@ namespace VelriRex.Stations.Tests
                 Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("String_Remove_SeviceEntry")));
             }
         }
+
+        /// <summary>
+        /// A workstation logged on through the shell's login window (past its licence check, which refuses here) is listed by the
+        /// screen with its operator.
+        /// </summary>
+        [Fact]
+        public void AWorkstationLoggedOnThroughTheLoginWindowIsListedWithItsOperator()
+        {
+            using (new LiveServer())
+            using (var login = new VelriRex.Shell.LoginForm())
+            using (var form = new Form())
+            {
+                Assert.True(login.ValidateOper("admin", "admin", 0));
+                var addIn = new StationsAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (StationsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                var grid = (UltraGrid)typeof(StationsView).BaseType.GetField("grdDeviceView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                UltraGridRow station = grid.Rows.Cast<UltraGridRow>().Single(r => (string)r.Cells["UNCName"].Value == ClientData.Settings.LocalMachineUNCName);
+                Assert.Equal("admin", station.Cells["Operator"].Value);
+            }
+        }
     }
 }

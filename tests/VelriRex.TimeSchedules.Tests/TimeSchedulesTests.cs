@@ -55,6 +55,43 @@ namespace VelriRex.TimeSchedules.Tests
             }
         }
 
+        /// <summary>
+        /// A new schedule cancelled, another one chosen from the list: the screen shows the chosen one's number and name, and its
+        /// rename is saved.
+        /// </summary>
+        [Fact]
+        public void AScheduleChosenAfterANewOneWasCancelledIsShownAndSaved()
+        {
+            using (new LiveServer())
+            using (var form = new Form())
+            {
+                var addIn = new TimeSchedulesAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (TimeSchedulesView)addIn.GetEditorForObject(key, "", Plugin.Interface.ControlDisplayType.Embedded, out _, out _, out _, 3);
+                form.Controls.Add(view);
+                form.Show();
+                view.LoadComplete("", null);
+                Func<string, Control> box = n => (Control)typeof(TimeSchedulesView).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Action<string> type = text => { box("txtScheduleName").Focus(); box("txtScheduleName").Text = text; box("neScheduleNo").Focus(); };
+                foreach (string name in new[] { "Early", "Late" })
+                {
+                    view.HandleButtonClick("btnNew");
+                    type(name);
+                    view.HandleButtonClick("AcceptButton");
+                }
+                object early = LiveServer.Rows("SELECT TZNum FROM MTimeZon WHERE Description = 'Early'").Rows[0][0];
+
+                view.HandleButtonClick("btnNew");
+                view.HandleButtonClick("CancelButton");
+                var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(PluginGridNoNameTabBase).GetField("caGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                grid.Rows.Single(r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => "Early".Equals(c.Value))).Activate();
+                Assert.Equal(Convert.ToString(early), box("neScheduleNo").Text);
+                type("Early Shift");
+                view.HandleButtonClick("AcceptButton");
+                Assert.Equal(early, LiveServer.Rows("SELECT TZNum FROM MTimeZon WHERE Description = 'Early Shift'").Rows[0][0]);
+            }
+        }
+
         [Fact]
         public void ASchedulesTenthTimeBlockIsItsLast()
         {

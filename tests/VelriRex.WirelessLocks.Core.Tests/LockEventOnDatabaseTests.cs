@@ -29,11 +29,11 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 .SetValue(null, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config"));
         }
 
-        private object EventsScalar(string sql)
+        private object EventsScalar(string sql, bool com = false)
         {
             var s = server.Databases.Settings;
             using (var connection = new SqlConnection(string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
-                s.LiveEventsServer, s.LiveEventsDatabase, s.DatabaseUserName, s.EventDatabasePassword)))
+                com ? s.LiveCOMDBServer : s.LiveEventsServer, com ? s.LiveCOMDBDatabase : s.LiveEventsDatabase, s.DatabaseUserName, com ? s.ComDatabasePassword : s.EventDatabasePassword)))
             using (var command = new SqlCommand(sql, connection))
             {
                 connection.Open();
@@ -41,13 +41,22 @@ namespace VelriRex.WirelessLocks.Core.Tests
             }
         }
 
-        [Fact]
-        public void ALockEventFromItsGatewayIsStoredAsAnEventOfTheLocksPanel()
+        private static bool gatewayAdded;
+
+        private void AddGateway()
         {
+            if (gatewayAdded) return;
+            gatewayAdded = true;
             server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (1, 1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
             // The gateway's row, by which the monitor learns a gateway's address when its address list (kept for the process,
             // perhaps read by an earlier test) lacks it.
             server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
+        }
+
+        [Fact]
+        public void ALockEventFromItsGatewayIsStoredAsAnEventOfTheLocksPanel()
+        {
+            AddGateway();
             server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCD', 5, 1, 0, 1, 164)");
             server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (5, 1, 'Office lock')");
             AlertService.Instance.Start(new ThreadSafeGateways(0));
@@ -58,6 +67,29 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 for (int i = 0; i < 100 && name == null; i++, Thread.Sleep(100))
                     name = EventsScalar("SELECT Name FROM Event WHERE PnlNo = 5 AND DeviceNo = 1 AND Badge = 4711 AND Facno = 12");
                 Assert.Equal("Office lock", name);
+            }
+            finally
+            {
+                AlertService.Instance.Stop();
+            }
+        }
+
+        [Fact]
+        public void ALockEventAnHourOffItsPanelsZoneTimeQueuesTheClockCommand()
+        {
+            AddGateway();
+            server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCE', 6, 1, 0, 2, 164)");
+            server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (6, 1, 'Lab lock')");
+            server.Execute("INSERT INTO Zones (ZoneId, StandardName, UTCBias, dBias) VALUES (3, 'UTC', 0, 0)");
+            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZoneId) VALUES (6, 'Lab lock', 3)");
+            AlertService.Instance.Start(new ThreadSafeGateways(0));
+            try
+            {
+                GatewayStandIn.SendEvent(GatewayMonitorService.SOCKET_SERVER_PORT, 0x1234ABCE, 1, 4711, 12, DateTime.UtcNow.AddHours(-1));
+                object commands = 0;
+                for (int i = 0; i < 100 && Convert.ToInt32(commands) == 0; i++, Thread.Sleep(100))
+                    commands = EventsScalar("SELECT COUNT(*) FROM Wireless WHERE PnlNo = 6 AND Operation = 32", true);
+                Assert.Equal(1, Convert.ToInt32(commands));
             }
             finally
             {

@@ -55,7 +55,7 @@ namespace VelriRex.Zenmezo.Service.Tests
         }
 
         [Fact]
-        public void ACardReadOnTheEnteredPanelBecomesAGuardStationEventAndADoorCommandReachesThePanel()
+        public void ACardReadAtTheEnteredReaderBecomesAnEventUnderItsNameAndADoorCommandReachesThePanel()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -72,6 +72,7 @@ namespace VelriRex.Zenmezo.Service.Tests
                     ClientData.ClientAppType = ClientAppType.HardwareCommunicationServer;
                     ClientData.Settings.LoadEsfFile();
                     ClientData.Settings.BusinessServerPort = port;
+                    ClientData.Settings.IPAddress = "127.0.0.1"; // the call-back address, on a machine whose only interface is loopback
                     Assert.True(ClientData.EnsureConnectionSetup(true));
                     Assert.NotNull(ClientData.IsLoginValid("admin", "admin"));
 
@@ -108,6 +109,11 @@ namespace VelriRex.Zenmezo.Service.Tests
                     int pnlNo = (int)panel["PnlNo"];
                     Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
 
+                    // the reader screen (013 ReaderView): reader 1 of that panel
+                    bc = ClientData.AddNewReader(pnlNo, ref err, true, false);
+                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = "Front door";
+                    Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
                     config = new ConfigManager();
                     thread = new Thread(config.StartExecute) { Name = "Config" };
                     thread.Start();
@@ -124,6 +130,7 @@ namespace VelriRex.Zenmezo.Service.Tests
                         events = ClientData.TopEvents(20, ref err);
                     }
                     Assert.True(Shows(events, pnlNo, 12345), "no event row for the card read");
+                    Assert.Equal(pnlNo + "-1 Front door", events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 12345)["Name"]);
 
                     // the manual controls' door command (038): unlock reader 1
                     Assert.True(string.IsNullOrEmpty(ClientData.ManualDoorControl(pnlNo, 1, 8, 0, ManualDoorControlType.Unlock, ManualReaderControlType.None)));

@@ -57,6 +57,11 @@ namespace Infragistics.Win.UltraWinEditors
         public object Value { get { return Text; } set { Text = value == null || value == DBNull.Value ? "" : value.ToString(); } }
         public event EventHandler ValueChanged;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
+        // Windows validates an editor when the focus leaves it (on closing, the focused one only); Mono's Form validates every
+        // child on closing: an editor not entered since it was last validated raises no Validating.
+        private bool entered;
+        protected override void OnEnter(EventArgs e) { entered = true; base.OnEnter(e); }
+        protected override void OnValidating(CancelEventArgs e) { if (!entered) return; base.OnValidating(e); entered = e.Cancel; }
         public string NullText { get; set; }
         public bool AlwaysInEditMode { get; set; }
         public bool UseAppStyling { get; set; }

@@ -100,6 +100,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             var e = new ToolClickEventArgs(instance);
             var r = Root;
+            (r.ToolbarsManager ?? ToolbarsManager)?.ValidateActiveControl();
             r.ToolClick?.Invoke(r, e);
             if (r != this) ToolClick?.Invoke(this, e);
             r.ToolbarsManager?.OnToolClick(e);
@@ -519,6 +520,22 @@ namespace Infragistics.Win.UltraWinToolbars
         public event ToolEventHandler ToolValueChanged;
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         protected internal virtual void OnToolClick(ToolClickEventArgs e) { ToolClick?.Invoke(this, e); }
+
+        // A tool takes no focus; a click on it validates the control that has the focus first, so that an edit typed into a box
+        // (a binding's value) is taken before the tool's handler runs (Mono's ContainerControl.Validate is not implemented).
+        internal void ValidateActiveControl()
+        {
+            Control form = container?.FindForm(), active = form;
+            while (active is ContainerControl c && c.ActiveControl != null) active = c.ActiveControl;
+            if (active == null || active == form || !active.CausesValidation) return;
+            var e = new CancelEventArgs();
+            Raise(active, "OnValidating", e);
+            if (!e.Cancel) Raise(active, "OnValidated", EventArgs.Empty);
+        }
+        private static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
         protected internal virtual void OnToolValueChanged(ToolEventArgs e) { ToolValueChanged?.Invoke(this, e); }
         protected internal virtual void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { BeforeToolDropdown?.Invoke(this, e); }
         public void BeginInit() { initDepth++; }

@@ -357,12 +357,18 @@ namespace Infragistics.Win.UltraWinTree
         {
             dataSource = source; dataMember = member;
             BeginUpdate(); base.Nodes.Clear();
-            if (source != null)
+            // A handler of ColumnSetGenerated that sets a column's visibility walks the nodes: they are not synced meanwhile.
+            syncing = true;
+            try
             {
-                var list = Lists.Get(source, member);
-                var sets = new Dictionary<string, UltraTreeColumnSet>();
-                if (list != null) { var props = Lists.Props(list, null); foreach (var o in list) base.Nodes.Add(MakeNode(o, props, member ?? "", sets, 0)); }
+                if (source != null)
+                {
+                    var list = Lists.Get(source, member);
+                    var sets = new Dictionary<string, UltraTreeColumnSet>();
+                    if (list != null) { var props = Lists.Props(list, null); foreach (var o in list) base.Nodes.Add(MakeNode(o, props, member ?? "", sets, 0)); }
+                }
             }
+            finally { syncing = false; }
             EndUpdate();
         }
         internal void ShowNodes(TreeNodesCollection nodes, UltraTreeNodeColumn column)

@@ -713,29 +713,27 @@ namespace SqlServer.Engine
             return sb.Append(Returning(spec.OutputClause)).ToString();
         }
 
-        /// <summary>The FROM table that an UPDATE or DELETE with a FROM clause names as its target, if any.</summary>
-        private static NamedTableReference FindTarget(TableReference target, FromClause from)
+        /// <summary>
+        /// The FROM table that an UPDATE or DELETE with a FROM clause names as its target, if any, bound as SQL Server binds it: the
+        /// reference whose alias (or, unaliased, whose name) is the target's name, else the single reference of the target's table.
+        /// </summary>
+        private NamedTableReference FindTarget(TableReference target, FromClause from)
         {
-            if (!(target is NamedTableReference t) || t.SchemaObject.SchemaIdentifier != null) return null;
+            if (!(target is NamedTableReference t)) return null;
             string name = t.SchemaObject.BaseIdentifier.Value;
-            var finder = new TargetFinder(name);
-            from.Accept(finder);
-            return finder.Found;
+            List<NamedTableReference> refs = from.TableReferences.SelectMany(Named).ToList();
+            NamedTableReference exposed = t.SchemaObject.SchemaIdentifier != null ? null
+                : refs.FirstOrDefault(n => (n.Alias ?? n.SchemaObject.BaseIdentifier).Value.Equals(name, StringComparison.OrdinalIgnoreCase));
+            List<NamedTableReference> same = refs.Where(n => n.SchemaObject.BaseIdentifier.Value.Equals(name, StringComparison.OrdinalIgnoreCase)
+                && SchemaOf(n.SchemaObject) == SchemaOf(t.SchemaObject)).ToList();
+            return exposed ?? (same.Count == 1 ? same[0] : null);
         }
 
-        private sealed class TargetFinder : TSqlFragmentVisitor
-        {
-            private readonly string name;
-            public NamedTableReference Found;
-            public TargetFinder(string name) { this.name = name; }
-            public override void ExplicitVisit(NamedTableReference node)
-            {
-                if (Found != null) return;
-                if (node.Alias != null ? node.Alias.Value.Equals(name, StringComparison.OrdinalIgnoreCase)
-                    : node.SchemaObject.BaseIdentifier.Value.Equals(name, StringComparison.OrdinalIgnoreCase))
-                    Found = node;
-            }
-        }
+        /// <summary>The tables of a FROM clause's own joins (not those inside its subqueries).</summary>
+        private static IEnumerable<NamedTableReference> Named(TableReference r) =>
+            r is NamedTableReference n ? new[] { n }
+            : r is JoinTableReference j ? Named(j.FirstTableReference).Concat(Named(j.SecondTableReference))
+            : r is JoinParenthesisTableReference p ? Named(p.Join) : Enumerable.Empty<NamedTableReference>();
 
         private string RefName(NamedTableReference t) => Q(t.Alias != null ? t.Alias.Value : t.SchemaObject.BaseIdentifier.Value);
 

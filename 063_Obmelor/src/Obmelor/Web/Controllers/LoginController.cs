@@ -53,8 +53,10 @@ namespace Obmelor.Web.Controllers
             return ClientData.LogAudit(pTableName, pDescription, hostAddress);
         }
         /// <summary>
-        /// Returns true only when IsLoginValid yields an operator. A thrown exception or a failed
-        /// connection sets errString; a rejected password leaves errString as it was.
+        /// Returns true only when IsLoginValid yields an operator whose password matched (LoginAttempts
+        /// 0), or any operator for a directory (LDAP) login, which the page hands in without a password.
+        /// A thrown exception or a failed connection sets errString; a rejected password leaves
+        /// errString as it was.
         /// </summary>
         public bool ValidateUser(string UserLogin, string Password, bool MakeCurrentOperator, ref string errString)
         {
@@ -77,7 +79,7 @@ namespace Obmelor.Web.Controllers
                 errString = VelriRex.Languages.LanguageLoader.GetText("String_Connection_Could_Not_Be_Established");
             }
 
-             if (oper != null)
+             if (oper != null && (oper.LoginAttempts == 0 || Password == null))
             {
                 if (MakeCurrentOperator && !flag)
                 {
