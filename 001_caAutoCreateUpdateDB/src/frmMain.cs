@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using CardAccess.Settings;
 using VelriRex.Database;
@@ -16,6 +18,7 @@ namespace caAutoCreateUpdateDB
     private readonly ProgressBar progress = new ProgressBar { Left = 12, Top = 240, Width = 460, Height = 18 };
     private readonly Button btnStart = new Button { Text = "Create / Update", Left = 266, Top = 268, Width = 120 };
     private readonly Button btnClose = new Button { Text = "Close", Left = 392, Top = 268, Width = 80, DialogResult = DialogResult.Cancel };
+    private CardAccessSettings settings;
 
     public frmMain()
     {
@@ -43,7 +46,7 @@ namespace caAutoCreateUpdateDB
       btnStart.Enabled = false;
       try
       {
-        var settings = new CardAccessSettings();
+        settings = new CardAccessSettings();
         settings.LoadEsfFile();
         var helper = new DatabaseHelper();
         helper.OnStatus += AddStatus;
@@ -89,7 +92,29 @@ namespace caAutoCreateUpdateDB
         ? helper.UpdateDatabase(server, database, user, password, (int)type)
         : helper.CreateDatabase(server, database, archive, user, password, helper.GenerateDatabasePath(server), (int)type);
       AddStatus((version > 0 ? "Update " : "Create ") + (ok ? "succeeded" : "failed") + " for " + database);
+      if (ok && version <= 0 && archive != null)
+        ListArchive(server, archive, user, type);
       return ok;
+    }
+
+    /// <summary>
+    /// A new archive goes into the configuration database's DatabaseList (type 0 configuration, 1 events), as 002 and the
+    /// system settings list one: the reports and the archive read their archives from there.
+    /// </summary>
+    private void ListArchive(string server, string archive, string user, DatabaseTypeList type)
+    {
+      using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(settings.LiveConfigurationServer,
+               settings.LiveConfigurationDatabase, user, settings.DatabasePassword)))
+      using (var command = new SqlCommand("ca_sp_AddToDatabaseList", connection) { CommandType = CommandType.StoredProcedure })
+      {
+        command.Parameters.AddWithValue("@Server", server);
+        command.Parameters.AddWithValue("@dbname", archive);
+        command.Parameters.AddWithValue("@ZenmezoNo", -1);
+        command.Parameters.AddWithValue("@dbtype", (int)type);
+        connection.Open();
+        command.ExecuteNonQuery();
+      }
+      AddStatus("Archive " + archive + " listed");
     }
   }
 }

@@ -112,7 +112,9 @@ namespace VelriRex.Scripting
             DataSet ds = bc.WriteData.Data;
             string table = bc.WriteData.MainTable;
             ClearAllBindings(scMain.Panel2);
-            DataTable scripts = GetStaticTable("ApiScriptsGrid"), categories = GetStaticTable("eventclasscategorydefsForScript");
+            // The event categories are the events database's (as the script wizard reads them).
+            DataSet events = ClientData.GetLiveEventResultSet("eventclasscategorydefsForScript", new QueryParamList());
+            DataTable scripts = GetStaticTable("ApiScriptsGrid"), categories = events != null && events.Tables.Count > 0 ? events.Tables[0] : null;
             if (scripts != null)
             {
                 cboScript.ValueMember = "scriptID";

@@ -20,6 +20,13 @@ namespace VelriRex.Reports
         /// <summary>The name of the BadgeReportType that the shown report is, for the export.</summary>
         private string CurrentReportType;
         private bool isTitleB;
+
+        /// <summary>The screen with its lookups (the query file's BadgeReportScreen tables), which its criteria boxes bind when ticked.</summary>
+        public BadgeParameter()
+        {
+            InitializeComponent();
+            if (!DesignMode) _StaticDataSet = GetLookupData("BadgeReportScreen");
+        }
     }
 
     /// <summary>The kinds of value that a badge search field holds (the lookup's Type column; user fields are 1 or 2).</summary>

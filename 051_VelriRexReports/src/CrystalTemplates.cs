@@ -276,8 +276,11 @@ namespace VelriRex.Reports.Personnel.CrystalTemplate
         public PersonnelReport()
         {
             AddTextObject(0, "txtHeader", "txtRDate");
+            // The eight chosen columns first (the screen sizes them by index): headings {?Col1}.. and fields {@Formula0}..
+            AddFieldObject(1, "Col1", "Col2", "Col3", "Col4", "Col5", "Col6", "Col7", "Col8");
             AddBoxObject(1, "Box5");
             AddLineObject(1, "Line3");
+            AddFieldObject(2, "Field1", "Field2", "Field3", "Field4", "Field5", "Field6", "Field7", "Field8");
             AddTextObject(2, "txtAccGroups");
             AddTextObject(3, "BadgeImage1");
             AddBoxObject(3, "Box3");

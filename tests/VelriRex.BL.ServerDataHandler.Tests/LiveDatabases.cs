@@ -1,3 +1,5 @@
+using System.Data;
+using System.Data.SqlClient;
 using CardAccess.Settings;
 using VelriRex.Database;
 using VelriRex.KnownObjects;
@@ -8,7 +10,7 @@ namespace VelriRex.BL.ServerDataHandler.Tests
     /// <summary>
     /// The three databases that the settings file (CardAccess.xml) names, on the server it names, made anew for the
     /// tests as 001 makes them: DatabaseHelper from 015's scripts, the configuration and events databases with their
-    /// archives. The tests that read them go through the settings as the programs do.
+    /// archives, listed in DatabaseList. The tests that read them go through the settings as the programs do.
     /// </summary>
     public sealed class LiveDatabases
     {
@@ -33,6 +35,19 @@ namespace VelriRex.BL.ServerDataHandler.Tests
                 server, "master", Settings.DatabaseUserName, password, ref error), error);
             Assert.True(helper.CreateDatabase(server, database, archive, Settings.DatabaseUserName, password, helper.GenerateDatabasePath(server), (int)type),
                 type + " " + database + " was not created");
+            // As 001 lists a new archive in the configuration database's DatabaseList.
+            if (archive != null)
+                using (var connection = new SqlConnection(helper.GetConnectionString(Settings.LiveConfigurationServer, Settings.LiveConfigurationDatabase,
+                           Settings.DatabaseUserName, Settings.DatabasePassword)))
+                using (var command = new SqlCommand("ca_sp_AddToDatabaseList", connection) { CommandType = CommandType.StoredProcedure })
+                {
+                    command.Parameters.AddWithValue("@Server", server);
+                    command.Parameters.AddWithValue("@dbname", archive);
+                    command.Parameters.AddWithValue("@ZenmezoNo", -1);
+                    command.Parameters.AddWithValue("@dbtype", (int)type);
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                }
         }
 
         /// <summary>A handler on the shipped query file, reading the databases as the application server does.</summary>

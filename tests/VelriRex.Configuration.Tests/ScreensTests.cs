@@ -209,7 +209,7 @@ namespace VelriRex.Configuration.Tests
         }
 
         [Fact]
-        public void AScriptLinkNeedsItsNameAndScript()
+        public void AScriptLinkNeedsItsNameAndScriptAndKeepsTheEventCategoryChosen()
         {
             LiveServer.Rows("INSERT INTO AlarmLink_Scripts (scriptID, scriptName, scriptText) SELECT 7, 'Notify desk', 'return true;' WHERE NOT EXISTS (SELECT 1 FROM AlarmLink_Scripts WHERE scriptID = 7); SELECT 1");
             var view = Open("ScriptLink");
@@ -218,8 +218,10 @@ namespace VelriRex.Configuration.Tests
             Assert.True(Told("ScriptLinkView_lblScriptLinkName"));
             Enter(view, "txtDeviceName", "On door alarm");
             Enter(view, "cboScript", 7);
+            // The event categories come from the events database.
+            Enter(view, "cboCategory", Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboCategory").Items.Single(i => i.DisplayText == "Door Events").DataValue);
             Click(view, "AcceptButton");
-            Assert.Equal(7, Rows("SELECT scriptID FROM AlarmLink_ScriptLinks WHERE scriptLinkName = 'On door alarm'").Rows[0][0]);
+            Assert.Equal(new object[] { 7, 5 }, Rows("SELECT scriptID, cat FROM AlarmLink_ScriptLinks WHERE scriptLinkName = 'On door alarm'").Rows[0].ItemArray);
         }
 
         [Fact]

@@ -50,7 +50,8 @@ namespace VelriRex.Personnel.Tests
 
         /// <summary>
         /// Batch modify as the personnel screen opens it, over the application server and the databases: a range of badges is
-        /// created with a last name, then modified (renamed, disabled), then deleted; a badge and person beside the range stay as they were.
+        /// created with a last name and an activation date, then modified (renamed, disabled) by that date, then deleted; a badge and person
+        /// beside the range stay as they were.
         /// </summary>
         [Fact]
         public void ARangeOfBadgesIsCreatedModifiedAndDeletedInBatches()
@@ -76,6 +77,8 @@ namespace VelriRex.Personnel.Tests
                     Field<Control>(view, "txtLastName").Text = "Contractor";
                     Check(view, "chkYesEnabled");
                     Check(view, "chkEnabled");
+                    Check(view, "chkYesActivationDate");
+                    Field<UltraDateTimeEditor>(view, "deActivationDate").Value = new DateTime(2020, 1, 1);
                 }, "9004");
                 Assert.Equal("9001::Contractor:True,9002::Contractor:True,9003::Contractor:True,9004::Contractor:True", stored());
                 batch(view =>
@@ -85,10 +88,70 @@ namespace VelriRex.Personnel.Tests
                     Field<Control>(view, "txtFirstName").Text = "Modified";
                     Check(view, "chkYesEnabled");
                     Check(view, "chkEnabled", false);
+                    Field<UltraDateTimeEditor>(view, "deCritActivationDate").Value = new DateTime(2020, 1, 1);
                 }, null);
                 Assert.Equal("9001:Modified:Contractor:False,9002:Modified:Contractor:False,9003:Modified:Contractor:False,9004::Contractor:True", stored());
                 batch(view => Field<RadioButton>(view, "rbDeleteExisting").Checked = true, null);
                 Assert.Equal("9004::Contractor:True", stored());
+            }
+        }
+
+        /// <summary>A batch sets the categories it includes as checked and clears those included unchecked; the others stay.</summary>
+        [Fact]
+        public void ABatchSetsAndClearsTheBadgesCategories()
+        {
+            using (new LiveServer())
+            {
+                Action<Action<BatchModifyView>> batch = fill =>
+                {
+                    var view = OpenBatchModify();
+                    Field<Control>(view, "txtBadgeFrom").Text = "9201";
+                    Field<Control>(view, "txtBadgeTo").Text = "9202";
+                    fill(view);
+                    Execute(view);
+                    view.Close();
+                };
+                batch(view =>
+                {
+                    Field<RadioButton>(view, "rbCreateNewOnlyIgnoreExisting").Checked = true;
+                    Check(view, "chkYesLastName");
+                    Field<Control>(view, "txtLastName").Text = "Visitor";
+                });
+                LiveServer.Rows("INSERT INTO BadgeCategories (Badge, Facility, CatNumber) SELECT Badge, Facility, n FROM Badge CROSS JOIN (VALUES (1), (2)) c(n) WHERE Badge = 9201; SELECT 1");
+                batch(view =>
+                {
+                    Field<RadioButton>(view, "rbModifyExistingOnly").Checked = true;
+                    Check(view, "chkYesCategory3");
+                    Check(view, "chkCategory3");
+                    Check(view, "chkYesCategory2");
+                });
+                Assert.Equal("9201:1,9201:3,9202:3", string.Join(",", LiveServer.Rows("SELECT Badge, CatNumber FROM BadgeCategories WHERE Badge IN (9201, 9202) ORDER BY Badge, CatNumber")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+            }
+        }
+
+        /// <summary>A batch delete takes the badge in its range of a person with two badges, and keeps the person with the other.</summary>
+        [Fact]
+        public void ABatchDeleteKeepsAPersonsBadgeOutsideTheRange()
+        {
+            using (new LiveServer())
+            {
+                var view = OpenBatchModify();
+                Field<Control>(view, "txtBadgeFrom").Text = "9301";
+                Field<Control>(view, "txtBadgeTo").Text = "9302";
+                Field<RadioButton>(view, "rbCreateNewOnlyIgnoreExisting").Checked = true;
+                Check(view, "chkYesLastName");
+                Field<Control>(view, "txtLastName").Text = "Twice";
+                Execute(view);
+                view.Close();
+                LiveServer.Rows("UPDATE Badge SET PersonID = (SELECT PersonID FROM Badge WHERE Badge = 9301) WHERE Badge = 9302; SELECT 1");
+                view = OpenBatchModify();
+                Field<Control>(view, "txtBadgeFrom").Text = Field<Control>(view, "txtBadgeTo").Text = "9302";
+                Field<RadioButton>(view, "rbDeleteExisting").Checked = true;
+                Execute(view);
+                view.Close();
+                Assert.Equal("9301:Twice", string.Join(",", LiveServer.Rows("SELECT b.Badge, p.LastName FROM Badge b LEFT JOIN Person p ON p.PersonID = b.PersonID "
+                    + "WHERE b.Badge IN (9301, 9302) ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
             }
         }
 
@@ -358,6 +421,34 @@ namespace VelriRex.Personnel.Tests
                 Type(view, "txtBadgeNumber", "9132", "txtLastName");
                 screen.HandleButtonClick("CancelButton");
                 Assert.Equal("Shown 9131", Field<Control>(view, "txtLastName").Text + " " + Field<Control>(view, "txtBadgeNumber").Text);
+            }
+        }
+
+        /// <summary>
+        /// A new person cancelled with the focus in its last name box, on an empty list: the next new person opens without the
+        /// last-name message (the disabled box gave up the focus).
+        /// </summary>
+        [Fact]
+        public void ANewPersonAfterACancelledOneOnAnEmptyListOpensWithoutAMessage()
+        {
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                var quickSearch = Field<QuickSearch>(view, "quickSearch");
+                foreach (DataRow row in Field<DataTable>(quickSearch, "_dtQuickSearch").Rows)
+                    if (Convert.ToInt32(row["SearchType"]) == (int)PersonnelSearchType.Badge)
+                        row["Values"] = "9149";
+                quickSearch.btnQuickSearch.PerformClick();
+                Application.DoEvents();
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtBadgeNumber", "9142", "txtLastName");
+                screen.HandleButtonClick("CancelButton");
+                live.Boxes.Clear();
+                screen.HandleButtonClick("btnNew");
+                Application.DoEvents();
+                Assert.Empty(live.Boxes);
             }
         }
 

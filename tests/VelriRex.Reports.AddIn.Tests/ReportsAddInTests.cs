@@ -41,27 +41,15 @@ namespace VelriRex.Reports.AddIn.Tests
         public void TheEventsReportIsPreviewedWithTheDaysEvents()
         {
             using var server = new VelriRex.Configuration.Tests.LiveServer();
-            VelriRex.Languages.LanguageHelper.SetCultureInfo("SOFTWARE\\Tallatra Access\\CardAccess\\1.0");
             VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Priority, Cat, PnlNo, EDate, DeviceNo, Status, Facno, Badge, Class, Description, Name, Arch, Pending, UTCOffset) " +
                 "VALUES (NEWID(), 10, 5, 8, GETUTCDATE(), 1, 1, 12, 4711, 'Access', 'Access granted at the lobby', 'Smith, John', 0, 0, 0); " +
                 "INSERT INTO ReportTemplates (Name, RptType, Period, Previous) VALUES ('Lobby doors', 0, 0, 0); SELECT 1");
-            DorteLorPlugin addIn = new ReportsAddIn();
-            addIn.ScreenDisplayNeeded += (s, e) =>
+            string report = Preview<EventParameter>(server, "EventsReportMenu", screen =>
             {
-                ControlFrameworkType framework; string category, title;
-                addIn.GetEditorForObject(e.ScreenKey, "", ControlDisplayType.Popup, out framework, out category, out title, 0);
-            };
-            addIn.MenuItemClicked("EventsReportMenu", 0);
-            Application.DoEvents();
-            EventParameter screen = Assert.Single(Application.OpenForms.OfType<EventParameter>());
-            var templates = (System.Data.DataTable)screen.Controls.Find("cboTemplates", true).OfType<Infragistics.Win.UltraWinGrid.UltraCombo>().Single().DataSource;
-            Assert.Contains(templates.Rows.Cast<System.Data.DataRow>(), r => (string)r["Name"] == "Lobby doors");
-            typeof(BaseReportScreen).GetMethod("HandleToolClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(screen, new object[] { "Preview" });
-            var viewer = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>()).SingleOrDefault();
-            Assert.True(viewer != null, string.Join(" | ", server.Boxes));
-            Assert.Contains("Access granted at the lobby", viewer.ReportSource.ToString());
-            viewer.FindForm().Close();
-            screen.Close();
+                var templates = (System.Data.DataTable)screen.Controls.Find("cboTemplates", true).OfType<Infragistics.Win.UltraWinGrid.UltraCombo>().Single().DataSource;
+                Assert.Contains(templates.Rows.Cast<System.Data.DataRow>(), r => (string)r["Name"] == "Lobby doors");
+            });
+            Assert.Contains("Access granted at the lobby", report);
         }
 
         /// <summary>The alert response report, opened by its menu, is previewed with the responses of the database.</summary>
@@ -73,21 +61,180 @@ namespace VelriRex.Reports.AddIn.Tests
             Guid response = Guid.NewGuid();
             VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Resp (caObjectID, Description, LastUpdated) VALUES ('" + response + "', 'Guard sent to the door', GETUTCDATE()); " +
                 "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + response + "', PartitionId FROM OperatorPartitions; SELECT 1");
+            string report = Preview<AlertResponseParameter>(server, "AlertResponseReportMenu");
+            Assert.Contains("Guard sent to the door", report);
+        }
+
+        /// <summary>The personnel report, opened by its menu, previews the chosen columns of the partition's badge holders with their access groups.</summary>
+        [Fact]
+        public void ThePersonnelReportIsPreviewedWithTheChosenColumns()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid person = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Person (PersonID, LastName, FrstName, LastUpdated) VALUES ('" + person + "', 'Smith', 'John', GETUTCDATE()); " +
+                "INSERT INTO Badge (PersonID, Badge, Facility, Enabled, LastUpdated) VALUES ('" + person + "', 4711, 12, 1, GETUTCDATE()); " +
+                "INSERT INTO MAccGrp (AgrpNo, Description) VALUES (3, 'Lobby'); " +
+                "INSERT INTO BadgeAccess (PersonID, Badge, Facility, AGroupNo, AGSeq) VALUES ('" + person + "', 4711, 12, 3, 1); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + person + "', PartitionId FROM OperatorPartitions; SELECT 1");
+            string report = Preview<PersonnelParameter>(server, "PersonnelReportMenu", screen =>
+            {
+                // The columns last name and access groups go into the report.
+                var columns = screen.Controls.Find("lstFirstColumnList", true).OfType<ListBox>().Single();
+                var insert = screen.Controls.Find("btnInsertForReport", true).OfType<Button>().Single();
+                foreach (string column in new[] { "LastName", "AG_999" })
+                {
+                    columns.SelectedIndex = columns.Items.Cast<System.Data.DataRowView>().ToList().FindIndex(r => (string)r["ColumnName"] == column);
+                    insert.PerformClick();
+                }
+            });
+            Assert.Contains("Smith", report);
+            Assert.Contains("1  Lobby", report);
+        }
+
+        /// <summary>The badges report, opened by its menu, previews the badges of the range chosen with their holders and access groups.</summary>
+        [Fact]
+        public void TheBadgesReportIsPreviewedWithTheBadgesOfTheRange()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid person = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Person (PersonID, LastName, FrstName, LastUpdated) VALUES ('" + person + "', 'Jones', 'Mary', GETUTCDATE()); " +
+                "INSERT INTO Badge (PersonID, Badge, Facility, Enabled, LastUpdated) VALUES ('" + person + "', 4820, 14, 1, GETUTCDATE()); " +
+                "INSERT INTO MAccGrp (AgrpNo, Description) VALUES (5, 'Garage'); INSERT INTO BadgeAccess (PersonID, Badge, Facility, AGroupNo, AGSeq) VALUES ('" + person + "', 4820, 14, 5, 1); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + person + "', PartitionId FROM OperatorPartitions; SELECT 1");
+            string report = Preview<BadgeParameter>(server, "BadgesReportMenu", screen =>
+            {
+                // Badges 4000 to 5000, on the badge listing's first tab.
+                screen.Controls.Find("chkBadges", true).OfType<Infragistics.Win.UltraWinEditors.UltraCheckEditor>().Single().Checked = true;
+                screen.Controls.Find("spinBadgeFrom", true).OfType<NumericUpDown>().Single().Value = 4000;
+                screen.Controls.Find("spinBadgeTo", true).OfType<NumericUpDown>().Single().Value = 5000;
+            });
+            Assert.Contains("4820,14", report);
+            Assert.Contains("1  Garage", report);
+            Assert.Contains("Jones", report);
+        }
+
+        /// <summary>The hardware report opens on a database without alarm panels and previews its panels.</summary>
+        [Fact]
+        public void TheHardwareReportIsPreviewedWithThePanelsWhenNoAlarmPanelExists()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            VelriRex.Configuration.Tests.LiveServer.Rows("DELETE FROM telratixPanels; DELETE FROM Panel WHERE PnlNo = 31; " +
+                "INSERT INTO Panel (PnlNo, PanelName, PanelType, ComPort, Enabled, caObjectID, LastUpdated) VALUES (31, 'Garage panel', 1, 1, 1, NEWID(), GETUTCDATE()); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT x.caObjectID, o.PartitionId FROM (SELECT caObjectID FROM Panel WHERE PnlNo = 31) x CROSS JOIN (SELECT DISTINCT PartitionId FROM OperatorPartitions) o; SELECT 1");
+            Assert.Contains("Garage panel", Preview<HardwareParameter>(server, "HardwareReportMenu"));
+        }
+
+        /// <summary>The hardware report's alarm panel tab previews the alarm panel chosen in its list.</summary>
+        [Fact]
+        public void TheHardwareReportsAlarmPanelTabIsPreviewedWithTheChosenAlarmPanel()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            VelriRex.Configuration.Tests.LiveServer.Rows("DELETE FROM telratixPanels; INSERT INTO telratixPanels (AlarmPanelID, PanelName, PanelType, caObjectID, LastUpdated) VALUES (2, 'Vault alarm', 1, NEWID(), GETUTCDATE()); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT x.caObjectID, o.PartitionId FROM telratixPanels x CROSS JOIN (SELECT DISTINCT PartitionId FROM OperatorPartitions) o; SELECT 1");
+            Assert.Contains("Vault alarm", Preview<HardwareParameter>(server, "HardwareReportMenu", screen =>
+            {
+                ((Infragistics.Win.UltraWinTabControl.UltraTabControl)screen.Controls.Find("tcHardware", true).Single()).Tabs["pageTelratixPanels"].Selected = true;
+                var panels = (Infragistics.Win.UltraWinEditors.UltraComboEditor)screen.Controls.Find("cboTELRATIXPanel", true).Single();
+                panels.SelectedItem = panels.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => i.DisplayText == "Vault alarm");
+            }));
+        }
+
+        /// <summary>The modem report previews the node chosen in its list, and only that one.</summary>
+        [Fact]
+        public void TheModemReportIsPreviewedWithTheChosenNode()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            VelriRex.Configuration.Tests.LiveServer.Rows("DELETE FROM Nodes; INSERT INTO Nodes (NodeID, NodeName, Phone, caObjectID, LastUpdated) VALUES (1, 'North modem', '555-0101', NEWID(), GETUTCDATE()); " +
+                "INSERT INTO Nodes (NodeID, NodeName, Phone, caObjectID, LastUpdated) VALUES (2, 'South modem', '555-0102', NEWID(), GETUTCDATE()); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT x.caObjectID, o.PartitionId FROM Nodes x CROSS JOIN (SELECT DISTINCT PartitionId FROM OperatorPartitions) o; SELECT 1");
+            string report = Preview<ModemParameter>(server, "ModemReportMenu", screen =>
+            {
+                var nodes = (Infragistics.Win.UltraWinEditors.UltraComboEditor)screen.Controls.Find("cmbClusterName", true).Single();
+                nodes.SelectedItem = nodes.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => i.DisplayText == "South modem");
+            });
+            Assert.Contains("South modem", report);
+            Assert.DoesNotContain("North modem", report);
+        }
+
+        /// <summary>Opens a report by its menu key as the shell does, lets the test choose, previews it and gives the viewer's text.</summary>
+        private static string Preview<T>(VelriRex.Configuration.Tests.LiveServer server, string menuKey, Action<T> choose = null) where T : BaseReportScreen
+        {
+            VelriRex.Languages.LanguageHelper.SetCultureInfo("SOFTWARE\\Tallatra Access\\CardAccess\\1.0");
             DorteLorPlugin addIn = new ReportsAddIn();
             addIn.ScreenDisplayNeeded += (s, e) =>
             {
                 ControlFrameworkType framework; string category, title;
                 addIn.GetEditorForObject(e.ScreenKey, "", ControlDisplayType.Popup, out framework, out category, out title, 0);
             };
-            addIn.MenuItemClicked("AlertResponseReportMenu", 0);
+            addIn.MenuItemClicked(menuKey, 0);
             Application.DoEvents();
-            AlertResponseParameter screen = Assert.Single(Application.OpenForms.OfType<AlertResponseParameter>());
+            T screen = Assert.Single(Application.OpenForms.OfType<T>());
+            choose?.Invoke(screen);
             typeof(BaseReportScreen).GetMethod("HandleToolClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(screen, new object[] { "Preview" });
             var viewer = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>()).SingleOrDefault();
             Assert.True(viewer != null, string.Join(" | ", server.Boxes));
-            Assert.Contains("Guard sent to the door", viewer.ReportSource.ToString());
+            string report = viewer.ReportSource.ToString();
             viewer.FindForm().Close();
             screen.Close();
+            return report;
+        }
+
+        /// <summary>The audit trail lists the live database's audit rows and those of the events archive that 001 lists.</summary>
+        [Fact]
+        public void TheAuditTrailReportIsPreviewedWithTheAuditRows()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid reader = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO DBAudit (RevisionStamp, TableName, OperatorName, StationName, Actions, Description, UTCOffset, caObjectID) " +
+                "VALUES (GETUTCDATE(), 'Reader', 'admin', 'ws1', 'U', 'Back door renamed', 0, '" + reader + "'); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + reader + "', PartitionId FROM OperatorPartitions; SELECT 1");
+            Assert.Contains("Reader,U,Back door renamed,admin", Preview<AuditTrailParameter>(server, "AuditTrailReportMenu"));
+        }
+
+        /// <summary>The system health report counts the events by their classes: the reader with the most refused badges among them.</summary>
+        [Fact]
+        public void TheSystemHealthReportIsPreviewedWithTheEventCounts()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            // Badge Not Found (class 1031) twice at panel 41's reader 3.
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Priority, Cat, PnlNo, EDate, DeviceNo, Status, Facno, Badge, Arch, Pending, UTCOffset) " +
+                "VALUES (NEWID(), 10, 2, 41, GETUTCDATE(), 3, 1031, 12, 9001, 0, 0, 0), (NEWID(), 10, 2, 41, GETUTCDATE(), 3, 1031, 12, 9002, 0, 0, 0); SELECT 1");
+            string shown = Preview<SystemHealthParameter>(server, "SysHealthReportMenu");
+            Assert.Contains("Reader with Max Access Violation,Panel 41 Reader 3\t2", shown);
+        }
+
+        /// <summary>The in-list report shows the badge holders that the events database holds inside.</summary>
+        [Fact]
+        public void TheInListReportIsPreviewedWithTheBadgeHoldersIn()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid person = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Person (PersonID, caObjectID, LastName, FrstName, LastUpdated) VALUES ('" + person + "', '" + person + "', 'Inside', 'Ida', GETUTCDATE()); " +
+                "INSERT INTO Badge (PersonID, Badge, Facility, Enabled, caObjectID, LastUpdated) VALUES ('" + person + "', 5501, 12, 1, NEWID(), GETUTCDATE()); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + person + "', PartitionId FROM OperatorPartitions; " +
+                "INSERT INTO CardAccessEvents.dbo.InList (Name, PersonID, Badge, Facility, PnlNo, RdrNo, APBArea, APBIn, TAIn, PanelTime, UTCOffset) VALUES ('Inside, Ida', '" + person + "', 5501, 12, 8, 1, 0, 1, 0, GETUTCDATE(), 0); SELECT 1");
+            Assert.Contains("\"Inside, Ida\"", Preview<InListParameter>(server, "InListReportMenu"));
+        }
+
+        /// <summary>The time and attendance report, for a T&amp;A reader chosen in its list, shows the week's arrivals there.</summary>
+        [Fact]
+        public void TheTimeAndAttendanceReportIsPreviewedWithTheArrivals()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid person = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, Enabled, APBType, TAAPBType, caObjectID, LastUpdated) VALUES (42, 1, 'Staff entrance', 1, 2, 1, NEWID(), GETUTCDATE()); " +
+                "INSERT INTO Person (PersonID, caObjectID, LastName, FrstName, LastUpdated) VALUES ('" + person + "', '" + person + "', 'Early', 'Ed', GETUTCDATE()); " +
+                "INSERT INTO Badge (PersonID, Badge, Facility, Enabled, caObjectID, LastUpdated) VALUES ('" + person + "', 5502, 12, 1, NEWID(), GETUTCDATE()); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + person + "', PartitionId FROM OperatorPartitions; " +
+                "INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Priority, Cat, PnlNo, EDate, DeviceNo, Status, Facno, Badge, Arch, Pending, UTCOffset) VALUES (NEWID(), 10, 5, 42, GETUTCDATE(), 1, 5, 12, 5502, 0, 0, 0); SELECT 1");
+            string shown = Preview<TimeAndAttendanceParameter>(server, "TimeAndAttendanceReportMenu", screen =>
+            {
+                CheckedListBox readers = screen.Controls.Find("lstReaders", true).OfType<CheckedListBox>().Single();
+                readers.SetItemChecked(readers.Items.Cast<System.Data.DataRowView>().ToList().FindIndex(r => (string)r["Description"] == "Staff entrance"), true);
+                screen.Controls.Find("rgrpPeriod", true).OfType<Infragistics.Win.UltraWinEditors.UltraOptionSet>().Single().CheckedIndex = 0; // the current week
+            });
+            Assert.Contains("\"Early, Ed (5502)\"", shown);
+            Assert.Contains("at Staff entrance", shown);
         }
     }
 }

@@ -43,6 +43,7 @@ namespace VelriRex.SystemSettings.Tests
                 sender.Text = "alarms@example.org";
                 save();
                 Assert.Equal(7, LiveServer.Rows("SELECT PrintPriority FROM SystemSettings").Rows[0][0]);
+                Assert.Equal("alarms@example.org", LiveServer.Rows("SELECT variableValue FROM GlobalVariables WHERE variableName = 'Script_Email_From'").Rows[0][0]);
                 Assert.Equal(1, LiveServer.Rows("SELECT COUNT(*) FROM WorkStationSettings WHERE WorkstationName IS NOT NULL").Rows[0][0]);
                 Application.DoEvents();
                 Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("SystemSettings_EmailAddressValidation")));

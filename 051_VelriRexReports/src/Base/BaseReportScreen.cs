@@ -85,14 +85,14 @@ namespace VelriRex.Reports
                 ultraToolbarsManager1.Tools.Add(tool);
                 toolbar.Tools.AddTool(key);
             }
-            timeFormats = new ComboBoxTool("timeFormats");
+            timeFormats = new ComboBoxTool("cboTimeFormat");
             timeFormats.SharedPropsInternal.Caption = "Time Format";
             foreach (var item in new[] { "As Local Time", "As Reported", "As UTC" })
                 timeFormats.ValueList.ValueListItems.Add(timeFormats.ValueList.ValueListItems.Count, item);
             timeFormats.SelectedIndex = 0;
             ultraToolbarsManager1.Tools.AddRange(new ToolBase[] { cboPartition, timeFormats });
             toolbar.Tools.AddTool("cboPartition");
-            toolbar.Tools.AddTool("timeFormats");
+            toolbar.Tools.AddTool("cboTimeFormat");
             ultraToolbarsManager1.ToolClick += (s, e) => HandleToolClick(e.Tool.Key);
             Controls.Add(gboBaseReport);
             ultraToolbarsManager1.DockWithinContainer = this;

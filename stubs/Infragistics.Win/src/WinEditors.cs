@@ -47,6 +47,16 @@ namespace Infragistics.Win.UltraWinEditors
     public enum NumericType { Integer, Double, Decimal }
     public enum UltraComboStyle { Default }
 
+    // Windows moves the focus on from a focused control that is disabled; Mono leaves it there, and the next focus move
+    // (a new record's first box) validates the disabled editor.
+    internal static class DisabledFocus
+    {
+        internal static void MoveOn(Control c)
+        {
+            if (!c.Enabled && c.ContainsFocus) (c.Parent?.GetContainerControl() as Control)?.SelectNextControl(c, true, true, true, true);
+        }
+    }
+
     // The editors' shared text box behaviour: Value is the text, NullText shows while it is empty.
     public class TextEditorControlBase : TextBox, ISupportInitialize
     {
@@ -62,6 +72,7 @@ namespace Infragistics.Win.UltraWinEditors
         private bool entered;
         protected override void OnEnter(EventArgs e) { entered = true; base.OnEnter(e); }
         protected override void OnValidating(CancelEventArgs e) { if (!entered) return; base.OnValidating(e); entered = e.Cancel; }
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         public string NullText { get; set; }
         public bool AlwaysInEditMode { get; set; }
         public bool UseAppStyling { get; set; }
@@ -83,6 +94,7 @@ namespace Infragistics.Win.UltraWinEditors
     // selected item's DataValue. With CheckedListSettings.CheckBoxStyle CheckBox, choosing an item checks or unchecks it.
     public class UltraComboEditor : ComboBox, ISupportInitialize
     {
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         private ValueList valueList = new ValueList();
         private object dataSource; private string displayMember, valueMember, dataMember; private bool filling;
         // A value set before its item is in the list (a bound value read before the lookup is filled) is selected once the list holds it.
@@ -224,6 +236,7 @@ namespace Infragistics.Win.UltraWinEditors
     // A spin box whose Value is an int, double or decimal (NumericType) or DBNull when Nullable and empty.
     public class UltraNumericEditor : NumericUpDown, ISupportInitialize
     {
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         private bool isNull; private NumericType type;
         public UltraNumericEditor() { Minimum = int.MinValue; Maximum = int.MaxValue; }
         public NumericType NumericType { get { return type; } set { type = value; if (value != NumericType.Integer && DecimalPlaces == 0) DecimalPlaces = 2; if (value == NumericType.Integer) DecimalPlaces = 0; } }
@@ -286,6 +299,7 @@ namespace Infragistics.Win.UltraWinEditors
     // A date picker whose Value is a DateTime, or null (shown empty) when it has none.
     public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
     {
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         private bool isNull;
         public UltraDateTimeEditor() { Format = DateTimePickerFormat.Short; }
         public new object Value
@@ -345,6 +359,7 @@ namespace Infragistics.Win.UltraWinEditors
     // A check box; ValidateCheckState may refuse a change before it is made.
     public class UltraCheckEditor : CheckBox, ISupportInitialize
     {
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         public event Infragistics.Win.CheckEditor.AfterCheckStateChangedHandler AfterCheckStateChanged;
         public event Infragistics.Win.CheckEditor.ValidateCheckStateHandler ValidateCheckState;
         public Color ImageTransparentColor { get; set; }

@@ -737,6 +737,41 @@ namespace SqlServer.Engine
 
         private string RefName(NamedTableReference t) => Q(t.Alias != null ? t.Alias.Value : t.SchemaObject.BaseIdentifier.Value);
 
+        /// <summary>The references and ON conditions of a FROM item of inner joins, cross joins and parentheses only; false for any other join.</summary>
+        private static bool Inner(TableReference r, List<TableReference> refs, List<BooleanExpression> on)
+        {
+            switch (r)
+            {
+                case QualifiedJoin q when q.QualifiedJoinType == QualifiedJoinType.Inner:
+                    on.Add(q.SearchCondition);
+                    return Inner(q.FirstTableReference, refs, on) && Inner(q.SecondTableReference, refs, on);
+                case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
+                    return Inner(u.FirstTableReference, refs, on) && Inner(u.SecondTableReference, refs, on);
+                case JoinParenthesisTableReference p: return Inner(p.Join, refs, on);
+                case JoinTableReference _: return false;
+                default: refs.Add(r); return true;
+            }
+        }
+
+        /// <summary>
+        /// The FROM (<paramref name="keyword"/>) and WHERE of an UPDATE or DELETE whose target is bound to <paramref name="found"/>, and the
+        /// target's alias. Over inner joins and comma lists the target takes the bound reference's own name, the other references follow the
+        /// keyword and the ON conditions join the WHERE, so that an unqualified column names one column as in SQL Server; over outer joins the
+        /// whole FROM stays and the target ("__t") is matched to the bound reference by ctid.
+        /// </summary>
+        private string Bound(NamedTableReference found, FromClause from, WhereClause where, string keyword, out string alias)
+        {
+            var refs = new List<TableReference>();
+            var on = new List<BooleanExpression>();
+            bool inner = from.TableReferences.All(r => Inner(r, refs, on));
+            alias = inner ? RefName(found) : "\"__t\"";
+            List<string> conditions = inner ? on.Select(Emit).ToList() : new List<string> { "\"__t\".ctid = " + RefName(found) + ".ctid" };
+            if (where != null) conditions.Add(Emit(where.SearchCondition));
+            refs = inner ? refs.Where(r => r != found).ToList() : from.TableReferences.ToList();
+            return (refs.Count > 0 ? keyword + string.Join(", ", refs.Select(Emit)) : "")
+                + (conditions.Count > 0 ? " WHERE " + string.Join(" AND ", conditions.Select(c => "(" + c + ")")) : "");
+        }
+
         private string Limited(string table, TopRowFilter top, WhereClause where) =>
             " WHERE ctid IN (SELECT ctid FROM " + table + (where != null ? " " + Emit(where) : "") + " LIMIT " + Emit(top.Expression) + ")";
 
@@ -745,8 +780,9 @@ namespace SqlServer.Engine
             UpdateSpecification spec = s.UpdateSpecification;
             var sb = new StringBuilder(Emit(s.WithCtesAndXmlNamespaces));
             NamedTableReference found = spec.FromClause == null ? null : FindTarget(spec.Target, spec.FromClause);
-            string table = found != null ? Table(found.SchemaObject) : Target(spec.Target);
-            sb.Append("UPDATE ").Append(table).Append(found != null ? " AS \"__t\"" : "").Append(" SET ");
+            string table = found != null ? Table(found.SchemaObject) : Target(spec.Target), alias = null;
+            string rest = found != null ? Bound(found, spec.FromClause, spec.WhereClause, " FROM ", out alias) : null;
+            sb.Append("UPDATE ").Append(table).Append(found != null ? " AS " + alias : "").Append(" SET ");
             sb.Append(string.Join(", ", spec.SetClauses.Select(c =>
             {
                 if (!(c is AssignmentSetClause set) || set.Column == null)
@@ -762,13 +798,11 @@ namespace SqlServer.Engine
                 }
                 return column + " = " + value;
             })));
-            if (spec.FromClause != null)
+            if (found != null) sb.Append(rest);
+            else if (spec.FromClause != null)
             {
                 sb.Append(' ').Append(Emit(spec.FromClause));
-                if (found != null)
-                    sb.Append(" WHERE \"__t\".ctid = ").Append(RefName(found)).Append(".ctid")
-                      .Append(spec.WhereClause != null ? " AND (" + Emit(spec.WhereClause.SearchCondition) + ")" : "");
-                else if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
+                if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
             }
             else if (spec.TopRowFilter != null) sb.Append(Limited(table, spec.TopRowFilter, spec.WhereClause));
             else if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
@@ -782,14 +816,15 @@ namespace SqlServer.Engine
             NamedTableReference found = spec.FromClause == null ? null : FindTarget(spec.Target, spec.FromClause);
             string table = found != null ? Table(found.SchemaObject) : Target(spec.Target);
             sb.Append("DELETE FROM ").Append(table);
-            if (spec.FromClause != null)
+            if (found != null)
             {
-                sb.Append(found != null ? " AS \"__t\"" : "").Append(" USING ")
-                  .Append(string.Join(", ", spec.FromClause.TableReferences.Select(Emit)));
-                if (found != null)
-                    sb.Append(" WHERE \"__t\".ctid = ").Append(RefName(found)).Append(".ctid")
-                      .Append(spec.WhereClause != null ? " AND (" + Emit(spec.WhereClause.SearchCondition) + ")" : "");
-                else if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
+                string rest = Bound(found, spec.FromClause, spec.WhereClause, " USING ", out string alias);
+                sb.Append(" AS ").Append(alias).Append(rest);
+            }
+            else if (spec.FromClause != null)
+            {
+                sb.Append(" USING ").Append(string.Join(", ", spec.FromClause.TableReferences.Select(Emit)));
+                if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
             }
             else if (spec.TopRowFilter != null) sb.Append(Limited(table, spec.TopRowFilter, spec.WhereClause));
             else if (spec.WhereClause != null) sb.Append(' ').Append(Emit(spec.WhereClause));
