@@ -463,7 +463,7 @@ namespace VelriRex.Personnel
             {
               UpdateCurrentPagedListItem(this.LookupHash(), this.PagedColumnsArray(), bc.WriteData.Data);
             }
-            CallSelectionChanged(this.CurrentObjectId);
+            CallSelectionChanged(this.CurrentSelectedPersonId);
           }
           if (!string.IsNullOrEmpty(this.txtBadgeNumber.Text) && this.seFacility.Value != null)
           {

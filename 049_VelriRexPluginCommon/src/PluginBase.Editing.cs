@@ -376,9 +376,10 @@ namespace VelriRex.Plugin.Common
             bool isNew = AddingNew;
             if (!SaveChanges())
                 return;
-            AddingNew = InsertMode = false;
             ResetChangesMade();
+            // PostSave still sees AddingNew (the personnel screen finds a new record by its badge number); it is cleared after.
             PostSave();
+            AddingNew = InsertMode = false;
             if (isNew)
                 PostInsert();
             if (bc != null)

@@ -37,6 +37,13 @@ namespace VelriRex.Plugin.ControlLibrary
         /// <summary>The paged list shown, when the grid shows one.</summary>
         public IPagedItemResultDataSet PagedData { get; private set; }
 
+        /// <summary>The paged list when the grid shows one (the personnel screen tells its list's mode by it), else the result set.</summary>
+        public new object DataSource
+        {
+            get { return PagedData ?? base.DataSource; }
+            set { PagedData = null; base.DataSource = value; }
+        }
+
         public new event EventHandler SelectionChanged;
         public event EventHandler SaveUserPreferenceBySort, HideColumns, ColSizedChanged;
         public event EventHandler<ShowEventsEventArgs> ShowEventsNeeded;
@@ -53,11 +60,12 @@ namespace VelriRex.Plugin.ControlLibrary
         /// <summary>
         /// Shows a paged list: one column per field mapping, typed by FieldMappingTypes. A list handed in while the grid tells its
         /// owner of a new selection (the owner loading the record just chosen: the personnel screen searches that person again)
-        /// leaves the rows the operator chose from as they are.
+        /// leaves the rows the operator chose from as they are; so does a list whose count the server could not give (Count -1,
+        /// which the paging search form does not show either: the personnel screen's search by badge with the saved person's id).
         /// </summary>
         public void SetupDataGrid(IPagedItemResultDataSet list, string selectedId, string[] filterAct)
         {
-            if (telling)
+            if (telling || list == null || list.Count < 0)
                 return;
             PagedData = list;
             DataSet ds = new DataSet();
@@ -100,9 +108,9 @@ namespace VelriRex.Plugin.ControlLibrary
 
         private void Bind(DataSet data, string selectedId)
         {
-            DataSource = null;
+            base.DataSource = null;
             DataMember = null;
-            DataSource = data;
+            base.DataSource = data;
             if (HideColumns != null) HideColumns(this, EventArgs.Empty);
             SortGrid();
             SelectRow(FindRow(selectedId) ?? (Rows.Count > 0 ? GetRow(ChildRow.First) : null));
@@ -170,12 +178,13 @@ namespace VelriRex.Plugin.ControlLibrary
 
         public int GetPagedListCount { get { return Rows.Count; } }
 
-        private DataTable Table { get { DataSet ds = DataSource as DataSet; return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null; } }
+        private DataTable Table { get { DataSet ds = base.DataSource as DataSet; return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null; } }
 
-        /// <summary>Adds the saved record to the list: the columns that the written main table also holds.</summary>
+        /// <summary>Adds the saved record to the paged list shown: the columns that the written main table also holds. A grid
+        /// that shows a result set (the personnel screen's badges of the person) is left as it is.</summary>
         public void AddPagedListItem(Hashtable lookupHash, ColumnCollection columns, DataSet data)
         {
-            if (Table == null || !HasMainRow(data)) return;
+            if (PagedData == null || Table == null || !HasMainRow(data)) return;
             DataRow r = Table.NewRow();
             CopyRow(MainRow(data), r, columns, data);
             Table.Rows.Add(r);

@@ -8,7 +8,7 @@ namespace VelriRex.Reports
     public partial class BadgeParameter
     {
         /// <summary>The export puts these columns first, in this order (names before RenameCols renames them).</summary>
-        private const string BADGE_REPORT_COLUMN_ORDERS = "Badge,Facility,LastName,FirstName,ValidateOn,InvalidateOn";
+        private const string BADGE_REPORT_COLUMN_ORDERS = "BadgeID,FacilityID,LastName,FirstName,ValidateOn,InvalidateOn";
 
         private System.ComponentModel.IContainer components;
         private ILog Log = Logger.GetLogger<BadgeParameter>();

@@ -23,7 +23,7 @@ namespace VelriRex.Reports
             _ucReportStructure = new ucReportStructure { Dock = DockStyle.Fill, ReportTitle = "", ShowReportStructure = true, Is24HourTimeFormat = true };
             gboBaseReport.Controls.Add(_ucReportStructure);
             ClientSize = new System.Drawing.Size(446, 150);
-            Text = LanguageLoader.GetText("String_TimeSchedulesReport");
+            Text = LanguageLoader.GetText("String_TimeSchedules");
             Load += (s, e) => ApplySecurity(_ucReportStructure);
         }
 
@@ -54,7 +54,7 @@ namespace VelriRex.Reports
             if (oSet.Tables[0].Columns.Contains("LastEdited"))
                 foreach (DataRow row in oSet.Tables[0].Rows) FormatDateTimeExt(row, "LastEdited");
             rptClass = new TimeSchedulesReport();
-            (rptClass.ReportDefinition.Sections[0].ReportObjects["txtHeader"] as TextObject).Text = LanguageLoader.GetText("String_TimeSchedulesReport");
+            (rptClass.ReportDefinition.Sections[0].ReportObjects["txtHeader"] as TextObject).Text = LanguageLoader.GetText("String_TimeSchedules");
             (rptClass.ReportDefinition.Sections[0].ReportObjects["txtPDate"] as TextObject).Text = LanguageLoader.GetText("String_ReportDate");
             (rptClass.ReportDefinition.Sections[1].ReportObjects["txtStructure"] as TextObject).Text = LanguageLoader.GetText("String_ReportStructure");
             return true;

@@ -390,6 +390,67 @@ namespace VelriRex.Personnel.Tests
         }
 
         /// <summary>
+        /// A new person saved with a badge: the list shows the person that the saved badge number finds, the badge grid of the
+        /// person lists that badge once.
+        /// </summary>
+        [Fact]
+        public void ASavedNewPersonIsListedByItsBadgeAndItsBadgeOnce()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtLastName", "Once", "txtBadgeNumber");
+                Type(view, "txtBadgeNumber", "9141", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                var list = Field<UltraGrid>(screen, "caGrid");
+                Assert.Equal(new object[] { "Once" }, list.Rows.Select(r => r.Cells["LastName"].Value).ToArray());
+                Assert.Equal(new object[] { 9141L }, Field<UltraGrid>(view, "caGrid").Rows.Select(r => r.Cells["Badge"].Value).ToArray());
+            }
+        }
+
+        /// <summary>
+        /// A person chosen from the list, renamed and saved: the list keeps every person with the saved one selected and renamed,
+        /// the badge grid keeps the person's badge; Delete then removes the person from the database and from the list.
+        /// </summary>
+        [Fact]
+        public void AnEditedPersonStaysListedAmongTheOthersAndIsThenDeleted()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                foreach (var person in new[] { new[] { "Edited", "9151" }, new[] { "Kept", "9152" } })
+                {
+                    screen.HandleButtonClick("btnNew");
+                    Type(view, "txtLastName", person[0], "txtBadgeNumber");
+                    Type(view, "txtBadgeNumber", person[1], "txtLastName");
+                    screen.HandleButtonClick("AcceptButton");
+                }
+                Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
+                Application.DoEvents();
+                var list = Field<UltraGrid>(screen, "caGrid");
+                int persons = list.Rows.Count;
+                var edited = list.Rows.Single(r => "Edited".Equals(r.Cells["LastName"].Value));
+                edited.Selected = true;
+                edited.Activate();
+                Type(view, "txtFirstName", "Ed", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal(persons, list.Rows.Count);
+                Assert.Equal("Ed", list.ActiveRow.Cells["FrstName"].Value);
+                Assert.Equal(new object[] { 9151L }, Field<UltraGrid>(view, "caGrid").Rows.Select(r => r.Cells["Badge"].Value).ToArray());
+
+                screen.HandleButtonClick("btnDelete");
+                Assert.Equal(0, LiveServer.Rows("SELECT COUNT(*) FROM Person WHERE LastName = 'Edited'").Rows[0][0]);
+                Assert.Equal(persons - 1, list.Rows.Count);
+                Assert.DoesNotContain(list.Rows, r => "Edited".Equals(r.Cells["LastName"].Value));
+            }
+        }
+
+        /// <summary>
         /// Cancel of a new person: with no person listed (a quick search that found none) the screen is left empty and
         /// disabled; after a person was shown, that person and badge come back.
         /// </summary>

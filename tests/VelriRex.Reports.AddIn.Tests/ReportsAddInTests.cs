@@ -113,6 +113,72 @@ namespace VelriRex.Reports.AddIn.Tests
             Assert.Contains("Jones", report);
         }
 
+        /// <summary>The badges report's user fields and all data contents show the badge's custom fields; its access list tab previews a reader's and a badge holder's list.</summary>
+        [Fact]
+        public void TheBadgesReportShowsTheCustomFieldsAndTheAccessLists()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid person = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Person (PersonID, LastName, FrstName, LastUpdated) VALUES ('" + person + "', 'Brown', 'Ann', GETUTCDATE()); " +
+                "INSERT INTO Badge (PersonID, Badge, Facility, Enabled, LastUpdated) VALUES ('" + person + "', 6120, 16, 1, GETUTCDATE()); " +
+                "INSERT INTO UserFieldDef (UserFieldID, UserFieldName, UserFieldTabId, UserFieldType, UserFieldLength) VALUES (7, 'Shirt size', 1, 2, 10); " +
+                "INSERT INTO UserFields (PersonID, Badge, Facility, UserFieldID, UserFieldValue) VALUES ('" + person + "', 6120, 16, 7, 'XL'); " +
+                "INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (17, 'Dock panel', 1); INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (17, 1, 'Dock reader'); " +
+                "INSERT INTO MTimezon (TzNum, Description) VALUES (21, 'Day shift'); INSERT INTO MAccGrp (AgrpNo, Description) VALUES (8, 'Loading dock'); INSERT INTO AccGrp (Agno, PnlRef, Tz1) VALUES (8, 17, 21); " +
+                "INSERT INTO BadgeAccess (PersonID, Badge, Facility, AGroupNo, AGSeq) VALUES ('" + person + "', 6120, 16, 8, 1); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + person + "', PartitionId FROM OperatorPartitions; SELECT 1");
+            foreach (int content in new[] { 3, 2 }) // user fields, all data
+                Assert.Contains("Shirt size  : XL", Preview<BadgeParameter>(server, "BadgesReportMenu", screen =>
+                {
+                    screen.Controls.Find("chkBadges", true).OfType<Infragistics.Win.UltraWinEditors.UltraCheckEditor>().Single().Checked = true;
+                    screen.Controls.Find("spinBadgeFrom", true).OfType<NumericUpDown>().Single().Value = 6000;
+                    screen.Controls.Find("spinBadgeTo", true).OfType<NumericUpDown>().Single().Value = 6500;
+                    screen.Controls.Find("rgReportContent", true).OfType<Infragistics.Win.UltraWinEditors.UltraOptionSet>().Single().CheckedIndex = content;
+                }));
+            // The access list of the reader, then of the badge holder, each chosen in its list.
+            foreach (var choice in new[] { Tuple.Create(0, "cboReaderDescription", "ReaderName", (object)"Dock reader"), Tuple.Create(2, "cboBadgeHolderName", "Badge", (object)6120L) })
+                Assert.Contains("6120,16,Brown,Ann,8,Loading dock,17,Dock panel,1,Dock reader,21,Day shift", Preview<BadgeParameter>(server, "BadgesReportMenu", screen =>
+                {
+                    ((Infragistics.Win.UltraWinTabControl.UltraTabControl)screen.Controls.Find("tcBadge", true).Single()).Tabs[1].Selected = true;
+                    screen.Controls.Find("rgAccessList", true).OfType<Infragistics.Win.UltraWinEditors.UltraOptionSet>().Single().CheckedIndex = choice.Item1;
+                    var list = screen.Controls.Find(choice.Item2, true).OfType<Infragistics.Win.UltraWinGrid.UltraCombo>().Single();
+                    list.SelectedRow = list.Rows.Single(r => r.Cells[choice.Item3].Value.Equals(choice.Item4));
+                }));
+        }
+
+        /// <summary>The activity links report previews the activity links of the event type chosen, with their event's device.</summary>
+        [Fact]
+        public void TheActivityLinksReportIsPreviewedWithTheLinksOfTheEventType()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            // Activity link 4 of panel 18 starts on input 2's abnormal state (event 1102, an input event).
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType) VALUES (18, 'Plant room', 1); " +
+                "INSERT INTO Input (PnlRef, InpNo, InputName) VALUES (18, 2, 'Fire door contact'); " +
+                "INSERT INTO MActiveLinks (PnlRef, ProgNo, Description, Enabled, EventCode, Device, caObjectID, LastUpdated, UTCOffset) VALUES (18, 4, 'Door forced siren', 1, 1102, 2, NEWID(), GETUTCDATE(), 0); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT x.caObjectID, o.PartitionId FROM MActiveLinks x CROSS JOIN (SELECT DISTINCT PartitionId FROM OperatorPartitions) o; SELECT 1");
+            string report = Preview<ActivityLinksParameter>(server, "ActivityLinksReportMenu", screen =>
+            {
+                var events = screen.Controls.Find("cboEventType", true).OfType<Infragistics.Win.UltraWinEditors.UltraComboEditor>().Single();
+                events.SelectedItem = events.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => Convert.ToInt32(i.DataValue) == 1); // inputs
+            });
+            Assert.Contains("18,Plant room,1,", report);
+            Assert.Contains(",Door forced siren,", report);
+            Assert.Contains(",Fire door contact,True,", report);
+        }
+
+        /// <summary>The time schedules report previews each schedule's time blocks under its heading.</summary>
+        [Fact]
+        public void TheTimeSchedulesReportIsPreviewedWithTheTimeBlocks()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO MTimezon (TzNum, Description, caObjectID, LastUpdated, UTCOffset) VALUES (22, 'Office hours', NEWID(), GETUTCDATE(), 0); " +
+                "INSERT INTO Timezone (TzNo, TzId, DayFrom, DayTo, FrHr, FrMin, ToHr, ToMin) VALUES (22, 1, 1, 5, 8, 0, 17, 30); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT x.caObjectID, o.PartitionId FROM MTimezon x CROSS JOIN (SELECT DISTINCT PartitionId FROM OperatorPartitions) o; SELECT 1");
+            string report = Preview<TimeSchedulesParameter>(server, "TimeSchedulesReportMenu");
+            Assert.StartsWith("Time Schedules", report);
+            Assert.Contains("22,Office hours,Monday,Friday,08:00,17:30,", report);
+        }
+
         /// <summary>The hardware report opens on a database without alarm panels and previews its panels.</summary>
         [Fact]
         public void TheHardwareReportIsPreviewedWithThePanelsWhenNoAlarmPanelExists()
