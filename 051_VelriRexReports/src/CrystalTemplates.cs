@@ -102,18 +102,8 @@ namespace VelriRex.Reports.Badges.CrystalTemplate
             AddTextObject(6);
         }
     }
-    public class AllDataBadgeReport : ReportClass
-    {
-        public AllDataBadgeReport()
-        {
-            AddTextObject(0, "txtHeader", "txtPDate");
-            AddTextObject(1, "txtStructure", "txtLastNameFirstName", "txtFacilityBadge", "txtBasicInformationOther", "txtAccessGroups", "txtHireDate", "txtCustomFieldsValues", "txtCagegories", "txtPageHeaderShunt", "txtPersonalInformation");
-            AddTextObject(3, "txtPersonalInfo", "txtLastNameFrstName");
-            AddFieldObject(3, "BadgeID1", "FacilityID1");
-            AddTextObject(5, "txtCategories", "txtShuntHeader", "txtAccGroups", "txtlastAccess", "txtUserFields", "txtFacility", "txtBadge");
-            AddTextObject(6);
-        }
-    }
+    // The all-data report's sections and objects are those of the with-personnel report.
+    public class AllDataBadgeReport : WithPersonnelBadgeReport { }
     public class UserFieldsBadgeReport : ReportClass
     {
         public UserFieldsBadgeReport()
