@@ -114,6 +114,20 @@ namespace VelriRex.Zenmezo.Service.Tests
                     bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = "Front door";
                     Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
 
+                    // the personnel screen (048): Charlie Able with badge 3001 of facility 1
+                    bc = ClientData.AddNewPerson(ref err, true);
+                    DataRow person = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+                    person["caObjectID"] = person["PersonID"] = Guid.NewGuid();
+                    person["LastName"] = "Able";
+                    person["FrstName"] = "Charlie";
+                    DataRow badge = bc.WriteData.Data.Tables["Badge"].Rows[0];
+                    badge["Badge"] = 3001L;
+                    badge["Facility"] = 1;
+                    badge["Enabled"] = true;
+                    badge["PersonID"] = person["PersonID"];
+                    badge["caObjectID"] = Guid.NewGuid();
+                    Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
                     config = new ConfigManager();
                     thread = new Thread(config.StartExecute) { Name = "Config" };
                     thread.Start();
@@ -131,6 +145,18 @@ namespace VelriRex.Zenmezo.Service.Tests
                     }
                     Assert.True(Shows(events, pnlNo, 12345), "no event row for the card read");
                     Assert.Equal(pnlNo + "-1 Front door", events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 12345)["Name"]);
+
+                    // the known badge's read: its event under the person's name
+                    read = (byte[])read.Clone();
+                    read[15] = 0; read[16] = 0x30; read[17] = 0x01;
+                    standIn.Enqueue(read);
+                    for (int i = 0; i < 120 && !Shows(events, pnlNo, 3001); i++)
+                    {
+                        Thread.Sleep(1000);
+                        events = ClientData.TopEvents(20, ref err);
+                    }
+                    Assert.True(Shows(events, pnlNo, 3001), "no event row for the known badge's read");
+                    Assert.Equal("Able, Charlie", events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 3001)["Description"]);
 
                     // the manual controls' door command (038): unlock reader 1
                     Assert.True(string.IsNullOrEmpty(ClientData.ManualDoorControl(pnlNo, 1, 8, 0, ManualDoorControlType.Unlock, ManualReaderControlType.None)));
