@@ -93,6 +93,20 @@ namespace VelriRex.BL.ServerDataHandler
             return called;
         }
 
+        /// <summary>
+        /// Calls the com servers of one host with a callback's metadata. Its Counter counts the passes
+        /// to the communications servers of that host, which share the host's COM database: the first
+        /// (Counter 1) updates the copy there. A workstation's listener keeps no copy and takes no pass;
+        /// the count starts anew for each host.
+        /// </summary>
+        private bool CallBackComServers(string pUNCName, CommunicationMetadata metadata, Action<IComServer> call)
+        {
+            int start = metadata.Counter, passes = start;
+            bool called = CallComServers(pUNCName, c => { metadata.Counter = c.ClientType() == ClientAppType.WorkstationApplication ? start : ++passes; call(c); });
+            metadata.Counter = start;
+            return called;
+        }
+
         private List<Tuple<IComServer, string>> AttachedComServers(string pUNCName)
         {
             lock (comServers) return comServers.Where(c => pUNCName == null || string.Equals(c.Item2, pUNCName, StringComparison.OrdinalIgnoreCase)).ToList();
@@ -116,13 +130,17 @@ namespace VelriRex.BL.ServerDataHandler
         /// CommunCache, which CheckCommunCache hands over when the host checks in.
         /// </summary>
         public string InvokeZenmezoCallBack(int pCompanyNumber, int pPnlNo, bool pIsDelete, int pOperation, int pKey1, int pKey2, int key3, long pKey4, int pKey5, bool pSendToAllPanels, CommunicationMetadata pMetadata)
+            => InvokeZenmezoCallBack(pCompanyNumber, 0, pPnlNo, pIsDelete, pOperation, pKey1, pKey2, key3, pKey4, pKey5, pSendToAllPanels, pMetadata);
+
+        /// <summary>The same, for a panel of cluster pZenmezoNo that may be gone from the database (a deleted one); 0 for none.</summary>
+        private string InvokeZenmezoCallBack(int pCompanyNumber, int pZenmezoNo, int pPnlNo, bool pIsDelete, int pOperation, int pKey1, int pKey2, int key3, long pKey4, int pKey5, bool pSendToAllPanels, CommunicationMetadata pMetadata)
         {
             // The com servers queue a command only when its metadata asks for the download.
             CommunicationMetadata metadata = pMetadata ?? new CommunicationMetadata { RequireDownload = true };
             string errString = null;
-            foreach (var host in CallBackHosts(pCompanyNumber, pSendToAllPanels ? 0 : pPnlNo, ref errString))
+            foreach (var host in CallBackHosts(pCompanyNumber, pZenmezoNo, pSendToAllPanels ? 0 : pPnlNo, ref errString))
             {
-                if (!CallComServers(host.Item1, c => { metadata.Counter++; c.ZenmezoCallBack(host.Item2, host.Item1, pPnlNo, pOperation, pKey1, pKey2, key3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata); }))
+                if (!CallBackComServers(host.Item1, metadata, c => c.ZenmezoCallBack(host.Item2, host.Item1, pPnlNo, pOperation, pKey1, pKey2, key3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata)))
                     errString += QueueHostCall(host.Item1, host.Item2, pPnlNo, pOperation, pKey1, pKey2, key3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata, pCompanyNumber);
             }
             return errString;
@@ -169,16 +187,16 @@ namespace VelriRex.BL.ServerDataHandler
             foreach (DataRow row in cache.Tables[0].Rows)
             {
                 var metadata = new CommunicationMetadata { RequireDownload = true };
-                if (!CallComServers(pUNCName, c => { metadata.Counter++; c.ZenmezoCallBack(MiscUtils.CheckIntNull("ZENMEZONo", row), pUNCName, MiscUtils.CheckIntNull("PnlNo", row),
+                if (!CallBackComServers(pUNCName, metadata, c => c.ZenmezoCallBack(MiscUtils.CheckIntNull("ZENMEZONo", row), pUNCName, MiscUtils.CheckIntNull("PnlNo", row),
                     MiscUtils.CheckIntNull("Operation", row), MiscUtils.CheckIntNull("Key1", row), MiscUtils.CheckIntNull("Key2", row), MiscUtils.CheckIntNull("Key3", row),
-                    MiscUtils.CheckInt64Null("Key4", row), MiscUtils.CheckIntNull("Key5", row), MiscUtils.CheckBooleanNull("IsDelete", row), MiscUtils.CheckBooleanNull("SendToAllPanels", row), metadata); }))
+                    MiscUtils.CheckInt64Null("Key4", row), MiscUtils.CheckIntNull("Key5", row), MiscUtils.CheckBooleanNull("IsDelete", row), MiscUtils.CheckBooleanNull("SendToAllPanels", row), metadata)))
                     return null;
             }
             return DeleteCommunCache(pUNCName, clientType);
         }
 
-        /// <summary>The com servers (UNC name, cluster) of a panel, or all of them for panel 0.</summary>
-        private List<Tuple<string, int>> CallBackHosts(int pCompanyNumber, int pPnlNo, ref string pErrString)
+        /// <summary>The com servers (UNC name, cluster) of a panel, or all of them for panel 0; those of cluster pZenmezoNo for a panel no longer in the database.</summary>
+        private List<Tuple<string, int>> CallBackHosts(int pCompanyNumber, int pZenmezoNo, int pPnlNo, ref string pErrString)
         {
             var hosts = new List<Tuple<string, int>>();
             if (pPnlNo > 0)
@@ -188,12 +206,13 @@ namespace VelriRex.BL.ServerDataHandler
                 pErrString = GetZENMEZODetails(pPnlNo, pCompanyNumber, ref zenmezoNo, ref uncName);
                 if (zenmezoNo > 0) hosts.Add(Tuple.Create(uncName, zenmezoNo));
             }
-            else
+            if (pPnlNo <= 0 || hosts.Count == 0 && pZenmezoNo > 0)
             {
                 DataSet coms = ComServerList(pCompanyNumber);
                 if (coms.GotData())
                     foreach (DataRow row in coms.Tables[0].Rows)
-                        hosts.Add(Tuple.Create(MiscUtils.CheckNull("UNCName", row), MiscUtils.CheckIntNull("ZENMEZONo", row)));
+                        if (pPnlNo <= 0 || MiscUtils.CheckIntNull("ZENMEZONo", row) == pZenmezoNo)
+                            hosts.Add(Tuple.Create(MiscUtils.CheckNull("UNCName", row), MiscUtils.CheckIntNull("ZENMEZONo", row)));
             }
             return hosts.Distinct().ToList();
         }
@@ -209,8 +228,8 @@ namespace VelriRex.BL.ServerDataHandler
         {
             string errString = null;
             var metadata = new CommunicationMetadata { RequireDownload = true };
-            foreach (var host in CallBackHosts(0, 0, ref errString).Where(h => h.Item2 != pZENMEZONo))
-                if (!CallComServers(host.Item1, c => { metadata.Counter++; c.ZenmezoCallBack(host.Item2, host.Item1, pPanel, pOperation, pKey1, pKey2, pKey3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata); }))
+            foreach (var host in CallBackHosts(0, 0, 0, ref errString).Where(h => h.Item2 != pZENMEZONo))
+                if (!CallBackComServers(host.Item1, metadata, c => c.ZenmezoCallBack(host.Item2, host.Item1, pPanel, pOperation, pKey1, pKey2, pKey3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata)))
                     errString += QueueHostCall(host.Item1, host.Item2, pPanel, pOperation, pKey1, pKey2, pKey3, pKey4, pKey5, pIsDelete, pSendToAllPanels, metadata, 0);
             return errString;
         }

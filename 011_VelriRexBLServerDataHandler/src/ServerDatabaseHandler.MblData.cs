@@ -341,7 +341,7 @@ namespace VelriRex.BL.ServerDataHandler
             return long.TryParse(Convert.ToString(value), out key) ? key : -1;
         }
 
-        /// <summary>Deletes the screen's record and tells the com servers when the screen's data asks for it.</summary>
+        /// <summary>Deletes the screen's record and tells the com servers when the screen's data asks for it, with the deleted data.</summary>
         public string DeleteData(string pName, QueryParamList pParamLst, int pCompanyNumber, Guid pOperatorId, string pWorkstationId, ref ArrayList pDeletedTables)
         {
             var deleted = new DeleteDataClass();
@@ -351,7 +351,8 @@ namespace VelriRex.BL.ServerDataHandler
             if (!string.IsNullOrEmpty(errString)) return errString;
             NotifyObmelorGuis(pDeletedTables);
             return deleted.CallBack
-                ? InvokeZenmezoCallBack(pCompanyNumber, deleted.PnlNo, true, deleted.Operation, deleted.Key1Value, -1, -1, deleted.Key4Value, -1, deleted.SendToAllPanels, null)
+                ? InvokeZenmezoCallBack(pCompanyNumber, deleted.ZenmezoNo, deleted.PnlNo, true, deleted.Operation, deleted.Key1Value, -1, -1, deleted.Key4Value, -1, deleted.SendToAllPanels,
+                    new CommunicationMetadata { RequireDownload = true, NewData = deleted.BlcWriteData })
                 : errString;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -41,113 +42,184 @@ namespace VelriRex.Zenmezo.Service.Tests
 
     /// <summary>
     /// Behind the licence check, on the databases that CardAccess.xml names (made anew as 001 makes them) and the application
-    /// server as 086 starts it: a channel and a panel entered through the configuration screens' server calls, the service's
-    /// configuration manager on its thread as its start runs it, the panel stand-in at the address the port names.
+    /// server as 086 starts it, with a workstation shell of this machine attached to it first: a channel with two ports and a panel on each entered
+    /// through the configuration screens' server calls, the service's configuration manager on its thread as its start runs it,
+    /// a panel stand-in at the address each port names. One per process: the service's business layer is made once.
     /// </summary>
-    [Collection("Databases")]
-    public class ServiceOnDatabaseTests
+    public sealed class RunningService : IDisposable
     {
-        private readonly LiveDatabases databases;
+        public readonly StandInPanel StandIn = new StandInPanel(9), SideStandIn = new StandInPanel(10);
+        public readonly int PnlNo, SidePnlNo;
+        public readonly Guid SidePanelId = Guid.NewGuid(), SideReaderId = Guid.NewGuid();
+        private readonly ConfigManager config;
+        private readonly Thread thread;
 
-        public ServiceOnDatabaseTests(LiveDatabases databases)
-        {
-            this.databases = databases;
-        }
-
-        [Fact]
-        public void ACardReadAtTheEnteredReaderBecomesAnEventUnderItsNameAndADoorCommandReachesThePanel()
+        public RunningService()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            VelriRex.MblServer.Program.Start(port);
-            ConfigManager config = null;
-            Thread thread = null;
-            try
+            // the shell's listener (010 ClientData attaches one on a machine with a ZENMEZO number) before the service's
+            VelriRex.MblServer.Program.Start(port).AttachComServer(new ShellListener());
+            ClientData.AccessModule = typeof(ZenmezoService).Assembly;
+            ClientData.ClientAppType = ClientAppType.HardwareCommunicationServer;
+            ClientData.Settings.LoadEsfFile();
+            ClientData.Settings.BusinessServerPort = port;
+            ClientData.Settings.IPAddress = "127.0.0.1"; // the call-back address, on a machine whose only interface is loopback
+            Assert.True(ClientData.EnsureConnectionSetup(true));
+            Assert.NotNull(ClientData.IsLoginValid("admin", "admin"));
+
+            // the channel screen (013 ComPortsView): this machine's channel with a TCP port at each stand-in
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewDataChannel(ref err, true);
+            DataRow channel = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            channel["caObjectID"] = Guid.NewGuid();
+            channel["UNCName"] = Constants.MachineName;
+            int zenmezoNo = (int)channel["ZENMEZONo"];
+            DataTable ports = bc.WriteData.Data.Tables["Com"];
+            int comPort = ClientData.GetNextPrimary("Com", "ComPort", "ZENMEZONo", zenmezoNo);
+            foreach (StandInPanel standIn in new[] { StandIn, SideStandIn })
             {
-                using (var standIn = new StandInPanel(9))
-                {
-                    ClientData.AccessModule = typeof(ZenmezoService).Assembly;
-                    ClientData.ClientAppType = ClientAppType.HardwareCommunicationServer;
-                    ClientData.Settings.LoadEsfFile();
-                    ClientData.Settings.BusinessServerPort = port;
-                    ClientData.Settings.IPAddress = "127.0.0.1"; // the call-back address, on a machine whose only interface is loopback
-                    Assert.True(ClientData.EnsureConnectionSetup(true));
-                    Assert.NotNull(ClientData.IsLoginValid("admin", "admin"));
-
-                    // the channel screen (013 ComPortsView): this machine's channel with a TCP port at the stand-in
-                    string err = null;
-                    BusinessLayerClass bc = ClientData.AddNewDataChannel(ref err, true);
-                    DataRow channel = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-                    channel["caObjectID"] = Guid.NewGuid();
-                    channel["UNCName"] = Constants.MachineName;
-                    int zenmezoNo = (int)channel["ZENMEZONo"];
-                    DataTable ports = bc.WriteData.Data.Tables["Com"];
-                    DataRow com = ports.NewRow();
-                    com["ZENMEZONo"] = zenmezoNo;
-                    com["ComPort"] = ClientData.GetNextPrimary("Com", "ComPort", "ZENMEZONo", zenmezoNo);
-                    com["Type"] = (int)AccessCommunicationType.Tcp;
-                    com["IPAddress"] = standIn.Host;
-                    com["IpPort"] = standIn.Port;
-                    ports.Rows.Add(com);
-                    Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
-
-                    // the panel screen (013 PanelView) at address 9 on that port
-                    bc = ClientData.AddNewPanel(zenmezoNo, (int)com["ComPort"], ref err, true);
-                    DataRow panel = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-                    panel["caObjectID"] = Guid.NewGuid();
-                    panel["ZENMEZONo"] = zenmezoNo;
-                    panel["ComPort"] = com["ComPort"];
-                    panel["Address"] = 9;
-                    panel["PanelType"] = 12;
-                    panel["XactSize"] = 100;
-                    panel["Node"] = 0;
-                    panel["ZoneId"] = 0;
-                    foreach (string box in new[] { "Enabled", "Interactive", "NoFail", "DegradeMode", "Elevators", "NoPolling" })
-                        panel[box] = box == "Enabled";
-                    int pnlNo = (int)panel["PnlNo"];
-                    Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
-
-                    // the reader screen (013 ReaderView): reader 1 of that panel
-                    bc = ClientData.AddNewReader(pnlNo, ref err, true, false);
-                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = "Front door";
-                    Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
-
-                    config = new ConfigManager();
-                    thread = new Thread(config.StartExecute) { Name = "Config" };
-                    thread.Start();
-
-                    // a valid card read at reader 1: facility 1, badge 12345 in the system's ten BCD bytes
-                    var read = new byte[22];
-                    read[0] = 0x1E; read[1] = 0x21; read[2] = 1; read[3] = 1;
-                    read[8] = 0x10; read[15] = 0x01; read[16] = 0x23; read[17] = 0x45;
-                    standIn.Enqueue(read);
-                    DataSet events = null;
-                    for (int i = 0; i < 120 && !Shows(events, pnlNo, 12345); i++)
-                    {
-                        Thread.Sleep(1000);
-                        events = ClientData.TopEvents(20, ref err);
-                    }
-                    Assert.True(Shows(events, pnlNo, 12345), "no event row for the card read");
-                    Assert.Equal(pnlNo + "-1 Front door", events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 12345)["Name"]);
-
-                    // the manual controls' door command (038): unlock reader 1
-                    Assert.True(string.IsNullOrEmpty(ClientData.ManualDoorControl(pnlNo, 1, 8, 0, ManualDoorControlType.Unlock, ManualReaderControlType.None)));
-                    for (int i = 0; i < 60 && !Unlocked(standIn); i++) Thread.Sleep(500);
-                    Assert.True(Unlocked(standIn), "the door command did not reach the panel");
-                }
+                DataRow com = ports.NewRow();
+                com["ZENMEZONo"] = zenmezoNo;
+                com["ComPort"] = comPort + ports.Rows.Count;
+                com["Type"] = (int)AccessCommunicationType.Tcp;
+                com["IPAddress"] = standIn.Host;
+                com["IpPort"] = standIn.Port;
+                ports.Rows.Add(com);
             }
-            finally
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            PnlNo = AddPanel(zenmezoNo, comPort, 9, Guid.NewGuid(), Guid.NewGuid(), "Front door");
+            SidePnlNo = AddPanel(zenmezoNo, comPort + 1, 10, SidePanelId, SideReaderId, "Side door");
+
+            config = new ConfigManager();
+            thread = new Thread(config.StartExecute) { Name = "Config" };
+            thread.Start();
+        }
+
+        /// <summary>The panel screen (013 PanelView) at an address on that port, and the reader screen's (ReaderView) reader 1.</summary>
+        private static int AddPanel(int zenmezoNo, int comPort, int address, Guid id, Guid readerId, string readerName)
+        {
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewPanel(zenmezoNo, comPort, ref err, true);
+            DataRow panel = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            panel["caObjectID"] = id;
+            panel["ZENMEZONo"] = zenmezoNo;
+            panel["ComPort"] = comPort;
+            panel["Address"] = address;
+            panel["PanelType"] = 12;
+            panel["XactSize"] = 100;
+            panel["Node"] = 0;
+            panel["ZoneId"] = 0;
+            foreach (string box in new[] { "Enabled", "Interactive", "NoFail", "DegradeMode", "Elevators", "NoPolling" })
+                panel[box] = box == "Enabled";
+            int pnlNo = (int)panel["PnlNo"];
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            bc = ClientData.AddNewReader(pnlNo, ref err, true, false);
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = readerName;
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = readerId;
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            return pnlNo;
+        }
+
+        public void Dispose()
+        {
+            config.ShutdownRequest(true);
+            thread.Join(30000);
+            StandIn.Dispose();
+            SideStandIn.Dispose();
+            VelriRex.Messaging.PublisherObject.Instance.CleanUpBeforeClose();
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                ChannelServices.UnregisterChannel(channel);
+        }
+
+        /// <summary>What the server sees of the shell: a listener under this machine's name, in a process with no communications server.</summary>
+        private sealed class ShellListener : MarshalByRefObject, IComServer
+        {
+            public object ApbBroadcast(int pFacilityNumber, long pBadgeNumber, int pNewArea) => null;
+            public object ZenmezoApbBroadcast(ApbBroadcast pApbBroadcast) => null;
+            public object ZenmezoApbBroadcast(ApbBroadcast pApbBroadcast, bool isWirelessToZenmezo) => null;
+            public object ZenmezoCallBack(int pCluster, string uncName, int pPnlNo, int pOperation, int pKey1, int pKey2, int pKey3, long pKey4, int pKey5,
+                bool pIsDelete, bool pSendToAllPanels, CommunicationMetadata communicationMetadata) => null;
+            public string HostUNCName() => Constants.MachineName;
+            public ClientAppType ClientType() => ClientAppType.WorkstationApplication;
+        }
+    }
+
+    [Collection("Databases")]
+    public class ServiceOnDatabaseTests : IClassFixture<RunningService>
+    {
+        private readonly LiveDatabases databases;
+        private readonly RunningService service;
+
+        public ServiceOnDatabaseTests(LiveDatabases databases, RunningService service)
+        {
+            this.databases = databases;
+            this.service = service;
+        }
+
+        [Fact]
+        public void ACardReadAtTheEnteredReaderBecomesAnEventUnderItsNameAndADoorCommandReachesThePanel()
+        {
+            string err = null;
+            int pnlNo = service.PnlNo;
+            // a valid card read at reader 1: facility 1, badge 12345 in the system's ten BCD bytes
+            var read = new byte[22];
+            read[0] = 0x1E; read[1] = 0x21; read[2] = 1; read[3] = 1;
+            read[8] = 0x10; read[15] = 0x01; read[16] = 0x23; read[17] = 0x45;
+            service.StandIn.Enqueue(read);
+            DataSet events = null;
+            for (int i = 0; i < 120 && !Shows(events, pnlNo, 12345); i++)
             {
-                if (config != null)
-                {
-                    config.ShutdownRequest(true);
-                    thread.Join(30000);
-                }
-                VelriRex.Messaging.PublisherObject.Instance.CleanUpBeforeClose();
-                foreach (IChannel channel in ChannelServices.RegisteredChannels)
-                    ChannelServices.UnregisterChannel(channel);
+                Thread.Sleep(1000);
+                events = ClientData.TopEvents(20, ref err);
+            }
+            Assert.True(Shows(events, pnlNo, 12345), "no event row for the card read");
+            Assert.Equal(pnlNo + "-1 Front door", events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 12345)["Name"]);
+
+            // the manual controls' door command (038): unlock reader 1
+            Assert.True(string.IsNullOrEmpty(ClientData.ManualDoorControl(pnlNo, 1, 8, 0, ManualDoorControlType.Unlock, ManualReaderControlType.None)));
+            for (int i = 0; i < 60 && !Unlocked(service.StandIn); i++) Thread.Sleep(500);
+            Assert.True(Unlocked(service.StandIn), "the door command did not reach the panel");
+        }
+
+        [Fact]
+        public void AReaderRenamedAndAPanelDeletedWhileTheServiceRunsReachItsComDatabase()
+        {
+            int pnlNo = service.SidePnlNo;
+            string reader = "SELECT ReaderName FROM Reader WHERE PnlRef = " + pnlNo + " AND RdrNo = 1";
+            for (int i = 0; i < 120 && !"Side door".Equals(ComScalar(reader)); i++) Thread.Sleep(500); // the service's copy at its start
+
+            // the reader screen (013 ReaderView) renames it, the panel screen (PanelView) deletes the panel
+            string err = null;
+            var keys = new QueryParamList();
+            keys.AddParam("caObjectID", DbType.Guid, service.SideReaderId);
+            BusinessLayerClass bc = ClientData.GetData("Reader", keys, ref err);
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = "Back door";
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            for (int i = 0; i < 20 && !"Back door".Equals(ComScalar(reader)); i++) Thread.Sleep(500);
+            Assert.Equal("Back door", ComScalar(reader));
+
+            keys = new QueryParamList();
+            keys.AddParam("caObjectID", DbType.Guid, service.SidePanelId);
+            Assert.True(string.IsNullOrEmpty(ClientData.DeleteData("Panel", keys)));
+            string panel = "SELECT COUNT(*) FROM Panel WHERE PnlNo = " + pnlNo;
+            for (int i = 0; i < 20 && Convert.ToInt32(ComScalar(panel)) > 0; i++) Thread.Sleep(500);
+            Assert.Equal(0, Convert.ToInt32(ComScalar(panel)));
+        }
+
+        private object ComScalar(string sql)
+        {
+            var s = databases.Settings;
+            using (var connection = new SqlConnection(string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
+                s.LiveCOMDBServer, s.LiveCOMDBDatabase, s.DatabaseUserName, s.ComDatabasePassword)))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
             }
         }
 
