@@ -42,9 +42,10 @@ namespace VelriRex.Zenmezo.Service.Tests
 
     /// <summary>
     /// Behind the licence check, on the databases that CardAccess.xml names (made anew as 001 makes them) and the application
-    /// server as 086 starts it, with a workstation shell of this machine attached to it first: a channel with two ports and a panel on each entered
-    /// through the configuration screens' server calls, the service's configuration manager on its thread as its start runs it,
-    /// a panel stand-in at the address each port names. One per process: the service's business layer is made once.
+    /// server as 086 starts it, with a workstation shell of this machine attached to it first: a channel with two ports and a
+    /// panel on each entered through the configuration screens' server calls, the service's configuration manager on its thread
+    /// as its start runs it, a panel stand-in at the address each port names. One per process: the service's business layer is
+    /// made once.
     /// </summary>
     public sealed class RunningService : IDisposable
     {
