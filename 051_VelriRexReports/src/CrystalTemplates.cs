@@ -141,6 +141,8 @@ namespace VelriRex.Reports.Events.CrystalTemplate
             AddTextObject(1, "txtStructure", "txtEventOccuredDate", "txtAlertClass", "txtDescription", "txtEventoccuredin", "txtAcknowledgeDate",
                 "txtAcknowledgeOperator", "txtAlertResponses", "txtResponseDateTime", "txtResponseOperator");
             AddTextObject(2, "txtDate", "txtClass", "txtDescription2", "txtLocation", "txtAck");
+            // The event's alert responses (the report data's second table), under it when the report shows them.
+            AddSubreport("EventResponse", "SeqNo", "ShowAlertResponse");
         }
     }
 }

@@ -343,6 +343,7 @@ namespace VelriRex.Reports
             }
             if (!IsDataExist(oBaseReportSet)) return false;
             rptClass = new Events.CrystalTemplate.EventsReport();
+            rptClass.SetParameterValue("ShowAlertResponse", criteria.ShowAlertResponse);
             ((TextObject)rptClass.ReportDefinition.ReportObjects["txtHeader"]).Text = LanguageLoader.GetText(personnel ? "Report_Events_PersonnelEvent" : "Report_Events_GeneralEvent");
             return true;
         }

@@ -1,7 +1,8 @@
 // Stand-in for Crystal Reports (a report renderer, not served by any registry): a report holds named objects in
 // sections, formula fields, parameters and a data table that the project's own code computed; the viewer shows the
 // texts above the table's rows, and printing or exporting writes the same out plainly (texts, parameters, then the
-// rows as CSV), so a report's rows can be read. Only the members the callers use.
+// rows as CSV, each with the rows of its linked subreports indented under it), so a report's rows can be read. Only
+// the members the callers use.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -220,6 +221,11 @@ namespace CrystalDecisions.CrystalReports.Engine
         protected void AddLineObject(int section, params string[] names) { Add(section, names.Select(n => new LineObject { Name = n }).ToArray()); }
         protected void AddSubreports(params string[] names) { foreach (var n in names) Subreports.Add(new ReportDocument { Name = n }); }
 
+        /// <summary>A subreport in the details, linked on a column: under each row, its rows with the same value there;
+        /// shown only while the boolean parameter named (if any) is true.</summary>
+        protected void AddSubreport(string name, string link, string shownBy) { Subreports.Add(new ReportDocument { Name = name, link = link, shownBy = shownBy }); }
+        private string link, shownBy;
+
         public void SetDataSource(DataTable table)
         {
             DataSource = table;
@@ -255,7 +261,16 @@ namespace CrystalDecisions.CrystalReports.Engine
             {
                 if (table != DataSource) sb.AppendLine("[" + table.TableName + "]");
                 sb.AppendLine(string.Join(",", table.Columns.Cast<DataColumn>().Select(c => csv(c.ColumnName))));
-                foreach (DataRow row in table.Rows) sb.AppendLine(string.Join(",", row.ItemArray.Select(csv)));
+                foreach (DataRow row in table.Rows)
+                {
+                    sb.AppendLine(string.Join(",", row.ItemArray.Select(csv)));
+                    if (table != DataSource) continue;
+                    object shown;
+                    foreach (var sub in Subreports.Where(r => r.link != null && r.DataSource != null && table.Columns.Contains(r.link) && r.DataSource.Columns.Contains(r.link)
+                        && (r.shownBy == null || DataDefinition.ParameterFields.Values.TryGetValue(r.shownBy, out shown) && true.Equals(shown))))
+                        foreach (DataRow linked in sub.DataSource.Select().Where(r => Equals(r[sub.link], row[sub.link])))
+                            sb.AppendLine("    " + string.Join(",", linked.ItemArray.Select(csv)));
+                }
             }
             return sb.ToString();
         }

@@ -52,6 +52,41 @@ namespace VelriRex.Reports.AddIn.Tests
             Assert.Contains("Access granted at the lobby", report);
         }
 
+        /// <summary>The events report with its alert response messages shows each event's response under the event.</summary>
+        [Fact]
+        public void TheEventsReportShowsTheAlertResponsesUnderTheirEvent()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            Guid seq = Guid.NewGuid();
+            VelriRex.Configuration.Tests.LiveServer.Rows("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Priority, Cat, PnlNo, EDate, DeviceNo, Status, Facno, Badge, Class, Description, Name, Arch, Pending, UTCOffset) " +
+                "VALUES ('" + seq + "', 10, 5, 8, GETUTCDATE(), 1, 1, 12, 4712, 'Access', 'Door held at the dock', 'Dock', 0, 0, 0); " +
+                "INSERT INTO CardAccessEvents.dbo.EventResponse (EventResponse, EventSeqNo, Operator, EventResponseDateTime) VALUES ('Guard closed the dock door', '" + seq + "', 'admin', GETUTCDATE()); SELECT 1");
+            string[] lines = Preview<EventParameter>(server, "EventsReportMenu", screen =>
+                screen.Controls.Find("chkShowAlertResponse", true).OfType<Infragistics.Win.UltraWinEditors.UltraCheckEditor>().Single().Checked = true).Split('\n');
+            int row = Array.FindIndex(lines, l => l.Contains("Door held at the dock"));
+            Assert.True(row >= 0 && lines[row + 1].Contains("Guard closed the dock door"), string.Join("\n", lines));
+        }
+
+        /// <summary>A report without rows tells the operator so.</summary>
+        [Fact]
+        public void AReportWithoutRowsSaysNoRecordsFound()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            VelriRex.Configuration.Tests.LiveServer.Rows("DELETE FROM Facility; SELECT 1");
+            DorteLorPlugin addIn = new ReportsAddIn();
+            addIn.ScreenDisplayNeeded += (s, e) =>
+            {
+                ControlFrameworkType framework; string category, title;
+                addIn.GetEditorForObject(e.ScreenKey, "", ControlDisplayType.Popup, out framework, out category, out title, 0);
+            };
+            addIn.MenuItemClicked("FacilityCodeReportMenu", 0);
+            Application.DoEvents();
+            var screen = Assert.Single(Application.OpenForms.OfType<FacilityCodeParameter>());
+            typeof(BaseReportScreen).GetMethod("HandleToolClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(screen, new object[] { "Preview" });
+            screen.Close();
+            Assert.Contains(server.Boxes, b => b.Contains("No records found"));
+        }
+
         /// <summary>The alert response report, opened by its menu, is previewed with the responses of the database.</summary>
         [Fact]
         public void TheAlertResponseReportIsPreviewedWithTheResponses()

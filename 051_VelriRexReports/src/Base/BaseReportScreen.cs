@@ -252,7 +252,7 @@ namespace VelriRex.Reports
         {
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) return true;
             Cursor = Cursors.Default;
-            PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_NoDataFound"), LanguageLoader.GetText("String_Information"));
+            PluginBase.ShowInformationMessage(LanguageLoader.GetText("PersonnelView_NoRecordsFound"), LanguageLoader.GetText("String_Information"));
             return false;
         }
         #endregion
@@ -320,6 +320,8 @@ namespace VelriRex.Reports
         {
             Cursor = Cursors.Default;
             if (ds != null && ds.Tables.Count > 0) report.SetDataSource(ds.Tables[0]);
+            // Each subreport takes the next table, in order (as the screens that print bind them).
+            for (int i = 1; ds != null && i < ds.Tables.Count && i <= report.Subreports.Count; i++) report.Subreports[i - 1].SetDataSource(ds.Tables[i]);
             report.SetParameterValue("ShowReportStructure", ShowReportStructure);
             report.SetParameterValue("PrintDateTime", PrintDateTime);
             var header = report.ReportDefinition.ReportObjects["txtTitle"] as TextObject;
