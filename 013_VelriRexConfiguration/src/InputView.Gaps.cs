@@ -9,12 +9,13 @@ using VelriRex.Plugin.Interface;
 namespace VelriRex.Configuration
 {
     /// <summary>
-    /// The device-limit preset (DevLimits.ID) that InputView tells apart: the 8-door fire gang, whose
-    /// inputs have a fire cutout and only the SDC input numbers. No file gives the preset's number.
+    /// The device-limit preset (DevLimits.ID, the panel's type) that InputView tells apart: the 8-door fire gang, whose
+    /// inputs have a fire cutout and only the SDC input numbers. No file gives the preset's number, and none of the panel
+    /// types (034's ZenmezoHardware, the panel_types rows) is it, so it takes a number that no panel type has.
     /// </summary>
     internal enum Gang
     {
-        Door8Input8OutputsGen2FireGangX = 8
+        Door8Input8OutputsGen2FireGangX = -1
     }
 
     /// <summary>Members of InputView that its other pieces call and none holds, written from their callers.</summary>

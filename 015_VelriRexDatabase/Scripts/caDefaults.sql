@@ -178,13 +178,18 @@ BEGIN
         INSERT INTO [dbo].[telratixAlarmPanelDef] ([PanelType], [Description], [maxAreas], [maxZones], [maxUsers], [maxRelays])
         VALUES (1, N'Gem-X255', 8, 255, 255, 8)
 
-    -- The panel models (034's ZenmezoHardware, the query file's paneltypelist) that the panel-type dialog (013 PanelTypeLookup,
-    -- GetPanelTypes) offers when a new panel did not report its type.
-    IF NOT EXISTS (SELECT 1 FROM [dbo].[PanelType])
-        INSERT INTO [dbo].[PanelType] ([PanelType], [Description]) VALUES
+    -- The panel models (034's ZenmezoHardware, the query file's paneltypelist) in the panel types table that the
+    -- panel-type dialog (013 PanelTypeLookup, GetPanelTypes) lists and whose limits 011 GetDevLimits (by the panel's
+    -- type) and 031 PanelInfo read. The code states a limit only for readers: at most 16 per panel (034's
+    -- cMaxReaders), one on a single door panel (SingleDoor, SingleDoorCL); for inputs, relays and the generation it
+    -- states none, so they are what a panel of unknown type gets (034's DevLimitsClass: 82, 82, generation 1).
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[panel_types])
+        INSERT INTO [dbo].[panel_types] ([ID], [Description], [MaxReaders], [PanelGeneration], [MaxInputs], [MaxPhysicalInputs], [MaxRelays], [MaxPhysicalRelays])
+        SELECT t.[ID], t.[Description], CASE WHEN t.[ID] IN (17, 18) THEN 1 ELSE 16 END, 1, 82, 82, 82, 82 FROM (VALUES
             (1, N'Microterm'), (2, N'Miniterm'), (3, N'Super2'), (4, N'Smarterm'), (5, N'OldSuper4'), (6, N'TurboSuper4'),
             (7, N'OldSuper'), (8, N'TurboSuper'), (9, N'SuperPlus'), (10, N'SuperPlus4'), (11, N'Accelerator'), (12, N'Accelerator4'),
             (13, N'Accelaterm'), (14, N'Accelaterm8'), (15, N'Accelaterm8CL'), (16, N'AccelatermCL'), (17, N'SingleDoor'), (18, N'SingleDoorCL')
+        ) AS t ([ID], [Description])
 END
 
 -- Event classes, in every database that holds them (events, its archives and the COM copy; the configuration database's

@@ -256,6 +256,15 @@ namespace VelriRex.Configuration.Tests
             Rows("DELETE FROM Reader WHERE PnlRef = 9; DELETE FROM Input WHERE PnlRef = 9; SELECT 1");
         }
 
+        /// <summary>A single-door panel gets its type's limits, not every type's: auto-create offers it one reader.</summary>
+        [Fact]
+        public void ASingleDoorPanelIsOfferedOneReader()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 19, 'Side door', 17, 1, 3 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 19); SELECT 1");
+            using (var form = new AutoCreateForm(19, "Side door"))
+                Assert.Equal(1, Field<CheckBox>(form, "chkReaders").Tag);
+        }
+
         /// <summary>A relay and a link: a new one takes its panel's next number; a number its panel holds is refused.</summary>
         [Theory]
         [InlineData("Relay", "Relay", "RelNo", "RelayName", "RelayView_RelayExists")]
