@@ -358,6 +358,7 @@ namespace VelriRex.Reports
         {
             if (!ProcessReport()) return;
             rptClass.SetDataSource(oBaseReportSet.Tables[0]);
+            if (oBaseReportSet.Tables.Count > 1) rptClass.Subreports[0].SetDataSource(oBaseReportSet.Tables[1]); // the alert responses
             if (chkPrintToFile.Checked)
             {
                 using (var dialog = new SaveFileDialog { Filter = "CSV (*.csv)|*.csv" })
