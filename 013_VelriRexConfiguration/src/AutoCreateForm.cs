@@ -60,13 +60,13 @@ namespace VelriRex.Configuration
         {
             string error = null;
             if (chkReaders.Checked)
-                error = Create((int)chkReaders.Tag, "RdrNo", "ReaderName", "String_Reader", ClientData.ReaderExists,
+                error = Create((int)chkReaders.Tag, "RdrNo", "ReaderName", "String_Reader", ClientData.ReaderExists, "ReaderPriority", ReaderPriorityDefaults,
                     n => { string e = null; BusinessLayerClass bc = ClientData.AddNewReader(pnlNo, ref e, true, false); return Tuple.Create(bc, e); });
             if (error == null && chkInputs.Checked)
-                error = Create((int)chkInputs.Tag, "InpNo", "InputName", "String_Input", ClientData.InputExists,
+                error = Create((int)chkInputs.Tag, "InpNo", "InputName", "String_Input", ClientData.InputExists, "Input", InputDefaults,
                     n => { string e = null; BusinessLayerClass bc = ClientData.AddNewInput(pnlNo, ref e, true, n); return Tuple.Create(bc, e); });
             if (error == null && chkRelays.Checked)
-                error = Create((int)chkRelays.Tag, "RelNo", "RelayName", "String_Relay", ClientData.RelayExists,
+                error = Create((int)chkRelays.Tag, "RelNo", "RelayName", "String_Relay", ClientData.RelayExists, "Relay", RelayDefaults,
                     n => { string e = null; BusinessLayerClass bc = ClientData.AddNewRelay(pnlNo, ref e, true, n); return Tuple.Create(bc, e); });
             if (error != null)
             {
@@ -76,8 +76,23 @@ namespace VelriRex.Configuration
             DialogResult = DialogResult.OK;
         }
 
+        /// <summary>
+        /// The values that each device's screen gives its new record (ReaderView PriFName/PriValue in the reader's priority row,
+        /// InputView InpFName/InpValue and the empty category mask, RelayView RelFName/RelValue), so that a device made here
+        /// opens and saves in its screen as one made there.
+        /// </summary>
+        private static readonly Tuple<string, int>[] ReaderPriorityDefaults = {
+            Tuple.Create("FDPrior", 10), Tuple.Create("OTLPrior", 30), Tuple.Create("DuPrior", 5), Tuple.Create("TrkPrior", 20),
+            Tuple.Create("VPrior", 40), Tuple.Create("APBPrior", 40), Tuple.Create("OTHPrior", 50), Tuple.Create("ManPrior", 60),
+            Tuple.Create("BypPrior", 60), Tuple.Create("FreePrior", 60), Tuple.Create("PINPrior", 70), Tuple.Create("ValidPrior", 70) };
+        private static readonly Tuple<string, int>[] InputDefaults = {
+            Tuple.Create("InpTz", 0), Tuple.Create("InpDelay", 0), Tuple.Create("InpReset", 0), Tuple.Create("Priority", 50),
+            Tuple.Create("AlertLimit", 0), Tuple.Create("LimitSchedule", 0), Tuple.Create("Categories", 0) };
+        private static readonly Tuple<string, int>[] RelayDefaults = {
+            Tuple.Create("RelTime", 0), Tuple.Create("TrackTz", 0), Tuple.Create("ManualPriv", 0), Tuple.Create("Priority", 60) };
+
         private string Create(int count, string numberColumn, string nameColumn, string kindKey, Func<int, int, bool> exists,
-            Func<int, Tuple<BusinessLayerClass, string>> addNew)
+            string defaultsTable, Tuple<string, int>[] defaults, Func<int, Tuple<BusinessLayerClass, string>> addNew)
         {
             for (int number = 1; number <= count; number++)
             {
@@ -93,6 +108,10 @@ namespace VelriRex.Configuration
                 row[nameColumn] = LanguageLoader.GetText(kindKey) + " " + number;
                 if (row.Table.Columns.Contains("Enabled"))
                     row["Enabled"] = true;
+                DataTable defaultsRows = created.Item1.WriteData.Data.Tables[defaultsTable];
+                if (defaultsRows != null && defaultsRows.Rows.Count > 0)
+                    foreach (Tuple<string, int> value in defaults)
+                        defaultsRows.Rows[0][value.Item1] = value.Item2;
                 string message = ClientData.SetData(created.Item1.WriteData);
                 // As the device's own screen saves a new one: into the operator's partitions, where the partitioned lists find it.
                 if (string.IsNullOrEmpty(message))

@@ -54,11 +54,11 @@ namespace VelriRex.AccessGroups.Tests
         }
 
         /// <summary>
-        /// The screen in the shell's editor frame: a rename typed into the name box and saved with the frame's Save tool, the focus
-        /// still in the box, is stored.
+        /// The screen in the shell's editor frame: renames typed one after another into the name box, each saved with the frame's Save
+        /// tool, the focus staying in the box, are each stored.
         /// </summary>
         [Fact]
-        public void ARenameSavedWithTheToolbarWhileTheNameBoxHasTheFocusIsStored()
+        public void RenamesSavedOneAfterAnotherWithTheToolbarWhileTheNameBoxKeepsTheFocusAreEachStored()
         {
             using (new LiveServer())
             using (var form = new Form())
@@ -73,17 +73,16 @@ namespace VelriRex.AccessGroups.Tests
                 ToolStripItem save = form.Controls[0].Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>()
                     .SelectMany(a => a.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.Cast<ToolStripItem>())
                     .Single(i => i.Text == Languages.LanguageLoader.GetText("String_Toolbar_SaveShortCut"));
-                Action<string> typeAndSave = text =>
+                Func<string, object> typeAndSave = text =>
                 {
-                    name.Focus();
                     name.Text = text;
                     save.PerformClick();
+                    return LiveServer.Rows("SELECT Description FROM MAccGrp").Rows[0][0];
                 };
 
                 view.HandleButtonClick("btnNew");
-                typeAndSave("Visitors");
-                typeAndSave("Visitors Day");
-                try { Assert.Equal("Visitors Day", LiveServer.Rows("SELECT Description FROM MAccGrp").Rows[0][0]); }
+                name.Focus();
+                try { Assert.Equal(new object[] { "Visitors", "Visitors Day", "Visitors Night" }, new[] { "Visitors", "Visitors Day", "Visitors Night" }.Select(typeAndSave).ToArray()); }
                 finally { view.HandleButtonClick("btnDelete"); }
             }
         }

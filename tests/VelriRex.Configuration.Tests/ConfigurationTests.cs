@@ -256,6 +256,27 @@ namespace VelriRex.Configuration.Tests
             Rows("DELETE FROM Reader WHERE PnlRef = 9; DELETE FROM Input WHERE PnlRef = 9; SELECT 1");
         }
 
+        /// <summary>A reader, an input and a relay that auto-create made on a panel are each opened from their screen's list.</summary>
+        [Fact]
+        public void AutoCreatedDevicesOpenInTheirScreens()
+        {
+            // The panel in the operator's partitions, as the Panel screen saves it: the devices' screens list it.
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort, caObjectID) VALUES (10, 'Made panel', 1, 1, 3, '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0010'); " +
+                "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0010', '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "'); SELECT 1");
+            using (var form = new AutoCreateForm(10, "Made panel"))
+            {
+                form.Show();
+                form.Controls.OfType<Infragistics.Win.Misc.UltraButton>().First(b => b.Name == "btnCreate").PerformClick();
+            }
+            foreach (string kind in new[] { "Reader", "Input", "Relay" })
+            {
+                var view = Open(kind);
+                string made = LanguageLoader.GetText("String_" + kind) + " 2";
+                Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "caGrid").Rows.First(r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, made))).Activate();
+                Assert.Equal(made, Field<Control>(view, "txtDeviceName").Text);
+            }
+        }
+
         /// <summary>A relay and a link: a new one takes its panel's next number; a number its panel holds is refused.</summary>
         [Theory]
         [InlineData("Relay", "Relay", "RelNo", "RelayName", "RelayView_RelayExists")]

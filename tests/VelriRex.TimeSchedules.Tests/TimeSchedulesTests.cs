@@ -92,6 +92,41 @@ namespace VelriRex.TimeSchedules.Tests
             }
         }
 
+        /// <summary>
+        /// The screen in the shell's editor frame: a saved schedule renamed twice in its name box, each time saved with the frame's
+        /// Save tool, the focus staying in the box, has each name stored.
+        /// </summary>
+        [Fact]
+        public void RenamesSavedOneAfterAnotherWithTheToolbarWhileTheNameBoxKeepsTheFocusAreEachStored()
+        {
+            using (new LiveServer())
+            using (var form = new Form())
+            {
+                var addIn = new TimeSchedulesAddIn();
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (TimeSchedulesView)addIn.GetEditorForObject(key, "", Plugin.Interface.ControlDisplayType.Embedded, out _, out string category, out _, 3);
+                form.Controls.Add(new Shell.EmbeddedEditorDisplay(view, category) { Dock = DockStyle.Fill });
+                form.Show();
+                view.LoadComplete("", null);
+                var name = (UltraTextEditor)typeof(TimeSchedulesView).GetField("txtScheduleName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                ToolStripItem save = form.Controls[0].Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>()
+                    .SelectMany(a => a.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.Cast<ToolStripItem>())
+                    .Single(i => i.Text == LanguageLoader.GetText("String_Toolbar_SaveShortCut"));
+                Func<string, int> typeAndSave = text =>
+                {
+                    name.Text = text;
+                    save.PerformClick();
+                    return LiveServer.Rows("SELECT TZNum FROM MTimeZon WHERE Description = '" + text + "'").Rows.Count;
+                };
+
+                view.HandleButtonClick("btnNew");
+                typeAndSave("Swing");
+                name.Focus();
+                Assert.Equal(new[] { 1, 1 }, new[] { "Swing Early", "Swing Late" }.Select(typeAndSave).ToArray());
+                view.HandleButtonClick("btnDelete");
+            }
+        }
+
         [Fact]
         public void ASchedulesTenthTimeBlockIsItsLast()
         {

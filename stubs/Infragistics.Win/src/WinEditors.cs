@@ -68,10 +68,12 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler ValueChanged;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
         // Windows validates an editor when the focus leaves it (on closing, the focused one only); Mono's Form validates every
-        // child on closing: an editor not entered since it was last validated raises no Validating.
-        private bool entered;
-        protected override void OnEnter(EventArgs e) { entered = true; base.OnEnter(e); }
-        protected override void OnValidating(CancelEventArgs e) { if (!entered) return; base.OnValidating(e); entered = e.Cancel; }
+        // child on closing: an editor neither holding the focus nor entered since it was last validated raises no Validating.
+        // One that keeps the focus (a toolbar's Save takes none) is validated again at each Save.
+        private bool entered, inside;
+        protected override void OnEnter(EventArgs e) { entered = inside = true; base.OnEnter(e); }
+        protected override void OnLeave(EventArgs e) { inside = false; base.OnLeave(e); }
+        protected override void OnValidating(CancelEventArgs e) { if (!entered) return; base.OnValidating(e); entered = e.Cancel || inside; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
         public string NullText { get; set; }
         public bool AlwaysInEditMode { get; set; }
