@@ -256,9 +256,9 @@ namespace VelriRex.Configuration.Tests
             Rows("DELETE FROM Reader WHERE PnlRef = 9; DELETE FROM Input WHERE PnlRef = 9; SELECT 1");
         }
 
-        /// <summary>A reader, an input and a relay that auto-create made on a panel are each opened from their screen's list.</summary>
+        /// <summary>A reader, an input and a relay that auto-create made on a panel are each opened from their screen's list, renamed and saved.</summary>
         [Fact]
-        public void AutoCreatedDevicesOpenInTheirScreens()
+        public void AutoCreatedDevicesOpenAndSaveInTheirScreens()
         {
             // The panel in the operator's partitions, as the Panel screen saves it: the devices' screens list it.
             Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort, caObjectID) VALUES (10, 'Made panel', 1, 1, 3, '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0010'); " +
@@ -273,7 +273,9 @@ namespace VelriRex.Configuration.Tests
                 var view = Open(kind);
                 string made = LanguageLoader.GetText("String_" + kind) + " 2";
                 Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "caGrid").Rows.First(r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, made))).Activate();
-                Assert.Equal(made, Field<Control>(view, "txtDeviceName").Text);
+                Enter(view, "txtDeviceName", "Made " + kind);
+                Click(view, "AcceptButton");
+                Assert.Single(Rows("SELECT caObjectID FROM " + kind + " WHERE PnlRef = 10 AND " + kind + "Name = 'Made " + kind + "'").Rows);
             }
         }
 

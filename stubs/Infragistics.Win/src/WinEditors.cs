@@ -209,6 +209,8 @@ namespace Infragistics.Win.UltraWinEditors
                 if (CheckedListSettings.CheckBoxStyle == CheckStyle.CheckBox && CheckedListSettings.EditorValueSource == EditorWithComboValueSource.CheckedItems)
                 { var l = new List<object>(); foreach (var i in valueList.CheckedItems) l.Add(i.DataValue); return l; }
                 var s = SelectedItem; if (s != null) return s.DataValue;
+                // A list without the value's item (a bound record's panel in an unfilled list) keeps the value.
+                if (base.DropDownStyle == ComboBoxStyle.DropDownList) return pendingValue;
                 return string.IsNullOrEmpty(Text) ? null : Text;
             }
             set
