@@ -434,6 +434,12 @@ namespace VelriRex.Configuration
                 PnlNo = Convert.ToInt32(sePanelNumber.Value);
         }
 
+        /// <summary>A new panel's type and devices go to the saved number, also when Save came while the number box kept the focus.</summary>
+        protected override void PostSave()
+        {
+            sePanelNumber_Leave(sePanelNumber, EventArgs.Empty);
+        }
+
         /// <summary>True while the screen is closing (its record is gone).</summary>
         private bool ClosingForm()
         {
