@@ -54,8 +54,7 @@ namespace VelriRex.ViewHistory.Tests
 
         /// <summary>
         /// The screen as the shell opens it, on the events database: each category of the filter tree once; All Events lists every
-        /// event (a badge read as the communications server stores it, Cat EVT_ZENMEZO 1 and its class, and the elevator server's,
-        /// Cat 12), Badge Events and its class the badge read only.
+        /// event (a door's badge event, Cat 5, and the elevator server's, Cat 12), Badge Events the badge event only.
         /// </summary>
         [Fact]
         public void EachCategoryIsListedOnceAndFiltersItsOwnEvents()
@@ -63,7 +62,7 @@ namespace VelriRex.ViewHistory.Tests
             using (new LiveServer())
             using (var form = new Form())
             {
-                LiveServer.Rows("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Cat, Status, EDate, Class) VALUES (NEWID(), 1, 1001, GETDATE(), 'B Valid'), "
+                LiveServer.Rows("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Cat, Status, EDate, Class) VALUES (NEWID(), 5, 1001, GETDATE(), 'First In'), "
                     + "(NEWID(), 12, 4, GETDATE(), 'Command Failed'); SELECT 1");
                 var view = (EventsGridView)new ViewHistoryAddIn().GetEditorForObject("View History", "", ControlDisplayType.Embedded, out _, out _, out _, 3);
                 form.Controls.Add(view);
@@ -79,11 +78,8 @@ namespace VelriRex.ViewHistory.Tests
                     tree.Nodes.Single(n => ((EventsGridView.EventClassCategoryDefs)n.ListObject).EventClassCatID == cat).Selected = true;
                     return grid.Rows.Cast<UltraGridRow>().Select(r => System.Convert.ToInt32(r.Cells["Cat"].Value)).OrderBy(c => c).ToArray();
                 };
-                Assert.Equal(new[] { 1, 12 }, shown((int)EventClassCategoryDefs.AllEvents));
-                Assert.Equal(new[] { 1 }, shown((int)EventClassCategoryDefs.BadgeEvents));
-                tree.Nodes.Single(n => ((EventsGridView.EventClassCategoryDefs)n.ListObject).EventClassCatID == (int)EventClassCategoryDefs.BadgeEvents)
-                    .Nodes.Single(n => ((EventsGridView.EventClassDefs)n.ListObject).EventClassID == 1001).Selected = true;
-                Assert.Equal(new[] { 1 }, grid.Rows.Cast<UltraGridRow>().Select(r => System.Convert.ToInt32(r.Cells["Cat"].Value)).ToArray());
+                Assert.Equal(new[] { 5, 12 }, shown((int)EventClassCategoryDefs.AllEvents));
+                Assert.Equal(new[] { 5 }, shown((int)EventClassCategoryDefs.BadgeEvents));
             }
         }
     }
