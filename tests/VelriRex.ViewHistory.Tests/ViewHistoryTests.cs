@@ -54,7 +54,7 @@ namespace VelriRex.ViewHistory.Tests
 
         /// <summary>
         /// The screen as the shell opens it, on the events database: each category of the filter tree once; All Events lists every
-        /// event (a door's badge event, Cat 5, and the elevator server's, Cat 12), Badge Events the badge event only.
+        /// event (a door's badge event, Cat 5, and the elevator server's, Cat 12), Badge Events and its class the badge event only.
         /// </summary>
         [Fact]
         public void EachCategoryIsListedOnceAndFiltersItsOwnEvents()
@@ -80,6 +80,9 @@ namespace VelriRex.ViewHistory.Tests
                 };
                 Assert.Equal(new[] { 5, 12 }, shown((int)EventClassCategoryDefs.AllEvents));
                 Assert.Equal(new[] { 5 }, shown((int)EventClassCategoryDefs.BadgeEvents));
+                tree.Nodes.Single(n => ((EventsGridView.EventClassCategoryDefs)n.ListObject).EventClassCatID == (int)EventClassCategoryDefs.BadgeEvents)
+                    .Nodes.Single(n => ((EventsGridView.EventClassDefs)n.ListObject).EventClassID == 1001).Selected = true;
+                Assert.Equal(new[] { 5 }, grid.Rows.Cast<UltraGridRow>().Select(r => System.Convert.ToInt32(r.Cells["Cat"].Value)).ToArray());
             }
         }
     }

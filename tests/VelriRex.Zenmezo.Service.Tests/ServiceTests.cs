@@ -207,9 +207,9 @@ namespace VelriRex.Zenmezo.Service.Tests
             Assert.True(Shows(events, pnlNo, 3001), "no event row for the known badge's read");
             DataRow known = events.Tables[0].Rows.Cast<DataRow>().First(r => Convert.ToInt64(r["Badge"]) == 3001);
             Assert.Equal("Able, Charlie", known["Description"]);
-            // View History's Badge Events (category 2) filters on its classes' DeviceCode and Status: the read is under one of them
+            // View History's Badge Events filters on its classes' DeviceCode and Status: the read is under one of them
             var category = new QueryParamList();
-            category.AddParam("CategoryID", DbType.Int32, 2);
+            category.AddParam("CategoryID", DbType.Int32, (int)EventClassCategoryDefs.BadgeEvents);
             Assert.Contains(ClientData.GetLiveEventResultSet("eventclassnamebyid", category).Tables[0].Rows.Cast<DataRow>(),
                 c => Convert.ToInt32(c["DeviceCode"]) == Convert.ToInt32(known["Cat"]) && Convert.ToInt32(c["Status"]) == Convert.ToInt32(known["Status"]));
 
