@@ -9,23 +9,32 @@
         </tr></thead>
         <tbody></tbody>
     </table>
+    <h3><%= WirelessLocks %></h3>
+    <table id="gatewayStatusGrid">
+        <thead><tr>
+            <th data-column="0"><%= Address %></th><th data-column="1"><%= COMPort %></th><th data-column="2"><%= DeviceId %></th>
+            <th data-column="4"><%= Version %></th><th data-column="5"><%= Status %></th><th data-column="8"><%= LastUpdated %></th>
+        </tr></thead>
+        <tbody></tbody>
+    </table>
     <script type="text/javascript">
-        // The device status grid: its rows come from the page's own web service (statusWebService.asmx, LoadDeviceStatus),
-        // one per device, in the columns that DeviceGridClientColumnIndices numbers; a click on a heading sorts by it.
-        (function () {
-            var grid = document.getElementById("deviceStatusGrid"), column = -1, sortType = "ASC";
+        // The device and gateway status grids: their rows come from the page's own web service (statusWebService.asmx,
+        // LoadDeviceStatus and LoadWirelessLockStatus), one per device or gateway, in the columns that DeviceGridClientColumnIndices
+        // and WirelessLocksGridClientColumnIndices number; a click on a heading sorts by it.
+        function statusGrid(id, method, cells) {
+            var grid = document.getElementById(id), column = -1, sortType = "ASC";
             function cell(row, text) { row.insertCell(-1).appendChild(document.createTextNode(text == null ? "" : text)); }
             function load() {
                 var request = new XMLHttpRequest();
-                request.open("POST", "<%= ResolveUrl("~/statusWebService.asmx/LoadDeviceStatus") %>");
+                request.open("POST", "<%= ResolveUrl("~/statusWebService.asmx/") %>" + method);
                 request.setRequestHeader("Content-Type", "application/json; charset=utf-8");
                 request.onload = function () {
                     if (request.status != 200) return;
-                    var body = grid.tBodies[0], devices = JSON.parse(JSON.parse(request.responseText).d);
+                    var body = grid.tBodies[0], items = JSON.parse(JSON.parse(request.responseText).d) || [];
                     while (body.rows.length) body.deleteRow(0);
-                    devices.forEach(function (d) {
+                    items.forEach(function (d) {
                         var row = body.insertRow(-1);
-                        [d.StringItem1, d.StringItem2, d.StringItem3, d.StringItem4, d.IntItem2, d.IntItem3, d.DateItem1].forEach(function (v) { cell(row, v); });
+                        cells(d).forEach(function (v) { cell(row, v); });
                     });
                 };
                 request.send(JSON.stringify({ sortType: sortType, columnIndex: column, timeFormat: 1, operatorLoginName: "<%= OperatorLoginName %>" }));
@@ -38,6 +47,8 @@
                 load();
             };
             load();
-        })();
+        }
+        statusGrid("deviceStatusGrid", "LoadDeviceStatus", function (d) { return [d.StringItem1, d.StringItem2, d.StringItem3, d.StringItem4, d.IntItem2, d.IntItem3, d.DateItem1]; });
+        statusGrid("gatewayStatusGrid", "LoadWirelessLockStatus", function (g) { return [g.StringItem3, g.IntItem1, g.StringItem1, g.StringItem5, g.StringItem4, g.DateItem1]; });
     </script>
 </asp:Content>

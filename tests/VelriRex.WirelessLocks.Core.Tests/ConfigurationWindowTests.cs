@@ -38,6 +38,8 @@ namespace VelriRex.WirelessLocks.Core.Tests
             Application.DoEvents();
             var gateways = Field<DataGridView>(window, "gvAssignedGateways");
             Assert.Equal(new[] { "00-20-4A-0A-0B-67" }, gateways.Rows.Cast<DataGridViewRow>().Select(r => ((ThreadSafeGateway)r.DataBoundItem).MACAddress));
+            // closed, so the gateways' notices no longer wait for this (unpumped) thread
+            window.Close();
         }
     }
 }

@@ -93,6 +93,29 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         [Fact]
+        public void AGatewaysStatusReadAtTheServersStartIsStoredAndTheStatusPageListsIt()
+        {
+            using (var standIn = new GatewayStandIn())
+            {
+                // a gateway of this machine's wireless station, as the socket server's helper reads them at its start (WLHelper.Gateways)
+                server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName) VALUES (48, 'Status station', @p0)", VelriRex.KnownObjects.Constants.MachineName);
+                server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (4, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-48', @p0, @p1)",
+                    standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
+                server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (4, 48, '127.0.0.1', '00-20-4A-0A-0B-48')");
+                standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+                new ThreadSafeGateways(48).BackgroudDoInitialStartupWithLockStatus(true);
+
+                // the web client's status page, as its web service asks for the gateways of its station
+                FrameClassList listed = null;
+                for (int i = 0; i < 100 && (listed == null || listed.Count == 0 || listed[0].StringItem5 == ""); i++, Thread.Sleep(100))
+                    listed = new StatusController { TimeFormat = 1, LoginUserName = "admin" }.GetWirelessGatewaysWithStatus("ASC", -1);
+                FrameClass gateway = Assert.Single(listed);
+                Assert.Equal(new[] { "00-20-4A-0A-0B-48", "127.0.0.1", "Ready", "4.7" }, new[] { gateway.StringItem1, gateway.StringItem3, gateway.StringItem4, gateway.StringItem5 });
+                Assert.InRange(gateway.DateItem1, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(1));
+            }
+        }
+
+        [Fact]
         public void ALockEventAnHourOffItsPanelsZoneTimeQueuesTheClockCommand()
         {
             AddGateway();
