@@ -303,7 +303,8 @@ namespace VelriRex.BL.ServerDataHandler
         /// <summary>
         /// Saves the data; then, when the screen's data asks for it and sendToPanels is set, each
         /// changed row that the panels hold goes to the com servers as the screen's operation, with
-        /// the keys the data names (read from the row, else from the key's table).
+        /// the keys the data names (read from the row, else from the key's table), and the row with
+        /// the screen's other tables as its data.
         /// </summary>
         public string SetData(BusinessLayerDataClass pWriteData, int pCompanyNumber, Guid pOperatorId, string pWorkstationId, ref ArrayList pChangedTables, bool sendToPanels = true)
         {
@@ -321,10 +322,14 @@ namespace VelriRex.BL.ServerDataHandler
                 Func<string, string, long> key = (name, table) => KeyValue(pWriteData, row, deleted, name, table);
                 DataTable rowTable = changes.ChanagedData.Clone();
                 rowTable.ImportRow(row);
+                // with the screen's other tables, which the com server's copy reads too (a reader's ReaderPriority)
+                var rowData = new DataSet { Tables = { rowTable } };
+                foreach (DataTable other in pWriteData.Data.Tables)
+                    if (other.TableName != rowTable.TableName) rowData.Tables.Add(other.Copy());
                 errString += InvokeZenmezoCallBack(pCompanyNumber, (int)key(pWriteData.PanelKeyName, pWriteData.PanelKeyTable), deleted, pWriteData.Operation,
                     (int)key(pWriteData.Key1Name, pWriteData.Key1Table), (int)key(pWriteData.Key2Name, pWriteData.Key2Table), (int)key(pWriteData.Key3Name, pWriteData.Key3Table),
                     key(pWriteData.Key4Name, pWriteData.Key4Table), (int)key(pWriteData.Key5Name, pWriteData.Key5Table), pWriteData.SendToAllPanels,
-                    new CommunicationMetadata { RequireDownload = true, NewData = new DataSet { Tables = { rowTable } } });
+                    new CommunicationMetadata { RequireDownload = true, NewData = rowData });
             }
             foreach (OverrideKeyValues keys in pWriteData.OverrideKeyValuesList)
                 errString += InvokeZenmezoCallBack(pCompanyNumber, 0, false, keys.Operation, keys.Key1, keys.Key2, keys.Key3, keys.Key4, keys.Key5, pWriteData.SendToAllPanels, null);

@@ -220,24 +220,49 @@ namespace VelriRex.Zenmezo.Service.Tests
         }
 
         [Fact]
-        public void AReaderRenamedAndAPanelDeletedWhileTheServiceRunsReachItsComDatabase()
+        public void AReaderAndAPanelSavedOrDeletedWhileTheServiceRunsReachItsComDatabaseAndTheNextRead()
         {
             int pnlNo = service.SidePnlNo;
             string reader = "SELECT ReaderName FROM Reader WHERE PnlRef = " + pnlNo + " AND RdrNo = 1";
             for (int i = 0; i < 120 && !"Side door".Equals(ComScalar(reader)); i++) Thread.Sleep(500); // the service's copy at its start
 
-            // the reader screen (013 ReaderView) renames it, the panel screen (PanelView) deletes the panel
+            // the reader screen (013 ReaderView) renames it and gives valid access a priority, a response and an acknowledgement
             string err = null;
             var keys = new QueryParamList();
             keys.AddParam("caObjectID", DbType.Guid, service.SideReaderId);
+            keys.AddParam("PnlRef", DbType.Int32, pnlNo);
+            keys.AddParam("RdrNo", DbType.Int32, 1);
+            keys.AddParam("RdrRef", DbType.Int32, 1);
             BusinessLayerClass bc = ClientData.GetData("Reader", keys, ref err);
-            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ReaderName"] = "Back door";
+            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            row["ReaderName"] = "Back door";
+            row["RespValidAccess"] = row["AckValidAccess"] = true;
+            bc.WriteData.Data.Tables["ReaderPriority"].Rows[0]["ValidPrior"] = 7;
             Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
             for (int i = 0; i < 20 && !"Back door".Equals(ComScalar(reader)); i++) Thread.Sleep(500);
             Assert.Equal("Back door", ComScalar(reader));
 
+            // the next read there, of the known badge 3001, is stored with them: a pending alert of priority 7
+            var read = new byte[22];
+            read[0] = 0x1E; read[1] = 0x21; read[2] = 1; read[3] = 1;
+            read[8] = 0x10; read[16] = 0x30; read[17] = 0x01;
+            service.SideStandIn.Enqueue(read);
+            Func<DataRow> alert = () => ClientData.TopPendingEvents(20, ref err)?.Tables[0].Rows.Cast<DataRow>()
+                .FirstOrDefault(r => Convert.ToInt32(r["aPnlNo"]) == pnlNo && Convert.ToInt64(r["aBadge"]) == 3001);
+            for (int i = 0; i < 60 && alert() == null; i++) Thread.Sleep(1000);
+            Assert.NotNull(alert());
+            Assert.Equal(7, Convert.ToInt32(alert()["aPriority"]));
+            Assert.True(Convert.ToBoolean(alert()["aRespReq"]));
+
+            // the panel screen puts the panel in the UTC zone (1), then deletes it
             keys = new QueryParamList();
             keys.AddParam("caObjectID", DbType.Guid, service.SidePanelId);
+            bc = ClientData.GetData("Panel", keys, ref err);
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ZoneId"] = 1;
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            string zone = "SELECT ZoneId FROM Panel WHERE PnlNo = " + pnlNo;
+            for (int i = 0; i < 20 && !1.Equals(ComScalar(zone)); i++) Thread.Sleep(500);
+            Assert.Equal(1, ComScalar(zone));
             Assert.True(string.IsNullOrEmpty(ClientData.DeleteData("Panel", keys)));
             string panel = "SELECT COUNT(*) FROM Panel WHERE PnlNo = " + pnlNo;
             for (int i = 0; i < 20 && Convert.ToInt32(ComScalar(panel)) > 0; i++) Thread.Sleep(500);
