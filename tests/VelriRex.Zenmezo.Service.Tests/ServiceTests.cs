@@ -107,6 +107,14 @@ namespace VelriRex.Zenmezo.Service.Tests
             badge["Enabled"] = true;
             badge["PersonID"] = person["PersonID"];
             badge["caObjectID"] = Guid.NewGuid();
+            // in access group 5, the first of the badge's access group slots (PersonnelView AddNewAccessGroup)
+            DataRow access = bc.WriteData.Data.Tables["BadgeAccess"].NewRow();
+            access["caObjectID"] = Guid.NewGuid();
+            access["Badge"] = 3001L;
+            access["Facility"] = 1;
+            access["AGSeq"] = 1;
+            access["AGroupNo"] = 5;
+            bc.WriteData.Data.Tables["BadgeAccess"].Rows.Add(access);
             Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
 
             config = new ConfigManager();
@@ -215,8 +223,33 @@ namespace VelriRex.Zenmezo.Service.Tests
 
             // the manual controls' door command (038): unlock reader 1
             Assert.True(string.IsNullOrEmpty(ClientData.ManualDoorControl(pnlNo, 1, 8, 0, ManualDoorControlType.Unlock, ManualReaderControlType.None)));
-            for (int i = 0; i < 60 && !Unlocked(service.StandIn); i++) Thread.Sleep(500);
-            Assert.True(Unlocked(service.StandIn), "the door command did not reach the panel");
+            for (int i = 0; i < 60 && !Got(service.StandIn, 0x31, 1, 8); i++) Thread.Sleep(500);
+            Assert.True(Got(service.StandIn, 0x31, 1, 8), "the door command did not reach the panel");
+        }
+
+        /// <summary>
+        /// An input, a relay and a link saved as the server's new records leave them (as auto-create saves them) while the service
+        /// runs, and the badge download of the panel download screen (013 PanelDownloadView): each device's setup reaches the
+        /// panel, and the badge with the access group of its first slot.
+        /// </summary>
+        [Fact]
+        public void NewDevicesAndTheBadgeDownloadReachThePanel()
+        {
+            string err = null;
+            int pnlNo = service.PnlNo;
+            foreach (BusinessLayerClass bc in new[] { ClientData.AddNewInput(pnlNo, ref err, true, 1), ClientData.AddNewRelay(pnlNo, ref err, true, 1),
+                ClientData.AddNewLink(pnlNo, ref err, true) })
+            {
+                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = Guid.NewGuid();
+                Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            }
+            Assert.True(string.IsNullOrEmpty(ClientData.PanelDownload(pnlNo, "", PanelDownloadType.Badges, 0, 0)));
+            // input 1 (59), relay 1 (1C 05), link 1 (12); the badge packet (81) of one badge: its ten BCD bytes end in 30 01, a byte
+            // of flags, then its first access group
+            Func<bool> sent = () => Got(service.StandIn, 59, 1) && Got(service.StandIn, 0x1C, 5, 1) && Got(service.StandIn, 0x12, 1)
+                && Got(service.StandIn, r => r.Length > 14 && r[0] == 81 && r[1] == 1 && r[10] == 0x30 && r[11] == 0x01 && r[13] == 0 && r[14] == 5);
+            for (int i = 0; i < 120 && !sent(); i++) Thread.Sleep(500);
+            Assert.True(sent(), "a device's setup or the badge did not reach the panel");
         }
 
         [Fact]
@@ -241,6 +274,9 @@ namespace VelriRex.Zenmezo.Service.Tests
             Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
             for (int i = 0; i < 20 && !"Back door".Equals(ComScalar(reader)); i++) Thread.Sleep(500);
             Assert.Equal("Back door", ComScalar(reader));
+            // and its setup reaches the panel: the reader command (58) of reader 1, from the row as the new-record calls left it
+            for (int i = 0; i < 60 && !Got(service.SideStandIn, 58, 1); i++) Thread.Sleep(500);
+            Assert.True(Got(service.SideStandIn, 58, 1), "the reader's setup did not reach the panel");
 
             // the next read there, of the known badge 3001, is stored with them: a pending alert of priority 7
             var read = new byte[22];
@@ -287,10 +323,15 @@ namespace VelriRex.Zenmezo.Service.Tests
                 && events.Tables[0].Rows.Cast<DataRow>().Any(r => Convert.ToInt32(r["PnlNo"]) == pnlNo && Convert.ToInt64(r["Badge"]) == badge);
         }
 
-        private static bool Unlocked(StandInPanel standIn)
+        private static bool Got(StandInPanel standIn, params byte[] start)
+        {
+            return Got(standIn, r => r.Length >= start.Length && r.Take(start.Length).SequenceEqual(start));
+        }
+
+        private static bool Got(StandInPanel standIn, Func<byte[], bool> command)
         {
             lock (standIn.Received)
-                return standIn.Received.Any(r => r.Length >= 3 && r[0] == 0x31 && r[1] == 1 && r[2] == 8);
+                return standIn.Received.Any(command);
         }
     }
 }
