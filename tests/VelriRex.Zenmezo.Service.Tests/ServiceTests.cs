@@ -136,7 +136,9 @@ namespace VelriRex.Zenmezo.Service.Tests
             panel["XactSize"] = 100;
             panel["Node"] = 0;
             panel["ZoneId"] = 0;
-            foreach (string box in new[] { "Enabled", "Interactive", "NoFail", "DegradeMode", "Elevators", "NoPolling" })
+            panel["MaxEvt"] = panel["AGSize"] = panel["MaxAlp"] = 500; // the screen's defaults of a new panel (PanelView CreateNewDevice)
+            panel["DefaultCalendar"] = 0;
+            foreach (string box in new[] { "Enabled", "Interactive", "NoFail", "DegradeMode", "Elevators", "NoPolling", "RemoteDevice" })
                 panel[box] = box == "Enabled";
             int pnlNo = (int)panel["PnlNo"];
             Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
@@ -250,6 +252,41 @@ namespace VelriRex.Zenmezo.Service.Tests
                 && Got(service.StandIn, r => r.Length > 14 && r[0] == 81 && r[1] == 1 && r[10] == 0x30 && r[11] == 0x01 && r[13] == 0 && r[14] == 5);
             for (int i = 0; i < 120 && !sent(); i++) Thread.Sleep(500);
             Assert.True(sent(), "a device's setup or the badge did not reach the panel");
+        }
+
+        /// <summary>
+        /// An access group saved from its screen (076 AccessGroupsView, with its panel's row of reader schedules as its tree writes
+        /// it) reaches the panel; then the panel download screen's Full download sends the panel its setup again.
+        /// </summary>
+        [Fact]
+        public void AnAccessGroupSavedFromItsScreenAndAFullDownloadReachThePanel()
+        {
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewAccessGroup(ref err, true);
+            DataRow group = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            group["caObjectID"] = Guid.NewGuid();
+            group["Description"] = "Staff";
+            int agNo = Convert.ToInt32(group["AgrpNo"]);
+            DataRow panel = bc.WriteData.Data.Tables["AccGrp"].NewRow();
+            panel["PnlRef"] = service.PnlNo;
+            panel["AgNo"] = agNo;
+            panel["caObjectId"] = Guid.NewGuid();
+            for (int reader = 1; reader <= 16; reader++)
+                panel["Tz" + reader] = reader == 1 ? 3 : 0;
+            bc.WriteData.Data.Tables["AccGrp"].Rows.Add(panel);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            // the access group packet (86): its number, two blank bytes, then reader 1's schedule
+            Func<bool> group86 = () => Got(service.StandIn, 86, (byte)(agNo >> 8), (byte)agNo, 0, 0, 3);
+            for (int i = 0; i < 60 && !group86(); i++) Thread.Sleep(500);
+            Assert.True(group86(), "the access group did not reach the panel");
+
+            lock (service.StandIn.Received) service.StandIn.Received.Clear();
+            Assert.True(string.IsNullOrEmpty(ClientData.PanelDownload(service.PnlNo, "", PanelDownloadType.Full, 0, 0)));
+            // the panel's setup (37), reader 1 (58), the access group and badge 3001 (81) again
+            Func<bool> sent = () => Got(service.StandIn, 37) && Got(service.StandIn, 58, 1) && group86()
+                && Got(service.StandIn, r => r.Length > 11 && r[0] == 81 && r[10] == 0x30 && r[11] == 0x01);
+            for (int i = 0; i < 120 && !sent(); i++) Thread.Sleep(500);
+            Assert.True(sent(), "a full download did not send the panel its setup");
         }
 
         [Fact]

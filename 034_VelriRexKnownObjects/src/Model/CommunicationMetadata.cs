@@ -90,6 +90,10 @@ namespace VelriRex.KnownObjects
         /// </summary>
         public int Counter { get; set; }
         public UpdateMethod UpdateType { get; set; }
-        public bool RequireDownload { get; set; }
+        /// <summary>
+        /// Whether the com server sends the command to its panels; true for a new one, so also for a command queued without
+        /// metadata (012 PanelDownloadFull), which the com server reads back as a new one.
+        /// </summary>
+        public bool RequireDownload { get; set; } = true;
     }
 }
