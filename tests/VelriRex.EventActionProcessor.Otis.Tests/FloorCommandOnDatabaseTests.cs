@@ -27,11 +27,12 @@ public class FloorCommandOnDatabaseTests
         server.Execute("INSERT INTO WorkStationSettings (WorkstationName, UNCName, SoftwareElevCtrl) VALUES (@p0, @p0, 1)", Constants.MachineName);
         server.Execute("INSERT INTO ElevServers (ElevServerId, ServerName, ServerIP, WorkstationName) VALUES (1, 'DEC', '127.0.0.1', @p0)", Environment.MachineName);
         server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, EleControlType, ElevServerId) VALUES (1, 2, 'Lobby elevator', 1, 1)");
-        server.Execute("INSERT INTO ElevFloors (PnlRef, RdrRef, FloorNumber) VALUES (1, 2, 3), (1, 2, 5), (1, 2, 7)");
-        server.Execute("INSERT INTO ElevAg (AgNo, PnlRef, RdrRef, FloorNumber) VALUES (7, 1, 2, 3), (7, 1, 2, 5)");
+        // the reader screen's floors of each access group at the reader (ElevAgFloors), and the personnel screen's badge in
+        // access group 7 by its first slot (BadgeAccess by badge and facility)
+        server.Execute("INSERT INTO ElevAgFloors (PnlRef, RdrRef, AccGroup, FloorNumber, DoorType) VALUES (1, 2, 7, 3, 1), (1, 2, 7, 5, 1), (1, 2, 8, 7, 1)");
         server.Execute("INSERT INTO Person (PersonID, LastName, FrstName) VALUES (@p0, 'Smith', 'John')", person);
         server.Execute("INSERT INTO Badge (PersonID, Badge, Facility, Enabled) VALUES (@p0, 4711, 12, 1)", person);
-        server.Execute("INSERT INTO BadgeAccess (PersonID, Badge, Facility, AgNo) VALUES (@p0, 4711, 12, 7)", person);
+        server.Execute("INSERT INTO BadgeAccess (Badge, Facility, AGSeq, AGroupNo) VALUES (4711, 12, 1, 7)");
 
         using (StandInDispatcher dispatcher = new StandInDispatcher())
         {

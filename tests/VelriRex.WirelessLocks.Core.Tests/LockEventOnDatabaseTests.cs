@@ -1,6 +1,10 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Threading;
+using VelriRex.BL.ClientDataHandler;
+using VelriRex.KnownObjects;
 using VelriRex.Tests;
 using VelriRex.WirelessLocks.Common;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
@@ -112,6 +116,72 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 FrameClass gateway = Assert.Single(listed);
                 Assert.Equal(new[] { "00-20-4A-0A-0B-48", "127.0.0.1", "Ready", "4.7" }, new[] { gateway.StringItem1, gateway.StringItem3, gateway.StringItem4, gateway.StringItem5 });
                 Assert.InRange(gateway.DateItem1, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(1));
+            }
+        }
+
+        /// <summary>
+        /// A lock's facility codes and one badge sent again, as the socket server's helper sends them (a facility code change, a
+        /// badge's change): the codes that the facility code screen keeps for the lock's panel, and the card of a badge that the
+        /// personnel screen put in an access group whose row for the panel (the access groups screen's) gives reader 1 schedule 3.
+        /// </summary>
+        [Fact]
+        public void ALocksFacilityCodesAndARefreshedBadgeAreThoseTheScreensKeepForItsPanel()
+        {
+            const int pnlNo = 7;
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewFacilityCode(ref err, true);
+            DataRow codes = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            codes["caObjectID"] = Guid.NewGuid();
+            codes["PnlRef"] = pnlNo;
+            codes["Facil1"] = 12;
+            codes["Facil2"] = 34;
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            bc = ClientData.AddNewAccessGroup(ref err, true);
+            DataRow group = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            group["caObjectID"] = Guid.NewGuid();
+            group["Description"] = "Lock users";
+            DataRow panel = bc.WriteData.Data.Tables["AccGrp"].NewRow();
+            panel["PnlRef"] = pnlNo;
+            panel["AgNo"] = group["AgrpNo"];
+            panel["caObjectId"] = Guid.NewGuid();
+            panel["Tz1"] = 3;
+            bc.WriteData.Data.Tables["AccGrp"].Rows.Add(panel);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            bc = ClientData.AddNewPerson(ref err, true);
+            DataRow person = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            person["caObjectID"] = person["PersonID"] = Guid.NewGuid();
+            person["LastName"] = "Baker";
+            DataRow badge = bc.WriteData.Data.Tables["Badge"].Rows[0];
+            badge["Badge"] = 4712L;
+            badge["Facility"] = 12;
+            badge["Enabled"] = true;
+            badge["PersonID"] = person["PersonID"];
+            badge["caObjectID"] = Guid.NewGuid();
+            DataRow access = bc.WriteData.Data.Tables["BadgeAccess"].NewRow();
+            access["caObjectID"] = Guid.NewGuid();
+            access["Badge"] = 4712L;
+            access["Facility"] = 12;
+            access["AGSeq"] = 1;
+            access["AGroupNo"] = group["AgrpNo"];
+            bc.WriteData.Data.Tables["BadgeAccess"].Rows.Add(access);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            using (var standIn = new GatewayStandIn())
+            {
+                var locks = new DataTable();
+                locks.Columns.Add("LockId");
+                locks.Columns.Add("Address", typeof(int));
+                locks.Columns.Add("PnlNo", typeof(int));
+                var lck = new ThreadSafeLock(ProtocolFramingTests.Gateway(standIn), locks.Rows.Add("1234ABCF", 3, pnlNo));
+                Assert.True(lck.DoRefreshFacilityCodes());
+                Assert.Equal(0, lck.DoRefreshBadge(12, 4712));
+                byte[][] sent = standIn.Requests.Where(r => r[0] == 0x19).Select(r => r.Skip(17).ToArray()).ToArray();
+                // the facility codes (5), low byte first, then the badge's card (4, not its deletion) with reader 1's schedule
+                Assert.Equal(new byte[] { ProtocolHelper.DTA_FAC, 12, 0, 34, 0, 0 }, sent[0].Skip(1).Take(6));
+                Assert.Equal(ProtocolHelper.DTA_ECRD, sent[1][1]);
+                Assert.Equal(3, sent[1][lck.Is64BitCard() ? 22 : 17]);
             }
         }
 
