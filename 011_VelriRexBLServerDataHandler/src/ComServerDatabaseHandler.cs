@@ -205,9 +205,9 @@ namespace VelriRex.BL.ServerDataHandler
             lQueryParamList.AddParam("Badge", DbType.Int64, pBadge);
 
             if (isDisabled)
-                return ComDBExecCommand("EnableBadge", lQueryParamList);
+                return ComDBExecCommand("EnableComBadge", lQueryParamList);
             else
-                return ComDBExecCommand("DisableBadge", lQueryParamList);
+                return ComDBExecCommand("DisableComBadge", lQueryParamList);
         }
 
         public DataSet GetCommunData(Int32 pPnlNo)
@@ -957,7 +957,7 @@ namespace VelriRex.BL.ServerDataHandler
                     Param.AddParam("RptXact", DbType.Boolean, MiscUtils.NullableBitToBit(row["RptXact"]));
                     Param.AddParam("LnkPnl", DbType.Int32, MiscUtils.NullableIntToInt(row["LnkPnl"]));
                     Param.AddParam("LnkProg", DbType.Int32, MiscUtils.NullableIntToInt(row["LnkProg"]));
-                    Param.AddParam("Priority", DbType.Int32, MiscUtils.NullableIntToInt(row["Priority"].ToString()));
+                    Param.AddParam("Priority", DbType.Int32, MiscUtils.NullableIntToInt(row["Priority"]));
                     Param.AddParam("RespReq", DbType.Boolean, MiscUtils.NullableBitToBit(row["RespReq"]));
                     Param.AddParam("caObjectID", DbType.Guid, Guid.Parse(row["caObjectID"].ToString()));
                     Param.AddParam("IsDelete", DbType.Boolean, pIsDelete);

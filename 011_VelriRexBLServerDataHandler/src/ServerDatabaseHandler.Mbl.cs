@@ -96,12 +96,13 @@ namespace VelriRex.BL.ServerDataHandler
         /// <summary>
         /// Calls the com servers of one host with a callback's metadata. Its Counter counts the passes
         /// to the communications servers of that host, which share the host's COM database: the first
-        /// (Counter 1) updates the copy there. A workstation's listener keeps no copy and takes no pass;
+        /// (Counter 1) updates the copy there, whatever count the caller handed (a script's metadata comes
+        /// counted once). A workstation's listener keeps no copy and takes no pass, with the caller's count;
         /// the count starts anew for each host.
         /// </summary>
         private bool CallBackComServers(string pUNCName, CommunicationMetadata metadata, Action<IComServer> call)
         {
-            int start = metadata.Counter, passes = start;
+            int start = metadata.Counter, passes = 0;
             bool called = CallComServers(pUNCName, c => { metadata.Counter = c.ClientType() == ClientAppType.WorkstationApplication ? start : ++passes; call(c); });
             metadata.Counter = start;
             return called;

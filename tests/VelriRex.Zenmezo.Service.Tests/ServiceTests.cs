@@ -342,6 +342,59 @@ namespace VelriRex.Zenmezo.Service.Tests
             Assert.Equal(0, Convert.ToInt32(ComScalar(panel)));
         }
 
+        [Fact]
+        public void ALinkAnActivityLinkAndABadgeDisabledAndEnabledWhileTheServiceRunsReachItsComDatabase()
+        {
+            string err = null;
+            int pnlNo = service.PnlNo;
+            for (int i = 0; i < 120 && !Got(service.StandIn, r => true); i++) Thread.Sleep(500); // the service's copy at its start is done: it polls
+
+            // a new link as the server's new record leaves it, with no alert priority
+            BusinessLayerClass bc = ClientData.AddNewLink(pnlNo, ref err, true);
+            DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            row["caObjectID"] = Guid.NewGuid();
+            row["LinkName"] = "Gate";
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            WaitForCom("SELECT LinkName FROM Link WHERE PnlRef = " + pnlNo + " AND ProgNo = " + row["ProgNo"], "Gate");
+
+            // the activity link screen (013 ActivityLinksView): a link that drives reader 1 of the panel (SetControlsForDevice)
+            bc = ClientData.AddNewActivityLink(pnlNo, ref err, true);
+            row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            row["caObjectID"] = Guid.NewGuid();
+            row["Description"] = "Lockdown";
+            DataRow device = bc.WriteData.Data.Tables["ActiveLinks"].NewRow();
+            device["PnlRef"] = device["PnlNo"] = pnlNo;
+            device["ProgNo"] = row["ProgNo"];
+            device["caObjectId"] = Guid.NewGuid();
+            device["RelNo"] = device["InpNo"] = device["CatNo"] = device["catReader"] = 0;
+            device["RdrNo"] = 1;
+            device["Control"] = 2;
+            device.Table.Rows.Add(device);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            string alp = " WHERE PnlRef = " + pnlNo + " AND ProgNo = " + row["ProgNo"];
+            WaitForCom("SELECT Description FROM MActiveLinks" + alp, "Lockdown");
+            WaitForCom("SELECT Control FROM ActiveLinks" + alp + " AND RdrNo = 1", 2);
+
+            // a script of the scripting engine (055) disables badge 3001, then enables it again
+            var script = new BadgeScript();
+            string badge = "SELECT Enabled FROM Badge WHERE Badge = 3001 AND Facility = 1";
+            script.disableBadge(1, 3001);
+            WaitForCom(badge, false);
+            script.enableBadge(1, 3001);
+            WaitForCom(badge, true);
+        }
+
+        private sealed class BadgeScript : VelriRex.Scripting.Script
+        {
+            public override void GeneratedScript() { }
+        }
+
+        private void WaitForCom(string sql, object value)
+        {
+            for (int i = 0; i < 60 && !value.Equals(ComScalar(sql)); i++) Thread.Sleep(500);
+            Assert.Equal(value, ComScalar(sql));
+        }
+
         private object ComScalar(string sql)
         {
             var s = databases.Settings;
