@@ -7,8 +7,8 @@ namespace VelriRex.Personnel
     {
         /// <summary>
         /// The save of the personnel record. The screen's own checks come first: the PIN and social
-        /// security number confirmed, the badge number, the badge and access group dates and the
-        /// access group rows. Then the values that no control binds go into the record (APB state,
+        /// security number confirmed, the badge number (not zero, and no other badge's), the badge and
+        /// access group dates and the access group rows. Then the values that no control binds go into the record (APB state,
         /// features, categories, the PIV fields, the dedicated group's readers), the dates go back
         /// to universal time, and PluginBase checks the fields and sends the record to the
         /// application server. The dedicated group's name and the photo follow the record.
@@ -24,7 +24,11 @@ namespace VelriRex.Personnel
             }
             DataTable badges = bc.WriteData.Data.Tables["Badge"];
             bool hasBadge = badges != null && badges.Rows.Count > 0;
-            if (hasBadge && (!TrapBadgeNumberZero() || ActExpDatecompare() || ActExpAccessGroupDateCompare() || !AccessGroupsValid()))
+            // A badge without PIV data holds "0", as the web client's page stores it: the application server's badge lookup
+            // takes "0" for a plain badge (number and facility) and any other value for a PIV badge's PIVI.
+            if (hasBadge && string.IsNullOrEmpty(badges.Rows[0]["PIVI"].ToString()))
+                badges.Rows[0]["PIVI"] = "0";
+            if (hasBadge && (!TrapBadgeNumberZero() || BadgeExists() || ActExpDatecompare() || ActExpAccessGroupDateCompare() || !AccessGroupsValid()))
                 return false;
             if (hasBadge)
             {

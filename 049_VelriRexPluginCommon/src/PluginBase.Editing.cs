@@ -616,17 +616,33 @@ namespace VelriRex.Plugin.Common
         }
 
         /// <summary>
-        /// A value that does not parse into its field (an empty text for a number) leaves the field as it
-        /// was and the control shows it again, as the framework's binding does; Mono's throws instead.
+        /// Writes each control's value into its field. Mono's binding manager shows every field again when one
+        /// is written, which would put the record's old values into the controls not yet written: while they are
+        /// written, only the controls of the field just written show it. A value that does not parse into its field
+        /// (an empty text for a number) leaves the field as it was and the control shows it again, as the
+        /// framework's binding does; Mono's throws instead.
         /// </summary>
         private static void WriteBindings(Control ctrl)
         {
-            foreach (Binding b in ctrl.DataBindings)
-                if (b.IsBinding)
+            List<Binding> bindings = new[] { ctrl }.Concat(Descendants(ctrl)).SelectMany(c => c.DataBindings.Cast<Binding>()).ToList();
+            ControlUpdateMode[] modes = bindings.Select(b => b.ControlUpdateMode).ToArray();
+            bindings.ForEach(b => b.ControlUpdateMode = ControlUpdateMode.Never);
+            try
+            {
+                foreach (Binding b in bindings.Where(b => b.IsBinding))
+                {
                     try { b.WriteValue(); }
-                    catch (ArgumentException) { b.ReadValue(); }
-            foreach (Control c in ctrl.Controls)
-                WriteBindings(c);
+                    catch (ArgumentException) { }
+                    foreach (Binding same in bindings)
+                        if (same.IsBinding && same.BindingManagerBase == b.BindingManagerBase && same.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField)
+                            same.ReadValue();
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < bindings.Count; i++)
+                    bindings[i].ControlUpdateMode = modes[i];
+            }
         }
 
         public static void EndTableEdit(DataTable table)

@@ -317,11 +317,18 @@ namespace VelriRex.Personnel.Tests
             return screen;
         }
 
-        /// <summary>Typed as an operator types: the box gets the focus, its text changes, the focus goes on to the next box.</summary>
+        /// <summary>
+        /// Typed as an operator types: the box gets the focus, its text changes (a number box's in its text box), the focus goes on
+        /// to the next box.
+        /// </summary>
         static void Type(PersonnelView view, string box, string text, string next)
         {
-            Field<Control>(view, box).Focus();
-            Field<Control>(view, box).Text = text;
+            Control typed = Field<Control>(view, box);
+            typed.Focus();
+            if (typed is UpDownBase)
+                for (int i = 1; i <= text.Length; i++) typed.Controls.OfType<TextBox>().Single().Text = text.Substring(0, i);
+            else
+                typed.Text = text;
             Field<Control>(view, next).Focus();
         }
 
@@ -349,6 +356,48 @@ namespace VelriRex.Personnel.Tests
                 screen.HandleButtonClick("AcceptButton");
                 Assert.Equal(":Jones:9111,Ann:Smith:9112", string.Join(",", LiveServer.Rows("SELECT p.FrstName, p.LastName, b.Badge FROM Person p "
                     + "INNER JOIN Badge b ON b.PersonID = p.PersonID WHERE b.Badge IN (9111, 9112) ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2])));
+            }
+        }
+
+        /// <summary>A facility typed for a new person and left by a click into another box is saved with the person.</summary>
+        [Fact]
+        public void AFacilityTypedForANewPersonIsSavedAfterItsBoxIsLeft()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtBadgeNumber", "9161", "seFacility");
+                Type(view, "seFacility", "11", "txtLastName");
+                Type(view, "txtLastName", "Sited", "txtFirstName");
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal("9161:11", string.Join(",", LiveServer.Rows("SELECT Badge, Facility FROM Badge WHERE Badge = 9161").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+            }
+        }
+
+        /// <summary>A new person given the badge number and facility of another person is refused with the screen's message.</summary>
+        [Fact]
+        public void ANewPersonWithABadgeInUseIsRefused()
+        {
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                foreach (string name in new[] { "Holder", "Second" })
+                {
+                    screen.HandleButtonClick("btnNew");
+                    Type(view, "txtBadgeNumber", "9171", "seFacility");
+                    Type(view, "seFacility", "12", "txtLastName");
+                    Type(view, "txtLastName", name, "txtFirstName");
+                    screen.HandleButtonClick("AcceptButton");
+                }
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
+                Assert.Equal("Holder:12", string.Join(",", LiveServer.Rows("SELECT p.LastName, b.Facility FROM Person p INNER JOIN Badge b ON b.PersonID = p.PersonID "
+                    + "WHERE b.Badge = 9171").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
             }
         }
 
