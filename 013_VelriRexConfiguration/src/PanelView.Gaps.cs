@@ -76,6 +76,8 @@ namespace VelriRex.Configuration
         private readonly string _guiAppTitle = LanguageLoader.GetText("String_Panel");
         private SubscriberObject AlertObject;
         private string comportLookupTable;
+        /// <summary>The boxes that ReadOnlyControls made read-only.</summary>
+        private readonly System.Collections.Generic.HashSet<Control> madeReadOnly = new System.Collections.Generic.HashSet<Control>();
 
         /// <summary>Defaults of a new panel, paired by index (XactSize 100, ..., TelratixPanel 0).</summary>
         private readonly string[] PnlFName = { "XactSize", "CommPrior", "DwnLoadPrior", "PwrPrior", "ModemPrior", "Schedules", "AGSize", "MaxAlp", "DefaultCalendar", "TelratixPanel" };
@@ -184,7 +186,7 @@ namespace VelriRex.Configuration
             isLock = row.CheckIntNull("PanelType") > 100;
             pnlLock.Visible = pnlLockPanel.Visible = gbXactRetrieval.Visible = isLock;
             pnlPanel.Visible = gboInitializationParameters.Visible = !isLock;
-            ReadOnlyControls(!isLock);
+            ReadOnlyControls(isLock);
             if (!isLock)
                 return;
             _lockId = MiscUtils.CheckNull("LockId", row);
@@ -209,13 +211,15 @@ namespace VelriRex.Configuration
             AlertObject.Active = true;
         }
 
-        /// <summary>A lock panel's type, address, station and port come from its gateway and can't be edited.</summary>
-        private void ReadOnlyControls(bool enable)
+        /// <summary>
+        /// Makes the type, address, station and port boxes read-only, or (false) lets those it made read-only be edited again; a
+        /// lock panel's come from its gateway and stay read-only.
+        /// </summary>
+        private void ReadOnlyControls(bool readOnly)
         {
-            cboPanelType.Enabled = cboPanelType.Enabled && enable;
-            sePanelAddr.Enabled = sePanelAddr.Enabled && enable;
-            cboStationName.Enabled = cboStationName.Enabled && enable;
-            cboComPort.Enabled = cboComPort.Enabled && enable;
+            foreach (Control c in new Control[] { cboPanelType, sePanelAddr, cboStationName, cboComPort })
+                if ((readOnly || isLock) && c.Enabled) { c.Enabled = false; madeReadOnly.Add(c); }
+                else if (!readOnly && !isLock && madeReadOnly.Remove(c)) c.Enabled = true;
         }
 
         /// <summary>

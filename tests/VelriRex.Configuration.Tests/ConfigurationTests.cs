@@ -20,13 +20,11 @@ namespace VelriRex.Configuration.Tests
 
         private bool Told(string key) { return server.Boxes.Any(b => b.Contains(LanguageLoader.GetText(key))); }
 
-        /// <summary>A panel address that no panel or lock of the shared database holds, so that the address check lets a new panel by.</summary>
+        /// <summary>A panel address that no panel or lock of the shared database holds, entered in the address box, so that the address check lets a new panel by.</summary>
         private static void EnterFreeAddress(PluginBase view)
         {
             var used = Rows("SELECT Address FROM Panel UNION SELECT Address FROM Locks").Rows.Cast<DataRow>().Where(r => r[0] != DBNull.Value).Select(r => Convert.ToInt32(r[0]));
-            var address = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(view, "sePanelAddr");
-            address.Value = Enumerable.Range(1, 63).First(a => !used.Contains(a));
-            address.DataBindings[0].WriteValue();
+            EnterInBox(view, "sePanelAddr", Enumerable.Range(1, 63).First(a => !used.Contains(a)));
         }
 
         [Fact]
@@ -55,19 +53,44 @@ namespace VelriRex.Configuration.Tests
             Assert.Empty(Rows("SELECT PnlNo FROM Panel WHERE PnlNo = " + number).Rows);
         }
 
-        /// <summary>The panel type list offers the panel models (a list of the query file) and the one chosen is saved.</summary>
+        /// <summary>
+        /// The panel type list offers the panel models (a list of the query file); the type, station and port chosen in their boxes
+        /// are saved.
+        /// </summary>
         [Fact]
-        public void ANewPanelIsSavedWithTheTypeChosenFromItsList()
+        public void ANewPanelIsSavedWithTheTypeStationAndPortChosenInItsBoxes()
         {
+            Rows("INSERT INTO MCom (ZENMEZONo, Description) SELECT 2, 'Panel station' WHERE NOT EXISTS (SELECT 1 FROM MCom WHERE ZENMEZONo = 2); " +
+                "INSERT INTO Com (ZENMEZONo, ComPort) SELECT 2, 2 WHERE NOT EXISTS (SELECT 1 FROM Com WHERE ZENMEZONo = 2 AND ComPort = 2); SELECT 1");
             var view = Open("Panel");
             Click(view, "btnNew");
             var types = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboPanelType");
-            types.SelectedIndex = types.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Smarterm");
-            types.DataBindings[0].WriteValue();
+            EnterInBox(view, "cboPanelType", types.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => i.DisplayText == "Smarterm").DataValue);
+            EnterInBox(view, "cboStationName", 2);
+            EnterInBox(view, "cboComPort", 2);
             Enter(view, "txtDeviceName", "Typed panel");
             EnterFreeAddress(view);
             Click(view, "AcceptButton");
-            Assert.Equal(4, Rows("SELECT PanelType FROM Panel WHERE PanelName = 'Typed panel'").Rows[0][0]);
+            Assert.Equal(new object[] { 4, 2, 2 }, Rows("SELECT PanelType, ZENMEZONo, ComPort FROM Panel WHERE PanelName = 'Typed panel'").Rows[0].ItemArray);
+        }
+
+        /// <summary>
+        /// The screen in the shell's editor frame: a new panel's number typed into its box and saved with the frame's Save tool, the
+        /// focus staying in the box, is the number the panel is saved under.
+        /// </summary>
+        [Fact]
+        public void ANewPanelsNumberTypedAndSavedWithTheToolbarWhileItsBoxKeepsTheFocusIsKept()
+        {
+            var view = Open("Panel", inShellFrame: true);
+            Click(view, "btnNew");
+            Enter(view, "txtDeviceName", "Panel twenty");
+            EnterFreeAddress(view);
+            var number = Field<Control>(view, "sePanelNumber");
+            number.Focus();
+            number.Text = "20";
+            SaveTool(view).PerformClick();
+            Assert.Single(Rows("SELECT PnlNo FROM Panel WHERE PanelName = 'Panel twenty' AND PnlNo = 20").Rows);
+            Click(view, "btnDelete");
         }
 
         /// <summary>

@@ -18,14 +18,16 @@ namespace VelriRex.Configuration.Tests
 
         public void Dispose() { server.Dispose(); }
 
-        internal static PluginBase Open(string key, string objectKey = null)
+        /// <summary>The screen on a form of its own, or in the shell's editor frame (with its toolbar) when inShellFrame.</summary>
+        internal static PluginBase Open(string key, string objectKey = null, bool inShellFrame = false)
         {
             ControlFrameworkType framework;
             string category, title;
             var view = (PluginBase)new ConfigurationAddIn().GetEditorForObject(key, objectKey, ControlDisplayType.Embedded, out framework, out category, out title, 0);
             var form = new Form { Width = 1000, Height = 700 };
-            view.Dock = DockStyle.Fill;
-            form.Controls.Add(view);
+            Control shown = inShellFrame ? new Shell.EmbeddedEditorDisplay(view, category) : (Control)view;
+            shown.Dock = DockStyle.Fill;
+            form.Controls.Add(shown);
             form.Show();
             view.LoadComplete("", null);
             Application.DoEvents();
@@ -47,8 +49,24 @@ namespace VelriRex.Configuration.Tests
         {
             Control c = Field<Control>(view, control);
             var combo = c as Infragistics.Win.UltraWinEditors.UltraComboEditor;
-            if (combo != null) combo.Value = value; else c.Text = (string)value;
+            if (combo != null) combo.Value = value; else if (value is string) c.Text = (string)value; else c.GetType().GetProperty("Value", typeof(object)).SetValue(c, value);
             c.DataBindings[0].WriteValue();
+        }
+
+        /// <summary>Enter, in a box that the operator can reach: it takes the focus first.</summary>
+        internal static void EnterInBox(object view, string control, object value)
+        {
+            Control c = Field<Control>(view, control);
+            Assert.True(c.CanFocus, control + " takes no focus");
+            c.Focus();
+            Enter(view, control, value);
+        }
+
+        /// <summary>The Save tool of the shell's editor frame that holds the screen.</summary>
+        internal static ToolStripItem SaveTool(PluginBase view)
+        {
+            return view.FindForm().Controls[0].Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>().SelectMany(a => a.Controls.OfType<ToolStrip>())
+                .SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == LanguageLoader.GetText("String_Toolbar_SaveShortCut"));
         }
 
         internal static void Click(PluginBase view, string button)

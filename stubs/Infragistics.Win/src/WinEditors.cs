@@ -57,6 +57,16 @@ namespace Infragistics.Win.UltraWinEditors
         }
     }
 
+    // Text typed into a combo's box that is an item's text chooses that item when the combo is validated (left, or saved while
+    // it keeps the focus), so that its bound value is the item's.
+    internal static class TypedItem
+    {
+        internal static void Choose(ComboBox c)
+        {
+            if (c.DropDownStyle == ComboBoxStyle.DropDown && c.SelectedIndex < 0 && c.Text.Length > 0) { int i = c.FindStringExact(c.Text); if (i >= 0) c.SelectedIndex = i; }
+        }
+    }
+
     // The editors' shared text box behaviour: Value is the text, NullText shows while it is empty.
     public class TextEditorControlBase : TextBox, ISupportInitialize
     {
@@ -97,6 +107,7 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraComboEditor : ComboBox, ISupportInitialize
     {
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); DisabledFocus.MoveOn(this); }
+        protected override void OnValidating(CancelEventArgs e) { TypedItem.Choose(this); base.OnValidating(e); }
         private ValueList valueList = new ValueList();
         private object dataSource; private string displayMember, valueMember, dataMember; private bool filling;
         // A value set before its item is in the list (a bound value read before the lookup is filled) is selected once the list holds it.

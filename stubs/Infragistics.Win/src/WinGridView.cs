@@ -581,6 +581,7 @@ namespace Infragistics.Win.UltraWinGrid
             ValueChanged?.Invoke(this, EventArgs.Empty);
         }
         protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); OnAfterCloseUp(e); }
+        protected override void OnValidating(CancelEventArgs e) { Infragistics.Win.UltraWinEditors.TypedItem.Choose(this); base.OnValidating(e); }
         void UltraGridBase.LayoutChanged() { }
         void UltraGridBase.Refilter() { Fill(); }
         void UltraGridBase.Resort() { rows.Sort(); Fill(); }

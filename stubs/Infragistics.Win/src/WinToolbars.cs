@@ -521,16 +521,22 @@ namespace Infragistics.Win.UltraWinToolbars
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         protected internal virtual void OnToolClick(ToolClickEventArgs e) { ToolClick?.Invoke(this, e); }
 
-        // A tool takes no focus; a click on it validates the control that has the focus first, so that an edit typed into a box
-        // (a binding's value) is taken before the tool's handler runs (Mono's ContainerControl.Validate is not implemented).
+        // A tool takes no focus; a click on it validates first, as a move of the focus to the toolbars would, the control that has
+        // the focus and each control around it up to the toolbars' own (an editor made of parts, a spin box with its text box, is
+        // validated with its part), so that an edit typed into a box (a binding's value) is taken before the tool's handler runs
+        // (Mono's ContainerControl.Validate is not implemented).
         internal void ValidateActiveControl()
         {
             Control form = container?.FindForm(), active = form;
             while (active is ContainerControl c && c.ActiveControl != null) active = c.ActiveControl;
-            if (active == null || active == form || !active.CausesValidation) return;
-            var e = new CancelEventArgs();
-            Raise(active, "OnValidating", e);
-            if (!e.Cancel) Raise(active, "OnValidated", EventArgs.Empty);
+            for (; active != null && active != form && active != container && !active.Contains(container); active = active.Parent)
+            {
+                if (!active.CausesValidation) continue;
+                var e = new CancelEventArgs();
+                Raise(active, "OnValidating", e);
+                if (e.Cancel) return;
+                Raise(active, "OnValidated", EventArgs.Empty);
+            }
         }
         private static void Raise(Control c, string method, EventArgs e)
         {
