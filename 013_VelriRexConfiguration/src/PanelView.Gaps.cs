@@ -212,14 +212,14 @@ namespace VelriRex.Configuration
         }
 
         /// <summary>
-        /// Makes the type, address, station and port boxes read-only, or (false) lets those it made read-only be edited again; a
-        /// lock panel's come from its gateway and stay read-only.
+        /// Makes the type, address, station and port boxes read-only (a lock panel's come from its gateway), or (false) lets those
+        /// it made read-only be edited again.
         /// </summary>
         private void ReadOnlyControls(bool readOnly)
         {
             foreach (Control c in new Control[] { cboPanelType, sePanelAddr, cboStationName, cboComPort })
-                if ((readOnly || isLock) && c.Enabled) { c.Enabled = false; madeReadOnly.Add(c); }
-                else if (!readOnly && !isLock && madeReadOnly.Remove(c)) c.Enabled = true;
+                if (readOnly && c.Enabled) { c.Enabled = false; madeReadOnly.Add(c); }
+                else if (!readOnly && madeReadOnly.Remove(c)) c.Enabled = true;
         }
 
         /// <summary>
