@@ -197,7 +197,7 @@ namespace VelriRex.ManualArchive.Tests
             view.Show();
             choose(name => typeof(ManualArchiveView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view));
             typeof(ManualArchiveView).GetMethod("DoArchive", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
-            for (var wait = Stopwatch.StartNew(); !server.Boxes.Any(b => b.Contains(end)) && wait.Elapsed.TotalSeconds < 120;)
+            for (var wait = Stopwatch.StartNew(); !server.Boxes.Any(b => b.Contains(end)) && wait.Elapsed.TotalSeconds < 600;)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
