@@ -19,9 +19,9 @@
     </table>
     <script type="text/javascript">
         // The device and gateway status grids: their rows come from the page's own web service (statusWebService.asmx,
-        // LoadDeviceStatus and LoadWirelessLockStatus), one per device or gateway, in the columns that DeviceGridClientColumnIndices
-        // and WirelessLocksGridClientColumnIndices number; a click on a heading sorts by it.
-        function statusGrid(id, method, cells) {
+        // LoadDeviceStatus and LoadWirelessLockStatus), one per device or gateway (each gateway's locks in rows under it), in the
+        // columns that DeviceGridClientColumnIndices and WirelessLocksGridClientColumnIndices number; a click on a heading sorts by it.
+        function statusGrid(id, method, cells, innerCells) {
             var grid = document.getElementById(id), column = -1, sortType = "ASC";
             function cell(row, text) { row.insertCell(-1).appendChild(document.createTextNode(text == null ? "" : text)); }
             function load() {
@@ -32,9 +32,10 @@
                     if (request.status != 200) return;
                     var body = grid.tBodies[0], items = JSON.parse(JSON.parse(request.responseText).d) || [];
                     while (body.rows.length) body.deleteRow(0);
+                    function addRow(values) { var row = body.insertRow(-1); values.forEach(function (v) { cell(row, v); }); }
                     items.forEach(function (d) {
-                        var row = body.insertRow(-1);
-                        cells(d).forEach(function (v) { cell(row, v); });
+                        addRow(cells(d));
+                        if (innerCells) (d.InnerFrameClass || []).forEach(function (i) { addRow(innerCells(i)); });
                     });
                 };
                 request.send(JSON.stringify({ sortType: sortType, columnIndex: column, timeFormat: 1, operatorLoginName: "<%= OperatorLoginName %>" }));
@@ -49,6 +50,7 @@
             load();
         }
         statusGrid("deviceStatusGrid", "LoadDeviceStatus", function (d) { return [d.StringItem1, d.StringItem2, d.StringItem3, d.StringItem4, d.IntItem2, d.IntItem3, d.DateItem1]; });
-        statusGrid("gatewayStatusGrid", "LoadWirelessLockStatus", function (g) { return [g.StringItem3, g.IntItem1, g.StringItem1, g.StringItem5, g.StringItem4, g.DateItem1]; });
+        statusGrid("gatewayStatusGrid", "LoadWirelessLockStatus", function (g) { return [g.StringItem3, g.IntItem1, g.StringItem1, g.StringItem5, g.StringItem4, g.DateItem1]; },
+            function (l) { return [l.StringItem3, l.IntItem1, l.StringItem1, l.StringItem4, l.StringItem5, l.DateItem1]; });
     </script>
 </asp:Content>

@@ -186,6 +186,39 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         [Fact]
+        public void ALocksStatusReadFromItsGatewayIsStoredAndTheStatusPageListsTheGatewayWithIt()
+        {
+            using (var standIn = new GatewayStandIn())
+            {
+                // gateway 61 of the station above (its rows taken away at the end, so that test's one gateway stays one), with its lock
+                server.Execute("IF NOT EXISTS (SELECT 1 FROM MCom WHERE ZENMEZONo = 48) INSERT INTO MCom (ZENMEZONo, Description, UNCName) VALUES (48, 'Status station', @p0)", VelriRex.KnownObjects.Constants.MachineName);
+                server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (61, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-61', @p0, @p1)",
+                    standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
+                server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (61, 48, '127.0.0.1', '00-20-4A-0A-0B-61')");
+                server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('6161AB61', 61, 61, 48, 1, 164)");
+                server.Execute("INSERT INTO Panel (PnlNo, PanelName) VALUES (61, 'Lab lock')");
+                standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+                standIn.Locks.Add(GatewayStandIn.LockRecord(1, 0x6161AB61, 164, 0x10, 0x90, 1));
+                try
+                {
+                    new ThreadSafeGateways(48).BackgroudDoInitialStartupWithLockStatus(true);
+                    FrameClass gateway = null;
+                    for (int i = 0; i < 100 && gateway?.InnerFrameClass.FirstOrDefault()?.StringItem4 == null; i++, Thread.Sleep(100))
+                        gateway = new StatusController { TimeFormat = 1, LoginUserName = "admin" }.GetWirelessGatewaysWithStatus("ASC", -1)?.FirstOrDefault(g => g.StringItem1 == "00-20-4A-0A-0B-61");
+                    FrameClass lck = Assert.Single(gateway.InnerFrameClass);
+                    Assert.Equal(new[] { "6161AB61", "Lab lock", "2.5", "16" }, new[] { lck.StringItem1, lck.StringItem3, lck.StringItem4, lck.StringItem5 });
+                    Assert.Equal(new[] { 61, 0x90, 0x90 }, new[] { lck.IntItem1, lck.IntItem2, lck.IntItem3 });
+                    Assert.InRange(lck.DateItem1, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(1));
+                }
+                finally
+                {
+                    server.Execute("DELETE FROM Com WHERE ComPort = 61 AND ZENMEZONo = 48");
+                    server.Execute("DELETE FROM Gateways WHERE ComPort = 61 AND ZENMEZONo = 48");
+                }
+            }
+        }
+
+        [Fact]
         public void ALockEventAnHourOffItsPanelsZoneTimeQueuesTheClockCommand()
         {
             AddGateway();

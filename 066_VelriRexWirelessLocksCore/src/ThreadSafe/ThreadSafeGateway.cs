@@ -285,7 +285,10 @@ namespace VelriRex.WirelessLocks.Core.ThreadSafe
                 string id = ProtocolHelper.BytesToHexStr(lc.LockId);
                 ThreadSafeLock l = Locks.FirstOrDefault(x => x.LockId == id);
                 if (l != null && lc.LockAssigned != 0)
+                {
                     l.Apply(lc);
+                    SaveLockStatus(l);
+                }
             }
             if (config.RepeaterConfig != null)
                 SetRepeaters(config.RepeaterConfig);
@@ -304,6 +307,34 @@ namespace VelriRex.WirelessLocks.Core.ThreadSafe
                 p.AddParam("Online", DbType.Boolean, IsOnline);
                 p.AddParam("LastUpdated", DbType.DateTime, DateTime.UtcNow);
                 ClientData.UpdateGatewayStatus(MACAddress, p);
+                QueryParamListStack.EnqueueQueryParamList(p);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Saves what the gateway's table reports of a lock for the status readers (the web client's status page, the
+        /// panel screen): its status row is inserted the first time, then updated.
+        /// </summary>
+        private void SaveLockStatus(ThreadSafeLock l)
+        {
+            try
+            {
+                QueryParamList p = QueryParamListStack.DequeueQueryParamList();
+                p.AddParam("PnlNo", DbType.Int32, l.PanelNumber);
+                p.AddParam("ComPort", DbType.Int32, ComPortNum);
+                p.AddParam("Status", DbType.Int32, (int)l.LockStatus);
+                p.AddParam("Battery", DbType.String, l.LockBattery);
+                p.AddParam("Version", DbType.String, l.FirmwareVersionString);
+                p.AddParam("TxRSSI", DbType.Int32, (int)l.RawRSSI);
+                p.AddParam("RxRSSI", DbType.Int32, (int)l.RawReceivedRSSI);
+                p.AddParam("RepeaterAddress", DbType.Int32, (int)l.RepeaterAddress);
+                if (MiscUtils.GotData(ClientData.GetLockStatus(ComPortNum, l.PanelNumber)))
+                    ClientData.UpdateLockStatus(p);
+                else
+                    ClientData.InsertLockStatus(p);
                 QueryParamListStack.EnqueueQueryParamList(p);
             }
             catch (Exception)
