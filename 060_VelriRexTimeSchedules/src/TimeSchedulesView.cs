@@ -234,8 +234,6 @@ namespace VelriRex.TimeSchedules
             main["UTCOffset"] = MiscUtils.GetUTCOffset;
             timeZoneNo = Convert.ToInt32(main["TZNum"]);
             FinalizeTimeBlocks();
-            // An edited schedule goes to all panels; a new one is used by none yet.
-            bc.WriteData.SendToAllPanels = !AddingNew;
             return base.SaveChanges();
         }
 
