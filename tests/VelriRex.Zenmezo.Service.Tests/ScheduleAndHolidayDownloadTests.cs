@@ -42,5 +42,56 @@ namespace VelriRex.Zenmezo.Service.Tests
             for (int i = 0; i < 60 && !Got(service.StandIn, 0x15, (byte)tzNo, 1, 8); i++) Thread.Sleep(500);
             Assert.True(Got(service.StandIn, 0x15, (byte)tzNo, 1, 8), "the new schedule did not reach the panel");
         }
+
+        /// <summary>
+        /// A holiday calendar saved with the web client's holiday calls (064 HolidayController), given to the panel in the panel
+        /// screen's Holiday Calendar box, then saved again renamed, with a second holiday: the panel gets both holidays.
+        /// </summary>
+        [Fact]
+        public void AHolidayCalendarReachesThePanelItIsGivenTo()
+        {
+            for (int i = 0; i < 120 && !Got(service.StandIn, r => true); i++) Thread.Sleep(500); // the service's copy at its start is done: it polls
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewHoliday(ref err, false);
+            DataRow calendar = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            Guid id = Guid.NewGuid();
+            calendar["caObjectID"] = id;
+            calendar["Description"] = "Plant";
+            int calendarNo = Convert.ToInt32(calendar["CalendarNo"]);
+            AddHoliday(bc, calendarNo, new DateTime(2027, 12, 24));
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+
+            var keys = new QueryParamList();
+            keys.AddParam("caObjectID", DbType.Guid, ClientData.SqlQuery("SELECT caObjectID FROM Panel WHERE PnlNo = " + service.PnlNo, ref err).Tables[0].Rows[0][0]);
+            BusinessLayerClass panel = ClientData.GetData("Panel", keys, ref err);
+            panel.WriteData.Data.Tables[panel.WriteData.MainTable].Rows[0]["DefaultCalendar"] = calendarNo;
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(panel.WriteData)));
+
+            keys = new QueryParamList();
+            keys.AddParam("caObjectID", DbType.Guid, id);
+            keys.AddParam("CalendarNo", DbType.Int32, calendarNo);
+            bc = ClientData.GetData("Holiday", keys, ref err);
+            bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["Description"] = "Plant 2027"; // the page writes its boxes at each save
+            AddHoliday(bc, calendarNo, new DateTime(2027, 12, 31));
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            // the holiday packet (0C): month, day
+            Func<bool> sent = () => Got(service.StandIn, 0x0C, 12, 24) && Got(service.StandIn, 0x0C, 12, 31);
+            for (int i = 0; i < 60 && !sent(); i++) Thread.Sleep(500);
+            Assert.True(sent(), "the calendar's holidays did not reach the panel");
+        }
+
+        /// <summary>A whole-day holiday as the web client's holiday page adds it (HolidaysInsertUpdate).</summary>
+        private static void AddHoliday(BusinessLayerClass bc, int calendarNo, DateTime day)
+        {
+            DataTable holidays = bc.WriteData.Data.Tables["Holiday"];
+            DataRow row = holidays.NewRow();
+            row["CalendarNo"] = calendarNo;
+            row["caObjectId"] = Guid.NewGuid();
+            row["HolNo"] = holidays.Rows.Count + 1;
+            row["SDate"] = day;
+            row["FromTime"] = row["ToTime"] = day.Date;
+            row["EndHr"] = row["EndMin"] = row["FrHr"] = row["FrMin"] = 0;
+            holidays.Rows.Add(row);
+        }
     }
 }
