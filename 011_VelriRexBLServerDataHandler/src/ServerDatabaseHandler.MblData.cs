@@ -304,17 +304,24 @@ namespace VelriRex.BL.ServerDataHandler
         /// Saves the data; then, when the screen's data asks for it and sendToPanels is set, each
         /// changed row that the panels hold goes to the com servers as the screen's operation, with
         /// the keys the data names (read from the row, else from the key's table), and the row with
-        /// the screen's other tables as its data.
+        /// the screen's other tables as its data. A screen that names no panel but holds a badge's
+        /// access groups (Personnel) sends it to the panels of those groups, those it had before included.
         /// </summary>
         public string SetData(BusinessLayerDataClass pWriteData, int pCompanyNumber, Guid pOperatorId, string pWorkstationId, ref ArrayList pChangedTables, bool sendToPanels = true)
         {
             CallBackRequiredMetadata changes = null;
-            try { if (sendToPanels && pWriteData.ZenmezoCallBack) changes = pWriteData.GetChanges(); }
+            List<int> accessGroups = null;
+            try
+            {
+                if (sendToPanels && pWriteData.ZenmezoCallBack) changes = pWriteData.GetChanges();
+                if (changes != null && string.IsNullOrEmpty(pWriteData.PanelKeyName)) accessGroups = GetAllAccessGroupForTheBadge(pWriteData, true);
+            }
             catch (Exception ex) { if (Log != null) Log.ErrorFormat("SetData() GetChanges Error: {0}", ex); }
             string errString = SetData(pWriteData, pCompanyNumber, null, pOperatorId, pWorkstationId, pChangedTables);
             if (!string.IsNullOrEmpty(errString)) return errString;
             NotifyObmelorGuis(pChangedTables);
             if (changes == null || changes.ChanagedData == null) return errString;
+            DataSet badgePanels = accessGroups != null && accessGroups.Count > 0 ? GetPanelNosByAccessGroup(pCompanyNumber, string.Join(",", accessGroups), ref errString) : null;
             foreach (int index in changes.CallbackRequiredByRow.Keys)
             {
                 DataRow row = changes.ChanagedData.Rows[index];
@@ -326,10 +333,11 @@ namespace VelriRex.BL.ServerDataHandler
                 var rowData = new DataSet { Tables = { rowTable } };
                 foreach (DataTable other in pWriteData.Data.Tables)
                     if (other.TableName != rowTable.TableName) rowData.Tables.Add(other.Copy());
-                errString += InvokeZenmezoCallBack(pCompanyNumber, (int)key(pWriteData.PanelKeyName, pWriteData.PanelKeyTable), deleted, pWriteData.Operation,
-                    (int)key(pWriteData.Key1Name, pWriteData.Key1Table), (int)key(pWriteData.Key2Name, pWriteData.Key2Table), (int)key(pWriteData.Key3Name, pWriteData.Key3Table),
-                    key(pWriteData.Key4Name, pWriteData.Key4Table), (int)key(pWriteData.Key5Name, pWriteData.Key5Table), pWriteData.SendToAllPanels,
-                    new CommunicationMetadata { RequireDownload = true, NewData = rowData });
+                foreach (int pnlNo in Panels(badgePanels, (int)key(pWriteData.PanelKeyName, pWriteData.PanelKeyTable)))
+                    errString += InvokeZenmezoCallBack(pCompanyNumber, pnlNo, deleted, pWriteData.Operation,
+                        (int)key(pWriteData.Key1Name, pWriteData.Key1Table), (int)key(pWriteData.Key2Name, pWriteData.Key2Table), (int)key(pWriteData.Key3Name, pWriteData.Key3Table),
+                        key(pWriteData.Key4Name, pWriteData.Key4Table), (int)key(pWriteData.Key5Name, pWriteData.Key5Table), pWriteData.SendToAllPanels,
+                        new CommunicationMetadata { RequireDownload = true, NewData = rowData });
             }
             foreach (OverrideKeyValues keys in pWriteData.OverrideKeyValuesList)
                 errString += InvokeZenmezoCallBack(pCompanyNumber, 0, false, keys.Operation, keys.Key1, keys.Key2, keys.Key3, keys.Key4, keys.Key5, pWriteData.SendToAllPanels, null);
@@ -355,11 +363,17 @@ namespace VelriRex.BL.ServerDataHandler
             string errString = DeleteData(pName, pParamLst, pCompanyNumber, deleted, pOperatorId, pWorkstationId, pDeletedTables, ref panels, ref accessGroups);
             if (!string.IsNullOrEmpty(errString)) return errString;
             NotifyObmelorGuis(pDeletedTables);
-            return deleted.CallBack
-                ? InvokeZenmezoCallBack(pCompanyNumber, deleted.ZenmezoNo, deleted.PnlNo, true, deleted.Operation, deleted.Key1Value, -1, -1, deleted.Key4Value, -1, deleted.SendToAllPanels,
-                    new CommunicationMetadata { RequireDownload = true, NewData = deleted.BlcWriteData })
-                : errString;
+            if (!deleted.CallBack) return errString;
+            // a badge's screen (Personnel): to the panels of its access groups, which the delete read before it ran
+            foreach (int pnlNo in Panels(string.IsNullOrEmpty(deleted.PnlValueName) ? panels : null, deleted.PnlNo))
+                errString += InvokeZenmezoCallBack(pCompanyNumber, deleted.ZenmezoNo, pnlNo, true, deleted.Operation, deleted.Key1Value, -1, -1, deleted.Key4Value, -1, deleted.SendToAllPanels,
+                    new CommunicationMetadata { RequireDownload = true, NewData = deleted.BlcWriteData });
+            return errString;
         }
+
+        /// <summary>The panels (PnlRef) of a badge's access groups, else the one panel the screen names.</summary>
+        private static IEnumerable<int> Panels(DataSet accessGroupPanels, int pnlNo)
+            => accessGroupPanels.GotData() ? accessGroupPanels.Tables[0].Rows.Cast<DataRow>().Select(r => MiscUtils.CheckIntNull("PnlRef", r)).Distinct() : new[] { pnlNo };
 
         /// <summary>After a batch that changed what the panels hold, every panel downloads its badges again.</summary>
         public void BatchModify(BatchModifyData pBatchModifyData, int pCompanyNumber, ref string pErrString, ref long pChangeCount, ref long pNewCount, ref long finalChangeCount, ref long finalNewCount, INotifyBatchProgress batchProcess)

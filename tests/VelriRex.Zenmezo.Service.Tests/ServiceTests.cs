@@ -175,7 +175,7 @@ namespace VelriRex.Zenmezo.Service.Tests
     }
 
     [Collection("Databases")]
-    public class ServiceOnDatabaseTests : IClassFixture<RunningService>
+    public partial class ServiceOnDatabaseTests : IClassFixture<RunningService>
     {
         private readonly LiveDatabases databases;
         private readonly RunningService service;
