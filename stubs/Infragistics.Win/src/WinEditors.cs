@@ -302,8 +302,21 @@ namespace Infragistics.Win.UltraWinEditors
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
         public bool AlwaysInEditMode { get; set; }
         protected override void OnValueChanged(EventArgs e) { isNull = false; base.OnValueChanged(e); }
-        // An empty editor shows no number.
-        protected override void UpdateEditText() { if (isNull) Text = ""; else base.UpdateEditText(); }
+        // An empty editor shows no number. Mono's spin box marks the text it sets as its own and clears the mark only when the
+        // text changes, so a value shown again with the same text (after a save) left the mark, and the next key typed was taken
+        // as its own change: the mark is cleared once the text is set.
+        protected override void UpdateEditText() { if (typing) return; if (isNull) Text = ""; else base.UpdateEditText(); ChangingText = false; }
+        // Each key typed is an edit, as in the real editor: the text is taken as the value at once (ValueChanged), and is shown
+        // as typed until the editor is left.
+        private bool typing;
+        protected override void OnTextBoxTextChanged(object source, EventArgs e)
+        {
+            base.OnTextBoxTextChanged(source, e);
+            if (!UserEdit || typing) return;
+            typing = true;
+            try { ParseEditText(); } finally { typing = false; }
+            UserEdit = true;
+        }
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); if (BeforeExitEditMode == null || e.Cancel) return; var a = new BeforeExitEditModeEventArgs(false, false); BeforeExitEditMode(this, a); e.Cancel = a.Cancel; }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (Nullable && Text.Length == 0) isNull = true; }
