@@ -150,9 +150,10 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGridLayout
     {
         internal readonly UltraGridBase Grid;
-        internal UltraGridLayout(UltraGridBase g) { Grid = g; Bands = new BandsCollection(this); RowScrollRegions.Add(new RowScrollRegion(g)); }
+        internal UltraGridLayout(UltraGridBase g) { Grid = g; Bands = new BandsCollection(this); BandsSerializer = new BandsCollection(this, Bands); RowScrollRegions.Add(new RowScrollRegion(g)); }
         public BandsCollection Bands { get; }
-        public BandsCollection BandsSerializer { get { return Bands; } }
+        // The bands as designed (those that InitializeComponent adds), not those that a data source's binding adds.
+        public BandsCollection BandsSerializer { get; }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
         public AppearancesCollection Appearances { get; } = new AppearancesCollection();
@@ -198,12 +199,13 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly List<UltraGridBand> list = new List<UltraGridBand>();
         internal readonly UltraGridLayout Layout;
-        internal BandsCollection(UltraGridLayout l) { Layout = l; }
+        private readonly BandsCollection bands;
+        internal BandsCollection(UltraGridLayout l, BandsCollection bands = null) { Layout = l; this.bands = bands; }
         public int Count { get { return list.Count; } }
         public UltraGridBand this[int i] { get { return list[i]; } }
         public UltraGridBand this[string key] { get { var b = list.Find(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase)); if (b == null) throw new KeyNotFoundException("Band " + key); return b; } }
         public bool Exists(string key) { return list.Exists(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase)); }
-        public void Add(UltraGridBand b) { b.Layout = Layout; list.Add(b); }
+        public void Add(UltraGridBand b) { b.Layout = Layout; list.Add(b); bands?.Add(b); }
         internal void Clear() { list.Clear(); }
         public IEnumerator<UltraGridBand> GetEnumerator() { return ((IEnumerable<UltraGridBand>)list).GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
