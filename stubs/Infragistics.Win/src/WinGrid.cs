@@ -411,7 +411,10 @@ namespace Infragistics.Win.UltraWinGrid
         public string NullText { get; set; }
         public Nullable Nullable { get; set; }
         public InvalidValueBehavior InvalidValueBehavior { get; set; }
-        public Control EditorComponent { get; set; }
+        private Control editorComponent;
+        public Control EditorComponent { get { return editorComponent; } set { editorComponent = value; Changed(); } }
+        // The list the cells choose from and show the texts of: the column's value list, or that of the combo it edits with.
+        internal IValueList List { get { return valueList ?? (editorComponent as Infragistics.Win.UltraWinEditors.UltraComboEditor)?.ValueList; } }
         public Appearance CellAppearance { get; set; } = new Appearance();
         public Appearance CellButtonAppearance { get; set; } = new Appearance();
         public ColumnLayoutInfo RowLayoutColumnInfo { get; } = new ColumnLayoutInfo();
@@ -454,7 +457,7 @@ namespace Infragistics.Win.UltraWinGrid
         // The text that a value shows in this column: its value list's text, or the value formatted.
         internal string Display(object v)
         {
-            if (valueList != null) { var t = valueList.GetText(v); if (t != null) return t; }
+            if (List != null) { var t = List.GetText(v); if (t != null) return t; }
             if (v == null || v == DBNull.Value) return NullText ?? "";
             if (!string.IsNullOrEmpty(Format) && v is IFormattable f) return f.ToString(Format, null);
             return v.ToString();

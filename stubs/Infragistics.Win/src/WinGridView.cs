@@ -91,9 +91,10 @@ namespace Infragistics.Win.UltraWinGrid
             if (e.Button != MouseButtons.Left || SelectionDrag == null || Selected.Rows.Count == 0 || HitTest(e.X, e.Y).RowIndex < 0) return;
             var a = new CancelEventArgs(); SelectionDrag(this, a);
         }
+        // The cell being edited stays in edit (its edit commits at the end of the edit): its text so far goes to the row.
         public bool UpdateData()
         {
-            if (IsCurrentCellInEditMode) EndEdit();
+            if (IsCurrentCellInEditMode) CommitEdit(DataGridViewDataErrorContexts.Commit);
             foreach (var r in rows.rows) if (r.ListObject is DataRowView v && v.IsEdit) v.EndEdit();
             return true;
         }
@@ -208,7 +209,7 @@ namespace Infragistics.Win.UltraWinGrid
                         if (t == typeof(bool) || c.Style == ColumnStyle.CheckBox) g = new DataGridViewCheckBoxColumn { ThreeState = false };
                         else if (IsImage(t) || c.Style == ColumnStyle.Image) g = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom };
                         else if (c.Style == ColumnStyle.Button) g = new DataGridViewButtonColumn();
-                        else if (c.ValueList is ValueList vl && Editable(c)) g = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat };
+                        else if (c.List is ValueList vl && Editable(c)) g = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat };
                         else g = new DataGridViewTextBoxColumn();
                         g.SortMode = DataGridViewColumnSortMode.Programmatic;
                         Columns.Add(g);
@@ -220,7 +221,7 @@ namespace Infragistics.Win.UltraWinGrid
                     var c = cols[i]; var g = Columns[i];
                     g.HeaderText = c.Header.Caption; g.Width = Math.Max(c.MinWidth, Math.Max(5, c.Width)); g.ReadOnly = !Editable(c);
                     g.ToolTipText = c.Header.ToolTipText;
-                    if (g is DataGridViewComboBoxColumn cb && c.ValueList is ValueList vl)
+                    if (g is DataGridViewComboBoxColumn cb && c.List is ValueList vl)
                     {
                         cb.Items.Clear(); foreach (var it in vl.ValueListItems) cb.Items.Add(it.DisplayText);
                     }
@@ -285,7 +286,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (e.RowIndex >= view.Count || e.ColumnIndex >= viewCols.Count) return;
             var cell = view[e.RowIndex].Cells[viewCols[e.ColumnIndex]];
             object v = e.Value;
-            if (cell.Column.ValueList is ValueList vl && v is string s) { var it = vl.FindByDisplayText(s); if (it != null) v = it.DataValue; }
+            if (cell.Column.List is ValueList vl && v is string s) { var it = vl.FindByDisplayText(s); if (it != null) v = it.DataValue; }
             if (v is string t && t.Length == 0 && cell.Column.DataType != typeof(string)) v = null;
             try { cell.Value = v; }
             catch (Exception ex)
@@ -301,7 +302,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnCurrentCellDirtyStateChanged(e);
             if (!IsCurrentCellDirty || CurrentCell == null) return;
-            if (CurrentCell is DataGridViewCheckBoxCell || CurrentCell is DataGridViewComboBoxCell)
+            if (CurrentCell is DataGridViewCheckBoxCell || (CurrentCell is DataGridViewComboBoxCell && !(EditingControl is ComboBox ec && ec.SelectedIndex < 0)))
             {
                 CommitEdit(DataGridViewDataErrorContexts.Commit);
                 var c = CellAt(CurrentCell.RowIndex, CurrentCell.ColumnIndex);
@@ -313,11 +314,19 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);
+            // A column that edits with a combo whose text can be typed takes typed text as well as its list's items.
+            if (e.Control is ComboBox list && activeCell?.Column.EditorComponent is ComboBox editor && editor.DropDownStyle == ComboBoxStyle.DropDown) list.DropDownStyle = ComboBoxStyle.DropDown;
             if (hookedEditor == e.Control) return;
             if (hookedEditor != null) hookedEditor.TextChanged -= EditorTextChanged;
             hookedEditor = e.Control; hookedEditor.TextChanged += EditorTextChanged;
         }
-        private void EditorTextChanged(object s, EventArgs e) { if (activeCell != null && IsCurrentCellInEditMode && !(CurrentCell is DataGridViewComboBoxCell)) CellChange?.Invoke(this, new CellEventArgs(activeCell)); }
+        // Each key typed changes the cell (CellChange); text typed into a combo cell is its edit, taken at the end of the edit.
+        private void EditorTextChanged(object s, EventArgs e)
+        {
+            if (activeCell == null || !IsCurrentCellInEditMode) return;
+            if (CurrentCell is DataGridViewComboBoxCell) { if (((ComboBox)s).DropDownStyle != ComboBoxStyle.DropDown) return; NotifyCurrentCellDirty(true); }
+            CellChange?.Invoke(this, new CellEventArgs(activeCell));
+        }
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             base.OnCellBeginEdit(e);

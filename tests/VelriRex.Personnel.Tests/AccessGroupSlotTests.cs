@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
+using VelriRex.Configuration.Tests;
+using VelriRex.KnownObjects;
+using VelriRex.Plugin.Interface;
+using Xunit;
+
+namespace VelriRex.Personnel.Tests
+{
+    public class AccessGroupSlotTests
+    {
+        static T Field<T>(object o, string name) where T : class
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static SplitPersonnelView Open(Form form)
+        {
+            var addIn = new PersonnelAddIn();
+            string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+            var screen = (SplitPersonnelView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+            screen.Dock = DockStyle.Fill;
+            form.Controls.Add(screen);
+            form.Show();
+            screen.LoadComplete("", null);
+            return screen;
+        }
+
+        /// <summary>
+        /// An existing person picked from the list of the screen opened anew, its access group slots: the first gets 1001 typed
+        /// key by key, the second the group chosen by its name from the slot's list; both are stored.
+        /// </summary>
+        [Fact]
+        public void ASlotsAccessGroupIsTypedOrChosenFromItsListAndStored()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            using (var again = new Form { Width = 1100, Height = 800 })
+            {
+                LiveServer.Rows("DELETE FROM BadgeAccess WHERE Badge = 9171; DELETE FROM Badge WHERE Badge = 9171; DELETE FROM Person WHERE LastName = 'Slotted'; " +
+                    "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); " +
+                    "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) " +
+                    "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
+                var screen = Open(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                foreach (var box in new[] { Tuple.Create("txtLastName", "Slotted"), Tuple.Create("txtBadgeNumber", "9171") })
+                {
+                    Field<Control>(view, box.Item1).Text = box.Item2;
+                    foreach (Binding b in Field<Control>(view, box.Item1).DataBindings) b.WriteValue();
+                }
+                screen.HandleButtonClick("AcceptButton");
+                screen = Open(again);
+                view = Field<PersonnelView>(screen, "pv");
+                Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
+                Application.DoEvents();
+                var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => "Slotted".Equals(r.Cells["LastName"].Value));
+                person.Selected = true;
+                person.Activate();
+
+                for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
+                var grid = Field<UltraGrid>(view, "grdAccessGroups");
+                grid.Focus();
+                grid.Rows[0].Cells["AGroupNo"].Activate();
+                grid.PerformAction(UltraGridAction.EnterEditMode);
+                for (int i = 1; i <= 4; i++) grid.EditingControl.Text = "1001".Substring(0, i);
+                grid.Rows[1].Cells["AGroupNo"].Activate();
+                grid.PerformAction(UltraGridAction.EnterEditMode);
+                var list = (ComboBox)grid.EditingControl;
+                list.SelectedIndex = list.FindStringExact("Day staff");
+                grid.Rows[2].Cells["AGroupNo"].Activate();
+                Assert.Equal("Day staff", grid.Rows[1].Cells["AGroupNo"].Text);
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal("1:1001,2:1002", string.Join(",", LiveServer.Rows("SELECT AGSeq, AGroupNo FROM BadgeAccess WHERE Badge = 9171 AND AGroupNo <> 0 ORDER BY AGSeq")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+            }
+        }
+
+        /// <summary>The screen chosen again from the menu while it is open (the shell loads the open screen again) still lists the persons.</summary>
+        [Fact]
+        public void TheOpenScreenChosenAgainFromTheMenuLoadsAgain()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = Open(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                foreach (var box in new[] { Tuple.Create("txtLastName", "Reopened"), Tuple.Create("txtBadgeNumber", "9172") })
+                {
+                    Field<Control>(view, box.Item1).Text = box.Item2;
+                    foreach (Binding b in Field<Control>(view, box.Item1).DataBindings) b.WriteValue();
+                }
+                screen.HandleButtonClick("AcceptButton");
+                screen.LoadComplete("", null);
+                screen.LoadUserSettings();
+                Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
+                Application.DoEvents();
+                Assert.Contains(Field<UltraGrid>(screen, "caGrid").Rows, r => "Reopened".Equals(r.Cells["LastName"].Value));
+            }
+        }
+    }
+}
