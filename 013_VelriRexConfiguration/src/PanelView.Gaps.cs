@@ -142,6 +142,19 @@ namespace VelriRex.Configuration
             return new System.Collections.ArrayList { "caObjectID", "PnlNo" };
         }
 
+        /// <summary>The toolbar's Download (the panel download form) and Retrieve Log, by the keys HandleButtonClick answers.</summary>
+        public override CustomButtonInfo[] CustomButtons
+        {
+            get
+            {
+                return new[]
+                {
+                    new CustomButtonInfo { ButtonKey = "DownloadButton", CaptionKey = "PanelView_Download" },
+                    new CustomButtonInfo { ButtonKey = "RetrieveLogButton", CaptionKey = "PanelView_RetrieveLog" }
+                };
+            }
+        }
+
         protected override void GetPrimaryKeys()
         {
             PnlNo = caGrid.GetIntFieldValue("PnlNo");
