@@ -523,9 +523,10 @@ namespace VelriRex.Plugin.Common
             UpdateChangesMadeControls();
         }
 
+        /// <summary>The shell's editor frame closes the tab whatever this returns: the tab always closes, and nothing is asked.</summary>
         public virtual bool CanCloseTab()
         {
-            return !changesMade || ShowMessageYesNo(LanguageLoader.GetText("String_Save_Changes", "Discard the changes?"), LanguageLoader.GetText("String_Confirmation")) == DialogResult.Yes;
+            return true;
         }
 
         #endregion
