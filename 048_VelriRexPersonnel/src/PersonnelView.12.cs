@@ -282,6 +282,7 @@ namespace VelriRex.Personnel
             if (!Badge.Equals(pBadge))
             {
                 Badge = pBadge;
+                badgeNumberChanged = true;
                 UpdateBadgeTables(pBadge, "Badge", BadgeAccessTable());
                 UpdateBadgeTables(pBadge, "Badge", CustomTable());
             }

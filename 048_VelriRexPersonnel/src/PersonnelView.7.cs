@@ -64,6 +64,7 @@ namespace VelriRex.Personnel
             {
                 InsertMode = false;
             }
+            badgeNumberChanged = false;
             Boolean returnValue = base.CancelChanges();
             ConvertBadgeActExpUTC(bc.WriteData.Data, false);
             if (!DesignMode)

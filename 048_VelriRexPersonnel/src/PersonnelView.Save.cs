@@ -54,6 +54,8 @@ namespace VelriRex.Personnel
                 ConvertBadgeActExpUTC(bc.WriteData.Data, false);
                 return false;
             }
+            // The badge saved is no other's: the next save checks it again only when it is changed again.
+            badgeNumberChanged = pivDataChanged = false;
             string message = SaveDedicatedAccessGroupName();
             if (!string.IsNullOrEmpty(message))
                 ShowMessage(message);

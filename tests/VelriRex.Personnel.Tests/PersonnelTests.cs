@@ -21,7 +21,7 @@ namespace VelriRex.Personnel.Tests
 {
     public class PersonnelTests
     {
-        static T Field<T>(object o, string name) where T : class
+        internal static T Field<T>(object o, string name) where T : class
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
@@ -305,7 +305,7 @@ namespace VelriRex.Personnel.Tests
             }
         }
 
-        static SplitPersonnelView OpenPersonnel(Form form)
+        internal static SplitPersonnelView OpenPersonnel(Form form)
         {
             var addIn = new PersonnelAddIn();
             string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
@@ -321,7 +321,7 @@ namespace VelriRex.Personnel.Tests
         /// Typed as an operator types: the box gets the focus, its text changes (a number box's in its text box), the focus goes on
         /// to the next box.
         /// </summary>
-        static void Type(PersonnelView view, string box, string text, string next)
+        internal static void Type(PersonnelView view, string box, string text, string next)
         {
             Control typed = Field<Control>(view, box);
             typed.Focus();
