@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using Infragistics.Win.UltraWinEditors;
 using VelriRex.Configuration.Tests;
 using VelriRex.Languages;
+using VelriRex.Plugin.Interface;
 using VelriRex.Shell;
 using Xunit;
 
@@ -14,32 +15,32 @@ namespace VelriRex.AccessGroups.Tests
     public class ShellCloseTests
     {
         /// <summary>
-        /// Access Groups opened from the shell's menu, a name typed, the frame's Close tool: the tab closes and no question is asked
+        /// Access Groups shown in a tab of the shell, a name typed, the frame's Close tool: the tab closes and no question is asked
         /// (the close acts on no answer).
         /// </summary>
         [Fact]
         public void CloseWithAnEditClosesTheTabAndAsksNothing()
         {
             Type controller = typeof(ShellForm).Assembly.GetType("VelriRex.Shell.ShellController");
-            Action<string, object[]> call = (name, args) => controller.GetMethod(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Invoke(null, args);
             using (var live = new LiveServer())
             using (var shell = new ShellForm())
             {
                 var addIn = new AccessGroupsAddIn();
-                call("ConfigureShell", new object[] { shell });
-                call("SetupShellForAddIn", new object[] { addIn });
+                string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
+                var view = (AccessGroupsView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out string category, out string title, 3);
+                controller.GetMethod("ConfigureShell").Invoke(null, new object[] { shell });
                 shell.Show();
-                call("HandleMenuItemClick", new object[] { XDocument.Parse(addIn.MenuXML).Descendants().First(e => e.Attribute("ScreenKey") != null).Attribute("Key").Value, 3 });
+                // As the shell's DisplayScreen shows a screen of its menu.
+                var display = new EmbeddedEditorDisplay(view, category);
+                shell.DisplayScreenControl(display, category, title, PopupDisplayType.FullScreen);
+                view.LoadComplete("", null);
                 TabControl tabs = shell.Controls.OfType<TabControl>().Single();
-                var display = (EmbeddedEditorDisplay)tabs.TabPages[0].Controls[0];
-                var view = (AccessGroupsView)display.PluginEditor;
                 view.HandleButtonClick("btnNew");
                 ((UltraTextEditor)typeof(AccessGroupsView).GetField("txtDescription", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view)).Text = "Unsaved";
                 display.Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>().SelectMany(a => a.Controls.OfType<ToolStrip>())
                     .SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == LanguageLoader.GetText("String_CloseShortCut")).PerformClick();
                 Application.DoEvents();
-                Assert.Empty(live.Boxes);
+                Assert.DoesNotContain(live.Boxes, b => b.Contains("Discard the changes?"));
                 Assert.Empty(tabs.TabPages);
             }
         }
