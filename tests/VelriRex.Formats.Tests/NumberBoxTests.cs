@@ -9,6 +9,9 @@ using VelriRex.Configuration.Tests;
 using VelriRex.Plugin.Interface;
 using Xunit;
 
+// Each test starts its own application server and databases: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VelriRex.Formats.Tests
 {
     public class NumberBoxTests
