@@ -26,6 +26,8 @@ namespace VelriRex.Configuration.Tests
                 "INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort, Address, caObjectID) VALUES (31, 'Download panel', 12, 31, 1, 31, '" + id + "'); " +
                 "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + id + "', '" + Constants.ADMIN_PARTITION_ID + "'); SELECT 1");
             var view = ScreensTests.Open("Panel", id.ToString(), inShellFrame: true);
+            ScreensTests.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "caGrid").Rows
+                .First(r => r.Cells.Cast<Infragistics.Win.UltraWinGrid.UltraGridCell>().Any(c => Equals(c.Value, "Download panel"))).Activate();
             var tools = view.FindForm().Controls[0].Controls.OfType<Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea>()
                 .SelectMany(a => a.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.Cast<ToolStripItem>()).ToList();
             using (var timer = new Timer { Interval = 100 })
