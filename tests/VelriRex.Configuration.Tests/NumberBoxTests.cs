@@ -33,7 +33,10 @@ namespace VelriRex.Configuration.Tests
         [Fact]
         public void EveryNumberTypedIntoANumberBoxIsAnEditAndIsStored()
         {
-            Rows("DELETE FROM Reader WHERE ReaderName = 'Typed reader'; DELETE FROM Relay WHERE RelayName = 'Typed relay'; SELECT 1");
+            Rows("DELETE FROM Reader WHERE ReaderName = 'Typed reader'; DELETE FROM Relay WHERE RelayName = 'Typed relay'; " +
+                "IF NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 32) BEGIN INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort, Address, caObjectID) " +
+                "VALUES (32, 'Typing panel', 12, 1, 1, 32, '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0032'); INSERT INTO devicepartitions (caObjectID, PartitionId) " +
+                "VALUES ('5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0032', '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "') END; SELECT 1");
             var made = Open("Reader");
             Click(made, "btnNew");
             Enter(made, "txtDeviceName", "Typed reader");

@@ -48,7 +48,7 @@ namespace VelriRex.Personnel.Tests
             using (var form = new Form { Width = 1100, Height = 800 })
             using (var again = new Form { Width = 1100, Height = 800 })
             {
-                LiveServer.Rows("DELETE FROM BadgeAccess WHERE Badge = 9171; DELETE FROM Badge WHERE Badge = 9171; DELETE FROM Person WHERE LastName = 'Slotted'; " +
+                LiveServer.Rows("DELETE FROM BadgeAccess WHERE Badge = 9181; DELETE FROM Badge WHERE Badge = 9181; DELETE FROM Person WHERE LastName = 'Slotted'; " +
                     "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); " +
                     "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); " +
                     "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) " +
@@ -56,7 +56,7 @@ namespace VelriRex.Personnel.Tests
                 var screen = Open(form);
                 var view = Field<PersonnelView>(screen, "pv");
                 screen.HandleButtonClick("btnNew");
-                foreach (var box in new[] { Tuple.Create("txtLastName", "Slotted"), Tuple.Create("txtBadgeNumber", "9171") })
+                foreach (var box in new[] { Tuple.Create("txtLastName", "Slotted"), Tuple.Create("txtBadgeNumber", "9181") })
                 {
                     Field<Control>(view, box.Item1).Text = box.Item2;
                     foreach (Binding b in Field<Control>(view, box.Item1).DataBindings) b.WriteValue();
@@ -83,7 +83,7 @@ namespace VelriRex.Personnel.Tests
                 grid.Rows[2].Cells["AGroupNo"].Activate();
                 Assert.Equal("Day staff", grid.Rows[1].Cells["AGroupNo"].Text);
                 screen.HandleButtonClick("AcceptButton");
-                Assert.Equal("1:1001,2:1002", string.Join(",", LiveServer.Rows("SELECT AGSeq, AGroupNo FROM BadgeAccess WHERE Badge = 9171 AND AGroupNo <> 0 ORDER BY AGSeq")
+                Assert.Equal("1:1001,2:1002", string.Join(",", LiveServer.Rows("SELECT AGSeq, AGroupNo FROM BadgeAccess WHERE Badge = 9181 AND AGroupNo <> 0 ORDER BY AGSeq")
                     .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
             }
         }
