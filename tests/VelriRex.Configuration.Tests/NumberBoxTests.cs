@@ -27,16 +27,31 @@ namespace VelriRex.Configuration.Tests
         }
 
         /// <summary>
-        /// A reader's priority typed alone enables Save; it and a relay's energize time, each saved with the toolbar while its box keeps the focus, are
+        /// A one-digit panel address typed after the panel was saved (Tab, then the name changed) is stored; a reader's priority
+        /// typed alone enables Save; it and a relay's energize time, each saved with the toolbar while its box keeps the focus, are
         /// stored.
         /// </summary>
         [Fact]
         public void EveryNumberTypedIntoANumberBoxIsAnEditAndIsStored()
         {
-            Rows("DELETE FROM Reader WHERE ReaderName = 'Typed reader'; DELETE FROM Relay WHERE RelayName = 'Typed relay'; " +
+            Rows("DELETE FROM Panel WHERE PanelName LIKE 'Typed %'; DELETE FROM Reader WHERE ReaderName = 'Typed reader'; DELETE FROM Relay WHERE RelayName = 'Typed relay'; " +
                 "IF NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 32) BEGIN INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort, Address, caObjectID) " +
                 "VALUES (32, 'Typing panel', 12, 1, 1, 32, '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0032'); INSERT INTO devicepartitions (caObjectID, PartitionId) " +
                 "VALUES ('5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E0032', '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "') END; SELECT 1");
+            var used = Rows("SELECT Address FROM Panel UNION SELECT Address FROM Locks").Rows.Cast<DataRow>().Where(r => r[0] != DBNull.Value).Select(r => Convert.ToInt32(r[0])).ToList();
+            int[] free = Enumerable.Range(1, 9).Where(a => !used.Contains(a)).Take(2).ToArray();
+            var panel = Open("Panel");
+            Click(panel, "btnNew");
+            Enter(panel, "txtDeviceName", "Typed panel");
+            EnterInBox(panel, "sePanelAddr", free[0]);
+            Click(panel, "AcceptButton");
+            TypeKeys(panel, "sePanelAddr", free[1].ToString());
+            Field<Control>(panel, "txtDeviceName").Focus();
+            Assert.Equal(MenuItemDisplayState.Enabled, panel.SaveButtonState);
+            Enter(panel, "txtDeviceName", "Typed panel renamed");
+            Click(panel, "AcceptButton");
+            Assert.Equal(free[1], Rows("SELECT Address FROM Panel WHERE PanelName = 'Typed panel renamed'").Rows[0][0]);
+
             var made = Open("Reader");
             Click(made, "btnNew");
             Enter(made, "txtDeviceName", "Typed reader");
