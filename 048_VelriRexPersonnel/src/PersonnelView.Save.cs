@@ -28,6 +28,11 @@ namespace VelriRex.Personnel
             // takes "0" for a plain badge (number and facility) and any other value for a PIV badge's PIVI.
             if (hasBadge && string.IsNullOrEmpty(badges.Rows[0]["PIVI"].ToString()))
                 badges.Rows[0]["PIVI"] = "0";
+            // The PIV data changed in this edit (a PIVI typed on the PIVI tab) when the badge's PIVI is no longer the one loaded
+            // (none loaded is "0"): BadgeExists then looks it up, as it does a changed badge number.
+            string loadedPivi = hasBadge && badges.Rows[0].HasVersion(DataRowVersion.Original) ? badges.Rows[0]["PIVI", DataRowVersion.Original].ToString() : "0";
+            if (hasBadge && (loadedPivi == "" ? "0" : loadedPivi) != badges.Rows[0]["PIVI"].ToString())
+                pivDataChanged = true;
             if (hasBadge && (!TrapBadgeNumberZero() || BadgeExists() || ActExpDatecompare() || ActExpAccessGroupDateCompare() || !AccessGroupsValid()))
                 return false;
             if (hasBadge)
