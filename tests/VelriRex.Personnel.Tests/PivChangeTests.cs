@@ -46,15 +46,22 @@ namespace VelriRex.Personnel.Tests
                         + "WHERE Badge IN (9401, 9402); SELECT 1");
                     screen = OpenPersonnel(again);
                     view = Field<PersonnelView>(screen, "pv");
-                    Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
-                    Application.DoEvents();
-                    var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => "PiviMover".Equals(r.Cells["LastName"].Value));
-                    person.Selected = true;
-                    person.Activate();
+                    // The person picked from the list, as after a save its list row is read again.
+                    Action<string> pick = name =>
+                    {
+                        Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
+                        Application.DoEvents();
+                        var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => name.Equals(r.Cells["LastName"].Value));
+                        person.Selected = true;
+                        person.Activate();
+                        Application.DoEvents();
+                    };
+                    pick("PiviMover");
                     live.Boxes.Clear();
 
                     save(null, null, "PiviMoved");
                     Assert.Equal("PiviHolder:A9401,PiviMoved:A9402", stored());
+                    pick("PiviMoved");
                     save("txtPiviData", "A9401", "PiviMover");
                     Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
                     Assert.Equal("PiviHolder:A9401,PiviMoved:A9402", stored());
