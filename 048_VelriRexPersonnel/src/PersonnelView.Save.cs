@@ -7,9 +7,9 @@ namespace VelriRex.Personnel
     {
         /// <summary>
         /// The save of the personnel record. The screen's own checks come first: the PIN and social
-        /// security number confirmed, the badge number (not zero, and no other badge's), the badge and
+        /// security number confirmed, the badge number and PIVI (not zero, and no other badge's), the badge and
         /// access group dates and the access group rows. Then the values that no control binds go into the record (APB state,
-        /// features, categories, the PIV fields, the dedicated group's readers), the dates go back
+        /// features, categories, the dedicated group's readers), the dates go back
         /// to universal time, and PluginBase checks the fields and sends the record to the
         /// application server. The dedicated group's name and the photo follow the record.
         /// </summary>
@@ -28,8 +28,14 @@ namespace VelriRex.Personnel
             // takes "0" for a plain badge (number and facility) and any other value for a PIV badge's PIVI.
             if (hasBadge && string.IsNullOrEmpty(badges.Rows[0]["PIVI"].ToString()))
                 badges.Rows[0]["PIVI"] = "0";
-            // The PIV data changed in this edit (a PIVI typed on the PIVI tab) when the badge's PIVI is no longer the one loaded
-            // (none loaded is "0"): BadgeExists then looks it up, as it does a changed badge number.
+            // A PIV badge's PIVI is built from its PIV fields before the check, which looks that PIVI up.
+            if (hasBadge && badgeType == 1)
+            {
+                HexPersPIVToInt();
+                UpdatePiviColumnForPiv();
+            }
+            // The PIV data changed in this edit (a PIVI typed on the PIVI tab, or a PIV badge's fields) when the badge's PIVI is
+            // no longer the one loaded (none loaded is "0"): BadgeExists then looks it up, as it does a changed badge number.
             string loadedPivi = hasBadge && badges.Rows[0].HasVersion(DataRowVersion.Original) ? badges.Rows[0]["PIVI", DataRowVersion.Original].ToString() : "0";
             if (hasBadge && (loadedPivi == "" ? "0" : loadedPivi) != badges.Rows[0]["PIVI"].ToString())
                 pivDataChanged = true;
@@ -40,11 +46,6 @@ namespace VelriRex.Personnel
                 SetApbBits();
                 GetFeatures();
                 SaveCategories();
-                if (badgeType == 1)
-                {
-                    HexPersPIVToInt();
-                    UpdatePiviColumnForPiv();
-                }
                 if (chkDedicatedAccess.Checked && GetAccessGroupDetail != null)
                 {
                     System.Collections.Generic.List<int> modifiedPanels = null;

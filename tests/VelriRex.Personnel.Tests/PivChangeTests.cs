@@ -15,7 +15,8 @@ namespace VelriRex.Personnel.Tests
     {
         /// <summary>
         /// With PIVI on, a saved person's PIVI badge (the PIVI tab): saved with no PIV change it is stored; its PIVI data changed to
-        /// another person's is refused with the screen's message and both keep theirs; changed to a free PIVI it is stored.
+        /// another person's is refused with the screen's message and both keep theirs; changed to a free PIVI it is stored. With PIV on,
+        /// a PIV badge's agency code changed so that the PIVI its fields make is another badge's is refused.
         /// </summary>
         [Fact]
         public void AnExistingPersonsPiviChangedToOneInUseIsRefused()
@@ -68,6 +69,14 @@ namespace VelriRex.Personnel.Tests
                     screen.HandleButtonClick("CancelButton");
                     save("txtPiviData", "A9403", "PiviMover");
                     Assert.Equal("PiviHolder:A9401,PiviMover:A9403", stored());
+
+                    // A PIV badge (the PIV tab): its agency code changed so that the PIVI its fields make is another badge's is refused.
+                    LiveServer.Rows("UPDATE SystemSettings SET UsePIV = 5; UPDATE Badge SET BadgeType = 1, AgencyCode = 7, PIVI = '0' WHERE Badge = 9401; "
+                        + "UPDATE Badge SET PIVI = '00080000009401000000000000000000' WHERE Badge = 9402; SELECT 1");
+                    pick("PiviHolder");
+                    live.Boxes.Clear();
+                    save("txtAgencyCode", "8", "PiviHolder");
+                    Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
                 }
                 finally
                 {
