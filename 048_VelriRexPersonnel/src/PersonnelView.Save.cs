@@ -28,17 +28,21 @@ namespace VelriRex.Personnel
             // takes "0" for a plain badge (number and facility) and any other value for a PIV badge's PIVI.
             if (hasBadge && string.IsNullOrEmpty(badges.Rows[0]["PIVI"].ToString()))
                 badges.Rows[0]["PIVI"] = "0";
-            // A PIV badge's PIVI is built from its PIV fields before the check, which looks that PIVI up.
-            if (hasBadge && badgeType == 1)
+            if (hasBadge)
             {
-                HexPersPIVToInt();
-                UpdatePiviColumnForPiv();
+                // A PIV badge's PIVI is built from its PIV fields before the check, which looks that PIVI up.
+                if (badgeType == 1)
+                {
+                    HexPersPIVToInt();
+                    UpdatePiviColumnForPiv();
+                }
+                // The PIV data changed in this edit (a PIVI typed on the PIVI tab, or a PIV badge's fields) when the badge's PIVI
+                // is no longer the one loaded (none loaded is "0"): BadgeExists then looks it up, as it does a changed badge number.
+                DataRow badge = badges.Rows[0];
+                string loadedPivi = badge.HasVersion(DataRowVersion.Original) ? badge["PIVI", DataRowVersion.Original].ToString() : "0";
+                if ((loadedPivi == "" ? "0" : loadedPivi) != badge["PIVI"].ToString())
+                    pivDataChanged = true;
             }
-            // The PIV data changed in this edit (a PIVI typed on the PIVI tab, or a PIV badge's fields) when the badge's PIVI is
-            // no longer the one loaded (none loaded is "0"): BadgeExists then looks it up, as it does a changed badge number.
-            string loadedPivi = hasBadge && badges.Rows[0].HasVersion(DataRowVersion.Original) ? badges.Rows[0]["PIVI", DataRowVersion.Original].ToString() : "0";
-            if (hasBadge && (loadedPivi == "" ? "0" : loadedPivi) != badges.Rows[0]["PIVI"].ToString())
-                pivDataChanged = true;
             if (hasBadge && (!TrapBadgeNumberZero() || BadgeExists() || ActExpDatecompare() || ActExpAccessGroupDateCompare() || !AccessGroupsValid()))
                 return false;
             if (hasBadge)

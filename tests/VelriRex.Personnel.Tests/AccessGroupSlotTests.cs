@@ -1,42 +1,18 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using VelriRex.Configuration.Tests;
 using VelriRex.KnownObjects;
-using VelriRex.Plugin.Interface;
 using Xunit;
+using static VelriRex.Personnel.Tests.PersonnelTests;
 
 namespace VelriRex.Personnel.Tests
 {
     public class AccessGroupSlotTests
     {
-        static T Field<T>(object o, string name) where T : class
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static SplitPersonnelView Open(Form form)
-        {
-            var addIn = new PersonnelAddIn();
-            string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).Single(k => k != null);
-            var screen = (SplitPersonnelView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
-            screen.Dock = DockStyle.Fill;
-            form.Controls.Add(screen);
-            form.Show();
-            screen.LoadComplete("", null);
-            return screen;
-        }
-
         /// <summary>
         /// An existing person picked from the list of the screen opened anew, its access group slots: the first gets 1001 typed
         /// key by key, the second the group chosen by its name from the slot's list; both are stored.
@@ -53,7 +29,7 @@ namespace VelriRex.Personnel.Tests
                     "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); " +
                     "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) " +
                     "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
-                var screen = Open(form);
+                var screen = OpenPersonnel(form);
                 var view = Field<PersonnelView>(screen, "pv");
                 screen.HandleButtonClick("btnNew");
                 foreach (var box in new[] { Tuple.Create("txtLastName", "Slotted"), Tuple.Create("txtBadgeNumber", "9181") })
@@ -62,13 +38,9 @@ namespace VelriRex.Personnel.Tests
                     foreach (Binding b in Field<Control>(view, box.Item1).DataBindings) b.WriteValue();
                 }
                 screen.HandleButtonClick("AcceptButton");
-                screen = Open(again);
+                screen = OpenPersonnel(again);
                 view = Field<PersonnelView>(screen, "pv");
-                Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
-                Application.DoEvents();
-                var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => "Slotted".Equals(r.Cells["LastName"].Value));
-                person.Selected = true;
-                person.Activate();
+                Pick(screen, "Slotted");
 
                 for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
                 var grid = Field<UltraGrid>(view, "grdAccessGroups");
@@ -95,7 +67,7 @@ namespace VelriRex.Personnel.Tests
             using (new LiveServer())
             using (var form = new Form { Width = 1100, Height = 800 })
             {
-                var screen = Open(form);
+                var screen = OpenPersonnel(form);
                 var view = Field<PersonnelView>(screen, "pv");
                 screen.HandleButtonClick("btnNew");
                 foreach (var box in new[] { Tuple.Create("txtLastName", "Reopened"), Tuple.Create("txtBadgeNumber", "9172") })

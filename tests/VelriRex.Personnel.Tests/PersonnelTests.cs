@@ -317,6 +317,17 @@ namespace VelriRex.Personnel.Tests
             return screen;
         }
 
+        /// <summary>The person of that last name picked from the screen's list of all persons, as an operator picks it.</summary>
+        internal static void Pick(SplitPersonnelView screen, string lastName)
+        {
+            Field<QuickSearch>(Field<PersonnelView>(screen, "pv"), "quickSearch").btnQuichShowAll.PerformClick();
+            Application.DoEvents();
+            var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => lastName.Equals(r.Cells["LastName"].Value));
+            person.Selected = true;
+            person.Activate();
+            Application.DoEvents();
+        }
+
         /// <summary>
         /// Typed as an operator types: the box gets the focus, its text changes (a number box's in its text box), the focus goes on
         /// to the next box.
@@ -479,13 +490,9 @@ namespace VelriRex.Personnel.Tests
                     Type(view, "txtBadgeNumber", person[1], "txtLastName");
                     screen.HandleButtonClick("AcceptButton");
                 }
-                Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
-                Application.DoEvents();
+                Pick(screen, "Edited");
                 var list = Field<UltraGrid>(screen, "caGrid");
                 int persons = list.Rows.Count;
-                var edited = list.Rows.Single(r => "Edited".Equals(r.Cells["LastName"].Value));
-                edited.Selected = true;
-                edited.Activate();
                 Type(view, "txtFirstName", "Ed", "txtLastName");
                 screen.HandleButtonClick("AcceptButton");
                 Assert.Equal(persons, list.Rows.Count);

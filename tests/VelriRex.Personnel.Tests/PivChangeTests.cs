@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinGrid;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Configuration.Tests;
 using VelriRex.Languages;
@@ -47,22 +46,12 @@ namespace VelriRex.Personnel.Tests
                         + "WHERE Badge IN (9401, 9402); SELECT 1");
                     screen = OpenPersonnel(again);
                     view = Field<PersonnelView>(screen, "pv");
-                    // The person picked from the list, as after a save its list row is read again.
-                    Action<string> pick = name =>
-                    {
-                        Field<QuickSearch>(view, "quickSearch").btnQuichShowAll.PerformClick();
-                        Application.DoEvents();
-                        var person = Field<UltraGrid>(screen, "caGrid").Rows.Single(r => name.Equals(r.Cells["LastName"].Value));
-                        person.Selected = true;
-                        person.Activate();
-                        Application.DoEvents();
-                    };
-                    pick("PiviMover");
+                    Pick(screen, "PiviMover");
                     live.Boxes.Clear();
 
                     save(null, null, "PiviMoved");
                     Assert.Equal("PiviHolder:A9401,PiviMoved:A9402", stored());
-                    pick("PiviMoved");
+                    Pick(screen, "PiviMoved");
                     save("txtPiviData", "A9401", "PiviMover");
                     Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
                     Assert.Equal("PiviHolder:A9401,PiviMoved:A9402", stored());
@@ -73,7 +62,7 @@ namespace VelriRex.Personnel.Tests
                     // A PIV badge (the PIV tab): its agency code changed so that the PIVI its fields make is another badge's is refused.
                     LiveServer.Rows("UPDATE SystemSettings SET UsePIV = 5; UPDATE Badge SET BadgeType = 1, AgencyCode = 7, PIVI = '0' WHERE Badge = 9401; "
                         + "UPDATE Badge SET PIVI = '00080000009401000000000000000000' WHERE Badge = 9402; SELECT 1");
-                    pick("PiviHolder");
+                    Pick(screen, "PiviHolder");
                     live.Boxes.Clear();
                     save("txtAgencyCode", "8", "PiviHolder");
                     Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
