@@ -307,12 +307,14 @@ namespace VelriRex.KnownObjects
         Wireless = 9,
         // The names the other programs and services use.
         AccessControl, CAAlarm, CAPort, CASDAL, DynamicMapping, HardwareCommunicationServer,
-        QMT, ScriptingService, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert, WirelessSocketServer,
+        QMT, ScriptingService, SmartClient, TELRATIX_STORE, WebClient, WirelessAlert,
         WirelessWorkstation, WorkstationApplication,
         // The communications server (031-033) is the server configurator that attaches its callbacks (ClientData).
         ServerConfigurator = HardwareCommunicationServer,
+        // The wireless-lock server (068) attaches its callbacks as the communications server does.
+        WirelessSocketServer = ServerConfigurator,
         // The two that attach callbacks get their callback channel (ClientData.RegisterChannel) under these names:
-        // the workstation ("CA4K tool", port + 1) and the communications server (port + 2).
+        // the workstation ("CA4K tool", port + 1) and the communications or wireless-lock server (port + 2).
         CardAccess = WorkstationApplication, LivunaConfigTool = ServerConfigurator
     }
 

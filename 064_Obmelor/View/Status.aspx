@@ -13,7 +13,7 @@
     <table id="gatewayStatusGrid">
         <thead><tr>
             <th data-column="0"><%= Address %></th><th data-column="1"><%= COMPort %></th><th data-column="2"><%= DeviceId %></th>
-            <th data-column="4"><%= Version %></th><th data-column="5"><%= Status %></th><th data-column="8"><%= LastUpdated %></th>
+            <th data-column="4"><%= Version %></th><th data-column="5"><%= Status %></th><th><%= Signal %></th><th data-column="8"><%= LastUpdated %></th>
         </tr></thead>
         <tbody></tbody>
     </table>
@@ -50,7 +50,7 @@
             load();
         }
         statusGrid("deviceStatusGrid", "LoadDeviceStatus", function (d) { return [d.StringItem1, d.StringItem2, d.StringItem3, d.StringItem4, d.IntItem2, d.IntItem3, d.DateItem1]; });
-        statusGrid("gatewayStatusGrid", "LoadWirelessLockStatus", function (g) { return [g.StringItem3, g.IntItem1, g.StringItem1, g.StringItem5, g.StringItem4, g.DateItem1]; },
-            function (l) { return [l.StringItem3, l.IntItem1, l.StringItem1, l.StringItem4, l.StringItem5, l.DateItem1]; });
+        statusGrid("gatewayStatusGrid", "LoadWirelessLockStatus", function (g) { return [g.StringItem3, g.IntItem1, g.StringItem1, g.StringItem5, g.StringItem4, "", g.DateItem1]; },
+            function (l) { return [l.StringItem3, l.IntItem1, l.StringItem1, l.StringItem4, l.StringItem5, l.StringItem7, l.DateItem1]; });
     </script>
 </asp:Content>

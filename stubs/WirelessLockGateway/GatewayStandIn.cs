@@ -166,14 +166,14 @@ namespace WirelessLockGateway
         /// bytes 1-2 low byte first, one lock segment from byte 9 (lock id in bytes 1-4, one record in
         /// byte 6; the record: badge in 28 bits with the facility in the top nibble, code, time,
         /// area, flags with the device number; an 8-bit sum), a 16-bit sum at the end. Returns the
-        /// host's answer, deciphered.
+        /// host's answer, deciphered. The flags: the device number, 0x40 for the battery flag.
         /// </summary>
-        public static byte[] SendEvent(int hostPort, uint lockId, byte code, int badge, byte facility, DateTime time)
+        public static byte[] SendEvent(int hostPort, uint lockId, byte code, int badge, byte facility, DateTime time, byte flags = 1)
         {
             byte[] segment = { 0, (byte)(lockId >> 24), (byte)(lockId >> 16), (byte)(lockId >> 8), (byte)lockId, 0, 1,
                 (byte)badge, (byte)(badge >> 8), (byte)(badge >> 16), (byte)(((badge >> 24) & 0x0F) | (facility << 4)), code,
                 (byte)(((time.Second >> 2) << 4) | time.Month), (byte)((time.Day << 3) | (time.Hour >> 2)), (byte)(((time.Hour & 3) << 6) | time.Minute),
-                0, 1, 0 };
+                0, flags, 0 };
             segment[segment.Length - 1] = (byte)segment.Sum(b => b);
             byte[] pkt = new byte[9 + segment.Length + 2];
             pkt[0] = 25;
