@@ -324,9 +324,9 @@ namespace VelriRex.KnownObjects
 	{
 		Obmelor = 0,
 		Legacy = 1,
-		// The display choices the workstation offers. Landscape is the grid display that Personnel names GridParts: in both,
-		// a screen takes the selected record's keys from its grid.
-		Auto, Full, GridParts, Landscape = GridParts, Live = GridParts + 2, Portrait, Window
+		// The display choices the workstation offers. Landscape (Access Groups) and Live (Script Scheduler) are the grid display
+		// that Personnel names GridParts: in each, a screen takes the selected record's keys from its grid.
+		Auto, Full, GridParts, Landscape = GridParts, Live = GridParts, Portrait = GridParts + 3, Window
 	}
 
 	#endregion	

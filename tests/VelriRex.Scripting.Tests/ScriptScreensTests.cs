@@ -11,7 +11,7 @@ namespace VelriRex.Scripting.Tests
 {
     public class ScriptScreensTests
     {
-        private static T Field<T>(object view, string name)
+        internal static T Field<T>(object view, string name)
         {
             Type type = view.GetType();
             while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
@@ -72,7 +72,7 @@ namespace VelriRex.Scripting.Tests
             Assert.True(compiler.CompileScriptForEditor(script, ScriptLanguage.cs), compiler.errors?.Cast<object>().FirstOrDefault()?.ToString());
         }
 
-        private static void Pick(object view, string combo, string text)
+        internal static void Pick(object view, string combo, string text)
         {
             var c = Field<UltraComboEditor>(view, combo);
             c.SelectedIndex = c.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == text);
