@@ -125,9 +125,11 @@ namespace VelriRex.Configuration
             return paramLst;
         }
 
+        /// <summary>A new reader reloaded after its save (PostSave) keeps its own keys; another reader takes its list row's.</summary>
         protected override bool LoadObjectFromId(Guid pObjectId)
         {
-            GetPrimaryKeys();
+            if (!AddingNew)
+                GetPrimaryKeys();
             if (!base.LoadObjectFromId(pObjectId))
                 return false;
             DataRow row = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];

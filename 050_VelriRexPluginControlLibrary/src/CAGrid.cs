@@ -103,7 +103,7 @@ namespace VelriRex.Plugin.ControlLibrary
         private static object ToColumnValue(object v, Type t)
         {
             if (v == null || (v is string && ((string)v).Length == 0 && t != typeof(string) && t != typeof(object))) return DBNull.Value;
-            try { return t == typeof(object) ? v : Convert.ChangeType(v, t); } catch { return DBNull.Value; }
+            try { return t == typeof(object) ? v : t == typeof(string) ? Convert.ToString(v) : Convert.ChangeType(v, t); } catch { return DBNull.Value; }
         }
 
         private void Bind(DataSet data, string selectedId)
@@ -180,14 +180,18 @@ namespace VelriRex.Plugin.ControlLibrary
 
         private DataTable Table { get { DataSet ds = base.DataSource as DataSet; return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null; } }
 
-        /// <summary>Adds the saved record to the paged list shown: the columns that the written main table also holds. A grid
-        /// that shows a result set (the personnel screen's badges of the person) is left as it is.</summary>
+        /// <summary>Adds the saved record to the paged list shown: the columns that the written main table also holds; a record
+        /// listed already (a Refresh reinserts the one shown) has its row updated. A grid that shows a result set (the personnel
+        /// screen's badges of the person) is left as it is.</summary>
         public void AddPagedListItem(Hashtable lookupHash, ColumnCollection columns, DataSet data)
         {
             if (PagedData == null || Table == null || !HasMainRow(data)) return;
             DataRow r = Table.NewRow();
             CopyRow(MainRow(data), r, columns, data);
-            Table.Rows.Add(r);
+            DataRow listed = !Table.Columns.Contains(KeyFieldName) || r[KeyFieldName] == DBNull.Value ? null
+                : Table.Rows.Cast<DataRow>().FirstOrDefault(x => x.RowState != DataRowState.Deleted
+                    && string.Equals(Convert.ToString(x[KeyFieldName]), Convert.ToString(r[KeyFieldName]), StringComparison.OrdinalIgnoreCase));
+            if (listed != null) CopyRow(MainRow(data), r = listed, columns, data); else Table.Rows.Add(r);
             SelectRow(Rows.FirstOrDefault(x => ((DataRowView)x.ListObject).Row == r));
         }
 
