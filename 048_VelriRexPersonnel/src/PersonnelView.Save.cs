@@ -22,6 +22,9 @@ namespace VelriRex.Personnel
                 ShowMessage(LanguageLoader.GetText(pinNotVerified ? "PersonnelView_PINCodeNotConfirmed" : "PersonnelView_SSNNotConfirmed"));
                 return false;
             }
+            // A toolbar click takes no focus: a badge number typed into its box, which still holds the focus, is taken as leaving the box takes it.
+            if (txtBadgeNumber.ContainsFocus)
+                txtBadgeNumber_Leave(txtBadgeNumber, System.EventArgs.Empty);
             DataTable badges = bc.WriteData.Data.Tables["Badge"];
             bool hasBadge = badges != null && badges.Rows.Count > 0;
             // A badge without PIV data holds "0", as the web client's page stores it: the application server's badge lookup

@@ -155,6 +155,9 @@ namespace VelriRex.Plugin.Common
             {
                 InternalDisableControls();
                 SetButtonState(false);
+                // The boxes are cleared: a record that the list selects again (the personnel screen's own list) is shown again.
+                foreach (CAGrid grid in Descendants(this).OfType<CAGrid>())
+                    grid.ForgetSelection();
             }
             ResetChangesMade();
         }

@@ -151,6 +151,9 @@ namespace VelriRex.Plugin.ControlLibrary
         /// <summary>The key of the selected row, or Guid.Empty.</summary>
         public Guid CurrentSelectedObjectId { get { return ToGuid(GetFieldValue(KeyFieldName)); } }
 
+        /// <summary>The next selection is told even if it is the record told last (its screen was cleared: the record is shown again).</summary>
+        public void ForgetSelection() { lastRaised = Guid.Empty; }
+
         private static Guid ToGuid(object v)
         {
             Guid g;

@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
+using VelriRex.Configuration.Tests;
+using VelriRex.Languages;
+using VelriRex.Plugin.Interface;
+using Xunit;
+using static VelriRex.Personnel.Tests.PersonnelTests;
+
+namespace VelriRex.Personnel.Tests
+{
+    /// <summary>Issue 58, items 1-3.</summary>
+    public class ReopenAndSaveTests
+    {
+        static string Stored(string where) => string.Join(",", LiveServer.Rows("SELECT p.FrstName, p.LastName, b.Badge FROM Person p INNER JOIN Badge b "
+            + "ON b.PersonID = p.PersonID WHERE " + where + " ORDER BY b.Badge").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2]));
+
+        static void AddPerson(SplitPersonnelView screen, string lastName, string badge)
+        {
+            var view = Field<PersonnelView>(screen, "pv");
+            screen.HandleButtonClick("btnNew");
+            Type(view, "txtLastName", lastName, "txtBadgeNumber");
+            Type(view, "txtBadgeNumber", badge, "txtLastName");
+            screen.HandleButtonClick("AcceptButton");
+        }
+
+        /// <summary>The screen chosen from the menu three times (as the shell loads it again) shows its selected person; an edit is then saved.</summary>
+        [Fact]
+        public void TheScreenChosenAgainShowsTheSelectedPersonAndSavesAnEdit()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                AddPerson(screen, "Reloaded", "9231");
+                for (int i = 0; i < 2; i++)
+                {
+                    screen.LoadComplete("", null);
+                    screen.LoadUserSettings();
+                    Application.DoEvents();
+                    Assert.Equal(Field<UltraGrid>(screen, "caGrid").ActiveRow.Cells["LastName"].Value, Field<Control>(view, "txtLastName").Text);
+                    Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
+                }
+                Type(view, "txtFirstName", "Ree", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal("Ree:Reloaded:9231", Stored("b.Badge = 9231"));
+            }
+        }
+
+        /// <summary>A badge number in use typed and saved with the focus kept in its box is refused; both persons keep their badges.</summary>
+        [Fact]
+        public void ABadgeNumberInUseSavedWithTheFocusInItsBoxIsRefused()
+        {
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                AddPerson(screen, "Kept", "9232");
+                AddPerson(screen, "Focused", "9233");
+                live.Boxes.Clear();
+                Field<Control>(view, "txtBadgeNumber").Focus();
+                Field<Control>(view, "txtBadgeNumber").Text = "9232";
+                screen.HandleButtonClick("AcceptButton");
+                Application.DoEvents();
+                Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
+                Assert.Equal(":Kept:9232,:Focused:9233", Stored("b.Badge IN (9232, 9233)"));
+            }
+        }
+
+        /// <summary>An access group typed whole into a slot of an existing person: after the save the screen is out of edit and lists the slots.</summary>
+        [Fact]
+        public void AfterATypedSlotIsSavedTheScreenLeavesEdit()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            {
+                LiveServer.Rows("INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); "
+                    + "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo = 1001 "
+                    + "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                AddPerson(screen, "Typed", "9234");
+                Pick(screen, "Typed");
+                for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
+                var grid = Field<UltraGrid>(view, "grdAccessGroups");
+                int slots = grid.Rows.Count;
+                grid.Focus();
+                grid.Rows[0].Cells["AGroupNo"].Activate();
+                grid.PerformAction(UltraGridAction.EnterEditMode);
+                for (int i = 1; i <= 4; i++) grid.EditingControl.Text = "1001".Substring(0, i);
+                grid.Rows[1].Cells["AGroupNo"].Activate();
+                screen.HandleButtonClick("AcceptButton");
+                Application.DoEvents();
+                Assert.Equal(1, LiveServer.Rows("SELECT COUNT(*) FROM BadgeAccess WHERE Badge = 9234 AND AGroupNo = 1001").Rows[0][0]);
+                Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
+                Assert.Equal(slots, grid.Rows.Count);
+            }
+        }
+    }
+}
