@@ -69,6 +69,8 @@ namespace VelriRex.Personnel
             }
             // The badge saved is no other's: the next save checks it again only when it is changed again.
             badgeNumberChanged = pivDataChanged = false;
+            // The save left out the empty access group slots: the badge selected again after it (PostSave) is loaded again, with its slots.
+            caGrid.ForgetSelection();
             string message = SaveDedicatedAccessGroupName();
             if (!string.IsNullOrEmpty(message))
                 ShowMessage(message);

@@ -380,13 +380,16 @@ namespace VelriRex.Plugin.Common
             if (!SaveChanges())
                 return;
             ResetChangesMade();
+            // The data saved is accepted, not a record that PostSave reads again (the personnel screen loads the saved badge again:
+            // its empty access group slots are new rows still).
+            DataSet saved = bc == null ? null : bc.WriteData.Data;
             // PostSave still sees AddingNew (the personnel screen finds a new record by its badge number); it is cleared after.
             PostSave();
             AddingNew = InsertMode = false;
             if (isNew)
                 PostInsert();
-            if (bc != null)
-                bc.WriteData.Data.AcceptChanges();
+            if (saved != null)
+                saved.AcceptChanges();
             FireAddOrDeleteEvent(ScreenName);
             RefreshGrid(CurrentObjectId, isNew ? EditType.Insert : EditType.Update);
         }

@@ -22,7 +22,9 @@ namespace VelriRex.Plugin.ControlLibrary
     public class CAGrid : UltraGrid
     {
         private Guid lastRaised = Guid.Empty;
-        private bool selecting, telling;
+        private bool selecting;
+        // Set while a grid (of any screen) tells its owner of a new selection.
+        [ThreadStatic] private static bool telling;
         private string badgeColumn, facilityColumn, readerNameColumn, rdrColumn, objectTypeKey;
         private ShowEventType showEventType;
 
@@ -58,7 +60,7 @@ namespace VelriRex.Plugin.ControlLibrary
         }
 
         /// <summary>
-        /// Shows a paged list: one column per field mapping, typed by FieldMappingTypes. A list handed in while the grid tells its
+        /// Shows a paged list: one column per field mapping, typed by FieldMappingTypes. A list handed in while a grid tells its
         /// owner of a new selection (the owner loading the record just chosen: the personnel screen searches that person again)
         /// leaves the rows the operator chose from as they are; so does a list whose count the server could not give (Count -1,
         /// which the paging search form does not show either: the personnel screen's search by badge with the saved person's id).
@@ -129,9 +131,10 @@ namespace VelriRex.Plugin.ControlLibrary
             if ((always || id != lastRaised) && SelectionChanged != null)
             {
                 lastRaised = id;
+                bool wasTelling = telling;
                 telling = true;
                 try { SelectionChanged(this, EventArgs.Empty); }
-                finally { telling = false; }
+                finally { telling = wasTelling; }
             }
         }
 

@@ -27,7 +27,7 @@ namespace VelriRex.Personnel.Tests
             screen.HandleButtonClick("AcceptButton");
         }
 
-        /// <summary>The screen chosen from the menu three times (as the shell loads it again) shows its selected person; an edit is then saved.</summary>
+        /// <summary>The screen chosen from the menu three times (as the shell loads it again) shows its selected person; the person then picked from the list is edited and saved.</summary>
         [Fact]
         public void TheScreenChosenAgainShowsTheSelectedPersonAndSavesAnEdit()
         {
@@ -45,6 +45,7 @@ namespace VelriRex.Personnel.Tests
                     Assert.Equal(Field<UltraGrid>(screen, "caGrid").ActiveRow.Cells["LastName"].Value, Field<Control>(view, "txtLastName").Text);
                     Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
                 }
+                Pick(screen, "Reloaded");
                 Type(view, "txtFirstName", "Ree", "txtLastName");
                 screen.HandleButtonClick("AcceptButton");
                 Assert.Equal("Ree:Reloaded:9231", Stored("b.Badge = 9231"));
@@ -72,33 +73,42 @@ namespace VelriRex.Personnel.Tests
             }
         }
 
-        /// <summary>An access group typed whole into a slot of an existing person: after the save the screen is out of edit and lists the slots.</summary>
+        /// <summary>
+        /// An access group typed whole into a slot of an existing person and saved: the screen is out of edit and lists every slot;
+        /// a group typed into the next slot is then saved too.
+        /// </summary>
         [Fact]
-        public void AfterATypedSlotIsSavedTheScreenLeavesEdit()
+        public void AfterATypedSlotIsSavedTheScreenLeavesEditWithItsSlots()
         {
             using (new LiveServer())
             using (var form = new Form { Width = 1100, Height = 800 })
+            using (var again = new Form { Width = 1100, Height = 800 })
             {
                 LiveServer.Rows("INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); "
-                    + "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo = 1001 "
+                    + "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); "
+                    + "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) "
                     + "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
-                var screen = OpenPersonnel(form);
+                AddPerson(OpenPersonnel(form), "Typed", "9234");
+                var screen = OpenPersonnel(again);
                 var view = Field<PersonnelView>(screen, "pv");
-                AddPerson(screen, "Typed", "9234");
                 Pick(screen, "Typed");
                 for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
                 var grid = Field<UltraGrid>(view, "grdAccessGroups");
                 int slots = grid.Rows.Count;
-                grid.Focus();
-                grid.Rows[0].Cells["AGroupNo"].Activate();
-                grid.PerformAction(UltraGridAction.EnterEditMode);
-                for (int i = 1; i <= 4; i++) grid.EditingControl.Text = "1001".Substring(0, i);
-                grid.Rows[1].Cells["AGroupNo"].Activate();
-                screen.HandleButtonClick("AcceptButton");
-                Application.DoEvents();
-                Assert.Equal(1, LiveServer.Rows("SELECT COUNT(*) FROM BadgeAccess WHERE Badge = 9234 AND AGroupNo = 1001").Rows[0][0]);
-                Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
-                Assert.Equal(slots, grid.Rows.Count);
+                foreach (int slot in new[] { 0, 1 })
+                {
+                    grid.Focus();
+                    grid.Rows[slot].Cells["AGroupNo"].Activate();
+                    grid.PerformAction(UltraGridAction.EnterEditMode);
+                    for (int i = 1; i <= 4; i++) grid.EditingControl.Text = (1001 + slot).ToString().Substring(0, i);
+                    grid.Rows[slot + 1].Cells["AGroupNo"].Activate();
+                    screen.HandleButtonClick("AcceptButton");
+                    Application.DoEvents();
+                    Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
+                    Assert.Equal(slots, grid.Rows.Count);
+                }
+                Assert.Equal("1:1001,2:1002", string.Join(",", LiveServer.Rows("SELECT AGSeq, AGroupNo FROM BadgeAccess WHERE Badge = 9234 AND AGroupNo <> 0 ORDER BY AGSeq")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
             }
         }
     }
