@@ -22,6 +22,9 @@ namespace VelriRex.Personnel
                 ShowMessage(LanguageLoader.GetText(pinNotVerified ? "PersonnelView_PINCodeNotConfirmed" : "PersonnelView_SSNNotConfirmed"));
                 return false;
             }
+            // A toolbar click takes no focus: a badge number typed into its box, which still holds the focus, is taken as leaving the box takes it.
+            if (txtBadgeNumber.ContainsFocus)
+                txtBadgeNumber_Leave(txtBadgeNumber, System.EventArgs.Empty);
             DataTable badges = bc.WriteData.Data.Tables["Badge"];
             bool hasBadge = badges != null && badges.Rows.Count > 0;
             // A badge without PIV data holds "0", as the web client's page stores it: the application server's badge lookup
@@ -66,6 +69,8 @@ namespace VelriRex.Personnel
             }
             // The badge saved is no other's: the next save checks it again only when it is changed again.
             badgeNumberChanged = pivDataChanged = false;
+            // The save left out the empty access group slots: the badge selected again after it (PostSave) is loaded again, with its slots.
+            caGrid.ForgetSelection();
             string message = SaveDedicatedAccessGroupName();
             if (!string.IsNullOrEmpty(message))
                 ShowMessage(message);
