@@ -8,7 +8,7 @@ namespace VelriRex.Personnel
         /// <summary>
         /// The save of the personnel record. The screen's own checks come first: the PIN and social
         /// security number confirmed, the badge number and PIVI (not zero, and no other badge's), the badge and
-        /// access group dates and the access group rows. Then the values that no control binds go into the record (APB state,
+        /// access group dates and the access group rows. Then the values that no control binds go into the record (badge type, APB state,
         /// features, categories, the dedicated group's readers), the dates go back
         /// to universal time, and PluginBase checks the fields and sends the record to the
         /// application server. The dedicated group's name and the photo follow the record.
@@ -47,6 +47,8 @@ namespace VelriRex.Personnel
                 return false;
             if (hasBadge)
             {
+                // The badge's kind as the screen took it (0 plain, 1 PIV, 2 PIVI, 3 mobile), read back when the badge is loaded.
+                badges.Rows[0]["BadgeType"] = badgeType;
                 SetApbBits();
                 GetFeatures();
                 SaveCategories();
