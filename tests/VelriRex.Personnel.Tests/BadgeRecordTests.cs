@@ -77,7 +77,7 @@ namespace VelriRex.Personnel.Tests
                     var screen = OpenPersonnel(form);
                     var view = Field<PersonnelView>(screen, "pv");
                     var tabs = Field<UltraTabControl>(view, "tcBadge");
-                    foreach (var person in new[] { new[] { "PiviHolder", "9511", "A9511" }, new[] { "PiviOther", "9512", "A9512" } })
+                    foreach (var person in new[] { new[] { "PiviKept", "9511", "A9511" }, new[] { "PiviTaken", "9512", "A9512" } })
                     {
                         screen.HandleButtonClick("btnNew");
                         Type(view, "txtBadgeNumber", person[1], "txtLastName");
@@ -87,9 +87,9 @@ namespace VelriRex.Personnel.Tests
                         screen.HandleButtonClick("AcceptButton");
                     }
                     Assert.Equal("9511:2:A9511,9512:2:A9512", Stored("SELECT Badge, BadgeType, PIVI FROM Badge WHERE Badge IN (9511, 9512) ORDER BY Badge"));
-                    Pick(screen, "PiviHolder");
+                    Pick(screen, "PiviKept");
                     Assert.Equal("A9511", Field<Control>(view, "txtPiviData").Text);
-                    Pick(screen, "PiviOther");
+                    Pick(screen, "PiviTaken");
                     live.Boxes.Clear();
                     Type(view, "txtPiviData", "A9511", "txtFirstName");
                     screen.HandleButtonClick("AcceptButton");
@@ -100,11 +100,11 @@ namespace VelriRex.Personnel.Tests
 
                     LiveServer.Rows("UPDATE SystemSettings SET UsePIV = 1; SELECT 1");
                     screen.HandleButtonClick("btnNew");
-                    Type(view, "txtLastName", "PivHolder", "txtFirstName");
+                    Type(view, "txtLastName", "PivKept", "txtFirstName");
                     tabs.SelectedTab = tabs.Tabs[1];
                     Type(view, "txtBadgeCredential", "9521", "txtAgencyCode");
                     screen.HandleButtonClick("AcceptButton");
-                    Assert.Equal("9521:1", Stored("SELECT b.Badge, b.BadgeType FROM Badge b INNER JOIN Person p ON p.PersonID = b.PersonID WHERE p.LastName = 'PivHolder'"));
+                    Assert.Equal("9521:1", Stored("SELECT b.Badge, b.BadgeType FROM Badge b INNER JOIN Person p ON p.PersonID = b.PersonID WHERE p.LastName = 'PivKept'"));
                 }
                 finally
                 {
