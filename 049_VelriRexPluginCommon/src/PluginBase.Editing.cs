@@ -627,27 +627,21 @@ namespace VelriRex.Plugin.Common
         /// is written, which would put the record's old values into the controls not yet written: while they are
         /// written, only the controls of the field just written show it. A value that does not parse into its field
         /// (an empty text for a number) leaves the field as it was and the control shows it again, as the
-        /// framework's binding does; Mono's throws instead. A field that several controls show takes the value of the one
-        /// typed in (the one that no longer shows the field's value), as the framework writes only the control left.
+        /// framework's binding does; Mono's throws instead.
         /// </summary>
         private static void WriteBindings(Control ctrl)
         {
             List<Binding> bindings = new[] { ctrl }.Concat(Descendants(ctrl)).SelectMany(c => c.DataBindings.Cast<Binding>()).ToList();
             ControlUpdateMode[] modes = bindings.Select(b => b.ControlUpdateMode).ToArray();
             bindings.ForEach(b => b.ControlUpdateMode = ControlUpdateMode.Never);
-            Func<Binding, Binding, bool> sameField = (a, b) => a.IsBinding && a.BindingManagerBase == b.BindingManagerBase && a.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField;
-            Func<Binding, bool> showsField = b => Convert.ToString(System.ComponentModel.TypeDescriptor.GetProperties(b.Control)[b.PropertyName]?.GetValue(b.Control))
-                == Convert.ToString(b.BindingManagerBase.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true)?.GetValue(b.BindingManagerBase.Current));
             try
             {
                 foreach (Binding b in bindings.Where(b => b.IsBinding))
                 {
-                    if (bindings.Any(o => o != b && sameField(o, b) && !showsField(o)) && showsField(b))
-                        continue;
                     try { b.WriteValue(); }
                     catch (ArgumentException) { }
                     foreach (Binding same in bindings)
-                        if (sameField(same, b))
+                        if (same.IsBinding && same.BindingManagerBase == b.BindingManagerBase && same.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField)
                             same.ReadValue();
                 }
             }

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabs
@@ -123,17 +122,9 @@ namespace Infragistics.Win.UltraWinTabControl
             for (int i = 0; same && i < want.Count; i++) same = TabPages[i] == want[i];
             if (same) { Changed(); return; }
             var keep = selected;
-            // The pages that stay are left in place (taken out and put back, their controls would bind again and show the
-            // record's values over what was typed). A page shown again is given the binding context, so that the bindings of its
-            // controls bind (Mono binds them only when their own context changes, not when their page comes back).
             syncing = true; SuspendLayout();
-            foreach (TabPage p in TabPages.Cast<TabPage>().Where(p => !want.Contains(p)).ToList()) TabPages.Remove(p);
-            for (int i = 0; i < want.Count; i++)
-                if (i == TabPages.Count || TabPages[i] != want[i])
-                {
-                    TabPages.Insert(i, want[i]);
-                    if (BindingContext != null) want[i].BindingContext = BindingContext;
-                }
+            TabPages.Clear();
+            foreach (var p in want) TabPages.Add(p);
             ResumeLayout(); syncing = false;
             if (keep != null && keep.Visible && keep.TabPage != null && TabPages.Contains(keep.TabPage)) base.SelectedTab = keep.TabPage;
             Changed();
