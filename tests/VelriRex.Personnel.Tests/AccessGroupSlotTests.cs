@@ -3,9 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinTabControl;
 using VelriRex.Configuration.Tests;
-using VelriRex.KnownObjects;
 using Xunit;
 using static VelriRex.Personnel.Tests.PersonnelTests;
 
@@ -25,10 +23,7 @@ namespace VelriRex.Personnel.Tests
             using (var again = new Form { Width = 1100, Height = 800 })
             {
                 LiveServer.Rows("DELETE FROM BadgeAccess WHERE Badge = 9181; DELETE FROM Badge WHERE Badge = 9181; DELETE FROM Person WHERE LastName = 'Slotted'; " +
-                    "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); " +
-                    "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); " +
-                    "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) " +
-                    "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
+                    AccessGroupRows + "SELECT 1");
                 var screen = OpenPersonnel(form);
                 var view = Field<PersonnelView>(screen, "pv");
                 screen.HandleButtonClick("btnNew");
@@ -42,13 +37,7 @@ namespace VelriRex.Personnel.Tests
                 view = Field<PersonnelView>(screen, "pv");
                 Pick(screen, "Slotted");
 
-                for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
-                var grid = Field<UltraGrid>(view, "grdAccessGroups");
-                grid.Focus();
-                grid.Rows[0].Cells["AGroupNo"].Activate();
-                grid.PerformAction(UltraGridAction.EnterEditMode);
-                for (int i = 1; i <= 4; i++) grid.EditingControl.Text = "1001".Substring(0, i);
-                grid.Rows[1].Cells["AGroupNo"].Activate();
+                var grid = TypeSlot(view, 0, "1001");
                 grid.PerformAction(UltraGridAction.EnterEditMode);
                 var list = (ComboBox)grid.EditingControl;
                 list.SelectedIndex = list.FindStringExact("Day staff");

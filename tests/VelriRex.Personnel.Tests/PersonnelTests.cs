@@ -328,6 +328,29 @@ namespace VelriRex.Personnel.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Access groups 1001 (Night staff) and 1002 (Day staff), in the administrator's partition.</summary>
+        internal const string AccessGroupRows =
+            "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); " +
+            "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); " +
+            "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) " +
+            "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); ";
+
+        /// <summary>
+        /// An access group typed key by key into a slot of the person's access groups (their tab brought to the front), as an operator
+        /// types it; the next slot is then entered. Returns the grid of the slots.
+        /// </summary>
+        internal static UltraGrid TypeSlot(PersonnelView view, int slot, string group)
+        {
+            for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is Infragistics.Win.UltraWinTabControl.UltraTabPageControl page) page.Tab.Selected = true;
+            var grid = Field<UltraGrid>(view, "grdAccessGroups");
+            grid.Focus();
+            grid.Rows[slot].Cells["AGroupNo"].Activate();
+            grid.PerformAction(UltraGridAction.EnterEditMode);
+            for (int i = 1; i <= group.Length; i++) grid.EditingControl.Text = group.Substring(0, i);
+            grid.Rows[slot + 1].Cells["AGroupNo"].Activate();
+            return grid;
+        }
+
         /// <summary>
         /// Typed as an operator types: the box gets the focus, its text changes (a number box's in its text box), the focus goes on
         /// to the next box.

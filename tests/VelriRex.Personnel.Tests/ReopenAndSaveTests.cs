@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinTabControl;
 using VelriRex.Configuration.Tests;
 using VelriRex.Languages;
 using VelriRex.Plugin.Interface;
@@ -84,24 +83,16 @@ namespace VelriRex.Personnel.Tests
             using (var form = new Form { Width = 1100, Height = 800 })
             using (var again = new Form { Width = 1100, Height = 800 })
             {
-                LiveServer.Rows("INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1001, 'Night staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1001' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1001); "
-                    + "INSERT INTO MAccGrp (AgrpNo, Description, caObjectID) SELECT 1002, 'Day staff', '5A9F1C53-0B6E-4E0A-9E1B-3C1D2A7E1002' WHERE NOT EXISTS (SELECT 1 FROM MAccGrp WHERE AgrpNo = 1002); "
-                    + "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT caObjectID, '" + KnownObjects.Constants.ADMIN_PARTITION_ID + "' FROM MAccGrp WHERE AgrpNo IN (1001, 1002) "
-                    + "AND caObjectID NOT IN (SELECT caObjectID FROM devicepartitions); SELECT 1");
+                LiveServer.Rows(AccessGroupRows + "SELECT 1");
                 AddPerson(OpenPersonnel(form), "Typed", "9234");
                 var screen = OpenPersonnel(again);
                 var view = Field<PersonnelView>(screen, "pv");
                 Pick(screen, "Typed");
-                for (Control c = Field<Control>(view, "tpAccessGroupsDet"); c != null; c = c.Parent) if (c is UltraTabPageControl page) page.Tab.Selected = true;
                 var grid = Field<UltraGrid>(view, "grdAccessGroups");
                 int slots = grid.Rows.Count;
                 foreach (int slot in new[] { 0, 1 })
                 {
-                    grid.Focus();
-                    grid.Rows[slot].Cells["AGroupNo"].Activate();
-                    grid.PerformAction(UltraGridAction.EnterEditMode);
-                    for (int i = 1; i <= 4; i++) grid.EditingControl.Text = (1001 + slot).ToString().Substring(0, i);
-                    grid.Rows[slot + 1].Cells["AGroupNo"].Activate();
+                    TypeSlot(view, slot, (1001 + slot).ToString());
                     screen.HandleButtonClick("AcceptButton");
                     Application.DoEvents();
                     Assert.Equal(MenuItemDisplayState.Disabled, screen.SaveButtonState);
