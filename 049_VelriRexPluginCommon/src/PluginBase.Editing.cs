@@ -627,7 +627,8 @@ namespace VelriRex.Plugin.Common
         /// is written, which would put the record's old values into the controls not yet written: while they are
         /// written, only the controls of the field just written show it. A value that does not parse into its field
         /// (an empty text for a number) leaves the field as it was and the control shows it again, as the
-        /// framework's binding does; Mono's throws instead.
+        /// framework's binding does; Mono's throws instead. Of a field's controls, one that shows what the field
+        /// holds is not written over the one typed in.
         /// </summary>
         private static void WriteBindings(Control ctrl)
         {
@@ -636,7 +637,7 @@ namespace VelriRex.Plugin.Common
             bindings.ForEach(b => b.ControlUpdateMode = ControlUpdateMode.Never);
             try
             {
-                foreach (Binding b in bindings.Where(b => b.IsBinding))
+                foreach (Binding b in bindings.Where(b => b.IsBinding && !ShowsField(b, bindings)))
                 {
                     try { b.WriteValue(); }
                     catch (ArgumentException) { }
@@ -650,6 +651,16 @@ namespace VelriRex.Plugin.Common
                 for (int i = 0; i < bindings.Count; i++)
                     bindings[i].ControlUpdateMode = modes[i];
             }
+        }
+
+        private static bool ShowsField(Binding b, List<Binding> bindings)
+        {
+            BindingManagerBase manager = b.BindingManagerBase;
+            if (manager.Position < 0 || !bindings.Any(o => o != b && o.IsBinding && o.BindingManagerBase == manager && o.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField))
+                return false;
+            object field = manager.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true)?.GetValue(manager.Current);
+            object shown = System.ComponentModel.TypeDescriptor.GetProperties(b.Control)[b.PropertyName]?.GetValue(b.Control);
+            return Convert.ToString(field) == Convert.ToString(shown);
         }
 
         public static void EndTableEdit(DataTable table)

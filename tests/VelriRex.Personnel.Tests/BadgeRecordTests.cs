@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinTabControl;
+using VelriRex.BL.ClientDataHandler;
+using VelriRex.Languages;
 using VelriRex.Configuration.Tests;
 using Xunit;
 using static VelriRex.Personnel.Tests.PersonnelTests;
@@ -44,6 +47,69 @@ namespace VelriRex.Personnel.Tests
                 Type(view, "txtLastName", "Comer", "txtFirstName");
                 screen.HandleButtonClick("AcceptButton");
                 Assert.Equal("", Stored("SELECT AGroupNo FROM BadgeAccess WHERE Badge = 9501 AND AGroupNo <> 0"));
+            }
+        }
+
+        /// <summary>
+        /// With PIVI on, a new person's PIVI typed on the PIVI tab is saved as a PIVI badge: picked again it shows its PIVI, and
+        /// another person's PIVI typed into it is refused. With PIV on, a new person's Credential typed once on the PIV tab is kept
+        /// and saved as its badge.
+        /// </summary>
+        [Fact]
+        public void PiviAndPivBadgesAreSavedAsTyped()
+        {
+            using (var live = new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            using (var again = new Form { Width = 1100, Height = 800 })
+            {
+                object usePiv = LiveServer.Rows("SELECT UsePIV FROM SystemSettings").Rows[0][0];
+                try
+                {
+                    LiveServer.Rows("UPDATE SystemSettings SET UsePIV = 4; SELECT 1");
+                    ClientData.LoadSystemSettings();
+                    var screen = OpenPersonnel(form);
+                    var view = Field<PersonnelView>(screen, "pv");
+                    var tabs = Field<UltraTabControl>(view, "tcBadge");
+                    foreach (string badge in new[] { "9601", "9602" })
+                    {
+                        screen.HandleButtonClick("btnNew");
+                        Type(view, "txtBadgeNumber", badge, "txtLastName");
+                        tabs.Tabs["PIVI"].Selected = true;
+                        Type(view, "txtPiviData", "A" + badge, "txtLastName");
+                        Type(view, "txtLastName", "Pivi" + badge, "txtFirstName");
+                        screen.HandleButtonClick("AcceptButton");
+                        Application.DoEvents();
+                    }
+                    Assert.Equal("9601:2:A9601,9602:2:A9602", Stored("SELECT Badge, BadgeType, PIVI FROM Badge WHERE Badge IN (9601, 9602) ORDER BY Badge"));
+                    Pick(screen, "Pivi9601");
+                    Pick(screen, "Pivi9602");
+                    Assert.True(tabs.Tabs["PIVI"].Visible);
+                    Assert.Equal("A9602", Field<Control>(view, "txtPiviData").Text);
+                    live.Boxes.Clear();
+                    tabs.Tabs["PIVI"].Selected = true;
+                    Type(view, "txtPiviData", "A9601", "txtLastName");
+                    screen.HandleButtonClick("AcceptButton");
+                    Assert.Contains(live.Boxes, b => b.Contains(LanguageLoader.GetText("PersonnelView_BadgeExists")));
+                    Assert.Equal("9601:2:A9601,9602:2:A9602", Stored("SELECT Badge, BadgeType, PIVI FROM Badge WHERE Badge IN (9601, 9602) ORDER BY Badge"));
+                    screen.HandleButtonClick("CancelButton");
+
+                    LiveServer.Rows("UPDATE SystemSettings SET UsePIV = 5; SELECT 1");
+                    ClientData.LoadSystemSettings();
+                    screen = OpenPersonnel(again);
+                    view = Field<PersonnelView>(screen, "pv");
+                    screen.HandleButtonClick("btnNew");
+                    Field<UltraTabControl>(view, "tcBadge").Tabs["PIV"].Selected = true;
+                    Type(view, "txtBadgeCredential", "9603", "txtAgencyCode");
+                    Assert.Equal("9603", Field<Control>(view, "txtBadgeCredential").Text);
+                    Type(view, "txtLastName", "Piv9603", "txtFirstName");
+                    screen.HandleButtonClick("AcceptButton");
+                    Assert.Equal("9603:1", Stored("SELECT b.Badge, b.BadgeType FROM Badge b INNER JOIN Person p ON p.PersonID = b.PersonID WHERE p.LastName = 'Piv9603'"));
+                }
+                finally
+                {
+                    LiveServer.Rows("UPDATE SystemSettings SET UsePIV = " + (usePiv is DBNull ? "NULL" : usePiv) + "; SELECT 1");
+                    ClientData.LoadSystemSettings();
+                }
             }
         }
     }

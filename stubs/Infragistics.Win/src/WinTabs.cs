@@ -146,6 +146,12 @@ namespace Infragistics.Win.UltraWinTabControl
             var a = new SelectedTabChangingEventArgs(t); SelectedTabChanging?.Invoke(this, a); e.Cancel = a.Cancel;
         }
         protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); if (!syncing) Changed(); }
+        // The pages of hidden tabs are bound with the shown ones, as when every page is a child of the control.
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            foreach (UltraTab t in Tabs) if (t.TabPage != null && t.TabPage.Parent == null) t.TabPage.BindingContext = BindingContext;
+        }
         protected override Control.ControlCollection CreateControlsInstance() { return new PageCollection(this); }
 
         // Pages come in through Controls from the designer; they are shown once a tab names them.
