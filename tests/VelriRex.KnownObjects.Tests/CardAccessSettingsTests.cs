@@ -2,6 +2,9 @@ using System.IO;
 using CardAccess.Settings;
 using Xunit;
 
+// One test at a time: Mono's test host ended with a native crash (SIGSEGV) about one run in ten with these classes run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VelriRex.KnownObjects.Tests
 {
     public class CardAccessSettingsTests
