@@ -642,7 +642,7 @@ namespace VelriRex.Plugin.Common
                     try { b.WriteValue(); }
                     catch (ArgumentException) { }
                     foreach (Binding same in bindings)
-                        if (same.IsBinding && same.BindingManagerBase == b.BindingManagerBase && same.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField)
+                        if (SameField(same, b))
                             same.ReadValue();
                 }
             }
@@ -653,10 +653,15 @@ namespace VelriRex.Plugin.Common
             }
         }
 
+        private static bool SameField(Binding a, Binding b)
+        {
+            return a.IsBinding && a.BindingManagerBase == b.BindingManagerBase && a.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField;
+        }
+
         private static bool ShowsField(Binding b, List<Binding> bindings)
         {
             BindingManagerBase manager = b.BindingManagerBase;
-            if (manager.Position < 0 || !bindings.Any(o => o != b && o.IsBinding && o.BindingManagerBase == manager && o.BindingMemberInfo.BindingField == b.BindingMemberInfo.BindingField))
+            if (manager.Position < 0 || !bindings.Any(o => o != b && SameField(o, b)))
                 return false;
             object field = manager.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true)?.GetValue(manager.Current);
             object shown = System.ComponentModel.TypeDescriptor.GetProperties(b.Control)[b.PropertyName]?.GetValue(b.Control);
