@@ -295,6 +295,8 @@ namespace VelriRex.Scripting
                         // list uses 1 to 7 for Daily to Undefined.
                         ScheduleType stp = (ScheduleType)ds.Tables[tableName].Rows[0]["ScheduleTypeID"];
                         CurrentScheduleType = stp;
+                        // The days and monthly values of the schedule shown before are cleared first.
+                        InitChildControls();
                         if (stp == ScheduleType.Weekly || stp == ScheduleType.Monthly)
                         {
                             SetupDataForChildTable(stp);
