@@ -478,8 +478,11 @@ namespace VelriRex.Cbl
                             }
                             else
                             {
-                                serverDbHandler.InsertCallbackWireless(pPnlNo, pOperation, pKey1, pKey2,
-                                    pKey3, pKey4, pKey5, IsDelete, pZENMEZONo, communicationMetadata);
+                                // A badge edit for one lock is queued as the lock's badge record (40), whose handler
+                                // reads the facility from Val1, the badge from Val4 and a deletion from Val3 of 2.
+                                bool lockBadge = pOperation == KnownConstants.BadgeEdit;
+                                serverDbHandler.InsertCallbackWireless(pPnlNo, lockBadge ? KnownConstants.PanelBadgeEdit : pOperation, pKey1, pKey2,
+                                    lockBadge && IsDelete ? 2 : pKey3, pKey4, pKey5, IsDelete, pZENMEZONo, communicationMetadata);
                             }
                         }
 

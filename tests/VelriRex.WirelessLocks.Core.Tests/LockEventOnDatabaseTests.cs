@@ -119,6 +119,60 @@ namespace VelriRex.WirelessLocks.Core.Tests
             }
         }
 
+        /// <summary>An access group saved from its screen whose row for the panel gives reader 1 schedule 3; its number.</summary>
+        internal static int SaveAccessGroup(int pnlNo)
+        {
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewAccessGroup(ref err, true);
+            DataRow group = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            group["caObjectID"] = Guid.NewGuid();
+            group["Description"] = "Lock users " + pnlNo;
+            DataRow panel = bc.WriteData.Data.Tables["AccGrp"].NewRow();
+            panel["PnlRef"] = pnlNo;
+            panel["AgNo"] = group["AgrpNo"];
+            panel["caObjectId"] = Guid.NewGuid();
+            panel["Tz1"] = 3;
+            bc.WriteData.Data.Tables["AccGrp"].Rows.Add(panel);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            return Convert.ToInt32(group["AgrpNo"]);
+        }
+
+        /// <summary>A person saved from the personnel screen with the badge in the access group; the person's id.</summary>
+        internal static Guid SavePerson(long badgeNo, int facility, int agNo)
+        {
+            string err = null;
+            BusinessLayerClass bc = ClientData.AddNewPerson(ref err, true);
+            DataRow person = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
+            person["caObjectID"] = person["PersonID"] = Guid.NewGuid();
+            person["LastName"] = "Baker";
+            DataRow badge = bc.WriteData.Data.Tables["Badge"].Rows[0];
+            badge["Badge"] = badgeNo;
+            badge["Facility"] = facility;
+            badge["Enabled"] = true;
+            badge["BadgeType"] = 0; // a plain badge, as the screen's save writes it
+            badge["PersonID"] = person["PersonID"];
+            badge["caObjectID"] = Guid.NewGuid();
+            DataRow access = bc.WriteData.Data.Tables["BadgeAccess"].NewRow();
+            access["caObjectID"] = Guid.NewGuid();
+            access["Badge"] = badgeNo;
+            access["Facility"] = facility;
+            access["AGSeq"] = 1;
+            access["AGroupNo"] = agNo;
+            bc.WriteData.Data.Tables["BadgeAccess"].Rows.Add(access);
+            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            return (Guid)person["PersonID"];
+        }
+
+        /// <summary>A lock of the panel, at address 3 of the gateway stand-in.</summary>
+        internal static ThreadSafeLock Lock(GatewayStandIn standIn, int pnlNo)
+        {
+            var locks = new DataTable();
+            locks.Columns.Add("LockId");
+            locks.Columns.Add("Address", typeof(int));
+            locks.Columns.Add("PnlNo", typeof(int));
+            return new ThreadSafeLock(ProtocolFramingTests.Gateway(standIn), locks.Rows.Add("1234ABCF", 3, pnlNo));
+        }
+
         /// <summary>
         /// A lock's facility codes and one badge sent again, as the socket server's helper sends them (a facility code change, a
         /// badge's change): the codes that the facility code screen keeps for the lock's panel, and the card of a badge that the
@@ -137,44 +191,11 @@ namespace VelriRex.WirelessLocks.Core.Tests
             codes["Facil2"] = 34;
             Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
 
-            bc = ClientData.AddNewAccessGroup(ref err, true);
-            DataRow group = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            group["caObjectID"] = Guid.NewGuid();
-            group["Description"] = "Lock users";
-            DataRow panel = bc.WriteData.Data.Tables["AccGrp"].NewRow();
-            panel["PnlRef"] = pnlNo;
-            panel["AgNo"] = group["AgrpNo"];
-            panel["caObjectId"] = Guid.NewGuid();
-            panel["Tz1"] = 3;
-            bc.WriteData.Data.Tables["AccGrp"].Rows.Add(panel);
-            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
-
-            bc = ClientData.AddNewPerson(ref err, true);
-            DataRow person = bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0];
-            person["caObjectID"] = person["PersonID"] = Guid.NewGuid();
-            person["LastName"] = "Baker";
-            DataRow badge = bc.WriteData.Data.Tables["Badge"].Rows[0];
-            badge["Badge"] = 4712L;
-            badge["Facility"] = 12;
-            badge["Enabled"] = true;
-            badge["PersonID"] = person["PersonID"];
-            badge["caObjectID"] = Guid.NewGuid();
-            DataRow access = bc.WriteData.Data.Tables["BadgeAccess"].NewRow();
-            access["caObjectID"] = Guid.NewGuid();
-            access["Badge"] = 4712L;
-            access["Facility"] = 12;
-            access["AGSeq"] = 1;
-            access["AGroupNo"] = group["AgrpNo"];
-            bc.WriteData.Data.Tables["BadgeAccess"].Rows.Add(access);
-            Assert.True(string.IsNullOrEmpty(ClientData.SetData(bc.WriteData)));
+            SavePerson(4712, 12, SaveAccessGroup(pnlNo));
 
             using (var standIn = new GatewayStandIn())
             {
-                var locks = new DataTable();
-                locks.Columns.Add("LockId");
-                locks.Columns.Add("Address", typeof(int));
-                locks.Columns.Add("PnlNo", typeof(int));
-                var lck = new ThreadSafeLock(ProtocolFramingTests.Gateway(standIn), locks.Rows.Add("1234ABCF", 3, pnlNo));
+                ThreadSafeLock lck = Lock(standIn, pnlNo);
                 Assert.True(lck.DoRefreshFacilityCodes());
                 Assert.Equal(0, lck.DoRefreshBadge(12, 4712));
                 byte[][] sent = standIn.Requests.Where(r => r[0] == 0x19).Select(r => r.Skip(17).ToArray()).ToArray();

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using VelriRex.BL.ClientDataHandler;
 using VelriRex.Cbl;
@@ -49,11 +53,13 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 thread.SetValue(null, new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), typeof(ComServerBusinessLayer), "ProcessUpdateStatusQueue")));
         }
 
-        [Fact]
-        public void RetrieveLogOnALockPanelIsQueuedForTheWirelessServer()
+        /// <summary>
+        /// Runs with the socket server's database monitor started, as its window starts it behind the licence check: its
+        /// callback listener attached for the lock panels of this machine's wireless station (48).
+        /// </summary>
+        private void OnWirelessServer(Action<ChangeMonitor> run)
         {
             server.Execute("IF NOT EXISTS (SELECT 1 FROM MCom WHERE ZENMEZONo = 48) INSERT INTO MCom (ZENMEZONo, Description, UNCName) VALUES (48, 'Status station', @p0)", KnownObjects.Constants.MachineName);
-            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZENMEZONo) VALUES (71, 'Store lock', 48)");
             ClientAppType before = ClientData.ClientAppType;
             // the socket server's window names its process so; its helper starts the database monitor (WLHelper.Gateways)
             ClientData.ClientAppType = ClientAppType.WirelessSocketServer;
@@ -63,12 +69,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             monitor.Start();
             try
             {
-                // the Panel screen's Retrieve Log, answered Yes
-                ClientData.InvokeZenmezoCallBack(71, KnownConstants.RetrieveLogData, 0, 0, 0, 0, 0);
-                object queued = 0;
-                for (int i = 0; i < 100 && Convert.ToInt32(queued) == 0; i++, Thread.Sleep(100))
-                    queued = Scalar("SELECT COUNT(*) FROM Wireless WHERE PnlNo = 71 AND Operation = 75", true);
-                Assert.Equal(1, Convert.ToInt32(queued));
+                run(monitor);
             }
             finally
             {
@@ -76,6 +77,69 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 FreshStatusThread();
                 ClientData.ClientAppType = before;
             }
+        }
+
+        [Fact]
+        public void RetrieveLogOnALockPanelIsQueuedForTheWirelessServer()
+        {
+            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZENMEZONo) VALUES (71, 'Store lock', 48)");
+            OnWirelessServer(monitor =>
+            {
+                // the Panel screen's Retrieve Log, answered Yes
+                ClientData.InvokeZenmezoCallBack(71, KnownConstants.RetrieveLogData, 0, 0, 0, 0, 0);
+                object queued = 0;
+                for (int i = 0; i < 100 && Convert.ToInt32(queued) == 0; i++, Thread.Sleep(100))
+                    queued = Scalar("SELECT COUNT(*) FROM Wireless WHERE PnlNo = 71 AND Operation = 75", true);
+                Assert.Equal(1, Convert.ToInt32(queued));
+            });
+        }
+
+        /// <summary>
+        /// Issue 65: a person saved from the personnel screen with a badge in an access group of a lock panel, then deleted. Each
+        /// reaches the socket server as the record of a lock's badge, which its handler turns into the badge's card at the lock,
+        /// then into its deletion.
+        /// </summary>
+        [Fact]
+        public void ABadgeSavedAndDeletedForALockPanelReachesTheLockAsItsCardThenItsDeletion()
+        {
+            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZENMEZONo) VALUES (73, 'Dock lock', 48)");
+            int agNo = LockEventOnDatabaseTests.SaveAccessGroup(73);
+            using (var standIn = new GatewayStandIn())
+                OnWirelessServer(monitor =>
+                {
+                    var records = new List<WirelessChangeEventArgs>();
+                    // each record taken from the queue, as the socket server's helper takes it (ProcessChangeDetectedMultiThread)
+                    monitor.ChangeDetected += (s, e) =>
+                    {
+                        if (e.PnlNo == 73) lock (records) records.Add(e);
+                        ComServerBusinessLayer.NonCallbackInstance.DeleteWirelessById(e.SvrId.Value);
+                    };
+                    object helper = FormatterServices.GetUninitializedObject(typeof(WLHelper));
+                    ThreadSafeLock lck = LockEventOnDatabaseTests.Lock(standIn, 73);
+                    // the command that the socket server's handler of the change's record sends to the lock
+                    Func<Action, byte> sentToLock = change =>
+                    {
+                        int count = records.Count;
+                        change();
+                        for (int i = 0; i < 100 && records.Count == count; i++) Thread.Sleep(100);
+                        WirelessChangeEventArgs record = records.Last();
+                        // the type that the helper queues for the record's lock (a badge edit of type 5 it deletes unhandled)
+                        Assert.Equal(KnownConstants.PanelBadgeEdit, (int)record.ChangeType);
+                        standIn.Requests.Clear();
+                        typeof(WLHelper).GetMethod("ProcessWirelessCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { new CommandToProcess(record, lck), true });
+                        return standIn.Requests.Single(r => r[0] == 0x19)[18];
+                    };
+                    Guid personId = Guid.Empty;
+                    Assert.Equal(ProtocolHelper.DTA_ECRD, sentToLock(() => personId = LockEventOnDatabaseTests.SavePerson(1330, 13, agNo)));
+                    // the personnel screen deletes the person (PersonnelView GetParameters)
+                    var keys = new QueryParamList();
+                    keys.AddParam("PersonID", DbType.Guid, personId);
+                    keys.AddParam("badge", DbType.Int64, 1330L);
+                    keys.AddParam("facility", DbType.Int32, 13);
+                    keys.AddParam("caObjectID", DbType.Guid, Guid.Empty);
+                    keys.AddParam("AgNo", DbType.Int32, 0);
+                    Assert.Equal(ProtocolHelper.DEL_CRD, sentToLock(() => Assert.True(string.IsNullOrEmpty(ClientData.DeleteData("Personnel", keys)))));
+                });
         }
 
         [Fact]
