@@ -51,7 +51,8 @@ namespace VelriRex.Personnel.Tests
         }
 
         /// <summary>
-        /// With PIVI on, a new person's PIVI typed on the PIVI tab is saved as a PIVI badge: picked again it shows its PIVI, and
+        /// With PIVI on, a new person's PIVI typed key by key on the PIVI tab stays in its box with the focus (the Std tab hides at
+        /// the first key) and is saved as a PIVI badge: picked again it shows its PIVI, and
         /// another person's PIVI typed into it is refused. With PIV on, a new person's Credential typed once on the PIV tab is kept
         /// and saved as its badge.
         /// </summary>
@@ -75,7 +76,10 @@ namespace VelriRex.Personnel.Tests
                         screen.HandleButtonClick("btnNew");
                         Type(view, "txtBadgeNumber", badge, "txtLastName");
                         tabs.Tabs["PIVI"].Selected = true;
-                        Type(view, "txtPiviData", "A" + badge, "txtLastName");
+                        var pivi = Field<Control>(view, "txtPiviData");
+                        pivi.Focus();
+                        Keys(form, "A" + badge);
+                        Assert.True(pivi.Focused);
                         Type(view, "txtLastName", "Pivi" + badge, "txtFirstName");
                         screen.HandleButtonClick("AcceptButton");
                         Application.DoEvents();

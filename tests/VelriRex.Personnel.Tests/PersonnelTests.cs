@@ -366,6 +366,20 @@ namespace VelriRex.Personnel.Tests
             Field<Control>(view, next).Focus();
         }
 
+        /// <summary>Keyed as an operator types: each key goes to the control that has the focus when it is pressed.</summary>
+        internal static void Keys(Control window, string text)
+        {
+            Func<Control, Control> focused = null;
+            focused = c => c.Focused ? c : c.Controls.Cast<Control>().Select(focused).FirstOrDefault(f => f != null);
+            var press = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char key in text)
+            {
+                Control to = focused(window);
+                if (to != null) press.Invoke(to, new object[] { Message.Create(to.Handle, 0x0102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
+                Application.DoEvents();
+            }
+        }
+
         /// <summary>
         /// A new person typed after another was saved keeps its own boxes: its first name brings back no last name of the person
         /// shown before, and it is saved with its own.

@@ -122,11 +122,15 @@ namespace Infragistics.Win.UltraWinTabControl
             for (int i = 0; same && i < want.Count; i++) same = TabPages[i] == want[i];
             if (same) { Changed(); return; }
             var keep = selected;
+            // Mono's tab control takes the focus when pages go out (it selects a tab again): a control of a page still shown gets it back.
+            var had = ContainsFocus ? GetContainerControl()?.ActiveControl : null;
+            var box = had as TextBoxBase; int start = box?.SelectionStart ?? 0, length = box?.SelectionLength ?? 0;
             syncing = true; SuspendLayout();
             TabPages.Clear();
             foreach (var p in want) TabPages.Add(p);
             ResumeLayout(); syncing = false;
             if (keep != null && keep.Visible && keep.TabPage != null && TabPages.Contains(keep.TabPage)) base.SelectedTab = keep.TabPage;
+            if (had != null && !had.Focused && Contains(had)) { had.Focus(); box?.Select(start, length); }
             Changed();
         }
         private void Changed()
