@@ -58,7 +58,7 @@ namespace Obmelor.Tests
                 "IF NOT EXISTS (SELECT 1 FROM Reader WHERE PnlRef = @p0 AND RdrNo = 2) INSERT INTO Reader (PnlRef, RdrNo, ReaderName, caObjectID, LastUpdated) VALUES (@p0, 2, 'Web status door', NEWID(), GETUTCDATE()); " +
                 "DELETE FROM CardAccessEvents.dbo.Status WHERE Panel = @p0; " +
                 "INSERT INTO CardAccessEvents.dbo.Status (Panel, Type, Device, Status, SDate, Description) VALUES (@p0, 5, 2, 1, GETUTCDATE(), 'Web door forced'); " +
-                "IF NOT EXISTS (SELECT 1 FROM Locks WHERE PnlNo = @p0 + 1) INSERT INTO Locks (caObjectID, LockId, LockType, PnlNo, ComPort, ZENMEZONo) VALUES (NEWID(), 'Web lock', 1, @p0 + 1, 1, 1)", StatusPanel);
+                "IF NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = @p0 + 1) INSERT INTO Panel (caObjectID, LockId, LockType, PnlNo, ComPort, ZENMEZONo) VALUES (NEWID(), 'Web lock', 1, @p0 + 1, 1, 1)", StatusPanel);
 
             // the page asks for all devices; a wireless lock is listed among them
             DataTable rows = new StatusController { TimeFormat = 1, LoginUserName = "admin" }.GetDeviceStatus(EventCats.AllDevices, "ASC", -1);

@@ -61,7 +61,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         public void ALockEventFromItsGatewayIsStoredAsAnEventOfTheLocksPanel()
         {
             AddGateway();
-            server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCD', 5, 1, 0, 1, 164)");
+            server.Execute("INSERT INTO Panel (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCD', 5, 1, 0, 1, 164)");
             server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (5, 1, 'Office lock')");
             AlertService.Instance.Start(new ThreadSafeGateways(0));
             try
@@ -216,8 +216,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (61, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-61', @p0, @p1)",
                     standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
                 server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (61, 48, '127.0.0.1', '00-20-4A-0A-0B-61')");
-                server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('6161AB61', 61, 61, 48, 1, 164)");
-                server.Execute("INSERT INTO Panel (PnlNo, PanelName) VALUES (61, 'Lab lock')");
+                server.Execute("INSERT INTO Panel (LockId, PnlNo, PanelName, ComPort, ZENMEZONo, Address, LockType) VALUES ('6161AB61', 61, 'Lab lock', 61, 48, 1, 164)");
                 standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
                 standIn.Locks.Add(GatewayStandIn.LockRecord(1, 0x6161AB61, 164, 0x10, 0x90, 1));
                 try
@@ -243,10 +242,9 @@ namespace VelriRex.WirelessLocks.Core.Tests
         public void ALockEventAnHourOffItsPanelsZoneTimeQueuesTheClockCommand()
         {
             AddGateway();
-            server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCE', 6, 1, 0, 2, 164)");
+            server.Execute("INSERT INTO Panel (LockId, PnlNo, PanelName, ZoneId, ComPort, ZENMEZONo, Address, LockType) VALUES ('1234ABCE', 6, 'Lab lock', 3, 1, 0, 2, 164)");
             server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName) VALUES (6, 1, 'Lab lock')");
             server.Execute("INSERT INTO Zones (ZoneId, StandardName, UTCBias, dBias) VALUES (3, 'UTC', 0, 0)");
-            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZoneId) VALUES (6, 'Lab lock', 3)");
             AlertService.Instance.Start(new ThreadSafeGateways(0));
             try
             {

@@ -102,7 +102,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         [Fact]
         public void ABadgeSavedAndDeletedForALockPanelReachesTheLockAsItsCardThenItsDeletion()
         {
-            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZENMEZONo) VALUES (73, 'Dock lock', 48)");
+            server.Execute("INSERT INTO Panel (PnlNo, PanelName, ZENMEZONo, LockId, LockUpdateSchedule) VALUES (73, 'Dock lock', 48, '1234ABCF', 1)");
             int agNo = LockEventOnDatabaseTests.SaveAccessGroup(73);
             using (var standIn = new GatewayStandIn())
                 OnWirelessServer(monitor =>
@@ -142,14 +142,61 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 });
         }
 
+        /// <summary>
+        /// A lock added from the configuration window (its AddLock: the next panel number, a free address, assigned) is the socket
+        /// server's: its helper finds it among the locks of its station's gateways, and the Retrieve Log of its panel reaches it.
+        /// </summary>
+        [Fact]
+        public void ALockAddedFromTheConfigurationWindowIsFoundByTheWirelessServerAndTakesItsRetrieveLog()
+        {
+            using (var standIn = new GatewayStandIn())
+                OnWirelessServer(monitor =>
+                {
+                    server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (74, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-74', @p0, @p1)",
+                        standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
+                    standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+                    try
+                    {
+                        ThreadSafeGateway gateway = new ThreadSafeGateways(48).Single(g => g.ComPortNum == 74);
+                        byte[] found = new byte[16]; // a lock entered by hand (btnAdd_Click)
+                        ProtocolHelper.HexStrToBytes("F0F07401").CopyTo(found, 1);
+                        found[6] = (byte)LockType.Lock;
+                        var added = new ThreadSafeLock(gateway, new DiscoveredNetworkLock(found, 0))
+                            { LockName = "Yard lock", LockAddress = 1, LockAssigned = true, PanelNumber = ClientData.GetNextPrimary("Panel", "PnlNo") };
+                        new VelriRex.WirelessLocks.Gui.GuiHelper().SetupNewLockRecord(added.LockId, added.PanelNumber, added.LockName, gateway, added);
+
+                        // the socket server's helper, with the gateways of its station as it reads them at its start
+                        object helper = FormatterServices.GetUninitializedObject(typeof(WLHelper));
+                        typeof(WLHelper).GetField("_gateways", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, new ThreadSafeGateways(48));
+                        var lck = (ThreadSafeLock)typeof(WLHelper).GetMethod("GetLockFromPanelNum", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { added.PanelNumber });
+                        Assert.Equal("F0F07401", lck?.LockId);
+                        WirelessChangeEventArgs record = null;
+                        monitor.ChangeDetected += (s, e) =>
+                        {
+                            if (e.PnlNo == added.PanelNumber) record = e;
+                            ComServerBusinessLayer.NonCallbackInstance.DeleteWirelessById(e.SvrId.Value);
+                        };
+                        ClientData.InvokeZenmezoCallBack(added.PanelNumber, KnownConstants.RetrieveLogData, 0, 0, 0, 0, 0);
+                        for (int i = 0; i < 100 && record == null; i++) Thread.Sleep(100);
+                        typeof(WLHelper).GetMethod("ProcessWirelessCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { new CommandToProcess(record, lck), true });
+                        // the lock's command (its id from byte 12): the log request
+                        Assert.Contains(standIn.Requests, r => r[0] == 0x19 && r.Skip(12).Take(4).SequenceEqual(new byte[] { 0xF0, 0xF0, 0x74, 0x01 }) && r[18] == ProtocolHelper.DTA_GETLOG);
+                    }
+                    finally
+                    {
+                        server.Execute("DELETE FROM Com WHERE ComPort = 74 AND ZENMEZONo = 48");
+                    }
+                });
+        }
+
         [Fact]
         public void ALocksLowBatteryReadingIsStoredForItsPanel()
         {
             AlertService alerts = AlertService.Instance;
             // a lock of the alert service's station (this machine's, if it has one), with its gateway's row, by which the service
             // takes the gateway's packets, and its status row, as a gateway's status read writes it (insertlockstatus)
-            server.Execute("INSERT INTO Locks (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('F0F07202', 72, 72, @p0, 3, 164)", GatewayMonitorService.cluster);
-            server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (72, @p0, '127.0.0.1', '00-20-4A-0A-0B-72')", GatewayMonitorService.cluster);
+            server.Execute("INSERT INTO Panel (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('F0F07202', 72, 72, @p0, 3, 164)", GatewayMonitorService.cluster);
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (72, 1, @p0, '127.0.0.1', '00-20-4A-0A-0B-72')", GatewayMonitorService.cluster);
             server.Execute("INSERT INTO LockStatus (PnlNo, ComPort, Status) VALUES (72, 72, 16)");
             alerts.Start(new ThreadSafeGateways(GatewayMonitorService.cluster));
             try
