@@ -30,7 +30,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         public void TheWindowListsTheStationsAndTheGatewaysOfTheStationChosen()
         {
             server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName, hcsno) VALUES (67, 'Wireless station', 'WLWS', 67)");
-            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, Description) VALUES (3, 1, 67, '127.0.0.67', '00-20-4A-0A-0B-67', 'Lobby gateway')");
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, Description) VALUES (3, 10, 67, '127.0.0.67', '00-20-4A-0A-0B-67', 'Lobby gateway')");
             var window = new WirelessLockConfiguration();
             window.Show();
             var stations = Field<ToolStripComboBox>(window, "toolStripCboComServer");
@@ -40,6 +40,31 @@ namespace VelriRex.WirelessLocks.Core.Tests
             Assert.Equal(new[] { "00-20-4A-0A-0B-67" }, gateways.Rows.Cast<DataGridViewRow>().Select(r => ((ThreadSafeGateway)r.DataBoundItem).MACAddress));
             // closed, so the gateways' notices no longer wait for this (unpumped) thread
             window.Close();
+        }
+
+        /// <summary>A port that a gateway was added on (the add dialog's Add) is no longer among the ports that the dialog offers.</summary>
+        [Fact]
+        public void APortGivenAGatewayIsOfferedNoMore()
+        {
+            using (var standIn = new WirelessLockGateway.GatewayStandIn())
+            {
+                LockEventOnDatabaseTests.AddGateway(server, standIn, 62);
+                server.Execute("INSERT INTO Com (ZENMEZONo, ComPort, Type) VALUES (48, 63, 1)");
+                try
+                {
+                    // the add dialog with this machine's station chosen (cboWorkstations_SelectedIndexChanged)
+                    var dialog = new ManualAddGateway(new ThreadSafeGateways());
+                    dialog.GetAvailableports(48);
+                    var ports = Field<ComboBox>(dialog, "cboComports").Items.Cast<string>().ToList();
+                    Assert.Contains("63", ports);
+                    Assert.DoesNotContain("62", ports);
+                    dialog.Dispose();
+                }
+                finally
+                {
+                    server.Execute("DELETE FROM Com WHERE ZENMEZONo = 48 AND ComPort IN (62, 63)");
+                }
+            }
         }
     }
 }

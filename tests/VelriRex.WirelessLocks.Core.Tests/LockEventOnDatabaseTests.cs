@@ -51,10 +51,20 @@ namespace VelriRex.WirelessLocks.Core.Tests
         {
             if (gatewayAdded) return;
             gatewayAdded = true;
-            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (1, 1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
-            // The gateway's row, by which the monitor learns a gateway's address when its address list (kept for the process,
-            // perhaps read by an earlier test) lacks it.
-            server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (1, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (1, 10, 0, '127.0.0.1', '00-20-4A-0A-0B-0C')");
+        }
+
+        /// <summary>
+        /// A gateway added from the configuration window (ManualAddGateway's Add: its MAC and address typed, this machine's
+        /// address, the password and zone of its password dialog) on a port that the com port screen gave station 48.
+        /// </summary>
+        internal static void AddGateway(LiveApplicationServer server, GatewayStandIn standIn, int comPort)
+        {
+            server.Execute("INSERT INTO Com (ZENMEZONo, ComPort, Type) VALUES (48, @p0, 1)", comPort);
+            standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+            var gateway = new ThreadSafeGateway { Cluster = 48, MACAddress = "00-20-4A-0A-0B-" + comPort, IPAddress = "127.0.0.1", HostIPAddress = "127.0.0.1",
+                GatewayPort = standIn.Port, Password = EncryptionHelper.EncryptDecryptData("AB12CD", true), TimeZoneId = 30 };
+            Assert.True(gateway.AddGatewayToSystem2(new ThreadSafeGateway[0], comPort, false, "255.255.255.0", ""));
         }
 
         [Fact]
@@ -103,10 +113,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             {
                 // a gateway of this machine's wireless station, as the socket server's helper reads them at its start (WLHelper.Gateways)
                 server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName) VALUES (48, 'Status station', @p0)", VelriRex.KnownObjects.Constants.MachineName);
-                server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (4, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-48', @p0, @p1)",
-                    standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
-                server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (4, 48, '127.0.0.1', '00-20-4A-0A-0B-48')");
-                standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+                AddGateway(server, standIn, 48);
                 new ThreadSafeGateways(48).BackgroudDoInitialStartupWithLockStatus(true);
 
                 // the web client's status page, as its web service asks for the gateways of its station
@@ -213,11 +220,8 @@ namespace VelriRex.WirelessLocks.Core.Tests
             {
                 // gateway 61 of the station above (its rows taken away at the end, so that test's one gateway stays one), with its lock
                 server.Execute("IF NOT EXISTS (SELECT 1 FROM MCom WHERE ZENMEZONo = 48) INSERT INTO MCom (ZENMEZONo, Description, UNCName) VALUES (48, 'Status station', @p0)", VelriRex.KnownObjects.Constants.MachineName);
-                server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (61, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-61', @p0, @p1)",
-                    standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
-                server.Execute("INSERT INTO Gateways (ComPort, ZENMEZONo, GatewayIP, MACAddress) VALUES (61, 48, '127.0.0.1', '00-20-4A-0A-0B-61')");
+                AddGateway(server, standIn, 61);
                 server.Execute("INSERT INTO Panel (LockId, PnlNo, PanelName, ComPort, ZENMEZONo, Address, LockType) VALUES ('6161AB61', 61, 'Lab lock', 61, 48, 1, 164)");
-                standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
                 standIn.Locks.Add(GatewayStandIn.LockRecord(1, 0x6161AB61, 164, 0x10, 0x90, 1));
                 try
                 {
@@ -233,7 +237,6 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 finally
                 {
                     server.Execute("DELETE FROM Com WHERE ComPort = 61 AND ZENMEZONo = 48");
-                    server.Execute("DELETE FROM Gateways WHERE ComPort = 61 AND ZENMEZONo = 48");
                 }
             }
         }

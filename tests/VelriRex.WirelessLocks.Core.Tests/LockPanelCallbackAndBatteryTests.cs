@@ -152,7 +152,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             using (var standIn = new GatewayStandIn())
                 OnWirelessServer(monitor =>
                 {
-                    server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (74, 1, 48, '127.0.0.1', '00-20-4A-0A-0B-74', @p0, @p1)",
+                    server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (74, 10, 48, '127.0.0.1', '00-20-4A-0A-0B-74', @p0, @p1)",
                         standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
                     standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
                     try
@@ -196,7 +196,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             // a lock of the alert service's station (this machine's, if it has one), with its gateway's row, by which the service
             // takes the gateway's packets, and its status row, as a gateway's status read writes it (insertlockstatus)
             server.Execute("INSERT INTO Panel (LockId, PnlNo, ComPort, ZENMEZONo, Address, LockType) VALUES ('F0F07202', 72, 72, @p0, 3, 164)", GatewayMonitorService.cluster);
-            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (72, 1, @p0, '127.0.0.1', '00-20-4A-0A-0B-72')", GatewayMonitorService.cluster);
+            server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress) VALUES (72, 10, @p0, '127.0.0.1', '00-20-4A-0A-0B-72')", GatewayMonitorService.cluster);
             server.Execute("INSERT INTO LockStatus (PnlNo, ComPort, Status) VALUES (72, 72, 16)");
             alerts.Start(new ThreadSafeGateways(GatewayMonitorService.cluster));
             try

@@ -704,6 +704,9 @@ namespace VelriRex.WirelessLocks.Core.ThreadSafe
             p.AddParam("LastUpdated", DbType.DateTime, DateTime.UtcNow);
             p.AddParam("LastOperator", DbType.Guid, ClientData.CurrentOperator.OperatorId);
             string err = ClientData.UpdateWirelessComPort(p);
+            // the password and RF channel, which the edit dialog's save (UpdateWirelessComPort too) does not hand
+            if (string.IsNullOrEmpty(err))
+                err = ClientData.SaveComFromMac(p);
             QueryParamListStack.EnqueueQueryParamList(p);
             UpdateServerIPToGateway();
             return string.IsNullOrEmpty(err);
