@@ -92,10 +92,18 @@ namespace Infragistics.Win.UltraWinGrid
             var a = new CancelEventArgs(); SelectionDrag(this, a);
         }
         // The cell being edited stays in edit (its edit commits at the end of the edit): its text so far goes to the row.
+        // Only the rows whose cells the grid changed are ended: a record that a screen's boxes edit (the same row shown
+        // in the grid) stays in their edit until the screen ends it.
         public bool UpdateData()
         {
             if (IsCurrentCellInEditMode) CommitEdit(DataGridViewDataErrorContexts.Commit);
-            foreach (var r in rows.rows) if (r.ListObject is DataRowView v && v.IsEdit) v.EndEdit();
+            foreach (var r in rows.rows)
+            {
+                var changed = r.Cells.Where(c => c.hasOriginal).ToList();
+                if (changed.Count == 0 || !(r.ListObject is DataRowView v) || !v.IsEdit) continue;
+                changed.ForEach(c => c.hasOriginal = false);
+                v.EndEdit();
+            }
             return true;
         }
         public bool PerformAction(UltraGridAction a)
