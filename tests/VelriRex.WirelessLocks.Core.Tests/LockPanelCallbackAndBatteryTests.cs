@@ -152,9 +152,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             using (var standIn = new GatewayStandIn())
                 OnWirelessServer(monitor =>
                 {
-                    server.Execute("INSERT INTO Com (ComPort, Type, ZENMEZONo, IPAddress, MACAddress, GatewayPort, Password) VALUES (74, 10, 48, '127.0.0.1', '00-20-4A-0A-0B-74', @p0, @p1)",
-                        standIn.Port, EncryptionHelper.EncryptDecryptData("AB12CD", true));
-                    standIn.SecurityCode = System.Text.Encoding.ASCII.GetBytes("AB12CD");
+                    LockEventOnDatabaseTests.AddGateway(server, standIn, 74);
                     try
                     {
                         ThreadSafeGateway gateway = new ThreadSafeGateways(48).Single(g => g.ComPortNum == 74);
