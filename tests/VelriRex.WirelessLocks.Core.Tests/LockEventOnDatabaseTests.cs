@@ -145,7 +145,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         /// <summary>A person saved from the personnel screen with the badge in the access group; the person's id.</summary>
-        internal static Guid SavePerson(long badgeNo, int facility, int agNo)
+        internal static Guid SavePerson(long badgeNo, int facility, int agNo, int badgeType = 0)
         {
             string err = null;
             BusinessLayerClass bc = ClientData.AddNewPerson(ref err, true);
@@ -156,7 +156,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             badge["Badge"] = badgeNo;
             badge["Facility"] = facility;
             badge["Enabled"] = true;
-            badge["BadgeType"] = 0; // a plain badge, as the screen's save writes it
+            badge["BadgeType"] = badgeType; // 0 a plain badge, as the screen's save writes it; 2 a PIVI badge
             badge["PersonID"] = person["PersonID"];
             badge["caObjectID"] = Guid.NewGuid();
             DataRow access = bc.WriteData.Data.Tables["BadgeAccess"].NewRow();

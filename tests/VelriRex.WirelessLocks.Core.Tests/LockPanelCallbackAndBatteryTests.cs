@@ -117,7 +117,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
                     object helper = FormatterServices.GetUninitializedObject(typeof(WLHelper));
                     ThreadSafeLock lck = LockEventOnDatabaseTests.Lock(standIn, 73);
                     // the command that the socket server's handler of the change's record sends to the lock
-                    Func<Action, byte> sentToLock = change =>
+                    Func<Action, byte?> sentToLock = change =>
                     {
                         int count = records.Count;
                         change();
@@ -127,8 +127,11 @@ namespace VelriRex.WirelessLocks.Core.Tests
                         Assert.Equal(KnownConstants.PanelBadgeEdit, (int)record.ChangeType);
                         standIn.Requests.Clear();
                         typeof(WLHelper).GetMethod("ProcessWirelessCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { new CommandToProcess(record, lck), true });
-                        return standIn.Requests.Single(r => r[0] == 0x19)[18];
+                        return standIn.Requests.Where(r => r[0] == 0x19).Select(r => (byte?)r[18]).SingleOrDefault();
                     };
+                    // issue 69: a PIVI badge numbered below the lock's badge, in its group, is kept from the lock, and the badges
+                    // above it still reach it
+                    Assert.Null(sentToLock(() => LockEventOnDatabaseTests.SavePerson(1329, 13, agNo, 2)));
                     Guid personId = Guid.Empty;
                     Assert.Equal(ProtocolHelper.DTA_ECRD, sentToLock(() => personId = LockEventOnDatabaseTests.SavePerson(1330, 13, agNo)));
                     // the personnel screen deletes the person (PersonnelView GetParameters)

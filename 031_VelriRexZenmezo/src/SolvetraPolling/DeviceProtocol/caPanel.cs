@@ -737,8 +737,8 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
             StartJob(param, PanelProcess.Card);
             if (param.Dataset == null)
                 param.Dataset = rec != null && rec.Val4 > 0
-                    ? ComServerBusinessLayer.DownloadBadges(1, PanelNumber, rec.Val4, rec.Val1)
-                    : ComServerBusinessLayer.DownloadBadges(0, PanelNumber, 0, 0);
+                    ? ComServerBusinessLayer.DownloadBadges(3, PanelNumber, rec.Val4, rec.Val1)
+                    : ComServerBusinessLayer.DownloadBadges(1, PanelNumber, 0, 0);
             if (!MiscUtils.GotData(param.Dataset) || param.RowIndex >= param.Dataset.Tables[0].Rows.Count)
                 return false;
             int row = param.RowIndex;
