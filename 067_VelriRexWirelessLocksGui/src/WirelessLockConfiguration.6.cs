@@ -123,7 +123,8 @@ namespace VelriRex.WirelessLocks.Gui
             for (int i = 0; i < expanders.Length; i++)
                 expanders[i].Tag = i + 1;
 
-            toolStripGateways = new ToolStrip(new ToolStripItem[] { toolStripLabelComGroups, toolStripCboComServer, toolStripButtonRestartServer, new ToolStripSeparator(),
+            toolStripGateways = new ToolStrip();
+            toolStripGateways.Items.AddRange(new ToolStripItem[] { toolStripLabelComGroups, toolStripCboComServer, toolStripButtonRestartServer, new ToolStripSeparator(),
                 toolStripButtonDiscoverGateways, toolStripButtonGatewaysAdd, toolStripButtonGatewaysRefresh, toolStripButtonGatewayLocksRefresh, toolStripButtonGatewaysUpdateStatus,
                 toolStripButtonGatewaysReplace, toolStripButtonGatewaysRemove, toolStripButtonGatewaysReset, toolStripButtonGatewaysConfigNetwork, dropDownButtonDownloadGateway,
                 toolStripButtonExpanders, toolStripButtonClose });
@@ -131,11 +132,14 @@ namespace VelriRex.WirelessLocks.Gui
                 menuSetClockOnAllGateways, menuSendFirmwareToAllExpanders, runTestModeToolStripMenuItem });
             runTestModeToolStripMenuItem.DropDownItems.Add(gatewayToolStripMenuItem);
             runTestModeToolStripMenuItem.DropDownItems.AddRange(expanders);
-            toolStripDiscoverGateways = new ToolStrip(new ToolStripItem[] { lblIP, cboLocalIP, new ToolStripControlHost(chkPingAll), btnSearchGateways, lblWorkstation,
+            toolStripDiscoverGateways = new ToolStrip();
+            toolStripDiscoverGateways.Items.AddRange(new ToolStripItem[] { lblIP, cboLocalIP, new ToolStripControlHost(chkPingAll), btnSearchGateways, lblWorkstation,
                 cboWorkstations, lblcomport, cboComports, btnAddGateway, btnCloseDiscoverGateways });
-            toolStripDiscoverExpanderSettings = new ToolStrip(new ToolStripItem[] { toolStripLabelExpGateway, toolStripCboGateway, toolStripButtonDiscoverExpanders,
+            toolStripDiscoverExpanderSettings = new ToolStrip();
+            toolStripDiscoverExpanderSettings.Items.AddRange(new ToolStripItem[] { toolStripLabelExpGateway, toolStripCboGateway, toolStripButtonDiscoverExpanders,
                 btnSearchExpanders, btnRefreshExpander, btnCloseDiscoverExpanders });
-            toolStripLocks = new ToolStrip(new ToolStripItem[] { toolStripButtonDiscoverLocks, toolStripButtonAddLock, toolStripButtonLocksRefresh, toolStripButtonSingleLockRefresh,
+            toolStripLocks = new ToolStrip();
+            toolStripLocks.Items.AddRange(new ToolStripItem[] { toolStripButtonDiscoverLocks, toolStripButtonAddLock, toolStripButtonLocksRefresh, toolStripButtonSingleLockRefresh,
                 toolStripButtonLocksRemove, toolStripButtonReplaceLock, toolStripButtonResetLock, dropDownButtonDownloadLocks, dropDownButtonDevice, dropDownButtonLocate,
                 lblLocateTime, cboLocateTime });
             dropDownButtonDownloadLocks.DropDownItems.AddRange(new ToolStripItem[] { menuSendDataToLock, menuSendFirmwareToLock, menuSendFirmwareAndDataToLock,
@@ -143,7 +147,8 @@ namespace VelriRex.WirelessLocks.Gui
             dropDownButtonDevice.DropDownItems.Add(toolStripMenuItem2);
             toolStripMenuItem2.DropDownItems.AddRange(new ToolStripItem[] { menuAddRemoteReleaseDevices, menuRemoveAllRemoteReleaseDevices });
             dropDownButtonLocate.DropDownItems.AddRange(new ToolStripItem[] { menuLocateLock, menuLocateAllLocks });
-            toolStripDiscoverLocks = new ToolStrip(new ToolStripItem[] { toolStripLabel2, cboNoOfLocksToDiscover, btnSearchLocks, btnAddLock, btnCloseDiscoverLocks });
+            toolStripDiscoverLocks = new ToolStrip();
+            toolStripDiscoverLocks.Items.AddRange(new ToolStripItem[] { toolStripLabel2, cboNoOfLocksToDiscover, btnSearchLocks, btnAddLock, btnCloseDiscoverLocks });
             menuAddRemoteReleaseDevices.Text = "+";
             toolStripButtonDiscoverExpanders.Text = btnSearchExpanders.Text;
 
