@@ -103,6 +103,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             finally
             {
                 monitor.Stop();
+                StatusThread.End();
             }
         }
 

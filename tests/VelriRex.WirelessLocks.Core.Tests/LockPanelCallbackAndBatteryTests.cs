@@ -74,6 +74,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
             finally
             {
                 monitor.Stop();
+                StatusThread.End();
                 FreshStatusThread();
                 ClientData.ClientAppType = before;
             }

@@ -154,6 +154,7 @@ namespace VelriRex.Zenmezo.Service.Tests
         {
             config.ShutdownRequest(true);
             thread.Join(30000);
+            VelriRex.Tests.StatusThread.End();
             StandIn.Dispose();
             SideStandIn.Dispose();
             VelriRex.Messaging.PublisherObject.Instance.CleanUpBeforeClose();

@@ -14,6 +14,11 @@ using ZenmezoPanel;
 
 namespace VelriRex.Zenmezo.Tests
 {
+    /// <summary>The tests whose panels hand their status to 012's status thread, which is ended after them.</summary>
+    [CollectionDefinition("Status thread")]
+    public class StatusThreadCollection : ICollectionFixture<VelriRex.Tests.StatusThread> { }
+
+    [Collection("Status thread")]
     public class PollTests
     {
         static PollTests()

@@ -12,6 +12,7 @@ namespace VelriRex.Zenmezo.Tests
     /// <summary>
     /// Replies read back through caComPortBase over a loopback connection to the stand-in panel.
     /// </summary>
+    [Collection("Status thread")]
     public class ReplyParsingTests
     {
         private const int Address = 5;

@@ -1,0 +1,25 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using VelriRex.Cbl;
+
+namespace VelriRex.Tests
+{
+    /// <summary>
+    /// The status thread of 012's business layer, which the tests' panels and database monitors start. xUnit unloads the tests'
+    /// domain at their end, and an unload that meets the thread while it opens a connection hangs (issue 72): the tests end it
+    /// as the programs do when they stop (ComServerBusinessLayer.Terminate), then wait until it has written what it holds.
+    /// </summary>
+    public sealed class StatusThread : IDisposable
+    {
+        public void Dispose() => End();
+
+        public static void End()
+        {
+            ComServerBusinessLayer.Terminate();
+            var thread = (Thread)typeof(ComServerBusinessLayer).GetField("statusQueueThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            if (thread.IsAlive)
+                thread.Join(30000);
+        }
+    }
+}
