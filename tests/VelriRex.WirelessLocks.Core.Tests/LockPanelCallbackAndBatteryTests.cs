@@ -48,7 +48,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         // database monitor of these tests starts a fresh one.
         private static void FreshStatusThread()
         {
-            FieldInfo thread = typeof(ComServerBusinessLayer).GetField("statusQueueThread", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo thread = StatusThread.Field;
             if (((Thread)thread.GetValue(null)).ThreadState != ThreadState.Unstarted)
                 thread.SetValue(null, new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), typeof(ComServerBusinessLayer), "ProcessUpdateStatusQueue")));
         }

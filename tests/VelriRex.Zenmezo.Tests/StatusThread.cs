@@ -12,12 +12,15 @@ namespace VelriRex.Tests
     /// </summary>
     public sealed class StatusThread : IDisposable
     {
+        /// <summary>012's field that holds the thread.</summary>
+        internal static readonly FieldInfo Field = typeof(ComServerBusinessLayer).GetField("statusQueueThread", BindingFlags.Static | BindingFlags.NonPublic);
+
         public void Dispose() => End();
 
         public static void End()
         {
             ComServerBusinessLayer.Terminate();
-            var thread = (Thread)typeof(ComServerBusinessLayer).GetField("statusQueueThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var thread = (Thread)Field.GetValue(null);
             if (thread.IsAlive)
                 thread.Join(30000);
         }
