@@ -87,9 +87,12 @@ namespace caAutoCreateUpdateDB
       // updated here.
       bw.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs e)
         {
-          ArrayList itemArray = (e.Result as ArrayList);
+          ArrayList itemArray = (e.Error == null ? e.Result as ArrayList : null);
           comboHostDatabaseServer.Items.Clear();
-          comboHostDatabaseServer.Items.AddRange(itemArray.ToArray());
+          if (itemArray != null)
+          {
+            comboHostDatabaseServer.Items.AddRange(itemArray.ToArray());
+          }
           // When no server was found, the box stays empty with nothing selected.
           if (comboHostDatabaseServer.Items.Count > 0)
           {
@@ -187,6 +190,12 @@ namespace caAutoCreateUpdateDB
         if (lnkResult && lnkResult1)
         {
           MessageBox.Show("Linked Servers successfully created", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        else
+        {
+          MessageBox.Show("Linked Servers could not be created", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          // Setting None keeps the dialog open so the caller does not receive OK.
+          DialogResult = System.Windows.Forms.DialogResult.None;
         }
       }
       else
