@@ -263,7 +263,7 @@ namespace caDBUtils30
             this.buttonResetWs.TabIndex = 38;
             this.buttonResetWs.Text = "Reset";
             this.buttonResetWs.UseVisualStyleBackColor = true;
-            this.buttonResetWs.Click += new System.EventHandler(this.buttonResetAD_Click);
+            this.buttonResetWs.Click += new System.EventHandler(this.buttonResetWs_Click);
 
 
             this.groupBox3.Controls.Add(this.chkAssignThisPc);
