@@ -691,7 +691,10 @@ namespace caDBUtils30
                 }
                 catch (Exception ex)
                 {
-                    CloseSplashScreen(splashfrm);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        CloseSplashScreen(splashfrm);
+                    });
 
                     if (Log != null)
                     {
@@ -699,7 +702,10 @@ namespace caDBUtils30
                     }
 
                     //TFS #1987.
-                    MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    });
                 }
 
                 return sqlListsList;
