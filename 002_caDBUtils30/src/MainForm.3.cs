@@ -112,12 +112,21 @@ namespace caDBUtils30
         /// </summary>
         private void TaskLoadDatabases(string server, int combotype, int dbtype)
         {
+            // The create workers call this from their DoWork; the splash and the continuation's
+            // scheduler need the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke((MethodInvoker)(() => TaskLoadDatabases(server, combotype, dbtype)));
+                return;
+            }
             var splashfrm = OpenSplashScreen();
             this.Enabled = false;
             // -1 is passed only when a forced update was requested; otherwise 0.
             int isArchieve = 0;
             if (_forceUpdate)
                 isArchieve = -1;
+            string uid = this._UID;
+            string pwd = this._PWD;
 
             Task.Factory.StartNew(stateObj => 
                                     {
@@ -125,8 +134,8 @@ namespace caDBUtils30
                                         try
                                         {
                                             List<SQLHelper.DBinfo> dbs = new SQLHelper().GetDatabases(server,
-                                                                                                 this._UID,
-                                                                                                 this._PWD,
+                                                                                                 uid,
+                                                                                                 pwd,
                                                                                                  combotype, dbtype,true, isArchieve);
 
                                             // The force flag is one-shot: it is cleared after the
@@ -149,9 +158,12 @@ namespace caDBUtils30
                                         catch (Exception ex)
                                         {
                                             // we need this to close in all situations
-                                            CloseSplashScreen(splashfrm);
+                                            this.Invoke((MethodInvoker)delegate
+                                            {
+                                                CloseSplashScreen(splashfrm);
 
-                                            MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            });
                                         }
                                         // The task always returns a list, empty on failure, so the
                                         // continuation still binds something and re-enables the
@@ -177,7 +189,7 @@ namespace caDBUtils30
                       CloseSplashScreen(splashfrm);
                       this.Refresh();
                   }
-              });
+              }, TaskScheduler.FromCurrentSynchronizationContext());
             // Runs right after the task is started, not after the names have loaded.
             SelectDefaultServer();
         }
@@ -549,6 +561,8 @@ namespace caDBUtils30
         }
         private void btnConfigSaveSettings_Click(object sender, EventArgs e)
         {
+            if (settingsfile == null)
+                return;
             // When the chosen server and database are listed as an archive, the save is refused
             // and the settings-file selections are restored below.
             if (settingsfile != null && CheckArchiveDBSettings())
@@ -703,7 +717,7 @@ namespace caDBUtils30
                         if (items != null)
                         {
                             items.Add(settingsfile.LiveConfigurationDatabase);
-                            cboConfigDatabases.DataSource = items;
+                            cboConfigDatabases.DataSource = items.ToList();
                         }
                         else
                         {
@@ -748,7 +762,7 @@ namespace caDBUtils30
                         if (items != null)
                         {
                             items.Add(settingsfile.LiveEventsDatabase);
-                            cboEventsDatabases.DataSource = items;
+                            cboEventsDatabases.DataSource = items.ToList();
                         }
                         else
                         {
@@ -786,7 +800,7 @@ namespace caDBUtils30
                         if (items != null)
                         {
                             items.Add(settingsfile.LiveCOMDBDatabase);
-                            cboCOMDBDatabases.DataSource = items;
+                            cboCOMDBDatabases.DataSource = items.ToList();
                         }
                         else
                         {
