@@ -508,10 +508,9 @@ namespace caDBUtils30
 		private void btnConfigBrowse_Click(object sender, System.EventArgs e)
 		{
             FolderBrowserDialog fbrowse = new FolderBrowserDialog();
-            // The result is not checked. Cancelling puts whatever SelectedPath holds, possibly
-            // empty, into the path box.
-            fbrowse.ShowDialog();
-            txtConfigDBPath.Text = fbrowse.SelectedPath;
+            // A cancelled dialog leaves the path box as it was.
+            if (fbrowse.ShowDialog() == DialogResult.OK)
+                txtConfigDBPath.Text = fbrowse.SelectedPath;
 		}
 
 		private void cboConfigDatabases1_Click (object sender, System.EventArgs e)
@@ -597,6 +596,10 @@ namespace caDBUtils30
             btnUpdateConfig.Enabled = true;
             ugrpbxConfigUpdate.Enabled = true;
             this.tcMain.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 		}
 
 		private void bgconfigdb2_DoWork(System.Object sender, System.ComponentModel.DoWorkEventArgs e)
