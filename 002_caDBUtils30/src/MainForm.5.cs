@@ -342,6 +342,8 @@ namespace caDBUtils30
             btnEventsUpdate.Enabled = true;
             ugrpbxEventsUpdate.Enabled = true;
             tcMain.Enabled = true;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private void bgeventsdb2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -599,6 +601,8 @@ namespace caDBUtils30
             btnCreateCOMDB.Enabled = true;
             ugrpbxCOMDBCreate.Enabled = true;
             tcMain.Enabled = true;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private void bgcomdbdb1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -637,10 +641,13 @@ namespace caDBUtils30
 
                     // The combos are refreshed before SetCOMServer selects the new server, so the
                     // selection is made in the refreshed list.
-                    DatabaseComboSelection(0, 2);
+                    Invoke((MethodInvoker)delegate
+                    {
+                        DatabaseComboSelection(0, 2);
 
-                    SetCOMServer(COMDBServer);
-                    SetCOMCredentialMode(settingsfile.UseIntegratedSQLSecurityForCom);
+                        SetCOMServer(COMDBServer);
+                        SetCOMCredentialMode(settingsfile.UseIntegratedSQLSecurityForCom);
+                    });
                 }
                 else
                 {
@@ -738,6 +745,8 @@ namespace caDBUtils30
             btnCOMDBUpdate.Enabled = true;
             ugrpbxCOMDBUpdate.Enabled = true;
             tcMain.Enabled = true;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private void bgCOMDBdb2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -770,6 +779,11 @@ namespace caDBUtils30
         /// </summary>
         private void SetProgress(System.Windows.Forms.ProgressBar p, int val)
         {
+            if (p.InvokeRequired)
+            {
+                p.Invoke((MethodInvoker)delegate { SetProgress(p, val); });
+                return;
+            }
             p.Value = val;
             p.Update();
         }
