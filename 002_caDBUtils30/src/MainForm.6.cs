@@ -217,13 +217,15 @@ namespace caDBUtils30
                     linkservers.SelectedIndex = 0;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
                 // The splash screen is closed even when loading fails.
                 CloseSplashScreen(splshfrm);
+                this.Enabled = true;
             }
 
         }
@@ -292,7 +294,7 @@ namespace caDBUtils30
                 {
                     // Links are listed for the selected source server with the drop-tab
                     // credentials. SelectedItem must be set, so typed text alone is not enough.
-                    LoadLinkServers(cboDropLinkServer1.SelectedItem.ToString(), cboDropLinkServer2, true);
+                    this.Invoke((MethodInvoker)(() => LoadLinkServers(cboDropLinkServer1.SelectedItem.ToString(), cboDropLinkServer2, true)));
                     return new List<string>();
 
                 }, 100).ContinueWith((ant) =>
@@ -481,9 +483,9 @@ namespace caDBUtils30
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show(dbhelper.ExceptionMessage, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -958,15 +960,15 @@ namespace caDBUtils30
         private void btnEventsBrowse_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fd = new FolderBrowserDialog();
-            fd.ShowDialog();
-            txtEventsDBPath.Text = fd.SelectedPath;
+            if (fd.ShowDialog() == DialogResult.OK)
+                txtEventsDBPath.Text = fd.SelectedPath;
         }
 
         private void btnCOMDBBrowse_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fd = new FolderBrowserDialog();
-            fd.ShowDialog();
-            txtCOMDBPath.Text = fd.SelectedPath;
+            if (fd.ShowDialog() == DialogResult.OK)
+                txtCOMDBPath.Text = fd.SelectedPath;
         }
         private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
         {
