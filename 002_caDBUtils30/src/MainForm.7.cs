@@ -295,7 +295,7 @@ namespace caDBUtils30 {
                         bwController.DoWork += bwController_DoWork;
                         bwController.RunWorkerCompleted += bwController_RunWorkerCompleted;
                         if (!bwController.IsBusy) {
-                            bwController.RunWorkerAsync();
+                            bwController.RunWorkerAsync(new object[] { controllerService, RowNumStart, isStopService });
                         }
                     }
                     else {
@@ -304,7 +304,7 @@ namespace caDBUtils30 {
                         bwController.DoWork += bwController_DoWork;
                         bwController.RunWorkerCompleted += bwController_RunWorkerCompleted;
                         if (!bwController.IsBusy) {
-                            bwController.RunWorkerAsync();
+                            bwController.RunWorkerAsync(new object[] { controllerService, RowNumStart, isStopService });
                         }
                     }
                     // This runs straight after the worker is queued, so it styles the row by the
@@ -318,8 +318,8 @@ namespace caDBUtils30 {
         }
 
         /// <summary>
-        /// controllerService and RowNumStart are fields that the worker and its completion handler
-        /// read after this loop moves on. Services that are already running are skipped.
+        /// Each worker is given its own service, row and action, so this loop may move on while it
+        /// runs. Services that are already running are skipped.
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e) {
             RowNumStart = 0;
@@ -333,7 +333,7 @@ namespace caDBUtils30 {
                         bwController.DoWork += bwController_DoWork;
                         bwController.RunWorkerCompleted += bwController_RunWorkerCompleted;
                         if (!bwController.IsBusy) {
-                            bwController.RunWorkerAsync();
+                            bwController.RunWorkerAsync(new object[] { controllerService, RowNumStart, isStopService });
                         }
                     }
                 }
@@ -375,12 +375,16 @@ namespace caDBUtils30 {
         /// status. The wait of up to one minute comes after it.
         /// </summary>
         private void bwController_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
+            object[] args = (object[])e.Argument;
+            ServiceController service = (ServiceController)args[0];
+            bool stopService = (bool)args[2];
+            e.Result = args;
             try {
-                if (isStopService) {
-                    controllerService.Stop();
+                if (stopService) {
+                    service.Stop();
                 }
                 else {
-                    controllerService.Start();
+                    service.Start();
                 }
                 if (this.InvokeRequired) {
                     Invoke(new UpdateGridView(SetupGrid), new object[] { grdServices, _tblServices });
@@ -389,15 +393,16 @@ namespace caDBUtils30 {
                     SetupGrid(grdServices, _tblServices);
                 }
 
-                if (isStopService) {
-                    WaitForStatus(controllerService, System.ServiceProcess.ServiceControllerStatus.Stopped, new TimeSpan(0, 1, 0));
+                if (stopService) {
+                    WaitForStatus(service, System.ServiceProcess.ServiceControllerStatus.Stopped, new TimeSpan(0, 1, 0));
                 }
                 else {
-                    WaitForStatus(controllerService, System.ServiceProcess.ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
+                    WaitForStatus(service, System.ServiceProcess.ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
                 }
 
             }
             catch {
+                throw;
             }
         }
 
@@ -406,11 +411,21 @@ namespace caDBUtils30 {
         /// from a fresh read of the services. The rebuilt grid replaces that row value.
         /// </summary>
         private void bwController_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
-            if (this.InvokeRequired) {
-                Invoke(new UpdateStatus(UpdateProcessStatus), new object[] { controllerService.Status.ToString() });
+            if (e.Error != null) {
+                MessageBox.Show(e.Error.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else {
-                UpdateProcessStatus(controllerService.Status.ToString());
+                object[] args = (object[])e.Result;
+                ServiceController service = (ServiceController)args[0];
+                RowNumStart = (int)args[1];
+                if (RowNumStart < grdServices.SelectedRows.Count) {
+                    if (this.InvokeRequired) {
+                        Invoke(new UpdateStatus(UpdateProcessStatus), new object[] { service.Status.ToString() });
+                    }
+                    else {
+                        UpdateProcessStatus(service.Status.ToString());
+                    }
+                }
             }
             if (this.InvokeRequired) {
                 Invoke(new UpdateGridView(SetupGrid), new object[] { grdServices, _tblServices });
