@@ -610,7 +610,7 @@ namespace caDBUtils30
 				private void btnResetArchiveSettings_Click(object sender, System.EventArgs e)
 				{
 						// The empty-server check runs only when settingsfile exists. With no
-						// settings file, the code goes straight on to the confirmation prompt.
+						// settings file, the same message is shown and nothing is reset.
 						if(this.settingsfile!=null)
 						{
 								if(String.IsNullOrEmpty(this.settingsfile.LiveConfigurationServer))
@@ -618,6 +618,11 @@ namespace caDBUtils30
 										MessageBox.Show( "CardAccess server/database is empty.", "Reset Archive Settings", MessageBoxButtons.OK, MessageBoxIcon.Information);
 										return;
 								}
+						}
+						else
+						{
+								MessageBox.Show( "CardAccess server/database is empty.", "Reset Archive Settings", MessageBoxButtons.OK, MessageBoxIcon.Information);
+								return;
 						}
 						if(MessageBox.Show("Do you want to reset archive settings?","Reset Archive Settings",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 						{
