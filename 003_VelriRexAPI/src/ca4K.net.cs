@@ -53,9 +53,10 @@ namespace VelriRex.API
                             " ORDER BY r.pnlref, r.rdrno ";
                         err = string.Empty;
                         ds = ClientData.SqlQuery(query, webParams, ref err);
-                        // The first table is returned without a check; an empty or failed result
-                        // set is not guarded here.
-                        return ds.Tables[0];
+                        // The first table is returned when present; an empty or failed result
+                        // set gives the empty table.
+                        if (MiscUtils.GotTable(ds)) return ds.Tables[0];
+                        return dt;
                     }
 
                     QueryParamList list = new QueryParamList();
