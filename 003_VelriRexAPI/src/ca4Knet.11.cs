@@ -334,7 +334,8 @@ namespace VelriRex.API
                                         SetClassDescText(badgeEnabled ? 22 : 6,
                                             new int[] { 2 }, ref alertData, -1, -1, ref evStatus);
 
-                                        alertData.aPriority = evStatus;
+                                        alertData.aPriority = evStatus == 0 ? validPriorcy : evStatus == 1 ? duPriorcy : evStatus == 3 ? vPriorcy
+                                            : evStatus == 4 ? apbPriorcy : evStatus == 6 ? pinPriorcy : othPriorcy;
 
                                         if (MiscUtils.CheckBooleanNull("Track", ds.Tables[0].Rows[0]))
                                             alertData.aClass = string.Format("{0} {1}", alertData.aClass, LanguageLoader.GetText("sBTrk"));
@@ -592,7 +593,7 @@ namespace VelriRex.API
                     whereClause += Environment.NewLine + " AND " + whereReadClause + ")";
 
                     whereClause += string.Format(@" AND CAST(CONVERT(VARCHAR, E.EDate, 101) AS DATETIME) BETWEEN '{0}' AND '{1}'",
-                            dateFrom.ToString("MM/dd/yyyy"), dateTo.ToString("MM/dd/yyyy"));
+                            dateFrom.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), dateTo.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
                     if (!string.IsNullOrEmpty(extraWhereClause))
                     {
@@ -668,7 +669,7 @@ and ci.CompanyName = @CompanyName
                 QueryParamList q = new QueryParamList();
                 string andExpiredBadge = @" ";
                 string sqlBadgeFilter = @"
-SELECT P.PersonID, B.Badge, B.Facility, B.Pin, B.Enabled, B.ActvDate, B.ExprDate, B.VehicleTag, B.APBArea, B.APBSet, B.BadgeType, P.LastName, P.FrstName, P.MiddleName, 
+SELECT DISTINCT P.PersonID, B.Badge, B.Facility, B.Pin, B.Enabled, B.ActvDate, B.ExprDate, B.VehicleTag, B.APBArea, B.APBSet, B.BadgeType, P.LastName, P.FrstName, P.MiddleName, 
 ci.CompanyID,ci.CompanyName, di.DepartmentName from Person p join Badge b
 	on p.PersonID = b.PersonID left join CompanyInfo ci 
 	on p.CompanyID = ci.CompanyID left join DepartmentInfo di
@@ -711,9 +712,8 @@ where 1=1
                 {
                     sqlBadgeFilter = string.Format(@"{0}
 AND EXISTS (SELECT 1 FROM OperatorPartitions AS op JOIN devicepartitions AS dp 
-        ON op.PartitionId= dp.Partitionid JOIN [Badge] AS B 
-        ON B.PersonID= dp.caObjectID 
-        WHERE op.OperatorID =  '{1}') ", sqlBadgeFilter, Oper.OperatorId);
+        ON op.PartitionId= dp.Partitionid 
+        WHERE dp.caObjectID = b.PersonID AND op.OperatorID =  '{1}') ", sqlBadgeFilter, Oper.OperatorId);
                 }
 
                 string sql1 = @"select uf.Badge, uf.Facility, uf.UserFieldID, uf.UserFieldValue from (" + sqlBadgeFilter + @"
