@@ -86,8 +86,8 @@ namespace VelriRex.API
 								// hexadecimal, so 1234 is stored as 0x1234, which is 4660. A digit
 								// string that is not valid hex, such as a negative number, makes
 								// Convert throw; this method has no try/catch, so the exception
-								// reaches the caller. GetReaderConfig returns the stored integer
-								// without turning it back.
+								// reaches the caller. GetReaderConfig turns the stored integer
+								// back into the same decimal digits.
 								business.WriteData.Data.Tables[business.WriteData.MainTable].Rows[0]["Cyph"] = Convert.ToInt32(pReaderControlInfo.CommonCode.ToString(), 16);
 								business.WriteData.Data.Tables[business.WriteData.MainTable].Rows[0]["Cctz"] = pReaderControlInfo.CardPinSchedule;
 								business.WriteData.Data.Tables[business.WriteData.MainTable].Rows[0]["Cytz"] = pReaderControlInfo.CommonCodeSchedule;
@@ -319,7 +319,9 @@ namespace VelriRex.API
 								pReaderControlInfo.StrikeRelay = MiscUtils.CheckIntNull("Strike", dr);
 								pReaderControlInfo.KeypadEnabled = MiscUtils.CheckBooleanNull("Keypad", dr);
 								pReaderControlInfo.DisableDuress = MiscUtils.CheckBooleanNull("NoDuress", dr);
-								pReaderControlInfo.CommonCode = MiscUtils.CheckIntNull("Cyph", dr); ;
+								int cyph = MiscUtils.CheckIntNull("Cyph", dr), commonCode;
+								// A code saved elsewhere with hex letters (e.g. "1A") has no decimal form and is returned as stored.
+								pReaderControlInfo.CommonCode = int.TryParse(cyph.ToString("X"), out commonCode) ? commonCode : cyph;
 								pReaderControlInfo.CardPinSchedule = MiscUtils.CheckIntNull("Cctz", dr);
 								pReaderControlInfo.CommonCodeSchedule = MiscUtils.CheckIntNull("Cytz", dr);
 
