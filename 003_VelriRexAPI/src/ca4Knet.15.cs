@@ -249,6 +249,8 @@ namespace VelriRex.API
             // Both numbers must be 1 or more before anything is created.
             if (!(pPanelNo > 0 && pLinkNo > 0))
                 return "Panel/Link no must be greater than zero";
+            else if (pLinkGeneralInfo == null)
+                return "Link general info cannot be null";
             else if (pLinkGeneralInfo.AlertPriority < 1)
                 return "Priority cannot be less than 0";
 
@@ -362,7 +364,7 @@ namespace VelriRex.API
             string str = null;
             int pnlno = 0, prog = 0;
             string[] s = PrivPanelProg.Split('-');
-            if (s.Length > 0)
+            if (s.Length > 1)
             {
                 pnlno = Convert.ToInt32(s[0]);
                 prog = Convert.ToInt32(s[1]);
@@ -391,19 +393,21 @@ namespace VelriRex.API
         /// </summary>
         string UpdateLinkConfiguration(string PrivPanelProg, ushort pPanelNo, ushort pLinkNo, APILinkGenrealInfo pLinkGeneralInfo, APILinkInputInfo pLinkInputInfo, APILinkOutputInfo pLinkOutputInfo, APILinkLocatioRemarks pLinkLicatonInfo)
         {              
+            if (pLinkGeneralInfo == null || pLinkInputInfo == null || pLinkOutputInfo == null || pLinkLicatonInfo == null)
+                return "Link info cannot be null";
             if (pLinkGeneralInfo.AlertPriority < 1)
                 return "Priority cannot be less than 0";
 
             string str = null;
             int pnlno = 0, prog = 0;
             string[] s = PrivPanelProg.Split('-');
-            if (s.Length > 0)
+            if (s.Length > 1)
             {
                 pnlno = Convert.ToInt32(s[0]);
                 prog = Convert.ToInt32(s[1]);
             }
 
-            // The update goes ahead unless the general, input and output info are all null. Each
+            // The update goes ahead only when the general, input, output and location info are all given. Each
             // of these is then used in full, so every field of the stored row is replaced.
             if (!(pLinkGeneralInfo == null && pLinkInputInfo == null && pLinkOutputInfo == null))
             {
@@ -412,8 +416,9 @@ namespace VelriRex.API
                 qpl.AddParam("ProgNo", System.Data.DbType.Int32, prog);
 
                 DataSet ds = ClientData.GetResultSet("APIgetlinkinfo", qpl);
-                // When no stored row matches, str stays null, and the call reports success without
-                // writing anything.
+                // When no stored row matches, the call reports that the link does not exist.
+                if (!MiscUtils.GotData(ds))
+                    str = "Link does not exists";
                 if (MiscUtils.GotData(ds))
                 {
                     // The object ID from the lookup is added to the parameter list so that GetData
