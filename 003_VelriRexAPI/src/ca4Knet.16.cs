@@ -596,6 +596,7 @@ namespace VelriRex.API
         private string InsertOperator(APIOperatorGeneralInfo pOperatorGeneralInfo, APIOperatorPersonalInfo pOperatorPersonalInfo)
         {
             string returnString = null;
+            Guid lRoleId;
             // Both info objects are used without null checks, so a null argument throws.
             if (string.IsNullOrEmpty(pOperatorGeneralInfo.Password) || string.IsNullOrEmpty(pOperatorGeneralInfo.ConfirmPasword))
                 return "Password cannot be blank";
@@ -604,6 +605,8 @@ namespace VelriRex.API
                 return "Operator First, Last and LoginName is required";
             else if (string.IsNullOrEmpty(pOperatorGeneralInfo.RoleID))
                 return "RoleID is required";
+            else if (!Guid.TryParse(pOperatorGeneralInfo.RoleID, out lRoleId))
+                return "RoleID is not valid";
             else if (pOperatorGeneralInfo.LogoffTime < 5 || pOperatorGeneralInfo.AutoAckTime < 5)
                 return "LogOff Time cannot be less than 5 min and Auto Act Time cannot be less than 5 sec";
             else if (pOperatorGeneralInfo.EventRetain <= 0)
@@ -716,8 +719,7 @@ namespace VelriRex.API
                     {
                         List<RolePartition> newPartitions = new List<RolePartition>();
                         QueryParamList rqpl = new QueryParamList();
-                        // RoleID must be a valid GUID string; otherwise this throws after the
-                        // operator has already been saved.
+                        // RoleID was checked above to be a valid GUID string.
                         rqpl.AddParam("RoleID", DbType.Guid, new Guid(pOperatorGeneralInfo.RoleID));
                         DataSet ds = ClientData.GetResultSet("getassignedpartitionsbyroleid", rqpl);
                         if (MiscUtils.GotData(ds))
@@ -737,6 +739,8 @@ namespace VelriRex.API
                         ClientData.AddRemoveOperatorToFromPartitionsByRole(newPartitions, newOperatorid);
                     }
                 }
+                else
+                    returnString = "Operator exists";
             }
 
             return returnString;
