@@ -51,6 +51,9 @@ namespace VelriRex.API
             #region No RoleId
             if (string.IsNullOrEmpty(pOperatorGeneralInfo.RoleID))
                 return "RoleID is required";
+            Guid roleGuid;
+            if (!Guid.TryParse(pOperatorGeneralInfo.RoleID, out roleGuid))
+                return "RoleID is not valid";
             #endregion
             #region "Check Logoff time and AutoAct Time"
             // Both times are compared against 5: minutes for logoff and seconds for auto-ack.
@@ -115,8 +118,8 @@ namespace VelriRex.API
             BusinessLayerClass objBL = ClientData.GetData("Operators", parms, ref err);
             if (string.IsNullOrEmpty(err) && objBL != null)
             {
-                // The login name must be unused by any other operator. When it is taken, err stays
-                // empty and nothing is written, so the caller sees success.
+                // The login name must be unused by any other operator. When it is taken, nothing is
+                // written and an error is returned.
                 if (!ClientData.OperatorExists(pOperatorGeneralInfo.LoginName, new Guid(pOperatorID)))
                 {
                     objBL.WriteData.Data.Tables[objBL.WriteData.MainTable].Rows[0]["RoleID"] = pOperatorGeneralInfo.RoleID;
@@ -181,8 +184,7 @@ namespace VelriRex.API
                     {
                         List<RolePartition> partitionList = new List<RolePartition>();
                         parms = new QueryParamList();
-                        // RoleID was only checked for being non-empty. A value that is not a Guid
-                        // throws here, after the operator row has already been saved.
+                        // RoleID was checked above to be a valid Guid.
                         parms.AddParam("RoleID", DbType.Guid, new Guid(pOperatorGeneralInfo.RoleID));
                         DataSet dsPartitions = ClientData.GetResultSet("getassignedpartitionsbyroleid", parms);
                         if (MiscUtils.GotData(dsPartitions))
@@ -205,6 +207,8 @@ namespace VelriRex.API
                         ClientData.AddRemoveOperatorToFromPartitionsByRole(partitionList, new Guid(pOperatorID));
                     }
                 }
+                else
+                    err = "Login name already exists";
             }
             return err;
 
@@ -622,9 +626,8 @@ namespace VelriRex.API
                 }
                 return err;
             }
-            // Also returned when creating the new panel row fails, in which case the real error in
-            // err is dropped.
-            return "TELRATIX Panel Exists";
+            // Reached when creating the new panel row fails, and that error is returned.
+            return string.IsNullOrEmpty(err) ? "TELRATIX Panel Exists" : err;
         }
         
         /// <summary>
