@@ -448,7 +448,7 @@ namespace VelriRex.API
                         ClientData.DeletePartition(qpl, false);
                         qpl.Clear();
                         qpl.AddParam("ServerID", DbType.Guid, id);
-                        DataSet dsResult = ClientData.GetResultSet("APIdvrcameralookup");
+                        DataSet dsResult = ClientData.GetResultSet("APIdvrcameralookup", qpl);
                         if (MiscUtils.GotData(dsResult))
                         {
                             foreach (DataRow dr in dsResult.Tables[0].Rows)
@@ -562,6 +562,11 @@ namespace VelriRex.API
             {
                 second[i] = Convert.ToByte(Convert.ToInt32(first[i]));
             }
+            if (_deviceFinder != null)
+            {
+                _deviceFinder.LormerioDeviceFound -= _deviceFinder_LormerioDeviceFound;
+                _deviceFinder.SearchComplete -= _deviceFinder_SearchComplete;
+            }
             _deviceFinder = new LormerioFullDeviceFinder(second[0], second[1], true);
             // Removing each handler before adding it keeps one subscription per event, even if the
             // same finder instance is wired again.
@@ -583,8 +588,9 @@ namespace VelriRex.API
             else
             {
                 DataSet comPorts = ClientData.GetUnAssignedComPorts(pComServer);
-                // When no unassigned ports come back, the availability check is skipped and the
-                // insert goes ahead.
+                // When no unassigned ports come back, the requested port cannot be available.
+                if (!MiscUtils.GotData(comPorts))
+                    return "ComPort not available";
                 if (MiscUtils.GotData(comPorts))
                 {
                     bool portAvailable = false;
