@@ -290,11 +290,12 @@ namespace VelriRex.API
                     if (g == null)
                         return;
 
+                    TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
                     Task.Factory.StartNew<GatewayResponse>((obj) =>
                     {
-                        // isBusy is cleared at the start of the work, not set, so the flag reads
-                        // idle while the replace runs.
-                        isBusy = false;
+                        // isBusy is set at the start of the work, so the flag reads busy while
+                        // the replace runs.
+                        isBusy = true;
 
                         GatewayResponse gr = GatewayResponse.None;
                         // The new gateway takes the old gateway's password so it accepts the
@@ -383,20 +384,21 @@ namespace VelriRex.API
                         }
 
                         isBusy = false;
-                    }, TaskScheduler.FromCurrentSynchronizationContext());
+                    }, uiScheduler);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                lastError = ex.Message;
             }
         }
 
         private DataRow GetPanelData(ThreadSafeGateway _selectedgateway, string lockid)
         {
             DataSet dataSet = ClientData.GetLockFromLockId(lockid);
-            if (dataSet != null)
+            if (dataSet != null && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
             {
-                // Only the first row is read, and an empty table throws here; a lock found on a
+                // Only the first row is read; a missing record or a lock found on a
                 // different cluster or port yields null.
                 DataRow lockDataRow = dataSet.Tables[0].Rows[0];
                 if (_selectedgateway.Cluster == (int)lockDataRow["ZENMEZONo"])
