@@ -24,6 +24,7 @@ namespace VelriRex.API
             {
                 if (apiReady)
                 {
+                    string wirelessError = null;
                     if (requestWirelessStatus)
                     {
                         DataSet getAllWirelessComPorts = ClientData.GetAllWirelessComPorts();
@@ -36,22 +37,28 @@ namespace VelriRex.API
                                 // Only ports marked enabled and numbered above zero are asked for
                                 // status. Every other row is skipped silently.
                                 if (wirelessEnabled && wireless > 0)
+                                {
                                     lastError = ClientData.RequestStatus(requestWirelessStatus, wireless);
+                                    if (!string.IsNullOrEmpty(lastError) && string.IsNullOrEmpty(wirelessError))
+                                        wirelessError = lastError;
+                                }
                             }
                         }
                     }
-                    // This call runs after the wireless requests and overwrites lastError, so the
-                    // return value reflects only this panel request.
+                    // This call runs after the wireless requests; if it succeeds, the first
+                    // wireless error, if any, is kept so the return value reflects it.
                     lastError = ClientData.RequestStatus(false, 0);
+                    if (string.IsNullOrEmpty(lastError))
+                        lastError = wirelessError;
                     
                 }
+                else lastError = "API not ready";
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            // When apiReady is false, nothing is requested and lastError keeps whatever it held
-            // before, so the result depends on earlier calls.
+            // When apiReady is false, nothing is requested and -1 is returned.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
         public DataTable GetLockdownStatus()
