@@ -604,6 +604,7 @@ namespace VelriRex.API
             }
             catch (Exception)
             {
+                throw;
             }
 
             // Normally returns the last row written: a ReaderPriority row when a reader was
