@@ -49,7 +49,7 @@ namespace VelriRex.API
 
                 // BadgeAccess (BA), AccGrp (M) and UserFields (UF/UFD) are joined only so the
                 // WHERE filters below can use them. Their columns are not selected.
-                sqlQry.Append(@" FROM dbo.Person AS P INNER JOIN dbo.Badge AS B ON P.PersonID = B.PersonID LEFT OUTER JOIN dbo.ca_vw_BadgeAccess VB on VB.Badge = B.Badge and VB.Facility = B.Facility LEFT OUTER JOIN dbo.MHoliday AS H ON H.CalendarNo = B.HolidayCalendar LEFT OUTER JOIN dbo.CompanyInfo AS CI ON CI.CompanyID = P.CompanyID LEFT OUTER JOIN dbo.LocationInfo AS LI ON LI.LocationID = P.LocationID LEFT OUTER JOIN dbo.DepartmentInfo AS DI ON DI.DepartmentID = P.DeptID LEFT OUTER JOIN dbo.Person AS S ON P.SupervisorID = S.PersonID LEFT OUTER JOIN dbo.BadgeAccess AS BA ON BA.Badge = B.Badge AND BA.Facility = B.Facility LEFT OUTER JOIN dbo.AccGrp AS M ON M.Agno = BA.AGroupNo LEFT OUTER JOIN dbo.UserFields AS UF ON UF.PersonID = P.PersonID AND UF.Badge = B.Badge AND UF.Badge = B.Badge LEFT OUTER JOIN dbo.UserFieldDef AS UFD ON UFD.UserFieldID = UF.UserFieldID ");
+                sqlQry.Append(@" FROM dbo.Person AS P INNER JOIN dbo.Badge AS B ON P.PersonID = B.PersonID LEFT OUTER JOIN dbo.ca_vw_BadgeAccess VB on VB.Badge = B.Badge and VB.Facility = B.Facility LEFT OUTER JOIN dbo.MHoliday AS H ON H.CalendarNo = B.HolidayCalendar LEFT OUTER JOIN dbo.CompanyInfo AS CI ON CI.CompanyID = P.CompanyID LEFT OUTER JOIN dbo.LocationInfo AS LI ON LI.LocationID = P.LocationID LEFT OUTER JOIN dbo.DepartmentInfo AS DI ON DI.DepartmentID = P.DeptID LEFT OUTER JOIN dbo.Person AS S ON P.SupervisorID = S.PersonID LEFT OUTER JOIN dbo.BadgeAccess AS BA ON BA.Badge = B.Badge AND BA.Facility = B.Facility LEFT OUTER JOIN dbo.AccGrp AS M ON M.Agno = BA.AGroupNo LEFT OUTER JOIN dbo.UserFields AS UF ON UF.PersonID = P.PersonID AND UF.Badge = B.Badge AND UF.Facility = B.Facility LEFT OUTER JOIN dbo.UserFieldDef AS UFD ON UFD.UserFieldID = UF.UserFieldID ");
 
                 var strWhereClause = string.Empty;
 
@@ -111,9 +111,9 @@ namespace VelriRex.API
                     {
                         // Matches any time on the calendar day of dt. ExactDateTimeOnlySearch is
                         // checked first and wins when both flags are set.
-                        strWhereClause = strWhereClause + (string.IsNullOrEmpty(strWhereClause) ? string.Empty : " AND ") + @" ActvDate between @ActvDateStart and @ActvDateEnd";
+                        strWhereClause = strWhereClause + (string.IsNullOrEmpty(strWhereClause) ? string.Empty : " AND ") + @" ActvDate >= @ActvDateStart and ActvDate < @ActvDateEnd";
                         query.AddParam("ActvDateStart", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 00, 00, 00, 000));
-                        query.AddParam("ActvDateEnd", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59, 999));
+                        query.AddParam("ActvDateEnd", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 00, 00, 00, 000).AddDays(1));
                     }
                     else
                     {
@@ -134,9 +134,9 @@ namespace VelriRex.API
                     }
                     else if (badgeFilter.ExactDateOnlySearch)
                     {
-                        strWhereClause = strWhereClause + (string.IsNullOrEmpty(strWhereClause) ? string.Empty : " AND ") + " ExprDate between @ExprDateStart and @ExprDateEnd";
+                        strWhereClause = strWhereClause + (string.IsNullOrEmpty(strWhereClause) ? string.Empty : " AND ") + " ExprDate >= @ExprDateStart and ExprDate < @ExprDateEnd";
                         query.AddParam("ExprDateStart", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 00, 00, 00, 000));
-                        query.AddParam("ExprDateEnd", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59, 999));
+                        query.AddParam("ExprDateEnd", DbType.DateTime, new DateTime(dt.Year, dt.Month, dt.Day, 00, 00, 00, 000).AddDays(1));
                     }
                     else
                     {
@@ -468,10 +468,9 @@ where p.PersonID in ( select dp.caObjectID from devicepartitions as dp where Par
                                         list.Add(dtBadgeHolder.Rows[0]);
                                     }
                                 }
-                                // The schema is copied from the last badge's table. Rows from
-                                // earlier badges are copied by position through ItemArray, so they
-                                // must have the same column layout.
-                                dTab = dtBadgeHolder.Clone();
+                                // The schema is copied from the first found badge's table. Columns
+                                // of other badges are added by name as their rows are copied.
+                                dTab = list.Count > 0 ? ((DataRow)list[0]).Table.Clone() : dtBadgeHolder?.Clone();
                             }
 
                             if (list.Count > 0)
@@ -479,9 +478,11 @@ where p.PersonID in ( select dp.caObjectID from devicepartitions as dp where Par
                                 foreach (dynamic data in list)
                                 {
                                     DataRow dataRow = (DataRow)data;
+                                    foreach (DataColumn col in dataRow.Table.Columns)
+                                        if (!dTab.Columns.Contains(col.ColumnName)) dTab.Columns.Add(col.ColumnName, col.DataType);
                                     DataRow dr = dTab.NewRow();
-                                    // ItemArray copies values by column position, not by name.
-                                    dr.ItemArray = dataRow.ItemArray;
+                                    // Values are copied by column name, not by position.
+                                    foreach (DataColumn col in dataRow.Table.Columns) dr[col.ColumnName] = dataRow[col];
                                     dTab.Rows.Add(dr);
                                 }
                             }
@@ -598,7 +599,7 @@ where p.PersonID in ( select dp.caObjectID from devicepartitions as dp where Par
 
                     // The row with ValueMember 0 is removed, and AcceptChanges makes the deletion
                     // final so the row no longer appears in Rows.
-                    DataRow rowToBeDeleted = dTab.Select("ValueMember = " + 0).FirstOrDefault();
+                    DataRow rowToBeDeleted = dTab?.Select("ValueMember = " + 0).FirstOrDefault();
                     if (rowToBeDeleted != null)
                     {
                         rowToBeDeleted.Delete();
