@@ -118,19 +118,18 @@ namespace VelriRex.API
                         switch (DeviceType)
                         {
                             case 0:
-                                // CopyToDataTable throws InvalidOperationException when the filter
-                                // matches no rows, so a device type with no events surfaces as an
-                                // exception rather than an empty table.
-                                eventsTable = set.Tables[0].Select("scriptTypeID in (0, 5, 8)").CopyToDataTable();
+                                // When the filter matches no rows, an empty table with the same
+                                // columns is returned.
+                                eventsTable = CopyRowsOrEmpty(set.Tables[0], "scriptTypeID in (0, 5, 8)");
                                 break;
                             case 1:
-                                eventsTable = set.Tables[0].Select("scriptTypeID in (2)").CopyToDataTable();
+                                eventsTable = CopyRowsOrEmpty(set.Tables[0], "scriptTypeID in (2)");
                                 break;
                             case 2:
-                                eventsTable = set.Tables[0].Select("scriptTypeID in (1)").CopyToDataTable();
+                                eventsTable = CopyRowsOrEmpty(set.Tables[0], "scriptTypeID in (1)");
                                 break;
                             case 3:
-                                eventsTable = set.Tables[0].Select("scriptTypeID in (3)").CopyToDataTable();
+                                eventsTable = CopyRowsOrEmpty(set.Tables[0], "scriptTypeID in (3)");
                                 break;
                         }
                     }
@@ -141,6 +140,12 @@ namespace VelriRex.API
                 throw ex;
             }
             return eventsTable;
+        }
+
+        private static DataTable CopyRowsOrEmpty(DataTable source, string filter)
+        {
+            DataRow[] rows = source.Select(filter);
+            return rows.Length > 0 ? rows.CopyToDataTable() : source.Clone();
         }
 
         public DataTable GetElevatorFacilities()
@@ -297,6 +302,7 @@ namespace VelriRex.API
 
         public int FacilityCodesConfiguration(int PanelNo, int Fac1, int Fac2, int Fac3, int Fac4, int Fac5, int Fac6, int Fac7, int Fac8, int Fac9, int Fac10, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -315,8 +321,7 @@ namespace VelriRex.API
 
             // Returns 0 when lastError is null or empty and -1 otherwise; callers read lastError
             // for the message. An Operation outside 0, 1 and 2, or a call while apiReady is false,
-            // leaves lastError as the previous call set it, so the result can reflect an earlier
-            // operation.
+            // returns -1 with the reason in lastError.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
 
@@ -396,9 +401,8 @@ namespace VelriRex.API
                     // Only the first matching row is used; the record to delete is found by both
                     // PnlRef and caObjectID.
                     qParam.AddParam("caObjectID", DbType.Guid, ds.Tables[0].Rows[0]["caObjectID"].ToString());
-                    // DeleteItem's result is not captured, so error stays null and the call
-                    // reports success whenever a facility row was found.
-                    DeleteItem("FacilityCode", qParam);
+                    // DeleteItem's result is returned to the caller.
+                    error = DeleteItem("FacilityCode", qParam);
                 }
                 else
                 {
@@ -464,6 +468,7 @@ namespace VelriRex.API
 
         public int ElevatorFloorConfiguration(Guid PrevElevFloorId, int ElevFloorNo, int ElevFacilityNo, string ElevFloorName, ushort Operation, bool FrontDoor, bool RearDoor)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -481,7 +486,7 @@ namespace VelriRex.API
             }
 
             // Same 0/-1 rule as the facility-code call: an Operation other than 0, 1 or 2, or
-            // apiReady false, returns whatever the previous lastError implies.
+            // apiReady false, returns -1.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
 
@@ -571,13 +576,12 @@ namespace VelriRex.API
         private string DeleteElevatorFloor(Guid PrevElevFloorId)
         {
             string error = null;
-            // Only the guid is checked before deleting; whether the floor exists is not checked,
-            // and DeleteItem's result is not captured, so error stays null.
+            // Only the guid is checked before deleting; whether the floor exists is not checked.
             if (PrevElevFloorId != Guid.Empty)
             {
                 QueryParamList qParam = new QueryParamList();
                 qParam.AddParam("caObjectID", DbType.Guid, PrevElevFloorId);
-                DeleteItem("ElevatorFloors", qParam);
+                error = DeleteItem("ElevatorFloors", qParam);
             }
             else
             {
@@ -596,6 +600,8 @@ namespace VelriRex.API
                 {
                     if (IsFloorExistsByCaObjectId(PrevElevFloorId))
                     {
+                        if (IsFloorExists(ElevFloorNo, ElevFacilityNo, PrevElevFloorId, false))
+                            return "Floor already defined!";
                         QueryParamList qParam = new QueryParamList();
                         qParam.AddParam("caObjectID", DbType.Guid, PrevElevFloorId);
                         // Looks the record up by caObjectID; if GetData returns null the update
@@ -632,6 +638,7 @@ namespace VelriRex.API
 
         public int ElevatorServarConfiguration(int PrevElevServarNo, Guid PrevElevServerId, string ElevServerName, string ElevIPAddress, int ElevType, int ElevFacilityNo, string Workstation, ushort Operation, int DecMode, bool EnabledPinSecurity)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -648,8 +655,7 @@ namespace VelriRex.API
                 }
             }
 
-            // Same 0/-1 rule: an unknown Operation or apiReady false keeps the prior lastError and
-            // its result.
+            // Same 0/-1 rule: an unknown Operation or apiReady false returns -1.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
 
@@ -698,9 +704,7 @@ namespace VelriRex.API
                 QueryParamList qParam = new QueryParamList();
                 qParam.AddParam("caObjectID", DbType.Guid, PrevElevServerId);
                 qParam.AddParam("ServerId", DbType.Int32, PrevElevServarNo);
-                // DeleteItem's result is ignored, so success is reported even if nothing matched
-                // both keys.
-                DeleteItem("ElevatorServers", qParam);
+                error = DeleteItem("ElevatorServers", qParam);
             }
             else
             {
@@ -750,6 +754,7 @@ namespace VelriRex.API
         }
         public int ElevatorFacilityConfiguration(int ElevFacilityNo, Guid ElevFacilityId, string ElevFacilityName, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -766,8 +771,7 @@ namespace VelriRex.API
                 }
             }
 
-            // Same 0/-1 rule: an unknown Operation or apiReady false keeps the prior lastError and
-            // its result.
+            // Same 0/-1 rule: an unknown Operation or apiReady false returns -1.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
 
@@ -808,8 +812,7 @@ namespace VelriRex.API
                 QueryParamList qParam = new QueryParamList();
                 qParam.AddParam("caObjectID", DbType.Guid, ElevFacilityId);
                 qParam.AddParam("ElevFacilityId", DbType.Int32, ElevFacilityNo);
-                // DeleteItem's result is ignored, so error is always null here.
-                DeleteItem("ElevatorFacilities", qParam);
+                error = DeleteItem("ElevatorFacilities", qParam);
             }
             else
             {
