@@ -10,8 +10,8 @@ namespace VelriRex.API
     public partial class ca4Knet
     {
         /// <summary>
-        /// Removes one holiday time block by its HolNo within the calendar. Returns null on success
-        /// or when the calendar is not found, otherwise the error text.
+        /// Removes one holiday time block by its HolNo within the calendar. Returns null on success,
+        /// otherwise the error text.
         /// </summary>
         private string DeleteHolidaysTimeBlock(int HolidayCalendarNo, int TimeBlockIndex)
         {
@@ -64,6 +64,7 @@ namespace VelriRex.API
                     errorString = ClientData.SetData(businessLayerClass.WriteData);
                 }
             }
+            else return "Holiday does not exists!";
             return errorString;
         }
         /// <summary>
@@ -102,11 +103,11 @@ namespace VelriRex.API
                             FinalizeHolidayTimeBlocks(row);
                         }
                     }
-                    // Saved even when no block matched, and a missing calendar returns null, which
-                    // callers read as success.
+                    // Saved even when no block matched; a missing calendar returns a message.
                     errorString = ClientData.SetData(businessLayerClass.WriteData);
                 }
             }
+            else return "Holiday does not exists!";
             return errorString;
         }
 
@@ -125,8 +126,12 @@ namespace VelriRex.API
                     case 2:
                         lastError = UpdateAccessGroup(AccessGroupName, AccessGroupNo);
                         break;
+                    default:
+                        lastError = "Invalid operation";
+                        break;
                 }
             }
+            else lastError = "API not ready";
 
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
@@ -149,6 +154,7 @@ namespace VelriRex.API
                     // AddToPartitionNoId after the save.
                     Guid agGuid = Guid.NewGuid();
                     businessLayerClass.WriteData.Data.Tables[businessLayerClass.WriteData.MainTable].Rows[0]["caObjectID"]  = agGuid;
+                    businessLayerClass.WriteData.Data.Tables[businessLayerClass.WriteData.MainTable].Rows[0]["AgrpNo"]      = AccessGroupNo;
                     businessLayerClass.WriteData.Data.Tables[businessLayerClass.WriteData.MainTable].Rows[0]["Description"] = AccessGroupName;
                     businessLayerClass.WriteData.Data.Tables[businessLayerClass.WriteData.MainTable].Rows[0]["LastUpdated"] = DateTime.UtcNow;
                     businessLayerClass.WriteData.Data.Tables[businessLayerClass.WriteData.MainTable].Rows[0]["UTCOffset"]   = MiscUtils.GetUTCOffset;
@@ -233,6 +239,7 @@ namespace VelriRex.API
             {
                 lastError = SetAccessGroupReaderTimeSchedule(AccessGroupNo, PanelNo, ReaderNo, TimeScheduleNo);
             }
+            else lastError = "API not ready";
 
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
@@ -248,10 +255,10 @@ namespace VelriRex.API
             if(ClientData.AccessGroupExists(AccessGroupNo))
             {
                 QueryParamList ClientQueryParamList = new QueryParamList();
-                // Checks by panel only whether any AccGrp rows exist; the group number plays no
-                // part in choosing between UPDATE and INSERT.
+                // Checks whether the panel already has an AccGrp row for this group; that decides
+                // between UPDATE and INSERT.
                 DataSet        agForPanel           = ClientData.GetAGForPanel(PanelNo);
-                if(MiscUtils.GotData(agForPanel))
+                if(MiscUtils.GotData(agForPanel) && agForPanel.Tables[0].Select("Agno = " + AccessGroupNo).Length > 0)
                 {
                     // The reader number becomes part of the column name, so ReaderNo 3 writes tz3;
                     // values outside 1..16 name a column that the table does not list.
@@ -585,6 +592,7 @@ namespace VelriRex.API
         /// </summary>
         public int TimeScheduleOperation(string TimeScheduleName, int ScheduleNo, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if(apiReady)
             {
                 switch(Operation)
@@ -692,6 +700,7 @@ namespace VelriRex.API
         /// </summary>
         public int TimeScheduleTimeBlockOperation(int ScheduleNo, int TimeBlockIndex, int DayFrom, int DayTo, DateTime TimeFrom, DateTime TimeTo, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if(apiReady)
             {
                 switch(Operation)
@@ -740,10 +749,9 @@ namespace VelriRex.API
                         newTime["FrHr"]                                         = 0;
                         newTime["FrMin"]                                        = 0;
                         newTime["TzNo"]                                         = ScheduleNo;
-                        // TzId is the next number after the current row count, so with blocks 1..3
-                        // present the new one gets 4. This relies on the existing ids staying
-                        // contiguous.
-                        newTime["TzId"]                                         = businessLayerClass.WriteData.Data.Tables["Timezone"].Rows.Count + 1;
+                        // TzId is one past the highest id in use, so with blocks 1 and 3 present
+                        // the new one gets 4.
+                        newTime["TzId"]                                         = dtTimezone.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => MiscUtils.CheckIntNull("TzId", r)).DefaultIfEmpty(0).Max() + 1;
                         newTime["caObjectId"]                                   = Guid.NewGuid();
                         newTime["UTCOffset"]                                    = MiscUtils.GetUTCOffset;
                         dtTimezone.Rows.Add(FinalizeTimeBlocks(newTime));
@@ -811,11 +819,10 @@ namespace VelriRex.API
                             row["FrHr"]        = 0;
                             row["FrMin"]       = 0;
                             row["TzNo"]        = ScheduleNo;
-                            // An updated block is given a new TzId of row count + 1 and a new
-                            // object ID, so the same index no longer finds it afterwards. Example:
-                            // updating block 2 of 3 makes it block 4.
-                            row["TzId"]        = businessLayerClass.WriteData.Data.Tables["Timezone"].Rows.Count + 1;
-                            row["caObjectId"]  = Guid.NewGuid();
+                            // An updated block keeps its TzId and object ID, so the same index
+                            // still finds it afterwards.
+                            row["TzId"]        = TimeBlockIndex;
+                            row["caObjectId"]  = row["caObjectId"];
                             row["UTCOffset"]   = MiscUtils.GetUTCOffset;
                             FinalizeTimeBlocks(row);
                         }
@@ -833,6 +840,7 @@ namespace VelriRex.API
         /// </summary>
         public int LockdownAreaOperation(string LockdownAreaName, int LockdownAreaNo, int PanelNo, int ReaderNo, bool UseReader, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if(apiReady)
             {
                 switch(Operation)
