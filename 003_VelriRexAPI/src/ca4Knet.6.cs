@@ -28,9 +28,8 @@ namespace VelriRex.API
                     blAreas.WriteData.Data.Tables[blAreas.WriteData.MainTable].Rows[0]["caObjectID"] = objectID;
                     blAreas.WriteData.Data.Tables[blAreas.WriteData.MainTable].Rows[0]["AreaName"] = LockdownAreaName;
                     blAreas.WriteData.Data.Tables[blAreas.WriteData.MainTable].Rows[0]["ActiveByOper"] = 0; //since it is initial insert
-                    // Insert stamps local time here, while update and the other objects stamp
-                    // UtcNow.
-                    blAreas.WriteData.Data.Tables[blAreas.WriteData.MainTable].Rows[0]["LastUpdated"] = DateTime.Now;
+                    // Insert stamps UtcNow here, as update and the other objects do.
+                    blAreas.WriteData.Data.Tables[blAreas.WriteData.MainTable].Rows[0]["LastUpdated"] = DateTime.UtcNow;
 
                     // A reader row is added only when UseReader is set and both panel and reader
                     // numbers are positive; otherwise only the area row is written.
@@ -149,9 +148,9 @@ namespace VelriRex.API
                         else
                         {
 
-                            // With UseReader true a new row is added even if a matching row was
-                            // found, so asking again for the same pair adds it a second time.
-                            if (UseReader)
+                            // With UseReader true a new row is added only when no matching row was
+                            // found, so asking again for the same pair keeps the existing row.
+                            if (UseReader && drNew == null)
                             {
                                 drNew = blLock.WriteData.Data.Tables["LockdownAreas"].NewRow();
                                 drNew["AreaNo"] = MiscUtils.CheckIntNull("AreaNo", blLock.WriteData.Data.Tables[blLock.WriteData.MainTable].Rows[0]);
@@ -189,11 +188,11 @@ namespace VelriRex.API
         /// <returns></returns>
         public int ThreatLevelAreaOperation(string ThreatLevelName, int ThreatLevelNo, int LockdownAreaNo, bool DenyAccess, int CategoryNumber, string CategoryName, bool CategoryAssign, ushort Operation)
         {
-            // When apiReady is false nothing runs and the result reflects whatever lastError
-            // already holds.
+            // When apiReady is false nothing runs and -1 is returned.
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
-                // An Operation value matching no case also leaves lastError unchanged.
+                // An Operation value matching no case also returns -1.
                 switch (Operation)
                 {
                     case (ushort)API_Constants.API_Operations.Insert: //add new 
@@ -374,6 +373,7 @@ namespace VelriRex.API
         /// <returns></returns>
         public int APBAreasOperation(string APBAreaName, int APBAreaNo, bool AlertOnFirstLastCount, bool UseFirstIn, bool IsFreeAccessLockdown, int LinkVacant, int LinkOccupied, int AreaCountUp, int LinkOnCountUp, int AreaCountDown, int LinkOnCountDown, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -557,6 +557,7 @@ namespace VelriRex.API
         /// <returns></returns>
         public int OperatorResponseOperation(Guid RespId, string PrevResponseText, string NewResponseText, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -700,6 +701,7 @@ namespace VelriRex.API
         /// <returns></returns>
         public int OperatorInstructionsOperation(Guid InstructionId, string InstructionName, string InstructionMsg, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
