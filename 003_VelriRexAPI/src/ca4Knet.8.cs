@@ -170,19 +170,21 @@ namespace VelriRex.API
                     for (int index = 0; index < bi.BCategories.Length; index++)
                         AddNewBadgeCategory(bc, (ushort)bi.BCategories[index], (ulong)bi.Badge, (uint)bi.Facility);
 
+                    // Guid.Parse throws FormatException on a malformed partition id; the ids are
+                    // parsed here so that happens before anything is saved.
+                    Guid[] partitionIds = bi.PartitionIds != null ? bi.PartitionIds.Select(Guid.Parse).ToArray() : null;
+
                     // Everything in WriteData is saved in one call; partitions are assigned only
                     // after it succeeds, so a failed save leaves no partition link.
                     Error = ClientData.SetData(bc.WriteData);
                     if (!string.IsNullOrEmpty(Error)) return Error;
-                    // Guid.Parse throws FormatException on a malformed partition id; by this point
-                    // the person is already saved.
                     AddToPartitionNoId(objectId);
 
                     // Partition
-                    if (bi.PartitionIds != null)
+                    if (partitionIds != null)
                     {
                         // Assign person id to selected partitions
-                        AssignedtoPartition(bi.PartitionIds.Select(Guid.Parse).ToArray(), objectId);
+                        AssignedtoPartition(partitionIds, objectId);
                     }
 
                     return Error;
@@ -372,15 +374,16 @@ namespace VelriRex.API
                             for (int index = 0; index < ubi.BCategories.Length; index++)
                                 AddNewBadgeCategory(bc, (ushort)ubi.BCategories[index], (ulong)ubi.Badge, (uint)ubi.Facility);
                         }
-                        // Partitions are updated before SetData, so they change even if the later
-                        // save returns an error.
-                        if (ubi.PartitionIds != null)
-                        {
-                            UpdateAssignedtoPartition(ubi.PartitionIds.Select(Guid.Parse).ToArray(),objectId, 9);
-                        }
+                        // Partition ids are parsed before SetData, and partitions are updated only
+                        // when the save succeeds.
+                        Guid[] partitionIds = ubi.PartitionIds != null ? ubi.PartitionIds.Select(Guid.Parse).ToArray() : null;
 
                         // All pending row changes are saved in this one call.
                         Error = ClientData.SetData(bc.WriteData);
+                        if (string.IsNullOrEmpty(Error) && partitionIds != null)
+                        {
+                            UpdateAssignedtoPartition(partitionIds, objectId, 9);
+                        }
                     }
                 }
             }
