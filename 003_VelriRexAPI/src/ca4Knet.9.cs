@@ -74,8 +74,8 @@ namespace VelriRex.API
                         DataSet dsSchedEvents = ClientData.SqlQuery(strSQLSchedEvents, dynamicParams);
 
                         // This reads the first panel row before the later GotData check on
-                        // dsPanel. The panel query therefore has to return at least one row here.
-                        bool DegradeControl = MiscUtils.CheckBooleanNull("DegradeMode", dsPanel.Tables[0].Rows[0]);
+                        // dsPanel. With no panel row, degraded mode is taken as off.
+                        bool DegradeControl = dsPanel.GotData() && MiscUtils.CheckBooleanNull("DegradeMode", dsPanel.Tables[0].Rows[0]);
 
                         if (dsRdr.GotData() && DegradeControl)
                         {
@@ -136,7 +136,7 @@ namespace VelriRex.API
                                 LogData("Panel Exists and Enabled");
 
                                 //This checks Badge Activation Date and Expiration Date and Reader Time Override
-                                isTimezoneOverride = MiscUtils.CheckBooleanNull("TZOvr", dsRdr.Tables[0].Rows[0]);
+                                isTimezoneOverride = dsRdr.GotData() && MiscUtils.CheckBooleanNull("TZOvr", dsRdr.Tables[0].Rows[0]);
 
                                 string actvDate = MiscUtils.CheckStringNull("ActvDate", dsBadge.Tables[0].Rows[0]);
                                 string exprDate = MiscUtils.CheckStringNull("ExprDate", dsBadge.Tables[0].Rows[0]);
@@ -691,7 +691,7 @@ namespace VelriRex.API
             //Badge Category Codes
             string categorySql = "SELECT Badge, Facility, CatNumber from BadgeCategories WHERE Badge=@Badge AND Facility=@Facility";
             QueryParamList dynamicParams = new QueryParamList();
-            dynamicParams.AddParam("Badge", DbType.Int32, Badge);
+            dynamicParams.AddParam("Badge", DbType.Int64, Badge);
             dynamicParams.AddParam("Facility", DbType.Int32, Facility);
             DataSet categoryDs = ClientData.SqlQuery(categorySql, dynamicParams);
 
