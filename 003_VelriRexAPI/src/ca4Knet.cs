@@ -311,8 +311,8 @@ namespace VelriRex.API
 
                     // The dates are sent as 12-hour US text, for example "03/07/2024 01:05:00 PM".
                     // The "tt" marker keeps AM and PM apart.
-                    string startDateString = datetime1.ToString("MM/dd/yyyy hh:mm:ss tt");
-                    string endDateString = datetime2.ToString("MM/dd/yyyy hh:mm:ss tt");
+                    string startDateString = datetime1.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
+                    string endDateString = datetime2.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
 
 
 
