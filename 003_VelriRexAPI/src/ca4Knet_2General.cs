@@ -45,6 +45,7 @@ namespace VelriRex.API
 
         public int ShuntGroupsConfiguration(int PrevShuntGroupNo, Guid PrevShuntGroupId, string Description, List<APIPanelDevicePair> PanelInputsList, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -64,8 +65,7 @@ namespace VelriRex.API
                 }
             }
             // Returns 0 when lastError is empty and -1 otherwise. If apiReady is false or
-            // Operation is not 0, 1 or 2, lastError is not assigned, so the result reflects
-            // whatever the previous call left there.
+            // Operation is not 0, 1 or 2, -1 is returned.
             return string.IsNullOrEmpty(lastError) ? 0 : -1;
         }
 
@@ -116,15 +116,15 @@ namespace VelriRex.API
         private string DeleteShuntGroups(int PrevShuntGroupNo, Guid PrevShuntGroupId)
         {
             string strError = null;
-            // Both the id and a positive number are required. The delete call's result is not
-            // captured, so this path returns null.
+            // Both the id and a positive number are required. The delete call's result is
+            // returned to the caller.
             if (PrevShuntGroupId != Guid.Empty && PrevShuntGroupNo > 0)
             {
                 QueryParamList SPParam = new QueryParamList();
                 SPParam.AddParam("caObjectID", DbType.Guid, PrevShuntGroupId);
                 SPParam.AddParam("ShuntId", DbType.Int32, PrevShuntGroupNo);
 
-                DeleteItem("Shunt", SPParam);
+                strError = DeleteItem("Shunt", SPParam);
             }
             else
                 return "PrevShuntGroupId or PrevShuntGroupNo should have valid data!";
@@ -253,6 +253,7 @@ namespace VelriRex.API
 
         public int ScheduleChangesOperation(Guid PrevSchedChangesId, string Description, int PnlNo, int DeviceType, int DeviceNo, string DeviceText, int FieldNo, string FieldInText, int ScheduleNo, DateTime DateFrom, DateTime DateTo, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -350,7 +351,7 @@ namespace VelriRex.API
                 QueryParamList SPParam = new QueryParamList();
                 SPParam.AddParam("caObjectID", DbType.Guid, PrevSchedChangesId);
 
-                DeleteItem("ScheduledChange", SPParam);
+                strError = DeleteItem("ScheduledChange", SPParam);
             }
             else
                 return "Schedule changes does not exists or in Active!";
@@ -413,6 +414,7 @@ namespace VelriRex.API
 
         public int OperatorInstructionLinkOperation(int PnlNo, int DeviceType, int DeviceNo, int EventStatus, Guid InstructionId, bool InstructionEnabled, string AlertSound, bool SoundEnabled, int SoundInterval, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -479,7 +481,7 @@ namespace VelriRex.API
         {
             string strError = null;
             // DeviceType must be 0 to 4, and PnlNo and DeviceNo must be at least 1. Failing input
-            // returns null, so the caller reports success without anything being deleted.
+            // returns an error message.
             if (PnlNo > 0 && DeviceType >= 0 && DeviceType <= 4 && DeviceNo > 0 && EventStatus >= 0)
             {
                 QueryParamList SPParam = new QueryParamList();
@@ -502,6 +504,8 @@ namespace VelriRex.API
                 else
                     return "Operator instruction link does not exists!";
             }
+            else
+                return "PnlNo or DeviceType or DeviceNo or EventStatus should have valid data!";
             return strError;
         }
 
@@ -550,6 +554,7 @@ namespace VelriRex.API
 
         public int HolidaysOperation(string HolidayName, int HolidayCalendarNo, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -646,6 +651,7 @@ namespace VelriRex.API
 
         public int HolidaysTimeBlockOperation(int HolidayCalendarNo, int TimeBlockIndex, DateTime Date, DateTime StartTime, DateTime EndTime, ushort Operation)
         {
+            lastError = apiReady ? "Invalid operation" : "API not ready";
             if (apiReady)
             {
                 switch (Operation)
@@ -728,6 +734,8 @@ namespace VelriRex.API
                         return "Maximum Time bolck reached!";
                 }
             }
+            else
+                return "Holiday does not exists!";
             return strError;
         }
     }
