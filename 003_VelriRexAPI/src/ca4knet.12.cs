@@ -222,9 +222,9 @@ namespace VelriRex.API
                         }
 
                         // The new access rows use the badge number from the new PIV data, together
-                        // with the Facility read from the stored record.
+                        // with facility 0, the same as the badge row.
                         for (int i = 0; i < AGNos.Length; i++)
-                            AddNewAccessGroup(bc, AGNos[i], i + 1, Badge, (uint)Facility);
+                            AddNewAccessGroup(bc, AGNos[i], i + 1, Badge, 0);
 
                         errString = ClientData.SetData(bc.WriteData);
                     }
