@@ -42,7 +42,7 @@ namespace VelriRex.API.RESTful.Controllers
         [Route("BadgeAllInfo")]
         [HttpGet]
         [ResponseType(typeof(List<BadgeInfoFilterModel>))]
-        public IHttpActionResult BadgeAllInfo([FromBody]BadgeFilter badgeFilter)
+        public IHttpActionResult BadgeAllInfo([FromUri]BadgeFilter badgeFilter)
         {
             return Json(api.BadgeAllInfo(badgeFilter));
         }
@@ -281,7 +281,10 @@ namespace VelriRex.API.RESTful.Controllers
                 Image photoImage = GetPhotoImage();
                 if (photoImage != null)
                 {
-                    return Content(HttpStatusCode.OK, api.UpdateBadgePhoto(Facility, Badge, photoImage));
+                    using (photoImage)
+                    {
+                        return Content(HttpStatusCode.OK, api.UpdateBadgePhoto(Facility, Badge, photoImage));
+                    }
                 }
                 return BadRequest();
             }
@@ -301,7 +304,7 @@ namespace VelriRex.API.RESTful.Controllers
             {
                 if (!Request.Content.IsMimeMultipartContent())
                 {
-                    throw new HttpResponseException(System.Net.HttpStatusCode.UnsupportedMediaType);
+                    return StatusCode(System.Net.HttpStatusCode.UnsupportedMediaType);
                 }
 
                 var provider = new MultipartMemoryStreamProvider();
@@ -311,10 +314,11 @@ namespace VelriRex.API.RESTful.Controllers
                     byte[] photoBytes = await content.ReadAsByteArrayAsync();
                     if (photoBytes.Length > 0)
                     {
-                        var stream = new MemoryStream(photoBytes);
-                        Image image = Image.FromStream(stream);
-
-                        api.UpdateBadgePhoto(Facility, Badge, image);
+                        using (var stream = new MemoryStream(photoBytes))
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            api.UpdateBadgePhoto(Facility, Badge, image);
+                        }
                         break;
                     }
                 }
