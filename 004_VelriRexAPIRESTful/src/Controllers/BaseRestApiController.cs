@@ -28,6 +28,7 @@ namespace VelriRex.API.RESTful.Controllers
         }
 
         protected static ca4Knet api;
+        private static readonly object apiLock = new object();
         CurrentUserSerializable _currentUser = null;
 
         /// <summary>
@@ -48,10 +49,14 @@ namespace VelriRex.API.RESTful.Controllers
 
         private static void InitApi()
         {
-            if (api == null)
+            lock (apiLock)
             {
-                api = new ca4Knet();
-                api.OnEventReceived += AlertService.Api_OnEventReceived;
+                if (api == null)
+                {
+                    var newApi = new ca4Knet();
+                    newApi.OnEventReceived += AlertService.Api_OnEventReceived;
+                    api = newApi;
+                }
             }
 
         }
@@ -142,7 +147,7 @@ namespace VelriRex.API.RESTful.Controllers
             if (type.IsValueType == false && type != typeof(string))
             {
                 //if data is an empty DataTable, send back an empty array.
-                cc=(type.IsArray == false && !(type.IsAssignableFrom(typeof(DataTable)) && content == null)) ? content : new System.Collections.ArrayList();
+                cc=!((type.IsArray || type.IsAssignableFrom(typeof(DataTable))) && content == null) ? content : new System.Collections.ArrayList();
             }
             else
             {
