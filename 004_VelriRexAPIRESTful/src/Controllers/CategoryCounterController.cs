@@ -45,7 +45,7 @@ namespace VelriRex.API.RESTful.Controllers
 		[Route("CategoryCounterOperation")]
 		[HttpGet]
 		[ResponseType(typeof(IntResultZero))]
-		public IHttpActionResult CategoryCounterOperation(ushort pPanelNo, ushort pOperation, List<APICategoryCounter> aPICategoryCounters)
+		public IHttpActionResult CategoryCounterOperation(ushort pPanelNo, ushort pOperation, [FromUri] List<APICategoryCounter> aPICategoryCounters)
 		{
 			return Json(api.CategoryCounterOperation(pPanelNo, pOperation, aPICategoryCounters));
 		}
