@@ -33,6 +33,7 @@ namespace VelriRex.API.RESTful.Controllers
 
         [Route("EnabledLogs")]
         [HttpPost]
+        [Authorize]
         [ResponseType(typeof(EnabledLogsModel))]
         public IHttpActionResult EnabledLogs(Boolean IsEnabledLog)
         {
