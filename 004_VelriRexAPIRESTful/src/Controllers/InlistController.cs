@@ -31,7 +31,7 @@ namespace VelriRex.API.RESTful.Controllers
         [Route("InlistAllQueryFilter")]
         [HttpGet]
         [ResponseType(typeof(List<InlistAllQueryFilter>))]
-        public IHttpActionResult InlistAllQuery([FromBody]InListFilterParam inListFilter)
+        public IHttpActionResult InlistAllQuery([FromUri]InListFilterParam inListFilter)
         {
             var returnData = api.InlistAllQuery(inListFilter);
             return Json(returnData);
