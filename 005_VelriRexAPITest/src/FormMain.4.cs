@@ -245,7 +245,7 @@ namespace VelriRex.APITest
                     // after the colon is a one-based area number. That number becomes a single
                     // bit, so area 1 sets bit 0 (value 1) and area 3 sets bit 2 (value 4).
                     // Checking areas 1 and 3 gives a mask of 5.
-                    wAreasList += (byte)(1 << Convert.ToSByte(sAreaDetail[1]) - 1);
+                    wAreasList += (ushort)(1 << Convert.ToSByte(sAreaDetail[1]) - 1);
                 }
                 bool actArm;
                 ushort nPanelId;
@@ -253,9 +253,9 @@ namespace VelriRex.APITest
                 actArm = (ushort)cboTelratixOperation.SelectedIndex == 0 ? true : false;
                 {
                     nPanelId = Convert.ToUInt16(cboTelratixPanel.SelectedValue);
-                    // The return value of this call is not captured, so this tab never updates the
-                    // status label past "Executing...".
-                    caAccess.TelratixAreaOperation(nPanelId, wAreasList, actArm);
+                    // The return value of this call is shown in the status label.
+                    int ret = caAccess.TelratixAreaOperation(nPanelId, wAreasList, actArm);
+                    DisplyResult(ret);
                 }
             }
 
@@ -438,8 +438,10 @@ namespace VelriRex.APITest
                             }
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        StatusLabel1.Text = "Failed(" + ex.Message + ")";
+                    }
                 }
             }
             if (tabControl1.SelectedIndex == 31)
@@ -502,8 +504,11 @@ namespace VelriRex.APITest
                                                   (ushort)cboPivBadgeOpr.SelectedIndex,
                                                   new Guid());
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    StatusLabel1.Text = "Failed(" + ex.Message + ")";
+                    return;
+                }
 
                 switch (ret2)
                 {
@@ -543,8 +548,11 @@ namespace VelriRex.APITest
                                                    txtPiviMi.Text, AccessGroups,
                                                  (ushort)cboPiviBadgeOpr.SelectedIndex);
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    StatusLabel1.Text = "Failed(" + ex.Message + ")";
+                    return;
+                }
 
                 switch (ret2)
                 {
@@ -581,8 +589,11 @@ namespace VelriRex.APITest
                     ret3 = caAccess.UpdateBadgeAccessGroup(facility, badge, AccessGroups);
 
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    StatusLabel1.Text = "Failed(" + ex.Message + ")";
+                    return;
+                }
 
                 switch (ret3)
                 {
