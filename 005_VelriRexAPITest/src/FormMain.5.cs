@@ -147,9 +147,9 @@ namespace VelriRex.APITest
             Info.EnabledSchedule = Convert.ToInt32(cboLinkEnabledSchedule.SelectedValue);
             Info.AlertPriority = Convert.ToInt32(numLinkAlertPriority.Value);
             Info.ManualPrigilege = Convert.ToInt32(cboLinkManualCtrlPriv.SelectedValue);
-            // This reads the combo's selected text rather than a bound value, so the name is sent
+            // This reads the combo's text rather than a bound value, so the name is sent
             // as a string.
-            Info.RemoteLinkProgram = cboLinkRemoteProg.SelectedText;
+            Info.RemoteLinkProgram = cboLinkRemoteProg.Text;
             Info.Enabled = chkLinkEnabled.Checked;
             Info.ReportActivity = chkLinkReportActivity.Checked;
             Info.AlertResponseRequire = chkLinkAlertResponse.Checked;
@@ -457,7 +457,10 @@ namespace VelriRex.APITest
                         // The box is cleared before decoding, so a map that fails to load leaves
                         // it blank instead of showing the previous facility's map.
                         MemoryStream ms2 = new MemoryStream((byte[])(((DataRowView)cboFacilityMaps.SelectedItem).Row["MapImage"]));
-                        pbFacilityMaps.Image = Image.FromStream(ms2);
+                        using (Image mapImg = Image.FromStream(ms2))
+                        {
+                            pbFacilityMaps.Image = new Bitmap(mapImg);
+                        }
                         pbFacilityMaps.SizeMode = PictureBoxSizeMode.StretchImage;
                         ms2.Close();
                     }
@@ -480,15 +483,18 @@ namespace VelriRex.APITest
 
         private void ImportPhoto(PictureBox picbox)
         {
+            OpenFileDialog fdlg = null;
+            Image img = null;
             try
             {
-                OpenFileDialog fdlg = new OpenFileDialog();
+                fdlg = new OpenFileDialog();
                 fdlg.Filter = "Image Files(*.jpg; *.jpeg; *.png; *.gif; *.bmp)|*.jpg; *.jpeg; *.png; *.gif; *.bmp";
+                fdlg.RestoreDirectory = true;
                 if (fdlg.ShowDialog() == DialogResult.OK)
                 {
                     // Image.FromFile keeps the file locked while the image lives, so the pixels
                     // are copied into a new bitmap and the loaded image is disposed at once.
-                    Image img = Image.FromFile(fdlg.FileName);
+                    img = Image.FromFile(fdlg.FileName);
                     Bitmap bmp = new Bitmap(img.Width, img.Height);
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
@@ -505,11 +511,17 @@ namespace VelriRex.APITest
                     img.Dispose();
 
                     picbox.Image = dst;
-                    fdlg.RestoreDirectory = true;
                 }
             }
             catch
             {
+            }
+            finally
+            {
+                if (img != null)
+                    img.Dispose();
+                if (fdlg != null)
+                    fdlg.Dispose();
             }
         }
 
