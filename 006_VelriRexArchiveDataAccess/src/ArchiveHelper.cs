@@ -89,10 +89,11 @@ namespace VelriRex.ArchiveDataAccess
 		public bool DoConfigurationArchive()
 		{
 			bool retValue = false;
+			ServerConnection serverConnection = null;
 
             try
 			{
-				ServerConnection serverConnection = new ServerConnection();
+				serverConnection = new ServerConnection();
 				// An empty LiveUser selects Windows authentication; a null LiveUser throws here
 				// and is caught by the outer handler.
 				if(ConfigurationArchive.LiveUser.Length > 0)
@@ -133,9 +134,8 @@ namespace VelriRex.ArchiveDataAccess
 				if(myDb != null)
 				{
 					Transfer myTransfer = new Transfer(myDb);
-                    // Archive triggers are disabled for the bulk copy and re-enabled only after
-                    // TransferData returns; if the transfer throws, the catch below does not
-                    // re-enable them.
+                    // Archive triggers are disabled for the bulk copy and re-enabled once
+                    // TransferData finishes, whether or not it throws.
                     DataAccessClass.EnableAllDBTriggers(ConfigurationArchive.ArchiveServer, ConfigurationArchive.ArchiveDatabase, false);
 					myTransfer.DataTransferEvent += new DataTransferEventHandler(myTransfer_DataTransferEvent);
 					
@@ -190,9 +190,14 @@ namespace VelriRex.ArchiveDataAccess
 					ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", "Auto Archive of Configuration Started", 1);
 					myTransfer.CopyAllObjects = false;
 					myTransfer.CopyData = true;
-					myTransfer.TransferData();
-
-                    DataAccessClass.EnableAllDBTriggers(ConfigurationArchive.ArchiveServer, ConfigurationArchive.ArchiveDatabase, true);
+					try
+					{
+						myTransfer.TransferData();
+					}
+					finally
+					{
+						DataAccessClass.EnableAllDBTriggers(ConfigurationArchive.ArchiveServer, ConfigurationArchive.ArchiveDatabase, true);
+					}
                     ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", "Auto Archive of Configuration Ended", 1);
 
 					retValue = true;
@@ -210,6 +215,8 @@ namespace VelriRex.ArchiveDataAccess
 			catch(Exception ex)
 			{
 				ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", ExceptionHelper.GetFullExceptionString(ex), 0);
+				if(serverConnection != null)
+					serverConnection.Disconnect();
 				return false;
 			}
 		
@@ -234,9 +241,10 @@ namespace VelriRex.ArchiveDataAccess
 		private bool DeleteDestinationData(string tablename)
 		{
 			bool retValue = false;
+			ServerConnection serverConnection = null;
 			try
 			{
-				ServerConnection serverConnection = new ServerConnection();
+				serverConnection = new ServerConnection();
                 // The archive side uses SQL login only when ConfigurationArchive.UserName is
                 // non-null; an empty string still selects SQL login.
                 if (ConfigurationArchive.UserName != null)
@@ -285,6 +293,8 @@ namespace VelriRex.ArchiveDataAccess
 			catch(Exception ex)
 			{
 				ArchiveSettings.WriteToEventLog("DeleteDestinationData",ExceptionHelper.GetFullExceptionString(ex), 0);
+				if(serverConnection != null)
+					serverConnection.Disconnect();
 				return false; 
 			}
 		
@@ -355,6 +365,7 @@ namespace VelriRex.ArchiveDataAccess
 			}
 			catch(Exception ex)
 			{
+				connection.Close();
 				DataSet tempDS = new DataSet();
                 ArchiveSettings.WriteToEventLog("ExecuteData - " + query, ExceptionHelper.GetFullExceptionString(ex), 0);
 				return tempDS;
@@ -382,7 +393,15 @@ namespace VelriRex.ArchiveDataAccess
 
 			// Creating a missing event source needs administrative rights; if creation fails, no
 			// Source is set and the WriteEntry call inside the swallowing catch fails.
-			bool vsourceexist = EventLog.SourceExists(sClassEventLogName);
+			bool vsourceexist;
+			try
+			{
+				vsourceexist = EventLog.SourceExists(sClassEventLogName);
+			}
+			catch
+			{
+				vsourceexist = false;
+			}
 
 			if(!vsourceexist)
 			{
@@ -400,7 +419,7 @@ namespace VelriRex.ArchiveDataAccess
 			{
 				EventLog oEventLog = new EventLog();
 				if(vsourceexist) 
-					oEventLog.Source = messagaSource;
+					oEventLog.Source = sClassEventLogName;
 				switch(messageType)
 				{
 					case 0:
