@@ -134,7 +134,10 @@ namespace VelriRex.ArchiveDataAccess
         /// <param name="e"></param>
         private void tmrBackup_Elapsed(object sender, ElapsedEventArgs e)
         {
-            _tmrBackup.Stop();
+            Timer tmr = _tmrBackup;
+            if (tmr == null)
+                return;
+            tmr.Stop();
             // Convert.ToInt32 rounds the day count, so 1.5 days counts as 2 and the backup can run
             // up to half a day early.
             int iIntervalDays = Convert.ToInt32((DateTime.Now - _dtLastDbBk).TotalDays);
@@ -147,13 +150,14 @@ namespace VelriRex.ArchiveDataAccess
                     if (System.IO.Directory.Exists(_caSettings.DbBkDirectory))
                     {
                         DoDBBackup(_caSettings);
-                        // The in-memory last-backup time is updated even if the backup failed,
-                        // because BackupSmoDatabase reports errors only through sError.
-                        _dtLastDbBk = DateTime.Now;
+                        // The in-memory last-backup time follows the saved settings value, which
+                        // DoDBBackup updates only when the backup succeeded.
+                        DateTime.TryParse(_caSettings.DbBkDateTime, out _dtLastDbBk);
                     }
                 }
             }
-            _tmrBackup.Start();
+            if (!_stop && tmr == _tmrBackup)
+                tmr.Start();
         }
 
         private void DoDBBackup(CardAccessSettings caSettings)
@@ -179,10 +183,14 @@ namespace VelriRex.ArchiveDataAccess
 
                 string sFilePath = caSettings.DbBkDirectory + "\\" + sDb + "_" + filename;
                 _archiveHelper.BackupSmoDatabase(_TargetServerName, sDb, sFilePath, userName, password, ref sError);
+                if (!string.IsNullOrEmpty(sError))
+                {
+                    ArchiveSettings.WriteToEventLog("DoDBBackup", sError, 0);
+                    return;
+                }
 
 
-                // The backup time is saved to the settings file even when the backup failed, so
-                // the next start-up treats it as done.
+                // The backup time is saved to the settings file only when the backup succeeded.
                 caSettings.DbBkDateTime = DateTime.Now.ToString();
                 caSettings.SaveEsfFile();
             }
@@ -266,9 +274,8 @@ namespace VelriRex.ArchiveDataAccess
 
                 try
                 {
-                    // Waits up to 3,000,000 ms (50 minutes). If the wait times out, the database
-                    // list dates are still updated while the task keeps running.
-                    task.Wait(3000000);
+                    // Waits until the task has finished, then updates the database list dates.
+                    task.Wait();
                     this._dataAccessClass.UpdateDababaseListDates();
                 }
                 catch (AggregateException ae)
@@ -313,8 +320,7 @@ namespace VelriRex.ArchiveDataAccess
         #region StopComponents
 
         /// <summary>
-        /// The backup timer is not stopped here, and a callback already in progress may still find
-        /// the event timer set to null.
+        /// A callback already in progress may still find the event timer set to null.
         /// </summary>
         private void StopComponents()
         {
@@ -322,6 +328,13 @@ namespace VelriRex.ArchiveDataAccess
 
             midnightTimer.Stop();
             midnightTimer = null;
+
+            if (_tmrBackup != null)
+            {
+                _tmrBackup.Stop();
+                _tmrBackup.Dispose();
+                _tmrBackup = null;
+            }
 
             eventTimer.Stop();
             eventTimer = null;            
