@@ -45,7 +45,8 @@ namespace VelriRex.ArchiveDataAccess
             string eventSource = "VelriRex.ArchiveService";
             eventMessage = messagaSource + " - " + eventMessage;
 
-            bool exists = System.Diagnostics.EventLog.SourceExists(eventSource);
+            bool exists = false;
+            try { exists = System.Diagnostics.EventLog.SourceExists(eventSource); } catch { }
             if (exists == false)
             {
                 // Registering a source needs rights the process may lack. On failure exists stays
@@ -62,7 +63,8 @@ namespace VelriRex.ArchiveDataAccess
             }
             try
             {
-                System.Diagnostics.EventLog eventlog = new System.Diagnostics.EventLog();
+                using (System.Diagnostics.EventLog eventlog = new System.Diagnostics.EventLog())
+                {
                 if (exists) eventlog.Source = eventSource;
                 switch (messageType)
                 {
@@ -79,6 +81,7 @@ namespace VelriRex.ArchiveDataAccess
                         eventlog.WriteEntry(eventMessage,
                         EventLogEntryType.Warning, 10110, 4);
                         break;
+                }
                 }
             }
             catch
