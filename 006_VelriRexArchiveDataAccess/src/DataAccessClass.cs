@@ -486,6 +486,7 @@ namespace VelriRex.ArchiveDataAccess
 
                             rowsProcessed -= rowsPerBlock; //remaining
                         }
+                        bSuccess = true;
                     }
                 }
             }
@@ -586,7 +587,7 @@ namespace VelriRex.ArchiveDataAccess
             try
             {
                 ds = GetEventDatabaseEventDate(ArchiveSettings.EventsArchiveServer, ArchiveSettings.EventsArchiveDatabase);
-                if (ds != null && ds.Tables[0].Rows.Count > 0)
+                if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     try
                     {
@@ -632,7 +633,7 @@ namespace VelriRex.ArchiveDataAccess
             {
                 DataTable dataTable = null;
 
-                string cnString = GetConnectionString(cas.LiveConfigurationServer, caSettings.LiveConfigurationDatabase, cas.DatabaseUserName, cas.DatabasePassword);
+                string cnString = GetConnectionString(cas.LiveConfigurationServer, cas.LiveConfigurationDatabase, cas.DatabaseUserName, cas.DatabasePassword);
                 //(1) get server names and database names
                 using (SqlConnection cn = new SqlConnection(cnString))
                 {
@@ -1065,7 +1066,7 @@ Where [Pending] = 0 AND [EDate] <= '{0}' AND caObjectID in(
                         while (rowsProcessed > 0)
                         {
                             rowsPerBlock = rowsProcessed > ArchiveLoopRowSize ? ArchiveLoopRowSize : rowsProcessed; //process 
-                            _archiveCount = BulkCopy4ManualArchive(ArchiveSettings.EventsSourceServer, ArchiveSettings.EventsArchiveServer, caSettings.LiveEventsDatabase, ArchiveSettings.EventsArchiveDatabase, "Event", sql, "Event", "Seqno", 1, rowsPerBlock);
+                            _archiveCount = BulkCopy4ManualArchive(ArchiveSettings.EventsSourceServer, destinationServer, caSettings.LiveEventsDatabase, destinationDatabase, "Event", sql, "Event", "Seqno", 1, rowsPerBlock);
 
                             rowsProcessed -= rowsPerBlock; //remaining
                         }
@@ -1084,7 +1085,7 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
                     {
                         rowsProcessed = ds.Tables[0].Rows.Count;
                         rowsPerBlock = rowsProcessed;
-                        BulkCopy4ManualArchive(ArchiveSettings.EventsSourceServer, ArchiveSettings.EventsArchiveServer, caSettings.LiveEventsDatabase, ArchiveSettings.EventsArchiveDatabase, "EventResponse", sql, "EventResponse", "EventResponseID", 1, rowsPerBlock);
+                        BulkCopy4ManualArchive(ArchiveSettings.EventsSourceServer, destinationServer, caSettings.LiveEventsDatabase, destinationDatabase, "EventResponse", sql, "EventResponse", "EventResponseID", 1, rowsPerBlock);
                     }
 
 
@@ -1226,6 +1227,7 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
                     }
                 }
 
+                connection.Disconnect();
                 return val;
             }
             catch (Exception ex)
@@ -1578,6 +1580,7 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             }
             catch (Exception ex)
             {
+                sqlAASettingsCon.Close();
                 DataSet ds = new DataSet();
                 ArchiveSettings.WriteToEventLog("ExecuteData - " + query, ExceptionHelper.GetFullExceptionString(ex), 0);
                 return ds;
@@ -1614,6 +1617,11 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
                 ArchiveSettings.WriteToEventLog("CheckSize", ExceptionHelper.GetFullExceptionString(ex), 0);
                 connection.Disconnect();
                 return -1;
+            }
+            finally
+            {
+                if (connection.IsOpen)
+                    connection.Disconnect();
             }
         }
         public bool SQLServerType(string sqlserver)
@@ -1718,6 +1726,8 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             catch (Exception ex)
             {
                 ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", ExceptionHelper.GetFullExceptionString(ex), 0);
+                ReEnableAllDBTriggers(ArchiveSettings.ConfigArchiveServer, ArchiveSettings.ConfigArchiveDatabase);
+                connection.Disconnect();
                 return false;
             }
         }
@@ -1729,27 +1739,47 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             connection = GetDBConnection(sServer);
 
             SqlCommand cmd = new SqlCommand();
-            cmd.CommandText = @"[" + sServer + "].[" + Database + "].sys.sp_MSForEachTable";
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Connection = connection.SqlConnectionObject;
-            if (isEnable)
+            try
             {
-                cmd.Parameters.AddWithValue("@command1", "ALTER TABLE ? ENABLE TRIGGER ALL");
-            }
-            else
-            {
-                cmd.Parameters.AddWithValue("@command1", "ALTER TABLE ? DISABLE TRIGGER ALL");
-            }
+                cmd.CommandText = @"[" + sServer + "].[" + Database + "].sys.sp_MSForEachTable";
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Connection = connection.SqlConnectionObject;
+                if (isEnable)
+                {
+                    cmd.Parameters.AddWithValue("@command1", "ALTER TABLE ? ENABLE TRIGGER ALL");
+                }
+                else
+                {
+                    cmd.Parameters.AddWithValue("@command1", "ALTER TABLE ? DISABLE TRIGGER ALL");
+                }
 
-            int val = cmd.ExecuteNonQuery();
+                int val = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Dispose();
+                connection.Disconnect();
+            }
+        }
+
+        private static void ReEnableAllDBTriggers(string sServer, string Database)
+        {
+            try
+            {
+                EnableAllDBTriggers(sServer, Database, true);
+            }
+            catch (Exception ex)
+            {
+                ArchiveSettings.WriteToEventLog("EnableAllDBTriggers", ExceptionHelper.GetFullExceptionString(ex), 0);
+            }
         }
 
         public bool ArchiveConfigurationTable(string destinationServer, string destinationDatabase, ArrayList destinationTable)
         {
             bool bSuccess = false;
+            ServerConnection connection = new ServerConnection();
             try
             {
-                ServerConnection connection = new ServerConnection();
                 connection = GetDBConnection(ArchiveSettings.ConfigSourceServer);
                 Server sServer = new Server(connection);
                 Database sDatabase = sServer.Databases[ArchiveSettings.ConfigSourceDatabase];
@@ -1815,11 +1845,15 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
                     }
                 }
                 ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", msg + ExceptionHelper.GetFullExceptionString(ssmex), 0);
+                ReEnableAllDBTriggers(destinationServer, destinationDatabase);
+                connection.Disconnect();
                 return false;
             }
             catch (Exception ex)
             {
                 ArchiveSettings.WriteToEventLog("ArchiveConfigurationData", ExceptionHelper.GetFullExceptionString(ex), 0);
+                ReEnableAllDBTriggers(destinationServer, destinationDatabase);
+                connection.Disconnect();
                 return false;
             }
         }
@@ -1827,10 +1861,10 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
         public bool RestoreConfigurationTable(string SourceServer, string SourceDatabase, string destinationServer, string destinationDatabase, ArrayList destinationTable)
         {
             bool bSuccess = false;
+            ServerConnection connection = new ServerConnection();
 
             try
             {
-                ServerConnection connection = new ServerConnection();
                 if (ArchiveSettings.ConfigSourceUserName.Length < 1)//use System settings
                     LoadSettingsFile();
 
@@ -1889,6 +1923,8 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             catch (Exception ex)
             {
                 ArchiveSettings.WriteToEventLog("RestoreConfigurationData", ExceptionHelper.GetFullExceptionString(ex), 0);
+                ReEnableAllDBTriggers(destinationServer, destinationDatabase);
+                connection.Disconnect();
                 return false;
             }
         }
@@ -1896,10 +1932,10 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
         private bool DeleteDestinationData(string destinationServer, string destinationDatabase, string tablename)
         {
             bool bSuccess = false;
+            ServerConnection connection = new ServerConnection();
 
             try
             {
-                ServerConnection connection = new ServerConnection();
                 connection = GetDBConnection(destinationServer);
                 if (connection != null)
                 {
@@ -1923,6 +1959,7 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             catch (Exception ex)
             {
                 ArchiveSettings.WriteToEventLog("DeleteDestinationData", ExceptionHelper.GetFullExceptionString(ex), 0);
+                connection.Disconnect();
                 return false;
             }
         }
@@ -1930,10 +1967,10 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
         private bool DeleteSourceData(string tablename)
         {
             bool bSuccess = false;
+            ServerConnection connection = new ServerConnection();
 
             try
             {
-                ServerConnection connection = new ServerConnection();
                 connection = GetDBConnection(ArchiveSettings.ConfigSourceServer);
                 Server sServer = new Server(connection);
                 Database sDatabase = sServer.Databases[ArchiveSettings.ConfigSourceDatabase];
@@ -1954,6 +1991,7 @@ where EventEDate <='" + QuoteLiteral(eventsdatetime) + @"'
             catch (Exception ex)
             {
                 ArchiveSettings.WriteToEventLog("DeleteSourceData", ExceptionHelper.GetFullExceptionString(ex), 0);
+                connection.Disconnect();
                 return false;
             }
         }
