@@ -32,6 +32,7 @@ BEGIN
 DECLARE	 @sql nVarChar(500)
 		,@TotalCount int
 		,@ArchiveCount int = 0
+		,@ArchiveCountText varchar(10)
 
 	SET @sql=N'select @totalCount = COUNT(*) FROM OPENQUERY( ""'+ @Server +'"", ''SELECT  [AuditId]
 				,CAST(OldData AS nvarchar(max)) OldData 
@@ -54,6 +55,8 @@ DECLARE	 @sql nVarChar(500)
 		[NewData] [xml] NULL,[ChangedColumns] [nvarchar](1000) NULL,[LastOperator] [uniqueidentifier] NULL,[caObjectID] [uniqueidentifier] NULL,
 		[UTCOffset] [int] NULL,[ParentAuditId] [int] NULL)
 
+		SET @ArchiveCountText = CAST(@ArchiveCount AS varchar(10))
+
 		BEGIN TRANSACTION TranAudit
 		BEGIN TRY
 			EXEC ('INSERT INTO [#tempDBAudit] 
@@ -65,7 +68,7 @@ DECLARE	 @sql nVarChar(500)
 				   		,CAST(OldData AS XML) OldData
 				   		,CAST(NewData AS XML) NewData
 				   		,[ChangedColumns],[LastOperator],[caObjectID],[UTCOffset],[ParentAuditId] 
-				   FROM OPENQUERY(""'+@Server +'"", ''SELECT TOP '+@ArchiveCount+' [AuditId], [RevisionStamp],[TableName],[OperatorName],[StationName],[Actions],[Description]
+				   FROM OPENQUERY(""'+@Server +'"", ''SELECT TOP '+@ArchiveCountText+' [AuditId], [RevisionStamp],[TableName],[OperatorName],[StationName],[Actions],[Description]
 				   		,CAST(OldData AS nvarchar(max)) OldData 
 				   		,CAST(NewData AS nvarchar(max)) NewData
 				   		,[ChangedColumns],[LastOperator],[caObjectID],[UTCOffset],[ParentAuditId]
@@ -84,7 +87,7 @@ DECLARE	 @sql nVarChar(500)
 
 			IF @@SERVERNAME <> @Server
 			BEGIN
-				EXEC ('DELETE OPENQUERY (""'+@Server +'"", ''SELECT TOP '+@ArchiveCount+' [RevisionStamp]
+				EXEC ('DELETE OPENQUERY (""'+@Server +'"", ''SELECT TOP '+@ArchiveCountText+' [RevisionStamp]
 					  ,[TableName]
 					  ,[OperatorName]
 					  ,[StationName]
@@ -105,6 +108,8 @@ DECLARE	 @sql nVarChar(500)
 			Print ERROR_MESSAGE();
 
 			IF @@SERVERNAME = @Server
+				ROLLBACK TRANSACTION TranAudit
+			ELSE IF @@TRANCOUNT > 0
 				ROLLBACK TRANSACTION TranAudit
 			ELSE
 				Exec ('DELETE FROM [DBAudit] WHERE EXISTS (SELECT 1 from [#tempDBAudit] WHERE [#tempDBAudit].[AuditId]= [DBAudit].[AuditId])')
