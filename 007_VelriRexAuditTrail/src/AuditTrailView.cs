@@ -151,6 +151,7 @@ namespace VelriRex.AuditTrail
         {
 
             base.SetupGrid();
+            grdDeviceView.VisibleChanged -= new EventHandler(grdDeviceView_VisibleChanged);
             grdDeviceView.VisibleChanged += new EventHandler(grdDeviceView_VisibleChanged);
         }
 
@@ -184,7 +185,7 @@ namespace VelriRex.AuditTrail
                         grdDeviceView.DisplayLayout.Bands[0].Columns[column.ColumnName].Format = column.Format;
                     }
                 }
-                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = true;
+                grdDeviceView.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = (TimeFormat != KnownConstants.TimeZoneAsReported);
             }
         }
 
