@@ -375,6 +375,10 @@ namespace VelriRex.Badging.Badging3000
                         imageCtrl.CropUI();
                         objEpiDat.CloseDatabase();
                     }
+                    else
+                    {
+                        objEpiDat.CloseDatabase();
+                    }
                 }
                 else
                 {
@@ -398,12 +402,14 @@ namespace VelriRex.Badging.Badging3000
                         }
                         else
                         {
+                            objEpiDat.CloseDatabase();
                             _captureBusy = false;
                             return;
                         }
                     }
                     else
                     {
+                        objEpiDat.CloseDatabase();
                         _captureBusy = false;
                         return;
                     }
@@ -538,7 +544,10 @@ namespace VelriRex.Badging.Badging3000
 
                 epiPrintManager.PreviewCard(objFieldSet, false);
             }
-            catch {}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, LanguageLoader.GetText("String_Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void Print()
@@ -673,7 +682,7 @@ namespace VelriRex.Badging.Badging3000
                                                         + "'").FirstOrDefault();
 
                                     ((EPIBUILDER.IGAFieldDisp)fs.Item(ii)).Data = drow ["UserFieldValue"];
-                                    if (_tmpText != null && !string.IsNullOrEmpty(_tmpText.ToString()))
+                                    if (((EPIBUILDER.IGAFieldDisp)fs.Item(ii)).Data != null)
                                     {                                        
                                         _tmpText = _tmpText + ((EPIBUILDER.IGAFieldDisp)fs.Item(ii)).Data.ToString();
 
@@ -740,6 +749,8 @@ namespace VelriRex.Badging.Badging3000
             if (string.IsNullOrEmpty(BadgeFormatID))
                 throw new Exception(LanguageLoader.GetText("Badging3000View_NotSelectedBadgeTemplate"));
             byte[] dgnData = GetBadgeTemplate(BadgeFormatID);
+            if (dgnData == null)
+                throw new Exception(LanguageLoader.GetText("Badging3000View_NotSelectedBadgeTemplate"));
             // The template is written to <StartupPath>\<BadgeFormatID>.dgn and overwritten on
             // every print or preview.
             FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "\\" + BadgeFormatID + ".dgn", FileMode.Create);
@@ -956,6 +967,8 @@ namespace VelriRex.Badging.Badging3000
             if (MiscUtils.GotData(dsEpiImageData))
             {
                 string strErr = UpdatePhoto(dsEpiImageData);
+                if (!string.IsNullOrEmpty(strErr))
+                    MessageBox.Show(strErr, LanguageLoader.GetText("String_Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             // The badge format is stored only when a template is selected. The images are sent
@@ -1025,7 +1038,8 @@ namespace VelriRex.Badging.Badging3000
                 if (rows.Length != 0)
                 {
                     System.IO.MemoryStream stream = new MemoryStream((byte[])rows[0]["BadgeImage"], true);
-                    pic1.Image = System.Drawing.Image.FromStream(stream);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+                        pic1.Image = new Bitmap(img);
                     stream.Flush();
                     stream.Close();
                     stream.Dispose();
