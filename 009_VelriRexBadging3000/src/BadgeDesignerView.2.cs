@@ -201,7 +201,7 @@ namespace VelriRex.Badging3000
                 LoadedCheckedPartitionIds.Clear();
                 foreach (DataRow dataRow in dataSet.Tables[0].Rows)
                 {
-                    ValueListItem valueListItem = comboBoxPartitionGroups.ValueList.FindByDataValue((object)Guid.Parse(dataRow["ValueMember"].ToString()));
+                    ValueListItem valueListItem = comboBoxPartitionGroups.ValueList.FindByDataValue((object)dataRow["ValueMember"].ToString());
                     if (valueListItem != null)
                     {
                         LoadedCheckedPartitionIds.Add(new Guid(valueListItem.DataValue.ToString()));
@@ -256,9 +256,8 @@ namespace VelriRex.Badging3000
                 }
                 else if (CheckedPartitionIDs.Count > 0 && LoadedCheckedPartitionIds.Count <= 0)
                 {
-                    // The result of this branch is not assigned to ret, so the method returns null
-                    // here.
-                    AddToPartitionNoId(g);
+                    // The result of this branch is assigned to ret and returned.
+                    ret = AddToPartitionNoId(g);
                 }
                 else if (CheckedPartitionIDs.Count <= 0 && LoadedCheckedPartitionIds.Count > 0)
                 {
