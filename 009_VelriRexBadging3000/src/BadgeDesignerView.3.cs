@@ -62,20 +62,22 @@ namespace VelriRex.Badging3000
 
             //create comboBox for line width
             cmbLineWidth = tbBadgeDesigner.Tools["LineWidth"] as ComboBoxTool;
-            Bitmap img = new Bitmap(40, 7);
+            Bitmap img = new Bitmap(40, 9);
             Graphics gra = Graphics.FromImage(img);
             cmbLineWidth.ValueList.DisplayStyle = ValueListDisplayStyle.Picture;
             // The nine widths carry values 0 to 8, and the value is passed on as the line width.
             for (int index = 0; index < 9; index++)
             {
                 Rectangle r = new Rectangle(10, 0, 40, index + 1);
-                gra.FillRectangle(new SolidBrush(Color.Black), r);
+                gra.FillRectangle(Brushes.Black, r);
                 cmbLineWidth.ValueList.ValueListItems.Add(index);
                 // The same bitmap is drawn over on each pass, and each bar is one pixel taller
                 // than the last. The clone fixes the picture for this item, so item 0 shows a
                 // 1-pixel bar and item 8 a 9-pixel bar.
                 cmbLineWidth.ValueList.ValueListItems[index].Appearance.Image = img.Clone();
             }
+            gra.Dispose();
+            img.Dispose();
             cmbLineWidth.SelectedIndex = 0;
             lineWidthDefaultValue = cmbLineWidth.SelectedIndex;
             cmbLineWidth.ToolValueChanged += new ToolEventHandler(cbtLineWidth_ToolValueChanged);
@@ -134,7 +136,10 @@ namespace VelriRex.Badging3000
                 }
                 else
                 {
-                    gr4Line.FillRectangle(new SolidBrush(colorList[index]), r);
+                    using (SolidBrush br = new SolidBrush(colorList[index]))
+                    {
+                        gr4Line.FillRectangle(br, r);
+                    }
                 }
                 cmbLineColorList.ValueList.ValueListItems.Add(index);
                 // Each rectangle covers the whole 55x12 bitmap, so every pass repaints it fully.
@@ -161,7 +166,10 @@ namespace VelriRex.Badging3000
                 }
                 else
                 {
-                    gr4fill.FillRectangle(new SolidBrush(colorList[index]), r);
+                    using (SolidBrush br = new SolidBrush(colorList[index]))
+                    {
+                        gr4fill.FillRectangle(br, r);
+                    }
                 }
                 cmbFillColor.ValueList.ValueListItems.Add(index);
                 cmbFillColor.ValueList.ValueListItems[index].Appearance.Image = img4fill.Clone();
@@ -178,7 +186,10 @@ namespace VelriRex.Badging3000
             for (int index = 1; index < colorList.Count; index++)
             {
                 Rectangle r = new Rectangle(1, 0, 55, 20);
-                gr4text.FillRectangle(new SolidBrush(colorList[index]), r);
+                using (SolidBrush br = new SolidBrush(colorList[index]))
+                {
+                    gr4text.FillRectangle(br, r);
+                }
                 cmbTextColor.ValueList.ValueListItems.Add(index);
                 // Text colour items start at value 1, so item i sits at position i-1 and the list
                 // has no transparent entry. Black is at position 0, the default below.
@@ -187,6 +198,15 @@ namespace VelriRex.Badging3000
             cmbTextColor.SelectedIndex = 0;
             textColorDefaultValue = cmbTextColor.SelectedIndex;
             cmbTextColor.ToolValueChanged += new ToolEventHandler(cmbTextColor_ToolValueChanged);
+
+            gr4Line.Dispose();
+            img4line.Dispose();
+            txt.Dispose();
+            txtBr.Dispose();
+            gr4fill.Dispose();
+            img4fill.Dispose();
+            gr4text.Dispose();
+            img4textColor.Dispose();
 
         }
 
