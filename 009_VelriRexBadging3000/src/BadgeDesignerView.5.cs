@@ -941,10 +941,10 @@ namespace VelriRex.Badging3000
                                                         string NewName = _FilName[1].ToString().Trim();
                                                         // Worked mappings: "Badge.Dept" becomes
                                                         // "Person.DeptID", "Badge.Contact" becomes
-                                                        // "Person.SupervisorID", and "Badge.CoID" becomes
-                                                        // "Person.CompanyID". "FrstName", "LastName",
-                                                        // "Location" and "SSN" only gain the "Person."
-                                                        // prefix.
+                                                        // "Person.SupervisorID", "Badge.CoID" becomes
+                                                        // "Person.CompanyID", and "Badge.Location" becomes
+                                                        // "Person.LocationID". "FrstName", "LastName" and
+                                                        // "SSN" only gain the "Person." prefix.
                                                         if (string.Equals(NewName.ToLower(), "dept"))
                                                         {
                                                             NewName = NewName + "ID";
@@ -953,7 +953,7 @@ namespace VelriRex.Badging3000
                                                         {
                                                             NewName = "SupervisorID";
                                                         }
-                                                        if (string.Equals(NewName.ToLower(), "cocation"))
+                                                        if (string.Equals(NewName.ToLower(), "location"))
                                                         {
                                                             NewName = NewName + "ID";
                                                         }
@@ -962,12 +962,12 @@ namespace VelriRex.Badging3000
                                                             NewName = "CompanyID";
                                                         }
                                                         NewName = "Person." + NewName;
-                                                        // Mapped names are appended without a separator.
+                                                        // Mapped names are joined to earlier parts with '+'.
                                                         // _FieldIndex follows the accumulated name, so for a
                                                         // multi-part field it becomes -1 unless the combined
                                                         // string is itself in lstFeildList.
-                                                        _FieldText = _FieldText + NewName;
-                                                        _FieldName = _FieldName + NewName;
+                                                        _FieldText = _FieldText + (_FieldText.Length > 0 && !_FieldText.EndsWith("+") ? "+" : "") + NewName;
+                                                        _FieldName = _FieldName + (_FieldName.Length > 0 && !_FieldName.EndsWith("+") ? "+" : "") + NewName;
                                                         _FieldIndex = lstFeildList.IndexOf(_FieldName);
                                                     }
                                                     else
@@ -1029,8 +1029,8 @@ namespace VelriRex.Badging3000
                                         _FieldText = _FieldText +"+" + FieldName[i].ToString() + "+";
                                         _FieldName = _FieldName +"+"+ FieldName[i].ToString() + "+";
                                     }
-                                    loLayoutObject.FieldName = _FieldText;
-                                    loLayoutObject.Text = _FieldName;
+                                    loLayoutObject.FieldName = _FieldName;
+                                    loLayoutObject.Text = _FieldText;
                                     // The field combo follows the last computed index. -1 leaves
                                     // it with no selection.
                                     comboBoxFieldList.SelectedIndex = _FieldIndex;
