@@ -32,7 +32,9 @@ namespace VelriRex.Badging3000
                 case 0:
                     ((StateButtonTool)tbBadgeDesigner.Tools["Select"]).InitializeChecked(true);
                     ((StateButtonTool)tbBadgeDesigner.Tools["Select1"]).InitializeChecked(true);
-                    // Each time tool 0 is chosen, another copy of each handler is attached.
+                    // Each time tool 0 is chosen, any existing copy is detached before one copy of each handler is attached.
+                    this.DataSetText -= new EventHandler(BadgeDesignerView_DataSetText);
+                    this.DataLineWidth -= new EventHandler(BadgeDesignerView_DataLineWidth);
                     this.DataSetText += new EventHandler(BadgeDesignerView_DataSetText);
                     this.DataLineWidth += new EventHandler(BadgeDesignerView_DataLineWidth);
                     break;
@@ -273,11 +275,10 @@ namespace VelriRex.Badging3000
                     if (layout.Type == 5)
                     {
                         int textColorIndex = 0;
-                        for (int i = 0; i < colorList.Count; i++)
+                        for (int i = 0; i < colorList.Count - 1; i++)
                         {
-                            // This compares against the next palette entry but stores i, so the
-                            // selected index is one less than that entry's position. Any exception
-                            // from the lookup is swallowed by the catch below.
+                            // Text colour items start at palette key 1 (SetTextColor adds one), so
+                            // position i holds colorList[i + 1]; the last key is the last compared.
                             if (layout.TextColor == ColorTranslator.ToWin32(colorList[i + 1]))
                             {
                                 textColorIndex = i;
