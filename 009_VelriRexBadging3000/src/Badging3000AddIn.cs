@@ -127,6 +127,7 @@ namespace VelriRex.Badging3000
                     // no editor control for either key and the out values only describe the
                     // screen.
                     bv.ShowDialog();
+                    bv.Dispose();
                     return null;
                 case "BadgeTemplateBrowser":
                     frameworkType = ControlFrameworkType.Winforms;
@@ -135,6 +136,7 @@ namespace VelriRex.Badging3000
                     // popup screen
                     BadgeTemplateView btv = new BadgeTemplateView();
                     btv.ShowDialog();
+                    btv.Dispose();
                     return null;
                 default:
                     return null;
