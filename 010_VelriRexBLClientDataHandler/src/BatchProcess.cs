@@ -171,8 +171,15 @@ namespace VelriRex.BL.ClientDataHandler
         {
             Action<Batch, int> nextAction = (Action<Batch, int>)asyncResult.AsyncState;
             // EndInvoke completes the asynchronous call. Any exception thrown by the action is
-            // rethrown here.
-            nextAction.EndInvoke(asyncResult);
+            // rethrown here, then caught and traced.
+            try
+            {
+                nextAction.EndInvoke(asyncResult);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ErrorMessage + ex);
+            }
         }
 
         #endregion
