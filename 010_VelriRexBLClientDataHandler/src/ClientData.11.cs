@@ -138,12 +138,12 @@ namespace VelriRex.BL.ClientDataHandler
                                                                 : "TELRATIXArmDisarmView_Disarm"));
                 }
             }
-            catch (Exception )
+            catch (Exception exc)
             {
-                // The exception text is dropped here, so a failure returns null with no message. A
-                // non-empty string means the server reported an error, and null means the call
-                // itself failed.
+                // A failure returns the exception text, so any non-empty string means the server
+                // or the call itself reported an error.
                 bConnectionSetup = false;
+                result = exc.Message;
             }
 
             return result;
@@ -202,9 +202,10 @@ namespace VelriRex.BL.ClientDataHandler
                     result = LogAudit(appItemName, "TELRATIX Update AlarmPanel Zone Desc");
                 }
             }
-            catch (Exception )
+            catch (Exception exc)
             {
                 bConnectionSetup = false;
+                result = exc.Message;
             }
 
             return result;
