@@ -642,9 +642,10 @@ namespace VelriRex.BL.ClientDataHandler
                     SendTableChangedCodedMessage(pTablesChanged);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                message = ex.Message;
             }
 
             return message;
@@ -671,9 +672,10 @@ namespace VelriRex.BL.ClientDataHandler
                     SendTableChangedCodedMessage(pTablesChanged);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                message = ex.Message;
             }
 
             return message;
@@ -697,9 +699,10 @@ namespace VelriRex.BL.ClientDataHandler
                     SendTableChangedCodedMessage(pTablesChanged);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                message = ex.Message;
             }
 
             return message;            
