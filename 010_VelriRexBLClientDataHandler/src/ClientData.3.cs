@@ -505,9 +505,10 @@ namespace VelriRex.BL.ClientDataHandler
                 result = _mbl.UpdateShuntGroup(ClientData.CompanyNumber, Active, ShuntId, pBadge, CurrentOperator == null ? Guid.Empty : CurrentOperator.OperatorId, WorkStationName);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                result = ex.Message;
             }
 
             return result;
@@ -1117,12 +1118,12 @@ namespace VelriRex.BL.ClientDataHandler
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // On an exception the result stays null, which callers cannot tell apart from a
-                // success with no audit text; the connection flag is cleared so the next call
-                // re-runs connection setup.
+                // On an exception its message is returned as the error text; the connection flag
+                // is cleared so the next call re-runs connection setup.
                 bConnectionSetup = false;
+                result = ex.Message;
             }
 
             return result;
@@ -1176,9 +1177,10 @@ namespace VelriRex.BL.ClientDataHandler
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                result = ex.Message;
             }
 
             return result;
@@ -1264,9 +1266,10 @@ namespace VelriRex.BL.ClientDataHandler
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                result = ex.Message;
             }
 
             return result;
@@ -1340,9 +1343,10 @@ namespace VelriRex.BL.ClientDataHandler
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                result = ex.Message;
             }
 
             return result;
