@@ -28,7 +28,7 @@ namespace VelriRex.BL.ClientDataHandler
         /// <summary>
         /// An empty or null result means success. Only then are table-change notifications sent and
         /// coded message 702, carrying the table name, published through a temporary subscriber. On
-        /// an exception the connection is marked for re-setup and null is returned.
+        /// an exception the connection is marked for re-setup and the exception message is returned.
         /// </summary>
         public static string DeleteData(string pName, QueryParamList pParamLst)
         {
@@ -56,8 +56,9 @@ namespace VelriRex.BL.ClientDataHandler
                     so.Active = false;
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                res = exc.Message;
                 bConnectionSetup = false;
             }
             return res;
@@ -96,8 +97,9 @@ namespace VelriRex.BL.ClientDataHandler
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                res = exc.Message;
                 bConnectionSetup = false;
             }
             return res;
@@ -184,8 +186,9 @@ namespace VelriRex.BL.ClientDataHandler
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                res = exc.Message;
                 bConnectionSetup = false;
             }
             return res;
@@ -371,9 +374,10 @@ namespace VelriRex.BL.ClientDataHandler
                 res = _mbl.DeletePartition(pcaObjectIdList, CompanyNumber,isFullPartition);
                 _cachedOperatorDevices.Clear();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                res = ex.Message;
             }
             return res;
         }
@@ -395,9 +399,10 @@ namespace VelriRex.BL.ClientDataHandler
                 if (clearcache)
                     _cachedOperatorDevices.Clear();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                res = ex.Message;
             }
             return res;
         }
@@ -483,9 +488,10 @@ namespace VelriRex.BL.ClientDataHandler
             {
                 res = _mbl.DeleteComPort(pZENMEZONo, pComPort, CompanyNumber, currentOperator.OperatorId,Settings.LocalMachineUNCName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                res = ex.Message;
             }
             return res;
         }
