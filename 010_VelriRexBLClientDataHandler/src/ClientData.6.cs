@@ -1138,7 +1138,7 @@ namespace VelriRex.BL.ClientDataHandler
 
         /// <summary>
         /// currentOperator must not be null; its OperatorId is read inside the try, so a null
-        /// operator is handled as a lost connection and empty text is returned.
+        /// operator is handled as a lost connection and the exception message is returned.
         /// </summary>
         public static string SetDedicatedAccessGroupName(bool pIsNew, string pGroupName, int pGroupNo)
         {
@@ -1148,6 +1148,7 @@ namespace VelriRex.BL.ClientDataHandler
             try { retVal = _mbl.SetDedicatedAccessGroupName(pIsNew, pGroupName, pGroupNo, CompanyNumber, Settings.LocalMachineUNCName, currentOperator.OperatorId); }
             catch (Exception ex)
             {
+                retVal = ex.Message;
                 bConnectionSetup = false;
             }
             return retVal;
