@@ -146,8 +146,7 @@ namespace VelriRex.BL.ClientDataHandler
         }
 
         /// <summary>
-        /// Returns the server's message, or null when the call throws, so a null result does not
-        /// mean the delete succeeded.
+        /// Returns the server's message, or the exception text when the call throws.
         /// </summary>
         public static string DeleteBadge(QueryParamList pParmList, Guid pBadgeObjectId)
         {
@@ -163,6 +162,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception e)
             {
                 bConnectionSetup = false;
+                errMsg = e.Message;
             }
             return errMsg;
         }
@@ -363,8 +363,8 @@ namespace VelriRex.BL.ClientDataHandler
         }
 
         /// <summary>
-        /// Returns 0 when the call fails, which is also a valid hour, so a failure cannot be told
-        /// apart from midnight.
+        /// Throws MBLConnectionException when the call fails, so a failure is never returned as
+        /// an hour.
         /// </summary>
         public static int GetUTCHourForPanel(int pnl, int hour)
         {
@@ -378,6 +378,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception e)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(e.Message);
             }
             return retVal;
         }
@@ -962,8 +963,8 @@ namespace VelriRex.BL.ClientDataHandler
 		}
 
 		/// <summary>
-		/// Returns an empty string when the call throws, the same value a successful save may
-		/// return, so the exception text is lost.
+		/// Returns the exception text when the call throws; a successful save may return an
+		/// empty string.
 		/// </summary>
 		public static string SaveComFromMac( QueryParamList param )
 		{
@@ -976,6 +977,7 @@ namespace VelriRex.BL.ClientDataHandler
 			}
 			catch( Exception e)
 			{
+				result = e.Message;
 				
 				bConnectionSetup = false;
 			}
@@ -1218,8 +1220,8 @@ namespace VelriRex.BL.ClientDataHandler
 		}
 
         /// <summary>
-        /// Returns one more than the PnlNo the server reports. With no rows, and also on failure,
-        /// it returns 1. For example, a reported PnlNo of 12 gives 13. CheckIntNull's handling of a
+        /// Returns one more than the PnlNo the server reports. With no rows it returns 1; on
+        /// failure it throws MBLConnectionException. For example, a reported PnlNo of 12 gives 13. CheckIntNull's handling of a
         /// null PnlNo is not shown.
         /// </summary>
         public static int GetNextPanel()
@@ -1239,12 +1241,13 @@ namespace VelriRex.BL.ClientDataHandler
             {
                 
                 bConnectionSetup = false;
+                throw new MBLConnectionException(e.Message);
             }
             return result;
         }
 
 		/// <summary>
-		/// Returns the server's message, or null when the call throws. This method and
+		/// Returns the server's message, or the exception text when the call throws. This method and
 		/// UpdateLockStatus are the only status writers, and both pass the company number.
 		/// </summary>
 		public static string InsertLockStatus( QueryParamList param )
@@ -1255,9 +1258,10 @@ namespace VelriRex.BL.ClientDataHandler
 			{
 				return _mbl.InsertLockStatus( param, CompanyNumber );
 			}
-			catch( Exception )
+			catch( Exception e )
 			{
 				bConnectionSetup = false;
+				return e.Message;
 			}
 			return null;
 		}
@@ -1270,9 +1274,10 @@ namespace VelriRex.BL.ClientDataHandler
 			{
 				return _mbl.UpdateLockStatus( param, CompanyNumber );
 			}
-			catch( Exception )
+			catch( Exception e )
 			{
 				bConnectionSetup = false;
+				return e.Message;
 			}
 			return null;
 		}
