@@ -485,7 +485,7 @@ namespace VelriRex.BL.ClientDataHandler
         #region ********** MapManager2 Methods **********
 
         /// <summary>
-        /// Returns null when the remote call fails. The operator id and the UNC name of the local
+        /// Returns the exception text when the remote call fails. The operator id and the UNC name of the local
         /// machine are sent along with the delete.
         /// </summary>
         public static string DeleteMap(System.Guid mapUid, int mapId)
@@ -499,9 +499,10 @@ namespace VelriRex.BL.ClientDataHandler
                 // caught here and also clears the connection flag.
                 queryResult = _mbl.DeleteMap(mapUid, mapId, ClientData.CurrentOperator.OperatorId, ClientData.Settings.LocalMachineUNCName);
             }
-            catch (Exception) 
+            catch (Exception ex) 
             {
                 bConnectionSetup = false;
+                queryResult = ex.Message;
             }
             return queryResult;
         }
@@ -511,8 +512,8 @@ namespace VelriRex.BL.ClientDataHandler
         #region ********** MapDisplay Methods **********
 
         /// <summary>
-        /// This is the only wrapper whose catch block is empty: a failure here leaves
-        /// bConnectionSetup set and is not reported in any way.
+        /// A failure here clears bConnectionSetup and is not otherwise
+        /// reported.
         /// </summary>
         public static void UpdateMapDisplayLocation(string pLocNSize, string pfield)
         {
@@ -522,7 +523,7 @@ namespace VelriRex.BL.ClientDataHandler
             {
                 _mbl.UpdateMapDisplayLocation(pLocNSize, pfield, ClientData.currentOperator.OperatorId, ClientData.WorkStationName);
             }
-            catch (Exception ) { }
+            catch (Exception ) { bConnectionSetup = false; }
         }
         #endregion
 
@@ -1473,9 +1474,10 @@ namespace VelriRex.BL.ClientDataHandler
             {
                 pErr = _mbl.DeleteALPEventLink(pPnlNo, pProgNo, ClientData.CompanyNumber);
             }
-            catch (Exception ) 
+            catch (Exception ex) 
             {
                 bConnectionSetup = false;
+                pErr = ex.Message;
             }
             return pErr;
         }
