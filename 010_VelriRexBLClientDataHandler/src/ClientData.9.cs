@@ -523,7 +523,7 @@ namespace VelriRex.BL.ClientDataHandler
                 // loop; enumerating Tables[0].Rows directly while calling Delete would throw. The
                 // table must carry BadgeImage, PersonID, ImageTypeID and LastOperator columns; a
                 // missing column throws, is caught below, resets the connection flag and makes the
-                // method return null.
+                // method return the exception message.
                 foreach (DataRow dr in pData.Tables[0].Select())
                 {
                     // A DBNull image means the row asks for its photo to be removed. An Added row
@@ -556,9 +556,10 @@ namespace VelriRex.BL.ClientDataHandler
                 // is ignored and this call still runs.
                 result = _mbl.UpdatePhoto(pData, companyNumber);
             }
-            catch (Exception)
+            catch (Exception exp)
             {
                 bConnectionSetup = false;
+                result = exp.Message;
             }
 
             return result;
@@ -645,12 +646,13 @@ namespace VelriRex.BL.ClientDataHandler
             try
             {
                 // false is returned on failure, which is the same value as a name that does not
-                // exist. pErrString is not set by the catch.
+                // exist. The catch puts the failure text in pErrString.
                 retValue = _mbl.GetBadgeTemplateName(pFormat_Name, companyNumber, ref pErrString);
             }
-            catch (Exception)
+            catch (Exception exp)
             {
                 bConnectionSetup = false;
+                pErrString = exp.Message;
             }
 
             return retValue;
@@ -741,12 +743,13 @@ namespace VelriRex.BL.ClientDataHandler
             String sRetvalue = null;
             try
             {
-                // The current operator is sent with the template. null is returned on failure.
+                // The current operator is sent with the template. The exception text is returned on failure.
                 sRetvalue = _mbl.UpdateEpiBadgeTemplate(dsBadgeTemplate, currentOperator.OperatorId, companyNumber);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                sRetvalue = ex.Message;
             }
 
             return sRetvalue;
@@ -765,12 +768,13 @@ namespace VelriRex.BL.ClientDataHandler
             String sRetvalue = null;
             try
             {
-                // null is returned on failure.
+                // The exception text is returned on failure.
                 sRetvalue = _mbl.DeleteEpiBadgeFormat(pFormatID, companyNumber);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 bConnectionSetup = false;
+                sRetvalue = ex.Message;
             }
 
             return sRetvalue;
@@ -823,13 +827,14 @@ namespace VelriRex.BL.ClientDataHandler
 
             try
             {
-                // Failures are swallowed and nothing is returned, so the caller cannot tell
-                // whether the format id was stored.
+                // Failures reset the connection flag and are passed on to the caller, so the
+                // caller can tell whether the format id was stored.
                 _mbl.UpdateBadgeFormatID( pPersonID,  pBadge,  pFacility,  pFormatID, companyNumber);
             }
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw;
             }
         }
 
@@ -1080,8 +1085,9 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
-                // The connection flag is left set on failure here, so the next call reuses the
-                // current connection. Only pErrString and the false result report the error.
+                // The connection flag is reset on failure, so the next call sets the connection up
+                // again. pErrString and the false result report the error.
+                bConnectionSetup = false;
                 pErrString = exp.Message;
             }
             return ret;
@@ -1110,7 +1116,7 @@ namespace VelriRex.BL.ClientDataHandler
             if (!EnsureConnectionSetup())
                 throw new MBLConnectionException(ConnectionToServerMessage);
 
-            // int.MinValue marks failure. The catch does not reset the connection flag.
+            // int.MinValue marks failure.
             int ret = int.MinValue;
             try
             {
@@ -1118,6 +1124,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 pErrString = exp.Message;
             }
             return ret;
@@ -1126,8 +1133,8 @@ namespace VelriRex.BL.ClientDataHandler
         {
             if (!EnsureConnectionSetup())
                 throw new MBLConnectionException(ConnectionToServerMessage);
-            // Failures are swallowed entirely: the result is 0, no error text is returned and the
-            // connection flag is kept. A count of 0 therefore also covers a failed call.
+            // Failures only clear the connection flag: the result is 0 and no error text is
+            // returned. A count of 0 therefore also covers a failed call.
             int ret=0;
             try
             {
@@ -1135,6 +1142,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception)
             {
+                bConnectionSetup = false;
             }
             return ret;
         }
@@ -1144,8 +1152,8 @@ namespace VelriRex.BL.ClientDataHandler
         {
             if (!EnsureConnectionSetup())
                 throw new MBLConnectionException(ConnectionToServerMessage);
-            // Same as TelratixServerCount: any failure reads as 0 servers and the connection flag is
-            // untouched.
+            // Same as TelratixServerCount: any failure reads as 0 servers and clears the connection
+            // flag.
             int ret = 0;
             try
             {
@@ -1153,6 +1161,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception)
             {
+                bConnectionSetup = false;
             }
             return ret;
         }
@@ -1169,7 +1178,7 @@ namespace VelriRex.BL.ClientDataHandler
 
             // String.Empty is the success value. On failure the exception message is returned in
             // its place, so callers show whatever non-empty text comes back. The connection flag
-            // is not reset.
+            // is reset.
             string retValue = String.Empty;
             try
             {
@@ -1177,6 +1186,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1189,7 +1199,7 @@ namespace VelriRex.BL.ClientDataHandler
                 throw new MBLConnectionException(ConnectionToServerMessage);
 
             // Same contract as SaveTelratixWorkstations: String.Empty on success, otherwise a message
-            // for the user. The connection flag is kept on failure.
+            // for the user. The connection flag is reset on failure.
             string retValue = String.Empty;
             try
             {
@@ -1197,6 +1207,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1235,13 +1246,14 @@ namespace VelriRex.BL.ClientDataHandler
 
             string retValue = String.Empty;
             // Same contract as SaveTelratixWorkstations: an empty string on success, otherwise a
-            // message. The connection flag is not reset.
+            // message. The connection flag is reset.
             try
             {
                 retValue = _mbl.SaveScriptingServers(pData, CompanyNumber, currentOperator.OperatorId, ClientData.Settings.LocalMachineUNCName);
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1261,6 +1273,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1280,6 +1293,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1299,6 +1313,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1318,6 +1333,7 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
+                bConnectionSetup = false;
                 retValue = exp.Message;
             }
 
@@ -1390,9 +1406,8 @@ namespace VelriRex.BL.ClientDataHandler
             }
             catch (Exception exp)
             {
-                // The connection flag is not reset here, unlike most methods in this class, so the
-                // next call reuses the current connection. bCmdSent stays false unless the server
-                // call returned.
+                bConnectionSetup = false;
+                // bCmdSent stays false unless the server call returned.
                 pErrString = exp.Message;
             }
             return bCmdSent;
