@@ -953,7 +953,7 @@ namespace VelriRex.BL.ClientDataHandler
                 // Operator settings load only while an operator is logged in; otherwise the
                 // previous value, possibly null, is returned unchanged. This also reloads after a
                 // company change. Changing CurrentOperator does not clear operatorSettings.
-                if (operatorSettings == null || SystemSettings().CompanyNumber != CompanyNumber) { LoadOperatorSettings(); }
+                if (operatorSettings == null || systemSettings == null || systemSettings.CompanyNumber != CompanyNumber) { LoadOperatorSettings(); SystemSettings(); }
             }
             return operatorSettings;
         }
@@ -1249,6 +1249,7 @@ namespace VelriRex.BL.ClientDataHandler
                             {
                                 MBLStatus(bConnectionSetup);
                             }
+                            if (!bConnected) break;
 
                             // The loop ends here even if the database is down. bConnected stays
                             // true while bConnectionSetup is cleared, so the caller sees false
