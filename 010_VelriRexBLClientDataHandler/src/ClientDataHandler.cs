@@ -56,7 +56,7 @@ namespace VelriRex.BL.ClientDataHandler
                         if (channel == null)
                         {
                             BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
-                            serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                            serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
                             BinaryClientFormatterSinkProvider clientProvider = new BinaryClientFormatterSinkProvider();
                             IDictionary props = new Hashtable();
@@ -394,6 +394,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -417,6 +418,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -440,6 +442,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -463,6 +466,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
                 
             }
 
@@ -485,6 +489,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                
             }
@@ -508,6 +513,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -531,6 +537,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -554,6 +561,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -577,6 +585,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                
             }
@@ -600,6 +609,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -623,6 +633,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -677,6 +688,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -700,6 +712,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -723,6 +736,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -790,6 +804,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -813,6 +828,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -839,6 +855,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
             
             }
         }
@@ -859,6 +876,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -882,6 +900,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -905,6 +924,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
 
                 
             }
@@ -1105,6 +1125,7 @@ namespace VelriRex.BL.ClientDataHandler
                 catch (Exception)
                 {
                     bConnectionSetup = false;
+                    throw new MBLConnectionException(ConnectionToServerMessage);
                 }
             DataSet ds = AdoNetHelper.DeserializeDataSet(bytes);
             return ds;
@@ -1144,6 +1165,7 @@ namespace VelriRex.BL.ClientDataHandler
             catch (Exception ex)
             {
                 bConnectionSetup = false;
+                throw new MBLConnectionException(ConnectionToServerMessage);
             }
             ds = AdoNetHelper.DeserializeDataSet(bytes);
             return ds;
@@ -1310,7 +1332,7 @@ namespace VelriRex.BL.ClientDataHandler
 
             try
             {
-                ds = _mbl.GetWhereResultSet(queryName, pWhere, CompanyNumber, currentOperator.OperatorId, ref pErrString, pIsLiveEvents);
+                ds = _mbl.GetWhereResultSet(queryName, pWhere, CompanyNumber, currentOperator == null ? Guid.Empty : currentOperator.OperatorId, ref pErrString, pIsLiveEvents);
             }
             catch (Exception ex)
             {
