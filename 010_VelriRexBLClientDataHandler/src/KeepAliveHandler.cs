@@ -53,6 +53,8 @@ namespace VelriRex.BL.ClientDataHandler
 
 		private void StartKeepAliveTimer()
 		{
+			lock (_lock)
+			{
             if (_keepAliveTimer == null)
 			{
 				// A stored status of 0, or no stored value at all, makes this call wait 10 seconds
@@ -70,6 +72,7 @@ namespace VelriRex.BL.ClientDataHandler
 				ClientData.KeepAliveCheckIn(clientAppType, Constants.MachineName);
 				// Writes 0 once the first check-in is done.
 				RegReader.WriteShutdownStatus(clientAppType.ToString(), 0);
+			}
 			}
 
 		}
@@ -104,6 +107,11 @@ namespace VelriRex.BL.ClientDataHandler
 				}
 			}
 			catch { }
+			finally
+			{
+				if (rKey != null)
+					rKey.Close();
+			}
 			return shutdownStatus;
 		}
 
