@@ -613,6 +613,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception error)
             {
+                pErrString = error.Message;
                 if(Log != null)
                     Log.ErrorFormat("SearchPersonListPaging() Error: {0}", error);
             }
