@@ -93,6 +93,8 @@ namespace VelriRex.BL.ServerDataHandler
                         if (item.Key == PersonnelSearchType.CustomerCardNumber)
                         {
                             object[] values = item.Value as object[];
+                            if (dialogCondition.Length > 0)
+                                dialogCondition.Append(" AND ");
                             SetupQueryFields(PersonnelSearchType.CardNumber, ref dbTyp, ref strFieldName, ref WhereStr);
                             WhereStrng(strFieldName, Convert.ToInt64(values[0]), dbTyp, WhereStr, dialogCondition);
                             dialogCondition.Append(" AND ");
@@ -186,6 +188,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch(Exception exp)
             {
+                pErrString = GetFullErrorMessage(exp);
                 if (Log != null)
                     Log.ErrorFormat("SearchPersonnelListPaging() Error: {0}", exp);
             }
@@ -242,6 +245,9 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 if (Log != null)
                     Log.ErrorFormat("WhereStrng() Error: {0}", exp);
+                // A search with no field and no value (None and null, as the personnel screen lists everyone) writes no condition.
+                if (!string.IsNullOrEmpty(fieldStr) || !string.IsNullOrEmpty(bitWise))
+                    throw;
             }
         }
 
@@ -408,6 +414,8 @@ namespace VelriRex.BL.ServerDataHandler
                         if (item.Key == PersonnelSearchType.CustomerCardNumber)
                         {
                             object[] values = item.Value as object[];
+                            if (dialogCondition.Length > 0)
+                                dialogCondition.Append(" AND ");
                             SetupQueryFields(PersonnelSearchType.CardNumber, ref dbTyp, ref strFieldName, ref WhereStr);
                             WhereStrng(strFieldName, Convert.ToInt64(values[0]), dbTyp, WhereStr, dialogCondition);
                             dialogCondition.Append(" AND ");
