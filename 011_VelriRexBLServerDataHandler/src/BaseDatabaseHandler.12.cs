@@ -158,6 +158,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                pErrString = GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("GetPagedQueryResultSet() Error: {0}", ex);
             }
 
@@ -497,6 +498,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                pErrString = ex.Message;
+                lReturnValue = -1;
                 if (Log != null) Log.ErrorFormat("GetPagedQueryResultRowCount() Error: {0}", ex);
             }
             return lReturnValue;
@@ -667,7 +670,7 @@ namespace VelriRex.BL.ServerDataHandler
                 if (pPersonnelSearchType == PersonnelSearchType.UserField)
                 {
                     aSqlStringBuilder.Append(" inner join userfields u on u.personid = p.personid and u.badge = b.badge and u.facility = b.facility ");
-                    aSqlStringBuilder.Append(" and u.userfieldid = " + pUserFieldId.ToString() + " and u.userfieldvalue like " + pValue.ToString());
+                    aSqlStringBuilder.Append(" and u.userfieldid = " + pUserFieldId.ToString() + " and u.userfieldvalue like " + DbNeutralParm("fieldValue"));
                 }
                 //  Add in filters and filter values
                 aSqlStringBuilder.Append(" WHERE (1=1) ");
@@ -724,6 +727,11 @@ namespace VelriRex.BL.ServerDataHandler
                         if ((db is Microsoft.Practices.EnterpriseLibrary.Data.Oracle.OracleDatabase) && fieldType == DbType.Guid) //For person ids in oracle since we are passing it as string, we will need to convert it there
                         {
                             db.AddInParameter(aCommand, "fieldValue", DbType.String, pValue.ToString());
+                        }
+                        else if (pPersonnelSearchType == PersonnelSearchType.ExpirationDate || pPersonnelSearchType == PersonnelSearchType.ActivationDateTime)
+                        {
+                            // The field is text in the yyyyMMddHH:mm:ss form, so the date is bound in that form.
+                            db.AddInParameter(aCommand, "fieldValue", DbType.String, Convert.ToDateTime(pValue).ToString("yyyyMMddHH:mm:ss"));
                         }
                         else
                         {
