@@ -433,7 +433,7 @@ namespace VelriRex.BL.ServerDataHandler
                 thread.Join();
 
                 // The ref arguments are overwritten only after the thread completes. If an
-                // exception is thrown earlier, they keep the values passed in.
+                // exception is thrown earlier, the counts keep the values passed in.
                 pNotifyZenmezo = batchHdlr.NotifyZenmezo;
                 pChangeCount = batchHdlr.ChangeCount;
                 pNewCount = batchHdlr.NewCount;
@@ -444,6 +444,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception exc)
             {
+                pErrString = GetFullErrorMessage(exc);
                 if (Log != null) Log.ErrorFormat("BatchModify() Error: {0}", exc);
             }
         }
@@ -581,8 +582,9 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // Errors are only logged. Nothing is rethrown to the caller.
+                // Errors are logged and rethrown to the caller.
                 if (Log != null) Log.ErrorFormat("UpdateDataSet() Error: {0}", ex);
+                throw;
             }
         }
 
