@@ -56,16 +56,19 @@ namespace VelriRex.BL.ServerDataHandler
                 transaction.Commit();
 
                 transaction = connection.BeginTransaction();
-                UpdateDefaultMap(pMapDataSet.Tables["DeviceInfo"], pCompanyNumber);
+                bool defaultMapOk = UpdateDefaultMap(pMapDataSet.Tables["DeviceInfo"], pCompanyNumber);
                 if (pMapDataSet.Tables.Contains("DVRCamera"))
-                    UpdateCameraDefaultMap(pMapDataSet.Tables["DVRCamera"], pCompanyNumber);
+                    defaultMapOk = UpdateCameraDefaultMap(pMapDataSet.Tables["DVRCamera"], pCompanyNumber) && defaultMapOk;
                 transaction.Commit();
 
                 connection.Close();
 
-                pMapDataSet.AcceptChanges();
+                if (defaultMapOk)
+                {
+                    pMapDataSet.AcceptChanges();
 
-                isSuccess = true;
+                    isSuccess = true;
+                }
             }
             catch (Exception ex)
             {
@@ -131,6 +134,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception ex)
             {
                 if (Log != null) Log.ErrorFormat("updateMapID() Error: {0}", ex);
+                throw;
             }
 
         }
@@ -138,7 +142,7 @@ namespace VelriRex.BL.ServerDataHandler
         protected bool UpdateDefaultMap(DataSet deviceInfo, int pCompanyNumber)
         {
             bool isSuccess = UpdateDefaultMap(deviceInfo.Tables["DeviceInfo"], pCompanyNumber);
-            isSuccess = UpdateCameraDefaultMap(deviceInfo.Tables["DVRCamera"], pCompanyNumber);
+            isSuccess = UpdateCameraDefaultMap(deviceInfo.Tables["DVRCamera"], pCompanyNumber) && isSuccess;
             return isSuccess;
         }
 
@@ -617,7 +621,7 @@ namespace VelriRex.BL.ServerDataHandler
                     if (isPartitioned || queryString.ToLower().Contains("where"))
                     {
                         int indexOfWhere = vanillaSQLQuery.ToString().IndexOf("where", StringComparison.InvariantCultureIgnoreCase) + "where".Length;
-                        vanillaSQLQuery.Insert(indexOfWhere, string.Format(" {0} AND ", pWhere));
+                        vanillaSQLQuery.Insert(indexOfWhere, string.Format(" ({0}) AND ", pWhere));
                     }
                     else
                     {
