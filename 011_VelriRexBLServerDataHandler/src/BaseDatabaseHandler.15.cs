@@ -572,13 +572,12 @@ namespace VelriRex.BL.ServerDataHandler
             using (DbConnection connection = db.CreateConnection())
             {
                 connection.Open();
-                // The transaction is never assigned to cmd.Transaction, and
-                // db.ExecuteNonQuery(cmd) opens its own connection, so the command does not run on
-                // this connection or inside this transaction.
+                // The transaction is passed to db.ExecuteNonQuery, so the command runs on
+                // this connection and inside this transaction.
                 DbTransaction transaction = connection.BeginTransaction(IsolationLevel.Serializable);
                 try
                 {
-                    rowsAffected = db.ExecuteNonQuery(cmd);
+                    rowsAffected = db.ExecuteNonQuery(cmd, transaction);
                     transaction.Commit();
                 }
                 catch (Exception ex)
