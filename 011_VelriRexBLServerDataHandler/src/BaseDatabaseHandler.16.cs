@@ -84,8 +84,8 @@ namespace VelriRex.BL.ServerDataHandler
             return iResult > 0;
         }
         /// <summary>
-        /// The bool from ExecuteUpdateTransaction is not used. Only an exception returns false, and
-        /// transaction errors are only logged. pErrorString is never assigned here.
+        /// Returns false when the transaction fails or an exception occurs. A transaction error is
+        /// logged and passed back in pErrorString.
         /// </summary>
         public bool DeleteTelratixContintalMapping(ref string pErrorString, int pCompanyNumber)
         {
@@ -104,6 +104,11 @@ namespace VelriRex.BL.ServerDataHandler
                 if (Log != null)
                     if(!string.IsNullOrEmpty(sErrMessage))
                         Log.ErrorFormat("DeleteTelratixContintalMapping() Error: {0}", sErrMessage);
+                if (!result && !string.IsNullOrEmpty(sErrMessage))
+                {
+                    pErrorString = sErrMessage;
+                    return false;
+                }
             }
             catch(Exception ex)
             {
@@ -359,11 +364,10 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // Only some outputs are reset after an exception. The SMS fields and the
-                // email/SNPP flags read earlier may keep their values.
-                operUseSNPP = operUseEmail = false;
-                operSNPPPagerID = operEmailAddress = string.Empty;
-                operSNPPHostID = int.MinValue;
+                // All outputs are reset after an exception.
+                operUseSMS = operUseSNPP = operUseEmail = false;
+                operSMSPhoneNumber = operSNPPPagerID = operEmailAddress = string.Empty;
+                operSNPPHostID = operSMSHostID = int.MinValue;
                 pErrString = "Error in GetOperatorMessageSettings " + GetFullErrorMessage(ex);
                 if (Log != null)
                     Log.ErrorFormat("GetOperatorMessageSettings() Error: {0}", ex);
@@ -646,11 +650,11 @@ namespace VelriRex.BL.ServerDataHandler
         public void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, string pErrString, int pCompanyNumber)
         {
             //transfer before changing settings
-            AddOrUpdateMobileCredentialCustomFields(userFieldTabName, email, mobileNumber, smsDomain, operatorId, pErrString, pCompanyNumber);
+            AddOrUpdateMobileCredentialCustomFields(userFieldTabName.Trim(), email.Trim(), mobileNumber.Trim(), smsDomain.Trim(), operatorId, pErrString, pCompanyNumber);
             
             // The custom-field transfer runs first, so it can read the stored names before they
-            // are overwritten. It gets the untrimmed values, while the settings store trimmed
-            // ones. pErrString is passed by value, so errors raised in the transfer never reach
+            // are overwritten. It gets the same trimmed values that the settings store.
+            // pErrString is passed by value, so errors raised in the transfer never reach
             // the caller.
             SetGlobalVariable("PhoneCredential_UserFieldTabName", userFieldTabName.Trim(), ref pErrString, pCompanyNumber);
             SetGlobalVariable("PhoneCredential_Email_Field", email.Trim(), ref pErrString, pCompanyNumber);
