@@ -69,8 +69,8 @@ namespace VelriRex.BL.ServerDataHandler
         }
 
         /// <summary>
-        /// Every definition is added with type 0 and length 32. Each call creates a fresh
-        /// caObjectId, so calling twice adds two rows that differ only in that id and in the
+        /// Every definition is added with type 0 and length 32. The caObjectId is taken from the
+        /// argument, so calling twice with the same id adds two rows that differ only in the
         /// timestamp.
         /// </summary>
         public void InsertUserFieldDef(int userFieldTabId, string userFieldName, Guid caObjectId, Guid operatorId, string pErrString, int pCompanyNumber)
@@ -84,7 +84,7 @@ namespace VelriRex.BL.ServerDataHandler
                 paramList.AddParam("UserFieldLength", DbType.Int32,32);
                 // LastUpdated is stored in UTC.
                 paramList.AddParam("LastUpdated", DbType.DateTime, DateTime.UtcNow);
-                paramList.AddParam("caObjectId", DbType.String, Guid.NewGuid().ToString());
+                paramList.AddParam("caObjectId", DbType.String, caObjectId.ToString());
                 paramList.AddParam("LastOperator", DbType.Guid, operatorId);
                 paramList.AddParam("LastWorkStation", DbType.String, Constants.MachineName);
                 this.AddUserFieldDef(paramList, pCompanyNumber, ref pErrString);
@@ -401,6 +401,7 @@ namespace VelriRex.BL.ServerDataHandler
             // Returns null on success. On any failure it returns "ApbAreaChanged" plus the full
             // error message, and the exception is logged.
             string errString = null;
+            DbConnection conn = null;
             try
             {
                 StringBuilder sb = null;
@@ -414,9 +415,8 @@ namespace VelriRex.BL.ServerDataHandler
                     // Delete Any existing Record
                     sb = new StringBuilder();
                     // InList holds at most one row per Facility and Badge pair because any
-                    // existing row is deleted first. The delete and insert run as two separate
-                    // commands with no transaction, so if the insert fails, the card is left with
-                    // no InList row.
+                    // existing row is deleted first. The delete and insert run in one
+                    // transaction, so if the insert fails, the delete is rolled back.
                     sb.Append("Delete FROM InList WHERE Facility=");
                     sb.Append(DbNeutralParm("Facility"));
                     sb.Append(" AND Badge=");
@@ -424,7 +424,10 @@ namespace VelriRex.BL.ServerDataHandler
                     cmd = dbTable.GetSqlStringCommand(sb.ToString());
                     dbTable.AddInParameter(cmd, "Badge", DbType.Int64, pBadge);
                     dbTable.AddInParameter(cmd, "Facility", DbType.Int32, pFacility);
-                    dbTable.ExecuteNonQuery(cmd);
+                    conn = dbTable.CreateConnection();
+                    conn.Open();
+                    DbTransaction trans = conn.BeginTransaction();
+                    dbTable.ExecuteNonQuery(cmd, trans);
 
 
                     if (string.IsNullOrEmpty(errString))
@@ -491,7 +494,8 @@ namespace VelriRex.BL.ServerDataHandler
                         dbTable.AddInParameter(cmd, "APBIn", DbType.Boolean, apbIn);
                         dbTable.AddInParameter(cmd, "UTCOffset", DbType.Int32, MiscUtils.GetUTCOffset);
 
-                        dbTable.ExecuteNonQuery(cmd);
+                        dbTable.ExecuteNonQuery(cmd, trans);
+                        trans.Commit();
                     }
                 }
             }
@@ -499,6 +503,10 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 errString = "ApbAreaChanged" + Environment.NewLine + GetFullErrorMessage(exi);
                 if (Log != null)Log.ErrorFormat("ApbAreaChanged() Error: {0}", exi);
+            }
+            finally
+            {
+                if (conn != null) conn.Dispose();
             }
 
             return errString;
@@ -683,8 +691,8 @@ namespace VelriRex.BL.ServerDataHandler
                 dbTable.AddInParameter(cmd, "FieldID", DbType.Int32, fieldID);
                 dbTable.AddInParameter(cmd, "CA4KFieldName", DbType.String, pCA4KFieldsName);
                 dbTable.AddInParameter(cmd, "ADFieldName", DbType.String, pADFieldsName);
-                dbTable.AddInParameter(cmd, "MappingIndex", DbType.String, pMappingIndex);
-                dbTable.AddInParameter(cmd, "UserFieldID", DbType.String, pUserFieldID);
+                dbTable.AddInParameter(cmd, "MappingIndex", DbType.Int32, pMappingIndex);
+                dbTable.AddInParameter(cmd, "UserFieldID", DbType.Int32, pUserFieldID);
                 dbTable.AddInParameter(cmd, "LastWorkStation", DbType.String, pWorkstationId);
                 dbTable.AddInParameter(cmd, "LastOperator", DbType.Guid, pOperatorId);
 
@@ -805,13 +813,12 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 Database dbTable = GetLiveConfigDb(pCompanyNumber);
                 StringBuilder sb = new StringBuilder();
-                // The parameter markers are written with a literal @ prefix instead of through
-                // DbNeutralParm, so this statement relies on a provider that accepts @-named
-                // parameters.
-                sb.Append("update smsProviders set smsHostName=@smsHostName,smsServer=@smsServer,");
-                sb.Append("smsType=@smsType,smsParams=@smsParams,smsPassword=@smsPassword,");
-                sb.Append("LastWorkStation=@LastWorkStation,LastOperator=@LastOperator ");
-                sb.Append("where smsHostID=@smsHostID");
+                // The parameter markers are written through DbNeutralParm, so the prefix matches
+                // the configured database technology.
+                sb.Append("update smsProviders set smsHostName=" + DbNeutralParm("smsHostName") + ",smsServer=" + DbNeutralParm("smsServer") + ",");
+                sb.Append("smsType=" + DbNeutralParm("smsType") + ",smsParams=" + DbNeutralParm("smsParams") + ",smsPassword=" + DbNeutralParm("smsPassword") + ",");
+                sb.Append("LastWorkStation=" + DbNeutralParm("LastWorkStation") + ",LastOperator=" + DbNeutralParm("LastOperator") + " ");
+                sb.Append("where smsHostID=" + DbNeutralParm("smsHostID"));
 
                 DbCommand cmd = dbTable.GetSqlStringCommand(sb.ToString());
 
