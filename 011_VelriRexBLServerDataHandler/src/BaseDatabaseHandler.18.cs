@@ -145,9 +145,9 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 Database db = GetLiveConfigDb(pCompanyNumber);
                 StringBuilder sbSQL = new StringBuilder();
-                // The placeholders here are written with a literal "@" prefix rather than built
-                // through DbNeutralParm, so this statement depends on that parameter syntax.
-                sbSQL.Append("update MessageTemplates set subject=@subject,body=@body,allowSNPP=@allowSNPP,allowEmail=@allowEmail,allowSMS=@allowSMS,include=@include where templateID=@templateID");
+                // The placeholders here are built through DbNeutralParm, so this statement follows
+                // the parameter syntax of the current database technology.
+                sbSQL.Append("update MessageTemplates set subject=" + DbNeutralParm("subject") + ",body=" + DbNeutralParm("body") + ",allowSNPP=" + DbNeutralParm("allowSNPP") + ",allowEmail=" + DbNeutralParm("allowEmail") + ",allowSMS=" + DbNeutralParm("allowSMS") + ",include=" + DbNeutralParm("include") + " where templateID=" + DbNeutralParm("templateID"));
                 System.Data.Common.DbCommand cmd = db.GetSqlStringCommand(sbSQL.ToString());
                 db.AddInParameter(cmd, "templateID", System.Data.DbType.Int32, pTemplateID);
                 db.AddInParameter(cmd, "subject", System.Data.DbType.String, pSubject);
@@ -687,6 +687,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                err = "Error saving Scripting Servers" + Environment.NewLine +
+                    GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveScriptingServers() Error: {0}", ex);
             }
 
@@ -695,8 +697,8 @@ namespace VelriRex.BL.ServerDataHandler
         }
         /// <summary>
         /// Replaces the whole ADGroups table: all existing rows are deleted, then every row of
-        /// pData is inserted regardless of its RowState. Failures are only logged, and the method
-        /// returns an empty string.
+        /// pData is inserted regardless of its RowState. Failures are logged, and the method
+        /// returns the error text.
         /// </summary>
         public string SaveADGroups(DataTable pData)
         {
@@ -734,6 +736,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                err = "Error saving AD Groups" + Environment.NewLine +
+                    GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveADGroups() Error: {0}", ex);
             }
 
@@ -801,6 +805,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                err = "Error saving Telratix Workstations" + Environment.NewLine +
+                    GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveTelratixWorkstations() Error: {0}", ex);
             }
 
@@ -809,8 +815,8 @@ namespace VelriRex.BL.ServerDataHandler
         }
         /// <summary>
         /// Clears all field mappings first, then inserts every row that is not marked Deleted. This
-        /// rewrites the full mapping set on each save. err ends up holding the result of the last
-        /// step that ran, because the loop does not break on errors.
+        /// rewrites the full mapping set on each save. Processing stops at the first step that
+        /// reports an error, and err holds that error.
         /// </summary>
         public string SaveADMappingFields(DataTable pData, int pCompanyNumber, Guid pOperatorId, string pWorkstationId)
         {
@@ -823,6 +829,10 @@ namespace VelriRex.BL.ServerDataHandler
                 err = DeleteADFieldsMapping(pCompanyNumber);
                 foreach (DataRow row in pData.Rows)
                 {
+                    if (!String.IsNullOrEmpty(err))
+                    {
+                        break;
+                    }
                     if (row.RowState != DataRowState.Deleted)
                     {
                         int iFieldID = Telratix.Common.MiscUtils.CheckIntNull("FieldID", row);
@@ -889,6 +899,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                err = "Error saving SNPP Providers" + Environment.NewLine +
+                    GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveSnppProviders() Error: {0}", ex);
             }
 
