@@ -65,6 +65,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (System.Exception ex)
             {
+                strErrString = "Error Saving SMS Providers" + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveSmsProviders() Error: {0}", ex);
             }
 
@@ -140,6 +141,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (System.Exception ex)
             {
+                strErrString = "Error Saving Message Templates" + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveMessageTemplates() Error: {0}", ex);
             }
 
@@ -179,6 +181,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (System.Exception ex)
             {
+                strErrString = "Error Saving Custom Menus" + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null) Log.ErrorFormat("SaveCustomMenus() Error: {0}", ex);
             }
 
@@ -585,7 +588,7 @@ namespace VelriRex.BL.ServerDataHandler
                 configDB.AddInParameter(cmd, "Key3", DbType.Int32, pKey3);
                 configDB.AddInParameter(cmd, "Key4", DbType.Int64, pKey4);
                 configDB.AddInParameter(cmd, "Key5", DbType.Int32, pKey5);
-                configDB.AddInParameter(cmd, "TimeStamp", DbType.Date, DateTime.UtcNow);
+                configDB.AddInParameter(cmd, "TimeStamp", DbType.DateTime, DateTime.UtcNow);
                 configDB.AddInParameter(cmd, "SendToAllPanels", DbType.Boolean, pSendToAllPanels);
                 //we need to have some default value in database.
                 string metadataType = string.Empty;
