@@ -45,7 +45,7 @@ namespace VelriRex.BL.ServerDataHandler
                         // DB
                         if (db != null)
                         {
-                            logMessage.AppendFormat("Database", db.ConnectionStringWithoutCredentials);
+                            logMessage.AppendFormat("Database: {0}", db.ConnectionStringWithoutCredentials);
                         }
                         // Qyery Name
                         logMessage.AppendFormat("{0} Executing Query: '{1}'", Environment.NewLine, queryName);
@@ -137,6 +137,7 @@ namespace VelriRex.BL.ServerDataHandler
 
                 DbCommand dbCommand = db.GetSqlStringCommand(QueryStringProvider.GetQueryString(queryName, xmlRdr, ref queryString, ref hasWhereClause, Settings.DatabaseTechnology));
                 if (dbCommand.Connection == null) dbCommand.Connection = db.CreateConnection();
+                if (dbCommand.Connection.State != ConnectionState.Open) dbCommand.Connection.Open();
                 // Add parameters, if any
                 if (queryParams != null)
                 {
@@ -145,7 +146,7 @@ namespace VelriRex.BL.ServerDataHandler
                         db.AddInParameter(dbCommand, param.ParamName, param.DBType, param.ParamValue);
                     }
                 }
-                resultReader = dbCommand.ExecuteReader(CommandBehavior.SingleResult);
+                resultReader = dbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.CloseConnection);
 
                 // Do not close main connection!! 
             }
@@ -195,7 +196,7 @@ namespace VelriRex.BL.ServerDataHandler
                     // DB
                     if (db != null)
                     {
-                        logMessage.AppendFormat("Database", db.ConnectionStringWithoutCredentials);
+                        logMessage.AppendFormat("Database: {0}", db.ConnectionStringWithoutCredentials);
                     }
                     // SP Name
                     logMessage.AppendFormat("{0}Executing Stored Procedure: '{1}'", Environment.NewLine, storedProcName);
@@ -249,7 +250,7 @@ namespace VelriRex.BL.ServerDataHandler
                     // DB
                     if (db != null)
                     {
-                        logMessage.AppendFormat("Database", db.ConnectionStringWithoutCredentials);
+                        logMessage.AppendFormat("Database: {0}", db.ConnectionStringWithoutCredentials);
                     }
 
                     // SP Name
@@ -298,6 +299,8 @@ namespace VelriRex.BL.ServerDataHandler
                         if (param.ParamDirection == ParameterDirection.Input)
                             db.AddInParameter(dbCommand, OracleParamFix(db, param), param.DBType, param.ParamValue);
                         else if (param.ParamDirection == ParameterDirection.InputOutput)
+                            db.AddParameter(dbCommand, OracleParamFix(db, param), param.DBType, ParameterDirection.InputOutput, null, DataRowVersion.Current, param.ParamValue);
+                        else if (param.ParamDirection == ParameterDirection.Output)
                             db.AddOutParameter(dbCommand, OracleParamFix(db, param), param.DBType, param.ParamLen);
                         if (param.ParamDirection == ParameterDirection.Output || param.ParamDirection == ParameterDirection.InputOutput)
                             paramsResult.Add(param);
@@ -371,7 +374,7 @@ namespace VelriRex.BL.ServerDataHandler
                 // DB
                 if (db != null)
                 {
-                    logMessage.AppendFormat("Database", db.ConnectionStringWithoutCredentials);
+                    logMessage.AppendFormat("Database: {0}", db.ConnectionStringWithoutCredentials);
                 }
                 // SP Name
                 logMessage.AppendFormat("{0}Error while executing Stored Procedure: '{1}'", Environment.NewLine, storedProcName);
@@ -567,6 +570,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception ex)
             {
                 if (Log != null) Log.ErrorFormat("DBExecStoredProcInOutExInTran() StoredProcName: " + storedProcName + " Error: {0}", ex);
+                throw;
             }
         }
         #endregion
@@ -644,6 +648,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception ex)
             {
                 if (Log != null) Log.ErrorFormat("OracleExecuteScalarFix() Error: {0}", ex);
+                throw;
             }
             return scResult;
         }
@@ -803,7 +808,7 @@ namespace VelriRex.BL.ServerDataHandler
                 DbCommand dbCommand = db.GetSqlStringCommand(sqlText.ToString());
                 db.AddInParameter(dbCommand, "PnlNo", DbType.Int32, pPnlno);
                 object objResult = OracleExecuteScalarFix(db, dbCommand);
-                if (objResult != System.DBNull.Value)
+                if (objResult != null && objResult != System.DBNull.Value)
                 {
                     result = Convert.ToInt32(objResult);
                 }
@@ -850,7 +855,7 @@ namespace VelriRex.BL.ServerDataHandler
                 DbCommand dbCommand = db.GetSqlStringCommand(sqlText);
                 db.AddInParameter(dbCommand, "StandardName", DbType.String, StandardName ?? string.Empty);
                 object objResult = OracleExecuteScalarFix(db, dbCommand);
-                if (objResult != System.DBNull.Value)
+                if (objResult != null && objResult != System.DBNull.Value)
                 {
                     result = Convert.ToInt32(objResult);
                 }
