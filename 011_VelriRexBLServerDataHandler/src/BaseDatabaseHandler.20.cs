@@ -484,7 +484,14 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     strSQL = GetTimeANDAttendanceQuery(readersID, customField, customValue, dateFrom, dateTo, includeAPB,
                                                         serverName, databaseName, ref paramLst, ref orderBy);
-                    AddPartition("P.PersonID", ref strSQL, ref paramLst);
+                    if (partitionID.Equals(Guid.Empty))
+                    {
+                        AddPartition("P.PersonID", ref strSQL, ref paramLst);
+                    }
+                    else
+                    {
+                        AddPartitionID("P.PersonID", ref strSQL, ref paramLst);
+                    }
 
                 }
                 else
