@@ -401,23 +401,23 @@ namespace VelriRex.BL.ServerDataHandler
                 catCountCntrl = Convert.ToInt32(rdrRow["CategoryCountControlCode"]);
                 // Codes outside 0 to 3 leave this column null.
                 if (catCountCntrl.Equals(0))
-                    rdrRow["CategoryFilterFrom"] = "Do Not Modify Category Counter";
+                    rdrRow["CategoryCountControlFrom"] = "Do Not Modify Category Counter";
                 else if (catCountCntrl.Equals(1))
-                    rdrRow["CategoryFilterFrom"] = "Increment Category Counter";
+                    rdrRow["CategoryCountControlFrom"] = "Increment Category Counter";
                 else if (catCountCntrl.Equals(2))
-                    rdrRow["CategoryFilterFrom"] = "Decrement Category Counter";
+                    rdrRow["CategoryCountControlFrom"] = "Decrement Category Counter";
                 else if (catCountCntrl.Equals(3))
-                    rdrRow["CategoryFilterFrom"] = "Increment Deny After High Setpoint";
+                    rdrRow["CategoryCountControlFrom"] = "Increment Deny After High Setpoint";
 
 
 
                 catCntrl = Convert.ToInt32(rdrRow["CategoryFilterCode"]);
                 if (catCntrl.Equals(2))
-                    rdrRow["CategoryCountControlFrom"] = "Badge No Match on Category";
+                    rdrRow["CategoryFilterFrom"] = "Badge No Match on Category";
                 else if (catCntrl.Equals(1))
-                    rdrRow["CategoryCountControlFrom"] = "Badge Match on Any Categories";
+                    rdrRow["CategoryFilterFrom"] = "Badge Match on Any Categories";
                 else if (catCntrl.Equals(0))
-                    rdrRow["CategoryCountControlFrom"] = "Badge Match on ALL Categories";
+                    rdrRow["CategoryFilterFrom"] = "Badge Match on ALL Categories";
 
 
 
