@@ -550,8 +550,8 @@ namespace VelriRex.BL.ServerDataHandler
         /// <returns></returns>
         public string RemoveBadgeFromInlist(long pBadge, int pFacility, int pCompanyNumber, Guid pOperatorId, string pWorkstationId)
         {
-            // Returns an empty string on success or on an unexpected failure outside the three
-            // statements. Otherwise it returns an error text. Each step runs only if the previous
+            // Returns an empty string on success. Otherwise it returns an error text. Each step
+            // runs only if the previous
             // one left res empty, so a failure stops the later updates and no audit is written.
             string res = string.Empty;
 
@@ -662,6 +662,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch(Exception ex)
             {
+                res = "Error removing badge from Inlist" + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null)
                     Log.ErrorFormat("RemoveBadgeFromInlist() : 4 Error: {0}", ex);
             }
@@ -731,9 +732,9 @@ namespace VelriRex.BL.ServerDataHandler
                     Log.ErrorFormat("GetUserField() Error: {0}", ex);
             }
 
-            // ds stays null if building or running the query threw, and this line then throws
-            // NullReferenceException to the caller instead of returning an empty table.
-            return ds.Tables[0];
+            // ds stays null if building or running the query threw, and an empty table is then
+            // returned.
+            return (ds != null && ds.Tables.Count > 0) ? ds.Tables[0] : new DataTable();
         }
 
 
