@@ -729,8 +729,8 @@ namespace VelriRex.BL.ServerDataHandler
               cmd.Connection.Close();
           }
 
-          if (objResult == null) return 0;
-          return (int)objResult;
+          if (objResult == null || objResult == DBNull.Value) return 0;
+          return Convert.ToInt32(objResult, CultureInfo.InvariantCulture);
 
       }
       public string ManualArchiveEvents(string server, string database, bool allEvents, DateTime eventDate, int IncludePhoto, Guid OperatorId, string pPartitionID, string pWorkstation, ref int archiveCount)
@@ -749,6 +749,7 @@ namespace VelriRex.BL.ServerDataHandler
           catch (Exception ex)
           {
               string message = ex.ToString();
+              eventMsg = "Error archiving events.";
               if (Log != null) Log.ErrorFormat("ManualArchiveEvents() Error: {0}", ex);
           }
 
