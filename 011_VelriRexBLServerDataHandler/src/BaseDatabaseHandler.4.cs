@@ -41,7 +41,7 @@ namespace VelriRex.BL.ServerDataHandler
                 sql.Append("select uncName from mcom where ZENMEZONo = ");
                 sql.Append(DbNeutralParm("ZENMEZONo"));
                 DbCommand cmd = db.GetSqlStringCommand(sql.ToString());
-                db.AddInParameter(cmd, "ZENMEZONo ", DbType.Int32, zenmezoNo);
+                db.AddInParameter(cmd, "ZENMEZONo", DbType.Int32, zenmezoNo);
                 object resultsObj = OracleExecuteScalarFix(db, cmd);
                 if (resultsObj != null)
                 {
@@ -608,13 +608,18 @@ namespace VelriRex.BL.ServerDataHandler
 
                 if (dr != null)
                 {
-                    while (dr.Read())
+                    try
                     {
-                        lst.Add(dr.GetString(0));
+                        while (dr.Read())
+                        {
+                            lst.Add(dr.GetString(0));
+                        }
                     }
-                    // The reader is closed only on the normal path. If Read throws, the catch
-                    // below does not close it.
-                    dr.Close();
+                    finally
+                    {
+                        // The reader is closed on every path, including when reading a row throws.
+                        dr.Close();
+                    }
                 }
             }
             catch (Exception e)
