@@ -512,8 +512,8 @@ namespace VelriRex.BL.ServerDataHandler
                                 }
                             }
                             // Commit happens only if no table reported an error. DoSetData catches
-                            // its own exceptions and leaves rtnStr empty in that case, so a table
-                            // that threw on update can still be committed.
+                            // its own exceptions and reports them in rtnStr, so a table that threw
+                            // on update causes a rollback.
                             if (string.IsNullOrEmpty(rtnStr))
                                 trans.Commit();
                             else
@@ -531,7 +531,13 @@ namespace VelriRex.BL.ServerDataHandler
                             //lets create a base audit trail order to avoid any hashing/inclusion subtleties in the future
                             //i dont want any tables listed as master tables handled is any special way, other than their
                             //table ID/Guid naming being passed to the stored procedure...
-                            DoUpdateDBAudit(pWriteData, dsAudit, pWriteData.TableArray, saveDateTime, pOperatorId, false);
+                            // The main table stays first as the parent of the changed tables'
+                            // audit rows, even when only a child table changed.
+                            var auditTables = new ArrayList(pChangedTables);
+                            if (auditTables.Count > 0 && !auditTables.Contains(pWriteData.MainTable))
+                                auditTables.Insert(0, pWriteData.MainTable);
+                            if (string.IsNullOrEmpty(rtnStr))
+                                DoUpdateDBAudit(pWriteData, dsAudit, auditTables, saveDateTime, pOperatorId, false);
                         }
                         catch (Exception ex)
                         {
@@ -587,8 +593,7 @@ namespace VelriRex.BL.ServerDataHandler
                 if (IsTableChanged)
                 {
                     // Every changed badge row is queued, including deleted rows. For a deleted
-                    // row, reading the Current version of "badge" would throw, and the outer catch
-                    // ends this table's save.
+                    // row, the Original version is read, since the Current version would throw.
                     if (pBadgeList != null && table.ToLower().Equals("badge"))
                     {
                         var badgeTable = pWriteData.Data.Tables["badge"];
@@ -596,8 +601,9 @@ namespace VelriRex.BL.ServerDataHandler
                         {
                             foreach (DataRow row in dtChanges.Rows)
                             {
-                                acctBadge = Convert.ToInt64(row["badge"]);
-                                acctFacility = Convert.ToInt32(row["facility"]);
+                                var version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                                acctBadge = Convert.ToInt64(row["badge", version]);
+                                acctFacility = Convert.ToInt32(row["facility", version]);
                                 pBadgeList.AddBadge(acctBadge, acctFacility);
                             }
                         }
@@ -728,6 +734,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                errString = "Error saving " + table + Environment.NewLine + GetFullErrorMessage(ex);
                 string rowStr = string.Empty;
 
                 try
