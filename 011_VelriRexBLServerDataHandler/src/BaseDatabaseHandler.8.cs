@@ -29,9 +29,9 @@ namespace VelriRex.BL.ServerDataHandler
                 try
                 {
 
-                    // A null or empty list leaves RolePartitions as it is, but the operator
-                    // rebuild below still runs.
-                    if (pAssignedPartitionList != null && pAssignedPartitionList.Count > 0)
+                    // A null or empty list clears RolePartitions for the role, and the operator
+                    // rebuild below then re-adds nothing.
+                    pAssignedPartitionList = pAssignedPartitionList ?? new List<RolePartition>();
                     {
                         conn.Open();
                         tran = conn.BeginTransaction();
@@ -89,6 +89,7 @@ namespace VelriRex.BL.ServerDataHandler
                         // The connection is closed after the commit. The operator rebuild below
                         // opens its own connections, so each operator's update stands on its own.
                         tran.Commit();
+                        tran = null;
                         conn.Close();
                     }
 
@@ -122,14 +123,16 @@ namespace VelriRex.BL.ServerDataHandler
                             // An empty remove list is passed, so the call only inserts. It also
                             // resets the operator's primary partition: the first newly inserted
                             // partition becomes primary.
-                            AddRemoveOperatorToFromPartitions(pAssignedPartitionList, new ArrayList(), pCompanyNumber, new Guid(dr["OperatorID"].ToString()));
+                            string operatorError = AddRemoveOperatorToFromPartitions(pAssignedPartitionList, new ArrayList(), pCompanyNumber, new Guid(dr["OperatorID"].ToString()));
+                            if (!string.IsNullOrEmpty(operatorError))
+                                errString = operatorError;
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // Errors are reported through the return value. A rollback is attempted only
-                    // if a transaction was begun.
+                    // if a transaction was begun and not yet committed.
                     errString = "Error Adding Partition to RolePartition " + Environment.NewLine + GetFullErrorMessage(ex);
                     if (Log != null)
                         Log.ErrorFormat("AddRemoveOperatorToFromRolePartitions(pAssignedPartitionList, pRoleId, pCurrentOperator, pCompanyNumber) Error: {0}", errString);
@@ -167,6 +170,7 @@ namespace VelriRex.BL.ServerDataHandler
         public string AddRemoveOperatorToFromPartitionsByRole(List<RolePartition> pPartitionList, int pCompanyNumber, Guid pOperatorId)
         {
             string errString = null;
+            string linkErrString = null;
             Database db = GetLiveConfigDb(pCompanyNumber);
             using (DbConnection conn = db.CreateConnection())
             {
@@ -242,11 +246,14 @@ namespace VelriRex.BL.ServerDataHandler
                                     // Each newly linked partition is also added to
                                     // DevicePartitions for itself, with the partition id as the
                                     // object id.
-                                    AddToPartition(partition.PartitionId, query, pOperatorId, pCompanyNumber);
+                                    string linkError = AddToPartition(partition.PartitionId, query, pOperatorId, pCompanyNumber);
+                                    if (!string.IsNullOrEmpty(linkError))
+                                        linkErrString = linkError;
                                 }
                             }
                         }
                         tran.Commit();
+                        tran = null;
                         conn.Close();
                     }
 
@@ -337,7 +344,7 @@ namespace VelriRex.BL.ServerDataHandler
                 }
             }
 
-            return errString;
+            return string.IsNullOrEmpty(errString) ? linkErrString : errString;
         }
 
         /// <summary>
@@ -348,6 +355,7 @@ namespace VelriRex.BL.ServerDataHandler
         public string AddRemoveOperatorToFromPartitions(List<RolePartition> pPartitionList, ArrayList pPartitionRemoveList, int pCompanyNumber, Guid pOperatorId)
         {
             string errString = null;
+            string linkErrString = null;
             Database db = GetLiveConfigDb(pCompanyNumber);
             using (DbConnection conn = db.CreateConnection())
             {
@@ -399,7 +407,9 @@ namespace VelriRex.BL.ServerDataHandler
                                 query.AddParam("caObjectID", DbType.Guid, partition.PartitionId);
                                 // This links the partition object to the partition in
                                 // DevicePartitions.
-                                AddToPartition(partition.PartitionId, query, pOperatorId, pCompanyNumber);
+                                string linkError = AddToPartition(partition.PartitionId, query, pOperatorId, pCompanyNumber);
+                                if (!string.IsNullOrEmpty(linkError))
+                                    linkErrString = linkError;
                             }
                         }
                     }
@@ -431,6 +441,7 @@ namespace VelriRex.BL.ServerDataHandler
                     }
 
                     tran.Commit();
+                    tran = null;
                     conn.Close();
 
                     //make sure an operator has one and only one primary partition
@@ -516,7 +527,7 @@ namespace VelriRex.BL.ServerDataHandler
                 }
             }
 
-            return errString;
+            return string.IsNullOrEmpty(errString) ? linkErrString : errString;
         }
 
         //call this recursively to make sure all the operators above are updated properly
@@ -669,7 +680,7 @@ namespace VelriRex.BL.ServerDataHandler
         }
         /// <summary>
         /// Links every Guid-typed object in pcaObjectIdList to each target partition. Parameters of
-        /// other types are ignored. The return value holds the last insert error, or null.
+        /// other types are ignored. The return value holds the last error, or null.
         /// </summary>
         public string AddToPartition(Guid pPartitionId, QueryParamList pcaObjectIdList, Guid pCurrentOperator, int pCompanyNumber, List<Guid> pCheckedPartitionIDs)
         {
@@ -752,8 +763,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // Failures outside the insert loop are logged but not returned. The method can
-                // then return null even though it failed.
+                // Failures outside the insert loop are logged and returned as well.
+                errString = "Error Adding to Partition " + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null)
                     Log.ErrorFormat("AddToPartition() Error: {0}", ex);
             }
