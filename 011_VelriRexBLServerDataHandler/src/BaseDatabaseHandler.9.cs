@@ -113,8 +113,7 @@ namespace VelriRex.BL.ServerDataHandler
                     if (string.IsNullOrEmpty(errMessage) && dsLocalAg.Tables.Count > 0 && dsLocalAg.Tables[0].Rows.Count > 0)
                     {
                         dsAG = dsLocalAg;
-                        // This value is only used by the insert branch below. The loop reads AgNo
-                        // again from each row.
+                        // Both loops below read AgNo again from each row.
                         string AgNo = dsLocalAg.Tables[0].Rows[0]["AgNo"].ToString();
 
                         // Check if this AG for this panel is already there.
@@ -185,31 +184,41 @@ namespace VelriRex.BL.ServerDataHandler
                         }
                         else
                         {
-                            sbSql = new StringBuilder();
-                            sbSql.Append("insert into AccGrp (AgNo, PnlRef, Tz");
-                            sbSql.Append(pRdrNo.ToString());
-                            sbSql.Append(",LastUpdated, LastOperator, UTCOffset) values (");
-                            sbSql.Append(AgNo);
-                            sbSql.Append(", ");
-                            sbSql.Append(pPnlRef.ToString());
-                            sbSql.Append(", ");
-                            // This inserts the reader number into the Tz column, not dr["tz"] as
-                            // the update path does.
-                            sbSql.Append(pRdrNo.ToString());
-                            sbSql.Append(", GETUTCDATE(), '");
-                            sbSql.Append(pOperatorId.ToString());
-                            sbSql.Append("', ");
-                            sbSql.Append(Telratix.Common.MiscUtils.GetUTCOffset.ToString());
-                            sbSql.Append(")");
-                            dbCommand = dBase.GetSqlStringCommand(sbSql.ToString());
+                            foreach (DataRow dr in dsLocalAg.Tables[0].Rows)
+                            {
+                                AgNo = dr["AgNo"].ToString();
 
-                            try
-                            {
-                                dBase.ExecuteNonQuery(dbCommand);
-                            }
-                            catch (Exception excError)
-                            {
-                                errMessage = LanguageLoader.GetText("String_ErrorAssigningAG") + Environment.NewLine + GetFullErrorMessage(excError);
+                                sbSql = new StringBuilder();
+                                sbSql.Append("insert into AccGrp (AgNo, PnlRef, Tz");
+                                sbSql.Append(pRdrNo.ToString());
+                                sbSql.Append(",LastUpdated, LastOperator, UTCOffset) values (");
+                                sbSql.Append(AgNo);
+                                sbSql.Append(", ");
+                                sbSql.Append(pPnlRef.ToString());
+                                sbSql.Append(", ");
+                                // This inserts the reference reader's time zone into the Tz
+                                // column, as the update path does.
+                                sbSql.Append(DbNeutralParm("Tz"));
+                                sbSql.Append(", GETUTCDATE(), '");
+                                sbSql.Append(pOperatorId.ToString());
+                                sbSql.Append("', ");
+                                sbSql.Append(Telratix.Common.MiscUtils.GetUTCOffset.ToString());
+                                sbSql.Append(")");
+                                dbCommand = dBase.GetSqlStringCommand(sbSql.ToString());
+                                dBase.AddInParameter(dbCommand, "Tz", DbType.Int32, Convert.ToInt32(dr["tz"]));
+
+                                try
+                                {
+                                    dBase.ExecuteNonQuery(dbCommand);
+                                }
+                                catch (Exception excError)
+                                {
+                                    errMessage = LanguageLoader.GetText("String_ErrorAssigningAG") + Environment.NewLine + GetFullErrorMessage(excError);
+                                }
+                                if (!string.IsNullOrEmpty(errMessage))
+                                {
+                                    break;
+                                }
                             }
                         }
                     }
@@ -238,8 +247,8 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception excError)
             {
-                // Exceptions are only logged. errMessage keeps whatever it held before the
-                // exception, so the caller can get null even though the assignment failed.
+                // Exceptions are logged and their text is returned to the caller.
+                errMessage = LanguageLoader.GetText("String_ErrorAssigningAG") + Environment.NewLine + GetFullErrorMessage(excError);
                 if (Log != null) Log.ErrorFormat("AssignReaderToAG() Error: {0}", excError);
             }
 
@@ -275,13 +284,18 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     // The change is written with ActiveByOper = false, marking it as automatic so
                     // a later threat level change can reverse it.
-                    ExecLockDown(pLockDown, pArea, pOperatorId, false, pCompanyNumber);
+                    string lockDownError = ExecLockDown(pLockDown, pArea, pOperatorId, false, pCompanyNumber);
+                    if (!string.IsNullOrEmpty(lockDownError))
+                    {
+                        throw new InvalidOperationException(lockDownError);
+                    }
                 }
 
             }
             catch (Exception excError)
             {
                 if (Log != null) Log.ErrorFormat("ExecLockDown() Error: {0}", excError);
+                throw;
             }
         }
 
@@ -637,7 +651,7 @@ namespace VelriRex.BL.ServerDataHandler
                                         errMessage = DBExecStoredProc("ca_sp_DeleteBadge", pParamList, pCompanyNumber);
 
                                         //update the audit-trail
-                                        if (BLC.BusinessLayerOk && MiscUtils.GotTable(BLC.WriteData.Data))
+                                        if (string.IsNullOrEmpty(errMessage) && BLC.BusinessLayerOk && MiscUtils.GotTable(BLC.WriteData.Data))
                                         {
                                             int badgeAdtId = -1;
                                             if (BLC.WriteData.Data.Tables["Badge"].Rows.Count > 0)
@@ -784,9 +798,8 @@ namespace VelriRex.BL.ServerDataHandler
                         personPrivacyModeData = new PrivacyPersonnelData(personId, personLastName, personFirstName, badgeDisabledDate, privacyModeStatus);
                         privacyModePersonnelDataList.Add(personPrivacyModeData); // add new person to the list
                     }
-                    // Badges are deduplicated by number only, so the same number under two
-                    // facilities keeps only the first.
-                    PrivacyBadgeData badgeData = personPrivacyModeData.Badges.FirstOrDefault(x => x.Badge == badgeNo);
+                    // Badges are deduplicated by number and facility.
+                    PrivacyBadgeData badgeData = personPrivacyModeData.Badges.FirstOrDefault(x => x.Badge == badgeNo && x.Facility == facilityNo);
                     if (badgeData == null)
                     {
                         badgeData = new PrivacyBadgeData(badgeNo, facilityNo, badgeEnabled, badgeCaObjectId);
