@@ -491,10 +491,14 @@ namespace VelriRex.BL.ServerDataHandler
                     {
                         var newDb = settings.CompanyList.GetCompanyDatabaseSettings(pCompanyNumber, CompanyCollection.DataBaseType.Config);
 
-                        // A company with no database settings, or any non-MSSQL installation,
-                        // takes the Oracle branch. When newDb is null, reading newDb.Server
-                        // throws, the catch logs it, and the default configuration database is
-                        // returned, with nothing cached for that company.
+                        // A company with no database settings gets null, with nothing cached for
+                        // that company. Any non-MSSQL installation takes the Oracle branch.
+                        if (newDb == null)
+                        {
+                            if (Log != null) Log.ErrorFormat("GetLiveConfigDb() Error: no database settings for company {0}", pCompanyNumber);
+                            return null;
+                        }
+
                         if (newDb != null && doMSSQL())
                         {
                             config = new SqlDatabase(GetConnString(newDb.Server, newDb.Database, newDb.User, newDb.Password));
@@ -558,8 +562,14 @@ namespace VelriRex.BL.ServerDataHandler
                     {
                         var newDb = settings.CompanyList.GetCompanyDatabaseSettings(pCompanyNumber, CompanyCollection.DataBaseType.Event);
 
-                        // Same rule as GetLiveConfigDb. Missing company settings throw inside the
-                        // Oracle branch, and the caller silently gets the default event database.
+                        // Same rule as GetLiveConfigDb. Missing company settings give null, with
+                        // nothing cached for that company.
+                        if (newDb == null)
+                        {
+                            if (Log != null) Log.ErrorFormat("GetLiveEventDb() Error: no database settings for company {0}", pCompanyNumber);
+                            return null;
+                        }
+
                         if (newDb != null && doMSSQL())
                         {
                             events = new SqlDatabase(GetConnString(newDb.Server, newDb.Database, newDb.User, newDb.Password));
@@ -598,13 +608,13 @@ namespace VelriRex.BL.ServerDataHandler
             {
 
                 // The alternate database is used only when both server and database are given;
-                // otherwise the default database is returned. It is always built as SqlDatabase,
-                // even on an Oracle installation, and it is never cached, so each call creates a
+                // otherwise the default database is returned. It is built for the configured
+                // technology, and it is never cached, so each call creates a
                 // new one.
                 if (!String.IsNullOrEmpty(server) && !String.IsNullOrEmpty(database))
                 {
                     var connString = GetConnString(server, database, settings.DatabaseUserName, settings.EventDatabasePassword);
-                    events = new SqlDatabase(connString);
+                    events = doMSSQL() ? (Database)new SqlDatabase(connString) : new OracleDatabase(connString);
                 }
             }
             catch (Exception ex)
@@ -632,7 +642,7 @@ namespace VelriRex.BL.ServerDataHandler
                 if (!String.IsNullOrEmpty(server) && !String.IsNullOrEmpty(database))
                 {
                     var connString = GetConnString(server, database, settings.DatabaseUserName, settings.DatabasePassword);
-                    events = new SqlDatabase(connString);
+                    events = doMSSQL() ? (Database)new SqlDatabase(connString) : new OracleDatabase(connString);
                 }
             }
             catch (Exception ex)
