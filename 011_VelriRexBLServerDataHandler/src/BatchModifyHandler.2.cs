@@ -109,7 +109,7 @@ namespace VelriRex.BL.ServerDataHandler
                 }
                 else
                 {
-                    sbQuery.Append("Select Badge,facility");
+                    sbQuery.Append("Select b.Badge,b.facility");
                 }
                 sbQuery.Append(Environment.NewLine + " from person p");
                 sbQuery.Append(Environment.NewLine + "inner join badge b on p.personid = b.personid");
@@ -289,7 +289,6 @@ namespace VelriRex.BL.ServerDataHandler
                         int i = Convert.ToInt32(obj.ParamName.Replace("AGroupNo", ""));
                         if (Convert.ToInt32(obj.ParamValue) > 0)
                         {
-                            if (string.IsNullOrEmpty(sbgroups.ToString()))
                             {
                                 sbgroups.Append(" and exists(" + Environment.NewLine);
                                 sbgroups.Append(" select 1 from BadgeAccess ba where b.Badge = ba.Badge " + Environment.NewLine);
