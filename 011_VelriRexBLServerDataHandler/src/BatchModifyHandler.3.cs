@@ -62,10 +62,8 @@ namespace VelriRex.BL.ServerDataHandler
                             // digits, or Convert.ToInt32 throws.
                             Int32 lAGSeqNo = Convert.ToInt32(lAcessParam.ParamName.Replace("AGroupNo", ""));
 
-                            // Only the first entry with a positive value adds an EXISTS clause.
-                            // After it, the builder is no longer empty, so later entries add
-                            // nothing.
-                            if (string.IsNullOrEmpty(lAccessClause.ToString()))
+                            // Every entry with a positive value adds its own EXISTS clause.
+                            lAccessClause.Clear();
                             {
                                 lAccessClause.Append(" and exists(" + Environment.NewLine);
                                 lAccessClause.Append(" select 1 from badgeaccess ba where b.badge = ba.badge " + Environment.NewLine);
@@ -180,6 +178,7 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 if (Log != null)
                     Log.ErrorFormat("GetChangeCount() Error: {0}", ex);
+                throw;
             }
             return rDs;
         }
@@ -524,6 +523,7 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 if (Log != null)
                     Log.ErrorFormat("UpdateTable() Error: {0}", ex);
+                throw;
             }
         }
 
@@ -614,6 +614,7 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 if (Log != null)
                     Log.ErrorFormat("DeleteTable() Error: {0}", ex);
+                throw;
             }
         }
 
