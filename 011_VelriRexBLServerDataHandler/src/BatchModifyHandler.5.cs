@@ -14,8 +14,8 @@ namespace VelriRex.BL.ServerDataHandler
         /// Finds every badge matching the batch criteria and calls ca_sp_InsertBadgeAccess once per
         /// badge to store the new access-group slots with their activation and expiry dates.
         /// Returns the sum of the RecsInserted values the procedure reports. Returns 0 without
-        /// touching the database when AccessParamList is empty. Any exception is logged and not
-        /// rethrown, so the caller gets the count reached before the failure; committing or rolling
+        /// touching the database when AccessParamList is empty. Any exception is logged and
+        /// rethrown, so the caller can roll back; committing or rolling
         /// back pTransaction is left to the caller.
         /// </summary>
         private  long InsertBadgeAccess(BatchModifyData pBatchModifyData, Database pDb, DbTransaction pTransaction, QueryParamList pQueryParamList, QueryParamList pAccessGroupJoinParams = null, QueryParamList pUserfieldsJoinParams = null)
@@ -516,9 +516,10 @@ namespace VelriRex.BL.ServerDataHandler
                 catch (Exception ex)
                 {
                     // The full error goes to the event log, and also to Log when one is
-                    // configured. The exception is then swallowed.
+                    // configured. The exception is then rethrown to the caller.
                     VelriRex.InfoLogger.Logger.LogToEventLog("BatchModify error " + Environment.NewLine + ExceptionHelper.GetFullErrorMessage(ex), System.Diagnostics.EventLogEntryType.Error);
                     if (Log != null) Log.ErrorFormat("InsertBadgeAccess() Error: {0}", ex);
+                    throw;
                     
                 }
             }
