@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using VelriRex.Database;
+using VelriRex.KnownObjects;
+using VelriRex.KnownObjects.API;
+using Xunit;
+
+namespace VelriRex.API.Tests
+{
+    /// <summary>
+    /// The API's badge list and its link, operator and reader configuration calls, on the databases behind the
+    /// application server.
+    /// </summary>
+    [Collection("Api")]
+    public class BadgeListAndConfigurationTests
+    {
+        private readonly ApiOnDatabase server;
+
+        public BadgeListAndConfigurationTests(ApiOnDatabase server) => this.server = server;
+
+        private void Execute(string sql)
+        {
+            var settings = server.Databases.Settings;
+            // Enlist=false: the server's start leaves an ambient transaction on the fixture's thread (see LiveApplicationServer).
+            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(settings.LiveConfigurationServer,
+                       settings.LiveConfigurationDatabase, settings.DatabaseUserName, settings.DatabasePassword) + ";Enlist=false"))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The API as LogIn leaves it for an operator who sees only his own partitions.</summary>
+        private static ca4Knet ApiFor(Guid operatorId)
+        {
+            var oper = new CurrentOperatorClass(operatorId, Guid.Empty, "Ann", "Clerk", "clerk", null, null, default(ThreatLevel), false, "", true,
+                false, default(ClientAppDisplayType), 0, 5, 5, false, false, 0, 0, DateTime.MinValue);
+            var api = new ca4Knet();
+            api.APICurrentOperator = oper;
+            typeof(ca4Knet).GetProperty("Oper", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(api, oper);
+            return api;
+        }
+
+        [Fact]
+        public void ABadgeListShowsOnlyTheOperatorsPartitionsAndEachBadgeOnce()
+        {
+            Guid oper = Guid.NewGuid(), partition = Guid.NewGuid(), seen = Guid.NewGuid(), hidden = Guid.NewGuid();
+            Execute(string.Format(@"INSERT INTO Person (PersonID, LastName, FrstName) VALUES ('{0}', 'Seen', 'Sam'), ('{1}', 'Hidden', 'Hal');
+INSERT INTO Badge (Badge, Facility, PersonID, Enabled) VALUES (7701, 7, '{0}', 1), (7702, 7, '{1}', 1);
+INSERT INTO UserFields (Badge, Facility, PersonID, UserFieldID, UserFieldValue) VALUES (7701, 7, '{0}', 1, 'a'), (7701, 7, '{0}', 2, 'b');
+INSERT INTO OperatorPartitions (OperatorID, PartitionId) VALUES ('{2}', '{3}');
+INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", seen, hidden, oper, partition));
+
+            DataSet ds = ApiFor(oper).GetBadgeBDS(new BadgeFilter());
+
+            Assert.Equal(new[] { 7701L }, ds.Tables["badge"].Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["Badge"])).ToArray());
+            Assert.Equal(2, ds.Tables["userFields"].Rows.Count);
+        }
+    }
+}
