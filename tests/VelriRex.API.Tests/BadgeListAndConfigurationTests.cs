@@ -61,5 +61,14 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
             Assert.Equal(new[] { 7701L }, ds.Tables["badge"].Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["Badge"])).ToArray());
             Assert.Equal(2, ds.Tables["userFields"].Rows.Count);
         }
+
+        [Fact]
+        public void UpdatingALinkThatDoesNotExistIsAnError()
+        {
+            var api = new ca4Knet();
+            Assert.Equal(-1, api.LinkConfiguration("9-9", 9, 9, new APILinkGenrealInfo { AlertPriority = 1 }, new APILinkInputInfo(),
+                new APILinkOutputInfo(), new APILinkLocatioRemarks(), 2));
+            Assert.Equal("Link does not exists", api.LastErrorStr);
+        }
     }
 }
