@@ -70,5 +70,15 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
                 new APILinkOutputInfo(), new APILinkLocatioRemarks(), 2));
             Assert.Equal("Link does not exists", api.LastErrorStr);
         }
+
+        [Fact]
+        public void AnOperatorWithATakenLoginNameIsNotAddedSilently()
+        {
+            var api = new ca4Knet();
+            api.OperatorConfiguration(null, new APIOperatorGeneralInfo { LoginName = "admin", Password = "Pass word1!", ConfirmPasword = "Pass word1!",
+                RoleID = server.Operator.RoleId.ToString(), LogoffTime = 10, AutoAckTime = 10, EventRetain = 100, ManualControlPriv = new List<int>() },
+                new APIOperatorPersonalInfo { FirstName = "Second", LastName = "Admin" }, 0);
+            Assert.Equal("Operator exists", api.LastErrorStr);
+        }
     }
 }
