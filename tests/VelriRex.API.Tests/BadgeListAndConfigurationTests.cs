@@ -80,5 +80,19 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
                 new APIOperatorPersonalInfo { FirstName = "Second", LastName = "Admin" }, 0);
             Assert.Equal("Operator exists", api.LastErrorStr);
         }
+
+        [Fact]
+        public void AReadersCommonCodeReadsBackAsItWasSaved()
+        {
+            // The API saves a common code of 1234 as hex 0x1234 (4660).
+            Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, Cyph, caObjectID) VALUES (77, 1, 'Door 77', 4660, NEWID())");
+            var api = new ca4Knet();
+            APIReaderGeneralInfo general = null;
+            var control = new APIReaderDoorControlInfo();
+            APIReaderOptionsInfo options = null;
+            APIReaderPriorityInfo priority = null;
+            Assert.Null(api.GetReaderConfig(77, 1, ref general, ref control, ref options, ref priority));
+            Assert.Equal(1234, control.CommonCode);
+        }
     }
 }
