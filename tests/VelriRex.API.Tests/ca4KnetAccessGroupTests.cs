@@ -22,5 +22,17 @@ namespace VelriRex.API.Tests
             Assert.Equal(0, api.AccessGroupOperation("Night shift", 41, 0));
             Assert.True(ClientData.AccessGroupExists(41));
         }
+
+        [Fact]
+        public void AReaderScheduleIsStoredForASecondGroupOfAPanel()
+        {
+            Assert.Equal(0, api.AccessGroupOperation("Cleaners", 42, 0));
+            Assert.Equal(0, api.AccessGroupOperation("Guards", 43, 0));
+            Assert.Equal(0, api.SetAccessGroupReaderSchedule(42, 9, 2, 1));
+            Assert.Equal(0, api.SetAccessGroupReaderSchedule(43, 9, 2, 1));
+            DataTable rows = api.GetAccessGroupTimeSchedule(43, 9);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(1, Convert.ToInt32(rows.Rows[0]["Tz2"]));
+        }
     }
 }
