@@ -34,5 +34,19 @@ namespace VelriRex.API.Tests
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal(1, Convert.ToInt32(rows.Rows[0]["Tz2"]));
         }
+
+        [Fact]
+        public void ATimeBlockKeepsItsIndexWhenUpdated()
+        {
+            Assert.Equal(0, api.TimeScheduleOperation("Weekdays", 21, 0));
+            DateTime from = new DateTime(2006, 1, 1, 8, 0, 0), to = new DateTime(2006, 1, 1, 17, 0, 0);
+            Assert.Equal(0, api.TimeScheduleTimeBlockOperation(21, 0, 2, 6, from, to, 0));
+            Assert.Equal(0, api.TimeScheduleTimeBlockOperation(21, 0, 7, 7, from, to, 0));
+            Assert.Equal(0, api.TimeScheduleTimeBlockOperation(21, 1, 2, 6, from.AddHours(1), to, 2));
+            Assert.Equal(new[] { 1, 2 }, TimeBlockIndexes(21));
+        }
+
+        private int[] TimeBlockIndexes(int schedule) =>
+            api.GetTimeBlockIndexByTimeSchedule(schedule).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ValueMember"])).ToArray();
     }
 }
