@@ -46,6 +46,18 @@ namespace VelriRex.API.Tests
             Assert.Equal(new[] { 1, 2 }, TimeBlockIndexes(21));
         }
 
+        [Fact]
+        public void ATimeBlockAddedAfterADeletedOneTakesAFreeIndex()
+        {
+            Assert.Equal(0, api.TimeScheduleOperation("Shifts", 22, 0));
+            DateTime from = new DateTime(2006, 1, 1, 8, 0, 0), to = new DateTime(2006, 1, 1, 17, 0, 0);
+            for (int day = 2; day <= 4; day++)
+                Assert.Equal(0, api.TimeScheduleTimeBlockOperation(22, 0, day, day, from, to, 0));
+            Assert.Equal(0, api.TimeScheduleTimeBlockOperation(22, 2, 0, 0, from, to, 1));
+            Assert.Equal(0, api.TimeScheduleTimeBlockOperation(22, 0, 5, 5, from, to, 0));
+            Assert.Equal(new[] { 1, 3, 4 }, TimeBlockIndexes(22));
+        }
+
         private int[] TimeBlockIndexes(int schedule) =>
             api.GetTimeBlockIndexByTimeSchedule(schedule).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ValueMember"])).ToArray();
     }
