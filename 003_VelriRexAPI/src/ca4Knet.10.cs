@@ -365,9 +365,7 @@ namespace VelriRex.API
             #region Get Badge Category detail
             string query = "SELECT Badge, Facility, CatNumber from BadgeCategories WHERE Badge=@Badge AND Facility=@Facility";
             QueryParamList param = new QueryParamList();
-            // The badge is sent as Int32 though it is a long value, so the parameter follows the
-            // column type declared here.
-            param.AddParam("Badge", DbType.Int32, Badge);
+            param.AddParam("Badge", DbType.Int64, Badge);
             param.AddParam("Facility", DbType.Int32, Facility);
             DataSet badgeCat = VelriRex.BL.ClientDataHandler.ClientData.SqlQuery(query, param);
             #endregion
