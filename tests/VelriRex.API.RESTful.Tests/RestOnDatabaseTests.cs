@@ -95,5 +95,17 @@ namespace VelriRex.API.RESTful.Tests
             Assert.Equal("[]", client.GetStringAsync("Badges/BadgeInfo?Badge=5100&Facility=6").Result);
             Assert.Contains("\"Facility\":7,\"Badge\":5200,\"FrstName\":\"Mary\",\"LastName\":\"Jackson\"", client.GetStringAsync("Badges/BadgeInfo?Badge=5200&Facility=7").Result);
         }
+
+        [Fact]
+        public void TheInlistIsFilteredByThePanelGivenInTheQuery()
+        {
+            string error = null;
+            VelriRex.BL.ClientDataHandler.ClientData.ExecuteSqlQueryToEventDB("INSERT INTO InList (Name, Badge, Facility, PnlNo, RdrNo) VALUES ('Inside, Ida', 6101, 5, 41, 1), ('Inside, Otto', 6102, 5, 42, 1); SELECT 1", null, ref error);
+            Assert.True(string.IsNullOrEmpty(error), error);
+
+            string inlist = client.GetStringAsync("Inlist/InlistAllQueryFilter?PanelNo=41").Result;
+            Assert.Contains("Inside, Ida", inlist);
+            Assert.DoesNotContain("Inside, Otto", inlist);
+        }
     }
 }
