@@ -107,5 +107,12 @@ namespace VelriRex.API.RESTful.Tests
             Assert.Contains("Inside, Ida", inlist);
             Assert.DoesNotContain("Inside, Otto", inlist);
         }
+
+        [Fact]
+        public void TheCategoryCountersGivenInTheQueryAreWritten()
+        {
+            Assert.Equal("{\"result\":0}", client.GetStringAsync("CategoryCounters/CategoryCounterOperation?pPanelNo=7&pOperation=0&aPICategoryCounters[0].CatNo=3&aPICategoryCounters[0].Description=Lab%20staff&aPICategoryCounters[0].HiWater=5").Result);
+            Assert.Contains("Lab staff", client.GetStringAsync("CategoryCounters/GetCategoryCounterDetails?pPanelNo=7").Result);
+        }
     }
 }
