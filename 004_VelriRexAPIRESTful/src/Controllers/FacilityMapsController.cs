@@ -43,7 +43,8 @@ namespace VelriRex.API.RESTful.Controllers
 
             var result = GetNewMap();
             if (result != null)
-                return Content(HttpStatusCode.OK, api.ChangeFacilityMap(MapNo, result));
+                using (result)
+                    return Content(HttpStatusCode.OK, api.ChangeFacilityMap(MapNo, result));
             else
                 return BadRequest();
         }
