@@ -129,6 +129,31 @@ namespace VelriRex.ManualArchive.Tests
             }
         }
 
+        /// <summary>A manual events archive to an archive other than the one the archive settings name puts the events there.</summary>
+        [Fact]
+        public void ArchiveEventsGoesToTheChosenArchive()
+        {
+            const string Other = "caArchiveEvents2_ManualArchiveTests";
+            using (new LiveServer(started))
+            {
+                MakeArchive();
+                MakeArchive(Other);
+                SetArchives();
+                try
+                {
+                    AddEvent(started.Databases.Settings.LiveEventsDatabase, "DestinationTest door forced", new DateTime(2003, 1, 1, 8, 0, 0));
+                    int count = 0;
+                    Assert.Equal("", ClientData.ManualArchiveEvents(Server, Other, true, DateTime.MaxValue, 0, "3DC78C7B-C9CE-4485-A835-63D577F623E6", ref count) ?? "");
+                    Assert.Single(Query(Other, "SELECT SeqNo FROM Event WHERE Description LIKE 'DestinationTest%'").Rows);
+                    Assert.Empty(Query(Archive, "SELECT SeqNo FROM Event WHERE Description LIKE 'DestinationTest%'").Rows);
+                }
+                finally
+                {
+                    SetArchives(false);
+                }
+            }
+        }
+
         /// <summary>The configuration tab copies every part of the live configuration into the configuration archive.</summary>
         [Fact]
         public void ArchiveConfigurationCopiesTheConfigurationIntoTheArchive()
