@@ -171,6 +171,28 @@ namespace VelriRex.Badging3000.Tests
             }
         }
 
+        /// <summary>A CA300 template's dynamic texts converted: a location field, two badge parts joined, and a user field, whose
+        /// field name takes the reference while the object keeps its own text.</summary>
+        [Fact]
+        public void Ca300Conversion_MapsLocationAndJoinedPartsAndKeepsADynamicTextsBinding()
+        {
+            using (new LiveServer())
+            {
+                var template = new DataTable("Template") { Columns = { "Format_ID", "Format_Name", "Format_Layout", { "templateFileID", typeof(Guid) }, { "templateFileData", typeof(byte[]) } } };
+                template.Rows.Add("ca300bbb", "Legacy2", "Legacy2.dgn", Guid.NewGuid(), Encoding.UTF8.GetBytes("7\tk1\t100\t200\t1440\t360\t0\t[Badge.Location]\tWhere\r\n"
+                    + "7\tk2\t100\t600\t1440\t360\t0\t[Badge.FrstName]+[Badge.LastName]\tName\r\n7\tk3\t100\t1000\t1440\t360\t0\t[Badge.UserField3]\tUF3"));
+                Assert.Equal("", ClientData.UpdateEpiBadgeTemplate(new DataSet { Tables = { template } }) ?? "");
+                using (var view = new BadgeDesignerView("ca300bbb", "Legacy2"))
+                {
+                    var layout = Field<AxEPILayoutDesign>(view, "layoutDesigner");
+                    Application.DoEvents();
+                    layout.LayoutDisplay = (int)LayoutIndex.Front;
+                    Assert.Equal(new[] { "Person.LocationID|Person.LocationID", "Person.FrstName+Person.LastName|Person.FrstName+Person.LastName", "[UserFieldDef.UserField3]|UF3" },
+                        Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].FieldName + "|" + layout.Objects[i].Text));
+                }
+            }
+        }
+
         [Fact]
         public void Designer_PrintIsRefusedWithoutTheEpiLicence()
         {
