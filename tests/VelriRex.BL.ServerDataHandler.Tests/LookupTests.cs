@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
 {
-    /// <summary>The single-value lookups (GetUNCName, GetTimeZoneId) on the configuration database as 001 creates it.</summary>
+    /// <summary>The lookups (GetUNCName, GetTimeZoneId, GetDBQueryParamNames) on the configuration database as 001 creates it.</summary>
     [Collection("Databases")]
     public class LookupTests
     {
@@ -39,6 +39,12 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         public void ATimeZoneNameWithNoZoneGivesMinusOne()
         {
             Assert.Equal(-1, databases.NewHandler().GetTimeZoneId(0, "No Such Standard Time"));
+        }
+
+        [Fact]
+        public void AStoredProceduresParameterNamesAreRead()
+        {
+            Assert.Contains("@Actions", databases.NewHandler().GetDBQueryParamNames("ca_sp_UpdateDBAudit", 0));
         }
     }
 }
