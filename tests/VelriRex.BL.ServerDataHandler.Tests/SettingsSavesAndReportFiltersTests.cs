@@ -38,5 +38,19 @@ namespace VelriRex.BL.ServerDataHandler.Tests
                 Assert.Contains(server.Requests, r => r.Contains("(Description = N'Front' OR Description = N'Rear') AND"));
             }
         }
+
+        [Fact]
+        public void SavingTheDirectoryGroupsReturnsTheServersError()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                var groups = new DataTable("ADGroups");
+                groups.Columns.Add("GroupGuid", typeof(string));
+                groups.Columns.Add("GroupName", typeof(string));
+                groups.Rows.Add(Guid.NewGuid().ToString(), "Staff");
+
+                Assert.Contains(LoopbackSqlServer.ErrorText, HandlerOn(server).SaveADGroups(groups));
+            }
+        }
     }
 }
