@@ -52,5 +52,20 @@ namespace VelriRex.BL.ServerDataHandler.Tests
                 Assert.Contains(LoopbackSqlServer.ErrorText, HandlerOn(server).SaveADGroups(groups));
             }
         }
+
+        [Fact]
+        public void AUserFieldLookUpThatTheServerFailsGivesAnEmptyTable()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                var inList = new DataTable("InList");
+                inList.Columns.Add("PersonID", typeof(Guid));
+                inList.Rows.Add(Guid.NewGuid());
+
+                DataTable departments = HandlerOn(server).GetUserField(inList, "-1", false, Guid.NewGuid());
+
+                Assert.Empty(departments.Rows);
+            }
+        }
     }
 }
