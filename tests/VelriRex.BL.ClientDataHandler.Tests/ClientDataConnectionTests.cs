@@ -1,6 +1,20 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization.Formatters;
+using System.Threading.Tasks;
 using CardAccess.Settings;
+using VelriRex.KnownObjects;
 using Xunit;
 
 namespace VelriRex.BL.ClientDataHandler.Tests
@@ -30,6 +44,79 @@ namespace VelriRex.BL.ClientDataHandler.Tests
             Assert.Equal(101, ClientData.LastErrorCode);
             ClientData.MBLConnectionException error = Assert.Throws<ClientData.MBLConnectionException>(() => ClientData.GetRegCultureValue());
             Assert.EndsWith(":" + port, error.Message);
+        }
+
+        /// <summary>An application server on a loopback port that answers the calls each test scripts.</summary>
+        private sealed class ScriptedServer : RealProxy, IRemotingTypeInfo
+        {
+            public static readonly ScriptedServer Instance = new ScriptedServer();
+            public readonly Dictionary<string, Func<object[], object>> Replies = new Dictionary<string, Func<object[], object>>();
+            public readonly int Port;
+
+            private ScriptedServer() : base(typeof(MarshalByRefObject))
+            {
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                Port = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                IDictionary props = new Hashtable();
+                props["port"] = Port;
+                ChannelServices.RegisterChannel(new TcpChannel(props, new BinaryClientFormatterSinkProvider(),
+                    new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full }), false);
+                RemotingServices.Marshal((MarshalByRefObject)GetTransparentProxy(), "CardAccess/Mbl", typeof(IMainBusinessLayer));
+            }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type fromType, object o) { return true; }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = (object[])call.Args.Clone();
+                Func<object[], object> reply;
+                if (call.MethodBase.DeclaringType != typeof(IMainBusinessLayer) || !Replies.TryGetValue(call.MethodName, out reply))
+                    return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+                try { return new ReturnMessage(reply(args), args, args.Length, call.LogicalCallContext, call); }
+                catch (Exception ex) { return new ReturnMessage(ex, call); }
+            }
+        }
+
+        /// <summary>Runs a case against the scripted server, then leaves ClientData unconnected, its module unchecked and the settings file unread.</summary>
+        private static void OnScriptedServer(Action<ScriptedServer> run)
+        {
+            ScriptedServer server = ScriptedServer.Instance;
+            server.Replies.Clear();
+            server.Replies["CanAcceptConnectionFromAppType"] = a => true;
+            server.Replies["IsServerConnected"] = a => true;
+            ClientData.Settings.BusinessServerPort = server.Port;
+            ClientData.AccessModule = typeof(ClientDataConnectionTests).Assembly;
+            try
+            {
+                run(server);
+            }
+            finally
+            {
+                ClientData.CurrentOperator = null;
+                ClientData.LastErrorCode = 0;
+                foreach (string field in new[] { "bConnectionSetup", "_moduleAccessValidated", "config" })
+                {
+                    FieldInfo f = typeof(ClientData).GetField(field, BindingFlags.NonPublic | BindingFlags.Static);
+                    f.SetValue(null, f.FieldType == typeof(bool) ? (object)false : null);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnApplicationServerThatRefusesThisClientEndsTheConnectionAttempt()
+        {
+            OnScriptedServer(server =>
+            {
+                server.Replies["CanAcceptConnectionFromAppType"] = a => false;
+                Task<bool> attempt = Task.Run(() => ClientData.EnsureConnectionSetup(true));
+                Assert.True(attempt.Wait(20000));
+                Assert.False(attempt.Result);
+            });
         }
     }
 }
