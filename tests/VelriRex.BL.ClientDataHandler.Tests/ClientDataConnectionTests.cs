@@ -118,5 +118,25 @@ namespace VelriRex.BL.ClientDataHandler.Tests
                 Assert.False(attempt.Result);
             });
         }
+
+        [Fact]
+        public void OperatorSettingsAreReadWhenTheSystemSettingsHaveNoRow()
+        {
+            OnScriptedServer(server =>
+            {
+                DataSet operatorRow = new DataSet();
+                operatorRow.Tables.Add("OperatorSettings").Columns.Add("UIViewStyle", typeof(int));
+                operatorRow.Tables[0].Rows.Add(2);
+                server.Replies["GetResultSet"] = a => (string)a[0] == "operatorsettings" ? operatorRow : new DataSet();
+                ClientData.CurrentOperator = new CurrentOperatorClass(Guid.NewGuid(), Guid.NewGuid(), "Desk", "Operator", "deskop",
+                    new Collection<string>(), new Collection<string>(), ThreatLevel.Low, false, "secret", false, false,
+                    ClientAppDisplayType.Legacy, 0, 15, 0, true, false, 0, 0, DateTime.MinValue);
+                Assert.True(ClientData.EnsureConnectionSetup());
+                Assert.Null(ClientData.SystemSettings());
+                // the first call loads them; every later call checks them against the system settings' company
+                Assert.Equal(2, ClientData.OperatorSettings().UIViewStyle);
+                Assert.Equal(2, ClientData.OperatorSettings().UIViewStyle);
+            });
+        }
     }
 }
