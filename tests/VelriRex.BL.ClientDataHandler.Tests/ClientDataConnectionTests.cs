@@ -138,5 +138,16 @@ namespace VelriRex.BL.ClientDataHandler.Tests
                 Assert.Equal(2, ClientData.OperatorSettings().UIViewStyle);
             });
         }
+
+        [Fact]
+        public void ASaveThatFailsAtTheServerCallIsReportedAsAnError()
+        {
+            OnScriptedServer(server =>
+            {
+                server.Replies["SetData"] = a => { throw new InvalidOperationException("connection dropped"); };
+                Assert.True(ClientData.EnsureConnectionSetup());
+                Assert.Equal("connection dropped", ClientData.SetData(new BusinessLayerDataClass()));
+            });
+        }
     }
 }
