@@ -55,16 +55,18 @@ namespace VelriRex.BL.ServerDataHandler
         }
 
         /// <summary>
-        /// Inserts the screen's fields but the identity columns; on SQL Server the row is then
-        /// selected back (pFieldListStr) so that the new identity reaches the data set.
+        /// Inserts the screen's fields but the identity columns; on SQL Server a row of a table with an
+        /// identity column is then selected back (pFieldListStr) so that the new identity reaches the data set.
         /// </summary>
         public static string BuildInsertStatement(Database db, string[] fieldList, string pFieldListStr, string table, ArrayList identityList)
         {
             string[] columns = fieldList.Where(f => !identityList.Contains(f)).ToArray();
             string sql = "INSERT INTO " + table + " (" + string.Join(", ", columns) + ") VALUES (" +
                 string.Join(", ", columns.Select(c => Parm(db, c))) + ")";
-            if (identityList.Count > 0 && !(db is OracleDatabase))
-                sql += "; SELECT " + pFieldListStr + " FROM " + table + " WHERE " + identityList[0] + " = SCOPE_IDENTITY()";
+            // The identity list holds every table's identity columns: the one selected by is this table's.
+            string identity = identityList.Cast<string>().FirstOrDefault(fieldList.Contains);
+            if (identity != null && !(db is OracleDatabase))
+                sql += "; SELECT " + pFieldListStr + " FROM " + table + " WHERE " + identity + " = SCOPE_IDENTITY()";
             return sql;
         }
 
