@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
-using VelriRex.Database;
 using VelriRex.KnownObjects;
 using VelriRex.KnownObjects.API;
 using Xunit;
@@ -22,19 +20,6 @@ namespace VelriRex.API.Tests
 
         public BadgeListAndConfigurationTests(ApiOnDatabase server) => this.server = server;
 
-        private void Execute(string sql)
-        {
-            var settings = server.Databases.Settings;
-            // Enlist=false: the server's start leaves an ambient transaction on the fixture's thread (see LiveApplicationServer).
-            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(settings.LiveConfigurationServer,
-                       settings.LiveConfigurationDatabase, settings.DatabaseUserName, settings.DatabasePassword) + ";Enlist=false"))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>The API as LogIn leaves it for an operator who sees only his own partitions.</summary>
         private static ca4Knet ApiFor(Guid operatorId)
         {
@@ -50,7 +35,7 @@ namespace VelriRex.API.Tests
         public void ABadgeListShowsOnlyTheOperatorsPartitionsAndEachBadgeOnce()
         {
             Guid oper = Guid.NewGuid(), partition = Guid.NewGuid(), seen = Guid.NewGuid(), hidden = Guid.NewGuid();
-            Execute(string.Format(@"INSERT INTO Person (PersonID, LastName, FrstName) VALUES ('{0}', 'Seen', 'Sam'), ('{1}', 'Hidden', 'Hal');
+            server.Databases.Scalar(string.Format(@"INSERT INTO Person (PersonID, LastName, FrstName) VALUES ('{0}', 'Seen', 'Sam'), ('{1}', 'Hidden', 'Hal');
 INSERT INTO Badge (Badge, Facility, PersonID, Enabled) VALUES (7701, 7, '{0}', 1), (7702, 7, '{1}', 1);
 INSERT INTO UserFields (Badge, Facility, PersonID, UserFieldID, UserFieldValue) VALUES (7701, 7, '{0}', 1, 'a'), (7701, 7, '{0}', 2, 'b');
 INSERT INTO OperatorPartitions (OperatorID, PartitionId) VALUES ('{2}', '{3}');
@@ -85,7 +70,7 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
         public void AReadersCommonCodeReadsBackAsItWasSaved()
         {
             // The API saves a common code of 1234 as hex 0x1234 (4660).
-            Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, Cyph, caObjectID) VALUES (77, 1, 'Door 77', 4660, NEWID())");
+            server.Databases.Scalar("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, Cyph, caObjectID) VALUES (77, 1, 'Door 77', 4660, NEWID())");
             var api = new ca4Knet();
             APIReaderGeneralInfo general = null;
             var control = new APIReaderDoorControlInfo();

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.SqlClient;
-using VelriRex.Database;
 using VelriRex.KnownObjects;
 using Xunit;
 
@@ -19,22 +17,10 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             this.databases = databases;
         }
 
-        private object Scalar(string sql)
-        {
-            var s = databases.Settings;
-            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(s.LiveConfigurationServer, s.LiveConfigurationDatabase,
-                       s.DatabaseUserName, s.DatabasePassword)))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void ADeletedBadgeIsDeletedAndQueued()
         {
-            Scalar("INSERT INTO Badge (Badge, Facility) VALUES (880011, 12)");
+            databases.Scalar("INSERT INTO Badge (Badge, Facility) VALUES (880011, 12)");
             var data = new BusinessLayerDataClass { MainTable = "badge" };
             DataTable table = data.Data.Tables.Add("badge");
             table.Columns.Add("badge", typeof(long));
@@ -53,7 +39,7 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             string error = databases.NewHandler().SetData(data, 0, queued, Guid.NewGuid(), "WS-7", new ArrayList());
 
             Assert.True(string.IsNullOrEmpty(error), error);
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Badge WHERE Badge = 880011 AND Facility = 12")));
+            Assert.Equal(0, Convert.ToInt32(databases.Scalar("SELECT COUNT(*) FROM Badge WHERE Badge = 880011 AND Facility = 12")));
             Assert.Contains(Tuple.Create(880011L, 12), queued);
         }
     }

@@ -50,6 +50,21 @@ namespace VelriRex.BL.ServerDataHandler.Tests
                 }
         }
 
+        /// <summary>
+        /// Runs a statement on the configuration database and returns its first value. Enlist=false: where the application
+        /// server was started on the test's thread it leaves an ambient transaction there (see LiveApplicationServer).
+        /// </summary>
+        public object Scalar(string sql)
+        {
+            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(Settings.LiveConfigurationServer,
+                       Settings.LiveConfigurationDatabase, Settings.DatabaseUserName, Settings.DatabasePassword) + ";Enlist=false"))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
         /// <summary>A handler on the shipped query file, reading the databases as the application server does.</summary>
         public ServerDatabaseHandler NewHandler()
         {

@@ -1,5 +1,3 @@
-using System.Data.SqlClient;
-using VelriRex.Database;
 using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
@@ -15,22 +13,10 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             this.databases = databases;
         }
 
-        private void Execute(string sql)
-        {
-            var s = databases.Settings;
-            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(s.LiveConfigurationServer, s.LiveConfigurationDatabase,
-                       s.DatabaseUserName, s.DatabasePassword)))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-        }
-
         [Fact]
         public void ACommunicationsServersUncNameIsFoundByItsNumber()
         {
-            Execute("INSERT INTO MCom (Description, UNCName, ZENMEZONo) VALUES ('Comm 7', 'COMMHOST7', 7)");
+            databases.Scalar("INSERT INTO MCom (Description, UNCName, ZENMEZONo) VALUES ('Comm 7', 'COMMHOST7', 7)");
 
             Assert.Equal("COMMHOST7", databases.NewHandler().GetUNCName(7, 0));
         }

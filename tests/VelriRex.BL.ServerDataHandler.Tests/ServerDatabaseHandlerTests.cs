@@ -1,38 +1,14 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using System.Linq;
-using CardAccess.Settings;
 using VelriRex.KnownObjects;
 using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
 {
-    public class ServerDatabaseHandlerTests : IDisposable
+    public class ServerDatabaseHandlerTests : HandlerOnLoopback
     {
-        // The tests point the settings file at their loopback server; the shipped settings come back after each one.
-        private static readonly string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CardAccessSettings.SettingsFileName);
-        private readonly string shippedSettings = File.ReadAllText(SettingsFile);
-
-        public void Dispose() => File.WriteAllText(SettingsFile, shippedSettings);
-
-        /// <summary>
-        /// The shipped settings, with every database on the loopback server (SQL Server login), and a
-        /// handler built from them as the application server builds it.
-        /// </summary>
-        private static ServerDatabaseHandler HandlerOn(LoopbackSqlServer server)
-        {
-            var settings = new CardAccessSettings();
-            settings.LoadEsfFile();
-            settings.LiveConfigurationServer = settings.LiveEventsServer = settings.LiveCOMDBServer = "127.0.0.1," + server.Port;
-            settings.DatabasePassword = settings.EventDatabasePassword = "loopback";
-            settings.SaveEsfFile();
-            var handler = new ServerDatabaseHandler();
-            handler.SetXmlFileName("CBLComDBSchema.xml");
-            return handler;
-        }
-
         [Fact]
         public void ShowEventsSendsItsFilterAsParametersAndReturnsTheServersError()
         {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.SqlClient;
-using VelriRex.Database;
 using VelriRex.KnownObjects;
 using Xunit;
 
@@ -19,22 +17,10 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             this.databases = databases;
         }
 
-        private object Scalar(string sql)
-        {
-            var s = databases.Settings;
-            using (var connection = new SqlConnection(new DatabaseHelper().GetConnectionString(s.LiveConfigurationServer, s.LiveConfigurationDatabase,
-                       s.DatabaseUserName, s.DatabasePassword)))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void ASaveThatChangesOnlyAChildTableIsAudited()
         {
-            Scalar("INSERT INTO MAccGrp (AgrpNo, Description) VALUES (51, 'Dock')");
+            databases.Scalar("INSERT INTO MAccGrp (AgrpNo, Description) VALUES (51, 'Dock')");
             var data = new BusinessLayerDataClass { MainTable = "MAccGrp", MasterTableArray = new ArrayList() };
             DataTable main = data.Data.Tables.Add("MAccGrp");
             main.Columns.Add("AgrpNo", typeof(int));
@@ -58,8 +44,8 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             string error = databases.NewHandler().SetData(data, 0, null, Guid.NewGuid(), "WS-7", new ArrayList());
 
             Assert.True(string.IsNullOrEmpty(error), error);
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MTimezon WHERE TzNum = 61")));
-            Assert.True(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM DBAudit WHERE TableName = 'MTimezon' AND ParentAuditId IS NOT NULL")) > 0);
+            Assert.Equal(1, Convert.ToInt32(databases.Scalar("SELECT COUNT(*) FROM MTimezon WHERE TzNum = 61")));
+            Assert.True(Convert.ToInt32(databases.Scalar("SELECT COUNT(*) FROM DBAudit WHERE TableName = 'MTimezon' AND ParentAuditId IS NOT NULL")) > 0);
         }
     }
 }

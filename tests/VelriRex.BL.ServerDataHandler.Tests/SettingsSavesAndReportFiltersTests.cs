@@ -1,32 +1,13 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
-using CardAccess.Settings;
 using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
 {
     /// <summary>The handler's search filter, settings saves and report look-ups, on the loopback server.</summary>
-    public class SettingsSavesAndReportFiltersTests : IDisposable
+    public class SettingsSavesAndReportFiltersTests : HandlerOnLoopback
     {
-        private static readonly string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CardAccessSettings.SettingsFileName);
-        private readonly string shippedSettings = File.ReadAllText(SettingsFile);
-
-        public void Dispose() => File.WriteAllText(SettingsFile, shippedSettings);
-
-        private static ServerDatabaseHandler HandlerOn(LoopbackSqlServer server)
-        {
-            var settings = new CardAccessSettings();
-            settings.LoadEsfFile();
-            settings.LiveConfigurationServer = settings.LiveEventsServer = settings.LiveCOMDBServer = "127.0.0.1," + server.Port;
-            settings.DatabasePassword = settings.EventDatabasePassword = "loopback";
-            settings.SaveEsfFile();
-            var handler = new ServerDatabaseHandler();
-            handler.SetXmlFileName("CBLComDBSchema.xml");
-            return handler;
-        }
-
         [Fact]
         public void ASearchFilterWithOrStaysInsideTheOperatorsPartitionFilter()
         {
