@@ -280,6 +280,11 @@ namespace VelriRex.BL.ServerDataHandler
                                     }
                                     InvokeProgressAction(1);
 
+                                    if (BatchModifyData.BadgeCritParamList.Where(w => w.ParamName.Equals("facility")).FirstOrDefault() != null)
+                                    {
+                                        BatchModifyData.BadgeCritParamList.Item("facility").ParamValue = bkupFacility;
+                                    }
+                                    this.changeCount = 0;
                                     //third side effects
                                     if (changeCount.GotData())
                                     {
@@ -356,6 +361,8 @@ namespace VelriRex.BL.ServerDataHandler
                                     }
                                     if (changeCountSet.GotData())
                                         this.changeCount = changeCountSet.Tables[0].Rows.Count;
+                                    else
+                                        this.changeCount = 0;
 
                                     InvokeProgressAction(1);
 
@@ -451,8 +458,8 @@ namespace VelriRex.BL.ServerDataHandler
             DataSet returnDataSet = null;
             try
             {
-                // Returns null when the query is empty or execution fails. Callers check with
-                // GotData.
+                // Returns null when the query is empty. Execution failures are logged and rethrown.
+                // Callers check with GotData.
                 if (!string.IsNullOrEmpty(queryString.ToString()))
                 {
                     var sqlCommand = pDb.GetSqlStringCommand(queryString.ToString());
@@ -486,6 +493,7 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception ex)
             {
                 if (Log != null) Log.ErrorFormat("GetExistingBadges() Error: {0}", ex);
+                throw;
             }
             return returnDataSet;
         }
