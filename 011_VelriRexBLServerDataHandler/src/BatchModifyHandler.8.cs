@@ -276,8 +276,8 @@ namespace VelriRex.BL.ServerDataHandler
                     }
                 }
 
-                // Any failure inside the badge loop is logged and swallowed, and the count so far
-                // is returned. Badges already inserted in pTransaction stay in that transaction.
+                // Any failure inside the badge loop is logged and rethrown to the caller. Badges
+                // already inserted in pTransaction stay in that transaction.
                 try
                 {
                     // work with a range of cards to insert if cards are selected else single card access is assigned
@@ -397,10 +397,10 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     InfoLogger.Logger.LogToEventLog("BatchModify error " + Environment.NewLine + ExceptionHelper.GetFullErrorMessage(exc), System.Diagnostics.EventLogEntryType.Error);
                     if (Log != null) Log.ErrorFormat("InsertBadgeAccess() Error: {0}", exc);
+                    throw;
                 }
             }
-            // The total is 0 when AccessParamList is empty, when every badge is skipped, or when
-            // the first call fails.
+            // The total is 0 when AccessParamList is empty or when every badge is skipped.
             return modifiedRecords;
         }
 
