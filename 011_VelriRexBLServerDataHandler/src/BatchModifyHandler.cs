@@ -224,7 +224,7 @@ namespace VelriRex.BL.ServerDataHandler
 
                     sbRet.Append("insert into DevicePartitions (PartitionID,caObjectID)" + Environment.NewLine);
                     // The partition Guid is written straight into the text as a quoted literal.
-                    sbRet.Append("select '" + pBatchModifyData.IncludePartitoinID + "', p.PersonID FROM Person p" + Environment.NewLine);
+                    sbRet.Append("select distinct '" + pBatchModifyData.IncludePartitoinID + "', p.PersonID FROM Person p" + Environment.NewLine);
                     sbRet.Append("inner join Badge b on b.PersonID = p.PersonID" + Environment.NewLine);
                     sbRet.Append("where" + Environment.NewLine);
                     sbRet.Append("b.Badge >= " + dbNeutralParm("critBadgeLo") + Environment.NewLine);
