@@ -105,8 +105,9 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // An exception leaves complete at whatever it held at that point, so a failure
-                // after a slot was found still returns true.
+                // An exception means the row was not added, so the result is false even if a
+                // slot was found.
+                complete = false;
                 if (Log != null)
                     Log.ErrorFormat("AddReader() Error: {0}", ex);
             }
