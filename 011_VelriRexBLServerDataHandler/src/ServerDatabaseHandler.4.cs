@@ -61,9 +61,10 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (System.Exception ex)
             {
-                // Exceptions are logged and not rethrown, and pErrString is left as it was. The
+                // Exceptions are logged and not rethrown, and their message is put in pErrString. The
                 // caller can get a null result or one already holding the new row.
                 if (Log != null) Log.ErrorFormat("AddNewDVRServer() Error: {0}", ex);
+                pErrString = ex.Message;
             }
             return returnValue;
         }
