@@ -85,8 +85,10 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // Any exception is logged and swallowed, and retVal stays as it was when the
-                // exception hit: null, or the lookup's error text.
+                // Any exception is logged; retVal keeps the lookup's error text if there was one,
+                // otherwise it is set to the exception message.
+                if (string.IsNullOrEmpty(retVal))
+                    retVal = ex.Message;
                 if (Log != null)
                     Log.ErrorFormat("UpdateInlist() Error: {0}", ex);
             }
@@ -214,9 +216,8 @@ namespace VelriRex.BL.ServerDataHandler
             QueryParamList paramList = new QueryParamList();
             paramList.AddParam("ComPort", DbType.Int32, pCom);
             paramList.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
-            // The panel and cluster parameters built above are not passed, so the query runs
-            // without them.
-            return GetDBQuery("getpanelsforcom", null);
+            // The port and cluster parameters built above filter the query.
+            return GetDBQuery("getpanelsforcom", paramList);
         }
 
         public DataSet GetSystemForAlert()
