@@ -583,7 +583,7 @@ namespace VelriRex.BL.ServerDataHandler
             p1.AddParam("LastOperator", DbType.Guid, pOperatorID);
             try
             {
-                DBExecStoredProc("ca_sp_DeleteMap", p1);
+                errString = DBExecStoredProc("ca_sp_DeleteMap", p1, 0);
             }
             catch (SqlException ex)
             {
@@ -762,7 +762,7 @@ namespace VelriRex.BL.ServerDataHandler
             p1.AddParam("Description", DbType.String, LanguageLoader.GetText(LangIDConstants.BadgeFormatView_LoadDefaultDescription));
             p1.AddParam("OperatorID", DbType.Guid, pOperatorId);
             p1.AddParam("WorkstationID", DbType.String, pWorkstationId);
-            DBExecStoredProc("ca_sp_InsertBadgeFormats", p1);
+            errString = DBExecStoredProc("ca_sp_InsertBadgeFormats", p1, 0);
             return errString;
         }
 
