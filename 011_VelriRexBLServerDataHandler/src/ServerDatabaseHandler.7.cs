@@ -454,7 +454,7 @@ namespace VelriRex.BL.ServerDataHandler
                 if (resultList != null)
                 {
                     foreach (QueryParamObj item in resultList)
-                        if (item.ParamName == "correctedWorkstationNumber") correctedWorkstationNumber = (int)item.ParamValue;
+                        if (string.Equals(item.ParamName, "CorrectedWorkstationNumber", StringComparison.OrdinalIgnoreCase)) correctedWorkstationNumber = (int)item.ParamValue;
                 }
             }
             catch (Exception exp)
@@ -547,8 +547,9 @@ namespace VelriRex.BL.ServerDataHandler
             catch (Exception exp)
             {
                 // Errors are logged but not rethrown, so callers may receive a null or partly
-                // filled bc with pErrString left empty.
+                // filled bc, with the error message set in pErrString.
                 if (Log != null) Log.ErrorFormat("AddNewTelratixPanel() Error: {0}", exp);
+                pErrString = exp.Message;
             }
 
             return bc;
