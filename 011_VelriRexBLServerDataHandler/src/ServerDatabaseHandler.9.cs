@@ -70,8 +70,8 @@ namespace VelriRex.BL.ServerDataHandler
             // map Id
             workParms.AddParam(workMap, DbType.Int32, 0);
 
-            // Stays null if GetData throws, so callers must check pErrString and null; an
-            // exception here is only logged and pErrString is not set.
+            // Null if any step throws, so callers must check pErrString and null; an
+            // exception here is logged and its message is put in pErrString.
             BusinessLayerClass retValue = null;
             try
             {
@@ -105,8 +105,10 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
+                retValue = null;
                 if (Log != null)
                     Log.ErrorFormat("AddNewFacilityMap() Error: {0}", ex);
+                pErrString = ex.Message;
             }
             return retValue;
         }
