@@ -123,9 +123,9 @@ namespace VelriRex.Configuration
             int panelNumber = 0;
             try
             {
-                // A current row with no usable PnlNo leaves panelNumber at 0, which skips the
+                // A current row with no usable PnlRef leaves panelNumber at 0, which skips the
                 // check and lets the change through.
-                panelNumber = Convert.ToInt32(((DataRowView)pBindingSource.CurrencyManager.Current)["PnlNo"]);
+                panelNumber = Convert.ToInt32(((DataRowView)pBindingSource.CurrencyManager.Current)["PnlRef"]);
             }
             catch { }
 
@@ -133,7 +133,7 @@ namespace VelriRex.Configuration
             {
                 // Counts rows already driven (Control not 0) on the current row's panel, so the
                 // 16-step limit applies per panel rather than across the whole table.
-                string filter = "Control <> 0" + " and " + "PnlNo" + " = " + panelNumber.ToString();
+                string filter = "Control <> 0" + " and " + "PnlRef" + " = " + panelNumber.ToString();
                 ((DataRowView)pBindingSource.CurrencyManager.Current).EndEdit();
                 DataRow[] matches = _DeviceData.Select(filter);
 
