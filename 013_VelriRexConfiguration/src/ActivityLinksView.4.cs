@@ -1044,7 +1044,7 @@ namespace VelriRex.Configuration
             | System.Windows.Forms.AnchorStyles.Right)));
             this.grdPersonnel.DataSource = this.bsPersonnel;
             this.grdPersonnel.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
-            ultraGridColumn19.EditorComponent = this.cboCategories;
+            ultraGridColumn19.EditorComponent = null;
             ultraGridColumn19.Header.Caption = "Category Counter Name";
             ultraGridColumn19.Header.VisiblePosition = 0;
             ultraGridColumn19.RowLayoutColumnInfo.OriginX = 1;
@@ -1054,7 +1054,7 @@ namespace VelriRex.Configuration
             ultraGridColumn19.RowLayoutColumnInfo.SpanX = 2;
             ultraGridColumn19.RowLayoutColumnInfo.SpanY = 2;
             ultraGridColumn19.SortComparisonType = Infragistics.Win.UltraWinGrid.SortComparisonType.CaseInsensitive;
-            ultraGridColumn20.EditorComponent = this.cboCategories;
+            ultraGridColumn20.EditorComponent = null;
             ultraGridColumn20.Header.VisiblePosition = 1;
             ultraGridColumn21.EditorComponent = this.cboCategories;
             ultraGridColumn21.Header.VisiblePosition = 2;
