@@ -653,9 +653,9 @@ namespace VelriRex.Configuration
                         SetupUndoControls();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                PluginBase.ShowMessage(ex.Message);
             }
         }
 
@@ -710,8 +710,14 @@ namespace VelriRex.Configuration
                     int tmp = ProgNo;
                     ProgNo = Convert.ToInt32(cboALPToUndo.Value);
 
-                    LoadControlGridData();
-                    ProgNo = tmp;
+                    try
+                    {
+                        LoadControlGridData();
+                    }
+                    finally
+                    {
+                        ProgNo = tmp;
+                    }
 
                     //#3263 - issue occured in case panel is not in the left grid, device control cannot be shown in the right side
                     if (PanelGridData != null && cboPanel.Value != null)
@@ -729,7 +735,7 @@ namespace VelriRex.Configuration
                     SetupDeviceGrids();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { PluginBase.ShowMessage(ex.Message); }
         }
 
         #region overrides
