@@ -284,8 +284,10 @@ namespace VelriRex.Configuration
           frameworkType = ControlFrameworkType.WindowsForms;
           categoryKey = "Configuration";
           screenTitleKey = "String_ScriptWizard";
-          Scripting.ScriptWizardView dlg = new Scripting.ScriptWizardView();
-          dlg.ShowDialog();
+          using (Scripting.ScriptWizardView dlg = new Scripting.ScriptWizardView())
+          {
+            dlg.ShowDialog();
+          }
           return null;
         case "ScriptEditor":
           frameworkType = ControlFrameworkType.WindowsForms;
