@@ -235,6 +235,7 @@ namespace VelriRex.Configuration
       this.seAlertDelayTime.Value = this.AlertDelayTime;
       this.seAlertResetTime.Value = this.AlertResetTime;
       this.seAlertDelayTime.MaxValue = 60;
+      this.isCancelling = false;
       ApplySubPrivilegeLevelSecurity();
       return xSaveStatus;
     }
@@ -293,6 +294,8 @@ namespace VelriRex.Configuration
             if (seInputNumber.Value != null && !allowSDCInputs.Contains(Convert.ToInt32(seInputNumber.Value)))
             {
               PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_InvalidInputNo"), LanguageLoader.GetText("String_Information"));
+              this.seAlertDelayTime.MaxValue = 60;
+              isSaving = false;
               return false;
             }
           }
@@ -349,9 +352,7 @@ namespace VelriRex.Configuration
             else
             {
               // A true result blocks the save without a message here.
-              if(CheckScheduleAssignedCount(PnlRef))
-                return false;
-              if(base.SaveChanges())
+              if(!CheckScheduleAssignedCount(PnlRef) && base.SaveChanges())
               {
                 xSaveStatus = true;
               }
