@@ -658,15 +658,13 @@ namespace VelriRex.Configuration
 		}
 
 		/// <summary>
-		/// Returns the value shifted by the UTC offset in minutes, or DateTime.MinValue when it
-		/// cannot be converted. The formatted string is discarded, so callers format the DateTime
-		/// themselves.
+		/// Returns the value shifted by the UTC offset in minutes, in the global date and time
+		/// format, or an empty string when it cannot be converted.
 		/// </summary>
-		private DateTime GetFormatedTime(object dateTime) {
-			DateTime dt = DateTime.MinValue;
+		private string GetFormatedTime(object dateTime) {
+			string dt = string.Empty;
 			try {
-				dt = Convert.ToDateTime(dateTime).AddMinutes(MiscUtils.GetUTCOffset);
-				dt.ToString(LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND);
+				dt = Convert.ToDateTime(dateTime).AddMinutes(MiscUtils.GetUTCOffset).ToString(LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND);
 			}
 			catch {
 			}
