@@ -1438,6 +1438,7 @@ namespace VelriRex.Configuration
             ((System.ComponentModel.ISupportInitialize)(this.seTransBuffSize)).EndInit();
             this.pnlRemote.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.chkEnableAperio)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkFreeAccessExitByBolt)).EndInit();
             this.panel2.ResumeLayout(false);
             this.panelHoliday.ResumeLayout(false);
             this.panelHoliday.PerformLayout();
