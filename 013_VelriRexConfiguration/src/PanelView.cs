@@ -193,6 +193,8 @@ namespace VelriRex.Configuration
 
         private void DisplayMap(int panelNo)
         {
+            foreach (System.Windows.Forms.Control oldMap in this.tpMaps.Controls.Cast<System.Windows.Forms.Control>().ToArray())
+                oldMap.Dispose();
             this.tpMaps.Controls.Clear();
             // Builds a new read-only map for this panel each time; any previous map is removed
             // from the tab first.
@@ -265,6 +267,7 @@ namespace VelriRex.Configuration
                 frmPanel.SetupPanelDownload();
                 frmPanel.TopMost = true;
                 frmPanel.ShowDialog();
+                frmPanel.Dispose();
             }
         }
 
@@ -392,6 +395,7 @@ namespace VelriRex.Configuration
                 if (asf != null)
                 {
                     asf.ShowDialog();
+                    asf.Dispose();
                 }
             }
             else
@@ -415,6 +419,7 @@ namespace VelriRex.Configuration
                         branch = true;
                         _prevPanelType = pt.SelectedPanelType;
                     }
+                    pt.Dispose();
 
                     // The panel type is written even when the dialog is cancelled; in that case
                     // _prevPanelType keeps its earlier value.
@@ -434,11 +439,14 @@ namespace VelriRex.Configuration
                             if (asf != null)
                             {
                                 asf.ShowDialog();
+                                asf.Dispose();
                             }
                         }
                     }
-                    catch
-                    {;}
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, _guiAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -64,6 +65,8 @@ namespace VelriRex.Configuration
         /// <summary>The facility maps of the device in the page; View Maps opens the map in the facility maps screen.</summary>
         internal static void DisplayMap(PluginBase view, Control page, int deviceType, int panel, int device)
         {
+            foreach (Control oldMap in page.Controls.Cast<Control>().ToArray())
+                oldMap.Dispose();
             page.Controls.Clear();
             ReadOnlyMapViewWithDetails map = ReadOnlyMapViewWithDetails.GetInstance(deviceType, panel, device, view.Restriction);
             map.OnClickViewMaps += delegate(object sender, ViewMapsEventArg e) { view.FireViewRecordNeeded(new ViewRecordEventArgs(50, e.caObjectID)); };
