@@ -572,10 +572,10 @@ namespace VelriRex.Configuration {
             {
                 // Marks every existing elevator relay row deleted, then rebuilds the full set from
                 // elevHash, so saving replaces this reader's relays instead of merging them.
-                for (int i = 0; i <= base.bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i++)
+                for (int i = base.bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i >= 0; i--)
                 {
-                    // Delete removes rows that were added but never saved, which shrinks Rows
-                    // while the index keeps rising, so some of those rows can be skipped.
+                    // Delete removes rows that were added but never saved, which shrinks Rows,
+                    // so the loop runs from the end to keep each index valid.
                     base.bc.WriteData.Data.Tables["elevag"].Rows[i].Delete();
                 }
 
@@ -794,7 +794,7 @@ namespace VelriRex.Configuration {
 
 		protected override void PostInsert()
 		{
-			base.PostDelete();
+			base.PostInsert();
 			base.FireAddOrDeleteEvent(ScreenName);
 		}
 
