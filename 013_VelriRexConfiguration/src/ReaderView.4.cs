@@ -51,7 +51,7 @@ namespace VelriRex.Configuration
             // parse an empty string.
             string cyphCode = string.IsNullOrEmpty(this.commonCode.Text) ? "0" : this.commonCode.Text;
             // The strike time editor's limit is raised to 255 only while saving, and it is set
-            // back to 196 at the end. Every early return inside the save leaves it at 255.
+            // back to 196 at the end and before every early return inside the save.
             seDoorStrikeTime.MaxValue = 255;
 
             bool Ok = false;
@@ -69,6 +69,7 @@ namespace VelriRex.Configuration
                         {
                             if (IsDuplicateEACAddr())
                             {
+                                seDoorStrikeTime.MaxValue = 196;
                                 return false;
                             }
                             SetRadioButtons();
@@ -82,9 +83,8 @@ namespace VelriRex.Configuration
                             {
                                 // When the reader is not an elevator, every elevator group row is
                                 // marked deleted. Delete on an added row removes it from the
-                                // table, which shortens Rows and can skip rows in this forward
-                                // loop.
-                                for (int i = 0; i <= bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i++)
+                                // table, which shortens Rows, so this loop runs backwards.
+                                for (int i = bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i >= 0; i--)
                                     bc.WriteData.Data.Tables["elevag"].Rows[i].Delete();
                             }
                             #endregion
@@ -94,7 +94,7 @@ namespace VelriRex.Configuration
                                 SaveElevFloors();
                             else
                             {
-                                for (int i = 0; i <= bc.WriteData.Data.Tables["ElevAgFloors"].Rows.Count - 1; i++)
+                                for (int i = bc.WriteData.Data.Tables["ElevAgFloors"].Rows.Count - 1; i >= 0; i--)
                                     bc.WriteData.Data.Tables["ElevAgFloors"].Rows[i].Delete();
                             }
                             #endregion
@@ -158,6 +158,7 @@ namespace VelriRex.Configuration
                                                                    
                                 // If a DVR server is chosen but no camera is, the save is refused.
                                 // Ok is still false at this point.
+                                seDoorStrikeTime.MaxValue = 196;
                                 return Ok;
                             }
                             //just for safety save relay assignments
@@ -173,6 +174,7 @@ namespace VelriRex.Configuration
 
                                 if (PnlNo.HasValue && CheckExistsReaderScheduleAssignedCount(PnlNo.Value))
                                 {
+                                    seDoorStrikeTime.MaxValue = 196;
                                     return false;
                                 }
                             }
@@ -199,6 +201,7 @@ namespace VelriRex.Configuration
                             // limit is stopped.
                             if (CheckScheduleAssignedCount(Convert.ToInt32(cboPanel.Value)))
                             {
+                                seDoorStrikeTime.MaxValue = 196;
                                 return false;
                             }
                          
@@ -666,6 +669,7 @@ namespace VelriRex.Configuration
                 //Need to set the Sensor=0, Bypass = 0
                 seDoorSensorInput.Value = 0;
                 seBypassInput.Value = 0;
+                seDoorStrikeRelay.Value = 0;
             }
             else if (panelType == 17)
             {
@@ -687,13 +691,13 @@ namespace VelriRex.Configuration
             }
 
             // Readers 1 to 8 get odd relays (reader 3 gets relay 5). Readers 9 and up get even
-            // relays (reader 9 gets 2, reader 10 gets 4). This also overwrites the relay values
-            // set for panel type 17 and for Aperio locks.
-            if (iDevice < 9)
+            // relays (reader 9 gets 2, reader 10 gets 4). Panel type 17 and Aperio locks keep
+            // the relay values set above.
+            if (!aperioLock && panelType != 17 && iDevice < 9)
             {
                 seDoorStrikeRelay.Value = ((iDevice - 1) * 2) + 1;
             }
-            else
+            else if (!aperioLock && panelType != 17)
             {
                 seDoorStrikeRelay.Value = ((iDevice - 8) * 2);
             }
