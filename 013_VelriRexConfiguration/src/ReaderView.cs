@@ -586,6 +586,8 @@ namespace VelriRex.Configuration
             DisableControls(this.tpOptions);
             DisableControls(this.tpPriorities);
             DisableControls(this.tpLocation);
+            DisableControls(this.tpRemoteControl);
+            DisableControls(this.tpMaps);
         }
         #endregion
     }
