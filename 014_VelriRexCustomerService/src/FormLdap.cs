@@ -117,10 +117,9 @@ namespace VelriRex.CustomerService
 
                     if (!string.IsNullOrEmpty(cSettings.LiveConfigurationServer) && !string.IsNullOrEmpty(cSettings.LiveConfigurationDatabase))
                     {
-                        // isWin is false here, so the test always builds a SQL-login string, even
-                        // when DatabaseUserName is empty. ExecuteDataNoReturn switches to
-                        // integrated security in that case.
-                        if (TestConnection(cSettings.LiveConfigurationServer, cSettings.LiveConfigurationDatabase, cSettings.DatabaseUserName, cSettings.DatabasePassword, false))
+                        // isWin is true when DatabaseUserName is empty, so the test uses
+                        // integrated security in that case, as ExecuteDataNoReturn does.
+                        if (TestConnection(cSettings.LiveConfigurationServer, cSettings.LiveConfigurationDatabase, cSettings.DatabaseUserName, cSettings.DatabasePassword, string.IsNullOrEmpty(cSettings.DatabaseUserName)))
                         {
                             //reset active directory settings
                             if (this.ClearActiveDirectoryConfig(cSettings.LiveConfigurationServer, cSettings.LiveConfigurationDatabase, cSettings.DatabaseUserName, cSettings.DatabasePassword, sysid))
@@ -241,7 +240,8 @@ namespace VelriRex.CustomerService
         {
             try
             {
-                System.Data.SqlClient.SqlConnection theConn = new System.Data.SqlClient.SqlConnection();
+                using (System.Data.SqlClient.SqlConnection theConn = new System.Data.SqlClient.SqlConnection())
+                {
                 string strConnection = string.Empty;
                 if (string.IsNullOrEmpty(UID))
                     strConnection = string.Format("Data Source={0};Initial Catalog={1};Integrated Security=True",
@@ -253,7 +253,8 @@ namespace VelriRex.CustomerService
 
                 theConn.ConnectionString = strConnection;
                 theConn.Open();
-                System.Data.SqlClient.SqlCommand SQLComm = new System.Data.SqlClient.SqlCommand(Query, theConn);
+                using (System.Data.SqlClient.SqlCommand SQLComm = new System.Data.SqlClient.SqlCommand(Query, theConn))
+                {
                 // 0 means no command timeout, so an update on a large or locked table waits as
                 // long as it takes.
                 SQLComm.CommandTimeout = 0;
@@ -265,6 +266,8 @@ namespace VelriRex.CustomerService
                 System.Data.SqlClient.SqlConnection.ClearAllPools();
                 errMsg = string.Empty;
                 return true;
+                }
+                }
             }
             catch (Exception ex)
             {
@@ -309,13 +312,13 @@ namespace VelriRex.CustomerService
                     // The path is upper-cased because the scheme checks in ValidateLDAPPath and
                     // GetPrincipalContext are case-sensitive. Username and password are trimmed
                     // here, but ValidateLDAPPath tests the untrimmed text.
-                    PrincipalContext conn = GetPrincipalContext(this.txtLDAPSPath.Text.Trim().ToUpper(), this.txtUserName.Text.Trim(), this.txtPassword.Text.Trim());
+                    using (PrincipalContext conn = GetPrincipalContext(this.txtLDAPSPath.Text.Trim().ToUpper(), this.txtUserName.Text.Trim(), this.txtPassword.Text.Trim()))
 
                     if (conn.ConnectedServer != null)
                     {
                         // The entered credentials are used only to bind. The account that is
                         // looked up is always the signed-in Windows user.
-                        UserPrincipal up = UserPrincipal.FindByIdentity(conn, Environment.UserName);
+                        using (UserPrincipal up = UserPrincipal.FindByIdentity(conn, Environment.UserName))
 
                         if (up != null)
                         {
@@ -360,6 +363,7 @@ namespace VelriRex.CustomerService
             }
             catch (Exception)
             {
+                throw;
             }
             return userConnection;
         }
