@@ -61,6 +61,7 @@ namespace VelriRex.CustomerService
         public const string ca30configFile = "CardAccess.xml";
         private CardAccessSettings caSettings = new CardAccessSettings();
         private System.Timers.Timer archiveTimer;
+        private volatile bool archiveRunning = false;
 
         /// <summary>
         /// Runs on a worker thread. An empty instance name means a default instance, so the server
@@ -191,7 +192,7 @@ namespace VelriRex.CustomerService
                 }
             }
 
-            if (cboEventDbFrom.Items.Count > 0)
+            if (cboEventDbFrom.Items.Count > 0 && String.IsNullOrEmpty(cboEventDbFrom.Text))
             {
                 cboEventDbFrom.Text = caSettings.LiveEventsDatabase;
             }
@@ -289,6 +290,7 @@ namespace VelriRex.CustomerService
 
         private void buttonArchiveStop_Click(object sender, EventArgs e)
         {
+            archiveRunning = false;
             archiveTimer.Stop();
             buttonArchiveStop.Enabled = false;
             buttonArchiveStart.Enabled = true;
@@ -323,6 +325,7 @@ namespace VelriRex.CustomerService
                 
                 buttonArchiveStop.Enabled = true;
                 buttonArchiveStart.Enabled = false;
+                archiveRunning = true;
                 archiveTimer.Start();
             }
 
@@ -342,7 +345,7 @@ namespace VelriRex.CustomerService
         /// <summary>
         /// Events are always archived from dbFrom. DBAudit comes from the configured live
         /// configuration database only when the box is checked. The continuation restarts the timer
-        /// whatever the outcome.
+        /// whatever the outcome, unless archiving has been stopped.
         /// </summary>
         public void DoArchive()
         {
@@ -370,7 +373,7 @@ namespace VelriRex.CustomerService
             }
             ).ContinueWith(p =>
             {
-                if (archiveTimer != null)
+                if (archiveTimer != null && archiveRunning)
                 {
                     archiveTimer.Start();
                 }
@@ -487,10 +490,14 @@ namespace VelriRex.CustomerService
                                                 hasError = false;
                                             }
                                         }
+                                        countMoved++;
+                                        UpdateCount();
+                                        System.Windows.Forms.Application.DoEvents();
                                     }
-                                    countMoved++;
-                                    UpdateCount();
-                                    System.Windows.Forms.Application.DoEvents();
+                                    else
+                                    {
+                                        DisplayMessage("BulkCopyConfigData : Table :" + tablename + " ; " + ex.Message);
+                                    }
                                 }
 
 
@@ -506,7 +513,7 @@ namespace VelriRex.CustomerService
                                             DeleteEvent(curRow, sourceConnection, tablename, keyField);
                                         }
                                     }
-                                    countMoved += archiveCount;
+                                    countMoved += destinationTable.Rows.Count;
                                     UpdateCount();
                                     System.Windows.Forms.Application.DoEvents();
                                     DisplayMessage("Delete completed for ... " + tablename);
@@ -619,6 +626,12 @@ namespace VelriRex.CustomerService
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && archiveTimer != null)
+            {
+                archiveRunning = false;
+                archiveTimer.Stop();
+                archiveTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
