@@ -66,12 +66,13 @@ namespace VelriRex.CustomerService
             string reportName = "Event";
             int nResult = 0;
             string sLog = "";
+            TaskService ts = null;
 
             try
             {
                 ShowData("Starting report schedules migration ...");
 
-                TaskService ts = new TaskService();
+                ts = new TaskService();
                 // The task list is copied first because tasks are re-registered while iterating.
                 Task[] tasks = ts.AllTasks.ToArray();
                 foreach (Task task in tasks) //to iterate through all the tasks installed on the system
@@ -96,6 +97,8 @@ namespace VelriRex.CustomerService
                                 sLog = string.Format("Performing path {0} to {1}", path, dir);
                                 ShowData(sLog);
 
+                                reportNo = 1;
+                                title = string.Empty;
                                 var args = ((ExecAction)task.Definition.Actions[0]).Arguments.Split(' ');
 
                                 if (args.Length > 0)
@@ -164,6 +167,10 @@ namespace VelriRex.CustomerService
             {
                 ShowData(ex.Message);
                 MessageBox.Show(ex.Message, "Migrate Auto Report Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (ts != null) ts.Dispose();
             }
 
         }
@@ -516,13 +523,16 @@ namespace VelriRex.CustomerService
                 foreach (DataRow dr in dt.Rows)
                 {
                     mapId = Convert.ToInt32(dr["MapId"]);
-                    byte[] img = (byte[])dr["MapImage"];
+                    byte[] img = dr["MapImage"] as byte[];
+                    if (img == null || img.Length == 0) continue;
                     if (img.Length != 0)
                     {
-                        MemoryStream ms = new MemoryStream(img);
-                        Image image = Image.FromStream(ms);
-                        nNewWidth = image.Width;
-                        nNewHeight = image.Height;
+                        using (MemoryStream ms = new MemoryStream(img))
+                        using (Image image = Image.FromStream(ms))
+                        {
+                            nNewWidth = image.Width;
+                            nNewHeight = image.Height;
+                        }
                     }
                     // Width over height of the stored image, compared with the 445/328 display
                     // box.
