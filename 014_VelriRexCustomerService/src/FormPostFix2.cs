@@ -119,7 +119,8 @@ namespace VelriRex.CustomerService
             {
                 ShowData("Starting report schedules migration ...");
 
-                var taskService = new Microsoft.Win32.TaskScheduler.TaskService();
+                using (var taskService = new Microsoft.Win32.TaskScheduler.TaskService())
+                {
                 var taskList = taskService.AllTasks;
                 foreach (var task in taskList.ToArray())
                 {
@@ -151,11 +152,15 @@ namespace VelriRex.CustomerService
 
                         // Arguments are split on single spaces. The first letter of each token is
                         // its key and the rest is its value.
+                        tid = 1;
+                        subtid = string.Empty;
                         string[] cmdargs = ((Microsoft.Win32.TaskScheduler.ExecAction)task.Definition.Actions[0]).Arguments.Split(' ');
                         if (cmdargs.Length > 0)
                         {
                             foreach (var item in cmdargs)
                             {
+                                if (item.Length == 0)
+                                    continue;
                                 string txtval = item.Substring(1);
                                 switch (item.Substring(0, 1).ToUpper())
                                 {
@@ -163,7 +168,7 @@ namespace VelriRex.CustomerService
                                         try
                                         {
                                             // A non-numeric X value is ignored, and tid keeps
-                                            // whatever it held before.
+                                            // its default of 1.
                                             tid = Convert.ToInt32(txtval);
                                         }
                                         catch
@@ -201,6 +206,7 @@ namespace VelriRex.CustomerService
                         task.RegisterChanges();
                         count++;
                     }
+                }
                 }
 
                 if (count == 0)
@@ -510,12 +516,19 @@ namespace VelriRex.CustomerService
                 foreach (DataRow row in dt.Rows)
                 {
                     mapid = Convert.ToInt32(row["MapId"]);
-                    byte[] bytes = (byte[])row["MapImage"];
-                    if (bytes.Length > 0)
+                    byte[] bytes = row["MapImage"] as byte[];
+                    if (bytes != null && bytes.Length > 0)
                     {
-                        var img = System.Drawing.Image.FromStream(new System.IO.MemoryStream(bytes));
-                        imgw = img.Width;
-                        imgh = img.Height;
+                        using (var ms = new System.IO.MemoryStream(bytes))
+                        using (var img = System.Drawing.Image.FromStream(ms))
+                        {
+                            imgw = img.Width;
+                            imgh = img.Height;
+                        }
+                    }
+                    else
+                    {
+                        continue;
                     }
                     float imgwh = (float)imgw / (float)imgh;
                     picbwh = (float)picbw / (float)picbh;
