@@ -104,12 +104,12 @@ namespace VelriRex.CustomerService.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute(@"
-        IF NOT EXISTS ( select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.alarmLink_scripts )
-        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.alarmLink_scripts
-        IF NOT EXISTS ( select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.alarmLink_ScriptLinks )
-        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.alarmLink_ScriptLinks
-        IF NOT EXISTS ( select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.AlarmLink_Schedule )
-        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', caObjectId from dbo.AlarmLink_Schedule
+        IF EXISTS ( select 1 from dbo.alarmLink_scripts AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId) )
+        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', S.caObjectId from dbo.alarmLink_scripts AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId)
+        IF EXISTS ( select 1 from dbo.alarmLink_ScriptLinks AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId) )
+        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', S.caObjectId from dbo.alarmLink_ScriptLinks AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId)
+        IF EXISTS ( select 1 from dbo.AlarmLink_Schedule AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId) )
+        INSERT INTO dbo.DevicePartitions select '3dc78c7b-c9ce-4485-a835-63d577f623e6', S.caObjectId from dbo.AlarmLink_Schedule AS S WHERE NOT EXISTS (select 1 from dbo.DevicePartitions AS DP WHERE DP.caObjectID = S.caObjectId)
 
       ")]
         public string SqlMissingScript {
@@ -132,7 +132,7 @@ namespace VelriRex.CustomerService.Properties {
         GROUP BY UserFieldName
         HAVING COUNT(*)>1
         ) Ufd ON Uf.UserFieldName=Ufd.UserFieldName
-        ORDER BY UserFieldTabId
+        ORDER BY Uf.UserFieldName, UserFieldTabId
         OPEN [DuplicateUserField]
         BEGIN TRY
         DECLARE @UserFieldID INT, @UserFieldName NVARCHAR(50), @Inc INT
@@ -159,6 +159,7 @@ namespace VelriRex.CustomerService.Properties {
         END TRY
         BEGIN CATCH
         set @msg=(SELECT ERROR_MESSAGE())
+        RAISERROR(@msg, 16, 1)
         END CATCH
         CLOSE [DuplicateUserField]
         DEALLOCATE [DuplicateUserField]
@@ -208,8 +209,8 @@ namespace VelriRex.CustomerService.Properties {
         WHEN [Cat] = 1 THEN (SELECT TOP 1 caObjectID FROM Input WHERE Input.PnlRef = [PnlNo] AND Input.InpNo = [DeviceNo])
         WHEN [Cat] = 2 THEN (SELECT TOP 1 caObjectID FROM Relay WHERE Relay.PnlRef = [PnlNo] AND Relay.RelNo = [DeviceNo])
         WHEN [Cat] = 3 THEN (SELECT TOP 1 caObjectID FROM Link WHERE Link.PnlRef = [PnlNo] AND Link.ProgNo = [DeviceNo])
-        WHEN [Cat] IN (4,7) THEN (SELECT TOP 1 caObjectID FROM Panel WHERE Panel.PnlNo=[PnlNo])
-        WHEN [Cat] = 10 THEN (SELECT TOP 1 caObjectID FROM MActiveLinks WHERE MActiveLinks.PnlRef = [PnlNo] AND MActiveLinks.ProgNo = [DeviceNo])
+        WHEN [Cat] IN (4,7) THEN (SELECT TOP 1 caObjectID FROM Panel WHERE Panel.PnlNo=[Event].[PnlNo])
+        WHEN [Cat] = 10 THEN (SELECT TOP 1 caObjectID FROM MActiveLinks WHERE MActiveLinks.PnlRef = [Event].[PnlNo] AND MActiveLinks.ProgNo = [DeviceNo])
         ELSE ''00000000-0000-0000-0000-000000000000'' END)'
         EXEC (@Query); SET @Query = ''
       ")]
