@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Security.Permissions;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RedGate.Legacy.ProgressTasks;
 
@@ -199,7 +200,13 @@ namespace VelriRex.Database
 
         public void WriteToEventLog(string message)
         {
-            EventLog.WriteEntry(Environment.UserName, message);
+            try
+            {
+                EventLog.WriteEntry(Environment.UserName, message);
+            }
+            catch
+            {
+            }
         }
 
         public void WriteToEventLog(string Message, string EventSource, EventLogEntryType EventType)
@@ -210,12 +217,13 @@ namespace VelriRex.Database
                 if (!EventLog.SourceExists(EventSource))
                     EventLog.CreateEventSource(EventSource, "Application");
 
-                var sourceLog = new EventLog
+                using (var sourceLog = new EventLog
                                     {
                                         Source = EventSource
-                                    };
-
-                sourceLog.WriteEntry(Message, EventType);
+                                    })
+                {
+                    sourceLog.WriteEntry(Message, EventType);
+                }
             }
             catch
             {
@@ -239,15 +247,15 @@ namespace VelriRex.Database
                 WriteToEventLog(ex, "CreateDBFile");
             }
 
-            // The schema step overwrites the result of the create step, and the defaults step
-            // overwrites both, so the returned value reflects only the defaults script.
+            // Each later step is combined with the earlier results, so the returned value is
+            // true only when every step succeeded.
             switch (dbtype)
             {
                 case (int)DatabaseTypeList.LiveConfigDB:
                     script = (Resources.CONFIGSNAPSHOT);
                     try
                     {
-                        result = ExecuteSnapShotFile(script, server, db, UID, PWD);
+                        result &= ExecuteSnapShotFile(script, server, db, UID, PWD);
                     }
                     catch (Exception ex)
                     {
@@ -258,7 +266,7 @@ namespace VelriRex.Database
                     script = (Resources.EVENTSSNAPSHOT);
                     try
                     {
-                        result = ExecuteSnapShotFile(script, server, db, UID, PWD);
+                        result &= ExecuteSnapShotFile(script, server, db, UID, PWD);
                     }
                     catch (Exception ex)
                     {
@@ -269,7 +277,7 @@ namespace VelriRex.Database
                     script = (Resources.COMDBSNAPSHOT);
                     try
                     {
-                        result = ExecuteSnapShotFile(script, server, db, UID, PWD);
+                        result &= ExecuteSnapShotFile(script, server, db, UID, PWD);
                     }
                     catch (Exception ex)
                     {
@@ -282,7 +290,7 @@ namespace VelriRex.Database
                 try
                 {
                     SetText("Adding defaults..");
-                    result = ExecuteSQLScriptFile(script, server, db, path, UID, PWD);
+                    result &= ExecuteSQLScriptFile(script, server, db, path, UID, PWD);
                 }
                 catch (Exception ex)
                 {
@@ -384,9 +392,10 @@ namespace VelriRex.Database
         private bool ExecuteSQLScriptFile(string ScriptFile, string server, string database, string DBPath, string UID, string PWD)
         {
             bool result = false;
-            RedGate.SQLCompare.Engine.Database db;
+            RedGate.SQLCompare.Engine.Database db = null;
             BlockExecutor ex;
-            ExecutionBlock block;
+            ExecutionBlock block = null;
+            StreamReader file = null;
             string filepath;
 
             try
@@ -433,7 +442,7 @@ namespace VelriRex.Database
                 if (!File.Exists(filepath))
                     return false;
 
-                var file = new StreamReader(filepath);
+                file = new StreamReader(filepath);
                 string script = file.ReadToEnd();
                 
                 // Placeholders are substituted only for the create-database script;
@@ -445,11 +454,13 @@ namespace VelriRex.Database
                     script = script.Replace("<#DBFILEPATH>", DBPath);
                     
                 }
-                // Every occurrence of "GO" is replaced, including inside identifiers or strings,
-                // so the whole file runs as one batch; scripts must not rely on GO separators or
-                // contain that text elsewhere.
-                script = script.Replace("GO", " ");
-                block.AddBatch(script);
+                // The script is split into batches on lines holding only "GO", so that text
+                // inside identifiers or strings is left as it is.
+                foreach (string batch in Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                {
+                    if (!string.IsNullOrWhiteSpace(batch))
+                        block.AddBatch(batch);
+                }
 
                 try
                 {
@@ -491,6 +502,12 @@ namespace VelriRex.Database
             {
                 WriteToEventLog(ex1, "ExecuteSQL");
                 return false;
+            }
+            finally
+            {
+                if (block != null) block.Dispose();
+                if (db != null) db.Dispose();
+                if (file != null) file.Dispose();
             }
         }
 
@@ -564,8 +581,11 @@ namespace VelriRex.Database
                                     WriteToEventLog(ex2, "ExecuteSnapshot 02");
                                     MessageBox.Show(string.Format("Error creating DB ExecuteBlock 02: {0} in {1}", ex2.Message, ex2.Procedure));
                                 }
-                                catch (Exception)
-                                { }
+                                catch (Exception ex2)
+                                {
+                                    WriteToEventLog(ex2, "ExecuteSnapshot 02");
+                                    MessageBox.Show(string.Format("Error creating DB ExecuteBlock 02: {0}", ex2.Message));
+                                }
                             }
                         }
                         catch (Exception ex1)
@@ -656,6 +676,7 @@ namespace VelriRex.Database
         public bool ExecuteSQLFile(string FilePathName, string liveserver, string livedatabase, string UID, string PWD, ref string errMsg)
         {
             string scriptreadtoexecute = "";
+            SqlConnection myConnection = null;
             try
             {
                 var Conn = new SqlConnection();
@@ -671,10 +692,13 @@ namespace VelriRex.Database
                     connString = string.Format("Data Source={0};Initial Catalog={1};Integrated Security=False;Persist Security Info=True;User ID={2};Password={3}", liveserver, livedatabase, UID, PWD);
                 }
 
-                var myConnection = new SqlConnection(connString);
+                myConnection = new SqlConnection(connString);
 
                 var file = new FileInfo(FilePathName);
-                scriptreadtoexecute = file.OpenText().ReadToEnd();
+                using (var reader = file.OpenText())
+                {
+                    scriptreadtoexecute = reader.ReadToEnd();
+                }
 
                 var myServer = new Microsoft.SqlServer.Management.Smo.Server(new ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(connString))); 
 
@@ -696,6 +720,10 @@ namespace VelriRex.Database
                 WriteToEventLog("ExecuteSQLFile : Query : " + scriptreadtoexecute);
                 return false;
             }
+            finally
+            {
+                if (myConnection != null) myConnection.Dispose();
+            }
         }
 
         /// <summary>
@@ -708,10 +736,9 @@ namespace VelriRex.Database
 
         private bool ExecuteDataNoReturn(string Query, string liveserver, string livedatabase, string UID, string PWD, ref string errMsg, SqlParameter[] parameters, bool logQuery)
         {            
+            var Conn = new SqlConnection();
             try
             {
-                var Conn = new SqlConnection();
-
                 string connString = string.Empty;
 
                 if (string.IsNullOrEmpty(UID))
@@ -749,6 +776,10 @@ namespace VelriRex.Database
                     WriteToEventLog("ExecuteDataNoReturn : Query : " + Query);
                 }
                 return false;
+            }
+            finally
+            {
+                Conn.Dispose();
             }
         }
                 
@@ -963,9 +994,9 @@ namespace VelriRex.Database
                         break;
                 }
 
-                // The options script's result replaces the pre-update result, so the pre-update
-                // script's outcome is not returned.
-                pre_result = ExecuteSQLScriptFile(Resources.SERVEROPTIONS, server, database, "", UID, PWD);
+                // The options script's result is combined with the pre-update result, so both
+                // outcomes are returned.
+                pre_result = ExecuteSQLScriptFile(Resources.SERVEROPTIONS, server, database, "", UID, PWD) && pre_result;
 
                 string errMsg = string.Empty;
                 // The procedure name runs as command text with no arguments, and its outcome is
@@ -990,8 +1021,8 @@ namespace VelriRex.Database
 
                 int buildVersion = helper.GetCardAccessVersion(server, database, UID, PWD, ref dbType, true);
                 string errMsg = string.Empty;
-                // The timestamp uses the current culture's date format inside the SQL literal.
-                ExecuteDataNoReturn("insert into BuildInfo (BuildNumber, LastChanged) values (" + string.Format("{0},'{1}'", buildVersion, DateTime.Now) + ")", server, database, UID, PWD, ref errMsg);
+                // The timestamp is passed as a typed parameter.
+                ExecuteDataNoReturn("insert into BuildInfo (BuildNumber, LastChanged) values (" + string.Format("{0},@LastChanged", buildVersion) + ")", server, database, UID, PWD, ref errMsg, new[] { new SqlParameter("@LastChanged", DateTime.Now) }, true);
             }
             catch
             {
@@ -1022,9 +1053,9 @@ namespace VelriRex.Database
         public bool AttachDatabase(string Server, string DatabaseName, string DBPath, string DBFile1, string DBFile2,
                                    string UID, string PWD, Boolean WinAuthentication)
         {
+            SqlConnection myConn = null;
             try
             {
-                SqlConnection myConn;
                 string sqlConstr = "Data Source=" + Server + ";Initial Catalog=master" +
                             " ;Persist Security Info=True;User ID=" + UID + ";Password=" + PWD;
                 string sqlIntSecurity = string.Format("Data Source={0};Initial Catalog={1}{2}", Server, "master", ";Integrated Security=True");
@@ -1081,6 +1112,10 @@ namespace VelriRex.Database
             {
                 MessageBox.Show(ex.Message);
                 return false;
+            }
+            finally
+            {
+                if (myConn != null) myConn.Dispose();
             }
         }
 
@@ -1257,12 +1292,11 @@ namespace VelriRex.Database
                 {
                     if (dt.Rows.Count > 0)
                     {   
-                        // When there are more linked servers than listed servers, only the first
-                        // servers.Count rows are checked, so later linked servers may stay in the
-                        // returned list.
+                        // When there are more linked servers than listed servers, every row is
+                        // still checked.
                         if (dt.Rows.Count > servers.Count)
                         {
-                            for (var i = 0; i < servers.Count; i++)
+                            for (var i = 0; i < dt.Rows.Count; i++)
                             {
                                 if (servers.Contains(dt.Rows[i][0].ToString()))
                                     servers.Remove(dt.Rows[i][0].ToString());
@@ -1441,10 +1475,10 @@ namespace VelriRex.Database
         /// <returns></returns>
         public bool RestoreSMODatabase(string Server, string DBName, string RestorePath, string userName, string password)
         {
+            ServerConnection Conn = null;
             try
             {
                 err = null;
-                ServerConnection Conn = null;
                 if (string.IsNullOrEmpty(userName))
                 {
                     Conn = new ServerConnection(Server);
@@ -1490,6 +1524,10 @@ namespace VelriRex.Database
                 WriteToEventLog(ex, "RestoreDatabase");
                 err = ex.Message;
                 return false;
+            }
+            finally
+            {
+                if (Conn != null && Conn.IsOpen) Conn.Disconnect();
             }
         }
 
@@ -1992,9 +2030,9 @@ namespace VelriRex.Database
 
         public string GetDatabasePath(string Server, string DatabaseName, string userName, string password)
         {
+            ServerConnection Conn = null;
             try
             {
-                ServerConnection Conn = null;
                 if (string.IsNullOrEmpty(userName))
                 {
                     Conn = new ServerConnection(Server);
@@ -2014,6 +2052,10 @@ namespace VelriRex.Database
             {
                 WriteToEventLog(ex, "DBPath");
                 return string.Empty;
+            }
+            finally
+            {
+                if (Conn != null && Conn.IsOpen) Conn.Disconnect();
             }
         }
         #endregion
