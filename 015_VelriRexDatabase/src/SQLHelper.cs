@@ -233,11 +233,13 @@ namespace VelriRex.Database
                 {
                     EventLog.CreateEventSource(EventSource, "Application");
                 }
-                EventLog CAEventLog = new EventLog
+                using (EventLog CAEventLog = new EventLog
                                           {
                                               Source = EventSource
-                                          };
-                CAEventLog.WriteEntry(Message, EventType);
+                                          })
+                {
+                    CAEventLog.WriteEntry(Message, EventType);
+                }
 
             }
             catch
@@ -295,7 +297,8 @@ namespace VelriRex.Database
         }
 
         /// <summary>
-        /// Treats every value name under the SQL Server registry key as an instance. "MSSQLSERVER"
+        /// Treats every name in the InstalledInstances value under the SQL Server registry key as
+        /// an instance. "MSSQLSERVER"
         /// maps to the bare machine name, and anything else maps to "machine\name". Falls back to
         /// enumeration only when the key or its value list is missing. An existing key with no
         /// values returns an empty list.
@@ -308,7 +311,8 @@ namespace VelriRex.Database
             {
                 arlSQL_Instances = new ArrayList();
 
-                string[] tt = rKey.GetValueNames();
+                string[] tt = rKey.GetValue("InstalledInstances") as string[];
+                rKey.Close();
                 if (tt != null)
                 {
                     if (tt.Length != 0)
@@ -689,7 +693,7 @@ namespace VelriRex.Database
                     IntegratedSecurity = true
                 }.ConnectionString;
 
-                if (UID.Length == 0)
+                if (string.IsNullOrEmpty(UID))
                 {
                     conn = new SqlConnection(intconnString);
                 }
@@ -725,6 +729,13 @@ namespace VelriRex.Database
                     MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.ServiceNotification);
                 return null;
+            }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Dispose();
+                }
             }
         }
     }
