@@ -58,6 +58,7 @@ namespace VelriRex.Database
                     {
                         client.ReceiveTimeout = 3000;
                         client.SendTimeout = 3000;
+                        client.EnableBroadcast = true;
 
                         try
                         {
@@ -67,7 +68,7 @@ namespace VelriRex.Database
                             client.SendTo(request, endPoint);
 
                             int count = 0;
-                            byte[] buffer = new byte[1024];
+                            byte[] buffer = new byte[3 + ushort.MaxValue];
                             // The first reply may take up to 3000 ms. After each reply the timeout
                             // drops to 300 ms, so the loop ends by timeout shortly after the last
                             // responder.
