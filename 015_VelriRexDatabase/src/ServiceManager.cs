@@ -124,23 +124,25 @@ namespace VelriRex.Database
         {
             try
             {
-                ServiceController serviceControl = new ServiceController(serviceName);
-                if (serviceControl.Status == ServiceControllerStatus.Running)
+                using (ServiceController serviceControl = new ServiceController(serviceName))
                 {
-                    if (startupState == false)
+                    if (serviceControl.Status == ServiceControllerStatus.Running)
                     {
-                        // Stop only sends the request; the status is not refreshed, so the check
-                        // below still sees the old value and will not restart the service.
-                        serviceControl.Stop();
-                        SetServiceStartMode(serviceName, "Disabled");
+                        if (startupState == false)
+                        {
+                            // Stop only sends the request; the status is not refreshed, so the check
+                            // below still sees the old value and will not restart the service.
+                            serviceControl.Stop();
+                            SetServiceStartMode(serviceName, "Disabled");
+                        }
                     }
-                }
-                if (serviceControl.Status == ServiceControllerStatus.Stopped && startupState)
-                {
-                    // The startup mode is set before the start, because a service left Disabled
-                    // would refuse to start.
-                    SetServiceStartMode(serviceName, "Automatic");
-                    serviceControl.Start();
+                    if (serviceControl.Status == ServiceControllerStatus.Stopped && startupState)
+                    {
+                        // The startup mode is set before the start, because a service left Disabled
+                        // would refuse to start.
+                        SetServiceStartMode(serviceName, "Automatic");
+                        serviceControl.Start();
+                    }
                 }
             }
             catch { }
