@@ -246,6 +246,7 @@ namespace VelriRex.DataPumpService
                     {
                         this.ActiveDirectoryUserSync(searcher, listKey, linkAD, lastADSync, isManualSync);
                     }
+                    context.Dispose();
                 }
 
                 // A second pass runs with no explicit credentials, so the service's own identity
@@ -259,6 +260,7 @@ namespace VelriRex.DataPumpService
                     {
                         this.ActiveDirectoryUserSync(searcher, listKey, linkAD, lastADSync, isManualSync);
                     }
+                    context.Dispose();
                 }
 
                 WriteToAdImportLogFile("Sync Domain Completed");
@@ -445,11 +447,14 @@ namespace VelriRex.DataPumpService
             {
                 // Returns group names, or null if the user cannot be found, because the exception
                 // is caught and logged.
-                groups =
-                UserPrincipal.FindByIdentity(Context, LoginName)
-                       .GetAuthorizationGroups()
+                using (UserPrincipal user = UserPrincipal.FindByIdentity(Context, LoginName))
+                using (PrincipalSearchResult<Principal> authGroups = user.GetAuthorizationGroups())
+                {
+                    groups =
+                    authGroups
                        ?.Select(p => p.Name)
                        ?.ToArray();
+                }
             }
             catch (Exception ex)
             {
@@ -573,11 +578,13 @@ namespace VelriRex.DataPumpService
                         WriteToAdImportLogFile("Total Processed: " + numberOfEntryProcessed);
                     }
                 });
+                allUsers.Dispose();
                 // For deleted AD user
                 DirectorySearcher deuser = searcher.GetUnderlyingSearcher() as DirectorySearcher;
                 deuser.Filter = "(&(isDeleted=TRUE)(objectclass=user))";
                 deuser.Tombstone = true;
-                SearchResultCollection results = deuser.FindAll();
+                using (SearchResultCollection results = deuser.FindAll())
+                {
                 WriteToAdImportLogFile("Deleted User Count: " + results.Count);
                 foreach (var res in results)
                 {
@@ -618,8 +625,9 @@ namespace VelriRex.DataPumpService
                         // badge and facility set to 0 and the enabled flag set to False. The
                         // identifier and the change date sit in fixed columns, so the pipe counts
                         // must stay aligned with the record built in SyncAllADUsers.
-                        DeletedUser.Add("0|0|||||||||||||||||||||False||||" + Identifier + "||||" + deletedDate);
+                        DeletedUser.Add("0|0|||||||||||||||||||||False||||" + Identifier + "||||||||||||||||" + deletedDate);
                     }
+                }
                 }
 
 
@@ -696,7 +704,10 @@ namespace VelriRex.DataPumpService
                         if (tmpDate < LastADSync.Value)
                         {
                             //Don't process entries that are older than the Overlap days
-                            numberOfOldEntrySkipped = numberOfOldEntrySkipped + 1;
+                            lock (_objLock)
+                            {
+                                numberOfOldEntrySkipped = numberOfOldEntrySkipped + 1;
+                            }
                             return;
                         }
                     }
