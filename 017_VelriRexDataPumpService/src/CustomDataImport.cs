@@ -36,7 +36,7 @@ namespace VelriRex.DataPumpService
                 scanFolder = Settings.Default.ScanFolder;
                 if (!Directory.Exists(scanFolder))
                 {
-                    scanFolder = Assembly.GetEntryAssembly().Location;
+                    scanFolder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 }
                 agMapFile = Settings.Default.AGRepFileName;
                 _userField1 = Settings.Default.UserField1Name;
@@ -332,6 +332,7 @@ namespace VelriRex.DataPumpService
                         if (br.Us2 != extRecord.Us2)
                         {
                             extRecord.BadgeNo = UInt64.Parse(br.Us2);
+                            br.BadgeNo = extRecord.BadgeNo;
                             br.drBadge["Badge"] = extRecord.BadgeNo;
                         }
                         br.Facility = extRecord.Facility;
@@ -366,6 +367,10 @@ namespace VelriRex.DataPumpService
                                 ProcessAccessInfo(br);
 
                                 result = ClientData.SetData(extRecord.Bc.WriteData);
+                                if (!string.IsNullOrEmpty(result))
+                                {
+                                    WriteLogFile("Update Badge : " + result);
+                                }
                                 updatePerson = true;
                             }
                         }
@@ -376,6 +381,7 @@ namespace VelriRex.DataPumpService
                             // only when Us2 changed.
                             if (extRecord.Us2 != br.Us2)
                             {
+                                UpdateUserFieldBadge(extRecord.PersonID, (long)extRecord.BadgeNo, extRecord.Facility);
                                 UpdateUserField(extRecord.PersonID, (long)extRecord.BadgeNo, extRecord.Facility, br.Us2, _userField2);
                             }
                         }
@@ -417,9 +423,9 @@ namespace VelriRex.DataPumpService
                     WriteLogFile("Insert Badge : " + importData);
 
                     br.Bc = ClientData.AddNewPerson(ref result, true);
-                    // The badge row is written with the number taken from Us1. Us2 was used only
-                    // for the checks above and for user field 2.
-                    br.BadgeNo = Convert.ToUInt64(br.Us1);
+                    // The badge row is written with the number taken from Us2, the same value that
+                    // passed the checks above.
+                    br.BadgeNo = Convert.ToUInt64(br.Us2);
 
                     if (string.IsNullOrEmpty(result))
                     {
@@ -478,6 +484,7 @@ namespace VelriRex.DataPumpService
                         else
                         {
                             result = "First name and Last name is required";
+                            WriteLogFile("Insert Badge : " + result);
                         }
                     }
                 }
