@@ -465,6 +465,7 @@ namespace VelriRex.DataPumpService
         public string ProcessBadgeInfoRecord(string[] vals, DataSet dsAccessGroup, DataSet dsADFieldMapping, DataSet dsPartitions)
         {
             bool checkForError = true;
+            bool isNewPerson = false;
             string errString = null;
             try
             {
@@ -876,6 +877,7 @@ namespace VelriRex.DataPumpService
                             if (string.IsNullOrEmpty(errString))
                             {
                                 PersonGUID = Guid.NewGuid();
+                                isNewPerson = !(EnabledADImport && ADIdentifer != Guid.Empty);
                                 DataRow dr = pAddPnBl.WriteData.Data.Tables[pAddPnBl.WriteData.MainTable].Rows[0];
                                 if (!string.IsNullOrEmpty(LastName) && !string.IsNullOrEmpty(FirstName))
                                 {
@@ -920,7 +922,7 @@ namespace VelriRex.DataPumpService
                                         AddToPartitionNoId(PersonGUID);
                                     }
 
-                                    if (EnabledADImport && (ADPartitions.Count > 0))
+                                    if (EnabledADImport && (ADPartitions.Count > 0) && string.IsNullOrEmpty(errString))
                                     {
                                         AddADToPartitionNoId(dsPartitions, PersonGUID);
                                     }
@@ -951,7 +953,7 @@ namespace VelriRex.DataPumpService
                 errString = ex.Message;
             }
 
-            if (string.IsNullOrEmpty(errString))
+            if (string.IsNullOrEmpty(errString) && isNewPerson)
             {
                 Insertedbadge++;
             }
@@ -961,7 +963,7 @@ namespace VelriRex.DataPumpService
 
         /// <summary>
         /// Returns true as soon as any Modified row has a changed column other than LastUpdated
-        /// alone. Added or Deleted rows are not inspected here.
+        /// alone, or as soon as any row is Added. Deleted rows are not inspected here.
         /// </summary>
         private bool CheckModified(BusinessLayerClass bl)
         {
@@ -976,6 +978,11 @@ namespace VelriRex.DataPumpService
                         {
                             foreach (DataRow dr in dt?.Rows)
                             {
+                                if (dr.RowState == DataRowState.Added)
+                                {
+                                    retVal = true;
+                                    break;
+                                }
                                 if (dr.RowState == DataRowState.Modified)
                                 {
                                     List<DataColumn> dc = new List<DataColumn>();
@@ -1021,7 +1028,7 @@ namespace VelriRex.DataPumpService
         /// </summary>
         private bool existsAccessGroupNo(DataSet dsAccessGroup, string AccessGroup, out int agNo)
         {
-            bool Exists = true;
+            bool Exists = false;
             agNo = 0;
             try
             {
@@ -1218,7 +1225,7 @@ namespace VelriRex.DataPumpService
                 }
 
             }
-            if (isAgError & updatedRecord)
+            if (updatedRecord)
             {
                 DataTable dtAcc = bc.WriteData.Data.Tables["BadgeAccess"];
                 if (dtAcc != null && dtAcc.Rows.Count > 0)
@@ -1663,8 +1670,7 @@ namespace VelriRex.DataPumpService
 
         /// <summary>
         /// Returns the department id as text, an id created through CheckAddLookup when AD
-        /// integration is on, an empty string when the name is unknown, or the exception text if
-        /// the query throws.
+        /// integration is on, or an empty string when the name is unknown or the query throws.
         /// </summary>
         private static string GetDepartmentId(string department)
         {
@@ -1695,7 +1701,8 @@ namespace VelriRex.DataPumpService
             }
             catch (Exception ex)
             {
-                errString = ex.Message;
+                WriteLogFile("GetDepartmentId : " + ex.Message);
+                errString = string.Empty;
             }
             return errString;
         }
