@@ -133,12 +133,13 @@ namespace VelriRex.DVR.Base
             try
             {
                 string m, d, y, h, mn, s;
-                m = DateTime.Now.Month.ToString();
-                d = DateTime.Now.Day.ToString();
-                y = DateTime.Now.Year.ToString();
-                h = DateTime.Now.Hour.ToString();
-                mn = DateTime.Now.Minute.ToString();
-                s = DateTime.Now.Second.ToString();
+                DateTime now = DateTime.Now;
+                m = now.Month.ToString();
+                d = now.Day.ToString();
+                y = now.Year.ToString();
+                h = now.Hour.ToString();
+                mn = now.Minute.ToString();
+                s = now.Second.ToString();
                 if (m.Length == 1)
                     m = "0" + m;
                 if (d.Length == 1)
@@ -268,9 +269,9 @@ namespace VelriRex.DVR.Base
             }
             else
             {
-                if (serverInfo.Dvr.DVRVendor == (int)DVRVendor.DLink && serverInfo.Dvr.Flag == (int)Flag.ONLINE)
+                serverInfo = VideoClass.GetDVRServerInfo(_DVRID);
+                if ((serverInfo != null) && serverInfo.Dvr.DVRVendor == (int)DVRVendor.DLink && serverInfo.Dvr.Flag == (int)Flag.ONLINE)
                 {
-                    serverInfo = VideoClass.GetDVRServerInfo(_DVRID);
                     VendorCameraId = FindVendorCameraId(serverInfo.Dvr.DVRVendor, _cameraNo, serverInfo._CameraList.ToList());
                     return;
                 }
@@ -466,7 +467,7 @@ namespace VelriRex.DVR.Base
         /// Switches the view to a recorder and camera. Recorders are compared by ServerIP only.
         /// With the same IP, only the camera changes: the panel layout for the new mode is not
         /// applied, although _SelectedMode and the preset lists are reset. Any exception here is
-        /// swallowed, so a failed Connect leaves the view partly set up.
+        /// logged and passed on to the caller, so a failed Connect can leave the view partly set up.
         /// </summary>
         protected virtual void StartupCode(DVRInfo dvrinfo, int cameraNumber, OpenMode mode)
         {
@@ -534,8 +535,10 @@ namespace VelriRex.DVR.Base
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                WriteToEventLog(ex, "StartupCode");
+                throw;
             }
         }
 
@@ -644,9 +647,11 @@ namespace VelriRex.DVR.Base
             {
                 if (!EventLog.SourceExists(EventSource))
                     EventLog.CreateEventSource(EventSource, "Application");
-                EventLog log = new EventLog();
-                log.Source = EventSource;
-                log.WriteEntry(Message, EventType);
+                using (EventLog log = new EventLog())
+                {
+                    log.Source = EventSource;
+                    log.WriteEntry(Message, EventType);
+                }
             }
             catch
             {
