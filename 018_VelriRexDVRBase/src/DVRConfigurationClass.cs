@@ -265,11 +265,13 @@ namespace VelriRex.DVR.Base
                     System.Diagnostics.EventLog.CreateEventSource(sSource, "Application");
                 }
 
-                System.Diagnostics.EventLog EvtFramLog = new System.Diagnostics.EventLog();
-                EvtFramLog.Source = sSource;
-                // The entry body is the exception message followed by the caller's tag on a new
-                // line.
-                EvtFramLog.WriteEntry(e.Message + Environment.NewLine + EventSource, System.Diagnostics.EventLogEntryType.Error);
+                using (System.Diagnostics.EventLog EvtFramLog = new System.Diagnostics.EventLog())
+                {
+                    EvtFramLog.Source = sSource;
+                    // The entry body is the exception message followed by the caller's tag on a new
+                    // line.
+                    EvtFramLog.WriteEntry(e.Message + Environment.NewLine + EventSource, System.Diagnostics.EventLogEntryType.Error);
+                }
             }
             catch (Exception)
             {
@@ -390,7 +392,7 @@ namespace VelriRex.DVR.Base
         }
 
         /// <summary>
-        /// Counting starts at 1, so the first entry of the collection is never saved.
+        /// Every entry of the collection is saved, starting with the first.
         /// </summary>
         public bool SaveDVRCameras(NameValueCollection _cameraList, string ServerID)
         {
@@ -398,8 +400,9 @@ namespace VelriRex.DVR.Base
             {
                 Int32 CameraID = 0;
                 String CameraName = null;
+                bool AllSaved = true;
 
-                for (int i = 1; i < _cameraList.Count; i++)
+                for (int i = 0; i < _cameraList.Count; i++)
                 {
                     // Keys must be integer camera numbers; a non-numeric key throws and stops the
                     // remaining entries.
@@ -416,11 +419,9 @@ namespace VelriRex.DVR.Base
                     Sb.AddParam("caObjectID", DbType.Guid, System.Guid.Empty);
                     Sb.AddParam("LastOperator", DbType.Guid, ClientData.CurrentOperator.OperatorId);
                     Sb.AddParam("LastWorkStation", DbType.String, ClientData.WorkStationName);
-                    // The result of each save is ignored, so true only means no exception was
-                    // thrown.
-                    SaveDVRCamera(Sb);
+                    AllSaved &= SaveDVRCamera(Sb);
                 }
-                return true;
+                return AllSaved;
             }
             catch (Exception ex)
             {
@@ -443,6 +444,7 @@ namespace VelriRex.DVR.Base
                 
                 String CameraName = null;
                 bool IsSuccess = false;
+                bool AllSaved = true;
                 if (cameralist.Count > 0)
                 {
                     if(cameralist[0].Dvr.DVRVendor == ((int)DVRTYPES.PELCO))
@@ -486,6 +488,7 @@ namespace VelriRex.DVR.Base
                         Sb.AddParam("LastOperator", DbType.Guid, ClientData.CurrentOperator.OperatorId);
                         Sb.AddParam("LastWorkStation", DbType.String, ClientData.WorkStationName);
                         IsSuccess= SaveDVRCamera(Sb);
+                        AllSaved &= IsSuccess;
                         if (IsSuccess)
                         {
                             if (_camlist != null)
@@ -507,7 +510,7 @@ namespace VelriRex.DVR.Base
                         }
 
                     }
-                    return true;
+                    return AllSaved;
                 }
                 return false;
             }
