@@ -327,10 +327,12 @@ namespace VelriRex.DVR.Luxriot
 
         /// <summary>
         /// Dropping the reference stops a frame from the previous channel being redrawn. That
-        /// buffer is not disposed here.
+        /// buffer is disposed here.
         /// </summary>
         public void SetChannelId(uint channelId)
         {
+            lastBuffer?.AllowDispose();
+            lastBuffer?.Dispose();
             lastBuffer = null;
             this.channelId = channelId;
         }
