@@ -139,22 +139,27 @@ namespace VelriRex.DVR.Luxriot
 
         private void SampleHandlerLive(IntPtr encoded_sample_ptr)
         {
-            var encoded_data_ptr = GetEncodedSampleData2_(encoded_sample_ptr);
-            var encoded_size = GetEncodedSampleSize2_(encoded_sample_ptr);
-
-            var mediaBuffer = new MediaBuffer(8 * 1024 * 1024);
-
-            var res = Decode(encoded_data_ptr, encoded_size, mediaBuffer.GetInstancePtr());
-
-            if (res != 0)
+            try
             {
-                mediaBuffer.Dispose();
-                return;
+                var encoded_data_ptr = GetEncodedSampleData2_(encoded_sample_ptr);
+                var encoded_size = GetEncodedSampleSize2_(encoded_sample_ptr);
+
+                var mediaBuffer = new MediaBuffer(8 * 1024 * 1024);
+
+                var res = Decode(encoded_data_ptr, encoded_size, mediaBuffer.GetInstancePtr());
+
+                if (res != 0)
+                {
+                    mediaBuffer.Dispose();
+                    return;
+                }
+
+                Enque(mediaBuffer);
             }
-
-            Enque(mediaBuffer);
-
-            DestroyDecodedSample_(encoded_sample_ptr);
+            finally
+            {
+                DestroyDecodedSample_(encoded_sample_ptr);
+            }
         }
 
         private void SampleHandlerArchive(IntPtr encoded_sample)
