@@ -113,6 +113,7 @@ namespace VelriRex.DVR.Luxriot
 
          if (!so.Socket.Connected)
          {
+            _event.Set();
             return;
          }
 
@@ -122,6 +123,7 @@ namespace VelriRex.DVR.Luxriot
 
             if (received == 0)
             {
+               _event.Set();
                return;
             }
 
@@ -145,10 +147,12 @@ namespace VelriRex.DVR.Luxriot
          catch (SocketException exp)
          {
             LuxriotDVR.LogError(exp, "OnReceive", $"Uri: {uri}");
+            _event.Set();
          }
          catch (Exception exp)
          {
             LuxriotDVR.LogError(exp, "OnReceive", $"Uri: {uri}");
+            _event.Set();
          }
       }
 
@@ -209,7 +213,7 @@ namespace VelriRex.DVR.Luxriot
          // Line 0 must be the status line; the blank line and any body bytes after it are not
          // decoded here.
          var responseHeaders = Encoding.ASCII.GetString(rcvBuffer.ToArray(), 0, internalResponse.HeaderDataSize).Split(new[] { "\r\n" }, StringSplitOptions.None);
-         var regex = new Regex("HTTP/1.1\\s+([0-9]{3})\\s+(.+)");
+         var regex = new Regex("HTTP/1\\.[01]\\s+([0-9]{3})\\s+(.+)");
 
          Match match;
          if ((match = regex.Match(responseHeaders[0])).Success)
@@ -249,8 +253,7 @@ namespace VelriRex.DVR.Luxriot
 
          if (401 == internalResponse.StatusCode)
          {
-            // Authorization is added only once; a second 401 leads to a resend with the same
-            // header.
+            // Authorization is added only once; a second 401 is passed on to the caller.
             if (MaybeRequestHeader("Authorization") == null)
             {
                string authHeader;
@@ -258,13 +261,11 @@ namespace VelriRex.DVR.Luxriot
                {
                   var digestHeader = ComputeDigestHeader(uri, _user, _password, authHeader, httpMethod);
                   AddHeader("Authorization: " + digestHeader + NEWLINE);
+                  Reset();
+                  resend = true;
+                  return true;
                }
             }
-
-            // in any case
-            Reset();
-            resend = true;
-            return true;
          }
 
          return ProcessHttpResponseData(null);
@@ -304,6 +305,8 @@ namespace VelriRex.DVR.Luxriot
       void Reset()
       {
          haveHeader = false;
+         contentLength = 0;
+         haveContentLength = false;
          rcvBuffer.Clear();
          internalResponse.Clear();
       }
@@ -393,7 +396,7 @@ namespace VelriRex.DVR.Luxriot
          var realm = GetDigestHeaderAttribute("realm", authHeader);
          var nonce = GetDigestHeaderAttribute("nonce", authHeader);
          var qop = GetDigestHeaderAttribute("qop", authHeader);
-         var opaque = GetDigestHeaderAttribute("opaque", authHeader);
+         var opaque = Regex.IsMatch(authHeader, "opaque=\"[^\"]*\"") ? GetDigestHeaderAttribute("opaque", authHeader) : null;
          const int nonceCount = 1;
          var randomBytes = new byte[4];
          using (var rng = RandomNumberGenerator.Create())
@@ -411,8 +414,8 @@ namespace VelriRex.DVR.Luxriot
          var digestResponse = ComputeMd5Hash($"{ha1}:{nonce}:{nonceCount:00000000}:{cnonce}:{qop}:{ha2}");
 
          var authorization = string.Format(CultureInfo.InvariantCulture
-            , "Digest username=\"{0}\",realm=\"{1}\",nonce=\"{2}\",uri=\"{3}\",cnonce=\"{7}\",nc={6:00000000},qop={5},response=\"{4}\",opaque=\"{8}\"", user, realm, nonce,
-            uri.PathAndQuery, digestResponse, qop, nonceCount, cnonce, opaque);
+            , "Digest username=\"{0}\",realm=\"{1}\",nonce=\"{2}\",uri=\"{3}\",cnonce=\"{7}\",nc={6:00000000},qop={5},response=\"{4}\"{8}", user, realm, nonce,
+            uri.PathAndQuery, digestResponse, qop, nonceCount, cnonce, opaque == null ? string.Empty : ",opaque=\"" + opaque + "\"");
 
          return authorization;
       }
@@ -426,7 +429,7 @@ namespace VelriRex.DVR.Luxriot
             return match.Groups[1].Value;
          }
 
-         // A challenge lacking realm, nonce, qop or opaque ends the login with this exception.
+         // A challenge lacking realm, nonce or qop ends the login with this exception.
          throw new ApplicationException(string.Format(CultureInfo.InvariantCulture, "Header {0} not found", attributeName));
       }
 
@@ -492,9 +495,15 @@ namespace VelriRex.DVR.Luxriot
          {
             if (!isDisposed)
             {
-               socket.Shutdown(SocketShutdown.Both);
-               socket.Close();
-               isDisposed = true;
+               try
+               {
+                  socket.Shutdown(SocketShutdown.Both);
+               }
+               finally
+               {
+                  socket.Close();
+                  isDisposed = true;
+               }
             }
          }
          catch (Exception exp)
