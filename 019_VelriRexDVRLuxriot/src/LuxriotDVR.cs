@@ -15,7 +15,7 @@ namespace VelriRex.DVR.Luxriot
             var addStr = string.IsNullOrEmpty(additionalInfo) ? string.Empty : $"AdditinalInfo: {additionalInfo} | ";
 
             var errorStr = methodStr + addStr + " | " + $"ex.Message: {ex.Message}" + $" | ex.StackTrace: {ex.StackTrace}" + "\r\n";
-            Log?.ErrorFormat(errorStr);
+            Log?.ErrorFormat("{0}", errorStr);
         }
 
         public static void LogError(this Exception ex, string name, int cameraNo, Added added = null)
@@ -30,7 +30,7 @@ namespace VelriRex.DVR.Luxriot
             var exInfo2 = "ex.StackTrace: " + ex.StackTrace;
 
             var errorStr = methodStr + cameraStr + exInfo + exInfo2 +  cameraInfoStr + "\r\n";
-            Log?.ErrorFormat(errorStr);
+            Log?.ErrorFormat("{0}", errorStr);
         }
     }
 }
