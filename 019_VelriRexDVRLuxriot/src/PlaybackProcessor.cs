@@ -22,6 +22,7 @@ namespace VelriRex.DVR.Luxriot
         private long _PlaybackPositionTimestamp;
         private long _DecoderPositionTimestamp;
         private List<SampleRange> _Sample_ranges = new List<SampleRange>();
+        private readonly List<SampleRange> _dropped_ranges = new List<SampleRange>();
         private readonly DecodeMediaType _decodeMediaType = DecodeMediaType.H265;
         private readonly Thread _playback_thread;
         private readonly Thread _fetch_decode_thread;
@@ -77,6 +78,7 @@ namespace VelriRex.DVR.Luxriot
             _term.Set();
             _fetch_decode_thread.Join();
             _playback_thread.Join();
+            _Sample_ranges.AddRange(_dropped_ranges);
             foreach (var each in _Sample_ranges)
             {
                 ReleaseChunk(each.SamplePairs);
@@ -92,10 +94,10 @@ namespace VelriRex.DVR.Luxriot
         /// </summary>
         public void Forward() { lock (_sync) { _PlaybackPositionTimestamp += 1000 * 60 * 60 * 8; _seek.Set(); } }
         /// <summary>
-        /// All ranges are dropped from the list without being released, and the position moves back
-        /// 5 s.
+        /// All ranges are dropped from the list and released later by the decode thread, and the
+        /// position moves back 5 s.
         /// </summary>
-        public void Rewind() { lock (_sync) { _Sample_ranges.Clear(); _PlaybackPositionTimestamp -= 5000; _seek.Set(); } }
+        public void Rewind() { lock (_sync) { _dropped_ranges.AddRange(_Sample_ranges); _Sample_ranges.Clear(); _PlaybackPositionTimestamp -= 5000; _seek.Set(); } }
         public void TogglePlayback() { lock (_sync) { Playing = !Playing; } }
 
         private bool HaveRequestedRangeFor(long time)
@@ -165,9 +167,9 @@ namespace VelriRex.DVR.Luxriot
                     {
                         var old_sr = _Sample_ranges.SingleOrDefault(x => x == sr);
                         // Rewind or ChunkCleanup may have removed the placeholder while the
-                        // request ran; in that case the downloaded samples are left out of the
-                        // range list.
-                        if (old_sr == null) return;
+                        // request ran; in that case the downloaded samples are released instead
+                        // of being stored.
+                        if (old_sr == null) { foreach (var s in sr2.Samples) s.Dispose(); return; }
                         sr.RequestedBoundary = requested_range;
                         sr.DataBoundary = avail_bounds;
                         sr.TimelineBoundary = candidate;
@@ -206,7 +208,7 @@ namespace VelriRex.DVR.Luxriot
             public long DurationMsCopy { get; set; }// From encoded to pair, for the decoded frame~
             public DateTime TimestampDate { get { return UnixTime.DateTime_From_UnixTimestamp_Milliseconds(Timestamp); } }
             /// <summary>
-            /// Decode results 0 and 2 count as success; anything else makes the decode loop throw.
+            /// Decode results 0 and 2 count as success; anything else makes the decode loop skip the sample.
             /// </summary>
             public bool DecodeSuccess { get { return 0 == DecodeResult || 2 == DecodeResult; } }
             public IntPtr Data2 { get { return DecodeHelpers.GetEncodedSampleData2_(Ensure(_instance)); } }
@@ -316,8 +318,7 @@ namespace VelriRex.DVR.Luxriot
         {
             var decoded = GetDecodedFrameFor(time);
             if (decoded == null) return;// nothing found?
-            MediaBuffer peeked;
-            _que.TryPeek(out peeked);
+            MediaBuffer peeked = _que.LastOrDefault();
             // The same frame is not queued twice in a row, and the display queue holds at most 16
             // frames. PreventDispose keeps a queued frame from being freed by the cleanup in
             // FindRecent.
@@ -338,7 +339,7 @@ namespace VelriRex.DVR.Luxriot
                 // _term and ends the thread.
                 var wh = WaitHandle.WaitAny(new WaitHandle[] { _term, _decode_needed }, Int32.MaxValue);
                 if (258 == wh) continue;
-                if (0 == wh) break;
+                if (0 == wh) { decoder.Dispose(); break; }
                 var time = 0L;
                 lock (_sync) 
                 { 
@@ -372,7 +373,7 @@ namespace VelriRex.DVR.Luxriot
                             var decoded_buffer = new MediaBuffer(8 * 1024 * 1024);
                             if (decoded_buffer.GetInstancePtr() == System.IntPtr.Zero) continue;
                             sp.Encoded.DecodeResult = (int)decoder.Decode(sp.Encoded.Data2, sp.Encoded.Size2, decoded_buffer);
-                            if (!sp.Encoded.DecodeSuccess) { throw new Exception(); }
+                            if (!sp.Encoded.DecodeSuccess) { sp.Encoded.Timestamp = last_ts; decoded_buffer.Dispose(); continue; }
                             loopd++;
                             sp.Decoded = decoded_buffer;
                             // Fix timestamps later by taking last decoded ts + duration?
@@ -513,6 +514,8 @@ namespace VelriRex.DVR.Luxriot
                     old_ranges = _Sample_ranges.Where(x => x.InternalBoundary.To < time).ToList();
                     _Sample_ranges = _Sample_ranges.Except(old_ranges).ToList();
                 }
+                old_ranges.AddRange(_dropped_ranges);
+                _dropped_ranges.Clear();
             }
             foreach (var each in old_ranges)
             {
@@ -545,6 +548,7 @@ namespace VelriRex.DVR.Luxriot
                 {
                     // Handle seeking in stopped state
                     ShowDecodedFrameAt(_PlaybackPositionTimestamp);
+                    a = clock.Elapsed();
                 }
                 else
                 {
