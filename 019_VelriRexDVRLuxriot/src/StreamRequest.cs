@@ -133,6 +133,7 @@ namespace VelriRex.DVR.Luxriot
             if (res != 0)
             {
                 mediaBuffer.Dispose();
+                DecodeHelpers.DestroyDecodedSample_(encoded_sample_ptr);
                 return;
             }
 
