@@ -26,6 +26,7 @@ namespace VelriRex.DVR.Luxriot
 		public Boundary boundary = null;
 		private int currentCameraNo;
 		private Control _parent = null;
+		private Form _form = null;
 		private bool isFromService = false;
 		private MjpegStreamProcessor mjpegStreamProcessor = null;
 
@@ -119,10 +120,13 @@ namespace VelriRex.DVR.Luxriot
 			if (Parent != null)
 			{
 				_parent = Parent;
+				Parent.ControlRemoved -= Parent_ControlRemoved;
 				Parent.ControlRemoved += Parent_ControlRemoved;
 			}
 
-			FindForm().FormClosing += CaLuxriotControl_FormClosing;
+			_form = FindForm();
+			_form.FormClosing -= CaLuxriotControl_FormClosing;
+			_form.FormClosing += CaLuxriotControl_FormClosing;
 
 			// Camera 0 with mode 0 marks the background service case. Only then does
 			// CameraListUpdate subscribe to motion events for every camera.
@@ -184,6 +188,11 @@ namespace VelriRex.DVR.Luxriot
 					_parent.ControlRemoved -= Parent_ControlRemoved;
 				}
 				_parent = null;
+				if (_form != null)
+				{
+					_form.FormClosing -= CaLuxriotControl_FormClosing;
+				}
+				_form = null;
 				// Release the single-instance slot only if this control still owns it.
 				if (lastcaLuxriotControl == this)
 				{
@@ -491,7 +500,7 @@ namespace VelriRex.DVR.Luxriot
 									boundary.To,
 									DecodeMediaType);
 								// cameraViewPort is set only for H264/H265 displays.
-								cameraViewPort.SetChannelId((uint)currentCameraNo);
+								cameraViewPort?.SetChannelId((uint)currentCameraNo);
 								Play();
 							}
 						}
@@ -606,6 +615,7 @@ namespace VelriRex.DVR.Luxriot
 					// downloaded.
 					if (status.StartTime == 0 && status.EndTime == 0 && status.Progress == 100)
 					{
+						Done(session);
 						return status;
 					}
 					var bytes = DownloadVideo(status);
@@ -688,7 +698,7 @@ namespace VelriRex.DVR.Luxriot
 			{
 				string sCurrentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				sCurrentPath = sCurrentPath + "\\" + GenerateDateTime() + ".bmp";
-				Bitmap currentFrame = cameraViewPort.GrabScreenshot();
+				using (Bitmap currentFrame = cameraViewPort.GrabScreenshot())
 				if (currentFrame != null)
 				{
 					currentFrame.Save(sCurrentPath, System.Drawing.Imaging.ImageFormat.Bmp);
@@ -703,14 +713,16 @@ namespace VelriRex.DVR.Luxriot
 
 		private string GetVideoFileName()
 		{
-			SaveFileDialog sdlg = new SaveFileDialog();
-			sdlg.Filter = "mp4 file(*.mp4)|*.mp4";
-
-			if (sdlg.ShowDialog() != DialogResult.OK)
+			using (SaveFileDialog sdlg = new SaveFileDialog())
 			{
-				return null;
+				sdlg.Filter = "mp4 file(*.mp4)|*.mp4";
+
+				if (sdlg.ShowDialog() != DialogResult.OK)
+				{
+					return null;
+				}
+				return sdlg.FileName;
 			}
-			return sdlg.FileName;
 		}
 
 		/// <summary>
@@ -1115,11 +1127,11 @@ namespace VelriRex.DVR.Luxriot
 			{
 				if (Preset > 0)
 				{
-					SetPreset(Preset);
+					CallPreset(Preset);
 				}
-				base.StartRecord(CameraId);
+				StartRecord(CameraId);
 				System.Threading.Thread.Sleep(sec * 1000);
-				base.StartRecord(CameraId);
+				StopRecord(CameraId);
 			}
 			catch (Exception ex)
 			{
@@ -1277,8 +1289,8 @@ namespace VelriRex.DVR.Luxriot
 			// default server id, and then result is null unless a server has that id.
 			var serverId = added.Channels.Where(c => c.Id == cameraNo).Select(c => c.Server).SingleOrDefault();
 			var result = added.Servers.Where(s => s.Id == serverId).Select(s => s.Ip.Split(':')).SingleOrDefault();
-			string host = result.Length == 2 ? result[0] : selDVRInfo?.ServerIP??"";
-			ushort port = result.Length == 2 ? ushort.Parse(result[1]) : (ushort)_port;
+			string host = result?.Length == 2 ? result[0] : selDVRInfo?.ServerIP??"";
+			ushort port = result?.Length == 2 ? ushort.Parse(result[1]) : (ushort)_port;
 			return (host, port);
 		}
 
