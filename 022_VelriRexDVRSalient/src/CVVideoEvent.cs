@@ -22,7 +22,7 @@ namespace VelriRex.DVR.Salient
 
         /// <summary>
         /// Only allocates a server. Without a window handle IsConnected stays false, so
-        /// StartMonitoring and StopMonitoring do nothing.
+        /// StartMonitoring does nothing.
         /// </summary>
         public CVVideoEvent()
         {
@@ -53,15 +53,19 @@ namespace VelriRex.DVR.Salient
         }
 
         /// <summary>
-        /// Runs only when IsConnected. Afterwards _handle is zero, so StartMonitoring on this
+        /// Deletes the server even when not connected. Afterwards _handle is zero, so StartMonitoring on this
         /// instance does nothing.
         /// </summary>
         public void StopMonitoring()
         {
-            if (_server > 0 && IsConnected)
+            if (_server > 0)
             {
-                CVControlClass._CVDisconnect(_server);
+                if (IsConnected)
+                {
+                    CVControlClass._CVDisconnect(_server);
+                }
                 CVControlClass._CVDeleteServer(_server);
+                _server = 0;
                 _handle = IntPtr.Zero;
                 IsConnected = false;
             }
