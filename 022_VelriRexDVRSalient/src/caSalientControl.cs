@@ -33,8 +33,8 @@ namespace VelriRex.DVR.Salient
         private short FOCUS_SPEED = 2;
         private short IRIS_SPEED = 2;
         /// <summary>
-        /// Cleared on a lost or failed connection, but only when a handler is attached. While it is
-        /// false, CameraListUpdate retries ConnectSync before reading cameras.
+        /// Cleared on a lost or failed connection. While it is false, CameraListUpdate retries
+        /// ConnectSync before reading cameras.
         /// </summary>
         private bool serverOk = true;
         /// <summary>
@@ -156,24 +156,23 @@ namespace VelriRex.DVR.Salient
         }
 
         /// <summary>
-        /// serverOk is cleared only when someone handles the event. With no subscriber, a lost link
-        /// leaves it true.
+        /// serverOk is cleared whether or not someone handles the event.
         /// </summary>
         private void cvvideo_OnLostConnection(object sender, EventArgs e)
         {
+            serverOk = false;
             if (OnVideoDisconnected != null)
             {
                 OnVideoDisconnected();
-                serverOk = false;
             }
         }
 
         private void cvvideo_OnFailedConnection(object sender, _ICVVideoEvents_OnFailedConnectionEvent e)
         {
+            serverOk = false;
             if (OnFailedConnection != null)
             {
                 OnFailedConnection(e.reason);
-                serverOk = false;
             }
         }
 
@@ -227,7 +226,7 @@ namespace VelriRex.DVR.Salient
                         {
                             PlayBackVideo();
                         }
-                        // The monitor is created once per control and only when notifications are
+                        // The monitor is created when none exists and only when notifications are
                         // enabled. It opens its own server connection. Reading Handle creates the
                         // window if it does not exist yet.
                         if (_cvVideoEvent == null && selDVRInfo.EnableDVRNotifications)
@@ -260,8 +259,8 @@ namespace VelriRex.DVR.Salient
             return b;
         }
         /// <summary>
-        /// The monitor is stopped but _cvVideoEvent is kept. Because Connect builds one only when
-        /// the field is null, a later Connect does not start monitoring again.
+        /// The monitor is stopped and _cvVideoEvent is cleared, so a later Connect builds and
+        /// starts a new one.
         /// </summary>
         public override void Disconnect()
         {
@@ -273,6 +272,7 @@ namespace VelriRex.DVR.Salient
                 if (_cvVideoEvent != null)
                 {
                     _cvVideoEvent.StopMonitoring();
+                    _cvVideoEvent = null;
                 }
             }
             catch (Exception exp)
@@ -729,7 +729,7 @@ namespace VelriRex.DVR.Salient
             {
                 if(Preset >0)
                 {
-                    SetPreset(Preset);
+                    CallPreset(Preset);
                 }
                 int server = CVControlClass._CVNewServer();
                 CVControlClass._CVConnect(server, this.selDVRInfo.ServerIP, this.selDVRInfo.UserID, this.selDVRInfo.Password);
@@ -791,15 +791,21 @@ namespace VelriRex.DVR.Salient
             try
             {
                 int server = CVControlClass._CVNewServer();
-                CVControlClass._CVConnect(server, selDVRInfo.ServerIP, selDVRInfo.UserID, selDVRInfo.Password);
+                try
+                {
+                    CVControlClass._CVConnect(server, selDVRInfo.ServerIP, selDVRInfo.UserID, selDVRInfo.Password);
 
-                SYSTEMTIME st = new SYSTEMTIME();
-                CVControlClass._CVGetServerTime(server, ref st);
+                    SYSTEMTIME st = new SYSTEMTIME();
+                    CVControlClass._CVGetServerTime(server, ref st);
 
-                DateTime dt = new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond);
-                CVControlClass._CVDisconnect(server);
-                CVControlClass._CVDeleteServer(server);
-                return dt;
+                    DateTime dt = new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond);
+                    return dt;
+                }
+                finally
+                {
+                    CVControlClass._CVDisconnect(server);
+                    CVControlClass._CVDeleteServer(server);
+                }
             }
             catch { }
             return DateTime.MinValue;
