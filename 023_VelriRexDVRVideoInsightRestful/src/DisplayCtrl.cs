@@ -602,7 +602,7 @@ namespace VelriRex.DVR.VideoInsightRestful
                                     {
                                         throw new Exception(LanguageLoader.GetText("String_Camera_Not_Responding"));
                                     }
-                                    Thread.Sleep(1000);
+                                    await Task.Delay(1000);
                                     if (!isPlaying)
                                     {
                                         return;
@@ -626,7 +626,10 @@ namespace VelriRex.DVR.VideoInsightRestful
                                         loaderClosed = true;
                                         closeLoaderDel.Invoke();
                                     }
-                                    SetImage(new Bitmap(contentStream));
+                                    using (var frame = new Bitmap(contentStream))
+                                    {
+                                        SetImage(frame);
+                                    }
                                     break;
                                 }
                             }
@@ -643,7 +646,15 @@ namespace VelriRex.DVR.VideoInsightRestful
         public async void Play(DateTime fromTime, DateTime toTime)
         {
             isPlaying = true;
-            await InitializePlaybackAsync(fromTime, toTime, s => { }, () => { });
+            try
+            {
+                await InitializePlaybackAsync(fromTime, toTime, s => { }, () => { });
+            }
+            catch (Exception e)
+            {
+                isPlaying = false;
+                e.LogError();
+            }
         }
 
         public void Stop()
@@ -655,7 +666,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         public double Pause()
         {
             isPlaying = false;
-            return totalFramesAdvanced / 10;
+            return totalFramesAdvanced == 0 ? 0 : (double)totalFramesAdvanced / frameRate;
         }
 
         public void Forward(int seconds)
@@ -835,7 +846,7 @@ namespace VelriRex.DVR.VideoInsightRestful
                 try
                 {
                     var response = await httpClient.PostAsync(GetTokenUri(), formContent);
-                    if (response.StatusCode == HttpStatusCode.Unauthorized)
+                    if (!response.IsSuccessStatusCode)
                     {
                         throw new Exception(response.ReasonPhrase);
                     }
@@ -874,7 +885,7 @@ namespace VelriRex.DVR.VideoInsightRestful
                     {
                         await SetUserToken();
                         authenticateUri = GetAuthenticateUri();
-                        response = httpClient.GetAsync(authenticateUri).Result;
+                        response = await httpClient.GetAsync(authenticateUri);
                         if (response.StatusCode != HttpStatusCode.OK)
                         {
                             throw new Exception(LanguageLoader.GetText("String_CouldNotAuthentcateUser"));
