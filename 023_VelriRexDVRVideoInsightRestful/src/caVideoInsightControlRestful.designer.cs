@@ -17,6 +17,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         private const short port = 9000;
         private int forwardRewindSeconds = 5;
         private Control _parent;
+        private Form _form;
         private bool paused;
         private bool stopped;
         private double pausedSeconds;
@@ -48,13 +49,16 @@ namespace VelriRex.DVR.VideoInsightRestful
 
                 if (FindForm() != null)
                 {
-                    FindForm().FormClosing += CaLuxriotControl_FormClosing;
-                    FindForm().ControlRemoved += CaVideoInsightControlRestful_ControlRemoved;
+                    DetachForm();
+                    _form = FindForm();
+                    _form.FormClosing += CaLuxriotControl_FormClosing;
+                    _form.ControlRemoved += CaVideoInsightControlRestful_ControlRemoved;
                 }
 
                 if (Parent != null)
                 {
                     _parent = Parent;
+                    Parent.ControlRemoved -= Parent_ControlRemoved;
                     Parent.ControlRemoved += Parent_ControlRemoved;
                 }
 
@@ -196,7 +200,8 @@ namespace VelriRex.DVR.VideoInsightRestful
             try
             {
                 SetCaption(LanguageLoader.GetText("String_Adding_Camera"));
-                await displayCtrl?.AddCameraAsync(CameraNo);
+                if (displayCtrl != null)
+                    await displayCtrl.AddCameraAsync(CameraNo);
 
                 if (displayCtrl != null)
                     await displayCtrl.InitializePlaybackAsync(_fromTime, _toTime, SetCaption, CloseLoader);
@@ -385,12 +390,13 @@ namespace VelriRex.DVR.VideoInsightRestful
 
         private string GetVideoFilePath()
         {
-            var saveFileDialog = new SaveFileDialog
+            using (var saveFileDialog = new SaveFileDialog
             {
                 Filter = @"mp4 file(*.mp4)|*.mp4|avi file(*.avi) | *.avi"
-            };
-
-            return saveFileDialog.ShowDialog() == DialogResult.OK ? saveFileDialog.FileName : null;
+            })
+            {
+                return saveFileDialog.ShowDialog() == DialogResult.OK ? saveFileDialog.FileName : null;
+            }
         }
 
         private void EnableDisablePtzControls()
@@ -615,7 +621,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         {
             try
             {
-                await displayCtrl.AddServerAsync(_SelServer.Dvr.ServerIP, port);
+                await AddSelectedServerAsync();
                 await displayCtrl.AddCameraAsync(CameraId);
 
                 if (Preset > 0)
@@ -636,7 +642,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         {
             try
             {
-                await displayCtrl.AddServerAsync(_SelServer.Dvr.ServerIP, port);
+                await AddSelectedServerAsync();
                 await displayCtrl.AddCameraAsync(CameraId);
 
                 if (Preset > 0)
@@ -656,7 +662,7 @@ namespace VelriRex.DVR.VideoInsightRestful
         {
             try
             {
-                await displayCtrl.AddServerAsync(_SelServer.Dvr.ServerIP, port);
+                await AddSelectedServerAsync();
                 await displayCtrl.AddCameraAsync(CameraId);
                 await displayCtrl.ForceRecordingStopAsync();
             }
@@ -724,9 +730,28 @@ namespace VelriRex.DVR.VideoInsightRestful
                 _parent.ControlRemoved -= Parent_ControlRemoved;
 
             _parent = null;
+            DetachForm();
             displayCtrl?.ClearResources();
             displayCtrl = null;
             CloseLoader();
+        }
+
+        private void DetachForm()
+        {
+            if (_form == null)
+                return;
+            _form.FormClosing -= CaLuxriotControl_FormClosing;
+            _form.ControlRemoved -= CaVideoInsightControlRestful_ControlRemoved;
+            _form = null;
+        }
+
+        private async Task AddSelectedServerAsync()
+        {
+            string[] networkInfo = _SelServer.Dvr.ServerIP.Split(':');
+            short serverPort = port;
+            if (networkInfo.Length > 1 && short.TryParse(networkInfo[1], out short portFromIp))
+                serverPort = portFromIp;
+            await displayCtrl.AddServerAsync(networkInfo[0], serverPort);
         }
 
         protected override void Dispose(bool disposing)
@@ -768,7 +793,8 @@ namespace VelriRex.DVR.VideoInsightRestful
             }
             protected override void OnPaint(PaintEventArgs e)
             {
-                e.Graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+                using (var brush = new SolidBrush(BackColor))
+                    e.Graphics.FillRectangle(brush, ClientRectangle);
             }
         }
     }
