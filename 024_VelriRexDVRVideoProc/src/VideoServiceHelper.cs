@@ -241,23 +241,23 @@ namespace VelriRex.DVR.VideoProc
                 // DayOfWeek counts Sunday as 0, so adding 1 gives 1 to 7 with Sunday as 1. That is
                 // the numbering DayFrom and DayTo are compared against; for example, Wednesday (3)
                 // becomes 4.
-                int dow = (int)DateTime.Now.DayOfWeek + 1;
-                int hr = DateTime.Now.Hour;
-                int mn = DateTime.Now.Minute;
+                DateTime now = DateTime.Now;
+                int dow = (int)now.DayOfWeek + 1;
+                int hr = now.Hour;
+                int mn = now.Minute;
 
-                // A bound of 0 counts as open. Hours and minutes are checked on their own, not as
-                // one time of day. With FrHr 8, ToHr 17, FrMin 30 and ToMin 0, the time 9:15 fails
-                // because 15 is below 30.
+                // A ToHr of 0 counts as open. Hours and minutes are checked together as one time
+                // of day. With FrHr 8, ToHr 17, FrMin 30 and ToMin 0, the time 9:15 passes.
                 var qry = from r in ds.Tables[0].AsEnumerable()
                           select (dow >= r["DayFrom"].NullableIntToInt() && dow <= r["DayTo"].NullableIntToInt() &&
-                                ((hr >= r["FrHr"].NullableIntToInt() || r["FrHr"].NullableIntToInt() == 0) && (hr <= r["ToHr"].NullableIntToInt() || r["ToHr"].NullableIntToInt() == 0) &&
-                                ((mn >= r["FrMin"].NullableIntToInt() || r["FrMin"].NullableIntToInt() == 0) && (mn <= r["ToMin"].NullableIntToInt() || r["ToMin"].NullableIntToInt() == 0))));
+                                ((hr * 60 + mn >= r["FrHr"].NullableIntToInt() * 60 + r["FrMin"].NullableIntToInt()) &&
+                                (hr * 60 + mn <= r["ToHr"].NullableIntToInt() * 60 + r["ToMin"].NullableIntToInt() || r["ToHr"].NullableIntToInt() == 0)));
 
                 var result = qry.ToList();
 
-                // Only the first timezone row decides the result. Later rows that match are
-                // ignored. No rows, or a null DataSet, means the schedule is not valid.
-                if (result != null && result.Count > 0 && result[0])
+                // Any timezone row that matches makes the schedule valid. No rows, or a null
+                // DataSet, means the schedule is not valid.
+                if (result != null && result.Count > 0 && result.Contains(true))
                 {
                     return true;
                 }
