@@ -505,7 +505,11 @@ namespace VelriRex.DVRConfiguration
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                dvrclass.WriteToEventLog(ex, "DeleteCameraFromPartition");
+                throw;
+            }
         }
 
 		#endregion
@@ -598,7 +602,8 @@ namespace VelriRex.DVRConfiguration
 
                                     // Partition membership is added only when the save reports
                                     // success.
-                                    if (dvrclass.SaveDVRServers(paramlist))
+                                    bool saved = dvrclass.SaveDVRServers(paramlist);
+                                    if (saved)
                                     {
                                         dvrclass.AddToDevicePartition(Guid.Parse(_dvrid));
                                     }
@@ -606,7 +611,7 @@ namespace VelriRex.DVRConfiguration
                                     DVRVendor = Convert.ToInt32(this.cboVideoPackage.SelectedItem.DataValue);
                                     LoadDVRServers();
                                     paramlist = null;
-                                    retvalue = true;
+                                    retvalue = saved;
 
                                 }
                                 else
@@ -761,7 +766,7 @@ namespace VelriRex.DVRConfiguration
 
                     //Last Change
                     object change = gridRow.Cells.Exists("lastUpdated") ? gridRow.Cells["lastUpdated"].Value : null;
-                    if (change != null)
+                    if (change != null && change != DBNull.Value)
                         SetLastChange(((DateTime)change));
                     else
                         SetLastChange(DateTime.UtcNow);
