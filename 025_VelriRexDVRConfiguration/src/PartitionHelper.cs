@@ -95,13 +95,13 @@ namespace VelriRex.DVRConfiguration
                     {
                         //ids where admin unchecked the original checked ones
                         allIdsToProcess = LoadedCheckedPartitionIds.Intersect(unmatchedIds).ToList();
-                        // Removal runs before adding; when both run, the add result overwrites the
-                        // removal result, so only the later message is returned.
+                        // Removal runs before adding; when the removal reports a failure, the add
+                        // is skipped so that message is returned.
                         if (allIdsToProcess.Count > 0)
                             result = ClientData.RemoveFromPartition(allIdsToProcess, list);
                         //new ids where admin had checked the new ones now
                         allIdsToProcess = CheckedPartitionIDs.Intersect(unmatchedIds).ToList();
-                        if (allIdsToProcess.Count > 0)
+                        if (allIdsToProcess.Count > 0 && String.IsNullOrEmpty(result))
                         {
                             result = ClientData.AddToPartition(Guid.Empty, list, ClientData.CurrentOperator.OperatorId, allIdsToProcess);
                         }
@@ -126,11 +126,11 @@ namespace VelriRex.DVRConfiguration
                     LoadedCheckedPartitionIds.AddRange(CheckedPartitionIDs);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                result = ex.Message;
             }
-            // An exception is swallowed and the result last assigned is returned, which may be
-            // null.
+            // An exception is reported through its message, so it is not mistaken for success.
             return result;
         }
         /// <summary>
@@ -140,8 +140,7 @@ namespace VelriRex.DVRConfiguration
         /// <returns>System.String.</returns>
         public static string DeletePartitionNoIds(Guid g)
         {
-            // Starts empty, so an exception before the query still returns an empty string, the
-            // same value as success.
+            // Starts empty; an exception returns its message instead, so it differs from success.
             string result = String.Empty;
             try
             {
@@ -149,8 +148,9 @@ namespace VelriRex.DVRConfiguration
                 list.AddParam("caObjectID", System.Data.DbType.Guid, g);
                 ClientData.GetResultSet("RemovePartitionByDeviceId", list, ref result);
             }
-            catch
+            catch (Exception ex)
             {
+                result = ex.Message;
             }
             return result;
         }
