@@ -35,6 +35,7 @@ namespace VelriRex.EventActionProcessor.Otis
         /// a ref argument before each command.
         /// </summary>
         static int _pktId = 0;
+        static readonly object _pktIdLock = new object();
 
         byte _icdVersion = 0x02;
         string _multicastGroupAddress = "234.46.30.7";
@@ -100,9 +101,10 @@ namespace VelriRex.EventActionProcessor.Otis
             }
             catch (Exception ex)
             {
-                // A failure here is only reported through OnMessage, and at construction nothing
-                // can be subscribed yet, so configuration errors pass silently.
+                // A failure here is logged as well as reported through OnMessage, since at
+                // construction nothing can be subscribed yet.
                 OnMessageLocal(ex.Message);
+                if (_log != null) _log.ErrorFormat("ClientUdpSocketConnect() Error: {0}", ex);
             }
         }
         #region Public Methods
@@ -117,8 +119,7 @@ namespace VelriRex.EventActionProcessor.Otis
                 Random rnd = new Random(DateTime.Now.Millisecond);
                 _pktId = rnd.Next();
 
-                // StartMulticast catches its own errors, so a failed start can leave mcastOption
-                // null and the next line then throws into the catch below.
+                // StartMulticast logs its own errors and rethrows them into the catch below.
                 StartMulticast();
 
                 OnMessageLocal("Current multicast group is: " + mcastOption.Group);
@@ -143,17 +144,19 @@ namespace VelriRex.EventActionProcessor.Otis
 
         
         /// <summary>
-        /// The timer is disabled before it is dropped, but a tick that is already running
-        /// re-enables it in its finally block.
+        /// The timer is dropped and disposed; a tick that is already running re-enables only the
+        /// current timer in its finally block, so it does not revive this one.
         /// </summary>
         public bool Disconnect()
         {
             try
             {
-                if (tmrHeartbeat != null)
+                System.Timers.Timer tmr = tmrHeartbeat;
+                if (tmr != null)
                 {
-                    tmrHeartbeat.Enabled = false;
                     tmrHeartbeat = null;
+                    tmr.Enabled = false;
+                    tmr.Dispose();
                 }
                 if (mcastUdpSocket != null)
                 {
@@ -173,6 +176,7 @@ namespace VelriRex.EventActionProcessor.Otis
                     ucastUdpRecvSocket.Dispose();
                     ucastUdpRecvSocket = null;
                 }
+                _elevIpAddr = null;
                 OnMessageLocal("Disconnected.");
                 return true;
             }
@@ -222,13 +226,19 @@ namespace VelriRex.EventActionProcessor.Otis
 
                 byte[] allowedFloors = OtisCmdFormatter.FormatAllowedFloors(floorsData);
 
-                byte[] outpkt = OtisCmdFormatter.FormatModeMessage(ref _pktId, _mode, allowedFloors);
+                byte[] outpkt;
+                int sentId;
+                lock (_pktIdLock)
+                {
+                    outpkt = OtisCmdFormatter.FormatModeMessage(ref _pktId, _mode, allowedFloors);
+                    sentId = _pktId;
+                }
 
                 if (SendDataToDES(outpkt, "mode"))
                 {
-                    // Reads the shared counter after sending, so a command sent concurrently from
-                    // another thread could change the id returned here.
-                    pktId = _pktId;
+                    // Returns the id captured with the packet, so a command sent concurrently from
+                    // another thread does not change the id returned here.
+                    pktId = sentId;
                 }
             }
             catch (Exception ex)
@@ -252,11 +262,17 @@ namespace VelriRex.EventActionProcessor.Otis
                 byte[] allowedFloors = OtisCmdFormatter.FormatAllowedFloors(floorsData);
 
                 //Form Authorized Floor Message to DES
-                byte[] outpkt = OtisCmdFormatter.FormatAuthorizedFloorMessage(ref _pktId, cardNumber, isCardValid, _mode, allowedFloors);
+                byte[] outpkt;
+                int sentId;
+                lock (_pktIdLock)
+                {
+                    outpkt = OtisCmdFormatter.FormatAuthorizedFloorMessage(ref _pktId, cardNumber, isCardValid, _mode, allowedFloors);
+                    sentId = _pktId;
+                }
 
                 if (SendDataToDES(outpkt, "Floors"))
                 {
-                    pktId = _pktId;
+                    pktId = sentId;
                 }
             }
             catch (Exception ex)
@@ -295,6 +311,7 @@ namespace VelriRex.EventActionProcessor.Otis
             {
             	OnMessageLocal("StartMulticast : " + ex.Message);
                 if (_log != null) _log.ErrorFormat("StartMulticast() Error: {0}", ex);
+                throw;
             } //Socket Exception.
         }
 
@@ -304,7 +321,7 @@ namespace VelriRex.EventActionProcessor.Otis
             {
                 // Disabled first so that a slow tick, which sleeps 800 ms, cannot overlap the next
                 // one.
-                tmrHeartbeat.Enabled = false;
+                ((System.Timers.Timer)sender).Enabled = false;
 
                 _waitingForHeartBeat = true;
 
@@ -338,7 +355,9 @@ namespace VelriRex.EventActionProcessor.Otis
             }
             finally
             {
-                tmrHeartbeat.Enabled = true;
+                System.Timers.Timer tmr = tmrHeartbeat;
+                if (tmr != null && tmr == sender)
+                    tmr.Enabled = true;
             }
         }
 
@@ -437,13 +456,16 @@ namespace VelriRex.EventActionProcessor.Otis
                 ucastUdpSendSocket.SendTo(outpkt, remEP);
 
                 OnMessageLocal(" >> Send :" + desc + " To : " + _elevIpAddr.ToString() + " , " + BitConverter.ToString(outpkt) + "  Length : " + outpkt.Length);
-                ucastUdpSendSocket.Close();
                 bRet = true;
             }
             catch (Exception ex)
             {
                 OnMessageLocal("SendDataToDES : " + ex.Message);
                 if (_log != null) _log.ErrorFormat("SendDataToDES() Error: {0}", ex);
+            }
+            finally
+            {
+                ucastUdpSendSocket.Close();
             }
             return bRet;
         }
