@@ -34,6 +34,7 @@ namespace VelriRex.EventActionProcessor.Otis
         private int _cmdRetryInterval = 10;
         private bool _canProcessAlerts;
         private  Task taskCmdCheck;
+        private CancellationTokenSource _cmdCheckCts;
 
         private List<ElevCommand> sendCmdsIdQueue = new List<ElevCommand>();
 
@@ -165,7 +166,19 @@ namespace VelriRex.EventActionProcessor.Otis
                 this._alertQueue.Clear();
             }
 
-            // This only drops the reference; the check loop keeps running.
+            // Stops the check loop and waits for it to end before the socket is released.
+            if (_cmdCheckCts != null)
+            {
+                _cmdCheckCts.Cancel();
+            }
+            if (taskCmdCheck != null)
+            {
+                try
+                {
+                    taskCmdCheck.Wait();
+                }
+                catch (AggregateException) { }
+            }
             taskCmdCheck = null;
 
             if (_udpsocket != null)
@@ -270,7 +283,7 @@ namespace VelriRex.EventActionProcessor.Otis
                                 }
                                 catch (Exception ex)
                                 {
-                                    if (_log != null && _log.IsDebugEnabled)
+                                    if (_log != null)
                                     {
                                         _log.ErrorFormat("WriteLocalFloorsLog() Error: {0}", ex);
                                     }
@@ -283,7 +296,7 @@ namespace VelriRex.EventActionProcessor.Otis
                     }
                     catch (Exception ex)
                     {
-                        if (_log != null && _log.IsDebugEnabled)
+                        if (_log != null)
                         {
                             _log.ErrorFormat("ProcessAlertLocal() Error: {0}", ex);
                         }
@@ -297,11 +310,13 @@ namespace VelriRex.EventActionProcessor.Otis
 
         private void StartCommandCheckTask()
         {
+            var cts = new CancellationTokenSource();
+            _cmdCheckCts = cts;
             taskCmdCheck = Task.Factory.StartNew(()=>
             {
 
-                // The loop has no exit condition and checks the pending commands once a second.
-                while (true)
+                // The loop runs until ServiceStopped cancels it and checks the pending commands once a second.
+                while (!cts.IsCancellationRequested)
                 {
                     // The same lock guards ProcessCommandStatus and QueueCmdForAck, which change
                     // the list from socket callbacks and alert tasks.
@@ -374,7 +389,7 @@ namespace VelriRex.EventActionProcessor.Otis
                         }
                     }
                
-                    Thread.Sleep(1000);
+                    cts.Token.WaitHandle.WaitOne(1000);
                     
                 }
             });
