@@ -185,7 +185,7 @@ namespace VelriRex.FacilityMaps
                 if (dt.Rows.Count > 0)
                 {
                     object lastUpdated = dt.Rows[0]["lastUpdated"];
-                    if (lastUpdated != null)
+                    if (lastUpdated != null && lastUpdated != DBNull.Value)
                     {
                         SetLastChange((DateTime)lastUpdated);
                     }
@@ -312,7 +312,7 @@ namespace VelriRex.FacilityMaps
                 lastUpdated = ds.Tables[bc.WriteData.MainTable].Rows[0]["lastUpdated"];
             }
 
-            if (lastUpdated != null)
+            if (lastUpdated != null && lastUpdated != DBNull.Value)
             {
                 SetLastChange((DateTime)lastUpdated);
             }
@@ -424,10 +424,10 @@ namespace VelriRex.FacilityMaps
 
                     if (bc.WriteData.Data.Tables["FacilityMapPoints"] != null && bc.WriteData.Data.Tables["FacilityMapPoints"].Rows.Count > 0)
                     {
-                        for (int i = 0; i < bc.WriteData.Data.Tables["FacilityMapPoints"].Rows.Count; ++i)
+                        for (int i = bc.WriteData.Data.Tables["FacilityMapPoints"].Rows.Count - 1; i >= 0; --i)
                         {
                             DataRow row = bc.WriteData.Data.Tables["FacilityMapPoints"].Rows[i];
-                            if (!mapView1.MapPoints.Exists(delegate(MapPoint point)
+                            if (row.RowState != DataRowState.Deleted && !mapView1.MapPoints.Exists(delegate(MapPoint point)
                             {
                                 return (point.MapNo == Convert.ToInt32(row["MapId"])
                                     && point.Type == Convert.ToInt32(row["Type"])
@@ -627,7 +627,11 @@ namespace VelriRex.FacilityMaps
 
             if (mapView1.IsValidPointerLocation(clientPos))
             {
-                int typeInt = int.Parse(e.Data.GetData(DataFormats.StringFormat).ToString());
+                int typeInt;
+                if (!int.TryParse(e.Data.GetData(DataFormats.StringFormat).ToString(), out typeInt))
+                {
+                    return;
+                }
 
                 DeviceType deviceType = (DeviceType)typeInt;
 
@@ -705,10 +709,12 @@ namespace VelriRex.FacilityMaps
                         Bitmap resizedOriginal = Worker.ResizeImage(myImage, newWidth, newHeight);
                         string backupFileName = Path.GetDirectoryName(file) + @"\" + Path.GetFileNameWithoutExtension(file) + "2.jpg";
                         resizedOriginal.Save(backupFileName);
+                        myImage.Dispose();
                         myImage = resizedOriginal;
                     }
                     else
                     {
+                        myImage.Dispose();
                         return;
                     }
                 }
@@ -723,6 +729,7 @@ namespace VelriRex.FacilityMaps
 
                 //now copy the imgSRC onto the newly created bitmap
                 g.DrawImage(myImage, 0, 0, myImage.Width, myImage.Height);
+                g.Dispose();
 
                 //Copy to this new bitmap so we can lock down changes to the image
                 Bitmap imgCopy = new Bitmap(imgBMP);
