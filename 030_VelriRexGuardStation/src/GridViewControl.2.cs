@@ -49,9 +49,9 @@ namespace VelriRex.GuardStation
                     VisibleToolStripMenuItem(false);
                     if (cell != null)
                     {
-                        // The menu setup depends on dataAlerts, the live table, even in this
-                        // offline grid. With no live rows the offline menu is removed.
-                        if (dataAlerts.Rows.Count > 0)
+                        // The menu setup depends on pagedDS, the offline table. With no offline
+                        // rows the offline menu is removed.
+                        if (pagedDS != null && pagedDS.Rows.Count > 0)
                         {
                             switch (cell.Column.Key)
                             {
@@ -198,7 +198,7 @@ namespace VelriRex.GuardStation
             catch (Exception f)
             {
                 if (Log != null)
-                    Log.ErrorFormat("{ Error: {0}", f);
+                    Log.ErrorFormat("Error: {0}", f);
             }
         }
 
@@ -593,7 +593,8 @@ namespace VelriRex.GuardStation
                 imageStream.Position = 0;
                 try
                 {
-                    image = System.Drawing.Image.FromStream(imageStream);
+                    using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(imageStream))
+                        image = new System.Drawing.Bitmap(streamImage);
                     if (!isAutoView)
                     {
                         if (frmPhoto != null)
@@ -642,8 +643,10 @@ namespace VelriRex.GuardStation
         {
             // The form is closing, so its photos are cleared and the reference is dropped. The
             // next ShowPhoto then creates a new form and subscribes again.
-            frmPhoto.Photos.Clear();
-            frmPhoto = null;
+            PhotoForm closedForm = (PhotoForm)sender;
+            closedForm.Photos.Clear();
+            if (frmPhoto == closedForm)
+                frmPhoto = null;
         }
 
         private DateTime GetDateInCurrentFormat(DateTime UtcDate, int utcOffset)
@@ -670,9 +673,9 @@ namespace VelriRex.GuardStation
         //*** Start of code for video display
         private void PerformAutoVideoView(int pPnlNo, int pDeviceNo, bool hasVideo, DateTime pEdate, string pCaObjectID, int utcOffset, int pCatNumber = 0)
         {
-            // Any positive mode opens video, and hasVideo is never checked here. pCaObjectID must
+            // Any positive mode opens video for an event that has video. pCaObjectID must
             // parse as a Guid or the constructor throws.
-            if (CurrentVideoViewMode > 0)
+            if (hasVideo && CurrentVideoViewMode > 0)
             {
                 ShowVideo(pPnlNo, pDeviceNo, pEdate, new Guid(pCaObjectID), OpenMode.AutoView, utcOffset, pCatNumber, false);
             }
@@ -713,10 +716,8 @@ namespace VelriRex.GuardStation
             {
                 if (Log != null)
                 {
-                    // Other errors are written only when debug logging is on, so by default they
-                    // are swallowed silently.
-                    if (Log.IsDebugEnabled)
-                        Log.ErrorFormat(string.Format("ex.Message: {0} | x.StackTrace: {1}", exception.Message, exception.StackTrace));
+                    // Other errors are written to the error log.
+                    Log.ErrorFormat("ex.Message: {0} | x.StackTrace: {1}", exception.Message, exception.StackTrace);
                 }
             }
         }
