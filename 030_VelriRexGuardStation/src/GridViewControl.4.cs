@@ -789,7 +789,11 @@ namespace VelriRex.GuardStation
                     UpdatePhotoVideoIcon(gridAlerts);
                 }
             }
-            catch { }
+            catch (Exception exe)
+            {
+                if (Log != null)
+                    Log.ErrorFormat("PerformEventLoadOnViewCountChanged Error: {0}", exe);
+            }
         }
 
         private void PerformTableChange(object sender, TableChangedEventArgs e)
