@@ -106,9 +106,12 @@ namespace VelriRex.GuardStation
                     // The owner form is a new top-most form so the confirmation appears above
                     // other windows; answering No cancels the sort, so AfterSortChange does not
                     // run and _sortedColumn keeps its value.
-                    if (MessageBox.Show(new Form {TopMost = true}, LanguageLoader.GetText("String_Changing_Sort_Order"), LanguageLoader.GetText("String_Sort_Option"), MessageBoxButtons.YesNo) == DialogResult.No)
+                    using (var ownerForm = new Form {TopMost = true})
                     {
-                        e.Cancel = true;
+                        if (MessageBox.Show(ownerForm, LanguageLoader.GetText("String_Changing_Sort_Order"), LanguageLoader.GetText("String_Sort_Option"), MessageBoxButtons.YesNo) == DialogResult.No)
+                        {
+                            e.Cancel = true;
+                        }
                     }
                 }
             }
