@@ -45,6 +45,7 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
         public static AbortDownloadDelegate SendAbortDownloadStatusMethod = null;
 
         private static bool _isDownloadAbort = false;
+        private static readonly object _downloadAbortLock = new object();
         #endregion
         #region Public methods
 
@@ -56,6 +57,17 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
         {
             _isDownloadAbort = b;
            
+        }
+
+        private static bool TakeDownloadAbort()
+        {
+            lock (_downloadAbortLock)
+            {
+                if (!_isDownloadAbort)
+                    return false;
+                _isDownloadAbort = false;
+                return true;
+            }
         }
 
         private void NotifyDebugMessage(string e)
@@ -230,7 +242,7 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
             // When the metadata says no download is needed, every operation is skipped and the
             // record is released below. The operation switch only runs for records that need
             // controller work.
-            if (metadata.RequireDownload)
+            if (metadata != null && metadata.RequireDownload)
             {
                 switch (commandRec.Oper)
                 {
@@ -342,6 +354,7 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
                         }
                         // Both branches of the panel edit finish here without panel traffic, so
                         // the record is always released.
+                        packetAccepted = true;
                         pnl = null;
                         break;
                     case VelriRex.KnownObjects.CommunicationMetadata.Operations.ReaderEdit:
@@ -416,6 +429,7 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
                             CommManager.NotifyConfig(commandRec);
                         }
                         // no further processing
+                        packetAccepted = true;
                         pnl = null;
                         break;
                     case VelriRex.KnownObjects.CommunicationMetadata.Operations.SetCategoryCounter:
@@ -773,9 +787,8 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
                                         // the first one that sees it with a pending request. If
                                         // AbortDownload returns anything other than -1, the next
                                         // download record for the panel is released as well.
-                                        if (((caPanel)pnl).RequestPending && _isDownloadAbort)
+                                        if (((caPanel)pnl).RequestPending && TakeDownloadAbort())
                                         {
-                                            _isDownloadAbort = false;
                                             if (((caPanel)pnl).AbortDownload() != -1)
                                             {
                                                 // Abort the next Panel Packet
@@ -945,6 +958,12 @@ namespace VelriRex.Zenmezo.ConfigurationMgr
                     EventLog.WriteEntry("ZENMEZO Service - Polling Thread", exc.Message, EventLogEntryType.Error);
                 }
             } // while
+            if (_keepAliveTimer != null)
+            {
+                _keepAliveTimer.Stop();
+                _keepAliveTimer.Dispose();
+                _keepAliveTimer = null;
+            }
             NotifyDebugMessage(string.Format("Polling Thread Shutdown, id: {0}", ComTask.Name));
             // The stop alert is raised only on a forced termination, and only if some port was
             // handled. _shutdown is shared and cleared first, so just one thread sends it.
