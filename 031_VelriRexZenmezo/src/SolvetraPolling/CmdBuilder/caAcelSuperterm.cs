@@ -18,8 +18,8 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
         /// <summary>
         /// Writes one badge record at index and returns the offset where the next record starts.
         /// With UsePIV 0 the record ends after SiteNo, with 1 after agency code and site, otherwise
-        /// after the Org fields. Returns 0 on any error, which the batch caller takes as the next
-        /// index.
+        /// after the Org fields. Returns 0 on any error, and the batch caller then skips that
+        /// badge.
         /// </summary>
         public int FormatBadges(ref byte[] pkt, DataRow Row, int index)
         {
@@ -209,7 +209,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                     // other column type throws into the catch.
                     var facility = (int)Row["Facility"];
                     var badge = (long)Row["Badge"];
-                    index = FormatBadges(ref pkt, Row, index);
+                    var nextIndex = FormatBadges(ref pkt, Row, index);
                     // Consecutive rows with the same facility and badge are skipped, so the table
                     // must be sorted with duplicates adjacent, and only the first one is sent.
                     do
@@ -218,7 +218,11 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                     }
                     while (rowIndex < tbl.Rows.Count && facility == (int)tbl.Rows[rowIndex]["Facility"] && badge == (long)tbl.Rows[rowIndex]["Badge"]);
 
-                    badgeCount++;
+                    if (nextIndex != 0)
+                    {
+                        index = nextIndex;
+                        badgeCount++;
+                    }
                 } while ((badgeCount < 12) && (rowIndex < tbl.Rows.Count));
                 // Must load the packet header.
                 pkt[0] = 81;
@@ -228,7 +232,10 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
             }
             catch (Exception ex)
             {
-                errorFunc(LanguageLoader.GetText("Zenmezo_ErrFmt") + ex);
+                if (errorFunc != null)
+                {
+                    errorFunc(LanguageLoader.GetText("Zenmezo_ErrFmt") + ex);
+                }
 
                 if (Log != null)
                 {
@@ -316,9 +323,9 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                 pkt[1] = (byte)(progNo >> 8);
                 pkt[2] = (byte)progNo;
                 n = 0;
-                // Zeroes 57 data bytes after the 3-byte header, which is the full area the slot
+                // Zeroes 64 data bytes after the 3-byte header, which is the full area the slot
                 // groups below write into.
-                while (n < 57)
+                while (n < 64)
                 {
                     pkt[3 + n] = 0;
                     n++;
