@@ -228,9 +228,9 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
 
             int a = PanelInfo.MaxXact;
             // MaxXact is scaled to three quarters before sending. Integer division comes first, so
-            // 10 becomes (10/4)*3 = 6, not 7.5. pkt[4] is never written here, so it keeps whatever
-            // the buffer already held.
+            // 10 becomes (10/4)*3 = 6, not 7.5. pkt[4] is always cleared so no earlier data is sent.
             a = (a / 4) * 3; // These are retries, not clicks
+            pkt[4] = 0x00;
             pkt[5] = (byte)(a >> 8);
             pkt[6] = (byte)(a);
 
