@@ -77,7 +77,11 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
 				// if an image is still open, it is closed and an end packet (subcode 3) is
 				// returned.
 				if (state == 0)
+				{
+					if (_fs != null) _fs.Dispose();
+					_fs = null;
 					caState = 0;
+				}
 				else
 				if (state < 0)
 				{
@@ -160,6 +164,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
 						else
 						{
 							if (_fs != null) _fs.Dispose();
+							_fs = null;
 							pkt[1] = 3;
 							caState = 2;
 							rVal = 2;
