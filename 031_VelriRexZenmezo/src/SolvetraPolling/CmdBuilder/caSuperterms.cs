@@ -159,6 +159,8 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                             return -1;
                         try
                         {
+                            if (_fs != null)
+                                _fs.Dispose();
                             _fs = System.IO.File.OpenRead(_fileName);
                             // The first four bytes of the image are a header: a little-endian
                             // chunk size followed by a little-endian chunk count. For example,
@@ -218,6 +220,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                         // falls through to the default case and returns 0.
                         if (_fs != null)
                             _fs.Dispose();
+                        _fs = null;
 
                         pkt[1] = 3;
                         caState = 2;
@@ -955,8 +958,8 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
         }
 
         /// <summary>
-        /// Advances i by exactly 28 when it succeeds. If a column read throws, the error is only
-        /// logged and i stops where it was, so the caller's offsets shift.
+        /// Advances i by exactly 28 when it succeeds. If a column read throws, the error is
+        /// logged and passed on to the caller.
         /// </summary>
         protected void SetPktDataAG16(ref byte[] pkt, DataRow Row, ref int i)
         {
@@ -1025,6 +1028,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
             {
                 if (Log != null)
                     Log.ErrorFormat("SetPktDataAG16() Error: {0}", e);                
+                throw;
             }
         }
 
