@@ -11,7 +11,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
 
   /// <summary>
   /// Shared stream handling for panel links. Reads and writes are begun async, then waited on
-  /// through ioWait with a timeout.
+  /// through ioWait (writes) or readWait (reads) with a timeout.
   /// </summary>
   public abstract class BaseDeviceConnection : IDeviceConnection
   {
@@ -21,6 +21,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
     private const int DataTimerInterval = 5;
     private const int InitialDataTimerDelay = 500;
     protected ManualResetEvent ioWait = new ManualResetEvent(true);
+    private ManualResetEvent readWait = new ManualResetEvent(true);
     private Stream stream;
     private Guid connectId = Guid.Empty;
     private string connectName = string.Empty;
@@ -34,7 +35,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
     private AsyncCallback ioReadDone;
     private AsyncCallback ioWriteDone;
     /// <summary>
-    /// All reads land in this 1024-byte buffer, so offset + count must stay within 1024.
+    /// All reads land at the start of this 1024-byte buffer, so count must stay within 1024.
     /// </summary>
     private byte[] _tmp1024 = new byte[1024];
     private object _threadLock = new object();
@@ -145,7 +146,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
         Miscellaneous.Utils.ZenmezoErrorLogger("async Read done:  " + e.Message);
       }
 
-      ioWait.Set();
+      readWait.Set();
     }
 
     private void asyncWriteDone(IAsyncResult iar)
@@ -229,7 +230,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
         return 0;
       }
 
-      return Read(buffer, 0, buffer.Length);
+      return Read(buffer, 0, Math.Min(buffer.Length, _tmp1024.Length));
     }
 
     /// <summary>
@@ -251,29 +252,28 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
 
         if (Encrypted)
         {
-          ioWait.Reset();
-          // Reads into _tmp1024 at offset but copies from index 0 below.
-          var iar = stream.BeginRead(_tmp1024, offset, count, ioReadDone, stream);
+          readWait.Reset();
+          // Reads into _tmp1024 from index 0, where the copy below also starts.
+          var iar = stream.BeginRead(_tmp1024, 0, count, ioReadDone, stream);
 
           // Encrypted reads wait a fixed 4000 ms.
-          if (ioWait.WaitOne(4000, false))
+          if (readWait.WaitOne(4000, false))
           {
-            var data = new byte[count];
+            var data = new byte[bytesRead];
 
             Buffer.BlockCopy(_tmp1024, 0, data, 0, bytesRead);
             var returnData = crypto.DecryptData(data);
 
-            // Decrypted data is always written from the start of buffer, whatever offset was
-            // passed.
-            offset = 0;
+            // Decrypted data is written into buffer starting at offset.
+            var start = offset;
 
             for (var i = 0; i < returnData.Length; i++)
             {
               buffer[offset++] = returnData[i];
             }
 
-            // offset now equals the decrypted byte count.
-            return offset;
+            // offset - start equals the decrypted byte count.
+            return offset - start;
             }
             else
             {
@@ -297,19 +297,18 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
         }
         else
         {
-          ioWait.Reset();
-          var iar = stream.BeginRead(_tmp1024, offset, count, ioReadDone, stream);
+          readWait.Reset();
+          var iar = stream.BeginRead(_tmp1024, 0, count, ioReadDone, stream);
 
-          if (ioWait.WaitOne(Miscellaneous.Utils.ZenmezoBeginReadTimeout, false))
+          if (readWait.WaitOne(Miscellaneous.Utils.ZenmezoBeginReadTimeout, false))
           {
             for (var i = 0; i < bytesRead; i++)
             {
               buffer[offset++] = _tmp1024[i];
             }
 
-            // Returns the end position (offset + bytes read), which is the count only when offset
-            // is 0.
-            return offset;
+            // Returns the number of bytes placed in buffer.
+            return bytesRead;
           }
           try
           {
@@ -372,12 +371,10 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
             stream.BeginWrite(encryptedData, 0, encryptedData.Length, ioWriteDone, stream);
             ioWait.WaitOne(50, false);
           }
-          catch (IOException e)
+          catch (IOException)
           {
-            if (e.Message == "were")
-            {
-              OpenConnection(true);
-            }
+            OpenConnection(true);
+            throw;
           }
         }
         else
@@ -388,12 +385,10 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
             stream.BeginWrite(buffer, offset, count, ioWriteDone, stream);
             ioWait.WaitOne(20, false);
           }
-          catch (Exception e)
+          catch (Exception)
           {
-            if (e.Message == "were")
-            {
-              OpenConnection(true);
-            }
+            OpenConnection(true);
+            throw;
           }
         }
       }
