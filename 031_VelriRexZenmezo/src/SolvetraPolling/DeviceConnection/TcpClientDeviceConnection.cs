@@ -132,8 +132,10 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceConnection
                 }
                 else
                 {
-                    _tcpSocket.LingerState.Enabled = true;
-                    _tcpSocket.LingerState.LingerTime = 0;
+                    LingerOption linger = _tcpSocket.LingerState;
+                    linger.Enabled = true;
+                    linger.LingerTime = 0;
+                    _tcpSocket.LingerState = linger;
                 }
             }
 
