@@ -299,12 +299,12 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
     }
 
     /// <summary>
-    /// Keeps only APB and area lock/unlock jobs. Throws if any queued job has null Params.Params,
-    /// as the parameterless AddRequest overloads create.
+    /// Keeps only APB and area lock/unlock jobs. A job with null Params.Params, as the
+    /// parameterless AddRequest overloads create, is cleared as well.
     /// </summary>
     public void ClearNonApbRequest()
     {
-      _requests.RemoveAll(e => e.Params.Params.Oper != (int)PortCmd.Apb && e.Params.Params.Oper != (int)PortCmd.LockUnlockArea);
+      _requests.RemoveAll(e => e.Params.Params == null || (e.Params.Params.Oper != (int)PortCmd.Apb && e.Params.Params.Oper != (int)PortCmd.LockUnlockArea));
     }
 
     /// <summary>
@@ -347,13 +347,14 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
 
     public void NotifyStatus(object sender, StatusEventArgs e)
     {
-      if (OnNotifyStatus == null)
+      var handler = OnNotifyStatus;
+      if (handler == null)
       {
         return;
       }
       lock (_statLock)
       {
-        OnNotifyStatus(sender, e);
+        handler(sender, e);
       }
     }
 
@@ -565,9 +566,9 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
             idx = cntr;
             _requests.Add(_wrkSrv);
           }
-          // Raised on every insert even when appending at the end, so it can move past the entry
-          // it pointed at.
-          _reqIndex++;
+          // Raised only when the insert lands at or ahead of the entry it points at.
+          if (idx <= _reqIndex)
+            _reqIndex++;
 
           Log?.Info($"InsertRequest(); ComPort: {Panel.ComDevice.ComPort}; PanelNumber: {PanelNumber}; idx: {idx}; Badge: {parms.Val4}");
         }
@@ -616,12 +617,12 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
 
         iWeekDays = _requests.FindLastIndex(e =>
         {
-          return e.Params.Params.Oper == (int)PortCmd.Apb;
+          return e.Params.Params != null && e.Params.Params.Oper == (int)PortCmd.Apb;
         });
 
         iAllWeek = _requests.FindLastIndex(e =>
         {
-          return e.Params.Params.Oper == (int)PortCmd.LockUnlockArea;
+          return e.Params.Params != null && e.Params.Params.Oper == (int)PortCmd.LockUnlockArea;
         });
 
         idx = System.Math.Max(iWeekDays, iAllWeek);
@@ -646,7 +647,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
       var res = -1;
       try
       {
-        res = _requests.FindIndex(e => e.Params.Params.Time > time);
+        res = _requests.FindIndex(e => e.Params.Params != null && e.Params.Params.Time > time);
       }
       catch (Exception ex)
       {
