@@ -60,10 +60,10 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
                         tmpPnl = this.PanelFromAddr(RespondingPanel);
                         // Only logs the mismatch; processing continues with the panel looked up by
                         // address.
-                        if (tmpPnl != null && tmpPnl.PanelAddress != RespondingPanel)
+                        if (tmpPnl != null && tgtPanel.PanelAddress != tmpPnl.PanelAddress)
                         {
                             tmpMsg = string.Format("CurrentPanel differ RespondingPanel - ComPort :{0}; tgtPanel.PanelNumber {1}; tgtPanel.PanelAddress {2}; tgtPanel.NumberOfRequestsPending: {3}",
-                                ComPort, tmpPnl.PanelNumber, tmpPnl.PanelAddress, tmpPnl.NumberOfRequestsPending);
+                                ComPort, tgtPanel.PanelNumber, tgtPanel.PanelAddress, tgtPanel.NumberOfRequestsPending);
                             NotifyDebugMessage(tmpMsg);
                         }
                         // Data came from an address with no configured panel: it is told to shut
