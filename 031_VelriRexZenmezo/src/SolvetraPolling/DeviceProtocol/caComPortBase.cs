@@ -726,10 +726,9 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
             }
             catch (Exception ex)
             {
-                if (paramLst != null)
-                {
-                    LogErrorMessage(Convert.ToString(locComPort) + " " + ex.Message);
-                }
+                LogErrorMessage(Convert.ToString(locComPort) + " " + ex.Message);
+                locPollState = PollState.Idle;
+                return;
             }
             locPollState = PollState.RespWait;
             RestartPollTimer();
@@ -925,7 +924,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
 
             if (locResponse == 2)
             {
-                switch (locStatus)
+                switch (rslt)
                 {
                     case SUCCESSFUL_MESSAGE:
                         rslt = SUCCESSFUL_MESSAGE;
@@ -1212,10 +1211,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.DeviceProtocol
             }
             catch (Exception ex)
             {
-                if (paramLst != null)
-                {
-                    LogErrorMessage(Convert.ToString(locComPort) + " " + ex.Message);
-                }
+                LogErrorMessage(Convert.ToString(locComPort) + " " + ex.Message);
 
                 rslt = false;
             }
