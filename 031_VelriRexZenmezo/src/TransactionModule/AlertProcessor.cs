@@ -380,7 +380,10 @@ namespace VelriRex.Zenmezo.TransactionModule
                                 DoSendEvent(original.Type, original.AlertData);
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        ErrorTrap("Alert SendEvent task: " + ex);
+                    }
                 }
 
             });
@@ -548,7 +551,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                 ErrorTrap("SetClassDescText() : Error : " + ex.Message);
             }
             pAlertData.aClass = LanguageLoader.GetText("sPTrouble");
-            pAlertData.aDescription = string.Format("{0} ({1})", LanguageLoader.GetText("Zenmezo_Unknown"), pAlertData.aStatus.ToString());
+            pAlertData.aDescription = string.Format("{0} ({1})", LanguageLoader.GetText("Zenmezo_Unknown"), pPanelStatus.ToString());
             pAlertData.aStatus = pDefaultStatus;
             _param2 = pDefaultPriorityIndex;
             return false;
@@ -1115,6 +1118,9 @@ namespace VelriRex.Zenmezo.TransactionModule
                         }
                         if ((returnCode & 0x0000C) != 0)
                         {
+                            InitEvent(msg, false, out alertData);
+                            alertData.aPnlNo = 0;
+                            areaName = string.Empty;
                             dsReader = csbl.GetAPBAreaName(_eventRec.ApbExit);
                             if (dsReader != null)
                             {
@@ -1308,7 +1314,7 @@ namespace VelriRex.Zenmezo.TransactionModule
                 }
 
                 string directory = Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
-                using (StreamWriter sw = new StreamWriter(directory + (@"\ZenmezoBadgeData.log")))
+                using (StreamWriter sw = new StreamWriter(directory + (@"\ZenmezoBadgeData.log"), true))
                 {
                     if (isNonPIV)
                         sw.WriteLine(DateTime.Now.ToString() + " : Breakdown : " + bk);
@@ -1931,14 +1937,14 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
                 // Get the Event desc text
                 bool settled = SetClassDescText(msg.Status, new int[] { 5 }, ref alertData, 46, 1);
 
-                DataSet dsReader = GetReaderInfo(panel, msg.Device, alertData);
+                DataSet dsReader = GetReaderInfo(panel, alertData.aDeviceNo, alertData);
                 if (!settled)
                 {
                     _doNotSend = true;
                 }
                 else
                 {
-                    alertData.aDescription = panel.ToString() + "-" + msg.Device.ToString() + " " + alertData.aDescription;
+                    alertData.aDescription = panel.ToString() + "-" + alertData.aDeviceNo.ToString() + " " + alertData.aDescription;
                 }
 
                 // Assign the Priorities
