@@ -41,11 +41,13 @@ namespace VelriRex.Zenmezo.Gui {
 						strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			} catch(Exception ex) {
-				// Writing the event log can itself fail, so that error is swallowed to keep Main
-				// from throwing.
+				// Writing the event log can itself fail, so the original error is shown in a
+				// message box instead to keep Main from throwing.
 				try {
 					EventLog.WriteEntry(Environment.UserName, ex.Message);
-				} catch {}
+				} catch {
+					MessageBox.Show(ex.Message);
+				}
 			}
 		}
 
