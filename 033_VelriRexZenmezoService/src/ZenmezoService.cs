@@ -479,18 +479,21 @@ namespace VelriRex.Zenmezo.Service
 
         public DataTable GetChangedData()
         {
-            DataTable dtChanged = ZenmezoService.dtStatus.Clone();
-
-            foreach (DataRow dr in ZenmezoService.dtStatus.Rows)
+            lock (ZenmezoService.dtStatus)		// same table object as dtRemote in the service
             {
-                if (Convert.ToBoolean(dr["Flag"]))
+                DataTable dtChanged = ZenmezoService.dtStatus.Clone();
+
+                foreach (DataRow dr in ZenmezoService.dtStatus.Rows)
                 {
-                    dtChanged.ImportRow(dr);
-                    dr["Flag"] = 0;
-                    dr.AcceptChanges();
+                    if (Convert.ToBoolean(dr["Flag"]))
+                    {
+                        dtChanged.ImportRow(dr);
+                        dr["Flag"] = 0;
+                        dr.AcceptChanges();
+                    }
                 }
+                return dtChanged;
             }
-            return dtChanged;
         }
 
     }
