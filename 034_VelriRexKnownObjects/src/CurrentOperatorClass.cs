@@ -336,7 +336,7 @@ namespace VelriRex.KnownObjects
             // Equals; the Password field is not used.
             string hashedPassword = GenerateHashedPassword(password);
 
-            return this.hashedPassword.Equals(hashedPassword);
+            return this.hashedPassword != null && this.hashedPassword.Equals(hashedPassword);
         }
 
         /// <summary>
