@@ -62,6 +62,9 @@ namespace VelriRex.KnownObjects
         public string GetQueryStringDBNeutral(string name, ref string pErrString, ref bool pIsPartitioned, DatabaseTechnology pDatabaseTechnology, ref string pNotificationTable)
         {
             string query = "";
+            //Lock this object because the caches are read and written from various threads
+            lock (doc)
+            {
             if (qryList.ContainsKey(name))
             {
                 query = qryList[name];
@@ -81,7 +84,7 @@ namespace VelriRex.KnownObjects
                 //Lock this object because we are accessing it from various threads
                 lock (doc)
                 {
-                    foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+                    foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
                     {
                         if (string.Compare(element.Name, "queries", true).Equals(0))
                         {
@@ -125,6 +128,7 @@ namespace VelriRex.KnownObjects
                         }
                     }
                 }
+            }
             }
             return query;
         }
@@ -177,7 +181,7 @@ namespace VelriRex.KnownObjects
                 //Lock this object because we are accessing it from various threads
                 lock (doc)
                 {
-                    foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+                    foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
                     {
                         if (string.Compare(element.Name, "pagedqueries", true).Equals(0))
                         {
@@ -308,7 +312,7 @@ namespace VelriRex.KnownObjects
             ArrayList returnVal = new ArrayList();
             lock (doc)
             {
-                foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+                foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
                 {
                     if (string.Compare(element.Name, "screens", true).Equals(0))
                     {
@@ -443,7 +447,6 @@ namespace VelriRex.KnownObjects
                         }
                         break;
                     }
-                    break;
                 }
             }
             return returnVal;
@@ -474,7 +477,7 @@ namespace VelriRex.KnownObjects
             //Lock this object because we are accessing it from various threads
             lock (doc)
             {
-                foreach (XmlElement element in doc.DocumentElement.ChildNodes)
+                foreach (XmlElement element in doc.DocumentElement.ChildNodes.OfType<XmlElement>())
                 {
                     if (string.Compare(element.Name, "tables", true).Equals(0))
                     {
@@ -515,8 +518,8 @@ namespace VelriRex.KnownObjects
             StringBuilder whereBuilder = new StringBuilder();
             key = tableKeyList.Item(tableName);
 
-            // With no key definition, whereClause stays null and the statement ends in " Where "
-            // with nothing after it.
+            // With no key definition, whereClause stays null and the statement gets no Where
+            // clause.
             if (key != null)
             {
                 foreach (KeyObj element3 in key.KeyList)
@@ -541,8 +544,11 @@ namespace VelriRex.KnownObjects
             sqlFinal.Append(fieldsSelected);
             sqlFinal.Append(" from ");
             sqlFinal.Append(tableName);
-            sqlFinal.Append(" Where ");
-            sqlFinal.Append(whereClause);
+            if (!string.IsNullOrEmpty(whereClause))
+            {
+                sqlFinal.Append(" Where ");
+                sqlFinal.Append(whereClause);
+            }
             sqlFinal.Append(orderBy);
 
             return sqlFinal.ToString();
@@ -789,7 +795,7 @@ namespace VelriRex.KnownObjects
             //Lock this object because we are accessing it from various threads
             lock (doc)
             {
-                foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+                foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
                 {
                     if (string.Compare(element.Name, "lists", true).Equals(0))
                     {
@@ -935,7 +941,7 @@ namespace VelriRex.KnownObjects
             get
             {
                 System.Xml.XPath.XPathNavigator nav;
-                nav = GetNavigator("/dblinks/eventdb");
+                nav = GetNavigator("//dblinks/eventdb");
                 return nav.Value;
             }
         }
@@ -945,7 +951,7 @@ namespace VelriRex.KnownObjects
             get
             {
                 System.Xml.XPath.XPathNavigator nav;
-                nav = GetNavigator("/dblinks/comdb");
+                nav = GetNavigator("//dblinks/comdb");
                 return nav.Value;
             }
         }
@@ -973,7 +979,7 @@ namespace VelriRex.KnownObjects
             System.Xml.XPath.XPathNavigator nav = GetNavigatorForReport(pathName);
             ColorSettings[] clrSettings = new ColorSettings[3];
             int i = 0;
-            while (nav.MoveToFollowing(System.Xml.XPath.XPathNodeType.All))
+            do
             {
                 // Only three slots exist, so reading stops before the array would be overrun.
                 if (i == 3) break;
@@ -982,7 +988,7 @@ namespace VelriRex.KnownObjects
                 clrSettings[i].G = Convert.ToByte(nav.GetAttribute("G", nav.NamespaceURI));
                 clrSettings[i].B = Convert.ToByte(nav.GetAttribute("B", nav.NamespaceURI));
                 i++;
-            }
+            } while (nav.MoveToFollowing("color", nav.NamespaceURI));
 
             _Green = Color.FromArgb(clrSettings[0].A, clrSettings[0].R, clrSettings[0].G, clrSettings[0].B);
             _White = Color.FromArgb(clrSettings[1].A, clrSettings[1].R, clrSettings[1].G, clrSettings[1].B);
@@ -1007,7 +1013,7 @@ namespace VelriRex.KnownObjects
             XmlDataDocument doc = new XmlDataDocument();
             doc.XmlResolver = null;
             doc.Load(xmlPathName);
-            foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+            foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
             {
                 if (string.Compare(element.Name, "tables", true).Equals(0))
                 {
@@ -1092,7 +1098,7 @@ namespace VelriRex.KnownObjects
             XmlDataDocument doc = new XmlDataDocument();
             doc.XmlResolver = null;
             doc.Load(xmlPathName);
-            foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes)
+            foreach (System.Xml.XmlElement element in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
             {
                 if (string.Compare(element.Name, "tables", true).Equals(0))
                 {
