@@ -172,9 +172,9 @@ namespace VelriRex.KnownObjects
                 string dateFrom = (dateSelection.DateFrom ?? string.Empty).Replace("'", "''");
                 string dateTo = (dateSelection.DateTo ?? string.Empty).Replace("'", "''");
 
-                // Only the exact casings "WHERE" and "where" are detected, and a WHERE anywhere in
-                // the text counts, so a mixed-case or subquery WHERE picks the wrong keyword.
-                dateWhere = (QueryText.Contains("WHERE") || QueryText.Contains("where"))
+                // A WHERE in any casing counts only when it is in the same scope as, and before,
+                // the @dateRange placeholder; a WHERE inside a nested subquery does not.
+                dateWhere = HasWhereBeforeDateRange()
                     ? "AND CAST(CONVERT(VARCHAR(10), EDate, 101) AS DATETIME) BETWEEN '" + dateFrom + "' AND '" + dateTo + "'"
                     : "WHERE CAST(CONVERT(VARCHAR(10), EDate, 101) AS DATETIME) BETWEEN '" + dateFrom + "' AND '" + dateTo + "'";
 
@@ -187,6 +187,25 @@ namespace VelriRex.KnownObjects
             queryString = queryString.Replace("@dateRange", dateWhere);
 
             return queryString;
+        }
+
+        private bool HasWhereBeforeDateRange()
+        {
+            int end = QueryText.IndexOf("@dateRange", StringComparison.Ordinal);
+            if (end < 0) end = QueryText.Length;
+            int depth = 0;
+            for (int i = end - 1; i >= 0; i--)
+            {
+                char ch = QueryText[i];
+                if (ch == ')') depth++;
+                else if (ch == '(') { if (depth == 0) break; depth--; }
+                else if (depth == 0 && i + 5 <= end
+                    && string.Compare(QueryText, i, "WHERE", 0, 5, StringComparison.OrdinalIgnoreCase) == 0
+                    && (i == 0 || (!char.IsLetterOrDigit(QueryText[i - 1]) && QueryText[i - 1] != '_'))
+                    && (i + 5 >= QueryText.Length || (!char.IsLetterOrDigit(QueryText[i + 5]) && QueryText[i + 5] != '_')))
+                    return true;
+            }
+            return false;
         }
 
         #endregion // Public methods
