@@ -27,8 +27,9 @@ namespace CentralMessagingServer
                 {
                     Process.Start(makecertPath, arguments).WaitForExit();
                 }
-                catch
+                catch (System.Exception ex)
                 {
+                    System.Console.WriteLine("Could not create the server certificate: " + ex.Message);
                 }
             }
         }
