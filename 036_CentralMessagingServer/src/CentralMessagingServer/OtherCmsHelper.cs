@@ -95,7 +95,10 @@ namespace CentralMessagingServer
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                OnStatusMessage("InvokeConnect failed : " + (broadcastReceiver != null ? broadcastReceiver.ToString() : string.Empty) + " , " + ex.Message);
+            }
         }
         private static void LoadCMSCMS()
         {
@@ -121,6 +124,7 @@ namespace CentralMessagingServer
                     foreach (XmlNode nodeitem in NetComponentCollectionNodeItem.ChildNodes)
                     {
                         CMS CMSobj = new CMS();
+                        bool validProtocol = true;
                         foreach (XmlNode Elenodeitem in nodeitem.ChildNodes)
                         {
                             if (Elenodeitem.Name == "Protocol")
@@ -128,6 +132,7 @@ namespace CentralMessagingServer
                                 CMSobj.Protocol = Elenodeitem.InnerText;
                                 if (!VerifyAddress(CMSobj.Protocol))
                                 {
+                                    validProtocol = false;
                                     break; //this break will break foreach (XmlNode Elenodeitem in nodeitem.ChildNodes)
                                 }
                             }
@@ -160,12 +165,22 @@ namespace CentralMessagingServer
                                 }
                             }
                         }
-                        CMSList.Add(CMSobj);
+                        if (validProtocol)
+                        {
+                            CMSList.Add(CMSobj);
+                        }
+                        else
+                        {
+                            OnStatusMessage("Unsupported CMS protocol : " + CMSobj.Protocol);
+                        }
                     }
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                OnStatusMessage("Loading CMS failed : " + ex.Message);
+            }
         }
         
 
