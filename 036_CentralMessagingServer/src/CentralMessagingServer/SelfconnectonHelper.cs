@@ -60,8 +60,9 @@ namespace CentralMessagingServer
                     ConnectionStatus = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                OnStatusMessage("InvokeConnect failed : " + ex.Message);
             }
         }
 
@@ -76,8 +77,9 @@ namespace CentralMessagingServer
                     {
                         receiver.SendCodedMessageDataToServer(Guid.Empty, e);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        OnStatusMessage("SendCodedMessageDataToServer failed : " + ex.Message);
                     }
                 }
             }
@@ -93,8 +95,9 @@ namespace CentralMessagingServer
                     {
                         receiver.SendDataToServer(Guid.Empty, e);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        OnStatusMessage("SendDataToServer failed : " + ex.Message);
                     }
                 }
             }
