@@ -9,13 +9,17 @@ class SecurityHelper
        string result = "success";
        try
        {
-           System.DirectoryServices.DirectoryEntry root = new  DirectoryEntry("WinNT://" + System.Environment.MachineName.Trim().ToUpper() + ",computer");
+           using (System.DirectoryServices.DirectoryEntry root = new  DirectoryEntry("WinNT://" + System.Environment.MachineName.Trim().ToUpper() + ",computer"))
+           {
            bool userexists = false;
            try
            {
-               if (root.Children.Find(username, "user") != null)
+               using (DirectoryEntry existing = root.Children.Find(username, "user"))
+               {
+               if (existing != null)
                {
                    userexists = true;
+               }
                }
            }
            catch (Exception x)
@@ -24,7 +28,8 @@ class SecurityHelper
            }
            if (!userexists)
            {
-               DirectoryEntry Local_user = root.Children.Add(username, "user");
+               using (DirectoryEntry Local_user = root.Children.Add(username, "user"))
+               {
                // sets password 
                Local_user.Invoke("SetPassword", new object[] { password });
 
@@ -71,12 +76,14 @@ class SecurityHelper
                {
                    try
                    {
-                       DirectoryEntry grp = root.Children.Find(defaultGroup, "group");
+                       using (DirectoryEntry grp = root.Children.Find(defaultGroup, "group"))
+                       {
 
 
                        if (grp != null)
                        {
                            grp.Invoke("Add", new object[] { Local_user.Path.ToString() });
+                       }
                        }
                    }
                    catch (Exception xx)
@@ -84,10 +91,12 @@ class SecurityHelper
                        result = xx.Message;
                    }
                }
+               }
            }
            else
            {
                result = "User already exists!";
+           }
            }
        }
        catch (Exception ex)
@@ -102,12 +111,14 @@ class SecurityHelper
        bool result = false;
        try
        {
-           System.DirectoryServices.DirectoryEntry root = new System.DirectoryServices.DirectoryEntry("WinNT://" + System.Environment.MachineName.Trim().ToUpper() + ",computer");
-           DirectoryEntry user = root.Children.Find(username, "user");
+           using (System.DirectoryServices.DirectoryEntry root = new System.DirectoryServices.DirectoryEntry("WinNT://" + System.Environment.MachineName.Trim().ToUpper() + ",computer"))
+           using (DirectoryEntry user = root.Children.Find(username, "user"))
+           {
            if (user != null)
            {
                root.Children.Remove(user);
                result = true;
+           }
            }
 
        }
