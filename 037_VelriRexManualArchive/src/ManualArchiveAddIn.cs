@@ -182,8 +182,10 @@ namespace VelriRex.ManualArchive
                 categoryKey = "System";
                 screenTitleKey = "String_ArchiveData";
 
-                ManualArchiveView MAView = new ManualArchiveView();
-                MAView.ShowDialog();
+                using (ManualArchiveView MAView = new ManualArchiveView())
+                {
+                    MAView.ShowDialog();
+                }
 
                 // Returning null after the dialog closes means no control is handed back, which by
                 // the documented contract lets the shell choose what to display.
