@@ -155,7 +155,8 @@ namespace VelriRex.ManualArchive
                 changingState = false;
                 lblArchivingRestoring.Text = LanguageLoader.GetText("String_ArchivingPleaseWait");
             }
-            tbMgr.Tools["ArchiveData"].SharedProps.Enabled = true;
+            if (tbMgr.Tools["Close"].SharedProps.Enabled)
+                tbMgr.Tools["ArchiveData"].SharedProps.Enabled = true;
         }
 
         private void chkAll_CheckedChanged(object sender, EventArgs e)
@@ -432,6 +433,8 @@ namespace VelriRex.ManualArchive
             }
             catch (Exception)
             {
+                if (conn != null)
+                    conn.Dispose();
                 return null;
             }
         }
@@ -479,6 +482,8 @@ namespace VelriRex.ManualArchive
             }
             catch (Exception)
             {
+                if (conn != null)
+                    conn.Dispose();
                 return false;
             }
         }
@@ -572,6 +577,8 @@ namespace VelriRex.ManualArchive
         {
             // The Configuration tab always enables the action button. The Events tab enables it
             // according to the alternate-destination settings.
+            if (!tbMgr.Tools["Close"].SharedProps.Enabled)
+                return;
             if (e.Tab == tpConfiguration.Tab)
             {
                 tbMgr.Tools["ArchiveData"].SharedProps.Enabled = true;
@@ -595,7 +602,8 @@ namespace VelriRex.ManualArchive
         /// </summary>
         private void EventStatus()
         {
-            sbMain.Panels[0].Text = xServer + " " + cboEventServer.Value.ToString();
+            if (cboEventServer.Value != null)
+                sbMain.Panels[0].Text = xServer + " " + cboEventServer.Value.ToString();
             if (cboEventDatabase.Value != null)
                 sbMain.Panels[1].Text = xDatabase + " " + cboEventDatabase.Value.ToString();
 
@@ -661,7 +669,7 @@ namespace VelriRex.ManualArchive
                         // updates after the run happen on the UI thread.
                         Task.Factory.StartNew(() => ManualArchive()).ContinueWith(t =>
                         {
-                            bool success = t.Result;
+                            bool success = t.Exception == null && t.Result;
                             if (isArchiveMode)
                             {
                                 if (tpEvents.Visible)
@@ -939,7 +947,14 @@ namespace VelriRex.ManualArchive
                 else
                     errString = ClientData.ManualArchive(destinationServer, destinationDatabase, archiveType);
             }
-            pbMain.PerformStep();
+            if (pbMain.InvokeRequired)
+                pbMain.Invoke(new MethodInvoker(
+                    () =>
+                    {
+                        pbMain.PerformStep();
+                    }));
+            else
+                pbMain.PerformStep();
             return errString;
         }
         
