@@ -26,6 +26,13 @@ namespace VelriRex.ManualArchive
                 // that never loaded.
                 EventLog.WriteEntry("Xml Loading error", ex.Message);
             }
+            finally
+            {
+                if (stream != null)
+                {
+                    stream.Dispose();
+                }
+            }
         }
 
         public void ExecuteQuery()
