@@ -362,7 +362,6 @@ namespace VelriRex.ManualControls
 				{
 					this.newPanel++;
 				}
-				this.newPanel = 1;
 			}
 			ExecuteButtonEnabler();
 		}
@@ -398,11 +397,7 @@ namespace VelriRex.ManualControls
 		private void btnSelectAll_Click(object sender, EventArgs e)
 		{
 			ToggleAll(true);
-			newPanel = clbDoor.CheckedItems.Count;
-			ExecuteButtonEnabler();
-			// Set after ExecuteButtonEnabler, because that method clears the warning text.
-			lblWarn.Text = strikeWarn;
-
+			CheckedChanged();
 		}
 
 		private void btnClearAll_Click(object sender, EventArgs e)
@@ -567,8 +562,8 @@ namespace VelriRex.ManualControls
 			}
 
 			ToggleAll(false);
-			this.ExecuteButtonEnabler();
 			this.newPanel = 0;
+			this.ExecuteButtonEnabler();
 			if (!string.IsNullOrEmpty(errString))
 			{
 				PluginBase.ShowMessage(errString, LanguageLoader.GetText("String_Error"));
@@ -670,6 +665,10 @@ namespace VelriRex.ManualControls
 
 		private void cboReaderPartition_SelectionChanged(object sender, EventArgs e)
 		{
+			if (cboReaderPartition.SelectedItem == null)
+			{
+				return;
+			}
 			PartitionID = (Guid)cboReaderPartition.SelectedItem.DataValue;
 			LoadDoorChecks();
 		}
