@@ -30,6 +30,7 @@ namespace VelriRex.ManualControls
 		private Guid PartitionID = Guid.Empty;
 		private bool InLoadingData = false;
 		private List<object> registrationsList;
+		private HashSet<object> checkedDoors = new HashSet<object>();
 
 		private IContainer components;
 		private UltraButton btnExecuteDoorAction;
@@ -467,7 +468,8 @@ namespace VelriRex.ManualControls
 		private void SetExecuteEnabled()
 		{
 			bool readersOk = chkDoorAction.Checked || chkReaderAction.Checked || chkReaderKeyPad.Checked;
-			this.btnExecuteDoorAction.Enabled = clbDoor.CheckedItems.Count > 0 & readersOk;
+			this.btnExecuteDoorAction.Enabled = clbDoor.CheckedItems.Count > 0 & readersOk
+				& fieldSecurityComponent.GetFieldSecurityLevelForControl(btnExecuteDoorAction) == FieldSecurityLevel.FullAccess;
 		}
 
 		private void btnExecuteDoorAction_Click(object sender, EventArgs e)
@@ -727,10 +729,17 @@ namespace VelriRex.ManualControls
 				if (registrationsList != null)
 				{
 					clbDoor.BeginUpdate();
+					for (int i = 0; i < clbDoor.Items.Count; i++)
+					{
+						if (clbDoor.GetItemChecked(i))
+							checkedDoors.Add(clbDoor.Items[i]);
+						else
+							checkedDoors.Remove(clbDoor.Items[i]);
+					}
 					clbDoor.Items.Clear();
 
 					// Matching is a case-insensitive substring test on the description; empty text
-					// restores every door. Clearing the items also drops their check states.
+					// restores every door. Check states are kept across filter changes.
 					if (!string.IsNullOrEmpty(txtEditorFilter.Text))
 					{
 						foreach (var item in registrationsList)
@@ -746,6 +755,11 @@ namespace VelriRex.ManualControls
 					else
 					{
 						clbDoor.Items.AddRange(registrationsList.ToArray());
+					}
+					for (int i = 0; i < clbDoor.Items.Count; i++)
+					{
+						if (checkedDoors.Contains(clbDoor.Items[i]))
+							clbDoor.SetItemChecked(i, true);
 					}
 					clbDoor.EndUpdate();
 				}

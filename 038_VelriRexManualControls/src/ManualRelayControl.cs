@@ -349,7 +349,8 @@ namespace VelriRex.ManualControls
 
         private void ExecuteButtonEnabler()
         {
-            btnExecuteRelayAction.Enabled = this.clbRelay.CheckedItems.Count > 0 ? true : false;
+            btnExecuteRelayAction.Enabled = this.clbRelay.CheckedItems.Count > 0
+                && fieldSecurityComponent.GetFieldSecurityLevelForControl(this.btnExecuteRelayAction) == default(FieldSecurityLevel) ? true : false;
             btnSelectAll.Enabled = this.clbRelay.Items.Count > 0 ? true : false;
             btnClearAll.Enabled = this.clbRelay.Items.Count > 0 ? true : false;
             // Clears any earlier warning before ShowOverride decides again from the current

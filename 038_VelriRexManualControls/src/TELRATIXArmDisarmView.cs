@@ -22,6 +22,8 @@ namespace VelriRex.ManualControls
         private int areaNo = 0;
         private List<Object> registrationsList;
         private Guid PartitionID = Guid.Empty;
+        private bool executeAllowed = true;
+        private HashSet<Object> checkedItems = new HashSet<Object>();
       
         #endregion
 
@@ -345,7 +347,7 @@ namespace VelriRex.ManualControls
         /// </summary>
         private void ExecuteButtonEnabler()
         {
-            this.btnExecuteTELRATIXAlarmAction.Enabled = (this.clbControl.CheckedItems.Count > 0);
+            this.btnExecuteTELRATIXAlarmAction.Enabled = executeAllowed && (this.clbControl.CheckedItems.Count > 0);
             this.btnSelectAll.Enabled = (this.clbControl.Items.Count>0);
             this.btnClearAll.Enabled = (this.clbControl.Items.Count > 0);
          }
@@ -394,6 +396,7 @@ namespace VelriRex.ManualControls
             fieldSecurityComponent.ScreenKey = SecurityScreenName;
             fieldSecurityComponent.ApplySecurity();
             FieldSecurityLevel securityLevel = fieldSecurityComponent.GetFieldSecurityLevelForControl(btnExecuteTELRATIXAlarmAction);
+            executeAllowed = (securityLevel == FieldSecurityLevel.FullAccess);
             // The button states are recomputed only when the security level for the execute button
             // has full access.
             if (securityLevel == FieldSecurityLevel.FullAccess)
@@ -440,6 +443,14 @@ namespace VelriRex.ManualControls
                 this.cboTelratixPartition.SelectedIndex = 0;
             }
         }
+        private void RestoreCheckStates()
+        {
+            for (int i = 0; i < clbControl.Items.Count; i++)
+            {
+                if (checkedItems.Contains(clbControl.Items[i]))
+                    clbControl.SetItemChecked(i, true);
+            }
+        }
         private void LoadTelratixPanel()
         {
             this.cboTELRATIXPanel.DataSource = this.TelratixPanelLookupTable;
@@ -458,6 +469,13 @@ namespace VelriRex.ManualControls
                 if (registrationsList != null)
                 {
                     clbControl.BeginUpdate();
+                    for (int i = 0; i < clbControl.Items.Count; i++)
+                    {
+                        if (clbControl.GetItemChecked(i))
+                            checkedItems.Add(clbControl.Items[i]);
+                        else
+                            checkedItems.Remove(clbControl.Items[i]);
+                    }
                     clbControl.Items.Clear();
                     if (!string.IsNullOrEmpty(txtEditorFilter.Text))
                     {
@@ -476,6 +494,7 @@ namespace VelriRex.ManualControls
                     {
                         clbControl.Items.AddRange(registrationsList.ToArray()); 
                     }
+                    RestoreCheckStates();
                     clbControl.EndUpdate();
                 }
 
