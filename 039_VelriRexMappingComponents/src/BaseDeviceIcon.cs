@@ -257,8 +257,8 @@ namespace VelriRex.Mapping.Components
                 if (ismoving)
                 {
                     this.ReleaseMouseCapture();
-                    Canvas.SetLeft(elDragging, ptElementStart.X);
-                    Canvas.SetTop(elDragging, ptElementStart.Y);
+                    this.Margin = new Thickness(ptElementStart.X, ptElementStart.Y, 0, 0);
+                    Property.Location = new Point(Math.Round(ptElementStart.X, 2), Math.Round(ptElementStart.Y, 2));
                     ismoving = false;
 
                     if (myLine1 != null)
@@ -655,11 +655,15 @@ namespace VelriRex.Mapping.Components
 
         private void InitializeConfigurationContextMenu()
         {               
-            // Monitor mode only creates the acknowledge item and assigns no menu here. Edit mode
-            // builds and assigns the full menu. Any other mode creates nothing.
+            // Monitor mode only creates the acknowledge item and detaches the edit menu if it is
+            // assigned. Edit mode builds and assigns the full menu. Any other mode creates nothing.
             if (Mode == DeviceIconMode.Monitor)
             {
                 _acknowledgeAlertToolStripMenuItem = new MenuItem();
+                if (this.ContextMenu == _ContextMenuStrip)
+                {
+                    this.ContextMenu = null;
+                }
             }
             if (Mode == DeviceIconMode.Edit)
             {
@@ -848,11 +852,11 @@ namespace VelriRex.Mapping.Components
             WPFBToolTip.UpdateLayout();
             // By default the balloon sits to the right of the icon with its bottom at the icon's
             // mid-height. For example, icon at (200,40) sized 32×32 with a 150×80 balloon gives
-            // top = 40 − 80 + 16 = −24. Since −24 − 80 ≤ 2, it moves below to top 56 with the
+            // top = 40 − 80 + 16 = −24. Since −24 ≤ 2, it moves below to top 56 with the
             // corner at "Top".
             WPFBToolTip.Margin = new Thickness(this.Margin.Left + this.ActualWidth, this.Margin.Top - WPFBToolTip.ActualHeight + (this.ActualHeight / 2), 0, 0);
             WPFBToolTip.CornerPosition = "Left";
-            if (WPFBToolTip.Margin.Top - WPFBToolTip.ActualHeight <= 2)
+            if (WPFBToolTip.Margin.Top <= 2)
             {
                 WPFBToolTip.Margin = new Thickness(this.Margin.Left + this.ActualWidth, this.Margin.Top + (this.ActualHeight / 2), 0, 0);
                 WPFBToolTip.CornerPosition = "Top";
@@ -863,7 +867,7 @@ namespace VelriRex.Mapping.Components
             {
                 WPFBToolTip.CornerPosition = "Right";
                 WPFBToolTip.Margin = new Thickness(this.Margin.Left - WPFBToolTip.ActualWidth, this.Margin.Top - WPFBToolTip.ActualHeight + (this.ActualHeight / 2), 0, 0);
-                if (WPFBToolTip.Margin.Top - WPFBToolTip.ActualHeight <= 2)
+                if (WPFBToolTip.Margin.Top <= 2)
                 {
                     WPFBToolTip.Margin = new Thickness(this.Margin.Left - WPFBToolTip.ActualWidth, this.Margin.Top + (this.ActualHeight / 2), 0, 0);
                     WPFBToolTip.CornerPosition = "Bottom";
@@ -922,7 +926,7 @@ namespace VelriRex.Mapping.Components
                 Point ptMouse = e.GetPosition((Canvas)this.Parent);
 
                 //if the mouse position is the same as the mouse start position, don't perform any operations.
-                if (ptMouse.X == ptMouseStart.X || ptMouse.Y == ptMouseStart.Y)
+                if (ptMouse.X == ptMouseStart.X && ptMouse.Y == ptMouseStart.Y)
                     return;
 
                 //calculate the difference in the mouse position from the start of the drag or from the last move operation.
