@@ -225,13 +225,14 @@ namespace VelriRex.Mapping.Components
         }
 
         /// <summary>
-        /// Only the Space key is handled, to toggle the selected item; with no selection the key is
-        /// ignored, and other keys skip the base ListBox handling.
+        /// The Space key toggles the selected item; with no selection, and for other keys, the base
+        /// ListBox handling runs.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (this.SelectedItem == null)
             {
+                base.OnKeyDown(e);
                 return;
             }
 
@@ -241,6 +242,10 @@ namespace VelriRex.Mapping.Components
 
                 CheckBox cbx = (CheckBox)this.SelectedItem;
                 cbx.IsChecked = !cbx.IsChecked.Value;
+            }
+            else
+            {
+                base.OnKeyDown(e);
             }
         }
     }
