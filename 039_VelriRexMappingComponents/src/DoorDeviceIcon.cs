@@ -699,7 +699,7 @@ namespace VelriRex.Mapping.Components
             {
                 // The filter is built from integer fields, so it needs no quoting. If several rows
                 // match, only the first one is used.
-                DataRow[] rows = e.Status.Tables["Status"].Select("Panel = " + PanelID + " and Device = " + DeviceID + " and Type = " + (int)DeviceType);
+                DataRow[] rows = e.Status.Tables["Status"].Select("Panel = " + PanelID + " and Device = " + DeviceID + " and Type = " + (int)Type);
                 if (rows.Length == 0) return;
                 UpdateDeviceStatus(Convert.ToInt32(rows[0]["Status"]));
             }
