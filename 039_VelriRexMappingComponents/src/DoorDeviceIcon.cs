@@ -49,6 +49,12 @@ namespace VelriRex.Mapping.Components
             InitializeTrackingContextMenu();
             Type = DeviceType.Door;
             LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            this.Loaded += (s, e) =>
+            {
+                LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
+                LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            };
+            this.Unloaded += (s, e) => LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
         }
 
         public DoorDeviceIcon(DeviceIconMode mode)

@@ -242,8 +242,8 @@ namespace VelriRex.Mapping.Components
         }
 
         /// <summary>
-        /// Only the parameterless constructor subscribes to the static LiveStatus event, and
-        /// nothing shown unsubscribes, so the static event keeps every such icon alive.
+        /// Only the parameterless constructor subscribes to the static LiveStatus event; the
+        /// subscription is dropped on Unloaded and restored on Loaded.
         /// </summary>
         public InputDeviceIcon()
         {
@@ -251,6 +251,12 @@ namespace VelriRex.Mapping.Components
             InitializeTrackingContextMenu();
             this.Type = VelriRex.KnownObjects.DeviceType.Input;
             LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            this.Loaded += (s, e) =>
+            {
+                LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
+                LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            };
+            this.Unloaded += (s, e) => LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
         }
 
 

@@ -30,6 +30,12 @@ namespace VelriRex.Mapping.Components
             InitializeTrackingContextMenu();
             this.Type = VelriRex.KnownObjects.DeviceType.Link;
             LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            this.Loaded += (s, e) =>
+            {
+                LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
+                LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            };
+            this.Unloaded += (s, e) => LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
         }
 
         public LinkDeviceIcon(DeviceIconMode mode)

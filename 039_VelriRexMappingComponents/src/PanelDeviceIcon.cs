@@ -22,6 +22,12 @@ namespace VelriRex.Mapping.Components
             InitializeTrackingContextMenu();
             this.Type = VelriRex.KnownObjects.DeviceType.Panel;
             LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            this.Loaded += (s, e) =>
+            {
+                LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
+                LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
+            };
+            this.Unloaded += (s, e) => LiveStatus.statusChanged -= new EventHandler<StatusUpdateEventArgs>(statusChanged);
         }
 
         public PanelDeviceIcon(DeviceIconMode mode)
