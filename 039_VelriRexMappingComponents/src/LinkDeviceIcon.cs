@@ -45,6 +45,8 @@ namespace VelriRex.Mapping.Components
             Mode = mode;
             InitializeTrackingContextMenu();
             this.Type = VelriRex.KnownObjects.DeviceType.Link;
+            if (mode == DeviceIconMode.Monitor)
+                LiveStatus.statusChanged += new EventHandler<StatusUpdateEventArgs>(statusChanged);
         }
 
         private void statusChanged(object sender, StatusUpdateEventArgs e)
@@ -172,7 +174,8 @@ namespace VelriRex.Mapping.Components
             }
             set
             {
-                _lastAlertToolStripMenuItem.Visibility = Visibility.Visible;
+                if (_lastAlertToolStripMenuItem != null)
+                    _lastAlertToolStripMenuItem.Visibility = Visibility.Visible;
                 _LastAlertDetailEvent = value;
             }
 
