@@ -427,8 +427,8 @@ namespace VelriRex.Mapping.Components
                     deviceIcon.DvrCameraID = VelriRex.Mapping.Facade.SystemFacade.IsNull32(drSelect[0], "DvrCameraID");
                     deviceIcon.DvrServerID = VelriRex.Mapping.Facade.SystemFacade.IsNullGuid(drSelect[0], "DvrServerID");
                     // Lookup key for Alert: panel id, device id and type number joined as text.
-                    // For example, panel 1, device 23, type 5 gives "1235".
-                    key = deviceIcon.PanelID.ToString() + deviceIcon.DeviceID.ToString() + Convert.ToInt32(deviceIcon.Type);
+                    // For example, panel 1, device 23, type 5 gives "1|23|5".
+                    key = deviceIcon.PanelID.ToString() + "|" + deviceIcon.DeviceID.ToString() + "|" + Convert.ToInt32(deviceIcon.Type);
                     // An Telratix panel id is applied only when it is present and greater than
                     // zero.
                     if (deviceIcon is TelratixPanelDeviceIcon && drSelect[0]["TELRATIXPanel"] != System.DBNull.Value)
@@ -437,6 +437,7 @@ namespace VelriRex.Mapping.Components
                         if (panelID > 0)
                         {
                             (deviceIcon as TelratixPanelDeviceIcon).TelratixPanelID = panelID;
+                            (deviceIcon as TelratixPanelDeviceIcon).ManualTelratixArmControl -= new EventHandler<ManualControlEventArgs>(MonitoringPanel_ManualTelratixArmControl);
                             (deviceIcon as TelratixPanelDeviceIcon).ManualTelratixArmControl += new EventHandler<ManualControlEventArgs>(MonitoringPanel_ManualTelratixArmControl);
                         }
                     }
@@ -651,7 +652,7 @@ namespace VelriRex.Mapping.Components
                     key =  panelID.ToString() +  Convert.ToInt32(deviceType) + pCaObjectId.ToString();
                     break;
                 default:
-                    key = panelID.ToString() + deviceID.ToString() + Convert.ToInt32(deviceType);
+                    key = panelID.ToString() + "|" + deviceID.ToString() + "|" + Convert.ToInt32(deviceType);
                     break;
                                 
             }
@@ -755,8 +756,9 @@ namespace VelriRex.Mapping.Components
                             m_AlertCommand = drApb[0]["DrawingCode"] + "|" + drApb[0]["ApbAreasID"];
                             if (deviceIcon != null)
                             {
-                                // The handler is attached again on every APB alert, so it can run
-                                // several times when the tooltip closes.
+                                // Any earlier attachment is removed first, so the handler runs
+                                // once when the tooltip closes.
+                                deviceIcon.ToolTipClosed -= new EventHandler(deviceIcon_ToolTipClosed);
                                 deviceIcon.ToolTipClosed += new EventHandler(deviceIcon_ToolTipClosed);
                                 deviceIcon.AlertCommand = AlertCommand;
                             }
