@@ -136,6 +136,15 @@ namespace VelriRex.Mapping.Components
 
             set
             {
+                DockPanel dck = this._Icon != null ? this._Icon.Parent as DockPanel : null;
+                if (dck != null && value != null && value != this._Icon)
+                {
+                    int index = dck.Children.IndexOf(this._Icon);
+                    dck.Children.RemoveAt(index);
+                    DockPanel.SetDock(value, Dock.Left);
+                    dck.Children.Insert(index, value);
+                }
+
                 this._Icon = value;
             }
         }
@@ -188,11 +197,11 @@ namespace VelriRex.Mapping.Components
         /// </param>
         public void setInfo(string pHeader, string content, Image icon)
         {
-            // Only the content TextBlock is refreshed here because ContentText is assigned through
-            // its property. Header and icon are stored in the fields only.
-            this._Header = pHeader;
+            // Header, content and icon are assigned through their properties, so the displayed
+            // elements are refreshed.
+            this.Header = pHeader;
             this.ContentText = content;
-            this._Icon = icon;
+            this.Icon = icon;
         }
 
         #endregion
