@@ -117,7 +117,7 @@ namespace VelriRex.Mapping.Facade
             {
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    return (byte[])ds.Tables[0].Rows[0]["BadgeImage"];
+                    return ds.Tables[0].Rows[0]["BadgeImage"] as byte[];
                 }
             }
             return null;
