@@ -144,14 +144,14 @@ namespace VelriRex.Mapping.Facade
             pDataSet.Tables.Add(apb.Tables["Reader"].Copy());
 
             bool updateStatus = VelriRex.BL.ClientDataHandler.ClientData.UpdateMap(ref pDataSet);
-            if(pDataSet.Tables["Map"] != null)
+            if(updateStatus && pDataSet.Tables["Map"] != null)
             {
                 DataRow mapRow = pDataSet.Tables["Map"].Rows[0];
                 if (mapRow != null)
                 {
                     string mapId = mapRow["caObjectID"].ToString();
                     Guid objId = new Guid(mapId);
-                    this.AddToPartitionNoId(objId);
+                    updateStatus = string.IsNullOrEmpty(this.AddToPartitionNoId(objId));
                 }
             }
             pDataSet.Tables.Remove("Reader");
@@ -214,7 +214,9 @@ namespace VelriRex.Mapping.Facade
                     return false;
                 }
 
-                bool Bool = string.IsNullOrEmpty(VelriRex.BL.ClientDataHandler.ClientData.SetData(WorkData.WriteData));
+                bool Bool = string.IsNullOrEmpty(errString = VelriRex.BL.ClientDataHandler.ClientData.SetData(WorkData.WriteData));
+                if (!Bool)
+                    return false;
 
                 DataRow dr = m_ApbAreas.NewRow();
                 dr["ValueMember"] = AreaNo;
