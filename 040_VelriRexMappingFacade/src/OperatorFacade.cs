@@ -210,7 +210,7 @@ namespace VelriRex.Mapping.Facade
                     }
                 }
             }
-            return true;
+            return false;
         }
 
         public static bool IsPluginRegistered(String nameOfplugIn)
