@@ -131,7 +131,7 @@ namespace VelriRex.Mapping.Facade
         {
             VelriRex.KnownObjects.QueryParamList paramList = new VelriRex.KnownObjects.QueryParamList();
             paramList.AddParam("DVRServerID", System.Data.DbType.Guid, DVRServerID);
-            paramList.AddParam("DvrCameraID", System.Data.DbType.Guid, DVRCameraId);
+            paramList.AddParam("DvrCameraID", System.Data.DbType.Int32, DVRCameraId);
             try
             {
                 DataSet retDs = new DataSet();
