@@ -78,9 +78,16 @@ namespace VelriRex.Mapping.Module
                 }
 
                 string returnErrorMessage = string.Empty;
-                // DialogResult takes the outcome of the change call, so the dialog closes only on
-                // true; the error message is not shown.
-                this.DialogResult = ObmelorLogin.ChangeOperatorPassword(scrName, oldPass, txtPass.Password, out returnErrorMessage);
+                // DialogResult is set only when the change call succeeds, so the dialog closes only on
+                // true; otherwise the failure is shown and the operator can try again.
+                if (ObmelorLogin.ChangeOperatorPassword(scrName, oldPass, txtPass.Password, out returnErrorMessage))
+                {
+                    this.DialogResult = true;
+                }
+                else
+                {
+                    System.Windows.MessageBox.Show(LanguageLoader.GetText("Error_Changing_Password"), LanguageLoader.GetText("String_Error"), MessageBoxButton.OK, System.Windows.MessageBoxImage.Stop);
+                }
             }
             else
             {
