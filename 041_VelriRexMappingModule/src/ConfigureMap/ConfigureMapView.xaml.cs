@@ -248,12 +248,12 @@ namespace VelriRex.Mapping.Module.ConfigureMap
                         // before addition.
                         ForDeletion = new List<Guid>(CheckedPartitionIDs.Intersect(Differences));
                         if (ForDeletion.Count > 0)
-                            message = ClientData.AddToPartition(Guid.Empty, paramList, ClientData.CurrentOperator.OperatorId, ForDeletion);
+                            message = (message ?? string.Empty) + ClientData.AddToPartition(Guid.Empty, paramList, ClientData.CurrentOperator.OperatorId, ForDeletion);
                     }
                 }
                 else if (CheckedPartitionIDs.Count > 0 && LoadedCheckedPartitionIds.Count <= 0)
                 {
-                    AddToPartitionNoId(g);
+                    message = AddToPartitionNoId(g);
 
                 }
                 else if (CheckedPartitionIDs.Count <= 0 && LoadedCheckedPartitionIds.Count > 0)
@@ -261,8 +261,9 @@ namespace VelriRex.Mapping.Module.ConfigureMap
                     message = ClientData.RemoveFromPartition(LoadedCheckedPartitionIds, paramList);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                message = ex.Message;
             }
 
             return message;
@@ -364,6 +365,7 @@ namespace VelriRex.Mapping.Module.ConfigureMap
                 NewRow["MapHeight"] = mappingPanel.Height;
                 mappingPanel.MapDataSet.Tables["Map"].Rows.Add(NewRow);
                 InitializeEvent();
+                ApplyFieldSecurity();
                 IsMapDirty = true;
                 // Marks the first save as an insert, so partitions are added rather than diffed.
                 _addingNew = true;
@@ -599,6 +601,7 @@ namespace VelriRex.Mapping.Module.ConfigureMap
                 deleteRows(mappingPanel.MapDataSet.Tables["MapEventFilter"]);
                 deleteRows(mappingPanel.MapDataSet.Tables["MapPointsEventFilter"]);
                 SetMappingPanel();
+                UnDoObject.changeEvent += new EventHandler(mappingPanel_DataChanged);
                 mappingPanel.Children.Clear();
                 mappingPanel.MapDataSet.Tables["Map"].Rows[0]["MapImage"] = null;
                 mappingPanel.SetDefaultBackground();
@@ -801,6 +804,7 @@ namespace VelriRex.Mapping.Module.ConfigureMap
             this.Cursor = Cursors.Wait;
             this.IsEnabled = false;
             ApplicationHelper.showStatus(LanguageLoader.GetText("Mapping_EditMapSaveStatus"));
+            bool status = false;
             try
             {
                 // Drawing codes and device-to-area links are written into the data set first, so
@@ -822,10 +826,10 @@ namespace VelriRex.Mapping.Module.ConfigureMap
                 mappingPanel.GetApbInfo(apbList);
                 DataSet dsMap = mappingPanel.MapDataSet;
                 
-                bool status = mp.UpdateMap(ref dsMap, apbList);
-                mappingPanel.MapDataSet.AcceptChanges();
+                status = mp.UpdateMap(ref dsMap, apbList);
                 if (status)
                 {
+                    mappingPanel.MapDataSet.AcceptChanges();
                     if (_addingNew)
                     {
                         // Partitions are linked only after the map row is saved. An empty or null
@@ -891,7 +895,8 @@ namespace VelriRex.Mapping.Module.ConfigureMap
             }
             // Reached after any caught exception, since every exception type is handled above.
             this.IsEnabled = true;
-            IsMapDirty = false;
+            if (status)
+                IsMapDirty = false;
         }
 
         private void SetDrawingCode()
