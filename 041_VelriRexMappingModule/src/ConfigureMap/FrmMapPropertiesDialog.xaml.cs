@@ -132,6 +132,7 @@ namespace VelriRex.Mapping.Module.ConfigureMap
         /// </summary>
         protected override void OnActivated(EventArgs e)
         {
+            base.OnActivated(e);
             txtMapName.Focus();
         }
        
