@@ -28,9 +28,18 @@ namespace VelriRex.Mapping.Module
             InitializeComponent();
             setLanguage();
 
-            // This handler subscribes to a static event and is never removed, so the event keeps
-            // every created view alive.
+            // This handler subscribes to a static event, so it stays while the view is hidden (a
+            // reset then still reaches it) and is removed when the window holding the view closes.
             ConfigureMap.ConfigureMapView.ResetDeviceList += new EventHandler(ConfigureMapView_ResetDeviceList);
+            this.Loaded += (s, args) =>
+            {
+                Window host = Window.GetWindow(this);
+                if (host != null)
+                {
+                    host.Closed -= Host_Closed;
+                    host.Closed += Host_Closed;
+                }
+            };
             // Data is loaded only at run time; the designer would otherwise call the facades.
             if (System.ComponentModel.LicenseManager.UsageMode != System.ComponentModel.LicenseUsageMode.Designtime)
             {
@@ -45,6 +54,11 @@ namespace VelriRex.Mapping.Module
         void ConfigureMapView_ResetDeviceList(object sender, EventArgs e)
         {
             createMapList((Guid)sender);
+        }
+
+        void Host_Closed(object sender, EventArgs e)
+        {
+            ConfigureMap.ConfigureMapView.ResetDeviceList -= new EventHandler(ConfigureMapView_ResetDeviceList);
         }
 
         /// <summary>
