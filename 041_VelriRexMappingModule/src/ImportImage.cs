@@ -28,6 +28,7 @@ namespace VelriRex.Mapping.Module
 
                     //Read jpg bmp png gif
                     Image img = Image.FromFile(ofd.FileName);
+                    img.Dispose();
 
                     // The raw file bytes are returned, not the decoded bitmap, so the stored image
                     // keeps its original format.
