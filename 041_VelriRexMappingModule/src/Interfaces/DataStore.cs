@@ -40,13 +40,19 @@ namespace VelriRex.Mapping.Module.Interfaces
             if (currentMo == null)
             {
                 //Det finns inte i listan då måste vi förmodligen lägga in entiteten
-                isUpdateStored = _datastore.TryAdd(model.GetKey(), model);
+                currentMo = _datastore.GetOrAdd(model.GetKey(), model);
+                if (ReferenceEquals(currentMo, model))
+                {
+                    RaiseInsertEvent(model);
+                    return true;
+                }
             }
-            else
+
             {
                 //Mo finns, dvs den ska inte match ändringar i alla fall kan vi in uppdatera den
                 currentMo.Update(model);
                 isUpdateStored = true;
+                RaiseUpdateEvent(currentMo, model);
             }
 
             return isUpdateStored;
@@ -56,7 +62,8 @@ namespace VelriRex.Mapping.Module.Interfaces
         {
             TModel removedMo = default(TModel);
             // Returns the default value when the key is absent.
-            _datastore.TryRemove(key, out removedMo);
+            if (_datastore.TryRemove(key, out removedMo))
+                RaiseDeleteEvent(removedMo);
             return removedMo;
         }
 
