@@ -36,8 +36,8 @@ namespace VelriRex.Mapping.Module
         public void InitializeData()
         {
             DataSet dataSource = new DataSet("DeviceIconDataSet");
-            SystemFacade systemFac = new SystemFacade();
-            systemFac.GetDeviceIcon(ref dataSource);
+            using (SystemFacade systemFac = new SystemFacade())
+                systemFac.GetDeviceIcon(ref dataSource);
             
             if (dataSource == null || dataSource.Tables.Count < 1)
                 return;
