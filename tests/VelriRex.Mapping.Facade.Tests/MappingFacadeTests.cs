@@ -108,6 +108,53 @@ namespace VelriRex.Mapping.Facade.Tests
         }
 
         [Fact]
+        public void AMapTheServerDoesNotSaveIsNotAddedToAPartition()
+        {
+            server.Calls.Clear();
+            server.Replies["SqlQuery"] = a => Table("Table", "PnlRef", "RdrNo", "APBEntry", "APBExit");
+            server.Replies["UpdateMap"] = a => false;
+            server.Replies["AddToPartition"] = a => null;
+            DataSet map = Table("Map", "caObjectID");
+            map.Tables["Map"].Rows.Add(Guid.NewGuid());
+
+            Assert.False(new MapFacade().UpdateMap(ref map, new APBCollection()));
+
+            Assert.Null(server.LastCall("AddToPartition"));
+        }
+
+        [Fact]
+        public void AnApbAreaTheServerRefusesIsReportedAndNotListed()
+        {
+            BusinessLayerClass area = new BusinessLayerClass();
+            area.WriteData.MainTable = "APBArea";
+            DataTable t = area.WriteData.Data.Tables.Add("APBArea");
+            t.Columns.Add("caObjectID", typeof(Guid));
+            t.Columns.Add("Description", typeof(string));
+            t.Columns.Add("AreaNo", typeof(int));
+            t.Rows.Add(Guid.Empty, "", 12);
+            server.Replies["AddNewAPBArea"] = a => area;
+            server.Replies["SetData"] = a => "APB area not stored";
+            DataTable areas = new DataTable();
+            areas.Columns.Add("ValueMember", typeof(int));
+            areas.Columns.Add("DisplayMember", typeof(string));
+            int areaNo = 0;
+            string error = null;
+
+            Assert.False(new MapFacade().AddAPBArea("Lobby", areas, ref areaNo, ref error));
+
+            Assert.Equal("APB area not stored", error);
+            Assert.Empty(areas.Rows);
+        }
+
+        [Fact]
+        public void APrivilegeTheRoleHasNoRowForIsRefused()
+        {
+            server.Replies["GetResultSet"] = a => Table("Menus", "SecurityLevel");
+
+            Assert.False(OperatorFacade.HasPrivilege("APBAreas", string.Empty));
+        }
+
+        [Fact]
         public void AnEventResponseCarriesTheAlertRowAndArchiveZeroWhenTheRowHasNoArchive()
         {
             server.Replies["InsertEventResponse"] = a => null;
