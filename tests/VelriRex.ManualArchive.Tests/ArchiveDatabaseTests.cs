@@ -129,6 +129,34 @@ namespace VelriRex.ManualArchive.Tests
             }
         }
 
+        /// <summary>An events archive to the alternate destination with no alternate server chosen fails: the operator is told so.</summary>
+        [Fact]
+        public void AFailedEventsArchiveIsReported()
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                using (var server = new LiveServer(started))
+                {
+                    MakeArchive();
+                    SetArchives();
+                    string failed = LanguageLoader.GetText("String_EventBackupnotComplete");
+                    RunScreen(server, failed, field =>
+                    {
+                        ((UltraTabControl)field("tcMain")).SelectedTab = ((UltraTabPageControl)field("tpEvents")).Tab;
+                        ((Infragistics.Win.UltraWinEditors.UltraCheckEditor)field("chkAltSource")).Checked = true;
+                    });
+                    Assert.Contains(server.Boxes, b => b.Contains(failed));
+                }
+            }
+            finally
+            {
+                SetArchives(false);
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
         /// <summary>A manual events archive to an archive other than the one the archive settings name puts the events there.</summary>
         [Fact]
         public void ArchiveEventsGoesToTheChosenArchive()
