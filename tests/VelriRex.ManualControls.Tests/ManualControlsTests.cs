@@ -60,5 +60,23 @@ namespace VelriRex.ManualControls.Tests
                 Assert.Equal(new object[] { KnownConstants.ManualDoorControl, 2 }, queued.Rows.Cast<DataRow>().Single().ItemArray);
             }
         }
+
+        /// <summary>An area checked before the operator types in the filter box is still checked, so the command still covers it.</summary>
+        [Fact]
+        public void AnAreaKeepsItsCheckWhenTheListIsFiltered()
+        {
+            using (new LiveServer())
+            {
+                LiveServer.Rows("INSERT INTO telratixPanelAreas (AlarmPanelID, AreaNumber, AreaName) VALUES (61, 2, 'Filter store area'); SELECT 1");
+                using (var view = new TELRATIXArmDisarmView(61, 2))
+                {
+                    view.Show();
+                    var areas = F<CheckedListBox>(view, "clbControl");
+                    Assert.Equal(1, areas.CheckedItems.Count);
+                    F<Control>(view, "txtEditorFilter").Text = "store";
+                    Assert.Equal(1, areas.CheckedItems.Count);
+                }
+            }
+        }
     }
 }
