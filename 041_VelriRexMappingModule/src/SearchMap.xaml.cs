@@ -103,15 +103,15 @@ namespace VelriRex.Mapping.Module
                 if (deviceInfo.Length > 0)
                 {
                     string key;
-                    // Key example: PanelId 3, DeviceId 12, DeviceType 5 gives "3125"; the parts
-                    // are joined with no separator.
+                    // Key example: PanelId 3, DeviceId 12, DeviceType 5 gives "3|12|5"; the parts
+                    // are joined with "|", as MonitoringPanel keys its devices.
                     if (Convert.ToInt32(deviceInfo[0]["DeviceType"]) == DvrCameraDeviceType)
                     {
                         key = deviceInfo[0]["DvrCameraID"].ToString().ToString() + deviceInfo[0]["DeviceType"] + deviceInfo[0]["DvrServerID"].ToString().ToString();
                     }
                     else
                     {
-                        key = deviceInfo[0]["PanelId"].ToString() + deviceInfo[0]["DeviceId"].ToString() + deviceInfo[0]["DeviceType"].ToString();
+                        key = deviceInfo[0]["PanelId"].ToString() + "|" + deviceInfo[0]["DeviceId"].ToString() + "|" + deviceInfo[0]["DeviceType"].ToString();
                     }
                     if (this.SearchDevice != null)
                     {
