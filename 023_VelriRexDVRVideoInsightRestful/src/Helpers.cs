@@ -25,7 +25,7 @@ namespace VelriRex.DVR.VideoInsightRestful
                 ex = ex.InnerException;
             var message = ex.Message;
             string errorMessage = $"ex.Message: {message} | ex.StackTrace: {stu}\r\n";
-            Log?.ErrorFormat(errorMessage);
+            Log?.ErrorFormat("{0}", errorMessage);
             if (showMessage)
                 System.Windows.Forms.MessageBox.Show(message);
         }
