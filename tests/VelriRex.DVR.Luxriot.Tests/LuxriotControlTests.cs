@@ -93,6 +93,33 @@ namespace VelriRex.DVR.Luxriot.Tests
         }
 
         [Fact]
+        public void TimedRecordingActivatesTheStartButtonThenTheStopButton()
+        {
+            using (var server = new LuxriotStandIn { Channels = ChannelList.Replace("\"type\":7", "\"type\":101") })
+            using (var control = NewControl())
+            {
+                DVRServerListClass received = null;
+                control.OnCameraListReceived += list => received = list;
+                control.Connect();
+                Assert.True(PumpUntil(() => received != null));
+
+                control.VideoRecord(3, 0);
+
+                Assert.Equal(new[] { "/channels?once=0", "/userButton/41/activate", "/userButton/42/activate" }, server.Requests);
+            }
+        }
+
+        [Fact]
+        public void ADigestChallengeWithoutOpaqueIsAnswered()
+        {
+            var header = HttpRequestBase.ComputeDigestHeader(new Uri("http://127.0.0.1:8080/channels"), "operator", "pa55",
+                "Digest realm=\"StandIn\", nonce=\"7c1e0b2a\", qop=\"auth\"", "GET");
+
+            Assert.StartsWith("Digest username=\"operator\",realm=\"StandIn\",nonce=\"7c1e0b2a\",uri=\"/channels\"", header);
+            Assert.DoesNotContain("opaque", header);
+        }
+
+        [Fact]
         public void MotionEventsOfASubscriptionBecomeServerAlerts()
         {
             var events = new[] { "{\"sourceId\":3,\"event\":5,\"timestamp\":1}", "{\"sourceId\":3,\"event\":4,\"timestamp\":2}", "{\"sourceId\":3,\"event\":6,\"timestamp\":3}" };
