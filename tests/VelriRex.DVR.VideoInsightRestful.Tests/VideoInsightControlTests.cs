@@ -110,6 +110,20 @@ namespace VelriRex.DVR.VideoInsightRestful.Tests
         }
 
         [Fact]
+        public void RecordingReachesARecorderStoredWithItsPort()
+        {
+            using (var server = new VideoInsightStandIn(9001) { Servers = Servers, Cameras = Cameras })
+            using (var control = NewControl())
+            {
+                control._SelServer.Dvr.ServerIP = "127.0.0.1:9001";
+                ConnectAndWait(control);
+                control.StartRecord(101);
+
+                Assert.True(PumpUntil(() => server.Requests.Any(r => r.StartsWith("POST /api/v1/actions/record?ip=127.0.0.1&port=4010&id=101&"))));
+            }
+        }
+
+        [Fact]
         public void AnExpiredTokenIsRenewedBeforeTheNextCall()
         {
             using (var server = new VideoInsightStandIn { Servers = Servers, Cameras = Cameras })
