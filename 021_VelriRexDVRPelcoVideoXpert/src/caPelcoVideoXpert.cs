@@ -1077,12 +1077,12 @@ namespace VelriRex.DVR.PelcoVideoXpert
 
                 if (Preset > 0)
                 {
-                    SetPreset(Preset);
+                    CallPreset(Preset);
                 }
 
-                base.StartRecord(CameraId);
+                StartRecord(CameraId);
                 Thread.Sleep(sec * 1000);
-                base.StartRecord(CameraId);
+                StopRecord(CameraId);
             }
             catch (Exception ex)
             {
