@@ -142,5 +142,22 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             Assert.Equal("North gate", panel["PanelName"]);
             Assert.Equal(9, panel["Address"]);
         }
+
+        [Fact]
+        public void TheCommunicationsServerGetsOnlyThePanelsOnItsPortAndCluster()
+        {
+            databases.Scalar("INSERT INTO Panel (PnlNo, ZENMEZONo, ComPort, PanelName) VALUES (81, 6, 2, N'Port two'), (82, 6, 3, N'Port three'), (83, 7, 2, N'Cluster seven')");
+            DataSet panels = databases.NewHandler().GetPanelsForCom(2, 6);
+            Assert.Equal(81, ((DataRow)Assert.Single(panels.Tables[0].Rows))["PnlNo"]);
+        }
+
+        [Fact]
+        public void AStationThatIsInsertedOrUpdatedGetsItsStationNumberBack()
+        {
+            ServerDatabaseHandler handler = databases.NewHandler();
+            int number = handler.InsertUpdateStation(0, 0, 0, "WS-STATION", WorkstationStatus.RunningWithOperator, "admin");
+            Assert.Equal(databases.Scalar("SELECT NetStationId FROM " + databases.Settings.LiveEventsDatabase + ".dbo.Station WHERE UNCName = N'WS-STATION'"), number);
+            Assert.Equal(number, handler.InsertUpdateStation(0, 0, 0, "WS-STATION", WorkstationStatus.NotRunning, "admin"));
+        }
     }
 }
