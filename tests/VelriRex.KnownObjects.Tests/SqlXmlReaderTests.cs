@@ -7,7 +7,6 @@ namespace VelriRex.KnownObjects.Tests
 {
     public class SqlXmlReaderTests
     {
-        // Screens are read only when they are the first section of the file.
         private const string QueryFile =
             "<sql>" +
             "<screens><Reader maintable=\"Reader\" operation=\"7\" hostcallback=\"TRUE\"><tables><table>Reader</table></tables></Reader></screens>" +
@@ -18,11 +17,21 @@ namespace VelriRex.KnownObjects.Tests
             "</Reader></tables>" +
             "</sql>";
 
-        private static SqlXmlReader NewReader()
+        private static SqlXmlReader NewReader(string text = QueryFile)
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, QueryFile);
+            File.WriteAllText(file, text);
             return new SqlXmlReader(file);
+        }
+
+        [Fact]
+        public void ScreensAreReadAfterOtherSectionsAndComments()
+        {
+            string file = "<sql><!-- the screens --><tables /><screens><Reader maintable=\"Reader\"><tables><table>Reader</table></tables></Reader></screens></sql>";
+
+            ArrayList names = NewReader(file).GetTables("Reader", "tables", null, new BusinessLayerClass());
+
+            Assert.Equal(new[] { "Reader" }, names.ToArray());
         }
 
         [Fact]

@@ -73,6 +73,16 @@ namespace VelriRex.Zenmezo.Tests
         }
 
         [Fact]
+        public void AlarmProgramPacketClearsEveryUnusedSlotOfAReusedBuffer()
+        {
+            byte[] pkt = Enumerable.Repeat((byte)0xFF, 2100).ToArray();
+            DataRow row = Row("ProgNo", 1, "RelNo", 2, "RdrNo", 0, "InpNo", 0, "CatNo", 0, "Control", 0);
+
+            Assert.Equal(0x40, new caAcelSuperterm(null).FormatAlps(ref pkt, row.Table.Rows));
+            Assert.Equal(new byte[] { 72, 0, 1, 1 }.Concat(new byte[63]), Head(pkt, 67));
+        }
+
+        [Fact]
         public void BadgeNumbersGoOutBinaryUpToThreeBytesElseAsBcd()
         {
             byte[] pkt = _pkt;

@@ -61,6 +61,18 @@ namespace VelriRex.Zenmezo.Tests
         }
 
         [Fact]
+        public void AnAcknowledgeWhoseChecksumDoesNotHoldIsAnError()
+        {
+            using (var panel = new StandInPanel(Address))
+            {
+                panel.Raw = chars => StandInPanel.Encode(new byte[] { 0x46, Address, 0x02, 0x19, 0x01 }).Select((c, i) => i == 11 ? (byte)(c ^ 1) : c).ToArray();
+                caComPolling com = Connect(panel, false);
+                Assert.Equal(PanelResponse.Error, Exchange(com, 0x19, 1));
+                com.CloseConnection();
+            }
+        }
+
+        [Fact]
         public void TransactionAndStatusRecordsAreReadFromTheirFrames()
         {
             using (var panel = new StandInPanel(Address))
