@@ -311,6 +311,19 @@ namespace VelriRex.Configuration.Tests
             }
         }
 
+        /// <summary>An activity link's personnel grid shows each category counter's number, not a control choice.</summary>
+        [Fact]
+        public void AnActivityLinksPersonnelGridShowsTheCategoryNumbers()
+        {
+            Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, ZENMEZONo, ComPort) SELECT 8, 'Dialog panel', 1, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM Panel WHERE PnlNo = 8); " +
+                "INSERT INTO categorycounters (PnlNo, CatNo, Description) SELECT 8, 1, 'Night staff' WHERE NOT EXISTS (SELECT 1 FROM categorycounters WHERE PnlNo = 8 AND CatNo = 1); SELECT 1");
+            var view = Open("ActivityLink");
+            Click(view, "btnNew");
+            Enter(view, "cboPanel", 8);
+            var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "grdPersonnel");
+            Assert.Equal("1", grid.Rows.First(r => Convert.ToInt32(r.Cells["CatNo"].Value) == 1).Cells["CatNo"].Text);
+        }
+
         /// <summary>A relay and a link: a new one takes its panel's next number; a number its panel holds is refused.</summary>
         [Theory]
         [InlineData("Relay", "Relay", "RelNo", "RelayName", "RelayView_RelayExists")]
