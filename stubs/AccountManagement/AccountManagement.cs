@@ -25,7 +25,7 @@ namespace System.DirectoryServices.AccountManagement
         public PrincipalServerDownException(string message) : base(message) { }
     }
 
-    public class PrincipalContext
+    public class PrincipalContext : IDisposable
     {
         public PrincipalContext(ContextType contextType, string name) : this(contextType, name, null, ContextOptions.Negotiate, null, null) { }
 
@@ -40,9 +40,11 @@ namespace System.DirectoryServices.AccountManagement
         }
 
         public string ConnectedServer { get; }
+
+        public void Dispose() { }
     }
 
-    public class Principal
+    public class Principal : IDisposable
     {
         public PrincipalContext Context { get; }
         public string Name { get; }
@@ -59,6 +61,8 @@ namespace System.DirectoryServices.AccountManagement
         public object GetUnderlyingObject() => null;
 
         public override string ToString() => Name;
+
+        public void Dispose() { }
     }
 
     public class GroupPrincipal : Principal
