@@ -11,7 +11,7 @@ using Xunit;
 
 namespace VelriRex.CustomerService.Tests
 {
-    /// <summary>FormPostFix2's one button on the configuration database that the settings file names (see LiveDatabases).</summary>
+    /// <summary>FormPostFix2's one button and FormPostFix's events fix on the configuration database that the settings file names (see LiveDatabases).</summary>
     [Collection("Databases")]
     public class DynamicMappingTests
     {
@@ -90,6 +90,23 @@ namespace VelriRex.CustomerService.Tests
             Assert.Equal(1, Scalar("SELECT MapID FROM Input WHERE PnlRef = 1 AND InpNo = 2"));
             Assert.Equal(1, Scalar("SELECT MapID FROM Link WHERE PnlRef = 1 AND ProgNo = 3"));
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM DevicePartitions WHERE caObjectID = @p0", map));
+        }
+
+        [Fact]
+        public void EventsFixGivesAPanelEventTheObjectIdOfItsOwnPanel()
+        {
+            var s = databases.Settings;
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid(), seq = Guid.NewGuid();
+            string events = "[" + s.LiveEventsDatabase + "].[dbo].[Event]";
+            Execute(s.LiveConfigurationDatabase, "INSERT INTO Panel (PnlNo, caObjectID) VALUES (61, @p0); INSERT INTO Panel (PnlNo, caObjectID) VALUES (62, @p1); " +
+                "INSERT INTO " + events + " (SeqNo, Cat, PnlNo) VALUES (@p2, 4, 62)", first, second, seq);
+            var settings = typeof(FormMain).Assembly.GetType("VelriRex.CustomerService.Properties.Settings");
+            string sql = (string)settings.GetProperty("SqlEventsReport").GetValue(settings.GetProperty("Default").GetValue(null));
+
+            // The statement that FormPostFix's events report fix runs on the configuration database.
+            Execute(s.LiveConfigurationDatabase, sql.Replace("@LiveEventDatabase", s.LiveEventsDatabase));
+
+            Assert.Equal(second, Scalar("SELECT caObjectID FROM " + events + " WHERE SeqNo = @p0", seq));
         }
     }
 }
