@@ -108,5 +108,28 @@ namespace VelriRex.CustomerService.Tests
 
             Assert.Equal(second, Scalar("SELECT caObjectID FROM " + events + " WHERE SeqNo = @p0", seq));
         }
+
+        [Fact]
+        public void MapPointsResetLeavesAMapWithoutAPictureAndRescalesTheOthers()
+        {
+            byte[] picture;
+            using (var bitmap = new System.Drawing.Bitmap(890, 328))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                picture = stream.ToArray();
+            }
+            Execute(databases.Settings.LiveConfigurationDatabase, "INSERT INTO FacilityMap (MapId, MapName) VALUES (71, 'Yard'); " +
+                "INSERT INTO FacilityMap (MapId, MapName, MapImage) VALUES (72, 'Lobby', @p0); INSERT INTO FacilityMapPoints (MapPointId, MapId, PtX, PtY) " +
+                "VALUES (1, 71, 250, 125); INSERT INTO FacilityMapPoints (MapPointId, MapId, PtX, PtY) VALUES (2, 72, 250, 125)", picture);
+            typeof(FormMain).Assembly.GetType("VelriRex.CustomerService.CommonUtils").GetMethod("GetSettings").Invoke(null, null);
+
+            typeof(FormPostFix).GetMethod("ResetMappingPoint", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormPostFix)), null);
+
+            Assert.Equal(250.0, Scalar("SELECT PtX FROM FacilityMapPoints WHERE MapId = 71"));
+            // 890x328 scales by 445/890: PtX 250 becomes 250/500*461*0.95/0.5+16.
+            Assert.Equal(453.95, (double)Scalar("SELECT PtX FROM FacilityMapPoints WHERE MapId = 72"), 2);
+        }
     }
 }
