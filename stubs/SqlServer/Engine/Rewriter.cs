@@ -558,8 +558,8 @@ namespace SqlServer.Engine
                 case "typeproperty": return "CAST(NULL AS int)";
                 case "xml_schema_namespace": return "CAST(NULL AS text)";
                 case "col_length":
-                    return "(SELECT c.max_length FROM ss.sys_columns(" + Literal(ctx.Schema) + ") c WHERE c.object_id = ss.object_id(" + Literal(ctx.Schema) + ", " + Emit(a[0])
-                        + ") AND c.name = " + Emit(a[1]) + ")";
+                    return "(SELECT c.max_length FROM ss.sys_columns(" + Literal(ctx.Schema) + ") c WHERE c.object_id = (SELECT ss.object_id(" + Literal(ctx.Schema) + ", " + Emit(a[0])
+                        + ")) AND c.name = " + Emit(a[1]) + ")";
                 case "col_name": return "ss.colname(CAST(" + Emit(a[0]) + " AS oid), " + Emit(a[1]) + ")";
                 case "columnproperty":
                     return "(SELECT CASE lower(" + Emit(a[2]) + ") WHEN 'isidentity' THEN c.is_identity::int WHEN 'allowsnull' THEN c.is_nullable::int WHEN 'precision' THEN c.precision "
