@@ -538,9 +538,9 @@ namespace VelriRex.Mapping.Module
         }
         /// <summary>
         /// Adds a map that is not yet monitored and makes it current. Adding a Guid already in
-        /// monitoringMapIDs or currentMonitoringPanels throws. Each call also re-subscribes the
-        /// zoom and search handlers and starts another worker, which replaces the processThread
-        /// reference.
+        /// monitoringMapIDs or currentMonitoringPanels throws. Each call re-subscribes the zoom
+        /// and search handlers so each stays attached once, and starts the worker only if none
+        /// exists yet.
         /// </summary>
         private void startMonitoring(Guid mapUID)
         {
@@ -553,20 +553,30 @@ namespace VelriRex.Mapping.Module
             currentMonitoringPanels.Add(mapUID, monitoringPanel);
             this.SetMonitorPanelProperty(mapUID);
 
+            btnZoomIn.Click -= new RoutedEventHandler(monitoringPanel_ZoomInEvent);
+            btnZoomOut.Click -= new RoutedEventHandler(monitoringPanel_ZoomOutEvent);
             btnZoomIn.Click += new RoutedEventHandler(monitoringPanel_ZoomInEvent);
             btnZoomOut.Click += new RoutedEventHandler(monitoringPanel_ZoomOutEvent);
 
+            if (alertQueue == null)
+            {
+                alertQueue = Queue.Synchronized(new Queue());
+            }
             BindEvents();
 
             searchMap.InitializeData();
+            searchMap.SearchApb -= new SearchMap.OnSearchApbEventHandler(this.searchMap_SearchApb);
+            searchMap.SearchDevice -= new SearchMap.OnSearchDeviceEventHandler(this.searchMap_SearchDevice);
             searchMap.SearchApb += new SearchMap.OnSearchApbEventHandler(this.searchMap_SearchApb);
             searchMap.SearchDevice += new SearchMap.OnSearchDeviceEventHandler(this.searchMap_SearchDevice);
-
-            alertQueue = Queue.Synchronized(new Queue());
            
-            processThread = new BackgroundWorker();
-            processThread.DoWork += new DoWorkEventHandler(this.aThread_DoWork);
-            processThread.RunWorkerAsync();
+            if (processThread == null)
+            {
+                processThread = new BackgroundWorker();
+                processThread.WorkerSupportsCancellation = true;
+                processThread.DoWork += new DoWorkEventHandler(this.aThread_DoWork);
+                processThread.RunWorkerAsync();
+            }
             this.MapUID = mapUID;
         }
 
@@ -660,7 +670,7 @@ namespace VelriRex.Mapping.Module
                     ARE.WaitOne();
                 }
             } while (!this.processThread.CancellationPending);
-            // Cancellation is only observed after a wake-up, which is why Dispose sets ARE before
+            // Cancellation is only observed after a wake-up, which is why Dispose sets ARE after
             // calling CancelAsync.
             e.Cancel = true;
         }
@@ -1064,7 +1074,7 @@ namespace VelriRex.Mapping.Module
 
         /// <summary>
         /// A double-click resets the relays at once; a single click opens the relay control dialog.
-        /// Failures are swallowed so a control error does not break the map view.
+        /// Failures are shown to the operator so a control error does not break the map view.
         /// </summary>
         private void monitoringPanel_ManualRelayContol(object sender, ManualControlEventArgs e)
         {
@@ -1085,8 +1095,9 @@ namespace VelriRex.Mapping.Module
                     frmManual.ShowDialog();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
 
@@ -1150,8 +1161,9 @@ namespace VelriRex.Mapping.Module
                     FrmDoorControl.ShowDialog();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
 
@@ -1450,7 +1462,7 @@ namespace VelriRex.Mapping.Module
                         case ShowTriggerEventMessageId:
                             if (ApplicationHelper.DeviceScreenNames.Contains(cmData.CodedMessageStr))
                             {
-                                ReloadMap(MapUID);
+                                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => ReloadMap(MapUID)));
                             }
                             break;
                     }
@@ -1593,20 +1605,24 @@ namespace VelriRex.Mapping.Module
         #region IDisposable Members
 
         /// <summary>
-        /// ARE is set first so a worker blocked in WaitOne wakes and sees the cancellation. Dispose
-        /// unsubscribes from alerts and map deletion only; the other static subscriptions made in
-        /// the constructor stay attached.
+        /// ARE is set after CancelAsync so a worker blocked in WaitOne wakes and sees the cancellation. Dispose
+        /// unsubscribes from alerts, map deletion and the other static events subscribed in
+        /// the constructor.
         /// </summary>
         public void Dispose()
         {
-            ARE.Set();
             if (processThread != null && processThread.WorkerSupportsCancellation)
             {
                 processThread.CancelAsync();
 
             }
+            ARE.Set();
             UnbindEvents();
             MapBrowser.MapDeleting -= new EventHandler<MapMonitorEventArgs>(MapBrowser_MapDeleting);
+            ConfigureMapView.UpdatesAvailable -= new EventHandler(ConfigureMapView_UpdatesAvailable);
+            SetDefaultMap.UpdatesAvailableDefaultMap -= new EventHandler(SetDefaultMap_UpdatesAvailableDefaultMap);
+            ApplicationHelper.OnPaneLoaded -= new EventHandler<ApplicationHelper.PaneLocationEventArgs>(ApplicationHelper_OnPaneLocationChanged);
+            ApplicationHelper.OnPaneUnloaded -= new EventHandler<ApplicationHelper.PaneLocationEventArgs>(ApplicationHelper_OnPaneUnloaded);
         }
         private string SecurityScreenName
         {
