@@ -156,8 +156,11 @@ namespace VelriRex.Mapping.Module
                 m_Alertobject.ConnectEvent -= new EventHandler(m_Alertobject_ConnectEvent);
                 m_Alertobject.DisconnectEvent -= new EventHandler(m_Alertobject_DisconnectEvent);
                 m_Alertobject.Active = false;
-                checker.CloseTimer();
+                m_Alertobject = null;
             }
+            isConnected = false;
+            if (checker != null)
+                checker.CloseTimer();
         }
         #endregion
 
