@@ -110,6 +110,7 @@ namespace VelriRex.Mapping.Module
                 if (loginView.ShowDialog() == true)
                 {
                     logOffTimer = loginView.LogOffTime;
+                    loginView.Dispose();
                     parent.Show();
                     // Throws NullReferenceException if no handler is subscribed.
                     OnAuthenticationVerified();
@@ -141,6 +142,7 @@ namespace VelriRex.Mapping.Module
                 {
                     logOffTimer = loginView.LogOffTime;
                     disableAutoLogoff = loginView.DisableAutoLogOff;
+                    loginView.Dispose();
                     parent.Show();
                     OnAuthenticationVerified();
                     return true;
