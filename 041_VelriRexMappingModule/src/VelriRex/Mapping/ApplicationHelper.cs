@@ -114,6 +114,7 @@ namespace VelriRex.Mapping
                 try
                 {
                     image.BeginInit();
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
                     image.StreamSource = stream;
                     image.EndInit();
