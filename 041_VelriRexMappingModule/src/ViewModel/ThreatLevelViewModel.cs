@@ -133,7 +133,7 @@ namespace VelriRex.Mapping.Module.ViewModel
         /// <summary>
         /// Steps through the active levels in Level order, one step per tick. With active levels 1,
         /// 3 and 4 and nothing selected, the caption shows 1, then 3, then 4, then 1 again. With a
-        /// single active level, an existing selection is kept.
+        /// single active level, an existing selection of that level is kept.
         /// </summary>
         private void TimerTick(object sender, EventArgs e)
         {
@@ -156,10 +156,10 @@ namespace VelriRex.Mapping.Module.ViewModel
                         }
                         else
                         {
-                            if (orderedCurrent.Count() > 1)
+                            if (orderedCurrent.Count() > 1 || !_mainThreatLevel.SelectedChild.Current)
                             {
                                 ThreatLevel lastLevel = orderedCurrent.Last() as ThreatLevel;
-                                if (_mainThreatLevel.SelectedChild.Level == lastLevel.Level)
+                                if (_mainThreatLevel.SelectedChild.Level >= lastLevel.Level)
                                 {
                                     _mainThreatLevel.SelectedChild = (orderedCurrent.ElementAt(0) as ThreatLevel);
 
