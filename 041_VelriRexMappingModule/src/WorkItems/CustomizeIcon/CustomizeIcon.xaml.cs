@@ -236,7 +236,7 @@ namespace VelriRex.Mapping.Module.WorkItems.CustomizeIcon
                 try
                 {
                     
-                    CAImage img = CAImage.FromFile(openFileDialog.FileName);
+                    using (CAImage img = CAImage.FromFile(openFileDialog.FileName))
                     // The nested checks reach the error only when the size matches none of the
                     // four allowed squares.
                     if (img.Width != 32 || img.Height != 32)
