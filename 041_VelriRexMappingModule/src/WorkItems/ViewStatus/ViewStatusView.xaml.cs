@@ -202,10 +202,10 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
 
         private void ViewStatusView_Unloaded(object sender, RoutedEventArgs e)
         {
-            // The Forms timer ticks on the UI message loop, so it is stopped and disposed here to
-            // end ticks once the view is gone.
+            // The Forms timer ticks on the UI message loop, so it is stopped and its handler is
+            // detached here to end ticks once the view is gone. Loaded attaches it again.
             tmr.Stop();
-            tmr.Dispose();
+            tmr.Tick -= new EventHandler(tmr_Tick);
         }
 
         private void ApplyFieldSecurity()
@@ -407,7 +407,7 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
             try
             {
                 // The panel refresh runs on a background task, and errors inside it are not seen
-                // by the surrounding catch. The Zenmezo proxy map is cleared and rebuilt on each call.
+                // by the surrounding catch. The Zenmezo proxy map is rebuilt and replaced on each call.
                 Task.Factory.StartNew(() =>
                 {
                     GetPrtititionedPanel();
@@ -416,7 +416,7 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
 
                     if (Zenmezo != null)
                     {
-                        Zenmezo.Clear();
+                        ZenmezoCollection servers = new ZenmezoCollection();
                         string errString = string.Empty;
                         DataSet ds = ClientData.GetZenmezoFromDatabaseList(ref errString);
                         if (ds != null && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
@@ -429,17 +429,18 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
                                 {
                                     remoteObj = (IZenmezoRemoting)System.Runtime.Remoting.RemotingServices.Connect(typeof(IZenmezoRemoting), String.Format("tcp://{0}:550{1}/ZENMEZORemoting/ZenmezoStat", name, id));
                                     if (remoteObj != null)
-                                        Zenmezo.Add(id, remoteObj);
+                                        servers.Add(id, remoteObj);
                                 }
                                 catch (Exception exp2)
                                 {
                                 }
                             }
+                            Zenmezo = servers;
                             ModifyPanelsDataInPanelStatusGrid();
                         }
                         else
                         {
-                            Zenmezo.Clear();
+                            Zenmezo = new ZenmezoCollection();
                             foreach (DataRow row in dsPanelInPartition.Tables[0].Select())
                             {
                                 int hcsno = Telratix.Common.MiscUtils.CheckIntNull("ZENMEZONo", row);
@@ -519,6 +520,11 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
         object _pnldsLck = new Object();
         private void FillPanelStatusFromDs(DataTable dt, int ZenmezoNo, bool append_NOT_READY)
         {
+            if (!Dispatcher.CheckAccess())
+            {
+                Dispatcher.Invoke(new Action(() => FillPanelStatusFromDs(dt, ZenmezoNo, append_NOT_READY)));
+                return;
+            }
             // FillPanelStatusFromDs runs from several Parallel.ForEach workers at once. DataTable
             // writes are not thread-safe, so every read and write of dsPanels and
             // dsPanelInPartition in here is serialized on this lock.
@@ -579,14 +585,10 @@ namespace VelriRex.Mapping.Module.WorkItems.ViewStatus
                             {
                                 if (Telratix.Common.MiscUtils.CheckIntNull("Workstation", row2) == ZenmezoNo)
                                 {
-                                    var foundRow2 = dt1.Select("Panel = " + Telratix.Common.MiscUtils.CheckIntNull("Panel", row2));
-                                    if (foundRow2 == null || foundRow2.Length != 0)
+                                    var foundRow2 = dsPanelInPartition.Tables[0].Select("Panel = " + Telratix.Common.MiscUtils.CheckIntNull("Panel", row2));
+                                    if (foundRow2 != null && foundRow2.Length == 0)
                                     {
-                                        foundRow2 = dsPanelInPartition.Tables[0].Select("Panel = " + Telratix.Common.MiscUtils.CheckIntNull("Panel", row2));
-                                        if (foundRow2 != null && foundRow2.Length == 0)
-                                        {
-                                            row2.Delete();
-                                        }
+                                        row2.Delete();
                                     }
                                 }
                             }
