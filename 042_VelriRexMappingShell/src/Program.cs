@@ -55,8 +55,10 @@ namespace VelriRex.Mapping.Shell
                         RunOnceManager manager = new RunOnceManager();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("System is shutingdown due to unexpected error.\n\nError Detail:\n" + ex.Message);
+                    System.Environment.ExitCode = 1;
                 }
             }
         }
@@ -128,6 +130,7 @@ namespace VelriRex.Mapping.Shell
             private void RunOnceApplication_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
             {
                 e.Handled = true;
+                EventLog.WriteEntry("Mapping-CardAccess4K", "DispatcherUnhandledException: " + e.Exception, EventLogEntryType.Error);
             }
 
             public void Activate()
