@@ -14,6 +14,7 @@ using VelriRex.Mapping.Module;
 using VelriRex.Mapping.Facade;
 using VelriRex.Languages;
 using System.DirectoryServices;
+using System.Security.Principal;
 using Telratix.Common;
 using System.Data;
 using VelriRex.KnownObjects;
@@ -120,6 +121,10 @@ namespace VelriRex.Mapping.Shell
                     string domainLoginName = Environment.UserDomainName + "\\" + Environment.UserName;
 
                     SearchResult foundUser = LdapHelper.FindUserInLdap(path, Environment.UserName);
+                    if (foundUser != null && !IsCurrentWindowsUser(foundUser))
+                    {
+                        foundUser = null;
+                    }
 
                     string[] user = new string[2];
 
@@ -172,7 +177,7 @@ namespace VelriRex.Mapping.Shell
                             if (!SystemFacade.OperatorExists(Environment.UserName, strRoleName))
                             {
                                 var errorMsg = string.Empty;
-                                if (!SystemFacade.OperatorExists("auto assign", strRoleName))
+                                if (!SystemFacade.OperatorExists(name, strRoleName))
                                 {
                                     Guid operID = System.Guid.NewGuid();
 
@@ -268,6 +273,17 @@ namespace VelriRex.Mapping.Shell
 
 
             return success;
+        }
+
+        private static bool IsCurrentWindowsUser(SearchResult foundUser)
+        {
+            using (DirectoryEntry entry = foundUser.GetDirectoryEntry())
+            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+            {
+                byte[] sid = entry.Properties["objectSid"].Value as byte[];
+                SecurityIdentifier current = identity.User;
+                return sid != null && current != null && new SecurityIdentifier(sid, 0).Equals(current);
+            }
         }
     }
 }
