@@ -238,13 +238,13 @@ namespace VelriRex.Messaging
         private void MessageThreadWatchDogElapsed(object sender, ElapsedEventArgs e)
         {
             TimeSpan span = DateTime.Now.Subtract(threadUpdateTime);
-            if (span.Seconds > 8)
+            if (span.TotalSeconds > 8)
             {
                 try
                 {
                     if (Log != null && Log.IsWarnEnabled)
                     {
-                        Log.WarnFormat("MessageThreadWatchDogElapsed() Messaging thread is blocked {0}", span.Seconds.ToString());
+                        Log.WarnFormat("MessageThreadWatchDogElapsed() Messaging thread is blocked {0}", ((int)span.TotalSeconds).ToString());
                     }
                 }
                 finally
@@ -428,7 +428,6 @@ namespace VelriRex.Messaging
                             {
                                 somelocaldata(sender, e);
                             }
-                            DoSpecificAction(e);
                         }
                         catch (Exception ex)
                         {
@@ -456,6 +455,8 @@ namespace VelriRex.Messaging
             {
                 GC.Collect();
             }
+
+            DoSpecificAction(e);
 
             if (Log != null && Log.IsDebugEnabled)
             {
@@ -724,6 +725,7 @@ namespace VelriRex.Messaging
             messageThreadWatchDog = new System.Timers.Timer(1000);
             messageThreadWatchDog.AutoReset = true;
             messageThreadWatchDog.Elapsed += new ElapsedEventHandler(MessageThreadWatchDogElapsed);
+            messageThreadWatchDog.Enabled = true;
 
             _lockObj = new object();
             _objectStack = new Stack<Object[]>(256);
@@ -814,7 +816,7 @@ namespace VelriRex.Messaging
             }
             else
             {
-                if (_cntSucc >= 0) { state = ServerConnectionStates.Success; }
+                if (_cntSucc > 0) { state = ServerConnectionStates.Success; }
                 else { state = ServerConnectionStates.Failure; }
             }
 
