@@ -110,7 +110,8 @@ namespace VelriRex.Messaging
         private void SubscriberDataRecieved(object sender, DataEventArgs sde)
         {
             // With no handler attached, incoming packets are ignored and not converted at all.
-            if (DataReceived != null)
+            EventHandler<DataReceivedEventArgs> handler = DataReceived;
+            if (handler != null)
             {
                 if (sde != null)
                 {
@@ -148,7 +149,7 @@ namespace VelriRex.Messaging
                         {
                             DataReceivedEventArgs de = new DataReceivedEventArgs(sde.DataPacket.CommandId, sde.DataPacket.CommandText,
                                 data, sde.DataPacket.ackOperator, sde.DataPacket.AcknowledgeCount );
-                            this.DataReceived(this, de);
+                            handler(this, de);
                         }
                     }
                 }
