@@ -465,6 +465,7 @@ namespace VelriRex.BelmeTro.Netlink
             if (ipstring == "") return IPAddress.Parse("0.0.0.0");
             string value = ipstring;
             var strArr1 = value.Split('.');
+            if (strArr1.Length < 4) Array.Resize(ref strArr1, 4);
             if (!string.IsNullOrEmpty(strArr1[0]))
             {
                 strArr1[0] = Convert.ToInt32(strArr1[0]).ToString();
