@@ -664,13 +664,12 @@ namespace VelriRex.BelmeTro.Netlink
         }
 
         /// <summary>
-        /// Always reports true, whatever ProcessCommands returns, and blocks until the retries are
+        /// Reports what ProcessCommands returns, and blocks until the retries are
         /// done.
         /// </summary>
         private bool ExecuteCommand(byte cmd1, byte cmd2, byte cmd3, byte cmd4, string strDesc)
         {
-            ProcessCommands( cmd1, cmd2, cmd3, cmd4, strDesc);
-            return true;
+            return ProcessCommands( cmd1, cmd2, cmd3, cmd4, strDesc);
         }
 
         /// <summary>
