@@ -68,7 +68,7 @@ namespace VelriRex.BelmeTro.Netlink
             DataSet ds = ClientData.SqlQuery(sql, parm);
             
             // With no row for this workstation the address stays empty, Parse throws, and the
-            // server quietly never listens.
+            // server reports the error through the status event and never listens.
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 ipAddress = ds.Tables[0].Rows[0]["pollingIPAddress"].ToString();
 
@@ -82,8 +82,11 @@ namespace VelriRex.BelmeTro.Netlink
                 listenSock.Listen(100);
                 listenSock.BeginAccept(new AsyncCallback(OnConnectRequest), listenSock);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (listenSock != null)
+                    listenSock.Close();
+                handleStatusEvent(ipAddress, ex.Message);
             }
         }
 
@@ -92,8 +95,16 @@ namespace VelriRex.BelmeTro.Netlink
             Socket listenSock = (Socket)result.AsyncState;
             
 	            // Accept is armed again after each client is handed off, so only one accept is
-	            // pending at a time. An exception from EndAccept stops further accepts.
-	            new ClientHandler(listenSock.EndAccept(result), this);			
+	            // pending at a time. An exception from EndAccept or the handler is reported and
+	            // accept is armed again.
+            try
+            {
+                new ClientHandler(listenSock.EndAccept(result), this);
+            }
+            catch (Exception ex)
+            {
+                handleStatusEvent(string.Empty, ex.Message);
+            }
             //Wait for the next request from another client
             listenSock.BeginAccept(new AsyncCallback(OnConnectRequest), listenSock);
         }
