@@ -54,10 +54,8 @@ namespace VelriRex.BelmeTro.Netlink
                 _NetworkClient = null;
             }
             // create network connection, but don't connect yet.
-            if (localEndPoint == null)
-                _NetworkClient = new TcpClient(LocalEndPoint);
-            else
-                _NetworkClient = new TcpClient(localEndPoint);
+            if (localEndPoint != null)
+                boundClient = new TcpClient(localEndPoint);
 
             _NetworkClient = Connect(remoteEndPoint, 4000);
 
@@ -71,21 +69,31 @@ namespace VelriRex.BelmeTro.Netlink
             return false;
         }
         Exception asynexception;
+        private TcpClient boundClient;
+        private TcpClient pendingClient;
         private void ConnectCallBack(IAsyncResult ar)
         {
+            var ts = ar.AsyncState as TcpClient;
+            Exception error = null;
             try
             {
-                var ts = ar.AsyncState as TcpClient;
                 if (ts.Client != null)
                     ts.EndConnect(ar);
             }
             catch (Exception e)
             {
-                asynexception = e;
+                error = e;
             }
             finally
             {
-                waitob.Set();
+                lock (waitob)
+                {
+                    if (ts == pendingClient)
+                    {
+                        asynexception = error;
+                        waitob.Set();
+                    }
+                }
             }
         }
 
@@ -94,11 +102,15 @@ namespace VelriRex.BelmeTro.Netlink
             var IP_Address = Convert.ToString(remoteEndPoint.Address);
             int Port_No = remoteEndPoint.Port;
 
-            waitob.Reset();
+            var ts = boundClient ?? new TcpClient();
+            boundClient = null;
 
-            asynexception = null;
-
-            var ts = new TcpClient();
+            lock (waitob)
+            {
+                waitob.Reset();
+                asynexception = null;
+                pendingClient = ts;
+            }
 
             ts.BeginConnect(IP_Address, Port_No, ConnectCallBack, ts);
 
@@ -113,6 +125,7 @@ namespace VelriRex.BelmeTro.Netlink
                 }
                 else
                 {
+                    ts.Close();
                     throw asynexception;
                 }
             }
@@ -142,9 +155,9 @@ namespace VelriRex.BelmeTro.Netlink
                 _NetworkClient.Close();
             }
 
-            _NetworkClient = null;
             if (ConnectionClosed != null)
                 ConnectionClosed(_NetworkClient, EventArgs.Empty);
+            _NetworkClient = null;
         }
 
         public void SendData(byte[] data)
@@ -177,6 +190,8 @@ namespace VelriRex.BelmeTro.Netlink
 
                     if (NetworkClient.Client.Available > 0 && data.Length > 0)
                         break;
+
+                    Thread.Sleep(1);
 
                     if (iRetry >= ReceiveThreshold)
                     {
@@ -224,6 +239,8 @@ namespace VelriRex.BelmeTro.Netlink
 
                     if (NetworkClient.Client.Available > 0 && data.Length > 0)
                         break;
+
+                    Thread.Sleep(1);
 
                     if (iRetry >= receivethresold)
                     {
