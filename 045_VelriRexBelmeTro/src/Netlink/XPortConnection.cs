@@ -14,6 +14,7 @@ namespace VelriRex.BelmeTro.Netlink
 
         public delegate void TNotifyEvent(object sender);
         TNotifyEvent fOnMarkPanelAsBusy;
+        TNotifyEvent fOnMarkPanelAsIdle;
         private byte[] ivToTransmit;
         private Socket _socket;
         private EncryptionHelper _crypto;
@@ -30,8 +31,8 @@ namespace VelriRex.BelmeTro.Netlink
         
         public TNotifyEvent OnMarkPanelAsIdle
         {
-            get => fOnMarkPanelAsBusy;
-            set => fOnMarkPanelAsBusy = value;
+            get => fOnMarkPanelAsIdle;
+            set => fOnMarkPanelAsIdle = value;
         }
 
         #endregion
@@ -179,6 +180,7 @@ namespace VelriRex.BelmeTro.Netlink
                 return true;
             }
 
+            _socket?.Close();
             _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             _socket.ExclusiveAddressUse = true;
 
@@ -200,6 +202,7 @@ namespace VelriRex.BelmeTro.Netlink
             }
             catch
             {
+                _socket?.Close();
                 _socket = null;
                 handleOnDisconnect();
                 return false;
@@ -222,6 +225,7 @@ namespace VelriRex.BelmeTro.Netlink
             catch (Exception) { }
             finally
             {
+                _socket?.Close();
                 _socket = null;
                 handleOnDisconnect();
             }
