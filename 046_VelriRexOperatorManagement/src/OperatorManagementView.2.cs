@@ -65,14 +65,15 @@ namespace VelriRex.OperatorManagement
 				*/
 				if (!AddingNew && cboRole.Items != null)
                     {   
-                        // This assumes a loaded operator always has a row at index 0 with a RoleId
-                        // that parses as a Guid. A DBNull RoleId turns into an empty string, and
-                        // Guid.Parse then throws, which the outer catch reports in a message box.
-                        Guid selectedRoleId = Guid.Parse(ds.Tables["operators"].Rows[0]["RoleId"].ToString());
+                        // This assumes a loaded operator always has a row at index 0. A DBNull
+                        // RoleId turns into an empty string, which does not parse as a Guid, so
+                        // no role name is looked up and the blank NullText stays.
+                        Guid selectedRoleId;
                         // If the operator's role is not in the combo list, the bound value cannot
                         // be shown. NullText is therefore set to the role's name so the operator's
                         // real role still appears, replacing the blank text set just above.
-                        if (cboRole.Items.ValueList.FindByDataValue(selectedRoleId) == null)
+                        if (Guid.TryParse(ds.Tables["operators"].Rows[0]["RoleId"].ToString(), out selectedRoleId)
+                            && cboRole.Items.ValueList.FindByDataValue(selectedRoleId) == null)
                         {
                             cboRole.NullText = GetRoleNameByRoleId(selectedRoleId);
                         }
@@ -440,11 +441,10 @@ namespace VelriRex.OperatorManagement
             {
                 if (ultraGrid != null )
                 {
-                    if (ultraGrid.Rows.Count > 0)
+                    if (ultraGrid.Selected.Rows.Count > 0)
                     {
-                        // The first cell of the selected row is taken to be the partition ID. A
-                        // selected row is required even when Rows.Count is above zero; if nothing
-                        // is selected, the indexer throws.
+                        // The first cell of the selected row is taken to be the partition ID. If
+                        // nothing is selected, no dialog is opened.
                         string partitionId = ultraGrid.Selected.Rows[0].Cells.All[0].Text;
                         Guid id = new Guid(partitionId);
 
