@@ -590,9 +590,9 @@ namespace VelriRex.OperatorManagement
                                     screenObjectId = _screenviews[index]._Screenobjects[indexobjects].ScreenObjectID;
                                     if (screenObjectId <= 0)
                                     {
-                                        // An object ID of zero or below is saved as ID plus three;
-                                        // for example an ID of 0 is saved with level 3.
-                                        privilegeLevel = screenObjectId + 3;
+                                        // An object ID of zero or below is saved with its level plus three;
+                                        // for example a level of 0 is saved as level 3.
+                                        privilegeLevel = _screenviews[index]._Screenobjects[indexobjects].PrivilegeLevel + 3;
                                     }
                                     else
                                     {
