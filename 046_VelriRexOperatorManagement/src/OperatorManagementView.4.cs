@@ -26,7 +26,7 @@ namespace VelriRex.OperatorManagement
                 return false;
             }
 
-            if (!(PasswordAdvisor.IsStrengthPassword(txtPassword.Text)))
+            if (PasswordIsChanged && !(PasswordAdvisor.IsStrengthPassword(txtPassword.Text)))
             {
                 ShowMessage(LanguageLoader.GetText("String_PasswordStrength"));
                 return false;
@@ -113,7 +113,7 @@ namespace VelriRex.OperatorManagement
                 else
                 {
                     //Checking the against a Regular Expression
-                    if (!(Regex.IsMatch(txtPassword.Text, ClientData.PasswordRegEx()) && Regex.IsMatch(txtConfirmPwd.Text, ClientData.PasswordRegEx())))
+                    if (PasswordIsChanged && !(Regex.IsMatch(txtPassword.Text, ClientData.PasswordRegEx()) && Regex.IsMatch(txtConfirmPwd.Text, ClientData.PasswordRegEx())))
                     {
                         ShowMessage(LanguageLoader.GetText("String_PassRex"));
                         return false;
@@ -402,18 +402,19 @@ namespace VelriRex.OperatorManagement
             try
             {
                 int currentSelection = cboRole.SelectedIndex;
+                object currentValue = cboRole.Value;
                 SetupRolesForm setupRolesForm = new SetupRolesForm(SecurityLevel);
                 if (setupRolesForm.ShowDialog() == DialogResult.OK)
                 {
                     // Clearing DataSource and DataMember forces the combo to rebind to the
-                    // refreshed role lookup. The previous index is then restored by position.
+                    // refreshed role lookup. The previous role is then restored by its value.
                     cboRole.DataSource = null;
                     cboRole.DataMember = null;
                     cboRole.DataSource = RolesLookup;
                     cboRole.DataMember = (cboRole.DataSource as DataSet).Tables[0].TableName;
                     cboRole.DisplayMember = "DisplayMember";
                     cboRole.ValueMember = "ValueMember";
-                    cboRole.SelectedIndex = currentSelection;
+                    cboRole.Value = currentValue;
                 }
             }
             catch (Exception)
