@@ -44,7 +44,7 @@ namespace VelriRex.OperatorManagement
             dtablerely.Merge(ds3.Tables[0]);
             DataSet ds4 = ClientData.SqlQuery("Select LinkName as Name,caObjectID,ProgNo,PnlRef From Link ");
             DataTable dtablelink = new DataTable();
-            dtablepanel.Merge(ds4.Tables[0]);
+            dtablelink.Merge(ds4.Tables[0]);
             DataSet ret = new DataSet();
             ret.Tables.Add(dtablepanel);
             ret.Tables.Add(dtablereader);
@@ -53,9 +53,9 @@ namespace VelriRex.OperatorManagement
             ret.Tables.Add(dtablelink);
 
             ret.Relations.Add("PnlRdr", ret.Tables[0].Columns[2], ret.Tables[1].Columns[3]);
-            ret.Relations.Add("PnlInp", ret.Tables[0].Columns[2], ret.Tables[1].Columns[3]);
-            ret.Relations.Add("PnlRely", ret.Tables[0].Columns[2], ret.Tables[1].Columns[3]);
-            ret.Relations.Add("PnlLink", ret.Tables[0].Columns[2], ret.Tables[1].Columns[3]);
+            ret.Relations.Add("PnlInp", ret.Tables[0].Columns[2], ret.Tables[2].Columns[3]);
+            ret.Relations.Add("PnlRely", ret.Tables[0].Columns[2], ret.Tables[3].Columns[3]);
+            ret.Relations.Add("PnlLink", ret.Tables[0].Columns[2], ret.Tables[4].Columns[3]);
 
             return ret;
         }
