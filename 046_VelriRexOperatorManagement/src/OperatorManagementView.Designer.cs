@@ -470,7 +470,7 @@ namespace VelriRex.OperatorManagement
             this.gboEmail.Enabled = false;
             this.gboEmail.Location = new System.Drawing.Point(113, 246);
             this.gboEmail.Name = "gboEmail";
-            this.fieldSecurityComponent.SetSecurityKey(this.gboEmail, "SNPP Group");
+            this.fieldSecurityComponent.SetSecurityKey(this.gboEmail, "Email");
             this.gboEmail.Size = new System.Drawing.Size(385, 47);
             this.gboEmail.TabIndex = 7;
             //
