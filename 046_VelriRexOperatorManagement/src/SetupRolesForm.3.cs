@@ -305,7 +305,8 @@ namespace VelriRex.OperatorManagement
             subSecurityLevel = (int)FieldSecurityLevel.FullAccess ;
             grdAssignedPartitions.DataSource = null;
             isScreenPrivLevelchanged = false;
-            CreateNewDevice();
+            if (CreateNewDevice().Equals(Guid.Empty))
+                return;
             // Bindings must be rebuilt after CreateNewDevice replaces bc, or the text box stays
             // bound to the old data set.
             SetDataBindings();
@@ -387,8 +388,8 @@ namespace VelriRex.OperatorManagement
         public string DeleteItem(Guid pObjectId)
         {
             // Privileges and partitions are removed only after the main delete reports no error.
-            // Only the partition result gets returned, so a failure in the privilege delete is
-            // overwritten.
+            // The privilege delete result is returned when it failed, otherwise the partition
+            // result is returned.
             string result = ClientData.DeleteData(this.screenName, GetParameters(pObjectId));
             if (string.IsNullOrEmpty(result))
             {
@@ -396,7 +397,9 @@ namespace VelriRex.OperatorManagement
                 param.AddParam("RoleID", DbType.Guid, pObjectId);
                 result = ClientData.DBExecCommand("deleteroleprivilegesbyroleid", param);
                 //To delete partition group
-                result = ClientData.DeletePartition(GetParameters(pObjectId), false);
+                string partitionResult = ClientData.DeletePartition(GetParameters(pObjectId), false);
+                if (string.IsNullOrEmpty(result))
+                    result = partitionResult;
             }
             return result;
         }
