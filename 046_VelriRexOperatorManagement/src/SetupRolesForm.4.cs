@@ -177,13 +177,16 @@ namespace VelriRex.OperatorManagement
                 try
                 {
                     // The partition list is ordered with the primary partition first before being
-                    // handed to the partition update. Any exception here is swallowed, so the grid
+                    // handed to the partition update. Any exception here is reported, and the grid
                     // refresh and leaving edit mode still run once the role itself has saved.
                     error = ClientData.AddRemoveOperatorToFromRolePartitions(AssignedPartitionIDs.OrderByDescending(od => od.IsPrimaryPartition).ToList(), CurrentObjectId);
                     if (!String.IsNullOrEmpty(error))
                         MessageBox.Show(error, LanguageLoader.GetText("String_Error"));
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, LanguageLoader.GetText("String_Error"));
+                }
                 SetupGrid(CurrentObjectId);
                 SetupEditMode(false);
                 AddingNew = false;
@@ -253,16 +256,21 @@ namespace VelriRex.OperatorManagement
                     // For a new role the id is read back from the main row after SetData, since
                     // CurrentObjectId may not hold it yet; both follow-up writes use this id.
                     currentRoleId = Guid.Parse(bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"].ToString());
-                    AddToPartitionNoId(currentRoleId);
+                    pErrString = AddToPartitionNoId(currentRoleId);
 
                     // Save Privileges
-                    SaveRolePrivileges(currentRoleId);
-                    // Success reflects only the main SetData result; the strings returned by
-                    // AddToPartitionNoId and SaveRolePrivileges are not checked.
-                    returnValue = true;
+                    string privilegesError = SaveRolePrivileges(currentRoleId);
+                    if (string.IsNullOrEmpty(pErrString))
+                        pErrString = privilegesError;
+                    // Success requires the main SetData to succeed and the strings returned by
+                    // AddToPartitionNoId and SaveRolePrivileges to be empty.
+                    returnValue = string.IsNullOrEmpty(pErrString);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                pErrString = ex.Message;
+            }
 
             return returnValue;
         }
@@ -437,18 +445,22 @@ namespace VelriRex.OperatorManagement
             get
             {
                 // The list is rebuilt from the assigned partitions grid on every read, so callers
-                // always see the current grid contents. On any error the partial list built so far
-                // is returned.
+                // always see the current grid contents. Any error is passed on to the caller
+                // rather than returning a partial list.
                 assignedPartitionIDs.Clear();
                 try
                 {
                     DataTable dt = grdAssignedPartitions.DataSource as DataTable;
+                    // A new role's grid has no data source until its partitions are loaded, so it
+                    // has no partitions yet.
+                    if (dt == null)
+                        return assignedPartitionIDs;
                     RolePartition _partition = null;
 
                     foreach (DataRow row in dt.Rows)
                     {
                         string partitionId = MiscUtils.CheckNull("PartitionID", row);
-                        // CheckPrimaryPartition runs two queries per row, so each read of this
+                        // CheckPrimaryPartition runs several queries per row, so each read of this
                         // property costs database round trips proportional to the number of
                         // partitions.
                         bool _isPrimaryPartition = CheckPrimaryPartition(partitionId);
@@ -461,7 +473,10 @@ namespace VelriRex.OperatorManagement
                         assignedPartitionIDs.Add(_partition);
                     }
                 }
-                catch { }
+                catch
+                {
+                    throw;
+                }
 
                 return assignedPartitionIDs;
             }
@@ -539,17 +554,21 @@ namespace VelriRex.OperatorManagement
             DataSet operatorIds = ClientData.GetResultSet("getoperatorsbyroleid", qpl);
             if (MiscUtils.GotData(operatorIds))
             {
-                qpl.Clear();
-                // Only the first operator returned for the role is consulted, so the primary
-                // partition is that one operator's primary partition.
-                qpl.AddParam("OperatorId", DbType.String, MiscUtils.CheckNull("OperatorID", operatorIds.Tables[0].Rows[0]));
-                var primaryPartition = ClientData.GetResultSet("getprimarypartitionbyoperator", qpl);
-                if (MiscUtils.GotData(primaryPartition))
+                // Every operator returned for the role is consulted, so the partition counts as
+                // primary when it is the primary partition of any of them.
+                foreach (DataRow operatorRow in operatorIds.Tables[0].Rows)
                 {
-                    var findPartition = primaryPartition.Tables[0].Select("PartitionID='" + partitionId + "'");
-                    if (findPartition != null && findPartition.Length > 0)
+                    qpl.Clear();
+                    qpl.AddParam("OperatorId", DbType.String, MiscUtils.CheckNull("OperatorID", operatorRow));
+                    var primaryPartition = ClientData.GetResultSet("getprimarypartitionbyoperator", qpl);
+                    if (MiscUtils.GotData(primaryPartition))
                     {
-                        result = true;
+                        var findPartition = primaryPartition.Tables[0].Select("PartitionID='" + partitionId + "'");
+                        if (findPartition != null && findPartition.Length > 0)
+                        {
+                            result = true;
+                            break;
+                        }
                     }
                 }
             }
