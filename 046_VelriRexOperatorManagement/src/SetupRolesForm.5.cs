@@ -77,10 +77,16 @@ namespace VelriRex.OperatorManagement
         #endregion Properties
 
         
+        private ContextMenu mnuAssignedPartitions;
+
         private void grdAssignedPartitions_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
+                if (mnuAssignedPartitions != null)
+                {
+                    mnuAssignedPartitions.Dispose();
+                }
                 // A new menu is built on every right-click, so the Click handler is attached only
                 // once per menu.
                 ContextMenu mnuListRtf = new ContextMenu
@@ -88,6 +94,7 @@ namespace VelriRex.OperatorManagement
                     MenuItems = { LanguageLoader.GetText("String_Show_Partitions") }
                 };
                 mnuListRtf.MenuItems[0].Click += listPartition_MenuClick;
+                mnuAssignedPartitions = mnuListRtf;
                 mnuListRtf.Show(grdAssignedPartitions, e.Location);
 
             }
@@ -109,8 +116,10 @@ namespace VelriRex.OperatorManagement
                     // Only the first selected row is used. Its first cell must hold a Guid string,
                     // or Guid.Parse throws.
                     Guid tempPartitionId = Guid.Parse(grdAssignedPartitions.Selected.Rows[0].Cells[0].Value.ToString());
-                    var objForm = new DevicePartitionsView(KeyFieldName, CurrentObjectId, SecurityLevel, tempPartitionId);
-                    objForm.ShowDialog();
+                    using (var objForm = new DevicePartitionsView(KeyFieldName, CurrentObjectId, SecurityLevel, tempPartitionId))
+                    {
+                        objForm.ShowDialog();
+                    }
                 }
             }
             catch (Exception)
@@ -136,6 +145,11 @@ namespace VelriRex.OperatorManagement
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && mnuAssignedPartitions != null)
+            {
+                mnuAssignedPartitions.Dispose();
+                mnuAssignedPartitions = null;
             }
             base.Dispose(disposing);
         }
