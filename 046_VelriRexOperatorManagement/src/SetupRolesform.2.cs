@@ -503,10 +503,9 @@ namespace VelriRex.OperatorManagement
 
             if (pTblAllScreenAndObjects != null && pTblAllScreenAndObjects.Rows.Count > 0)
             {
-                // This filter has no ScreenObjectID condition, so rw[0] may be an item row rather
-                // than the screen's own row (ScreenObjectID = 0). The level taken depends on row
-                // order in the table.
-                DataRow[] rw = pTblAllScreenAndObjects.Select("ScreenID = " + int.Parse(node.Text));
+                // Only the screen's own row (ScreenObjectID = 0) is selected, so item rows do not
+                // supply the screen's level.
+                DataRow[] rw = pTblAllScreenAndObjects.Select("ScreenID = " + int.Parse(node.Text) + " AND ScreenObjectID = 0");
                 if (rw.Length > 0)
                 {
                     var j = int.Parse(rw[0]["SecurityLevel"].ToString());
