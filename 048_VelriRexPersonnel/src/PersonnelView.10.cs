@@ -55,7 +55,7 @@ namespace VelriRex.Personnel
                     // make. KeyValue - 48 turns a top-row digit key into its digit, for example
                     // "6553" followed by '6' gives 6553 * 10 + 6 = 65536, which is over 65535 and
                     // is refused.
-                    if ((Convert.ToInt32(txtFacBadgeFacility.Text) * 10 + e.KeyValue - 48 > 65535))
+                    if (e.KeyCode != Keys.Back && (Convert.ToInt32(txtFacBadgeFacility.Text) * 10 + e.KeyValue - 48 > 65535))
                     {
                         facBadgeError = true;
                         ShowMessage(LanguageLoader.GetText("PersonnelView_FacilityTooLarge"));
@@ -109,7 +109,7 @@ namespace VelriRex.Personnel
                     {
                         // The value is worked out from the current five digits plus the new key
                         // before it reaches the text.
-                        if ((Convert.ToInt32(txtFacBadgeBadge.Text) * 10 + e.KeyValue - 48 > 524287))
+                        if (e.KeyCode != Keys.Back && (Convert.ToInt32(txtFacBadgeBadge.Text) * 10 + e.KeyValue - 48 > 524287))
                         {
                             facBadgeError = true;
                             ShowMessage(LanguageLoader.GetText("PersonnelView_BadgeErrorMaxDigits"));
@@ -278,8 +278,6 @@ namespace VelriRex.Personnel
                 e.SuppressKeyPress = true;
                 return;
             }
-
-            bPinChanged = true;
         }
 
         /// <summary>
@@ -420,7 +418,7 @@ namespace VelriRex.Personnel
                                 }
                             }
                         }
-                        bPinChanged = false;
+                        bSSNChanged = false;
                     }
                 }
             }
@@ -854,7 +852,10 @@ namespace VelriRex.Personnel
                     {
                         // Image data that cannot be read leaves the photo empty instead of raising
                         // an error.
-                        pbPhoto.Image = System.Drawing.Image.FromStream(ss);
+                        using (System.Drawing.Image img = System.Drawing.Image.FromStream(ss))
+                        {
+                            pbPhoto.Image = new Bitmap(img);
+                        }
                     }
                     catch
                     {
