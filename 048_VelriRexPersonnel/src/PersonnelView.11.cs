@@ -466,6 +466,7 @@ namespace VelriRex.Personnel
             // When the batch returns a badge range, the affected badges are loaded as a badge-list
             // search for review.
             string bl = bmv.GetBadgeRangeString;
+            bmv.Dispose();
             if (!string.IsNullOrEmpty(bl))
             {
                 FindPersonnel(PersonnelSearchType.BadgeList, bl, true);
