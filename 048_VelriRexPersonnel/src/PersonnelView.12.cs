@@ -958,13 +958,15 @@ namespace VelriRex.Personnel
             if (string.IsNullOrEmpty(pStatusDescription))
             {
                 // Badge and Facility are set on the view before each call because
-                // InternalDeleteItem works on the current badge. Each iteration overwrites
-                // pStatusDescription, so the returned result reflects the last badge processed.
+                // InternalDeleteItem works on the current badge. Only a failure text is stored in
+                // pStatusDescription, so a later successful badge cannot hide an earlier failure.
                 foreach (DataRow row in IsSupervisorOrSuperset.Tables["badgegrid"].Rows)
                 {
                     Badge = MiscUtils.CheckInt64Null("Badge", row);
                     Facility = MiscUtils.CheckIntNull("Facility", row);
-                    pStatusDescription = InternalDeleteItem(CurrentObjectId);
+                    string badgeStatus = InternalDeleteItem(CurrentObjectId);
+                    if (!string.IsNullOrEmpty(badgeStatus))
+                        pStatusDescription = badgeStatus;
                 }
             }
             if (!string.IsNullOrEmpty(pStatusDescription))
