@@ -34,8 +34,8 @@ namespace VelriRex.Personnel
     {
         private void txtEmbossedID_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // When the whole text is selected, any key first clears the field and is not filtered.
-            if (txtEmbossedID.SelectionLength.Equals(txtEmbossedID.Text.Length))
+            // When the whole text is selected, a digit key first clears the field; any other key is filtered below.
+            if (txtEmbossedID.SelectionLength.Equals(txtEmbossedID.Text.Length) && MiscUtils.IsNumberKey(e.KeyValue, e.KeyCode))
             {
                 txtEmbossedID.Clear();
             }
@@ -315,7 +315,10 @@ namespace VelriRex.Personnel
                 {
                     cell.Activate();
                     // ShowAgrpNo takes the cell's value, and AgrpName takes its display text.
-                    ShowAgrpNo = Convert.ToInt32(grdAccessGroups.Rows[row.Index].Cells["AGroupNo"].Value.ToString());
+                    int agrpNo;
+                    if (!int.TryParse(Convert.ToString(grdAccessGroups.Rows[row.Index].Cells["AGroupNo"].Value), out agrpNo))
+                        return;
+                    ShowAgrpNo = agrpNo;
                     AgrpName = grdAccessGroups.Rows[row.Index].Cells["AGroupNo"].Text;
                     BadgeName = txtFirstName.Text.ToString() + " " + txtLastName.Text.ToString();
                     grdAccessGroups.ContextMenuStrip = cmAccessList;
@@ -730,13 +733,18 @@ namespace VelriRex.Personnel
 
                     // The casts to UInt64 and UInt16 assume badge and facility are not negative
                     // and that facility fits in 16 bits.
-                    ReaderLookupForm ReaderForm = new ReaderLookupForm((UInt64)badge, (UInt16)facility, ReaderTable, dsBadgeCustom, txtPhone.Text, CurrentSelectedPersonId.ToString(), strName);
-                    ReaderForm.ShowDialog();
+                    using (ReaderLookupForm ReaderForm = new ReaderLookupForm((UInt64)badge, (UInt16)facility, ReaderTable, dsBadgeCustom, txtPhone.Text, CurrentSelectedPersonId.ToString(), strName))
+                    {
+                        ReaderForm.ShowDialog();
+                    }
 
                 }
             }
             catch (Exception ex)
             {
+                if (Log != null)
+                    Log.ErrorFormat("btnPhoneBadgeEmail_Click(): Error: " + ex.ToString());
+                ShowMessage(ex.Message);
             }
         }
 
