@@ -126,8 +126,8 @@ namespace VelriRex.Personnel
             if (badgeRow["ActvDate"] != DBNull.Value)
             {
               // When UseHostTz is 0, each badge carries its own offset in minutes. For example, a
-              // stored 14:00 with UTCOffset -300 is shown as 09:00. On save the value goes through
-              // ToUniversalTime, which uses the machine's zone and not that offset.
+              // stored 14:00 with UTCOffset -300 is shown as 09:00. On save the same offset is
+              // taken off again.
               if (ClientData.SystemSettings().UseHostTz == 0)
               {
                 if (!isSave)
@@ -136,7 +136,7 @@ namespace VelriRex.Personnel
                 }
                 else
                 {
-                  badgeRow["ActvDate"] = Convert.ToDateTime(badgeRow["ActvDate"]).ToUniversalTime();
+                  badgeRow["ActvDate"] = Convert.ToDateTime(badgeRow["ActvDate"]).AddMinutes(-MiscUtils.CheckIntNull("UTCOffset", badgeRow));
                 }
               }
               else
@@ -167,7 +167,7 @@ namespace VelriRex.Personnel
                 }
                 else
                 {
-                  badgeRow["ExprDate"] = Convert.ToDateTime(badgeRow["ExprDate"]).ToUniversalTime();
+                  badgeRow["ExprDate"] = Convert.ToDateTime(badgeRow["ExprDate"]).AddMinutes(-MiscUtils.CheckIntNull("UTCOffset", badgeRow));
                 }
               }
               else
@@ -212,7 +212,7 @@ namespace VelriRex.Personnel
                   }
                   else
                   {
-                    AccRow["AGroupActivationDate"] = Convert.ToDateTime(AccRow["AGroupActivationDate"]).ToUniversalTime();
+                    AccRow["AGroupActivationDate"] = Convert.ToDateTime(AccRow["AGroupActivationDate"]).AddMinutes(-UTCOffset);
                   }
                 }
                 else
@@ -247,7 +247,7 @@ namespace VelriRex.Personnel
                   }
                   else
                   {
-                    AccRow["AGroupExpirationDate"] = Convert.ToDateTime(AccRow["AGroupExpirationDate"]).ToUniversalTime();
+                    AccRow["AGroupExpirationDate"] = Convert.ToDateTime(AccRow["AGroupExpirationDate"]).AddMinutes(-UTCOffset);
                   }
                 }
                 else
@@ -400,7 +400,8 @@ namespace VelriRex.Personnel
       try
       {
         var Result = (from DataRow drLocalDate in this.bc.WriteData.Data.Tables[BadgeAccessTableName].Rows
-                      where drLocalDate["AGroupExpirationDate"] != System.DBNull.Value
+                      where drLocalDate.RowState != DataRowState.Deleted
+                && drLocalDate["AGroupExpirationDate"] != System.DBNull.Value
                 && drLocalDate["AGroupActivationDate"] != System.DBNull.Value
                 && (System.DateTime.Compare(Convert.ToDateTime(drLocalDate["AGroupActivationDate"]), Convert.ToDateTime(drLocalDate["AGroupExpirationDate"])) > 0
                 || System.DateTime.Compare(Convert.ToDateTime(drLocalDate["AGroupActivationDate"]), Convert.ToDateTime(drLocalDate["AGroupExpirationDate"])) == 0)
@@ -606,12 +607,9 @@ namespace VelriRex.Personnel
               if (dRows.Length > 0)
               {
                 var newRow = dRows[0];
-                // For a panel that has a detail row, a difference is only looked for when the
-                // queried TimeZone is 0.
-                if (MiscUtils.CheckIntNull("TimeZone", dr) == 0)
-                {
-                  bIsDiff = MiscUtils.CheckIntNull("TimeZone", dr) == MiscUtils.CheckIntNull(columnName, newRow) ? false : true;
-                }
+                // For a panel that has a detail row, the queried TimeZone is compared with the
+                // reader's column.
+                bIsDiff = MiscUtils.CheckIntNull("TimeZone", dr) == MiscUtils.CheckIntNull(columnName, newRow) ? false : true;
               }
               else
               {
