@@ -346,10 +346,11 @@ namespace VelriRex.Personnel
                 {
                     apbSetValue = 2;
                 }
-                // A DBNull ApbSet is never overwritten here, so a badge without a stored value
-                // keeps DBNull even after the operator picks a state.
-                if (bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)] != DBNull.Value 
-                    && Convert.ToInt32(bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)]) != apbSetValue)
+                // A DBNull ApbSet reads as 3, so it is overwritten only when the operator picks
+                // another state.
+                if ((bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)] == DBNull.Value && apbSetValue != 3)
+                    || (bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)] != DBNull.Value
+                    && Convert.ToInt32(bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)]) != apbSetValue))
                 {
                     bc.WriteData.Data.Tables["badge"].Rows[0][nameof(myBadgeDataRow.ApbSet)] = apbSetValue;
                     changed = true;
@@ -691,7 +692,7 @@ namespace VelriRex.Personnel
             if (accessData != null)
             {
                 // Skips leading deleted rows to find the first live row; if every row is deleted
-                // the index equals Rows.Count and the read below throws.
+                // the index equals Rows.Count and a new row is added at that index below.
                 int dataRow = 0;
                 foreach (DataRow row in accessData.Rows)
                 {
@@ -704,9 +705,9 @@ namespace VelriRex.Personnel
                         break;
                     }
                 }
-                preAccessGroupNo = Convert.ToInt32(accessData.Rows[dataRow][nameof(myBadgeAccessDataRow.AGroupNo)].ToString());
+                preAccessGroupNo = dataRow < accessData.Rows.Count ? Convert.ToInt32(accessData.Rows[dataRow][nameof(myBadgeAccessDataRow.AGroupNo)].ToString()) : 0;
 
-                if (accessData.Rows.Count.Equals(0) && grdAccessGroups.Rows.Count==0)
+                if (accessData.Rows.Count.Equals(dataRow) && grdAccessGroups.Rows.Count==0)
                 {
                     AddNewAccessGroup(grdAccessGroups.Rows.Count + 1);
                     grdAccessGroups.Rows[grdAccessGroups.Rows.Count - 1].Activate();
