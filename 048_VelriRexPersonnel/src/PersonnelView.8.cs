@@ -345,7 +345,7 @@ namespace VelriRex.Personnel
             }
             this.fieldID = _clone;
 
-            return _dataTable;
+            return _clone;
         }
 
         private void PopulateFieldList()
@@ -822,7 +822,7 @@ namespace VelriRex.Personnel
                     }
                     else
                     {
-                        FindPersonnel(PersonnelSearchType.None, null, isHidden);
+                        FindPersonnel(PersonnelSearchType.None, null, true, isHidden);
                     }
                 }
             }
