@@ -32,7 +32,7 @@ namespace VelriRex.Personnel
                 // Date fields must parse as a date; numeric fields other than Badge must fit in an
                 // Int32. Badge is excluded because badge values are combined into a long and can
                 // exceed Int32.
-                bool isgoodvalue = !IsDateField((PersonnelSearchType)cboField.Value);
+                bool isgoodvalue = cboField.Value == null || !IsDateField((PersonnelSearchType)cboField.Value);
                 if (!isgoodvalue)
                 {
                     try
@@ -45,7 +45,7 @@ namespace VelriRex.Personnel
                         ShowMessage(LanguageLoader.GetText("String_EnterValidDate"));
                     }
                 }
-                else if (IsNumericField((PersonnelSearchType)cboField.Value) && ((PersonnelSearchType)cboField.Value != PersonnelSearchType.Badge))
+                else if (cboField.Value != null && IsNumericField((PersonnelSearchType)cboField.Value) && ((PersonnelSearchType)cboField.Value != PersonnelSearchType.Badge))
                 {
                     try
                     {
@@ -163,8 +163,9 @@ namespace VelriRex.Personnel
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowMessage(ex.Message);
             }
         }
 
@@ -797,13 +798,13 @@ namespace VelriRex.Personnel
         /// <param name="e">Arguments from the event.</param>
         private void txtFacBadgeBadge_ValueChanged(object sender, System.EventArgs e)
         {
+            SetChangesMade();
+
             // The handler is detached while the badge is recomputed, so text written into this
             // editor does not fire it again and recurse.
             txtFacBadgeBadge.ValueChanged -= new System.EventHandler(this.txtFacBadgeBadge_ValueChanged);
             FacBadgeFacilityChange();
             txtFacBadgeBadge.ValueChanged += new System.EventHandler(this.txtFacBadgeBadge_ValueChanged);
-
-            SetChangesMade();
         }
 
         /// <summary>
