@@ -364,12 +364,14 @@ namespace VelriRex.Personnel
                         // With rows A B C D, dragging B (1) onto D (3) removes it to give A C D,
                         // then inserts at 3 for A C D B. Dragging D (3) onto B (1) gives A D B C.
                         targetRow.ItemArray = _dtQuickSearch.Rows[dragRows[0].Index].ItemArray;
+                        var valuesEditor = dragRows[0].Cells["Values"].EditorComponent;
 
 
                         _dtQuickSearch.Rows.RemoveAt(dragRows[0].Index);
                         _dtQuickSearch.Rows.InsertAt(targetRow, index);
                         // This leaves the inserted row Unchanged rather than Added.
                         _dtQuickSearch.AcceptChanges();
+                        grdQuickSearch.Rows[index].Cells["Values"].EditorComponent = valuesEditor;
                         // The moved row is a new DataRow, so its IncludeItem locking has to be
                         // applied again.
                         SetDefaultSearchTypeCheckState();
