@@ -511,7 +511,7 @@ namespace VelriRex.Personnel
 
         private void chkListBox_MouseUp(object sender, MouseEventArgs e)
         {
-            this.btnSendSMS.Enabled = this.chkListBox.CheckedItems.Count <= 1;
+            this.btnSendSMS.Enabled = this.chkListBox.CheckedItems.Count == 1;
         }
 
     }
