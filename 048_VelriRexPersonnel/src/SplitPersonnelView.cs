@@ -428,6 +428,7 @@ namespace VelriRex.Personnel
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
             pv.CallOnVisibleChanged(e);
         }
 
