@@ -268,6 +268,7 @@ namespace VelriRex.Plugin.Common
 
                 if (_editors.ContainsKey(objectTypeKey))
                 {
+                    frameworkType = _editors[objectTypeKey].FrameworkType;
                     categoryKey = _editors[objectTypeKey].CategoryKey;
                     screenTitleKey = _editors[objectTypeKey].ScreenTitleKey;
                     Type type = _editors[objectTypeKey].EditorClass;
