@@ -20,8 +20,8 @@ namespace VelriRex.Plugin.Common
             {
                 // Convert.ToDateTime turns a null cell value into DateTime.MinValue, so empty
                 // cells sort first in ascending order.
-                DateTime d1 = Convert.ToDateTime(cell1.Value);
-                DateTime d2 = Convert.ToDateTime(cell2.Value);
+                DateTime d1 = cell1.Value is DBNull ? DateTime.MinValue : Convert.ToDateTime(cell1.Value);
+                DateTime d2 = cell2.Value is DBNull ? DateTime.MinValue : Convert.ToDateTime(cell2.Value);
                 result = DateTime.Compare(d1, d2);
             }
 
