@@ -174,7 +174,7 @@ namespace VelriRex.Plugin.Common
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(716, 402);
             this.Controls.Add(this.internalPnlMain);
-            this.Controls.Add(this.internalPnlMain);
+            this.Controls.Add(this.internalPnlNote);
             this.Controls.Add(this.internalPnlBottom);
             this.Name = "DialogForm";
             this.Text = "DialogForm";
