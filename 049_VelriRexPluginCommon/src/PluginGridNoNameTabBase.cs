@@ -496,12 +496,14 @@ namespace VelriRex.Plugin.Common
         {
             base.DoExportGridToExcel();
             Infragistics.Win.UltraWinGrid.ExcelExport.UltraGridExcelExporter ex = new Infragistics.Win.UltraWinGrid.ExcelExport.UltraGridExcelExporter();
-            SaveFileDialog sd = new SaveFileDialog();
-            // The export is written in the older Excel .xls format.
-            sd.Filter = "Excel 97-2003 Workbook (*.xls)|*.xls";
-            if (sd.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog sd = new SaveFileDialog())
             {
-                ex.Export(caGrid, sd.FileName);
+                // The export is written in the older Excel .xls format.
+                sd.Filter = "Excel 97-2003 Workbook (*.xls)|*.xls";
+                if (sd.ShowDialog() == DialogResult.OK)
+                {
+                    ex.Export(caGrid, sd.FileName);
+                }
             }
         }
 
@@ -513,9 +515,11 @@ namespace VelriRex.Plugin.Common
             printDocument = new PrintDocument();
             printDocument.BeginPrint += new PrintEventHandler(printDocument_BeginPrint);
             printDocument.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
-            UltraPrintPreviewDialog pd = new UltraPrintPreviewDialog();
-            pd.Document = printDocument;
-            pd.ShowDialog();
+            using (UltraPrintPreviewDialog pd = new UltraPrintPreviewDialog())
+            {
+                pd.Document = printDocument;
+                pd.ShowDialog();
+            }
         }
 
         public override void DoRefresh()
@@ -674,7 +678,7 @@ namespace VelriRex.Plugin.Common
                     int iCount2 = 0;
 
                     // indicates there are more rows left to print
-                    if (iTopMargin + iCellHeight >= e.MarginBounds.Height + e.MarginBounds.Top)
+                    if (!bNewPage && iTopMargin + iCellHeight >= e.MarginBounds.Height + e.MarginBounds.Top)
                     {
                         bNewPage = true;
                         bFirstPage = false;
@@ -691,15 +695,19 @@ namespace VelriRex.Plugin.Common
                         {
                             PageCount++;
 
-                            string reportTitle = string.Format("{0}  {1} : {2}", Application.ProductName, LanguageLoader.GetText("String_Report"), ScreenName);
-                            // The title line sits above the top margin, so it is lifted by its own
-                            // measured height plus 40. The operator/station line below it uses
-                            // plus 20, which keeps the two lines from overlapping.
-                            e.Graphics.DrawString(reportTitle, new Font("Microsoft Sans Serif", 10, ((System.Drawing.FontStyle)(FontStyle.Bold))), Brushes.Purple, e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(reportTitle, new Font(grdFont, ((System.Drawing.FontStyle)(FontStyle.Bold))), e.MarginBounds.Width).Height - 40);
+                            using (Font titleFont = new Font("Microsoft Sans Serif", 10, ((System.Drawing.FontStyle)(FontStyle.Bold))))
+                            using (Font boldGrdFont = new Font(grdFont, ((System.Drawing.FontStyle)(FontStyle.Bold))))
+                            {
+                                string reportTitle = string.Format("{0}  {1} : {2}", Application.ProductName, LanguageLoader.GetText("String_Report"), ScreenName);
+                                // The title line sits above the top margin, so it is lifted by its own
+                                // measured height plus 40. The operator/station line below it uses
+                                // plus 20, which keeps the two lines from overlapping.
+                                e.Graphics.DrawString(reportTitle, titleFont, Brushes.Purple, e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(reportTitle, boldGrdFont, e.MarginBounds.Width).Height - 40);
 
-                            //Operator Id
-                            reportTitle = string.Format("{0} : {1}       {2},{3}      {4} : {5}  ({6})", LanguageLoader.GetText("String_Date"), DateTime.Now.ToString(), ClientData.CurrentOperator.OperatorFirstName, ClientData.CurrentOperator.OperatorFirstName, LanguageLoader.GetText("NodesView_Station"), Constants.MachineName, ClientData.CurrentOperator.NetStationId);
-                            e.Graphics.DrawString(reportTitle, new Font("Microsoft Sans Serif", 10, ((System.Drawing.FontStyle)(FontStyle.Bold))), Brushes.Purple, e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(reportTitle, new Font(grdFont, ((System.Drawing.FontStyle)(FontStyle.Bold))), e.MarginBounds.Width).Height - 20);
+                                //Operator Id
+                                reportTitle = string.Format("{0} : {1}       {2},{3}      {4} : {5}  ({6})", LanguageLoader.GetText("String_Date"), DateTime.Now.ToString(), ClientData.CurrentOperator.OperatorFirstName, ClientData.CurrentOperator.OperatorFirstName, LanguageLoader.GetText("NodesView_Station"), Constants.MachineName, ClientData.CurrentOperator.NetStationId);
+                                e.Graphics.DrawString(reportTitle, titleFont, Brushes.Purple, e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(reportTitle, boldGrdFont, e.MarginBounds.Width).Height - 20);
+                            }
                             // Headers start at the top margin; rows then follow below
                             // iHeaderHeight.
                             iTopMargin = e.MarginBounds.Top;
@@ -717,11 +725,11 @@ namespace VelriRex.Plugin.Common
                                     {
                                         if (GridCol.Hidden == false)
                                         {
-                                            e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iHeaderHeight));
+                                            e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iHeaderHeight));
 
                                             e.Graphics.DrawRectangle(Pens.Black, new Rectangle((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iHeaderHeight));
 
-                                            e.Graphics.DrawString(GridCol.Header.Caption, grdFont, new SolidBrush(Color.Black), new RectangleF((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iHeaderHeight), headerStrFormat);
+                                            e.Graphics.DrawString(GridCol.Header.Caption, grdFont, Brushes.Black, new RectangleF((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iHeaderHeight), headerStrFormat);
 
                                             iCount2++;
                                             iTotalVisibleColCount--;
@@ -752,7 +760,7 @@ namespace VelriRex.Plugin.Common
                                     {
                                         if (GridCell.Value != null)
                                         {
-                                            e.Graphics.DrawString(GridCell.Value.ToString(), grdFont, new SolidBrush(Color.Black), new RectangleF((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iCellHeight), strFormat);
+                                            e.Graphics.DrawString(GridCell.Value.ToString(), grdFont, Brushes.Black, new RectangleF((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iCellHeight), strFormat);
                                         }
                                         e.Graphics.DrawRectangle(Pens.Black, new Rectangle((int)arrColumnLefts[iCount2], iTopMargin, (int)arrColumnWidths[iCount2], iCellHeight));
 
@@ -787,6 +795,7 @@ namespace VelriRex.Plugin.Common
                 {
                     e.HasMorePages = false;
                 }
+                grdFont.Dispose();
             }
             catch (Exception ex)
             {
