@@ -164,7 +164,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 if (this._caObjectId != value)
                 {
                     _caObjectId = value;
-                    this.NotifyPropertyChanged("caObectId");
+                    this.NotifyPropertyChanged("caObjectId");
                 }
             }
 
@@ -651,7 +651,7 @@ namespace VelriRex.Plugin.ControlLibrary
             if (iPageCount == _pages.Count) return;
             if (iPageCount > _pages.Count)
             {
-                for (int i = _pages.Count - 1; i < iPageCount; i++)
+                for (int i = _pages.Count; i < iPageCount; i++)
                 {
                     PagedItemPageResultList p_tmp = new PagedItemPageResultList(this, i + 1);//p is current page num, i is array's index
                     _pages.Add(p_tmp);
