@@ -193,6 +193,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 if(sz.Width > w)
                     w = sz.Width ;
             }
+            g.Dispose();
             if (w > 0 && (w) > this.Width)
                 this.DropDownListWidth = (int)(w) + 20;
             else
@@ -584,7 +585,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 this.DisplayMember = "DisplayMember";
                 this.ValueMember = "ValueMember";
                 //if there was a record selected the preserve it
-                if (!string.IsNullOrEmpty(pDesc))
+                if (!string.IsNullOrEmpty(pDesc) && dtLookup.Select("ValueMember = " + pVal.ToString()).Length == 0)
                 {
                     // The row goes into the shared dtLookup, so it stays in that table for later
                     // binds.
@@ -605,7 +606,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 this.DisplayMember = "DisplayMember";
                 this.ValueMember = "ValueMember";
                 //if there was a record selected the preserve it                
-                if (!string.IsNullOrEmpty(pDesc))
+                if (!string.IsNullOrEmpty(pDesc) && dtLookup.Select("ValueMember = '" + pDesc.Replace("'", "''") + "'").Length == 0)
                 {
                     DataRow dr = dtLookup.NewRow();
                     dr["ValueMember"] = pDesc;
@@ -624,7 +625,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 this.DisplayMember = "DisplayMember";
                 this.ValueMember = "ValueMember";
                 //if there was a record selected the preserve it                
-                if (!string.IsNullOrEmpty(pDesc))
+                if (!string.IsNullOrEmpty(pDesc) && dtLookup.Select("ValueMember = '" + pPID.Replace("'", "''") + "'").Length == 0)
                 {
                     DataRow dr = dtLookup.NewRow();
                     dr["ValueMember"] = pPID;
