@@ -108,7 +108,7 @@ namespace VelriRex.Plugin.ControlLibrary
             get { 
                 // Zero means "not counted yet". A lookup that really has no rows is therefore
                 // recounted on every read. A non-zero count is kept until PersonnelSearchType is
-                // set.
+                // set or ParamWhereString changes.
                 if (rowCount.Equals(0))
                     rowCount = GetSPDataCount();
                 return rowCount; 
@@ -269,6 +269,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 }
                 if (bLookupFilterChange)
                 {
+                    rowCount = 0;
                     paramWhereString = value; 
                 }
             }
@@ -322,6 +323,7 @@ namespace VelriRex.Plugin.ControlLibrary
                 
                 OnAfterCloseUp(new EventArgs());                
             }           
+            resultSf.Dispose();
         }
 
         public void DoSearch()
@@ -330,6 +332,12 @@ namespace VelriRex.Plugin.ControlLibrary
             ResultComboSearchForm resultSf =
                 new ResultComboSearchForm(LookUpQuery,
                 this.PersonnelSearch, this.PersonnelSearchType, this.SearchValue, this.SearchUserFieldId, this.FieldMappings, this.PagedColumnCollection, RowCount);
+            DialogResult dlgRes = resultSf.ShowDialog();
+            if (!dlgRes.Equals(DialogResult.OK))
+            {
+                resultSf.Dispose();
+                return;
+            }
         
             this.SelectedKeyValue1 = resultSf.SelectedKeyValue1;
             this.SelectedKeyValue2 = resultSf.SelectedKeyValue2;
@@ -346,6 +354,7 @@ namespace VelriRex.Plugin.ControlLibrary
             this.SetupShortLookup(resultSf.SelectedDescription);
 
             OnAfterCloseUp(new EventArgs());      
+            resultSf.Dispose();
         }
 		
         /// <summary>

@@ -101,7 +101,7 @@ namespace VelriRex.Plugin.ControlLibrary.Tests
         }
 
         [Fact]
-        public void ALongResultListGivesTheFirstRowOfItsPagedQuery()
+        public void ALongResultListIsChosenInItsSearchFormFromThePagedRows()
         {
             Guid id = Guid.NewGuid();
             DataSet page = Page(id, "Day Shift", 12);
@@ -112,7 +112,24 @@ namespace VelriRex.Plugin.ControlLibrary.Tests
 
             PagingResultCombo combo = new PagingResultCombo { LookUpQuery = "accessgroupsgrid", PagedColumnCollection = columns };
             Assert.True(combo.NeedsPaging);
-            combo.DoSearch();
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    ResultComboSearchForm search = Application.OpenForms.OfType<ResultComboSearchForm>().FirstOrDefault();
+                    if (search == null) return;
+                    timer.Stop();
+                    shown = true;
+                    Call(search, "Accept");
+                    if (search.DialogResult != DialogResult.OK)
+                        search.Close();
+                };
+                timer.Start();
+                combo.DoSearch();
+            }
+
+            Assert.True(shown);
 
             Assert.Equal(12, combo.SelectedKeyValue1);
             Assert.Equal(id.ToString(), combo.SelectedCAObjectId);
