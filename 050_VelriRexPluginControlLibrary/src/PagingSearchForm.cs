@@ -277,6 +277,8 @@ namespace VelriRex.Plugin.ControlLibrary
         /// </summary>
         private void grdSearch_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
+            if (char.IsControl(e.KeyChar))
+                return;
             txtSearch.Text += e.KeyChar.ToString();
             
             txtSearch.Focus();
