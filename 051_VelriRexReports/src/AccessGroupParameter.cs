@@ -216,11 +216,12 @@ namespace VelriRex.Reports
 
 		private void ProcessReport()
 		{
-			// This return leaves oSet as it was, so Print and Preview can reuse data from an
-			// earlier successful run.
+			// This return clears oSet, so Print and Preview do not reuse data from an
+			// earlier run.
 			if (cboPartition.SelectedIndex < 0)
 			{
 				PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
+				oSet = null;
 				return;
 			}
 
@@ -261,6 +262,7 @@ namespace VelriRex.Reports
 			catch (Exception ex)
 			{
 				Cursor = Cursors.Default;
+				oSet = null;
 				MessageBox.Show(ex.Message);
 				return;
 			}
@@ -495,6 +497,7 @@ namespace VelriRex.Reports
 			this.spnThru.SpinButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
 			this.spnThru.TabIndex = 6;
 			this.spnThru.Value = 1000;
+			this.spnThru.ValueChanged += new System.EventHandler(this.spnThru_ValueChanged);
 			// 
 			// lblTo
 			// 
@@ -516,6 +519,7 @@ namespace VelriRex.Reports
 			this.spnFrom.SpinButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
 			this.spnFrom.TabIndex = 4;
 			this.spnFrom.Value = 1;
+			this.spnFrom.ValueChanged += new System.EventHandler(this.spnFrom_ValueChanged);
 			// 
 			// lblAccGroupRange
 			// 
