@@ -280,6 +280,7 @@ namespace VelriRex.Reports
             }
             catch (Exception ex)
             {
+                oSet = null;
                 this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message);
                 return;
