@@ -119,11 +119,12 @@ namespace VelriRex.Reports
         }
 
         /// <summary>
-        /// Unlike the activity links screen, oSet is not reset here. If partition validation fails,
-        /// the data from the previous run stays in place and is printed or previewed again.
+        /// As on the activity links screen, oSet is reset here. If partition validation fails,
+        /// no data is left in place to be printed or previewed.
         /// </summary>
         private void ProcessReport()
         {
+            oSet = null;
             if (this.cboPartition.SelectedIndex < 0)
             {
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
