@@ -176,6 +176,7 @@ namespace VelriRex.Reports
             // Builds oSet and rptClass first; printing goes ahead only when at least one row came
             // back.
             ProcessReport();
+            this.Cursor = Cursors.Default;
 
             if (oSet != null)
             {
@@ -215,6 +216,7 @@ namespace VelriRex.Reports
             // Builds the data and template, then previews. It stops quietly when there is no table
             // or no row.
             ProcessReport();
+            this.Cursor = Cursors.Default;
 
             if (oSet == null) return;
             if (oSet.Tables.Count <= 0 ||
@@ -238,6 +240,7 @@ namespace VelriRex.Reports
 
         private void ProcessReport()
         {
+            oSet = null;
             // Without a partition selection the report is not built. The user is told that no
             // partition is assigned.
             if (cboPartition.SelectedIndex <0)
@@ -292,9 +295,9 @@ namespace VelriRex.Reports
                 DataTable dt = _dsStaticData.Tables[@"AlternetDataSource"];
 
                 // Only rows with DatabaseType 1 are passed on for the archived-server check.
-                // CopyToDataTable throws InvalidOperationException when no row matches, and this
-                // call sits outside the try block below.
-                dt = dt.Select("DatabaseType = 1").CopyToDataTable<DataRow>();
+                // When no row matches, an empty table with the same columns is passed.
+                DataRow[] archivedRows = dt.Select("DatabaseType = 1");
+                dt = archivedRows.Length > 0 ? archivedRows.CopyToDataTable<DataRow>() : dt.Clone();
 
                 if (isArchivedServerOK(dt) == false)
                 {
@@ -318,6 +321,7 @@ namespace VelriRex.Reports
             catch (Exception Ex)
             {
                 // Catch the database errors
+                oSet = null;
                 this.Cursor = Cursors.Default;
                 MessageBox.Show(Ex.Message);
                 return;
@@ -343,7 +347,7 @@ namespace VelriRex.Reports
             rptClass.DataDefinition.FormulaFields[@"isOffset"].Text = timeFormats.Value.Equals(Convert.ToInt32(1))
                 ? @"'true'"
                 : @"'false'";
-            // The wait cursor is set back only here and in the catch block above.
+            // The wait cursor is also set back by the callers after this method returns.
             this.Cursor = Cursors.Default;
         }
 
@@ -408,9 +412,11 @@ namespace VelriRex.Reports
                     cboPartition.SelectedIndex = 0;
                     if (ClientData.CurrentOperator.RoleId == Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139"))
                     {
-                        // FindStringExact returns -1 when no item has that exact text. That leaves
-                        // no selection, and ProcessReport then refuses to run.
-                        cboPartition.SelectedIndex = cboPartition.ValueList.FindStringExact("Admin Partition");
+                        // FindStringExact returns -1 when no item has that exact text; the first
+                        // partition then stays selected.
+                        int adminIndex = cboPartition.ValueList.FindStringExact("Admin Partition");
+                        if (adminIndex >= 0)
+                            cboPartition.SelectedIndex = adminIndex;
                     }
                 }
             }
