@@ -2,6 +2,7 @@ namespace VelriRex.Reports
 {
     using System.ComponentModel;
     using System.Data;
+    using System.Globalization;
     using System.Text;
     using System.Windows.Forms;
     using Infragistics.Win;
@@ -208,7 +209,7 @@ namespace VelriRex.Reports
                     break;
 
                 case (int)FieldType.AccessGroup:
-                    if (m_AccessGroup != null && m_AccessGroup.Rows.Count >= 0)
+                    if (m_AccessGroup != null && m_AccessGroup.Rows.Count > 0)
                     {
                         UltraComboEditor _cAccessGroup = new UltraComboEditor();
                         _cAccessGroup.DataSource = m_AccessGroup;
@@ -224,7 +225,7 @@ namespace VelriRex.Reports
                     break;
 
                 case (int)FieldType.Company:
-                    if (m_CompanyID != null && m_CompanyID.Rows.Count >= 0)
+                    if (m_CompanyID != null && m_CompanyID.Rows.Count > 0)
                     {
                         UltraComboEditor _cCompany = new UltraComboEditor();
                         _cCompany.DataSource = m_CompanyID;
@@ -240,7 +241,7 @@ namespace VelriRex.Reports
                     break;
 
                 case (int)FieldType.Department:
-                    if (m_Department != null && m_Department.Rows.Count >= 0)
+                    if (m_Department != null && m_Department.Rows.Count > 0)
                     {
                         UltraComboEditor _cDept = new UltraComboEditor();
                         _cDept.DataSource = m_Department;
@@ -256,7 +257,7 @@ namespace VelriRex.Reports
                     break;
 
                 case (int)FieldType.Location:
-                    if (m_Location != null && m_Location.Rows.Count >= 0)
+                    if (m_Location != null && m_Location.Rows.Count > 0)
                     {
                         UltraComboEditor _cLocation = new UltraComboEditor();
                         _cLocation.DataSource = m_Location;
@@ -272,7 +273,7 @@ namespace VelriRex.Reports
                     break;
 
                 case (int)FieldType.Supervisor:
-                    if (m_Supervisor != null && m_Supervisor.Rows.Count >= 0)
+                    if (m_Supervisor != null && m_Supervisor.Rows.Count > 0)
                     {
                         UltraComboEditor _cSupervisors = new UltraComboEditor();
                         _cSupervisors.DataSource = m_Supervisor;
@@ -299,6 +300,12 @@ namespace VelriRex.Reports
             if (cboFields.SelectedRow == null)
             {
                 MessageBox.Show("Select a field");
+                return;
+            }
+            // A lookup field with no records has no value editor; its hint says "No record".
+            if (pnlValueField.Controls.Count == 0)
+            {
+                MessageBox.Show(lblValueInfo.Text);
                 return;
             }
 
@@ -359,7 +366,7 @@ namespace VelriRex.Reports
                         return;
                     }
                     DateTime _date = ((UltraDateTimeEditor)pnlValueField.Controls[0]).DateTime;
-                    _value = _date.ToShortDateString();
+                    _value = _date.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                     break;
 
                 case (int)FieldType.AccessGroup:
@@ -438,11 +445,11 @@ namespace VelriRex.Reports
                 {
                     if (cboCondition.Text.Trim().Equals("=",StringComparison.CurrentCultureIgnoreCase))
                     {
-                        _value = " BETWEEN '" + _value + "' AND '" + Convert.ToDateTime(_value).AddDays(1).ToShortDateString() + "'";
+                        _value = " BETWEEN '" + _value + "' AND '" + DateTime.ParseExact(_value, "yyyyMMdd", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'";
                     }
                     else if (cboCondition.Text.Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        _value = " NOT BETWEEN '" + _value + "' AND '" + Convert.ToDateTime(_value).AddDays(1).ToShortDateString() + "'";
+                        _value = " NOT BETWEEN '" + _value + "' AND '" + DateTime.ParseExact(_value, "yyyyMMdd", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'";
                     }
                     else
                     {
