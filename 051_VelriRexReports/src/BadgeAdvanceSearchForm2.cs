@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using System.Text;
+using System.Globalization;
 using VelriRex.Languages;
 using VelriRex.BL.ClientDataHandler;
 using Telratix.Common;
@@ -164,11 +165,11 @@ namespace VelriRex.Reports
 			if(bIgnoreFirstRow)
 			{
 				
-				// Selecting the new first row to drop the logical operator in front of its opening bracket.
+				// Selecting the new first row to drop the joining AND or OR in front of its opening bracket, keeping any NOT.
 				this.lbConditions.SetSelected(0, true);
 				DataRow dr = this.m_dtCondition.Rows.Find(this.lbConditions.SelectedValue);
 				string strText = dr["ListText"].ToString();
-				strText = strText.Substring(strText.IndexOf('(')).Trim();
+				strText = ((strText.TrimStart().StartsWith("AND NOT") || strText.TrimStart().StartsWith("OR NOT")) ? "NOT " : "") + strText.Substring(strText.IndexOf('(')).Trim();
 				dr["ListText"] = strText;
 			}
 		
@@ -509,9 +510,9 @@ namespace VelriRex.Reports
 					}
 
 					DateTime dt =((UltraDateTimeEditor)this.pnlValueField.Controls[0]).DateTime;
-					// The short date is formatted with the current culture, and the query later
+					// The date is formatted as yyyyMMdd in the invariant culture, and the query later
 					// uses that text as a string literal.
-					value = dt.ToShortDateString() ;
+					value = dt.ToString("yyyyMMdd", CultureInfo.InvariantCulture) ;
 					break;
 				}
 				
@@ -660,8 +661,9 @@ namespace VelriRex.Reports
 			// Activation and expiration dates are shifted by the badge's UTCOffset minutes and
 			// reduced to a date, so they compare by local calendar day. StartsWith lets this one
 			// check cover every numbered access group column, 1 through 16.
-			if (dbFieldName.StartsWith("BA.AGActivationDate") || dbFieldName.StartsWith("BA.AGExpirationDate") 
-				|| dbFieldName.StartsWith("B.ActvDate") || dbFieldName.StartsWith("B.ExprDate"))
+			bool castToDate = dbFieldName.StartsWith("BA.AGActivationDate") || dbFieldName.StartsWith("BA.AGExpirationDate") 
+				|| dbFieldName.StartsWith("B.ActvDate") || dbFieldName.StartsWith("B.ExprDate");
+			if (castToDate)
 			    {
 					dbSrc.Append(string.Format("CAST(DATEADD(MINUTE, B.UTCOffset, {0}) AS date)", dbFieldName));
 				}
@@ -688,20 +690,22 @@ namespace VelriRex.Reports
 				if (type == 4) //Date
 				{
 					// Date equality is turned into a one-day range. A value D becomes BETWEEN 'D'
-					// AND 'D+1', and the comparison text itself is not written.
+					// AND 'D+1', or BETWEEN 'D' AND 'D' on a column already reduced to a date, and
+					// the comparison text itself is not written.
+					string endDate = castToDate ? value : DateTime.ParseExact(value, "yyyyMMdd", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyyMMdd", CultureInfo.InvariantCulture);
 					if (this.cboCondition.Text.Trim().Equals("=", StringComparison.CurrentCultureIgnoreCase))
 					{
-						value = " BETWEEN '" + value + "' AND '" + Convert.ToDateTime(value).AddDays(1).ToShortDateString() + "'";
+						value = " BETWEEN '" + value + "' AND '" + endDate + "'";
 					}
 					else if (this.cboCondition.Text.Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
 					{
 						// "<>" on a date becomes NOT BETWEEN over the same one-day range.
-						value = " NOT BETWEEN '" + value + "' AND '" + Convert.ToDateTime(value).AddDays(1).ToShortDateString() + "'";
+						value = " NOT BETWEEN '" + value + "' AND '" + endDate + "'";
 					}
 					else
 					{
 						// Other date comparisons such as ">" or "<=" use the operator text with
-						// the quoted short date.
+						// the quoted date.
 						dbSrc.Append(this.cboCondition.Text);
 						value = "'" + value.Replace("'", "''") + "'";
 					}
@@ -903,7 +907,7 @@ namespace VelriRex.Reports
 				{
 					this.populateConditionDataTable();
 				}
-				string[] srcList = searchConditions.Split(';'); 
+				string[] srcList = SplitConditions(searchConditions); 
 
 				// Each piece becomes one row exactly as stored, operator prefix included, with no
 				// check of its content.
@@ -913,7 +917,45 @@ namespace VelriRex.Reports
 					dr["ListText"] =srcList[i] .ToString();
 					this.m_dtCondition.Rows.Add(dr);
 				}
+				// Conditions are now present, so the next one must be joined with an operator.
+				this.rbGroupState(2);
 				
+			}
+
+		/// <summary>
+		/// Splits template text on ';' that stands outside quoted values and bracketed names.
+		/// </summary>
+			private static string[] SplitConditions(string text)
+			{
+				List<string> parts = new List<string>();
+				bool inQuote = false;
+				bool inBracket = false;
+				int start = 0;
+				for(int i = 0; i < text.Length; i++)
+				{
+					char c = text[i];
+					if(inBracket)
+					{
+						if(c == ']')
+						{
+							if((i + 1 < text.Length) && (text[i + 1] == ']'))
+								i++;
+							else
+								inBracket = false;
+						}
+					}
+					else if(c == '\'')
+						inQuote = !inQuote;
+					else if(!inQuote && (c == '['))
+						inBracket = true;
+					else if(!inQuote && (c == ';'))
+					{
+						parts.Add(text.Substring(start, i - start));
+						start = i + 1;
+					}
+				}
+				parts.Add(text.Substring(start));
+				return parts.ToArray();
 			}
 
 		#endregion
