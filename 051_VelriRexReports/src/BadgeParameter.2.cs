@@ -496,9 +496,9 @@ namespace VelriRex.Reports
         /// <summary>
         /// Adds one empty text column for each distinct user field name. When a name clashes with
         /// an existing column it gets the prefix "UserField_". For example, "Hire Date" becomes
-        /// "Hire-Date" for the check and, on a clash, "UserField_Hire-Date"; the hyphens then turn
-        /// back into spaces in the final name. Two names that differ only by case or by space
-        /// versus hyphen end up as the same column name, and Add then throws.
+        /// "Hire-Date" for the check and, on a clash, "UserField_Hire-Date"; the final name then
+        /// keeps the original text, "Hire Date" or "UserField_Hire Date". Two names that differ
+        /// only by case end up as the same column name, and Add then throws.
         /// </summary>
         private DataTable AddCustomFields2Table(DataTable dtOrig, DataTable dtUFN)
         {
@@ -520,7 +520,7 @@ namespace VelriRex.Reports
                 }
 
                 dtExport.Columns.Add(colname, typeof(System.String));
-                dtExport.Columns[colname].ColumnName = colname.Replace("-", " ");
+                dtExport.Columns[colname].ColumnName = colname.Substring(0, colname.Length - ufname.Length) + row[0].ToString();
                 i++;
             }
 
