@@ -99,6 +99,7 @@ namespace VelriRex.Reports
                 if (IsUserSelectReportCriteria() == false)
                 {
                     System.Windows.Forms.MessageBox.Show(LanguageLoader.GetText("Report_Badges_PleaseSelectReportCriteria"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Cursor = Cursors.Default;
                     return;
                 }
 
@@ -211,7 +212,7 @@ namespace VelriRex.Reports
                         SuppressUTCOffset(this.reportDoc);
                         // The custom-field section is shown only when MakeCustomFields added the
                         // UFieldSet1 column.
-                        this.reportDoc.DataDefinition.FormulaFields["isCustomField"].Text = dsReportData.Tables[0].Columns.Contains("UFieldSet1") ? "'true'" : "'false'";
+                        this.reportDoc.DataDefinition.FormulaFields["isCustomField"].Text = dsReportData != null && dsReportData.Tables.Count > 0 && dsReportData.Tables[0].Columns.Contains("UFieldSet1") ? "'true'" : "'false'";
                         break;
                     case 3://User Fields Report
                         MakeReportDataByChunk(rgReportContent.CheckedIndex, searchCriteria, additionalSearchCriteria, orderCriteria);
@@ -243,6 +244,7 @@ namespace VelriRex.Reports
                 {
                     MessageBox.Show(LanguageLoader.GetText("String_No_Areas_selected"), LanguageLoader.GetText("String_Information"), 
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Cursor = Cursors.Default;
                     return;
                 }
 
@@ -269,20 +271,21 @@ namespace VelriRex.Reports
                 this.reportDoc = new FirstInAreaAccessReport();
 
                 this.reportDoc.DataDefinition.FormulaFields["IncludeReport"].Text = chkInReport.Checked && cmbInReport.SelectedIndex != -1 ? "'" + BadgeFInFilter(cmbInReport.SelectedIndex) + "'" : "''";
-                this.reportDoc.DataDefinition.FormulaFields["IncludeField"].Text = chkInReport.Checked && cmbInReport.SelectedIndex != -1 ? "'" + cmbInReport.SelectedItem.ToString() + "'" : "''";
+                this.reportDoc.DataDefinition.FormulaFields["IncludeField"].Text = chkInReport.Checked && cmbInReport.SelectedIndex != -1 ? "'" + cmbInReport.SelectedItem.ToString().Replace("'", "''") + "'" : "''";
                 // Substring(1) removes the leading comma added in the loop; at least one area is
                 // checked at this point, so the string is never empty.
-                this.reportDoc.DataDefinition.FormulaFields["AreaName"].Text = "'" + areaName.Substring(1) + "'";
+                this.reportDoc.DataDefinition.FormulaFields["AreaName"].Text = "'" + areaName.Substring(1).Replace("'", "''") + "'";
                 this.reportDoc.DataDefinition.FormulaFields["DateFrom"].Text = "'" + this.dateFrom.DateTime.ToShortDateString() + "'";
                 this.reportDoc.DataDefinition.FormulaFields["DateTo"].Text = "'" + this.dateTo.DateTime.ToShortDateString() + "'";
 
                 SetLanguageResource(ref this.reportDoc, BadgeReportType.FirstInAreaAccessReport);
             }
 
-            // When no data is found, the method returns here and the wait cursor set above stays
-            // in place.
+            // When no data is found, the wait cursor set above is reset and the method returns
+            // here.
             if (!IsDataExist(this.dsReportData))
             {
+                this.Cursor = Cursors.Default;
                 return;
             }
 
