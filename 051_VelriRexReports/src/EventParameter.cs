@@ -248,7 +248,7 @@ namespace VelriRex.Reports
                 {
                     foreach (DataRow existingRow in _StaticData.Tables[TableName.Templates.ToString()].Rows)
                     {
-                        if (existingRow["Name"].ToString().Equals(tbTemplateName.Text))
+                        if (existingRow["Name"].ToString().Equals(tbTemplateName.Text, StringComparison.CurrentCultureIgnoreCase))
                         {
                             oPreExistingRow = existingRow;
                             break;
