@@ -14,16 +14,18 @@ namespace VelriRex.Reports
         /// </summary>
         public void ApplyTemplate(string templateName)
         {
+            bool found = false;
             foreach (UltraGridRow row in cboTemplates.Rows)
             {
                 if (row.Cells["Name"].Text == templateName)
                 {
                     cboTemplates.SelectedRow = row;
+                    found = true;
                     break;
                 }
             }
             // If no grid row's Name text equals templateName, the screen is left unchanged.
-            if (cboTemplates.SelectedRow == null)
+            if (!found || cboTemplates.SelectedRow == null)
                 return;
 
             DataRowView drv;
