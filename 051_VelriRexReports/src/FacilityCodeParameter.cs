@@ -76,9 +76,9 @@ namespace VelriRex.Reports
 		{
 			ProcessReport();
 
-			// The guard is repeated because ProcessReport returns early without clearing oSet when
-			// no partition is selected, the fetch fails or no data exists. In those cases oSet is
-			// null or holds whatever the previous run left.
+			// The guard is repeated because ProcessReport returns early when no partition is
+			// selected, the fetch fails or no data exists. In those cases oSet is null or holds
+			// no rows.
 			if( oSet != null && oSet.Tables.Count > 0 && oSet.Tables[0].Rows.Count > 0 )
 			{
 				rptClass.SetDataSource(oSet.Tables[0]);
@@ -133,10 +133,11 @@ namespace VelriRex.Reports
 
 		private void ProcessReport() 
 		{	
-			// With no partition selected, nothing is fetched, and oSet and rptClass keep their
-			// previous values.
+			// With no partition selected, nothing is fetched, oSet is cleared and rptClass keeps
+			// its previous value.
 			if( cboPartition.SelectedIndex < 0 )
 			{
+				oSet = null;
 				PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
 				return; 
 			}
@@ -158,6 +159,7 @@ namespace VelriRex.Reports
 			}
 			catch(Exception exp)
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show( exp.Message );
 				return;
 			}
