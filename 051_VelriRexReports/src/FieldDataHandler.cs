@@ -30,8 +30,10 @@ namespace VelriRex.Reports
                 hasData = true;
 
 				// The control holds a 1-based column number. For example, 3 reads badgeArray[2]. A
-				// value of 0 or less passes the length check and then throws outside the try.
+				// value of 0 or less sets an error message and leaves fieldValue at its default.
 				int index = Convert.ToInt32(control.Value) - 1;
+                if (index < 0)
+                    error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) less than 1.", index + 1, fieldName);
                 // A column number beyond the array sets an error message and leaves fieldValue at
                 // its default.
                 if (badgeArray.Length < (index + 1))
@@ -67,6 +69,8 @@ namespace VelriRex.Reports
             {
                 hasData = true;
 				int index = Convert.ToInt32(control.Value)-1;
+                if (index < 0)
+                    error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) less than 1.", index + 1, fieldName);
                 if (badgeArray.Length < (index + 1))
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
@@ -100,6 +104,8 @@ namespace VelriRex.Reports
                 hasData = true;
 
                 int index = Convert.ToInt32(control.Value) - 1;
+                if (index < 0)
+                    error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) less than 1.", index + 1, fieldName);
                 if (badgeArray.Length < (index + 1))
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
@@ -133,6 +139,8 @@ namespace VelriRex.Reports
             {
                 hasData = true;
 				int index = Convert.ToInt32(control.Value) - 1;
+                if (index < 0)
+                    error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) less than 1.", index + 1, fieldName);
                 if (badgeArray.Length < (index + 1))
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
 
@@ -171,6 +179,8 @@ namespace VelriRex.Reports
             {
                 hasData = true;
 				int index = Convert.ToInt32(control.Value) - 1;
+                if (index < 0)
+                    error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) less than 1.", index + 1, fieldName);
                 if (badgeArray.Length < (index + 1))
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
