@@ -446,8 +446,8 @@ namespace VelriRex.Reports
             cboPanel.SelectedIndex = 0;
         }
         /// <summary>
-        /// No placeholder row is inserted here. ShowTelratixPanelReport still treats index 0 as "all
-        /// alarm panels" and sends -1.
+        /// No placeholder row is inserted here: the lookup's own first row is its "All" entry
+        /// (AlarmPanelID 0). ShowTelratixPanelReport treats index 0 as "all alarm panels" and sends -1.
         /// </summary>
         private void LoadTELRATIXPanelToCombo()
         {
@@ -585,14 +585,15 @@ namespace VelriRex.Reports
         }
 
         /// <summary>
-        /// Fills oSet and rptClass for the selected tab. With no partition selected it returns
-        /// before any query, and oSet keeps whatever the last run left in it.
+        /// Fills oSet and rptClass for the selected tab. With no partition selected it clears oSet
+        /// and returns before any query.
         /// </summary>
         private void ProcessReport()
         {
             if (cboPartition.SelectedIndex < 0)
             {
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
+                oSet = null;
                 return;
             }
 
