@@ -181,6 +181,7 @@ namespace VelriRex.Reports
             if (cboPartition.SelectedIndex < 0)
             {
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
+                oSet = null;
                 return;
             }
 			
@@ -202,12 +203,16 @@ namespace VelriRex.Reports
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message); 
+				this.Cursor = Cursors.Default;
 				return;
 			}
 
 			// is data exist for the report
 			if(!this.IsDataExist(oSet))
+			{
+				this.Cursor = Cursors.Default;
 				return;
+			}
 			// A new report instance per run, so the translated headings and colours below are
 			// applied fresh each time.
 			rptClass = new HolidaysReport();
