@@ -408,7 +408,7 @@ namespace VelriRex.Reports
                         var val = ((UltraCheckEditor)tbl).Checked;
                         SetValueToColumn(dr, columnNameorg, Convert.ToBoolean(val));
                     }
-                    else if (tbl is UltraDateTimeEditor && ((UltraDateTimeEditor)tbl).Value != null)
+                    else if (tbl is UltraDateTimeEditor && ((UltraDateTimeEditor)tbl).Value != null && ((UltraDateTimeEditor)tbl).Value != DBNull.Value)
                     {
                         var val = ((UltraDateTimeEditor)tbl).Value;
                         SetValueToColumn(dr, columnNameorg, Convert.ToDateTime(val));
