@@ -83,6 +83,7 @@ namespace VelriRex.Reports
             {
                 LockGUI();
                 string returnStr = null;
+                string saveError = null;
                 long toBadge = Convert.ToInt64(txtBadgeFrom.Value);
                 long fromBadge = Convert.ToInt64(txtBadgeTo.Value);
                 int processCount = 1;
@@ -160,6 +161,7 @@ namespace VelriRex.Reports
                             badgeAccessDR["Badge"] = currentBadge1;
                             badgeAccessDR["Facility"] = tempFacility;
                             badgeAccessDR["AGSeq"] = 1;
+                            badgeAccessDR["caObjectID"] = Guid.NewGuid();
 
                             gr.WriteData.Data.Tables[BADGE_ACCESS_TABLE_NAME].ImportRow(badgeAccessDR);
 
@@ -224,16 +226,20 @@ namespace VelriRex.Reports
                         {
                             RemoveRecords(gr);
                             returnStr = ClientData.SetData(gr.WriteData, chkSendBadgesToPanels.Checked);
-                            // The count grows by the chunk's row count after RemoveRecords,
-                            // whether or not SetData returned an error string.
-                            countImportRecords += gr.WriteData.Data.Tables[gr.WriteData.MainTable].Rows.Count;
-
                             if (string.IsNullOrEmpty(returnStr))
                             {
+                                // The count grows by the chunk's row count after RemoveRecords,
+                                // only when SetData returned no error string.
+                                countImportRecords += gr.WriteData.Data.Tables[gr.WriteData.MainTable].Rows.Count;
+
                                 // Partition assignment and the success log happen only when
                                 // SetData returns an empty string.
                                 AddToPartition(gr);
                                 WriteBatchModeLogFile(string.Format("Badge: {0}, Import Successfully.", currentBadge));
+                            }
+                            else
+                            {
+                                saveError = returnStr;
                             }
                         }
                     }
@@ -253,8 +259,12 @@ namespace VelriRex.Reports
                     processCount++;
                 }
 
-                // returnStr is overwritten by every chunk, so this reflects only the last chunk
-                // processed.
+                // returnStr is overwritten by every chunk, so a save error from any earlier chunk
+                // is carried over when the last chunk reported none.
+                if (string.IsNullOrEmpty(returnStr))
+                {
+                    returnStr = saveError;
+                }
                 bool noError = string.IsNullOrEmpty(returnStr);
 
                 if (!noError)
