@@ -204,6 +204,7 @@ namespace VelriRex.Reports
                     // Every character typed in the separator box counts as a separator on its own;
                     // the box allows two. For example, ",;" splits "1,2;Smith" into three columns.
                     var columns = rows[i].Split(txtImportBadgesFileSeperator.Text.ToCharArray());
+                    if (columns.Length < 3) Array.Resize(ref columns, 3);
 
                     // Columns 0, 1 and 2 are facility, badge and last name, as the log text shows.
                     // A row with any of them empty is dropped before anything is saved.
@@ -287,10 +288,10 @@ namespace VelriRex.Reports
 
                             var columns = chunk[i].Split(txtImportBadgesFileSeperator.Text.ToCharArray());
 
-                            // Column 78 is always read. A value outside TRUE_BOOL_VALUES sets
+                            // Column 78 is read when the row has it. A value outside TRUE_BOOL_VALUES sets
                             // MApbExempt to 1. The match is exact and case-sensitive, so "true" is
                             // not treated as true.
-                            if (!TRUE_BOOL_VALUES.Contains(columns[78].Trim()))
+                            if (columns.Length > 78 && !TRUE_BOOL_VALUES.Contains(columns[78].Trim()))
                             {
                                 bcPersonnel.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[i]["MApbExempt"] = 1;
                             }
@@ -552,6 +553,8 @@ namespace VelriRex.Reports
                                             {
                                                 newBadgeAccessrow = bcPersonnel.WriteData.Data.Tables[BADGE_ACCESS_TABLE_NAME].Copy().Rows[i];
                                                 newBadgeAccessrow["AGSeq"] = newAGSeq;
+                                                newBadgeAccessrow["AGroupActivationDate"] = DBNull.Value;
+                                                newBadgeAccessrow["AGroupExpirationDate"] = DBNull.Value;
                                                 newRowFlag = false;
                                             }
 
