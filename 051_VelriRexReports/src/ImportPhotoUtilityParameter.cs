@@ -321,10 +321,12 @@ namespace VelriRex.Reports
                     // like "Doe Jane.Jpeg" and a PNG export "Doe Jane.Png".
                     strFormatFileName = this.GetExportFileNameByOutput(dr) + "." + imgFormat.ToString();
 
-                    Bitmap img = new Bitmap(stmImage);
-                    // An existing file with the same name is overwritten. Two badges that give the
-                    // same name keep only the last one written.
-                    img.Save(this.lblSaveDirectory.Text + "\\" + strFormatFileName, imgFormat);
+                    using (Bitmap img = new Bitmap(stmImage))
+                    {
+                        // An existing file with the same name is overwritten. Two badges that give the
+                        // same name keep only the last one written.
+                        img.Save(this.lblSaveDirectory.Text + "\\" + strFormatFileName, imgFormat);
+                    }
                 }
 
                 bsuccess = true;
@@ -426,7 +428,7 @@ namespace VelriRex.Reports
         {
             // FileMode.Open throws when the file has vanished since the folder scan. That
             // exception is caught in ImportPhotos and ends the whole import.
-            Stream stream = new FileStream(filePath, FileMode.Open);
+            Stream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 
             // The whole file is read into memory. Its length is cast to int, so files are limited
             // to 2 GB.
