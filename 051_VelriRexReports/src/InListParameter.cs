@@ -84,12 +84,14 @@ namespace VelriRex.Reports
 
         #region public InListParameter(string args)
         /// <summary>
-        /// This constructor skips InitializeComponent. It only prints the report for the given role
-        /// ID, so no control built by the designer exists on this path.
+        /// This constructor builds the designer controls but does not show the form. It only prints
+        /// the report for the given role ID.
         /// </summary>
         public InListParameter(string args)
         {
             Guid id = new Guid(args.ToString());            
+
+            InitializeComponent();
 
             printInListReport(id);
         }
@@ -337,7 +339,7 @@ namespace VelriRex.Reports
             ProcessReport();
 
             // ProcessReport can return early, for example when no partition is selected. This
-            // check covers that case, and oSet may still hold the result of an earlier run.
+            // check covers that case, because oSet is cleared there.
             if (oSet != null && oSet.Tables.Count > 0 && oSet.Tables[0].Rows.Count > 0)
             {
                 if (VelriRex.BL.ClientDataHandler.ClientData.UseEventPrinting() && !String.IsNullOrEmpty(ClientData.ReportPrinter()))
@@ -387,10 +389,11 @@ namespace VelriRex.Reports
 		/// </summary>
 		private void ProcessReport()
         {
-            // When no partition is selected the user is told, and rptClass and oSet stay as they
-            // were.
+            // When no partition is selected the user is told and oSet is cleared, so no earlier
+            // report is used.
             if (cboPartition.SelectedIndex < 0)
             {
+                oSet = null;
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
                 return;
             }
@@ -591,9 +594,9 @@ namespace VelriRex.Reports
 		/// </summary>
 		private void GetInListData()
         {
-			// cboFilter.SelectedItem is read below, so a null item combined with a nonzero _filter
-			// would throw.
-			if (cboFilter.SelectedItem == null && _filter == 0)
+			// cboFilter.SelectedItem is read below, so nothing is loaded while no item is
+			// selected.
+			if (cboFilter.SelectedItem == null)
 				return;
 
 			int filterType = Convert.ToInt32(cboFilter.SelectedItem.DataValue);
@@ -954,7 +957,7 @@ namespace VelriRex.Reports
 			if (e.Button == MouseButtons.Right)
 			{
 				SetVisibleStatusToContextMenu(true);
-				mnuRemoveHighLightedBadge.Visible = !(this.ScreenName == "Report Inlist");
+				mnuRemoveHighLightedBadge.Visible = !(this.ScreenName == "Report Inlist") && GetSecurityLevel("mnuRemoveHighLightedBadge") != 2;
 
 				// Right-clicking selects the row under the pointer, so the remove action works on
 				// that row.
