@@ -273,7 +273,7 @@ namespace VelriRex.Reports
         {
             if (chkShowPanel.Checked)
             {
-                if (cboPanel.SelectedItem != null && cboPanel.SelectedItem.DataValue.Equals(-1))
+                if (cboPanel.SelectedItem != null && cboPanel.SelectedItem.DataValue.Equals(0))
                 {
                     if (Convert.ToInt32(txtPanelStart.Value) < 0)
                     {
@@ -301,7 +301,7 @@ namespace VelriRex.Reports
 
             if (chkShowLink.Checked)
             {
-                if (cboLink.SelectedItem == null || cboLink.SelectedItem.DataValue.Equals(-1))
+                if (cboLink.SelectedItem == null || cboLink.SelectedItem.DataValue.Equals(Guid.Empty))
                 {
                     if (Convert.ToInt32(txtLinkStart.Value) < 0)
                     {
@@ -385,10 +385,11 @@ namespace VelriRex.Reports
 
         /// <summary>
         /// Reads the filters, fetches the data and builds a new localised report. Any early return
-        /// leaves oSet as it was, so callers must check it.
+        /// leaves oSet null or empty, so callers must check it.
         /// </summary>
         private void ProcessReport()
         {
+            oSet = null;
             if (cboPartition.SelectedIndex < 0)
             {
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
