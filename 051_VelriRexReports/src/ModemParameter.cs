@@ -83,7 +83,7 @@ namespace VelriRex.Reports
         /// </summary>
         protected override void PrintReport()
         {
-            // ProcessReport can return early without replacing oSet, so the row check below
+            // ProcessReport can return early with oSet null or empty, so the row check below
             // decides whether anything is printed.
             ProcessReport();
             if (oSet != null && oSet.Tables.Count > 0 && oSet.Tables[0].Rows.Count > 0)
@@ -141,6 +141,7 @@ namespace VelriRex.Reports
                 PluginBase.ShowInformationMessage(
                     LanguageLoader.GetText("String_Partition_Not_Assigned"),
                     LanguageLoader.GetText("String_Information"));
+                oSet = null;
                 return;
             }
 
@@ -162,14 +163,18 @@ namespace VelriRex.Reports
             {
                 // send a error message box.
                 MessageBox.Show(e.Message);
-                // This return skips the cursor reset at the end, so the wait cursor stays after
+                // The cursor is reset before this return, so the wait cursor does not stay after
                 // the message.
+                Cursor = Cursors.Default;
                 return;
             }
 
             // check if the data set exists
             if (!IsDataExist(oSet))
+            {
+                Cursor = Cursors.Default;
                 return;
+            }
 
             // instantiate a variable of type CrystalReport.
             rptClass = new ModemReport();
