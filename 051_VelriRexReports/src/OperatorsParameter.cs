@@ -225,6 +225,7 @@ namespace VelriRex.Reports
                 PluginBase.ShowInformationMessage(
                     LanguageLoader.GetText("String_Partition_Not_Assigned"),
                     LanguageLoader.GetText("String_Information"));
+                oSet = null;
                 return;
             }
 
@@ -245,14 +246,19 @@ namespace VelriRex.Reports
             {
                 // send a error message box.
                 MessageBox.Show(e.Message);
-                // This return, and the one after the empty data check, leave the wait cursor in
-                // place.
+                oSet = null;
+                // The cursor is reset before this return and before the one after the empty data
+                // check.
+                Cursor = Cursors.Default;
                 return;
             }
 
             // check if the data set exists
             if (!IsDataExist(oSet))
+            {
+                Cursor = Cursors.Default;
                 return;
+            }
 
             // instantiate a variable of type CrystalReport.
             rptClass = new OperatorsReport();
