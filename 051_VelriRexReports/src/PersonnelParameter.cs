@@ -142,6 +142,8 @@ namespace VelriRex.Reports
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                columnList1 = new DataTable();
+                columnList2 = new DataTable();
                 return;
             }
             _StaticDataSet = GetLookupData("PersonnelInfo");
@@ -450,7 +452,7 @@ namespace VelriRex.Reports
                 {
                     if (item.ToString().Trim().ToLower().Contains("ssn ="))
                     {
-                        strFilter.Append("p." + item.ToString());
+                        strFilter.Append(item.ToString().Insert(item.ToString().ToLower().IndexOf("ssn ="), "p."));
                     }
                     else
                     {
@@ -499,9 +501,9 @@ namespace VelriRex.Reports
             }
 
             string selectPartition = string.Empty;
-            if (cboPartition.Value.ToString().Equals(Guid.Empty))
+            if (cboPartition.Value.ToString().Equals(Guid.Empty.ToString()))
             {
-                selectPartition = "(SELECT devicepartitions.caObjectID FROM OperatorPartitions inner join  devicepartitions on devicepartitions.PartitionId = OperatorPartitions.PartitionID where OperatorID = '{2}')";
+                selectPartition = "(SELECT devicepartitions.caObjectID FROM OperatorPartitions inner join  devicepartitions on devicepartitions.PartitionId = OperatorPartitions.PartitionID where OperatorID = '" + ClientData.CurrentOperator.OperatorId + "')";
             }
             else
             {
@@ -782,10 +784,12 @@ namespace VelriRex.Reports
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                Cursor = Cursors.Default;
                 return false;
             }
             if (!IsDataExist(finalData))
             {
+                Cursor = Cursors.Default;
                 return false;
             }
 
@@ -805,11 +809,13 @@ namespace VelriRex.Reports
             if (totalRecord > MaxRecordsPerSegment)
             {
                 ShowSegmentReportViewer(totalRecord);
+                Cursor = Cursors.Default;
                 return false;
             }
 
             MakeAccessGroupsTable(finalData, ClientData.MaxAccessGroups());
             this.ProcessToPreview(finalData);
+            Cursor = Cursors.Default;
             return true;
         }
 
@@ -981,10 +987,15 @@ namespace VelriRex.Reports
             if (lbFilter.Items.Count > 0)
             {
                 var text = lbFilter.Items[0].ToString();
-                var notIndex = text.IndexOf("NOT");
+                var original = text;
+                string customQry;
+                bool hasCustom = customQuerys.TryGetValue(original.Trim(), out customQry);
+                var notIndex = (text.StartsWith("AND NOT") || text.StartsWith("OR NOT")) ? text.IndexOf("NOT") : -1;
                 if (notIndex > 0)
                 {
                     text = text.Substring(notIndex);
+                    if (hasCustom)
+                        customQry = customQry.Substring(notIndex);
                     lbFilter.Items[0] = text;
                 }
                 else
@@ -993,13 +1004,23 @@ namespace VelriRex.Reports
                     if (notIndex > 0)
                     {
                         text = text.Substring(notIndex + 1);
+                        if (hasCustom)
+                            customQry = customQry.Substring(notIndex + 1);
                         notIndex = text.IndexOf(")");
                         if (notIndex > 0)
                         {
                             text = text.Substring(1, notIndex - 2);
+                            if (hasCustom)
+                                customQry = customQry.Substring(1, customQry.IndexOf(")") - 2);
                         }
                     }
                     lbFilter.Items[0] = text;
+                }
+                if (hasCustom && !text.Trim().Equals(original.Trim()))
+                {
+                    if (!lbFilter.Items.Contains(original))
+                        customQuerys.Remove(original.Trim());
+                    customQuerys[text.Trim()] = customQry;
                 }
             }
         }
@@ -1205,9 +1226,9 @@ namespace VelriRex.Reports
                         if (customValue.Split(" ".ToCharArray()).Length==1)//if it has only date no time so append BETWEEN (date 12am) and (date 11:59pm) for local to UTC
                         {
                             DateTime hfDate;
-                            DateTime.TryParse(customValue, out hfDate);
+                            DateTime.TryParseExact(customValue, @"MM/dd/yyyy", new CultureInfo("en-us"), DateTimeStyles.None, out hfDate);
                             DateTime hfDateTime = hfDate.ToUniversalTime();
-                            DateTime toDateTime = new DateTime(hfDate.Year, hfDate.Month, hfDate.Day, 23, 59, 00).ToUniversalTime();
+                            DateTime toDateTime = new DateTime(hfDate.Year, hfDate.Month, hfDate.Day, 23, 59, 59).ToUniversalTime();
                             customValue = " " + cboField.Value.ToString() + " BETWEEN '" + hfDateTime.ToString() + "' AND '" + toDateTime.ToString() + "'";
                         }
 
@@ -1258,6 +1279,7 @@ namespace VelriRex.Reports
             {
                 return;
             }
+            fieldLength = 0;
             int type = GetFieldType();
             switch (type)
             {
