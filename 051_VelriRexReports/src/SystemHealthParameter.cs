@@ -151,11 +151,21 @@ namespace VelriRex.Reports
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message);
                 return null;
             }
 
-            DataSet reportDataSource = BuildReportDataSource(resultDataSet, selectedItemList);
+            DataSet reportDataSource;
+            try
+            {
+                reportDataSource = BuildReportDataSource(resultDataSet, selectedItemList);
+            }
+            catch
+            {
+                this.Cursor = Cursors.Default;
+                throw;
+            }
             // A new document is built on every run. PrintReport relies on ProcessReport having set
             // it first.
             _reportDocument = new SystemHealthReport();
