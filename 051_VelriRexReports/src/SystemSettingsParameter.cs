@@ -153,7 +153,7 @@ namespace VelriRex.Reports
             (rptClass.ReportDefinition.Sections[3].ReportObjects["txtHPrinter"] as CrystalDecisions.CrystalReports.Engine.TextObject).Text =
                 LanguageLoader.GetText("Report_SystemSettings_Printer"); 
             (rptClass.ReportDefinition.Sections[3].ReportObjects["txtHEventPrinter"] as CrystalDecisions.CrystalReports.Engine.TextObject).Text =
-                LanguageLoader.GetText("Report_SystemSettings_Printer"); 
+                LanguageLoader.GetText("Report_SystemSettings_EventPrinter"); 
             (rptClass.ReportDefinition.Sections[3].ReportObjects["txtHRemoteControl"] as CrystalDecisions.CrystalReports.Engine.TextObject).Text =
                 LanguageLoader.GetText("Report_SystemSettings_RemoteControl"); 
             (rptClass.ReportDefinition.Sections[3].ReportObjects["txtHModem"] as CrystalDecisions.CrystalReports.Engine.TextObject).Text =
@@ -324,7 +324,10 @@ namespace VelriRex.Reports
                 MessageBox.Show(ex.Message);
                 return;
             }
-            Cursor = Cursors.Default;
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         private void SetLanguageResource2(ref CrystalDecisions.CrystalReports.Engine.ReportDocument rptClass)
