@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -59,6 +60,7 @@ namespace VelriRex.Reports
         protected override void PrintReport()
         {
             ProcessReport();
+            Cursor = Cursors.Default;
             if (oSet != null && oSet.Tables.Count > 0 && oSet.Tables[0].Rows.Count > 0)
             {
                 rptClass.SetDataSource(oSet.Tables[0]);
@@ -92,6 +94,7 @@ namespace VelriRex.Reports
         protected override void PrepareReport()
         {
             ProcessReport();
+            Cursor = Cursors.Default;
 
             if (oSet != null && oSet.Tables.Count > 0 && oSet.Tables[0].Rows.Count > 0)
             {
@@ -120,15 +123,16 @@ namespace VelriRex.Reports
         /// </summary>
         private void ProcessReport()
         {
-            // Every validation below returns before data is fetched. oSet then stays as it was
-            // before, or is left empty once line 924 has run, so callers check row counts before
+            // Every validation below returns before data is fetched. oSet is then null, or is
+            // left empty once line 924 has run, so callers check row counts before
             // using it.
             if (cboPartition.SelectedIndex < 0)
             {
+                oSet = null;
                 PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
                 return;
             }
-            // Early returns after this point leave the wait cursor showing.
+            // Callers restore the default cursor after any early return below.
             Cursor = Cursors.WaitCursor;
             oSet = new DataSet();
             ReportTitle = oucReportStructure.ReportTitle;
@@ -451,12 +455,12 @@ namespace VelriRex.Reports
             else if (txtFieldValue.Visible && !txtFieldValue.Text.Trim().Equals(""))
             {
                 //Field with manual input text ( txtFieldValue )
-                if (cboField.SelectedItem.DisplayText.Equals("Badge"))
+                if (cboField.SelectedItem.DataValue.ToString().Equals("5"))
                 {
                     result[0] = "Badge";
                     result[1] = txtFieldValue.Text.Trim();
                 }
-                else if (cboField.SelectedItem.DisplayText.Equals("Facility"))
+                else if (cboField.SelectedItem.DataValue.ToString().Equals("6"))
                 {
                     result[0] = "FacNo";
                     result[1] = txtFieldValue.Text.Trim();
@@ -582,8 +586,8 @@ namespace VelriRex.Reports
                 rgrpPeriod.CheckedIndex = selIndex;
                 if (selIndex == 2)
                 {
-                    dtpDateFrom.DateTime = Convert.ToDateTime(row["Data12"].ToString().Substring(row["Data12"].ToString().IndexOf("=") + 1));
-                    dtpDateTo.DateTime = Convert.ToDateTime(row["Data13"].ToString().Substring(row["Data13"].ToString().IndexOf("=") + 1));
+                    dtpDateFrom.DateTime = Convert.ToDateTime(row["Data12"].ToString().Substring(row["Data12"].ToString().IndexOf("=") + 1), CultureInfo.InvariantCulture);
+                    dtpDateTo.DateTime = Convert.ToDateTime(row["Data13"].ToString().Substring(row["Data13"].ToString().IndexOf("=") + 1), CultureInfo.InvariantCulture);
                 }
 
                 #endregion
@@ -733,11 +737,8 @@ namespace VelriRex.Reports
                     tmp = (lstReaders.Items[ulvItem] as DataRowView)["PK"].ToString();
                     p = Convert.ToInt32(tmp.Substring(0, tmp.IndexOf("-")));
                     r = Convert.ToInt32(tmp.Substring(tmp.IndexOf("-") + 1));
-                    // The panel and reader tests are separate lookups, so an item is checked when
-                    // its panel occurs in any saved pair and its reader occurs in any saved pair,
-                    // not only when the exact pair was saved. For example, saved pairs 1,2 and 3,4
-                    // also check reader 1-4 and reader 3-2.
-                    if (dtSelectedPanelIDReaderID.Select("PanelID =" + p).Length > 0 && dtSelectedPanelIDReaderID.Select("ReaderID =" + r).Length > 0)
+                    // An item is checked only when its exact panel and reader pair was saved.
+                    if (dtSelectedPanelIDReaderID.Select("PanelID =" + p + " AND ReaderID =" + r).Length > 0)
                         lstReaders.SetItemChecked(ulvItem, true);
                     else
                         lstReaders.SetItemChecked(ulvItem, false);
@@ -856,8 +857,8 @@ namespace VelriRex.Reports
 
                 "cboStartOfWeek=" + cboStartOfWeek.SelectedIndex.ToString(),
                 "rgrpPeriod=" + rgrpPeriod.CheckedIndex.ToString(),
-                "dtpDateFrom=" + dtpDateFrom.DateTime.ToString("MM/dd/yyyy"),
-                "dtpDateTo=" + dtpDateTo.DateTime.ToString("MM/dd/yyyy"),
+                "dtpDateFrom=" + dtpDateFrom.DateTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+                "dtpDateTo=" + dtpDateTo.DateTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
                 "rgrpReportSortOrder=" + rgrpReportSortOrder.CheckedIndex.ToString(),
                 "chkShowReportStructure=" + (oucReportStructure.ShowReportStructure ? "1" : "0"),
                 "Is24HourTimeFormat=" + (oucReportStructure.Is24HourTimeFormat ? "1" : "0"),
@@ -1474,6 +1475,8 @@ namespace VelriRex.Reports
 
                     // weekold is reused from an earlier row when the previous row has no arrival,
                     // and weeknew is null if the first row has none.
+                    if (weeknew == null || weekold == null)
+                        rowold = null;
                     if ( rowold != null && weeknew.WeekNumber == weekold.WeekNumber && rownew["Badge"].ToString() != rowold["Badge"].ToString())
                         timespan = new TimeSpan();
 
