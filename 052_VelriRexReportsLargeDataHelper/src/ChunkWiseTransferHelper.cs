@@ -34,11 +34,18 @@ namespace VelriRex.Reports.LargeDataHelper
             {
                 // This throws KeyNotFoundException until Data has been set for this session, and
                 // again after the last packet has removed it.
-                return dataCollection[_sessionID];
+                lock (dataCollection)
+                {
+                    return dataCollection[_sessionID];
+                }
             }
             set
             {
-                dataCollection[_sessionID] = value;
+                lock (dataCollection)
+                {
+                    dataCollection[_sessionID] = value;
+                    _numberOFPacket = 0;
+                }
             }
         }
 
@@ -58,18 +65,21 @@ namespace VelriRex.Reports.LargeDataHelper
         {
             get
             {
-                if (dataCollection[_sessionID] != null)
-                    if (_numberOFPacket == 0)
-                    {
-                        // Integer division counts whole packets only. For example, 150,000,000
-                        // bytes gives 2 packets (147,968,104 bytes), and the remaining 2,031,896
-                        // bytes go out in the packet whose number equals this count. The result is
-                        // cached only when it is non-zero, so data shorter than one packet is
-                        // recounted on every call.
-                        _numberOFPacket = dataCollection[_sessionID].Length / packetsize;
+                lock (dataCollection)
+                {
+                    if (dataCollection[_sessionID] != null)
+                        if (_numberOFPacket == 0)
+                        {
+                            // A part packet counts as one. For example, 150,000,000 bytes give 3
+                            // packets: 2 whole ones (147,968,104 bytes) and the remaining 2,031,896
+                            // bytes in the packet whose number equals this count. The result is
+                            // cached only when it is non-zero, so empty data is recounted on every
+                            // call.
+                            _numberOFPacket = (dataCollection[_sessionID].Length + packetsize - 1) / packetsize;
 
-                    }
-                return _numberOFPacket;
+                        }
+                    return _numberOFPacket;
+                }
             }
         }
 
@@ -77,18 +87,24 @@ namespace VelriRex.Reports.LargeDataHelper
         {
             get
             {
-                if (NextPacketNumberCollection != null)
-                    return NextPacketNumberCollection[_sessionID];
-                else
-                    return 0;
+                lock (dataCollection)
+                {
+                    if (NextPacketNumberCollection != null)
+                        return NextPacketNumberCollection[_sessionID];
+                    else
+                        return 0;
+                }
 
             }
             set
             {
                 // The indexer adds the session's counter the first time and overwrites it
                 // afterwards.
-                if (NextPacketNumberCollection != null)
-                    NextPacketNumberCollection[_sessionID] = value;
+                lock (dataCollection)
+                {
+                    if (NextPacketNumberCollection != null)
+                        NextPacketNumberCollection[_sessionID] = value;
+                }
 
             }
         }
@@ -103,6 +119,8 @@ namespace VelriRex.Reports.LargeDataHelper
 
                 // Create a bytearray of predefined length this is important for marshalling
                 byte[] packet = new byte[packetsize];
+                lock (dataCollection)
+                {
                 if (dataCollection[_sessionID] != null)
                 {
                     // The source offset is (NextPacketNumber - 1) * packetsize, so the counter is
@@ -115,7 +133,7 @@ namespace VelriRex.Reports.LargeDataHelper
                     else
                     {
                         // We just copy the remaining data if any
-                        long RemainingDataLength = dataCollection[_sessionID].Length % packetsize;
+                        long RemainingDataLength = dataCollection[_sessionID].Length - (NextPacketNumber - 1) * packetsize;
 
                         // Every packet is still packetsize long. Bytes past RemainingDataLength
                         // stay zero.
@@ -129,6 +147,7 @@ namespace VelriRex.Reports.LargeDataHelper
                 }
                 // Increment the packet counter
                 NextPacketNumber++;
+                }
 
                 return packet;
             }
@@ -148,8 +167,7 @@ namespace VelriRex.Reports.LargeDataHelper
         private System.Guid _sessionID;
 
         /// <summary>
-        /// This is per instance and is not reset when Data changes, so a count cached earlier stays
-        /// in use.
+        /// This is per instance and is reset when Data is set through this instance.
         /// </summary>
         private long _numberOFPacket = 0;
 
