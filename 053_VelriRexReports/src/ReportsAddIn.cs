@@ -257,9 +257,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Access_Groups";
-                    // A new form is created even when one is already open; the new one is shown
-                    // only if the slot is empty.
-                    AccessGroupParameter frmAccessGroup = new AccessGroupParameter();
+                    // A new form is created only when the slot is empty; otherwise the recorded
+                    // window is brought forward.
+                    AccessGroupParameter frmAccessGroup = _reportDictionary[objectTypeKey] == null ? new AccessGroupParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         // The window is recorded before FormClosed is hooked and before it is
@@ -287,7 +287,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Activity_Links";
-                    ActivityLinksParameter frmActivityLink = new ActivityLinksParameter();
+                    ActivityLinksParameter frmActivityLink = _reportDictionary[objectTypeKey] == null ? new ActivityLinksParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmActivityLink;
@@ -306,7 +306,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_AlertResponse";
-                    AlertResponseParameter frmAlertResponse = new AlertResponseParameter();
+                    AlertResponseParameter frmAlertResponse = _reportDictionary[objectTypeKey] == null ? new AlertResponseParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmAlertResponse;
@@ -325,7 +325,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Badges";
-                    BadgeParameter frmBadge = new BadgeParameter();
+                    BadgeParameter frmBadge = _reportDictionary[objectTypeKey] == null ? new BadgeParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmBadge;
@@ -344,7 +344,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Events";
-                    EventParameter frmEvents = new EventParameter();
+                    EventParameter frmEvents = _reportDictionary[objectTypeKey] == null ? new EventParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmEvents;
@@ -364,7 +364,7 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportExportUtilityParameter frmImportExport = new ImportExportUtilityParameter();
+                    ImportExportUtilityParameter frmImportExport = _reportDictionary[objectTypeKey] == null ? new ImportExportUtilityParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmImportExport;
@@ -384,7 +384,7 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportPersonnelParameter frmImportPersonnel = new ImportPersonnelParameter();
+                    ImportPersonnelParameter frmImportPersonnel = _reportDictionary[objectTypeKey] == null ? new ImportPersonnelParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmImportPersonnel;
@@ -404,7 +404,7 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportPhotoUtilityParameter frmImportPhotoReport = new ImportPhotoUtilityParameter();
+                    ImportPhotoUtilityParameter frmImportPhotoReport = _reportDictionary[objectTypeKey] == null ? new ImportPhotoUtilityParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmImportPhotoReport;
@@ -423,7 +423,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_FacilityCode";
-                    FacilityCodeParameter frmFacilityCode = new FacilityCodeParameter();
+                    FacilityCodeParameter frmFacilityCode = _reportDictionary[objectTypeKey] == null ? new FacilityCodeParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmFacilityCode;
@@ -442,7 +442,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Hardware";
-                    HardwareParameter frmHardware = new HardwareParameter();
+                    HardwareParameter frmHardware = _reportDictionary[objectTypeKey] == null ? new HardwareParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmHardware;
@@ -461,7 +461,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Holidays";
-                    HolidaysParameter frmHoliday = new HolidaysParameter();
+                    HolidaysParameter frmHoliday = _reportDictionary[objectTypeKey] == null ? new HolidaysParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmHoliday;
@@ -480,7 +480,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_InList";
-                    InListParameter frmInList = new InListParameter();
+                    InListParameter frmInList = _reportDictionary[objectTypeKey] == null ? new InListParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmInList;
@@ -499,7 +499,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Links";
-                    LinksParameter frmLink = new LinksParameter();
+                    LinksParameter frmLink = _reportDictionary[objectTypeKey] == null ? new LinksParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmLink;
@@ -518,7 +518,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Operators";
-                    OperatorsParameter frmOperator = new OperatorsParameter();
+                    OperatorsParameter frmOperator = _reportDictionary[objectTypeKey] == null ? new OperatorsParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmOperator;
@@ -537,7 +537,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_System_Settings";
-                    SystemSettingsParameter frmSystemSettings = new SystemSettingsParameter();
+                    SystemSettingsParameter frmSystemSettings = _reportDictionary[objectTypeKey] == null ? new SystemSettingsParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmSystemSettings;
@@ -556,7 +556,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_TimeAndAttendance";
-                    TimeAndAttendanceParameter frmTimeAndAttendance = new TimeAndAttendanceParameter();
+                    TimeAndAttendanceParameter frmTimeAndAttendance = _reportDictionary[objectTypeKey] == null ? new TimeAndAttendanceParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmTimeAndAttendance;
@@ -575,7 +575,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_TimeSchedules";
-                    TimeSchedulesParameter frmTimeSchedules = new TimeSchedulesParameter();
+                    TimeSchedulesParameter frmTimeSchedules = _reportDictionary[objectTypeKey] == null ? new TimeSchedulesParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmTimeSchedules;
@@ -594,7 +594,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Personnel";
-                    PersonnelParameter frmPersonnel = new PersonnelParameter();
+                    PersonnelParameter frmPersonnel = _reportDictionary[objectTypeKey] == null ? new PersonnelParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmPersonnel;
@@ -613,7 +613,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Audit_Trail";
-                    AuditTrailParameter frmAuditTrail = new AuditTrailParameter();
+                    AuditTrailParameter frmAuditTrail = _reportDictionary[objectTypeKey] == null ? new AuditTrailParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmAuditTrail;
@@ -632,7 +632,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Modem";
-                    ModemParameter frmModemReport = new ModemParameter();
+                    ModemParameter frmModemReport = _reportDictionary[objectTypeKey] == null ? new ModemParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmModemReport;
@@ -651,7 +651,7 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Sys_Health";
-                    SystemHealthParameter frmSysHealthReport = new SystemHealthParameter();
+                    SystemHealthParameter frmSysHealthReport = _reportDictionary[objectTypeKey] == null ? new SystemHealthParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         _reportDictionary[objectTypeKey] = frmSysHealthReport;
