@@ -438,9 +438,9 @@ namespace VelriRex.Scheduler
                             if (autoBadgeDelete)
                             {
                                 // Batches repeat until settings change, the badge query returns no
-                                // rows, or OnStop cancels. With the defaults of 10 badges and 180
-                                // s, each batch takes about 190 s, so 100 badges take about 32
-                                // minutes.
+                                // rows, a batch disables or deletes no badge, or OnStop cancels.
+                                // With the defaults of 10 badges and 180 s, each batch takes about
+                                // 190 s, so 100 badges take about 32 minutes.
                                 while (!_cancellationToken.Token.IsCancellationRequested)
                                 {
                                     var dataRead = ClientData.GetResultSet("systemsettings");
@@ -473,6 +473,7 @@ namespace VelriRex.Scheduler
                                     _log?.DebugFormat("Scheduler: CheckAutoBadgeOperaton() > Number of badges found {0}, Badges:[{1}]",
                                             noOfBadges, BadgesList);
 
+                                    var batchDone = false;
                                     foreach (DataRow drBadge in getBadges.Tables[0].Rows)
                                     {
 
@@ -512,7 +513,8 @@ namespace VelriRex.Scheduler
                                                 // badge is removed.
                                                 if (ClientData.PersonBadgeCount((Guid)person.WriteData.Data.Tables["Badge"].Rows[0]["PersonId"], ref resultStr) < 2)
                                                 {
-                                                    if (string.IsNullOrEmpty(ClientData.DeleteData("Personnel", queryParam)))
+                                                    resultStr = ClientData.DeleteData("Personnel", queryParam);
+                                                    if (string.IsNullOrEmpty(resultStr))
                                                     {
                                                         // This flag becomes true only when the whole person
                                                         // record was deleted. Disabling or deleting a single
@@ -541,26 +543,34 @@ namespace VelriRex.Scheduler
                                                 resultStr = ClientData.SetData(person.WriteData);
                                             }
 
-                                            var updateReason = $"{messageString} - {facilityString} {badgeFacility}, {badgeString} {badgeBadge}";
-                                            ClientData.UpdateDbAuditForUnusedBadgeEnableDisable(badgePersonID, badgeFacility, badgeBadge, badgeCaObjectId, autoBadgeOperationType, updateReason);
-
-                                            var queryParamOB = new QueryParamList();
-                                            // A deleted person clears every BadgeUpdate row for
-                                            // that PersonID. Otherwise only rows for this badge
-                                            // and facility are cleared.
-                                            if (deletedOrDisabled)
+                                            if (!string.IsNullOrEmpty(resultStr))
                                             {
-                                                queryParamOB.AddParam("PersonID", DbType.Guid, badgePersonID);
-
-                                                ClientData.SqlQuery("DELETE FROM BadgeUpdate WHERE PersonID = @PersonID", queryParamOB);
+                                                _log?.ErrorFormat("CheckAutoBadgeOperaton() > Badge {0}({1}) Error: {2}", badgeBadge, badgeFacility, resultStr);
                                             }
                                             else
                                             {
+                                                batchDone = true;
+                                                var updateReason = $"{messageString} - {facilityString} {badgeFacility}, {badgeString} {badgeBadge}";
+                                                ClientData.UpdateDbAuditForUnusedBadgeEnableDisable(badgePersonID, badgeFacility, badgeBadge, badgeCaObjectId, autoBadgeOperationType, updateReason);
 
-                                                queryParamOB.AddParam("Badge", DbType.Int64, badgeBadge);
-                                                queryParamOB.AddParam("Facility", DbType.Int32, badgeFacility);
-                                                ClientData.SqlQuery("DELETE FROM BadgeUpdate WHERE Badge = @Badge AND Facility = @Facility",
-                                                    queryParamOB);
+                                                var queryParamOB = new QueryParamList();
+                                                // A deleted person clears every BadgeUpdate row for
+                                                // that PersonID. Otherwise only rows for this badge
+                                                // and facility are cleared.
+                                                if (deletedOrDisabled)
+                                                {
+                                                    queryParamOB.AddParam("PersonID", DbType.Guid, badgePersonID);
+
+                                                    ClientData.SqlQuery("DELETE FROM BadgeUpdate WHERE PersonID = @PersonID", queryParamOB);
+                                                }
+                                                else
+                                                {
+
+                                                    queryParamOB.AddParam("Badge", DbType.Int64, badgeBadge);
+                                                    queryParamOB.AddParam("Facility", DbType.Int32, badgeFacility);
+                                                    ClientData.SqlQuery("DELETE FROM BadgeUpdate WHERE Badge = @Badge AND Facility = @Facility",
+                                                        queryParamOB);
+                                                }
                                             }
                                         }
                                         // A one-second pause follows every badge, including
@@ -573,6 +583,9 @@ namespace VelriRex.Scheduler
 
                                     totalBadgeProcessed += noOfBadges;
                                     _log?.DebugFormat("CheckAutoBadgeOperaton() > END : Total Badge processed: {0}", totalBadgeProcessed);
+
+                                    if (!batchDone)
+                                        break;
 
 
                                     // Waiting on the token lets OnStop end this pause at once. The
