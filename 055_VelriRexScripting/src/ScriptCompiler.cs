@@ -607,10 +607,17 @@ namespace VelriRex.Scripting
             {
                 if (assemblyName.Length > 0)
                 {
-                    // Assembly.Load throws rather than returning null when the name cannot be
-                    // resolved, and the catch below turns that into an ApplicationException naming
-                    // the assembly.
-                    Assembly asm = Assembly.Load(assemblyName);
+                    // When Assembly.Load cannot resolve the name, the library is looked up in the
+                    // plugin directory; other failures are turned by the catch below into an
+                    // ApplicationException naming the assembly.
+                    Assembly asm = null;
+                    try
+                    {
+                        asm = Assembly.Load(assemblyName);
+                    }
+                    catch (IOException)
+                    {
+                    }
 
                     if (asm == null)
                     {
