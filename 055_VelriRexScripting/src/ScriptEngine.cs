@@ -250,7 +250,7 @@ namespace VelriRex.Scripting
         /// </summary>
         private void _msgReconnectTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (_busy)
+            if (_busy || ScriptServer == ScriptServerStatus.Pause)
                 return;
             try
             {
@@ -269,9 +269,11 @@ namespace VelriRex.Scripting
 
         private bool IsMessagingServiceRunning()
         {
-            var sc = new ServiceController("CardAccess_LocalMessage");
-            if (sc.Status == ServiceControllerStatus.Running)
-                return true;
+            using (var sc = new ServiceController("CardAccess_LocalMessage"))
+            {
+                if (sc.Status == ServiceControllerStatus.Running)
+                    return true;
+            }
             return false;
         }
 
@@ -285,14 +287,14 @@ namespace VelriRex.Scripting
             {
                 if (!IsMessagingServiceRunning())
                 {
-                    _alertSubscriber = null;
+                    ReleaseAlertSubscriber();
                     return;
                 }
 
                 // Rebuild the subscriber whenever it is missing, dead or inactive.
                 if (_alertSubscriber == null || !_alertSubscriber.IsAlive() || !_alertSubscriber.Active)
                 {
-                    _alertSubscriber = null;
+                    ReleaseAlertSubscriber();
                     _alertSubscriber = new SubscriberObject("CardAccess Scripting");
                     // The -= before each += keeps one handler per event if this code is ever run
                     // against an object that already has them.
@@ -325,6 +327,18 @@ namespace VelriRex.Scripting
 
         private void _alertSubscriber_DisconnectEvent(object sender, EventArgs e)
         {
+        }
+
+        private void ReleaseAlertSubscriber()
+        {
+            var subscriber = _alertSubscriber;
+            _alertSubscriber = null;
+            if (subscriber == null)
+                return;
+            subscriber.DataEvent -= _alertSubscriber_DataEvent;
+            subscriber.ConnectEvent -= _alertSubscriber_ConnectEvent;
+            subscriber.DisconnectEvent -= _alertSubscriber_DisconnectEvent;
+            subscriber.Active = false;
         }
 
         #endregion
@@ -424,17 +438,17 @@ namespace VelriRex.Scripting
             // throws there first.
             if (schedule == null || ScriptServer == ScriptServerStatus.Stop)
                 return;
-            // The schedule id must be in SchedulesList, otherwise the indexer throws here, outside
-            // any try.
-            scriptID = _scheduler.SchedulesList[schedule.ScheduleId].ScriptID;
-            runIfOperatorLoggedOn = _scheduler.SchedulesList[schedule.ScheduleId].RunIfOperatorLoggedOn;
-            var currentOperator = ClientData.CurrentOperator;
-            _pnlNo = _scheduler.SchedulesList[schedule.ScheduleId].pnlNo;
-            // if running script Only when operator is not logged on
-            if (currentOperator == null && runIfOperatorLoggedOn == false)
-                return;
             try
             {
+                // The schedule id must be in SchedulesList, otherwise the indexer throws here and
+                // the error is logged below.
+                scriptID = _scheduler.SchedulesList[schedule.ScheduleId].ScriptID;
+                runIfOperatorLoggedOn = _scheduler.SchedulesList[schedule.ScheduleId].RunIfOperatorLoggedOn;
+                var currentOperator = ClientData.CurrentOperator;
+                _pnlNo = _scheduler.SchedulesList[schedule.ScheduleId].pnlNo;
+                // if running script Only when operator is not logged on
+                if (currentOperator != null && runIfOperatorLoggedOn == false)
+                    return;
                 ExecuteScript(scriptID);
 
                 // One-time schedules are disabled in the database after a run so they do not fire
@@ -446,8 +460,9 @@ namespace VelriRex.Scripting
                     ClientData.DisableSchedule(schedule.ScheduleId, ref s);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EventLog.WriteEntry("RunScriptForSchedule: ", ex.Message);
             }
         }
 
@@ -503,8 +518,8 @@ namespace VelriRex.Scripting
 
         /// <summary>
         /// Runs linked scripts, then passes the event to every loaded script. With polling, the
-        /// event is marked executed and removed here only when no direct link matched (returnCode
-        /// below 1). When a link matched, ExecuteScript clears it, but only after a successful run.
+        /// event is marked executed and removed here only when no linked script ran (returnCode
+        /// below 1). When a linked script ran, ExecuteScript clears it, but only after a successful run.
         /// </summary>
         private void RunScriptsForEvent(caAlertData eventRec)
         {
@@ -544,8 +559,8 @@ namespace VelriRex.Scripting
         }
 
         /// <summary>
-        /// Returns a bit set: 1 when a direct script link matched, plus 2 when a schedule link
-        /// matched. For example, 3 means both. Events more than 60 minutes older than UTC now
+        /// Returns a bit set: 1 when a direct script link ran a script, plus 2 when a schedule link
+        /// ran a script. For example, 3 means both. Events more than 60 minutes older than UTC now
         /// return 0 without running anything.
         /// </summary>
         private int RunScriptLinkForEvent(caAlertData eventRec)
@@ -569,8 +584,9 @@ namespace VelriRex.Scripting
                         return returnCode;
                 }
 
-                var scriptLinkDataview = new DataView(_dsEventLink.Tables[0]);
-                var scriptScheduleDataView = new DataView(_dsEventLink.Tables[1]);
+                var dsEventLink = _dsEventLink;
+                var scriptLinkDataview = new DataView(dsEventLink.Tables[0]);
+                var scriptScheduleDataView = new DataView(dsEventLink.Tables[1]);
 
                 // Integers from the event are written straight into the RowFilter expression. An
                 // exact match on all six keys is used first only for the schedule view; the link
@@ -590,7 +606,6 @@ namespace VelriRex.Scripting
 
                     if (scriptLinkDataview.Count > 0) // has script event link exists
                     {
-                        returnCode = 1;
                         foreach (DataRowView dv in scriptLinkDataview)
                         {
                             PostMessage("Execute script for :" + FormatScriptMsg(eventRec));
@@ -607,6 +622,7 @@ namespace VelriRex.Scripting
                                     eventRec.aBadge = badge;
                                 }
 
+                            returnCode = 1;
                             ExecuteScript(scriptId, eventRec);
                         }
                     }
@@ -636,7 +652,6 @@ namespace VelriRex.Scripting
 
                     if (scriptScheduleDataView.Count > 0)
                     {
-                        returnCode += 2;
                         // Only the first row is checked for a null ScriptID; null ScriptID values
                         // on later rows become whatever NullableIntToInt gives for null.
                         if (scriptScheduleDataView[0]["ScriptID"] != DBNull.Value)
@@ -673,7 +688,10 @@ namespace VelriRex.Scripting
                                 // pass, because only the upper bound is checked.
                                 if (scheduleID2 > 0 && scriptId > 0 && scheduleEventDepentent &&
                                     DateTime.Compare(DateTime.Now, scheduleTime.AddMinutes(5)) <= 0)
+                                {
+                                    returnCode |= 2;
                                     ExecuteScript(scriptId, eventRec);
+                                }
                             }
                         }
                     }
@@ -1010,15 +1028,15 @@ namespace VelriRex.Scripting
         }
 
         /// <summary>
-        /// Swaps in a new DataSet while holding a lock on the old one, so callers that lock
-        /// _dsEventLink may lock different objects. Table 0 is the script links and table 1 the
+        /// Builds a new DataSet under _lockObj and swaps it in only once complete, so readers see
+        /// either the old or the new set. Table 0 is the script links and table 1 the
         /// schedule links; the indexes used in RunScriptLinkForEvent depend on this order.
         /// </summary>
         private void FindEventLinkTables()
         {
-            lock (_dsEventLink)
+            lock (_lockObj)
             {
-                _dsEventLink = new DataSet();
+                var dsEventLink = new DataSet();
 
                 var sql =
                     "SELECT cat, PnlNo, DeviceNo, status, facility, badge, scriptID, workstationid FROM AlarmLink_ScriptLinks WHERE scriptLinkEnabled = @scriptLinkEnabled AND WorkstationID = @WorkstationID";
@@ -1027,10 +1045,10 @@ namespace VelriRex.Scripting
                 queryParamList.AddParam("ScriptLinkEnabled", DbType.Boolean, true);
                 queryParamList.AddParam("WorkstationID", DbType.Int32, _workstationId);
                 queryParamList.AddParam("ScheduleEnabled", DbType.Boolean, true);
-                // A null result leaves _dsEventLink null, so Tables.Add below throws.
-                _dsEventLink = ClientData.SqlQuery(sql, queryParamList);
-                if (_dsEventLink != null && _dsEventLink.Tables.Count > 0)
-                    _dsEventLink.Tables[0].TableName = "AlarmLink_ScriptLinks";
+                // A null result leaves dsEventLink null, so Tables.Add below throws.
+                dsEventLink = ClientData.SqlQuery(sql, queryParamList);
+                if (dsEventLink != null && dsEventLink.Tables.Count > 0)
+                    dsEventLink.Tables[0].TableName = "AlarmLink_ScriptLinks";
 
                 sql =
                     "SELECT cat, PnlNo, DeviceNo, status, facility, badge, scriptID, workstationid, ScheduleID, ScheduleDateTime, IsScheduleEventDependent FROM AlarmLink_Schedule WHERE ScheduleEnabled = @ScheduleEnabled AND WorkstationID = @WorkstationID";
@@ -1040,10 +1058,12 @@ namespace VelriRex.Scripting
                 var ds = ClientData.SqlQuery(sql, queryParamList);
                 if (ds != null && ds.Tables.Count > 0)
                 {
-                    _dsEventLink.Tables.Add(ds.Tables[0].Copy());
-                    _dsEventLink.Tables[1].TableName = "AlarmLink_Schedule";
+                    dsEventLink.Tables.Add(ds.Tables[0].Copy());
+                    dsEventLink.Tables[1].TableName = "AlarmLink_Schedule";
                     ds = null;
                 }
+
+                _dsEventLink = dsEventLink;
             }
         }
 
@@ -1233,18 +1253,17 @@ namespace VelriRex.Scripting
         }
 
         /// <summary>
-        /// Signals before setting Start, so a loop woken here can still see Pause and block again.
+        /// Sets Start before signalling, so a loop woken here does not see Pause and block again.
         /// </summary>
         public void Continue()
         {
+            ScriptServer = ScriptServerStatus.Start;
             _executeWait.Set();
             _shedulerWait.Set();
             if (_alertSubscriber != null)
             {
                 _alertSubscriber.Active = true;
             }
-
-            ScriptServer = ScriptServerStatus.Start;
         }
 
         private void _alertSubscriber_DataEvent(object sender, DataEventArgs sde)
