@@ -39,8 +39,8 @@ namespace VelriRex.Scripting
                     if (t < tryLimit)
                     {
                         _queue.Enqueue(eventRec);
-                        // Stores 0 on the first add and increments on each later add.
-                        _caAlerts.AddOrUpdate(eventRec.aSeqNo, 0, (k, v) => { return v + 1; });
+                        // Stores 1 on the first add and increments on each later add.
+                        _caAlerts.AddOrUpdate(eventRec.aSeqNo, 1, (k, v) => { return v + 1; });
                     }
                     else
                     {
