@@ -62,7 +62,10 @@ namespace VelriRex.Scripting
         /// </summary>
         public static bool ScheduleExists(Schedule schedule)
         {
-            return _queue.Contains(schedule);
+            lock (lockObj)
+            {
+                return _queue.Contains(schedule);
+            }
         }
     }
 }
