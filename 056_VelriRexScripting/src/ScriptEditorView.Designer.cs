@@ -655,7 +655,9 @@ namespace VelriRex.Scripting
                         }
                         else
                         {
-                            typeNode = treeViewItems.Nodes.Add(type.Namespace);
+                            TreeNode node = treeViewItems.Nodes.Add(type.Namespace);
+                            namespaces.Add(type.Namespace, node);
+                            typeNode = node.Nodes.Add(type.Name);
                         }
                         if (typeNode != null)
                         {
@@ -759,7 +761,7 @@ namespace VelriRex.Scripting
                     nameSpaceNode = treeNodes[i];
                     searchTree(treeNodes[i].Nodes, path, continueUntilFind);
                 }
-                else if (!continueUntilFind)
+                else if (!continueUntilFind && i == treeNodes.Count - 1)
                 {
                     foundNode = true;
                     //not found
@@ -787,7 +789,9 @@ namespace VelriRex.Scripting
         private bool populateListBox()
         {
             bool itemsFound = false;
-            string lastWord = this.AllowedMethodPrefix + getLastWord();
+            // With no word typed, the members of the Script class are listed.
+            string lastWord = getLastWord();
+            lastWord = lastWord == "" ? this.AllowedMethodPrefix : this.AllowedMethodPrefix + "." + lastWord;
             scScriptEditor.AutoListBeginLoad();
             if (lastWord != "")
             {
@@ -966,7 +970,7 @@ namespace VelriRex.Scripting
             if (wordMatched)
             {
                 int fromIndex = this.scScriptEditor.Selection.SelStart - this.typed.Length;
-                int toIndex = this.scScriptEditor.Selection.SelStart + this.typed.Length;
+                int toIndex = this.scScriptEditor.Selection.SelStart;
                 if (toIndex >= this.scScriptEditor.Document.Text.Length)
                 {
                     toIndex = this.scScriptEditor.Document.Text.Length;
@@ -1569,7 +1573,7 @@ namespace VelriRex.Scripting
                     }
                 }
             }
-            else if (e.KeyCode == Keys.D8)
+            else if (e.KeyCode == Keys.D0)
             {
                 scScriptEditor.InfoTipVisible = false;
             }
