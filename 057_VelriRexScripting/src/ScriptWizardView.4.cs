@@ -93,7 +93,7 @@ namespace VelriRex.Scripting
                         if (int_BadgeLength < txtBadgeNumber.Text.Length)
                         {
                             txtBadgeNumber.Text = txtBadgeNumber.Text.Substring(0, int_BadgeLength);
-                            txtBadgeNumber.SelectionStart = int_BadgeLength + 1;
+                            txtBadgeNumber.SelectionStart = int_BadgeLength;
                         }
                     }
                 }
@@ -120,10 +120,10 @@ namespace VelriRex.Scripting
                             break;
 
                         case 19:
-                            // Arithmetic is unchecked by default, so a 19-digit value that
-                            // overflows Int64 wraps to a negative number, and that sign marks it
-                            // as too large.
-                            if (((Convert.ToInt64(OldBadgeNumber) * 10) + (e.KeyValue - (int_ZeroReference + 1))) < 0)
+                            // The candidate is computed as a decimal so that a value which would
+                            // overflow Int64 is compared against Int64.MaxValue and marked as too
+                            // large.
+                            if (((Convert.ToDecimal(OldBadgeNumber) * 10) + (e.KeyValue - (int_ZeroReference + 1))) > Int64.MaxValue)
                             {
                                 PluginBase.ShowMessage(LanguageLoader.GetText("PersonnelView_BadgeErrorTooLarge"));
                                 e.SuppressKeyPress = true;
