@@ -99,6 +99,7 @@ namespace VelriRex.Stations
                 }
                 catch
                 {
+                    ds.Tables[0].Rows.Clear();
                 }
             }
         }
@@ -141,17 +142,22 @@ namespace VelriRex.Stations
 
             var bs2 = new BindingSource();
             DataSet ds2 = GetLiveEventsData("servergrid");
+            if (!MiscUtils.GotTable(ds2))
+            {
+                return;
+            }
 
             LanguageLoader.TranslateTable(ds2.Tables[0], "Station", "Station Type");
             LanguageLoader.TranslateTable(ds2.Tables[0], "Station", "Operator");
 
             scTelratix.Panel1Collapsed = true;
-            // Unlike the workstation table, the server table is used without a GotData check. An
-            // empty or missing result throws here or on the column lookups below.
+            // The server table is bound only when the result holds a table; an empty table clears
+            // the grid.
             ds2.Tables[0].Columns.Add("UTCOffset", typeof (int));
             bs2.DataSource = ds2.Tables[0];
             grdTelratixView.DataSource = bs2.DataSource;
             grdTelratixView.DataBind();
+            DoChangeTimeFormat();
 
             grdTelratixView.DisplayLayout.Rows.Band.Columns["LoggedOnTime"].Format = LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND;
             grdTelratixView.DisplayLayout.Rows.Band.Columns["LastUpdated"].Format = LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND;
@@ -160,6 +166,7 @@ namespace VelriRex.Stations
             grdTelratixView.DisplayLayout.Rows.Band.Columns["Device"].Hidden = true;
             grdTelratixView.DisplayLayout.Rows.Band.Columns["NetStationId"].Width = 70;
             grdTelratixView.DisplayLayout.Rows.Band.Columns["LoggedOn"].Width = 60;
+            grdTelratixView.AfterSelectChange -= grdTelratixView_AfterSelectChange;
             grdTelratixView.AfterSelectChange += grdTelratixView_AfterSelectChange;
 
             TranslateColumns("Stations", grdTelratixView);
@@ -196,7 +203,7 @@ namespace VelriRex.Stations
         private void tmrUpdate_Tick(object sender, EventArgs e)
         {
             // The timer is stopped while rebinding so that a slow refresh is not overlapped by
-            // another tick. It restarts only while the screen is visible.
+            // another tick. While the screen is hidden, the refresh is skipped.
             tmrUpdate.Stop();
             if (Visible)
             {
@@ -205,9 +212,9 @@ namespace VelriRex.Stations
             }
             else
             {
-                // Once the screen is hidden, the handler is detached and the timer stays stopped.
-                // Refreshes do not resume when the screen is shown again.
-                tmrUpdate.Tick -= tmrUpdate_Tick;
+                // While the screen is hidden, the timer keeps running without refreshing, so
+                // refreshes resume when the screen is shown again.
+                tmrUpdate.Start();
             }
         }
 
@@ -550,6 +557,10 @@ namespace VelriRex.Stations
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                tmrUpdate.Dispose();
             }
             base.Dispose(disposing);
         }
