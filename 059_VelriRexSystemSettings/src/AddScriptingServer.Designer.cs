@@ -113,6 +113,10 @@ namespace VelriRex.SystemSettings
             {
                 return false;
             }
+            finally
+            {
+                p.Dispose();
+            }
            
         }
 
