@@ -46,6 +46,12 @@ namespace VelriRex.SystemSettings
                this.Close();
         }
 
+        private void ultraButton2_Click(object sender, System.EventArgs e)
+        {
+               this.DialogResult = System.Windows.Forms.DialogResult.OK;
+               this.Close();
+        }
+
         private void ComPortProperties_Load(object sender, System.EventArgs e)
         {
             // Indices follow the item order set in InitializeComponent, so reordering items
@@ -295,6 +301,7 @@ namespace VelriRex.SystemSettings
             this.ultraButton2.Size = new System.Drawing.Size(104, 31);
             this.ultraButton2.TabIndex = 69;
             this.ultraButton2.Text = "OK";
+            this.ultraButton2.Click += new System.EventHandler(this.ultraButton2_Click);
             // 
             // ultraButton1
             // 
