@@ -157,6 +157,7 @@ namespace VelriRex.SystemSettings
     public int GetCardAccessVersion(string server, string db, string UID, string PWD)
     {
       int type = -1;
+      DBVersion = 0;
       string strConnectionString = "Data Source=" + server + ";Initial Catalog=" + db + " ;Persist Security Info=True;User ID=" + UID + ";Password=" + PWD;
       string connectionString = string.Format("Data Source={0};Initial Catalog={1};Integrated Security=True", server, db);
 
@@ -237,8 +238,7 @@ namespace VelriRex.SystemSettings
             System.GC.Collect();
           }
         }
-        // This returns the DBVersion field, not a local. If Open failed, it holds the value from
-        // an earlier call, or 0 on first use.
+        // This returns the DBVersion field, not a local. If Open failed, it holds 0.
         return DBVersion;
       }
       catch (Exception e)
