@@ -132,7 +132,7 @@ namespace VelriRex.SystemSettings
                         }
                     }
                     else {
-                        var serverName = dataRow["pollingUncName", DataRowVersion.Original].ToString();
+                        var serverName = dataRow["pollingUncName", dataRow.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original].ToString();
                         SendNotification("TelratixInt Server Disabled", 77001, "CardAccess_TelratixInt|STOP|" + serverName);
                     }
                 }
@@ -182,7 +182,7 @@ namespace VelriRex.SystemSettings
                         }
                     }
                     else {
-                        var serverName = dataRow["pollingUncName", DataRowVersion.Original].ToString();
+                        var serverName = dataRow["pollingUncName", dataRow.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original].ToString();
                         SendNotification("Scripting Server Disabled", 77001, "CardAccess_Scripting|STOP|" + serverName);
                     }
                 }
@@ -232,25 +232,32 @@ namespace VelriRex.SystemSettings
 
         private bool ChangeServiceMode(string serviceName, bool startupState) {
             var isDone = true;
+            var changing = false;
 
             try {
-                var sc = new ServiceController(serviceName);
+                using (var sc = new ServiceController(serviceName)) {
 
                 // Stopping happens before the start mode is set to Disabled, and starting happens
                 // after it is set to Automatic, because a disabled service cannot be started.
                 // Status is read only once, so a service that is stopping or starting is left as
                 // it is.
                 if (sc.Status == ServiceControllerStatus.Running && startupState == false) {
+                    changing = true;
                     sc.Stop();
                     isDone = SetServiceStartMode(serviceName, "Disabled");
                 }
 
                 if (sc.Status == ServiceControllerStatus.Stopped && startupState) {
+                    changing = true;
                     isDone = SetServiceStartMode(serviceName, "Automatic");
                     sc.Start();
                 }
+                }
             }
             catch {
+                // A stop or start that throws is a failure; a service whose status cannot be
+                // read (one not installed here) is one only when it is to run.
+                isDone = !changing && !startupState;
             }
 
             return isDone;
