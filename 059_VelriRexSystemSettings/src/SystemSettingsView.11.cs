@@ -381,7 +381,10 @@ namespace VelriRex.SystemSettings
                 var soundFiles = System.IO.Directory.GetFiles(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Sounds"));
                 foreach (var file in soundFiles)
                 {
-                    System.IO.File.Copy(file, System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file)));
+                    if (!System.IO.File.Exists(System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file))))
+                    {
+                        System.IO.File.Copy(file, System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file)));
+                    }
                 }
             }
             catch
@@ -530,7 +533,8 @@ namespace VelriRex.SystemSettings
                     {
                         try
                         {
-                            var br = new System.IO.BinaryReader(new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read));
+                            using (var br = new System.IO.BinaryReader(new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read)))
+                            {
                             // The header fields are read in file order. The two unnamed reads skip
                             // fields that are not checked, so bitDepth lands at the right offset.
                             int chunkID = br.ReadInt32();
@@ -571,9 +575,11 @@ namespace VelriRex.SystemSettings
                                     System.IO.File.Copy(fileName, System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(fileName)));
                                 }
                             }
+                            }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            System.Windows.Forms.MessageBox.Show(ex.Message + " " + fileName);
                         }
                     }
                 }
@@ -709,27 +715,27 @@ namespace VelriRex.SystemSettings
 
         private void cboSoundFile1_TextChanged(object sender, EventArgs e)
         {
-            this.BtnPlay1.Enabled = !cboSoundFile1.Text.Equals("None");
+            this.BtnPlay1.Enabled = !cboSoundFile1.Text.Equals(Languages.LanguageLoader.GetText("String_None"));
         }
 
         private void cboSoundFile2_TextChanged(object sender, EventArgs e)
         {
-            this.BtnPlay2.Enabled = !cboSoundFile2.Text.Equals("None");
+            this.BtnPlay2.Enabled = !cboSoundFile2.Text.Equals(Languages.LanguageLoader.GetText("String_None"));
         }
 
         private void cboSoundFile3_TextChanged(object sender, EventArgs e)
         {
-            this.BtnPlay3.Enabled = !cboSoundFile3.Text.Equals("None");
+            this.BtnPlay3.Enabled = !cboSoundFile3.Text.Equals(Languages.LanguageLoader.GetText("String_None"));
         }
 
         private void cboSoundFile4_TextChanged(object sender, EventArgs e)
         {
-            this.BtnPlay4.Enabled = !cboSoundFile4.Text.Equals("None");
+            this.BtnPlay4.Enabled = !cboSoundFile4.Text.Equals(Languages.LanguageLoader.GetText("String_None"));
         }
 
         private void cboResposeSound_TextChanged(object sender, EventArgs e)
         {
-            this.BtnPlay5.Enabled = !cboResposeSound.Text.Equals("None");
+            this.BtnPlay5.Enabled = !cboResposeSound.Text.Equals(Languages.LanguageLoader.GetText("String_None"));
         }
 
         private void control_ValueChanged(object sender, EventArgs e)
@@ -865,6 +871,7 @@ namespace VelriRex.SystemSettings
         {
             if (chkUseRemoteCtrl.Checked)
             {
+                cboRmtCtrl.Items.Clear();
                 // The loop runs 0 to 256 inclusive, giving "None" at index 0 followed by COM 1 to
                 // COM 256, which is 257 items.
                 for (int i = 0; i <= 256; i++)
