@@ -158,8 +158,9 @@ namespace VelriRex.SystemSettings
 					this.cboPartitionGroups.SelectedIndex = 0;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
