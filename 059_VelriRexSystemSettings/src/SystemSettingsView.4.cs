@@ -250,9 +250,11 @@ namespace VelriRex.SystemSettings
                     // assignment below is not recorded as an edit.
                     Edit.IgnoreChanges = true;
                     System.Windows.Forms.MessageBox.Show(LanguageLoader.GetText("String_ChangedNotAllowedWithPending"));
-                    // Reverting re-enters this handler; if alarms are still pending, the revert
-                    // raises the message again before it settles.
+                    // The handler is detached while reverting, so the revert does not re-enter it
+                    // and the message is shown only once.
+                    this.chkEnableAutoAcknowledge.CheckedChanged -= chkEnableAutoAcknowledge_CheckedChanged;
                     this.chkEnableAutoAcknowledge.Checked = !this.chkEnableAutoAcknowledge.Checked;
+                    this.chkEnableAutoAcknowledge.CheckedChanged += chkEnableAutoAcknowledge_CheckedChanged;
                 }
                 else
                 {
