@@ -259,7 +259,7 @@ namespace VelriRex.SystemSettings
             // timeschedulelookup1, and values come from its ValueMember column.
             cboResReqSch.DataSource = bc.StaticData.Data;
             cboResReqSch.DisplayMember = "timeschedulelookup1.DisplayMember";
-            cboResReqSch.ValueMember = "ValueMember";
+            cboResReqSch.ValueMember = "timeschedulelookup1.ValueMember";
             // Clearing the selection index leaves the combo showing no item until a value is
             // chosen or pushed.
             cboResReqSch.SelectedIndex = -1;
@@ -308,6 +308,7 @@ namespace VelriRex.SystemSettings
 
             // The handler is attached before LoadStations, so the selection LoadStations makes for
             // the current operator's station raises it.
+            cboStationName.SelectionChanged -= new System.EventHandler(cboStationName_SelectionChanged);
             cboStationName.SelectionChanged += new System.EventHandler(cboStationName_SelectionChanged);
             LoadStations();
 
