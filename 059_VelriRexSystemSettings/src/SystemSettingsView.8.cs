@@ -102,6 +102,9 @@ namespace VelriRex.SystemSettings
                         }
                     }
 
+                    if (!string.IsNullOrEmpty(strError))
+                        break;
+
                     // Pending field deletes are applied after the first tab that is not deleted,
                     // and the table is then cleared, so later tabs find it empty.
                     if (dtCustomeFields.Rows.Count > 0)
@@ -203,7 +206,7 @@ namespace VelriRex.SystemSettings
             node.DisplayColumnSetResolved.Columns["LastOperator"].Visible = false;
             node.DisplayColumnSetResolved.Columns["LastWorkStation"].Visible = false;
             node.DisplayColumnSetResolved.Columns["Changes"].Visible = false;
-            node.DisplayColumnSetResolved.Columns["UserFieldTabId"].Visible = false;
+            node.DisplayColumnSetResolved.Columns["UserFieldTabId"].Visible = true;
         }
         /// <summary>
         /// Shows only name, type and length on a field node, with the combo and spin editors for
@@ -460,7 +463,7 @@ namespace VelriRex.SystemSettings
         }
         #region Menu Methods
         /// <summary>
-        /// Returns the smallest positive ID that no tab uses. After each hit the scan starts again
+        /// Returns the smallest positive ID that no tab uses and no pending tab delete holds. After each hit the scan starts again
         /// with the next number, so IDs 1, 2 and 4 give 3.
         /// </summary>
         private int GetNextTabId()
@@ -477,6 +480,18 @@ namespace VelriRex.SystemSettings
                         isUsed = true;
                         nextTabId++;
                         break;
+                    }
+                }
+                if (!isUsed)
+                {
+                    foreach (DataRow dr in dtCustomeTab.Rows)
+                    {
+                        if (Convert.ToInt32(dr["UserFieldTabID"]) == nextTabId)
+                        {
+                            isUsed = true;
+                            nextTabId++;
+                            break;
+                        }
                     }
                 }
             }
