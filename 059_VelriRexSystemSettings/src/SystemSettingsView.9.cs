@@ -619,9 +619,9 @@ namespace VelriRex.SystemSettings
 
             bool installService = chkVideoService.Checked;
 
-            // The OR with status can never turn status false: status is true here and is only ever
-            // combined with OR, so this method returns true when administrativeMode is set.
-            status = ChangeServiceMode("CardAccess_DVR", installService) | status;
+            // Each result is combined with AND, so any failed service change makes this method
+            // return false when administrativeMode is set.
+            status = ChangeServiceMode("CardAccess_DVR", installService) & status;
             if (cafile != null)
             {
                 cafile.EnableVideoService = installService;
@@ -629,7 +629,7 @@ namespace VelriRex.SystemSettings
 
             installService = chkUseWirelessLocks.Checked;
 
-            status = ChangeServiceMode("CardAccess_WirelessLock", installService) | status;
+            status = ChangeServiceMode("CardAccess_WirelessLock", installService) & status;
             if (cafile != null)
             {
                 cafile.EnableWirelessLockService = installService;
@@ -639,14 +639,14 @@ namespace VelriRex.SystemSettings
             // listed in the matching server table.
             installService = chkUseTelratixPanels.Checked && CheckTelratixServiceEnable();
 
-            status = ChangeServiceMode("CardAccess_TelratixInt", installService) | status;
+            status = ChangeServiceMode("CardAccess_TelratixInt", installService) & status;
             if (cafile != null)
             {
                 cafile.EnableTelratixService = installService;
             }
 
             installService = chkUseScripting.Checked && CheckScriptServiceEnable();
-            status = ChangeServiceMode("CardAccess_Scripting", installService) | status;
+            status = ChangeServiceMode("CardAccess_Scripting", installService) & status;
             if (cafile != null)
             {
                 cafile.EnableScriptingService = installService;
@@ -655,7 +655,7 @@ namespace VelriRex.SystemSettings
             // The event action service is needed when any printer past the first combo entry is
             // chosen or software elevator control is on.
             installService = (cboEventPrinter.SelectedIndex > 0) || chkSoftwareElevCtrl.Checked;
-            status = ChangeServiceMode("CardAccess_EventAction", installService) | status;
+            status = ChangeServiceMode("CardAccess_EventAction", installService) & status;
             if (cafile != null)
             {
                 cafile.EnableEventActionService = installService;
