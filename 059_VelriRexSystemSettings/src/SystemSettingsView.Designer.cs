@@ -94,7 +94,7 @@ namespace VelriRex.SystemSettings
             isSecure = false;
             string defaultText = string.Empty;
             string strDefault = @"LDAP://";
-            if (inputText.Length > 7)
+            if (inputText.Length > 0)
             {
                 var ll = System.Text.RegularExpressions.Regex.Split(inputText, @"://");
                 if (ll.Length > 0)
