@@ -162,8 +162,9 @@ namespace VelriRex.SystemSettings
         private static DialogResult ShowPrompt(string text, string titleKey, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             // A throwaway topmost owner form keeps the confirmation above other windows.
-            return MessageBox.Show(new Form { TopMost = true }, text,
-                Application.ProductName + " " + LanguageLoader.GetText(titleKey), buttons, icon);
+            using (Form owner = new Form { TopMost = true })
+                return MessageBox.Show(owner, text,
+                    Application.ProductName + " " + LanguageLoader.GetText(titleKey), buttons, icon);
         }
 
         private void LockdownActivate_ToolClick(object sender, ToolClickEventArgs e)
