@@ -147,20 +147,20 @@ namespace VelriRex.SDCFinder
 				// With the defaults, isReset is true, so channel, sync words and bytes 9..11 are
 				// written as zero along with an all-zero security code.
 				byte[] gatewayConfigPayload = GetGatewayConfigPayload(BLANK_SECURITY_CODE);
-				WriteGatewayConfig(gatewayConfigPayload);
+				GatewayResponse response = WriteGatewayConfig(gatewayConfigPayload);
+				return response == GatewayResponse.Ack || response == GatewayResponse.Data;
 			}
 			catch (Exception ex)
 			{
 				NotifyDebugMessage($"MAC: {MACAddress} ResetGateway() Error: {ex}");
 			}
-			// Returns true whether or not the write succeeded; the WriteGatewayConfig result is
-			// discarded.
-			return true;
+			// Reached only when the write throws.
+			return false;
 		}
 
 		/// <summary>
 		/// Writes a configuration with the security code, a random channel and new sync words to the gateway.
-		/// Always returns true; errors are reported as debug messages.
+		/// Returns true only when the gateway accepts the write; errors are reported as debug messages.
 		/// </summary>
 		public bool ConfigGateway()
 		{
@@ -177,15 +177,15 @@ namespace VelriRex.SDCFinder
 				// isReset is passed as false here, so channel, sync words and bytes 9..11 come
 				// from these arguments instead of zeros.
 				byte[] gatewayConfigPayload = GetGatewayConfigPayload(SecurityCode, false, channel, syncWord1, syncWord2);
-				WriteGatewayConfig(gatewayConfigPayload);
+				GatewayResponse response = WriteGatewayConfig(gatewayConfigPayload);
+				return response == GatewayResponse.Ack || response == GatewayResponse.Data;
 			}
 			catch (Exception ex)
 			{
 				NotifyDebugMessage($"MAC: {MACAddress} ResetGateway() Error: {ex}");
 			}
-			// Always returns true, even when the write throws or the gateway rejects it; a caller
-			// learns the outcome only from debug messages.
-			return true;
+			// Reached only when the write throws.
+			return false;
 		}
 
 		GatewayResponse RequestGatewayStatus(out GatewayStatus status, out byte[] firmwareVersion, out bool isDefaultStatus)
@@ -502,12 +502,13 @@ namespace VelriRex.SDCFinder
 						// may here be basis for some error messaging to user
 						string _errorMessage = "Connection error to " + MACAddress;
 						_errorMessage += Environment.NewLine + ex.Message;
+						WriteOutPut($"MAC: {MACAddress} - {_errorMessage}");
 						break;
 					}
 				} // end retry count loop
 
 				// Reached on every path out of the retry loop, including the inner catch, which
-				// logs nothing and returns the default Fail.
+				// logs the error and returns the default Fail.
 				MarkTransferTimestamp();
 				CloseSocket(socket);
 				return ret;
@@ -1169,9 +1170,7 @@ namespace VelriRex.SDCFinder
 				return response;
 			}
 			// returnData is checked for length 14 because byte 11 holds the status. A status whose
-			// name contains "LockError" is resent, and when the status is exactly LockError the
-			// check below resends it a second time; both resends use the same packet and the
-			// status read from the first reply.
+			// name contains "LockError" is resent once, using the same packet.
 			if (response == GatewayResponse.Data && returnData.Length >= 14)
 			{
 				GatewayStatus status = (GatewayStatus)returnData[11];
@@ -1180,7 +1179,7 @@ namespace VelriRex.SDCFinder
 					// try again.
 					response = SendData2(pkt, SendDataWait.Data, gatewayTimeout, out returnData);
 				} 
-				if (status == GatewayStatus.LockError)
+				else if (status == GatewayStatus.LockError)
 				{
 					response = SendData2(pkt, SendDataWait.Data, gatewayTimeout, out returnData);
 				}
