@@ -90,6 +90,7 @@ namespace VelriRex.SDCFinder
             }
             catch
             {
+                sock.Close();
                 return null;
             }
 
@@ -132,7 +133,7 @@ namespace VelriRex.SDCFinder
                     byte[] bMac = new byte[] { pkt[24], pkt[25], pkt[26], pkt[27], pkt[28], pkt[29] };
                     PhysicalAddress mac = new PhysicalAddress(bMac);
                     device = new LanDevice(deviceIp, mac, false);
-                    device.DeviceType = typeCode;
+                    device.DeviceType = deviceType.Length > 0 ? deviceType : typeCode;
                 }
                 return device;
             }
