@@ -261,6 +261,7 @@ namespace VelriRex.SDCFinder
                         byte[] response = new byte[1024];
                         int bytesRead = 0;
                         bool receiveEnded = false;
+                        byte[] accumulated = new byte[0];
 
                         var stopwatch = System.Diagnostics.Stopwatch.StartNew();
                         TimeSpan timeout = TimeSpan.FromMilliseconds(timeOut);
@@ -292,7 +293,8 @@ namespace VelriRex.SDCFinder
 
 
 
-                                response = startingPanel;
+                                accumulated = accumulated.Concat(startingPanel).ToArray();
+                                response = accumulated;
                             }
                             catch (Exception)
                             {
@@ -303,9 +305,9 @@ namespace VelriRex.SDCFinder
 
 
                             // **Check for 0x0A (line feed) in received data**
-                            if (response[receivedBytes - 1] == 0x0A)
+                            if (response[response.Length - 1] == 0x0A)
                             {
-                                bytesRead = receivedBytes;
+                                bytesRead = response.Length;
                                 stopwatch.Stop();
                                 receiveEnded = true;
                                 break; // Exit loop when 0x0A is received
