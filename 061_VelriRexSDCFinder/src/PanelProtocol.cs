@@ -408,9 +408,8 @@ namespace VelriRex.SDCFinder
                 pkt[ndx + 4] = (byte)((tempLo >> 8) & 0xFF);
                 pkt[ndx + 5] = (byte)(tempLo & 0xFF);
 
-                // fCode shares the byte with flag bits 4-7, so only its low four bits stay intact;
-                // a larger code collides with the flags.
-                pkt[ndx + 6] = (byte)fCode;
+                // fCode shares the byte with flag bits 4-7, so only its low four bits are kept.
+                pkt[ndx + 6] = (byte)(fCode & 0x0F);
                 if (facilityFlag1)
                     pkt[ndx + 6] |= 0x10;
                 if (facilityFlag2)
@@ -442,9 +441,10 @@ namespace VelriRex.SDCFinder
                 // forward by 28.
                 SetPktDataAG16(ref pkt, Row, ref ndx);
 
-                // Steps ndx back so that only accessGroupCount words count as used. With
-                // accessGroupCount = 2, ndx falls back by (16-2)*2 = 28, which undoes the whole
-                // advance, so word20 and word22 below overwrite the first two access-group words.
+                // Steps ndx back so that only accessGroupCount words count as used. Groups 1 and 2
+                // are firstWord and secondWord above, so with accessGroupCount = 2, ndx falls back
+                // by (16-2)*2 = 28, which undoes the whole advance, and word20 and word22 below
+                // take the place of the unused group words.
                 ndx -= ((16 - accessGroupCount) * 2);
                 tempLo = word20;
                 // These two words are written low byte at the higher index, which is big-endian,
@@ -1224,9 +1224,6 @@ namespace VelriRex.SDCFinder
                 pkt[10] = Convert.ToByte(output);
             else
                 pkt[10] = 0;
-
-            // This overwrites the value chosen just above, so pkt[10] is always 0.
-            pkt[10] = 0;
             pkt[11] = 0;
             pkt[12] = 0;
             pkt[13] = 0;
