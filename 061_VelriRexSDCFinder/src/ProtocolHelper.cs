@@ -36,10 +36,10 @@ namespace VelriRex.SDCFinder
         internal static int ConfigLength(string firmwareVer, SdcConfig sdcConfig)
         {
             int len = 126;
-            // The longer layout applies only when the major part is above 16 and the minor part is
-            // at least 7, so 17.6 still gets 126 bytes. Each part must parse as a byte, or Convert
-            // throws.
-            if (Convert.ToByte(firmwareVer.Split('.')[0]) > 16 && Convert.ToByte(firmwareVer.Split('.')[1]) >= 7)
+            // The longer layout applies from 17.7 onward: a major part above 17, or 17 with a minor
+            // part of at least 7, so 17.6 still gets 126 bytes. Each part must parse as a byte, or
+            // Convert throws.
+            if (Convert.ToByte(firmwareVer.Split('.')[0]) > 17 || (Convert.ToByte(firmwareVer.Split('.')[0]) == 17 && Convert.ToByte(firmwareVer.Split('.')[1]) >= 7))
             {
                 //read count of Lockdownpanel
                 int num = sdcConfig.LockdownPanelIPs.Count;
@@ -394,14 +394,14 @@ namespace VelriRex.SDCFinder
             int offSet = 0;
             List<byte[]> packets = new List<byte[]>();
             byte[] data = System.IO.File.ReadAllBytes(fileName);
-            // Integer division drops a trailing partial chunk, e.g. 1300 bytes give 2 chunks and
-            // the last 276 bytes are not sent.
-            Int16 numChunks = (Int16)(data.Length / chunkSize);
+            // The count rounds up, so a trailing partial chunk is sent zero-padded to full size,
+            // e.g. 1300 bytes give 3 chunks.
+            Int16 numChunks = (Int16)((data.Length + chunkSize - 1) / chunkSize);
 
             for (int i = 0; i < numChunks; i++)
             {
                 byte[] buffer = new byte[chunkSize];
-                Buffer.BlockCopy(data, offSet, buffer, 0, chunkSize);
+                Buffer.BlockCopy(data, offSet, buffer, 0, Math.Min(chunkSize, data.Length - offSet));
                 offSet += chunkSize;
 
                 // Chunk numbers start at 1 and are big-endian ahead of each chunk's data.
