@@ -83,6 +83,7 @@ namespace VelriRex.SDCFinder
     class SdcCommand
     {
         public int CmdSeqNumber;
+        private static int lastCmdSeqNumber;
         public LanDevice Device;
         public int Command;
         string UserId;
@@ -90,7 +91,7 @@ namespace VelriRex.SDCFinder
         bool UseEncryption;
         public SdcCommand(LanDevice device, byte command, string uid, string pwd, bool useEncryption)
         {           
-            CmdSeqNumber++;
+            CmdSeqNumber = System.Threading.Interlocked.Increment(ref lastCmdSeqNumber);
             Device = device;
             Command = command;
             UserId = uid;
