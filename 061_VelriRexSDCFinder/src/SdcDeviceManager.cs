@@ -128,6 +128,10 @@ namespace VelriRex.SDCFinder
             catch (Exception)
             {
             }
+            finally
+            {
+                client.Close();
+            }
 
 
         }
@@ -670,6 +674,7 @@ namespace VelriRex.SDCFinder
                                 //Update using current client data : Reset / Reboot
                                 executed = false;
                                 pnlMsg = ProtocolHelper.CreatePanelMessage(0x01, new byte[] { 0x42, 0x03 }, 2, false);
+                                header = ProtocolHelper.PrepCommandHeader(6, NLM_LAN_STS, macAddr, true);
                                 outBuff2 = ProtocolHelper.AppendData(header,
                                                                        pnlMsg,
                                                                        useEncryption,
@@ -772,12 +777,17 @@ namespace VelriRex.SDCFinder
                         {
                             pnlMsg = ProtocolHelper.CreatePanelMessage(0x01, bytes, bytes.Length,false);
                             res = SendMessage2Ca4kPanel(_socket, pnlMsg, pnlMsg.Length, useEncryption,false);
+                            if (res <= 0)
+                                break;
                         }
                     }
+                    if (res > 0)
+                    {
                     PostMessage("download fw step3 -  66, 3 ");
                     byte[] bytes2 = new byte[] { 0x42, 0x03 };
                     pnlMsg = ProtocolHelper.CreatePanelMessage(0x01, bytes2, 2,false);
                     res = SendMessage2Ca4kPanel(_socket, pnlMsg, pnlMsg.Length, useEncryption, true);
+                    }
 
                     _socket.Close();
                 }
