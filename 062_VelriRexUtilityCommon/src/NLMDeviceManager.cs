@@ -40,6 +40,8 @@ namespace VelriRex.Utility.Common
                 PostMessage("GetHostEntry for " + hostname + " returns:");
                 foreach (IPAddress ip in hostAddresses)
                 {
+                    if (ip.AddressFamily != AddressFamily.InterNetwork)
+                        continue;
                     LanDevice device = new LanDevice(ip, GetMac(ip.ToString()), true);
                     device.DeviceType = "SDC";
                     devices.Add(device);
@@ -146,6 +148,7 @@ namespace VelriRex.Utility.Common
             }
             catch 
             {
+                _socket.Close();
                 return null;
             }
 
@@ -335,7 +338,7 @@ namespace VelriRex.Utility.Common
                     else
                     {
                         ShowBytess(buffer, true);
-                        bytesSent = socket.Send(buffer, 0, buffer.Length, SocketFlags.None);
+                        bytesSent = socket.Send(buffer, 0, length, SocketFlags.None);
                     }
 
                     var bufferResponse = new byte[2000];
