@@ -59,9 +59,10 @@ namespace VelriRex.Utility.Common
             if (ipAddress == null) 
                 return null;
 
+            Socket client = null;
             try
             {
-                Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                client = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
                 IPEndPoint localEndPoint = new IPEndPoint(ipAddress, localPort);
                 client.Bind(localEndPoint);
@@ -71,6 +72,8 @@ namespace VelriRex.Utility.Common
             }
             catch (Exception)
             {
+                if (client != null)
+                    client.Close();
                 return null;
             }
         }
@@ -107,6 +110,7 @@ namespace VelriRex.Utility.Common
                 string str = string.Format("Index {0}, Len={1} : {2}", idx.ToString(), bytes.Length, BitConverter.ToString(bytes));
                 w.WriteLine(str, 0, str.Length);
             }
+            bRet = true;
 
             return bRet;
         }
