@@ -68,11 +68,11 @@ public partial class LogOutUsers : BasePage {
                 if (chkbox.Checked) {
                     try {
                         //ConnectionID
-                        int p_connectionid = System.Convert.ToInt16(rec.Items.GetValue(4));
+                        int p_connectionid = System.Convert.ToInt32(rec.Items.GetValue(4));
                         //Operator Login name
                         string p_loggedonoperator = System.Convert.ToString(rec.Items.GetValue(2));
                         //Logged in station ID
-                        int p_loggedinstationid = System.Convert.ToInt16(rec.Items.GetValue(5));
+                        int p_loggedinstationid = System.Convert.ToInt32(rec.Items.GetValue(5));
                         //Station UNCName
                         string p_uncname = System.Convert.ToString(rec.Items.GetValue(1));
                         ClientData.InsertUpdateStation(p_connectionid, p_loggedinstationid,p_loggedonoperator , WorkstationStatus.Disconnect, p_uncname);
