@@ -172,8 +172,8 @@ public partial class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
                 break;
             case DeviceSearchType.AdvancedSearch:
                 searchStr = ucAdvancedSearch.AdvancedSearchString;
-                // An InvalidExpressionException from a malformed advanced search is swallowed,
-                // which leaves results as an empty DataSet.
+                // A malformed advanced search comes back from the server as an error text in
+                // found, which is shown to the user; results then hold no table.
                 string itemName = _controller.GetDataItemName;
                 string found = null;
                 bool getUDL = false;
@@ -185,6 +185,8 @@ public partial class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
                     }
                     catch (System.Data.InvalidExpressionException invExp)
                     { }
+                    if (!String.IsNullOrEmpty(found))
+                        ShowMessage(found, WebAsyncRefreshPanel2);
                     // Without a table, resultsView stays an empty DataView, so the grid shows no
                     // rows instead of throwing.
                     if ((results != null) && (results.Tables.Count > 0))
@@ -237,8 +239,8 @@ public partial class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
     protected void pnlGrid_CustomDataBinding(object sender, Infragistics.Web.UI.GridControls.DataBindingEventArgs e)
     {
         WebDataGrid grid = pnlGrid.ConfigGrid;
-        // Paging is set to index 1 before rebinding on a custom data-binding request.
-        grid.Behaviors.Paging.PageIndex = 1;
+        // Paging is reset to the first page before rebinding on a custom data-binding request.
+        grid.Behaviors.Paging.PageIndex = 0;
         SetDataBindings();
     }
 
