@@ -276,8 +276,8 @@ namespace VelriRex.Reports
 				
 				case(5): // Access Group
 				{
-					// A null lookup table gives no editor and only the "No record" hint.
-					if((this.m_AccessGroup != null )&& (this.m_AccessGroup.Rows.Count >= 0))
+					// A null or empty lookup table gives no editor and only the "No record" hint.
+					if((this.m_AccessGroup != null )&& (this.m_AccessGroup.Rows.Count > 0))
 					{
 						UltraComboEditor cmb = new UltraWinEditors.UltraComboEditor();
 						cmb.DataSource = this.m_AccessGroup;
@@ -299,7 +299,7 @@ namespace VelriRex.Reports
 				}
 				case(6):// Company ID
 				{
-					if((this.m_CompanyID != null )&& (this.m_CompanyID.Rows.Count >= 0))
+					if((this.m_CompanyID != null )&& (this.m_CompanyID.Rows.Count > 0))
 					{
 						UltraComboEditor cmb = new UltraWinEditors.UltraComboEditor();
 						cmb.DataSource = this.m_CompanyID;
@@ -319,7 +319,7 @@ namespace VelriRex.Reports
 				}
 				case(7):// Department
 				{
-					if((this.m_Department != null )&& (this.m_Department.Rows.Count >= 0))
+					if((this.m_Department != null )&& (this.m_Department.Rows.Count > 0))
 					{
 						UltraComboEditor cmb = new UltraWinEditors.UltraComboEditor();
 						cmb.DataSource = this.m_Department;
@@ -340,7 +340,7 @@ namespace VelriRex.Reports
 				
 				case(9):// Supervisor
 				{
-					if((this.m_Supervisor != null )&& (this.m_Supervisor.Rows.Count >= 0))
+					if((this.m_Supervisor != null )&& (this.m_Supervisor.Rows.Count > 0))
 					{
 						UltraComboEditor cmb = new UltraWinEditors.UltraComboEditor();
 						cmb.DataSource = this.m_Supervisor;
@@ -363,7 +363,7 @@ namespace VelriRex.Reports
 
 				case(10):// Location
 				{
-					if((this.m_Location != null )&& (this.m_Location.Rows.Count >= 0))
+					if((this.m_Location != null )&& (this.m_Location.Rows.Count > 0))
 					{
 						UltraComboEditor cmb = new UltraWinEditors.UltraComboEditor();
 						cmb.DataSource = this.m_Location;
@@ -405,6 +405,12 @@ namespace VelriRex.Reports
 			if(this.cboFields.SelectedRow == null)
 			{
 				MessageBox.Show("Select a field");
+				return;
+			}
+			// A lookup field with no records has no value editor; its hint says "No record".
+			if(this.pnlValueField.Controls.Count == 0)
+			{
+				MessageBox.Show(this.lblValueInfo.Text);
 				return;
 			}
 
