@@ -553,6 +553,7 @@ namespace VelriRex.Reports
                                             {
                                                 newBadgeAccessrow = bcPersonnel.WriteData.Data.Tables[BADGE_ACCESS_TABLE_NAME].Copy().Rows[i];
                                                 newBadgeAccessrow["AGSeq"] = newAGSeq;
+                                                newBadgeAccessrow["caObjectID"] = Guid.NewGuid();
                                                 newBadgeAccessrow["AGroupActivationDate"] = DBNull.Value;
                                                 newBadgeAccessrow["AGroupExpirationDate"] = DBNull.Value;
                                                 newRowFlag = false;
