@@ -463,6 +463,7 @@ namespace VelriRex.OperatorManagement
                 {
                     formP.TopMost = true;
                     formP.ShowDialog();
+                    formP.Dispose();
 
                     // after Device Partition dialog return with Ok or Cancel
                     // reload availabel parition list
