@@ -214,18 +214,18 @@ public class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
                 // querying with a blank where clause.
                 if (!string.IsNullOrEmpty(strFilter))
                 {
-                    // A filter the data layer rejects as an invalid expression is swallowed, and
-                    // objDS stays as the empty DataSet created above. With no tables, the view
-                    // stays empty, so the grid shows no rows and no message is given.
+                    // A filter the server cannot run comes back as an error text in strErr, which
+                    // is shown to the user; objDS then holds no table, so the grid shows no rows.
                     try
                     {
-                        // bStored is always false here and strErr is passed by reference, but any
-                        // error text returned in it is never read.
+                        // bStored is always false here.
                         objDS = _controller.GetWhereResultSet(strDataItem, strFilter, ref strErr, bStored);
                     }
                     catch (System.Data.InvalidExpressionException)
                     {
                     }
+                    if (!string.IsNullOrEmpty(strErr))
+                        ShowMessage(strErr, WebAsyncRefreshPanel2);
 
                     if (objDS != null && objDS.Tables.Count != 0)
                     {
@@ -280,9 +280,9 @@ public class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
     #region Toolbar Events
     protected void pnlGrid_CustomDataBinding(object sender, Infragistics.Web.UI.GridControls.DataBindingEventArgs e)
     {
-        // Paging is set back to index 1 before every rebind so that a narrowed result set is not
-        // shown from a page past its end.
-        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 1;
+        // Paging is set back to the first page before every rebind so that a narrowed result set
+        // is not shown from a page past its end.
+        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 0;
         SetDataBindings();
     }
     
