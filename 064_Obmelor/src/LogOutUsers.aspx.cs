@@ -40,10 +40,8 @@ public partial class LogOutUsers : BasePage
             {
                 try
                 {
-                    // Convert.ToInt16 throws above 32767. The empty catch then skips that row
-                    // without a message, and the other rows carry on.
-                    int sessionID = Convert.ToInt16(((ControlDataItemCollection)gridRecord.Items).GetValue(4));
-                    int stationID = Convert.ToInt16(((ControlDataItemCollection)gridRecord.Items).GetValue(5));
+                    int sessionID = Convert.ToInt32(((ControlDataItemCollection)gridRecord.Items).GetValue(4));
+                    int stationID = Convert.ToInt32(((ControlDataItemCollection)gridRecord.Items).GetValue(5));
                     var loggedInOn = Convert.ToString(((ControlDataItemCollection)gridRecord.Items).GetValue(2));
                     var loggedInOperatorNameToBeLoggedOut = Convert.ToString(((ControlDataItemCollection)gridRecord.Items).GetValue(1));
                     // The station is set back to WorkstationStatus.New before the operator's name
