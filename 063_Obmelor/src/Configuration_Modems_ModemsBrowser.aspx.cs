@@ -271,8 +271,8 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
     {
         //Set Initial Paging Index before setting up data sources
         WebDataGrid grdObj = pnlGrid.ConfigGrid;
-        // Paging is reset to index 1 before rebinding, since the result set may have changed.
-        grdObj.Behaviors.Paging.PageIndex = 1;
+        // Paging is reset to the first page before rebinding, since the result set may have changed.
+        grdObj.Behaviors.Paging.PageIndex = 0;
 
         SetDataBindings();
     }
