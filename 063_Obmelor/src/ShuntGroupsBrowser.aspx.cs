@@ -192,8 +192,8 @@ public partial class Configuration_ShuntGroups_ShuntGroupsBrowser : BasePage, Sy
     {
         WebDataGrid grid = pnlGrid.ConfigGrid;
 
-        // always resets to page 1 on new page database eg after an add or insert
-        grid.Behaviors.Paging.PageIndex = 1;
+        // always resets to the first page on new page database eg after an add or insert
+        grid.Behaviors.Paging.PageIndex = 0;
 
         SetDataBindings();
     }
