@@ -50,7 +50,7 @@ public partial class Configuration_ActivityLinks_PanelSelectForm : BasePage, Sys
     {
         WebDataGrid PastPagedGridPanel = pnlSelectGrid.ConfigGrid;
         {
-            PastPagedGridPanel.Behaviors.Paging.PageIndex = 1;
+            PastPagedGridPanel.Behaviors.Paging.PageIndex = 0;
             PastPagedGridPanel.Height = 100;
             PastPagedGridPanel.Width = 380;
         }
