@@ -103,8 +103,8 @@ public partial class Configuration_ComPorts_ComportsBrowser : BasePage
     {
         //Set Initial Paging Index before setting up data sources
         WebDataGrid grdObj =comportGrid.ConfigGrid;
-        // Paging is reset to index 1 before the data source is replaced.
-        grdObj.Behaviors.Paging.PageIndex = 1;
+        // Paging is reset to the first page before the data source is replaced.
+        grdObj.Behaviors.Paging.PageIndex = 0;
         SetDataBindings();
     }
 
