@@ -246,7 +246,7 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
     protected void pnlGrid_CustomDataBinding(object sender, DataBindingEventArgs e)
     {
-        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 1;
+        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 0;
         SetDataBindings();        
     }
     #endregion
