@@ -225,7 +225,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsBrowser : BasePage
     {
         // Paging is reset before rebinding so a filtered result set is not shown at a page index
         // it may no longer have.
-        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 1;
+        pnlGrid.ConfigGrid.Behaviors.Paging.PageIndex = 0;
 
         SetDataBindings();
     }
