@@ -34,14 +34,14 @@ public partial class Configuration_ActivityLinks_PanelSelectForm : BasePage
 
 
     /// <summary>
-    /// Resets paging to index 1 and fixes the grid size before rebinding, so every custom bind
+    /// Resets paging to the first page and fixes the grid size before rebinding, so every custom bind
     /// starts from the same page.
     /// </summary>
     protected void pnlSelectGrid_CustomDataBinding(object sender, DataBindingEventArgs e)
     {
         var grid = pnlSelectGrid.ConfigGrid;
         //Set paging for grid
-        grid.Behaviors.Paging.PageIndex = 1;
+        grid.Behaviors.Paging.PageIndex = 0;
         grid.Height = Unit.Pixel(100);
         grid.Width = Unit.Pixel(380);
         SetDataBindings();
