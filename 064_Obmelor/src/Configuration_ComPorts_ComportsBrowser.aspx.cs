@@ -85,12 +85,12 @@ public partial class Configuration_ComPorts_ComportsBrowser : BasePage
     }
 
     /// <summary>
-    /// Moves paging to index 1 and rebinds, so a custom bind always restarts from that page.
+    /// Moves paging to the first page and rebinds, so a custom bind always restarts from it.
     /// </summary>
     protected void comportGrid_CustomDataBinding(object sender, DataBindingEventArgs e)
     {
         //Set paging for grid
-        comportGrid.ConfigGrid.Behaviors.Paging.PageIndex = 1;
+        comportGrid.ConfigGrid.Behaviors.Paging.PageIndex = 0;
 
         SetDataBindings();
     }
