@@ -147,6 +147,31 @@ namespace VelriRex.Reports.Tests
             form.Close();
         }
 
+        [Fact]
+        public void APersonnelFileWithShortRowsImportsItsGoodRows()
+        {
+            var saved = new List<DataSet>();
+            var answers = Answers();
+            answers["AddNewPerson"] = a => NewPerson();
+            answers["SetData"] = a => { saved.Add(((BusinessLayerDataClass)a[0]).Data.Copy()); return null; };
+            new FakeServer(answers).Install();
+            ReportSettings.Default.ImportPersonnal = new StringCollection();
+            ReportSettings.Default.ImportPersonnal.AddRange(new[] { "Facility", "Badge", "LastName", "FirstName" });
+            string file = Path.Combine(Path.GetTempPath(), "personnel-" + Guid.NewGuid().ToString("N") + ".txt");
+            // Rows as a short template gives them, without the APB column, and one row without the separator.
+            File.WriteAllLines(file, new[] { "12,2001,Short", "Nobody", "12,2002,Brief,Bo" });
+            var form = Open<ImportPersonnelParameter>();
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            form.Controls.Find("lblImportBadgeFilePath", true)[0].Text = file;
+            form.Controls.Find("txtImportBadgesFileSeperator", true)[0].Text = ",";
+
+            Run(form, "ImportPersonnelFromFile");
+
+            Assert.True(2 == saved.Count, string.Join(" | ", boxes));
+            Assert.Equal(new object[] { "Short", "Brief" }, saved.Select(s => s.Tables["Individuals"].Rows[0]["LastName"]));
+            form.Close();
+        }
+
         /// <summary>The new person as the import/export utility reads it: the tables and columns its import writes too.</summary>
         static BusinessLayerClass NewImportPerson()
         {
