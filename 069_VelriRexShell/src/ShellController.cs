@@ -229,6 +229,8 @@ namespace VelriRex.Shell
                     if (isLDAPAuthentication || isLDAPAuthorization)
                     {
                         UserPrincipal user = UserPrincipal.FindByIdentity(GetPrincipalContext(LDAPPath, sysSetting.ADUserName, Telratix.Common.EncryptionHelper.Decrypt(sysSetting.ADUserPassword)), System.Environment.UserName);
+                        if (user != null && !user.Sid.Equals(System.Security.Principal.WindowsIdentity.GetCurrent().User))
+                            user = null;
                         String[] name = new String[2];
                         List<string> userGroup = new List<string>();
                         if (user != null)
@@ -268,7 +270,7 @@ namespace VelriRex.Shell
                             {
                                 if (!ClientData.OperatorExistsByName(System.Environment.UserName))
                                 {
-                                    if (!ClientData.OperatorExists("auto assign", groupName))
+                                    if (!ClientData.OperatorExists(userLoginName, groupName))
                                     {
                                         Guid operId = Guid.NewGuid();
                                         QueryParamList param = new QueryParamList();

@@ -49,6 +49,7 @@ namespace System.DirectoryServices.AccountManagement
         public PrincipalContext Context { get; }
         public string Name { get; }
         public string DistinguishedName { get; }
+        public System.Security.Principal.SecurityIdentifier Sid { get; }
 
         protected Principal(PrincipalContext context)
         {
