@@ -77,6 +77,66 @@ namespace VelriRex.Reports.Tests
             }
         }
 
+        static int Viewers() { return Application.OpenForms.Cast<Form>().Count(f => f.Controls.OfType<CrystalReportViewer>().Any()); }
+
+        /// <summary>A preview run without a partition shows nothing, not the report of the run before it.</summary>
+        [Fact]
+        public void APreviewWithoutAPartitionDoesNotShowTheEarlierReport()
+        {
+            var answers = Answers();
+            answers["GetDataForReport"] = a => Set(Table("qReport1", "PanelID,PanelName", new object[] { 7, "Front Door" }));
+            new FakeServer(answers).Install();
+            var form = Open<FacilityCodeParameter>();
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            Run(form, "PrepareReport");
+            Assert.Equal(1, Viewers());
+            foreach (Form viewer in Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<CrystalReportViewer>().Any()).ToList()) viewer.Close();
+
+            ((Infragistics.Win.UltraWinToolbars.ComboBoxTool)typeof(BaseReportScreen).GetField("cboPartition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedIndex = -1;
+            Run(form, "PrepareReport");
+
+            Assert.Equal(0, Viewers());
+            Assert.Single(boxes);
+            form.Close();
+        }
+
+        /// <summary>An All Data badge report whose criteria match no badge tells the operator so.</summary>
+        [Fact]
+        public void AnAllDataBadgeReportThatFindsNoBadgeSaysSo()
+        {
+            new FakeServer(Answers()).Install();
+            var form = Open<BadgeParameter>();
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            ((Infragistics.Win.UltraWinEditors.UltraCheckEditor)form.Controls.Find("chkBadges", true)[0]).Checked = true;
+            ((Infragistics.Win.UltraWinEditors.UltraOptionSet)form.Controls.Find("rgReportContent", true)[0]).CheckedIndex = 2;
+
+            Run(form, "PrepareReport");
+
+            Assert.Equal(0, Viewers());
+            Assert.Single(boxes);
+            form.Close();
+        }
+
+        /// <summary>A range entered after a group was picked is the range that the access group report asks for.</summary>
+        [Fact]
+        public void AnAccessGroupRangeEnteredAfterPickingAGroupIsTheOneReported()
+        {
+            var answers = Answers();
+            answers["GetReportLookUpData"] = a => Set(Table("AccessGroups", "Agno,Description", new object[] { 3, "Staff" }, new object[] { 4, "Guests" }));
+            var server = new FakeServer(answers).Install();
+            var form = Open<AccessGroupParameter>();
+            FakeServer.CloseMessageBoxes(form);
+            ((Infragistics.Win.UltraWinEditors.UltraCheckEditor)form.Controls.Find("chkAllGroup", true)[0]).Checked = false;
+            ((Infragistics.Win.UltraWinEditors.UltraComboEditor)form.Controls.Find("cmbAccessGroup", true)[0]).SelectedIndex = 1;
+            SetNumber(form, "spnFrom", 5);
+            SetNumber(form, "spnThru", 20);
+
+            Run(form, "PrepareReport");
+
+            Assert.Equal(new object[] { false, 5, 20 }, server.Last("GetDataForAccessGroupReport").Take(3));
+            form.Close();
+        }
+
         /// <summary>A person as the server hands a new one out: one blank row in each table the import writes.</summary>
         static BusinessLayerClass NewPerson()
         {
