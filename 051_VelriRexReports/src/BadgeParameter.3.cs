@@ -23,7 +23,7 @@ namespace VelriRex.Reports
             if (this.cboPartition.SelectedIndex < 0)
             {
                 VelriRex.Plugin.Common.PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Partition_Not_Assigned"), LanguageLoader.GetText("String_Information"));
-
+                dsReportData = null;
                 return;
             }
 
