@@ -51,6 +51,41 @@ namespace VelriRex.Personnel.Tests
         }
 
         /// <summary>
+        /// A badge kept in its own zone (UTCOffset -300, the host's zone not used) with a null anti-passback state, its person picked,
+        /// renamed and saved with Out chosen: its and its access group's dates stay as stored, and Out is stored.
+        /// </summary>
+        [Fact]
+        public void ABadgeSavedAgainKeepsItsDatesAndTakesTheApbStateChosen()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            using (var again = new Form { Width = 1100, Height = 800 })
+            {
+                LiveServer.Rows(AccessGroupRows + "SELECT 1");
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtBadgeNumber", "9701", "txtLastName");
+                Type(view, "txtLastName", "Zoned", "txtFirstName");
+                screen.HandleButtonClick("AcceptButton");
+                Pick(screen, "Zoned");
+                TypeSlot(view, 0, "1001");
+                screen.HandleButtonClick("AcceptButton");
+                LiveServer.Rows("UPDATE Badge SET UTCOffset = -300, ActvDate = '2020-01-01 14:00', ExprDate = '2030-01-01 14:00', ApbSet = NULL WHERE Badge = 9701; "
+                    + "UPDATE BadgeAccess SET AGroupActivationDate = '2020-01-01 14:00' WHERE Badge = 9701 AND AGroupNo = 1001; SELECT 1");
+                screen = OpenPersonnel(again);
+                view = Field<PersonnelView>(screen, "pv");
+                Pick(screen, "Zoned");
+                Field<RadioButton>(view, "rbAPBOut").Checked = true;
+                Type(view, "txtFirstName", "Zoe", "txtLastName");
+                screen.HandleButtonClick("AcceptButton");
+                Assert.Equal("Zoe:2020-01-01 14:00:2030-01-01 14:00:1:2020-01-01 14:00", Stored("SELECT p.FrstName, CONVERT(varchar(16), b.ActvDate, 120), "
+                    + "CONVERT(varchar(16), b.ExprDate, 120), b.ApbSet, CONVERT(varchar(16), a.AGroupActivationDate, 120) FROM Person p "
+                    + "INNER JOIN Badge b ON b.PersonID = p.PersonID INNER JOIN BadgeAccess a ON a.Badge = b.Badge AND a.AGroupNo = 1001 WHERE b.Badge = 9701"));
+            }
+        }
+
+        /// <summary>
         /// With PIVI on, a new person's PIVI typed key by key on the PIVI tab stays in its box with the focus (the Std tab hides at
         /// the first key) and is saved as a PIVI badge: picked again it shows its PIVI, and
         /// another person's PIVI typed into it is refused. With PIV on, a new person's Credential typed once on the PIV tab is kept
