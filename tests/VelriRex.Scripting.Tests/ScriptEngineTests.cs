@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using CardAccess.SchedulerFrameWork;
 using VelriRex.Messaging;
 using Xunit;
 
@@ -17,6 +18,7 @@ namespace VelriRex.Scripting.Tests
             public LoadedEngine(ScriptCompiler compiler)
             {
                 _compiler = compiler;
+                _scheduler = new Scheduler();
             }
         }
 
@@ -49,6 +51,41 @@ namespace VelriRex.Scripting.Tests
                 for (int i = 0; i < 100 && !File.Exists(result); i++)
                     Thread.Sleep(100);
                 Assert.Equal("Door forced on panel 3", File.ReadAllText(result));
+            }
+            finally
+            {
+                engine.Stop();
+            }
+        }
+
+        // A queued schedule that a reload took out of the schedule list (here: none is listed) is passed over, and the schedule
+        // worker goes on with the schedules queued after it.
+        [Fact]
+        public void ScheduleWorkerGoesOnPastAScheduleNoLongerListed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "scripts" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "ScheduleEcho.cs"),
+                "using System.IO; using CardAccess.SchedulerFrameWork;\n" +
+                "public class ScheduleEcho : VelriRex.Scripting.Script {\n" +
+                "  public override void GeneratedScript() { }\n" +
+                "  public override void ProcessSchedule(Schedules s) {\n" +
+                "    File.AppendAllText(Path.Combine(PluginDirectory, \"result.txt\"), s.ScheduleName + \";\"); } }\n");
+            ScriptCompiler compiler = new ScriptCompiler(dir);
+            compiler.FindScripts();
+            foreach (ScriptInfo si in compiler.Scripts.Values)
+                compiler.Load(si);
+
+            LoadedEngine engine = new LoadedEngine(compiler);
+            typeof(ScriptEngine).GetMethod("StartScriptScheduler", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(engine, null);
+            try
+            {
+                engine.AddScheduleToQueue(new Schedule { Schedules = new Schedules { ScheduleId = 1, ScheduleName = "Removed" } });
+                engine.AddScheduleToQueue(new Schedule { Schedules = new Schedules { ScheduleId = 2, ScheduleName = "Nightly" } });
+                string result = Path.Combine(dir, "result.txt");
+                for (int i = 0; i < 100 && !(File.Exists(result) && File.ReadAllText(result).Contains("Nightly")); i++)
+                    Thread.Sleep(100);
+                Assert.Equal("Removed;Nightly;", File.ReadAllText(result));
             }
             finally
             {
