@@ -220,12 +220,13 @@ namespace VelriRex.SystemSettings
             cboResposeSound.Enabled = chkSound.Checked;
 
             // A play button is enabled only when sound is on and its combo does not show the
-            // literal text "None". The comparison is on display Text and is case-sensitive.
-            BtnPlay1.Enabled = chkSound.Checked && !cboSoundFile1.Text.Equals("None");
-            BtnPlay2.Enabled = chkSound.Checked && !cboSoundFile2.Text.Equals("None");
-            BtnPlay3.Enabled = chkSound.Checked && !cboSoundFile3.Text.Equals("None");
-            BtnPlay4.Enabled = chkSound.Checked && !cboSoundFile4.Text.Equals("None");
-            BtnPlay5.Enabled = chkSound.Checked && !cboResposeSound.Text.Equals("None");
+            // None entry in the current language. The comparison is on display Text and is
+            // case-sensitive.
+            BtnPlay1.Enabled = chkSound.Checked && !cboSoundFile1.Text.Equals(LanguageLoader.GetText("String_None"));
+            BtnPlay2.Enabled = chkSound.Checked && !cboSoundFile2.Text.Equals(LanguageLoader.GetText("String_None"));
+            BtnPlay3.Enabled = chkSound.Checked && !cboSoundFile3.Text.Equals(LanguageLoader.GetText("String_None"));
+            BtnPlay4.Enabled = chkSound.Checked && !cboSoundFile4.Text.Equals(LanguageLoader.GetText("String_None"));
+            BtnPlay5.Enabled = chkSound.Checked && !cboResposeSound.Text.Equals(LanguageLoader.GetText("String_None"));
 
             btnAdd.Enabled = chkSound.Checked;
             // Removing a sound needs more than one entry in cboSoundFile1, so the last remaining
