@@ -354,5 +354,35 @@ namespace VelriRex.Reports.Tests
             Assert.Equal(3, server.Calls.Count(c => c.Item1 == "AddToPartition"));
             form.Close();
         }
+
+        [Fact]
+        public void ABadgeRangeWhoseMiddleChunkFailsToSaveSaysSo()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            var form = OpenImportExport(saved, out server);
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            // Three chunks of up to 100 badges; the server refuses the second.
+            int calls = 0;
+            server = new FakeServer(new Dictionary<string, Func<object[], object>>(Answers())
+            {
+                ["AddNewPerson"] = a => NewImportPerson(),
+                ["SetData"] = a => { saved.Add(((BusinessLayerDataClass)a[0]).Data.Copy()); return ++calls == 2 ? "The second chunk was refused" : null; },
+            }).Install();
+            SetNumber(form, "txtBadgeFrom", 1);
+            SetNumber(form, "txtBadgeTo", 250);
+            SetNumber(form, "valueFacility", 5);
+            form.Controls.Find("valueLastName", true)[0].Text = "Guest";
+            ((Infragistics.Win.UltraWinEditors.UltraCheckEditor)form.Controls.Find("valueEnabled", true)[0]).Checked = true;
+
+            Run(form, "ImportBadgesBadgeMode");
+
+            Assert.Equal(3, saved.Count);
+            Assert.Contains(boxes, b => b.Contains("The second chunk was refused"));
+            // Every badge's access row has its own object ID.
+            var ids = saved.SelectMany(s => s.Tables["BadgeAccess"].Rows.Cast<DataRow>()).Select(r => r["caObjectID"]).ToList();
+            Assert.Equal(250, ids.Where(id => id is Guid).Distinct().Count());
+            form.Close();
+        }
     }
 }
