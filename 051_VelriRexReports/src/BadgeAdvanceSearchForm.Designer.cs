@@ -139,7 +139,7 @@ namespace VelriRex.Reports
                 lbConditions.SetSelected(0, true);
                 DataRow _drFirstSelected = m_dtCondition.Rows.Find(lbConditions.SelectedValue);
                 string _listText = _drFirstSelected["ListText"].ToString();
-                _listText = _listText.Substring(_listText.IndexOf('(')).Trim();
+                _listText = ((_listText.TrimStart().StartsWith("AND NOT") || _listText.TrimStart().StartsWith("OR NOT")) ? "NOT " : "") + _listText.Substring(_listText.IndexOf('(')).Trim();
                 _drFirstSelected["ListText"] = _listText;
             }
 
