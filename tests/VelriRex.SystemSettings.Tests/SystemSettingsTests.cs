@@ -80,6 +80,72 @@ namespace VelriRex.SystemSettings.Tests
         }
 
         /// <summary>
+        /// While an alarm is pending, switching auto-acknowledge is refused: the window says so once and puts the box back.
+        /// </summary>
+        [Fact]
+        public void AutoAcknowledgeIsPutBackWithOneMessageWhileAnAlarmIsPending()
+        {
+            string refused = LanguageLoader.GetText("String_ChangedNotAllowedWithPending");
+            int pending = BL.ClientDataHandler.ClientData.PendingAlertCount;
+            using (var live = new LiveServer())
+            using (var view = new SystemSettingsView(2))
+            using (var cleared = new Timer { Interval = 100 })
+            {
+                view.Show();
+                Application.DoEvents();
+                var autoAcknowledge = (CheckBox)typeof(SystemSettingsView).GetField("chkEnableAutoAcknowledge", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                bool was = autoAcknowledge.Checked;
+                // Should the put-back ask again, the alarm is gone by the second message, so the switching ends.
+                cleared.Tick += (s, e) => { if (live.Boxes.Count(b => b.Contains(refused)) > 1) BL.ClientDataHandler.ClientData.PendingAlertCount = 0; };
+                cleared.Start();
+                BL.ClientDataHandler.ClientData.PendingAlertCount = 1;
+                try
+                {
+                    autoAcknowledge.Checked = !was;
+                }
+                finally
+                {
+                    BL.ClientDataHandler.ClientData.PendingAlertCount = pending;
+                }
+                Assert.Equal(was, autoAcknowledge.Checked);
+                Assert.Single(live.Boxes, b => b.Contains(refused));
+            }
+        }
+
+        /// <summary>
+        /// A saved custom field tab is deleted and a new one added before the save: the new tab is saved under an ID of its own,
+        /// and only the deleted one is gone.
+        /// </summary>
+        [Fact]
+        public void ATabAddedAfterASavedOneIsDeletedIsSaved()
+        {
+            using (new LiveServer())
+            using (var view = new SystemSettingsView(2))
+            {
+                view.Show();
+                Application.DoEvents();
+                Func<string, object> field = name => typeof(SystemSettingsView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Action<string> click = name => typeof(SystemSettingsView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { null, EventArgs.Empty });
+                Action save = () => typeof(SystemSettingsView).GetMethod("tlbMgr_ToolClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { null, new ToolClickEventArgs(((UltraToolbarsManager)field("tlbMgr")).Tools["Save"]) });
+                Func<string> added = () => { click("tsAddTab_Click"); return ((UserCustomList)field("customTabs")).Last().UserFieldTabName; };
+                Func<string, int> saved = name => LiveServer.Rows("SELECT UserFieldTabId FROM TabCount WHERE UserFieldTabName = '" + name + "'").Rows.Count;
+
+                string deleted = added();
+                save();
+                Assert.Equal(1, saved(deleted));
+                var tree = (Infragistics.Win.UltraWinTree.UltraTree)field("treeCustomField");
+                tree.ActiveNode = tree.Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Single(n => ((UserTabDefs)n.ListObject).UserFieldTabName == deleted);
+                click("tsDeleteTab_Click");
+                string kept = added();
+                save();
+                Assert.Equal(0, saved(deleted));
+                Assert.Equal(1, saved(kept));
+            }
+        }
+
+        /// <summary>
         /// A scripting server as the scripting tab adds it (the add dialog's own row, this machine; the licensed count before it
         /// refuses here) is saved with the operator who saved it, and removed again.
         /// </summary>
