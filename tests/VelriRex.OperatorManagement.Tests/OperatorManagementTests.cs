@@ -150,6 +150,41 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>
+        /// The administrator of caDefaults.sql is renamed with the password left alone while the rules ask for a pattern: the
+        /// boxes hold the stored hash, no typed password, and the edit is saved.
+        /// </summary>
+        [Fact]
+        public void AnOperatorRenamedWithItsPasswordUntouchedIsSavedUnderThePasswordRules()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                LiveServer.Rows("UPDATE SystemSettings SET UseStrongPasswords = 1, PasswordRegEx = '[#$]'; SELECT 1");
+                BL.ClientDataHandler.ClientData.LoadSystemSettings();
+                try
+                {
+                    var addIn = new OperatorManagementAddIn();
+                    string key = XDocument.Parse(addIn.MenuXML).Descendants().Select(e => (string)e.Attribute("ScreenKey")).First(k => k != null);
+                    var view = (OperatorManagementView)addIn.GetEditorForObject(key, "", ControlDisplayType.Embedded, out _, out _, out _, 3);
+                    view.Dock = DockStyle.Fill;
+                    form.Controls.Add(view);
+                    form.Show();
+                    view.LoadComplete(LiveServer.Rows("SELECT OperatorID FROM Operators WHERE OperLoginName = 'admin'").Rows[0][0].ToString(), null);
+
+                    Type(view, "txtFirstName", "Sys");
+                    view.HandleButtonClick("AcceptButton");
+
+                    Assert.Equal("Sys", LiveServer.Rows("SELECT OperFName FROM Operators WHERE OperLoginName = 'admin'").Rows[0][0]);
+                }
+                finally
+                {
+                    LiveServer.Rows("UPDATE SystemSettings SET UseStrongPasswords = 0, PasswordRegEx = NULL; UPDATE Operators SET OperFName = 'System' WHERE OperLoginName = 'admin'; SELECT 1");
+                    BL.ClientDataHandler.ClientData.LoadSystemSettings();
+                }
+            }
+        }
+
         /// <summary>The operators screen as the shell opens it, with a new operator.</summary>
         static OperatorManagementView NewOperator(Form form)
         {
