@@ -1853,7 +1853,7 @@ namespace VelriRex.Scripting
                         if (intBadgeLength < txtBadgeNumber.Text.Length)
                         {
                             txtBadgeNumber.Text = txtBadgeNumber.Text.Substring(0, intBadgeLength);
-                            txtBadgeNumber.SelectionStart = intBadgeLength + 1;
+                            txtBadgeNumber.SelectionStart = intBadgeLength;
                         }
                     }
                 }
@@ -1878,10 +1878,9 @@ namespace VelriRex.Scripting
                             }
                         case 19:
                             {
-                                // For the 19-digit length the next value can pass long.MaxValue.
-                                // Unchecked arithmetic then wraps to a negative number, and that
-                                // sign is used to reject the key.
-                                if ((Convert.ToInt64(strBadgeNumber) * 10) + e.KeyValue - (offset + 1) < 0)
+                                // For the 19-digit length the next value can pass long.MaxValue, so it
+                                // is computed as a decimal and compared with it.
+                                if ((Convert.ToDecimal(strBadgeNumber) * 10) + e.KeyValue - (offset + 1) > Int64.MaxValue)
                                 {
                                     PluginBase.ShowMessage(LanguageLoader.GetText("PersonnelView_BadgeErrorTooLarge"));
                                     e.SuppressKeyPress = true;
