@@ -321,6 +321,7 @@ namespace VelriRex.Reports
             }
             catch (Exception ex)
             {
+                oSet = null;
                 MessageBox.Show(ex.Message);
                 return;
             }
