@@ -239,12 +239,20 @@ namespace VelriRex.Reports
             return false;
         }
 
-        /// <summary>The archived event servers that a report reads: there must be one.</summary>
+        /// <summary>The archived event servers that a report reads, other than the live one, must answer; none is needed.</summary>
         protected bool isArchivedServerOK(DataTable servers)
         {
-            if (servers != null && servers.Rows.Count > 0) return true;
-            PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_SelectServer"), LanguageLoader.GetText("String_Information"));
-            return false;
+            if (servers == null) return true;
+            string liveServer = string.Empty, liveDatabase = string.Empty;
+            ClientData.GetLiveConfigDBSettings(ref liveServer, ref liveDatabase);
+            foreach (string server in servers.Rows.Cast<DataRow>().Select(x => x.Field<string>("ServerName")).Where(x => x != liveServer).Distinct())
+            {
+                string message = string.Empty;
+                if (ClientData.TestQuery(server, ref message)) continue;
+                PluginBase.ShowInformationMessage(LanguageLoader.GetText("String_Report") + " " + LanguageLoader.GetText("String_findout_archive_server"), LanguageLoader.GetText("String_Information"));
+                return false;
+            }
+            return true;
         }
 
         /// <summary>True when the set has rows; otherwise the operator is told that there is nothing to report.</summary>
