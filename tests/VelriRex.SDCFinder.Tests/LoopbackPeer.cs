@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using VelriRex.Utility.Common;
 
@@ -10,7 +11,8 @@ namespace VelriRex.SDCFinder.Tests
     /// <summary>
     /// Stand-in for a panel or gateway on 127.0.0.1, written from what PanelComm and GatewayComm
     /// send: the 16-byte IV in clear, then data ciphered with CryptoHelper under that IV. It
-    /// answers one connection with what the test's handler makes of the decrypted request.
+    /// answers one connection with what the test's handler makes of the decrypted request; given
+    /// a handle, it waits on it before each reply after the first.
     /// </summary>
     public sealed class LoopbackPeer : IDisposable
     {
@@ -18,7 +20,7 @@ namespace VelriRex.SDCFinder.Tests
         public byte[] Request;
         public readonly Task Served;
 
-        public LoopbackPeer(int port, string key, Func<byte[], byte[][]> answer)
+        public LoopbackPeer(int port, string key, Func<byte[], byte[][]> answer, WaitHandle between = null)
         {
             Listener = new TcpListener(IPAddress.Loopback, port);
             Listener.Start();
@@ -32,8 +34,13 @@ namespace VelriRex.SDCFinder.Tests
                     crypto.CypherKey = key;
                     byte[] buffer = new byte[2048];
                     Request = crypto.DecryptData(buffer.Take(client.Receive(buffer)).ToArray());
-                    foreach (byte[] reply in answer(Request))
-                        client.Send(crypto.EncryptData(reply));
+                    byte[][] replies = answer(Request);
+                    for (int i = 0; i < replies.Length; i++)
+                    {
+                        if (i > 0 && between != null)
+                            between.WaitOne(10000);
+                        client.Send(crypto.EncryptData(replies[i]));
+                    }
                     client.Receive(buffer);
                 }
             });

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using Telratix.AES;
 using VelriRex.Utility.Common;
 using Xunit;
@@ -36,6 +37,32 @@ namespace VelriRex.SDCFinder.Tests
                 Assert.Equal("S4 : 010203", comm.device.FirmwareVersion);
                 Assert.Equal(256, comm.device.MaximumAlerts);
                 Assert.Equal("Free Access, Door Open (66)", comm.device.Reader01_Status);
+            }
+        }
+
+        /// <summary>
+        /// The same status reply, arriving in two reads (the panel's module sends it as it comes): both parts are read as one.
+        /// </summary>
+        [Fact]
+        public void PanelStatusArrivingInTwoPartsIsDecoded()
+        {
+            byte[] panelData = new byte[48];
+            panelData[3] = 0x80;                       // model S4
+            panelData[28] = 1; panelData[29] = 2; panelData[30] = 3;
+            byte[] reply = panelData.SelectMany(b => new[] { (byte)(0x30 | b >> 4), (byte)(0x30 | b & 0xF) })
+                .Concat(Encoding.ASCII.GetBytes("00\n")).ToArray();
+
+            using (var firstRead = new ManualResetEvent(false))
+            using (var panel = new LoopbackPeer(24562, DefaultKey.Substring(0, 16),
+                request => new[] { reply.Take(32).ToArray(), reply.Skip(32).ToArray() }, firstRead))
+            {
+                var comm = new PanelComm { PanelAesType = "1- 128 bit" };
+                comm.OnNotifyDebugMessage += (sender, message) => { if (message.StartsWith("Receive <<")) firstRead.Set(); };
+                Assert.True(comm.Connect("127.0.0.1", (short)panel.Port));
+                comm.GetPanelStatus();
+                Assert.True(panel.Served.Wait(10000));
+
+                Assert.Equal("S4 : 010203", comm.device.FirmwareVersion);
             }
         }
 
