@@ -158,12 +158,14 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
                 {
                     try
                     {
-                        // An InvalidExpressionException is swallowed. modems then stays the empty
-                        // DataSet created above, which has no tables, so the grid gets an empty
+                        // A search the server cannot run comes back as an error text in error,
+                        // which is shown; modems then has no tables, so the grid gets an empty
                         // view.
                         modems = _controller.GetWhereResultSet(DataItemName, mq, ref error, useIndex);
                     }
                     catch (InvalidExpressionException) { ;}
+                    if (!string.IsNullOrEmpty(error))
+                        ShowMessage(error, WebAsyncRefreshPanel2);
                     //Take The first Table in the Dataset which is the results Table
                     if (modems != null && modems.Tables.Count != 0)
                     {
