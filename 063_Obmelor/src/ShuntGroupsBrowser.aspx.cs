@@ -135,13 +135,15 @@ public partial class Configuration_ShuntGroups_ShuntGroupsBrowser : BasePage, Sy
                 {
                     try
                     {
-                        // A bad filter expression is swallowed here; ds stays as the empty set and
-                        // the grid shows no rows.
+                        // A bad filter expression comes back as an error text in err, which is
+                        // shown; ds then has no table and the grid shows no rows.
                         ds = _controller.GetWhereResultSet(itemName, searchQuery, ref err,  isOfflineAdvSearch);
                     }
                     catch (InvalidExpressionException)
                     {
                     }
+                    if (!String.IsNullOrEmpty(err))
+                        ShowMessage(err, WebAsyncRefreshPanel2);
 
                     if (ds != null)
                     {
