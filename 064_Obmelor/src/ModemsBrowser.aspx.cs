@@ -148,6 +148,8 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
                     catch (InvalidExpressionException)
                     {
                     }
+                    if (!string.IsNullOrEmpty(errMsg))
+                        ShowMessage(errMsg, WebAsyncRefreshPanel2);
 
                     if (originalResultSet != null && originalResultSet.Tables.Count > 0)
                     {
