@@ -164,14 +164,16 @@ public partial class Configuration_ShuntGroups_ShuntGroupsBrowser : BasePage
                     {
                         try
                         {
-                            // Invalid advanced search expressions are swallowed; ds then keeps the
-                            // empty DataSet made above, no table is found, and the grid is bound
-                            // to an empty view.
+                            // An invalid advanced search expression comes back as an error text in
+                            // findError, which is shown; ds then has no table, and the grid is
+                            // bound to an empty view.
                             ds = _controller.GetWhereResultSet(searchTarget, whereClause, ref findError, permitTables);
                         }
                         catch (InvalidExpressionException)
                         { // just eat it.
                         }
+                        if (!String.IsNullOrEmpty(findError))
+                            ShowMessage(findError, WebAsyncRefreshPanel2);
                         if (ds != null && ds.Tables.Count > 0)
                         {
                             dv = new DataView(ds.Tables[0]);
