@@ -1159,7 +1159,7 @@ namespace VelriRex.BL.ClientDataHandler
                 for (int i = 0; i < maxPacket; i++)
                 {
                     byte[] receiveByte = _mbl.SqlQueryChunkGetNextPacket(guid);
-                    Array.Copy(receiveByte, 0, bytes, (i * numberOfBytesToTransmitInOneChunk), receiveByte.Length);
+                    Array.Copy(receiveByte, 0, bytes, (i * numberOfBytesToTransmitInOneChunk), Math.Min(receiveByte.Length, actualSizeInBytes - i * numberOfBytesToTransmitInOneChunk));
                 }
             }
             catch (Exception ex)
