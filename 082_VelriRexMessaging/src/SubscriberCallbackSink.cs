@@ -23,7 +23,8 @@ namespace VelriRex.Messaging
         public void SendToClient(object sender, DataEventArgs sde)
         {
             //call  DataReceive Delegate
-            if (OnDataReceive != null) OnDataReceive(sender, sde);
+            DataReceive handler = OnDataReceive;
+            if (handler != null) handler(sender, sde);
         }
     }
 }
