@@ -69,7 +69,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                 pkt[pktIndex + 5] = (byte)WorkData;
 
                 // Facility Code.
-                pkt[pktIndex + 6] = Convert.ToByte(Row["Facility"]);
+                pkt[pktIndex + 6] = (byte)(Convert.ToByte(Row["Facility"]) & 0x0F);
 
                 // Now make the bit field for the flags.
                 if (MiscUtils.CheckBooleanNull("Track", Row))

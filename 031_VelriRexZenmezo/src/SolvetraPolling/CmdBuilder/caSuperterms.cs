@@ -874,7 +874,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                 l = Telratix.Common.MiscUtils.CheckIntNull("AGroup2", Row);
                 pkt[i + 4] = (byte)(l >> 8);
                 pkt[i + 5] = (byte)l;
-                pkt[i + 6] = CheckNByte(Row, "Facility", null);
+                pkt[i + 6] = (byte)(CheckNByte(Row, "Facility", null) & 0x0F);
                 if (Telratix.Common.MiscUtils.CheckBooleanNull("Track", Row))
                     pkt[i + 6] |= 0x10;
                 if (Telratix.Common.MiscUtils.CheckBooleanNull("Shunt", Row))
