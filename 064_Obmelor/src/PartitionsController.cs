@@ -310,8 +310,7 @@ public class PartitionsController : Obmelor.Web.Controllers.BaseController
     }
 
     /// <summary>
-    /// Only the first operator returned for the role is checked; a role with no operators gives
-    /// false.
+    /// Every operator returned for the role is checked; a role with no operators gives false.
     /// </summary>
     public bool CheckPrimaryPartition(string partitionId)
     {
@@ -319,24 +318,28 @@ public class PartitionsController : Obmelor.Web.Controllers.BaseController
 
         QueryParamList q = new QueryParamList();
         q.AddParam("RoleID", DbType.Guid, this.CurrentObjectId);
-        DataSet dt = ClientData.GetResultSet("getoperatorsbyroleid", q);
+        DataSet operators = ClientData.GetResultSet("getoperatorsbyroleid", q);
 
-        if (MiscUtils.GotData(dt))
+        if (MiscUtils.GotData(operators))
         {
-            q.Clear();
-            q.AddParam("OperatorId", DbType.String,MiscUtils.CheckNull("OperatorID", dt.Tables[0].Rows[0]));
-            dt = ClientData.GetResultSet("getprimarypartitionbyoperator", q);
-
-            if (MiscUtils.GotData(dt))
+            foreach (DataRow operatorRow in operators.Tables[0].Rows)
             {
-                // Single quotes are doubled for the DataTable.Select filter, and null is treated
-                // as an empty string.
-                var partitionIdList = dt.Tables[0].Select("PartitionID='" + (partitionId ?? string.Empty).Replace("'", "''") + "'");
-                if (partitionIdList != null && partitionIdList.Length != 0)
-                {
-                    retVal = true;
-                }
+                q.Clear();
+                q.AddParam("OperatorId", DbType.String,MiscUtils.CheckNull("OperatorID", operatorRow));
+                DataSet dt = ClientData.GetResultSet("getprimarypartitionbyoperator", q);
 
+                if (MiscUtils.GotData(dt))
+                {
+                    // Single quotes are doubled for the DataTable.Select filter, and null is treated
+                    // as an empty string.
+                    var partitionIdList = dt.Tables[0].Select("PartitionID='" + (partitionId ?? string.Empty).Replace("'", "''") + "'");
+                    if (partitionIdList != null && partitionIdList.Length != 0)
+                    {
+                        retVal = true;
+                        break;
+                    }
+
+                }
             }
         }
 
