@@ -177,8 +177,9 @@ namespace VelriRex.Reports
             else
             {
                 DataTable archivedServerList = _dsStaticData.Tables["AlternetDataSource"];
-                // CopyToDataTable throws when no row has DatabaseType other than 2.
-                archivedServerList = archivedServerList.Select("DatabaseType <> 2").CopyToDataTable();
+                // When no row has DatabaseType other than 2, an empty table with the same columns is passed.
+                DataRow[] archivedRows = archivedServerList.Select("DatabaseType <> 2");
+                archivedServerList = archivedRows.Length > 0 ? archivedRows.CopyToDataTable() : archivedServerList.Clone();
                 if (!isArchivedServerOK(archivedServerList))
                 {
                     return;
