@@ -1121,7 +1121,7 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
 
     /// <summary>
     /// Labels and inputs share one key so they are shown and hidden together. Several controls
-    /// share "Enable SMS", "SNPP Group" and "Partitions".
+    /// share "Enable SMS", "Email" and "Partitions".
     /// </summary>
     private void SetSecurityKeys()
     {
@@ -1137,7 +1137,7 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
         fs.SetSecurityKey(this.lblSMSProvider, "Enable SMS");
         fs.SetSecurityKey(this.chkEnableEmail, "Enable Email");
 
-        fs.SetSecurityKey(this.gboEnableEmail, "SNPP Group");
+        fs.SetSecurityKey(this.gboEnableEmail, "Email");
 
         fs.SetSecurityKey(this.lblEmail, "Email");
         fs.SetSecurityKey(this.txtEmail, "Email");
