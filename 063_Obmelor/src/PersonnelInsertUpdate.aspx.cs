@@ -2259,8 +2259,8 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
         bool result = false;
         if (Controller.bc.WriteData.Data.Tables["badge"].Rows.Count > 0)
         {
-            // The vehicle tag flag is combined by OR with the APB state. ApbSet is written only
-            // when it already has a value that differs, so a null ApbSet is never filled in here.
+            // The vehicle tag flag is combined by OR with the APB state. A null ApbSet reads as
+            // INSET, so it is filled in only when another state is chosen.
             int apb = (int)CardAccess.Enums.APB.NONE;
 
             if (rbSetINOUTonNextUse.Checked) apb = (int)CardAccess.Enums.APB.INSET;
@@ -2271,8 +2271,9 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
             if (chkVehicleTag.Checked == true)
                 apb = apb | (int)CardAccess.Enums.APB.VEHICLE;
 
-            if ((Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] != DBNull.Value) &&
-                (Convert.ToInt32(Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"]) != apb))
+            if ((Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] == DBNull.Value && apb != (int)CardAccess.Enums.APB.INSET) ||
+                ((Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] != DBNull.Value) &&
+                (Convert.ToInt32(Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"]) != apb)))
             {
                 Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] = apb;
                 result = true;

@@ -2809,7 +2809,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 apbBits = apbBits | 0x4;
             }
 
-            if (Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] != DBNull.Value && Convert.ToInt32(Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"]) != apbBits)
+            if ((Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] == DBNull.Value && apbBits != 3) || (Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] != DBNull.Value && Convert.ToInt32(Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"]) != apbBits))
             {
                 Controller.bc.WriteData.Data.Tables["badge"].Rows[0]["ApbSet"] = apbBits;
                 retVal = true;
