@@ -1054,9 +1054,10 @@ public partial class ReportLayer_TimeAndAttendance : BasePage
             if (Session["TimeAndAttendanceParameterData"] == null) return;
             staticDataSet = Session["TimeAndAttendanceParameterData"] as DataSet;
             DataTable dt = staticDataSet.Tables["AlternetDataSource"];
-            // Without an alternate source, only entries whose DatabaseType is not 2 are checked.
-            // CopyToDataTable throws when no row matches.
-            dt = dt.Select("DatabaseType <> 2").CopyToDataTable();
+            // Without an alternate source, only entries whose DatabaseType is not 2 are checked;
+            // when no row matches, an empty table with the same columns is passed.
+            DataRow[] archivedRows = dt.Select("DatabaseType <> 2");
+            dt = archivedRows.Length > 0 ? archivedRows.CopyToDataTable() : dt.Clone();
             if (!isArchivedServerOK(dt, asyncPanel)) return;
         }
 
