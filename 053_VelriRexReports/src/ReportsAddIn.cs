@@ -259,9 +259,9 @@ namespace VelriRex.Reports
                     screenTitleKey = "String_Access_Groups";
                     // A new form is created only when the slot is empty; otherwise the recorded
                     // window is brought forward.
-                    AccessGroupParameter frmAccessGroup = _reportDictionary[objectTypeKey] == null ? new AccessGroupParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        AccessGroupParameter frmAccessGroup = new AccessGroupParameter();
                         // The window is recorded before FormClosed is hooked and before it is
                         // shown, so a close always finds it in the dictionary and clears the slot.
                         _reportDictionary[objectTypeKey] = frmAccessGroup;
@@ -287,9 +287,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Activity_Links";
-                    ActivityLinksParameter frmActivityLink = _reportDictionary[objectTypeKey] == null ? new ActivityLinksParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        ActivityLinksParameter frmActivityLink = new ActivityLinksParameter();
                         _reportDictionary[objectTypeKey] = frmActivityLink;
                         frmActivityLink.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmActivityLink.Show();
@@ -306,9 +306,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_AlertResponse";
-                    AlertResponseParameter frmAlertResponse = _reportDictionary[objectTypeKey] == null ? new AlertResponseParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        AlertResponseParameter frmAlertResponse = new AlertResponseParameter();
                         _reportDictionary[objectTypeKey] = frmAlertResponse;
                         frmAlertResponse.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmAlertResponse.Show();
@@ -325,9 +325,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Badges";
-                    BadgeParameter frmBadge = _reportDictionary[objectTypeKey] == null ? new BadgeParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        BadgeParameter frmBadge = new BadgeParameter();
                         _reportDictionary[objectTypeKey] = frmBadge;
                         frmBadge.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmBadge.Show();
@@ -344,9 +344,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Events";
-                    EventParameter frmEvents = _reportDictionary[objectTypeKey] == null ? new EventParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        EventParameter frmEvents = new EventParameter();
                         _reportDictionary[objectTypeKey] = frmEvents;
                         frmEvents.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmEvents.Show();
@@ -364,9 +364,9 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportExportUtilityParameter frmImportExport = _reportDictionary[objectTypeKey] == null ? new ImportExportUtilityParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        ImportExportUtilityParameter frmImportExport = new ImportExportUtilityParameter();
                         _reportDictionary[objectTypeKey] = frmImportExport;
                         frmImportExport.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmImportExport.Show();
@@ -384,9 +384,9 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportPersonnelParameter frmImportPersonnel = _reportDictionary[objectTypeKey] == null ? new ImportPersonnelParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        ImportPersonnelParameter frmImportPersonnel = new ImportPersonnelParameter();
                         _reportDictionary[objectTypeKey] = frmImportPersonnel;
                         frmImportPersonnel.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmImportPersonnel.Show();
@@ -404,9 +404,9 @@ namespace VelriRex.Reports
                     categoryKey = "Configuration";
                     // This title key is the same as the one used for EventsReport.
                     screenTitleKey = "String_Events";
-                    ImportPhotoUtilityParameter frmImportPhotoReport = _reportDictionary[objectTypeKey] == null ? new ImportPhotoUtilityParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        ImportPhotoUtilityParameter frmImportPhotoReport = new ImportPhotoUtilityParameter();
                         _reportDictionary[objectTypeKey] = frmImportPhotoReport;
                         frmImportPhotoReport.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmImportPhotoReport.Show();
@@ -423,9 +423,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_FacilityCode";
-                    FacilityCodeParameter frmFacilityCode = _reportDictionary[objectTypeKey] == null ? new FacilityCodeParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        FacilityCodeParameter frmFacilityCode = new FacilityCodeParameter();
                         _reportDictionary[objectTypeKey] = frmFacilityCode;
                         frmFacilityCode.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmFacilityCode.Show();
@@ -442,9 +442,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Hardware";
-                    HardwareParameter frmHardware = _reportDictionary[objectTypeKey] == null ? new HardwareParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        HardwareParameter frmHardware = new HardwareParameter();
                         _reportDictionary[objectTypeKey] = frmHardware;
                         frmHardware.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmHardware.Show();
@@ -461,9 +461,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Holidays";
-                    HolidaysParameter frmHoliday = _reportDictionary[objectTypeKey] == null ? new HolidaysParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        HolidaysParameter frmHoliday = new HolidaysParameter();
                         _reportDictionary[objectTypeKey] = frmHoliday;
                         frmHoliday.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmHoliday.Show();
@@ -480,9 +480,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_InList";
-                    InListParameter frmInList = _reportDictionary[objectTypeKey] == null ? new InListParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        InListParameter frmInList = new InListParameter();
                         _reportDictionary[objectTypeKey] = frmInList;
                         frmInList.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmInList.Show();
@@ -499,9 +499,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Links";
-                    LinksParameter frmLink = _reportDictionary[objectTypeKey] == null ? new LinksParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        LinksParameter frmLink = new LinksParameter();
                         _reportDictionary[objectTypeKey] = frmLink;
                         frmLink.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmLink.Show();
@@ -518,9 +518,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Operators";
-                    OperatorsParameter frmOperator = _reportDictionary[objectTypeKey] == null ? new OperatorsParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        OperatorsParameter frmOperator = new OperatorsParameter();
                         _reportDictionary[objectTypeKey] = frmOperator;
                         frmOperator.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmOperator.Show();
@@ -537,9 +537,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_System_Settings";
-                    SystemSettingsParameter frmSystemSettings = _reportDictionary[objectTypeKey] == null ? new SystemSettingsParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        SystemSettingsParameter frmSystemSettings = new SystemSettingsParameter();
                         _reportDictionary[objectTypeKey] = frmSystemSettings;
                         frmSystemSettings.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmSystemSettings.Show();
@@ -556,9 +556,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "Report_TimeAndAttendance";
-                    TimeAndAttendanceParameter frmTimeAndAttendance = _reportDictionary[objectTypeKey] == null ? new TimeAndAttendanceParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        TimeAndAttendanceParameter frmTimeAndAttendance = new TimeAndAttendanceParameter();
                         _reportDictionary[objectTypeKey] = frmTimeAndAttendance;
                         frmTimeAndAttendance.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmTimeAndAttendance.Show();
@@ -575,9 +575,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_TimeSchedules";
-                    TimeSchedulesParameter frmTimeSchedules = _reportDictionary[objectTypeKey] == null ? new TimeSchedulesParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        TimeSchedulesParameter frmTimeSchedules = new TimeSchedulesParameter();
                         _reportDictionary[objectTypeKey] = frmTimeSchedules;
                         frmTimeSchedules.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmTimeSchedules.Show();
@@ -594,9 +594,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Personnel";
-                    PersonnelParameter frmPersonnel = _reportDictionary[objectTypeKey] == null ? new PersonnelParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        PersonnelParameter frmPersonnel = new PersonnelParameter();
                         _reportDictionary[objectTypeKey] = frmPersonnel;
                         frmPersonnel.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmPersonnel.Show();
@@ -613,9 +613,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Audit_Trail";
-                    AuditTrailParameter frmAuditTrail = _reportDictionary[objectTypeKey] == null ? new AuditTrailParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        AuditTrailParameter frmAuditTrail = new AuditTrailParameter();
                         _reportDictionary[objectTypeKey] = frmAuditTrail;
                         frmAuditTrail.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmAuditTrail.Show();
@@ -632,9 +632,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Modem";
-                    ModemParameter frmModemReport = _reportDictionary[objectTypeKey] == null ? new ModemParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        ModemParameter frmModemReport = new ModemParameter();
                         _reportDictionary[objectTypeKey] = frmModemReport;
                         frmModemReport.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmModemReport.Show();
@@ -651,9 +651,9 @@ namespace VelriRex.Reports
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
                     screenTitleKey = "String_Sys_Health";
-                    SystemHealthParameter frmSysHealthReport = _reportDictionary[objectTypeKey] == null ? new SystemHealthParameter() : null;
                     if (_reportDictionary[objectTypeKey] == null)
                     {
+                        SystemHealthParameter frmSysHealthReport = new SystemHealthParameter();
                         _reportDictionary[objectTypeKey] = frmSysHealthReport;
                         frmSysHealthReport.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmSysHealthReport.Show();
