@@ -1179,10 +1179,6 @@ namespace VelriRex.SDCFinder
 					// try again.
 					response = SendData2(pkt, SendDataWait.Data, gatewayTimeout, out returnData);
 				} 
-				else if (status == GatewayStatus.LockError)
-				{
-					response = SendData2(pkt, SendDataWait.Data, gatewayTimeout, out returnData);
-				}
 			}
 
 			// If the stored security code is rejected, the same config is resent once under the
