@@ -113,7 +113,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        cboControlBySchedule.Init += new EventHandler(cboControlBySchedule_InitializeDataSource);
+        cboControlBySchedule_InitializeDataSource(cboControlBySchedule, EventArgs.Empty);
     }
 
     void cboControlBySchedule_InitializeDataSource(object sender, EventArgs e)
@@ -285,9 +285,8 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
         // Update mactivelinks table
         bc.Data.Tables["MActiveLinks"].Rows[0]["Description"] = txtDescription.Text;
-        // The comparison runs before the null check. Convert.ToInt32 of a null string gives 0, so
-        // a missing selection differs from any real panel number but is not written.
-        if (_controller.PnlRef != Convert.ToInt32(cboPanel.SelectedValue))
+        // The panel is compared and written only when the drop-down has a selected value.
+        if (!string.IsNullOrEmpty(cboPanel.SelectedValue) && _controller.PnlRef != Convert.ToInt32(cboPanel.SelectedValue))
         {
             if (cboPanel.SelectedValue != null)
             {
@@ -314,7 +313,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
             // committed values.
             _controller.EndEdit();
 
-            if (cboPanel.SelectedValue != null)
+            if (!string.IsNullOrEmpty(cboPanel.SelectedValue))
                 _controller.PnlRef = (Convert.ToInt32(cboPanel.SelectedValue));
             if (seProgNo.Value != null)
                 _controller.ProgNo = (Convert.ToInt32(seProgNo.Value));
@@ -621,7 +620,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     {
         // An undo rule needs a panel first, because the list of rules that can be undone depends
         // on it.
-        if (cboPanel.SelectedValue == null)
+        if (string.IsNullOrEmpty(cboPanel.SelectedValue))
         {
             ShowMessage(VelriRex.Languages.LanguageLoader.GetText("ACLinkView_PanelHasNotBeenSelected"));
             chkUndoALP.Checked = false;
@@ -747,7 +746,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
         bool valid = true;
 
         if (valid)
-            if (cboDevice.Visible && cboDevice.SelectedValue == null)
+            if (cboDevice.Visible && string.IsNullOrEmpty(cboDevice.SelectedValue))
             {
                 valid = false;
                 ShowMessage(VelriRex.Languages.LanguageLoader.GetText("ACLinkView_DeviceHasNotBeenSelected"));
@@ -759,7 +758,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
             }
             else
             {
-                int pnlref = cboPanel.SelectedValue != null ? Convert.ToInt32(cboPanel.SelectedValue) : 0;
+                int pnlref = !string.IsNullOrEmpty(cboPanel.SelectedValue) ? Convert.ToInt32(cboPanel.SelectedValue) : 0;
                 int ssEventCode = cboEventName.SelectedValue != null ? Convert.ToInt32(cboEventName.SelectedValue) : 0;
                 // An empty device value counts as 0, as do missing panel, event, category and rule
                 // number, so a rule without a device is compared with device 0.
@@ -783,16 +782,21 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     protected void btnRemovePanel_Click(object sender, ButtonEventArgs e)
     {
 
-        // Item 1 of the selected row holds the panel reference. The rule's own panel cannot be
+        // Item 0 of the selected row holds the panel number. The rule's own panel cannot be
         // removed from its panel list.
-        if (grdPanels.Behaviors.Selection.SelectedRows != null && grdPanels.Behaviors.Selection.SelectedRows[0] != null)
+        if (grdPanels.Behaviors.Selection.SelectedRows != null && grdPanels.Behaviors.Selection.SelectedRows.Count > 0 && grdPanels.Behaviors.Selection.SelectedRows[0] != null)
         {
             int pnlRef;
-            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[1].Text, out pnlRef);
+            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[0].Text, out pnlRef);
 
             if (_controller.PnlRef != pnlRef)
             {
                 GetPanelGridData();
+                // Marked deleted, so the save removes the panel's links.
+                foreach (DataRow selected in PanelGridData.Select("PnlNo = " + pnlRef))
+                    selected.Delete();
+                grdPanels.DataSource = PanelGridData;
+                grdPanels.DataBind();
                 Session["PanelGridData"] = PanelGridData;
             }
             else
@@ -804,7 +808,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
     protected void grdPanels_ActiveRowChange(object sender, Infragistics.Web.UI.GridControls.SelectedRowEventArgs e)
     {
-        if (grdPanels.Behaviors.Selection.SelectedRows[0] != null)
+        if (grdPanels.Behaviors.Selection.SelectedRows.Count > 0 && grdPanels.Behaviors.Selection.SelectedRows[0] != null)
         {
             int pnlRef = _controller.PnlRef;
             // TryParse writes 0 when the text is not a number, so the default of PnlRef is lost
@@ -839,22 +843,24 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
     private void GetPanelGridData()
     {
+        // The session copy keeps the panels added and removed since the page was opened.
         if (PanelGridData == null)
-            PanelGridData = _controller.GetPanelList();
+            PanelGridData = Session["PanelGridData"] as DataTable ?? _controller.GetPanelList();
 
         object[] tempObj = new object[4];
 
         int rowCount = Convert.ToInt32(grdPanels.Rows.Count);
-        // The loop starts at 1, so grid row 0 is never copied. Each later row is appended to
-        // PanelGridData, and column 0 fills both the first and the third value of the new row.
-        for (int myLoop = 1; myLoop < rowCount; myLoop++)
+        // Every grid row is appended to PanelGridData, each value taken from its own column,
+        // unless its panel is already there.
+        for (int myLoop = 0; myLoop < rowCount; myLoop++)
         {
             tempObj[0] = Convert.ToInt32(grdPanels.Rows[myLoop].Items[0].Text);
             tempObj[1] = grdPanels.Rows[myLoop].Items[1].Text.ToString();
-            tempObj[2] = Convert.ToInt32(grdPanels.Rows[myLoop].Items[0].Text);
+            tempObj[2] = grdPanels.Rows[myLoop].Items[2].Value;
             tempObj[3] = null;
 
-            PanelGridData.Rows.Add(tempObj);
+            if (PanelGridData.Select("PnlNo = " + tempObj[0]).Length == 0)
+                PanelGridData.Rows.Add(tempObj);
         }
     }
 
