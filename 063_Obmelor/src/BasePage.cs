@@ -418,7 +418,11 @@ public class BasePage : System.Web.UI.Page
                 // expected here.
                 DataRow[] data = tbl.Select("ValueMember=" + idValue.ToString());
                 if (data.Length > 0)
-                    cbo.SelectedItemIndex = cbo.Items.FindItemByValue(idValue.ToString()).Index;
+                {
+                    DropDownItem item = cbo.Items.FindItemByValue(idValue.ToString());
+                    if (item != null)
+                        cbo.SelectedItemIndex = item.Index;
+                }
             }
         }
     }
@@ -677,8 +681,9 @@ public class BasePage : System.Web.UI.Page
             strReportPath = ConfigurationManager.AppSettings["ReportLocation"].ToString();
             reportAsm = Assembly.LoadFrom(strReportPath + "\\" + sReportDllName + ".dll");
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+            throw new InvalidOperationException("Report assembly could not be loaded: " + sReportDllName, ex);
         }
 		ReportClass rptClass = null;
 
@@ -724,8 +729,9 @@ public class BasePage : System.Web.UI.Page
             strReportPath = ConfigurationManager.AppSettings["ReportLocation"].ToString();
             reportAsm = Assembly.LoadFrom(strReportPath + "\\" + sReportDllName + ".dll");
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+            throw new InvalidOperationException("Report assembly could not be loaded: " + sReportDllName, ex);
         }
 		ReportClass rptClass = null;
 
@@ -771,8 +777,9 @@ public class BasePage : System.Web.UI.Page
             strReportPath = ConfigurationManager.AppSettings["ReportLocation"].ToString();
             reportAsm = Assembly.LoadFrom(strReportPath + "\\" + sReportDllName + ".dll");
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+            throw new InvalidOperationException("Report assembly could not be loaded: " + sReportDllName, ex);
         }
         ReportClass rptClass = null;
 
@@ -815,8 +822,9 @@ public class BasePage : System.Web.UI.Page
             strReportPath = ConfigurationManager.AppSettings["ReportLocation"].ToString();
             reportAsm = Assembly.LoadFrom(strReportPath + "\\" + sReportDllName + ".dll");
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+            throw new InvalidOperationException("Report assembly could not be loaded: " + sReportDllName, ex);
         }
         ReportClass rptClass = null;
 
@@ -1165,9 +1173,9 @@ public class BasePage : System.Web.UI.Page
 			// The image is decoded here only to read its size for scaling. The browser loads the
 			// picture separately from GetImage.ashx with the same type, panel and device.
 			Byte[] image = (byte[])ds.Tables[0].Rows[0]["MapImage"];
-			MemoryStream mstream = new MemoryStream(image);
-			System.Drawing.Image flImage = System.Drawing.Image.FromStream(mstream);
-			fm.CalculateImageLocationAndScale(flImage.Width, flImage.Height);
+			using (MemoryStream mstream = new MemoryStream(image))
+			using (System.Drawing.Image flImage = System.Drawing.Image.FromStream(mstream))
+				fm.CalculateImageLocationAndScale(flImage.Width, flImage.Height);
 
 			img.Attributes.Add("class", "map-image");
 			string rImgUrl = ResolveClientUrl("~/GetImage.ashx");
@@ -1616,7 +1624,7 @@ public class BasePage : System.Web.UI.Page
 	}
 
 	/// <summary>
-	/// Finds the item by its exact display text. The item is ticked and disabled so it cannot be
+	/// Finds the item by its display text or the admin partition id. The item is ticked and disabled so it cannot be
 	/// unticked.
 	/// </summary>
 	private static void SetDefaultAdminChecked(WebDropDown pCboPartition)
@@ -1625,7 +1633,7 @@ public class BasePage : System.Web.UI.Page
 		{
 			foreach (DropDownItem chk in pCboPartition.Items)
 			{
-				if (chk.Text == "Admin Partition")
+				if (chk.Text == "Admin Partition" || string.Equals(Convert.ToString(chk.Value), AdminPartitionId.ToString(), StringComparison.OrdinalIgnoreCase))
 				{
 					chk.Selected = true;
 					chk.Disabled = true;
