@@ -31,6 +31,7 @@ public partial class ChangePassword : BasePage
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
+        base.OnInit(e);
         HttpContext context = this.Context;
         if (context.Session != null)
         {
