@@ -140,10 +140,10 @@ public class Configuration_ComPorts_ComportsInsertUpdate : BasePage, System.Web.
             DataTable commTable = _controller.bc.WriteData.Data.Tables[_controller.bc.WriteData.MainTable];
             if (commTable.Rows.Count > 0)
             {
-                // A DBNull LastUpdated is not null, so the DateTime cast would throw. Only a true
-                // null falls back to the current time.
+                // A DBNull LastUpdated is not null, so the DateTime cast would throw. A null or
+                // DBNull falls back to the current time.
                 object lastUpdated = commTable.Rows[0]["LastUpdated"];
-                if (lastUpdated != null)
+                if (lastUpdated != null && lastUpdated != DBNull.Value)
                     SetLastChange((DateTime)lastUpdated);
                 else
                     SetLastChange(DateTime.Now);
@@ -499,10 +499,12 @@ public class Configuration_ComPorts_ComportsInsertUpdate : BasePage, System.Web.
             }
             else
             {
-                COMTable.Rows[GridComportDetail.Behaviors.Selection.SelectedRows[0].Index].Delete();
-                // AcceptChanges removes the deleted row from Rows right away, so later indexing
-                // and the rebind do not meet a row in the Deleted state.
-                COMTable.AcceptChanges();
+                DataRow deletedRow = COMTable.Rows[GridComportDetail.Behaviors.Selection.SelectedRows[0].Index];
+                deletedRow.Delete();
+                // AcceptChanges on the deleted row alone removes it from Rows right away, so later
+                // indexing and the rebind do not meet a row in the Deleted state.
+                if (deletedRow.RowState == DataRowState.Deleted)
+                    deletedRow.AcceptChanges();
                 SetDataBindings();
 
                 ShowMessage("Selected Row Deleted Successfully.", WARPGrid);
