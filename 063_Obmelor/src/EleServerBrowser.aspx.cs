@@ -81,6 +81,8 @@ public partial class Configuration_Floors_EleServerBrowser : CardAccess.UserCont
         overriderlbl.Text = this.Title = LanguageLoader.GetText(LanguageConstantSetting.ElevatorFloorView_ElevServer);
         (Master as MasterPage).ImagePageName.ImageUrl = this.ResolveClientUrl("Images/Setting2.ico");
 
+        ScreenDeviceType = 57;
+
         //By Refresh button to Delete empty row(when server is not responding) at the grid
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
@@ -88,8 +90,10 @@ public partial class Configuration_Floors_EleServerBrowser : CardAccess.UserCont
             {
                 _Controller = new EleServerController();
                 Guid caObjectId = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
-                _Controller.DeleteItem(caObjectId);
-                if (Session["EleServers"] != null)
+                int iDeleteSecurityLvl = GetSecurityLevel(caObjectId.ToString(), ScreenDeviceType);
+                if (iDeleteSecurityLvl == 4 || iDeleteSecurityLvl == 6 || iDeleteSecurityLvl == 99) Response.End();
+                string deleteError = _Controller.DeleteItem(caObjectId);
+                if (string.IsNullOrEmpty(deleteError) && Session["EleServers"] != null)
                 {
                     DataTable dtEleServers = Session["EleServers"] as DataTable;
                     DataRow[] dr = dtEleServers.Select("caObjectID = '" + caObjectId + "'");
@@ -102,8 +106,6 @@ public partial class Configuration_Floors_EleServerBrowser : CardAccess.UserCont
             }
             Response.End();
         }
-
-        ScreenDeviceType = 57;
 
         if (!Page.IsPostBack)
         {
