@@ -564,7 +564,7 @@ public partial class ReportLayer_EventAdvanceSearch : BasePage, System.Web.Sessi
     protected void btnClearSelected_Click(object sender, EventArgs e)
     {
         if (lbConditions.SelectedItem == null)
-            Response.End();
+            return;
         bool bRemovedIndex0 = false;
         if (lbConditions.SelectedIndex == 0 && lbConditions.Items.Count > 1)
             bRemovedIndex0 = true;
@@ -573,7 +573,7 @@ public partial class ReportLayer_EventAdvanceSearch : BasePage, System.Web.Sessi
         {
             DataRow drRelaced = m_dtConditions.Rows.Find(Convert.ToInt32(lbConditions.Items[1].Value));
             string sTemp = drRelaced["ListText"].ToString();
-            sTemp = sTemp.Substring(sTemp.IndexOf('(')).Trim();
+            sTemp = (sTemp.Substring(0, sTemp.IndexOf('(')).Contains("NOT") ? "NOT " : "") + sTemp.Substring(sTemp.IndexOf('(')).Trim();
             drRelaced["ListText"] = sTemp;
         }
         if (lbConditions.Items.Count == 1)
@@ -683,9 +683,8 @@ public partial class ReportLayer_EventAdvanceSearch : BasePage, System.Web.Sessi
         string sFieldName = m_dtFields.Rows.Find(cmbFields.SelectedValue)["DBFieldName"].ToString();
         if (sFieldName.StartsWith("BA.AGActivationDate") || sFieldName.StartsWith("BA.AGExpirationDate")
             || sFieldName.StartsWith("B.ActvDate") || sFieldName.StartsWith("B.ExprDate"))
-            sbExpression.Append(string.Format("CAST(DATEADD(MINUTE, B.UTCOffset, {0}) AS date)", sFieldName));
-        else
-            sbExpression.Append(sFieldName);
+            sFieldName = string.Format("CAST(DATEADD(MINUTE, B.UTCOffset, {0}) AS date)", sFieldName);
+        sbExpression.Append(sFieldName);
         if (cmbConditions.SelectedItem.Text.Equals("Like", StringComparison.CurrentCultureIgnoreCase))
             sbExpression.Append(" LIKE '" + sValue + "%'");
         else if (cmbConditions.SelectedItem.Text.Equals("Containing", StringComparison.CurrentCultureIgnoreCase))
@@ -694,10 +693,10 @@ public partial class ReportLayer_EventAdvanceSearch : BasePage, System.Web.Sessi
         {
             sbExpression.Append(" ");
             if (iType == 4)
-                if (cmbConditions.SelectedItem.Text.Trim().Equals("=", StringComparison.CurrentCultureIgnoreCase))
-                    sValue = " BETWEEN '" + sValue + "' AND '" + Convert.ToDateTime(sValue).AddDays(1).ToShortDateString() + "'";
-                else if (cmbConditions.SelectedItem.Text.Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
-                    sValue = " NOT BETWEEN '" + sValue + "' AND '" + Convert.ToDateTime(sValue).AddDays(1).ToShortDateString() + "'";
+                if (sCondition.Trim().Equals("=", StringComparison.CurrentCultureIgnoreCase))
+                    sValue = ">= '" + sValue + "' AND " + sFieldName + " < '" + Convert.ToDateTime(sValue).AddDays(1).ToShortDateString() + "'";
+                else if (sCondition.Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
+                    sValue = "< '" + sValue + "' OR " + sFieldName + " >= '" + Convert.ToDateTime(sValue).AddDays(1).ToShortDateString() + "'";
                 else
                 {
                     sbExpression.Append(sCondition);
