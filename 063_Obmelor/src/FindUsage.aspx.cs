@@ -193,14 +193,15 @@ public partial class Access_FindUsage_FindUsage : BasePage
         HideListAndGRID();
         DataSet ds = _controller.GetResultSet("panelUsagesByPanelID", GetPanelParamList());
         // Counts are read only from the first row of the first table. With no rows, the previous
-        // totals stay on screen.
+        // totals are cleared and the no-data cell is shown.
+        txtTotalBadges.Text = txtTotalAccGroups.Text = txtTotalAGBlocks.Text = string.Empty;
         if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
         {
             txtTotalBadges.Text = ds.Tables[0].Rows[0]["TotalBadges"].ToString();
             txtTotalAccGroups.Text = ds.Tables[0].Rows[0]["TotalAccGroups"].ToString();
             txtTotalAGBlocks.Text = ds.Tables[0].Rows[0]["TotalAgBlocks"].ToString();
         }
-        NoData.Visible = false;
+        NoData.Visible = !(ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0);
     }
     /// <summary>
     /// Gets the panel param list.
@@ -371,6 +372,7 @@ public partial class Access_FindUsage_FindUsage : BasePage
         {
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
+                gridFindUsage.Behaviors.Paging.PageIndex = 0;
                 gridFindUsage.ClearDataSource();
                 gridFindUsage.DataSource = ds.Tables[0];
                 gridFindUsage.DataBind();
@@ -476,7 +478,7 @@ public partial class Access_FindUsage_FindUsage : BasePage
         // The grid is rebound from the table cached in Session by the last grid search. Paging
         // therefore shows that result, not a fresh query.
         DataTable dt = Session["current_view"] as DataTable;
-        if (dt.Rows.Count > 0)
+        if (dt != null && dt.Rows.Count > 0)
         {
             DataView dataView = dt.DefaultView;
             if (dt.Rows.Count > 0)
