@@ -207,7 +207,10 @@ public class Administration_Floors_FloorInsertUpdate : BasePage
             {
                 resultMessage = BaseController.AddToPartition(Controller.CurrentObjectId, checkedPartitionIds);
                 if (!string.IsNullOrEmpty(resultMessage))
+                {
                     ShowMessage(resultMessage);
+                    return;
+                }
             }
             else
                 BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, checkedPartitionIds, Controller.LoadedCheckedPartitionIds);
@@ -257,6 +260,13 @@ public class Administration_Floors_FloorInsertUpdate : BasePage
     private void clearSessions()
     {
         Session["Controller"] = null;
+    }
+
+    protected override void OnUnload(EventArgs e)
+    {
+        if (_controller != null)
+            _controller.setDataBindings -= new BaseController.SetDataBindingsType(SetDataBindings);
+        base.OnUnload(e);
     }
 
     private bool BindDataFromControls(BusinessLayerDataClass writeData)
