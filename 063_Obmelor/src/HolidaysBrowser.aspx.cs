@@ -68,12 +68,12 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
 
         ((MasterPage)Master).ImagePageName.ImageUrl = ResolveClientUrl("Images/Holidays.ico");
 
+        ScreenDeviceType = 14;
+
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
             DeleteRecord();
         }
-
-        ScreenDeviceType = 14;
 
         if (!IsPostBack)
         {
@@ -166,6 +166,13 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
     {
         if (Request.QueryString["caObjectID"] != null)
         {
+            int securityLevel = GetSecurityLevel(Request.QueryString["caObjectID"].ToString(), ScreenDeviceType);
+            if (securityLevel == 4 || securityLevel == 6 || securityLevel == 99 || !ClientData.UseHol())
+            {
+                Response.End();
+                return;
+            }
+
             _controller = new HolidayController();
 
             Guid caObjectId = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -252,7 +259,9 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
         HolidaysGrid.TotalRowCount = total;
 
         HolidaysGrid.EnabledPaging = total > PageSize;
-        ((NavItem)this.HolidaysToolbar.ConfigToolBar.Items.FindDataMenuItemByKey("btnNew")).Enabled = total < 5000;
+        int newSecurityLevel = GetSecurityLevel(string.Empty, ScreenDeviceType);
+        ((NavItem)this.HolidaysToolbar.ConfigToolBar.Items.FindDataMenuItemByKey("btnNew")).Enabled =
+            total < 5000 && newSecurityLevel != 4 && newSecurityLevel != 6;
     }
 
     private void SetUpData()
