@@ -66,10 +66,7 @@ public partial class Administration_Holidays_HolidaysInsertUpdate : BasePage
 
     protected void Page_PreRender(object sender, EventArgs e)
     {
-        if (!Page.IsPostBack)
-        {
-            SetLanguageResource();
-        }
+        SetLanguageResource();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -162,7 +159,10 @@ public partial class Administration_Holidays_HolidaysInsertUpdate : BasePage
             {
                 str = Obmelor.Web.Controllers.BaseController.AddToPartition(Controller.CurrentObjectId, listGuids);
                 if (!String.IsNullOrEmpty(str))
+                {
                     ShowMessage(str);
+                    return;
+                }
             }
             else
             {
@@ -199,12 +199,12 @@ public partial class Administration_Holidays_HolidaysInsertUpdate : BasePage
 
     protected void btnDeleteBlock_Click(object sender, ButtonEventArgs e)
     {
-        // Assumes a row is selected; with no selection, indexing SelectedRows[0] does not return
-        // null.
-        if (grdHolidays.Behaviors.Selection.SelectedRows[0] != null)
+        // Nothing happens when no row is selected.
+        if (grdHolidays.Behaviors.Selection.SelectedRows.Count > 0 && grdHolidays.Behaviors.Selection.SelectedRows[0] != null)
         {
             if (((ControlDataItem)grdHolidays.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId")).Value != DBNull.Value)
             {
+                FinalizeTimeBlocks();
                 DataTable dt = _controller.bc.WriteData.Data.Tables["Holiday"];
                 string name = ((ControlDataItem)grdHolidays.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId")).Value.ToString();
                 foreach (DataRow dRow in dt.Rows)
@@ -370,9 +370,15 @@ public partial class Administration_Holidays_HolidaysInsertUpdate : BasePage
             DataRow dr = dt.NewRow();
             dr["CalendarNo"] = _controller.CalendarNo;
             dr["caObjectId"] = Guid.NewGuid();
-            // HolNo is the next position after the visible rows, e.g. 3 rows give HolNo 4. After
-            // deletions it can match a number that is still in use.
-            dr["HolNo"] = grdHolidays.Rows.Count + 1;
+            // HolNo is one above the highest number in the table, e.g. numbers 1, 3 give HolNo 4.
+            int holNo = 0;
+            foreach (DataRow row in dt.Rows)
+            {
+                object val = row.RowState == DataRowState.Deleted ? row["HolNo", DataRowVersion.Original] : row["HolNo"];
+                if (val != DBNull.Value && Convert.ToInt32(val) > holNo)
+                    holNo = Convert.ToInt32(val);
+            }
+            dr["HolNo"] = holNo + 1;
             // en-US is fixed so the "12:00AM" literal parses the same way whatever the server
             // culture is.
             IFormatProvider culture = new CultureInfo("en-US");
