@@ -50,8 +50,7 @@ public partial class ReportLayer_HolidaysReport : BasePage, System.Web.SessionSt
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (!IsPostBack)
-            SetSecurityKeys();
+        SetSecurityKeys();
     }
 
     /// <summary>
