@@ -122,9 +122,9 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
 
         SetUpData();
 
-        cboPanelType.Init += new EventHandler(cboPanelType_InitializeDataSource);
-        cboEnableSchedule.Init += new EventHandler(cboEnableSchedule_InitializeDataSource);
-        cboLimitByScheduleS.Init += new EventHandler(cboEnableSchedule_InitializeDataSource);
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
+        cboEnableSchedule_InitializeDataSource(cboEnableSchedule, EventArgs.Empty);
+        cboEnableSchedule_InitializeDataSource(cboLimitByScheduleS, EventArgs.Empty);
 
         if (!IsPostBack)
             SetSecurityKeys();
@@ -201,7 +201,7 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
         lblCCTVCommandName_returntonormalcondition.Text = VelriRex.Languages.LanguageLoader.GetText("InputView_CCTVCommandName");
         chkEnabled_RemoteControl.Text = VelriRex.Languages.LanguageLoader.GetText("String_Enabled");
         gboAbnormalCondition_remotecontrol.Text = VelriRex.Languages.LanguageLoader.GetText("InputView_AbnormalCondition");
-        gboReturnToNormalCondition.Text = VelriRex.Languages.LanguageLoader.GetText("InputView_ReturnToNormalCondition");
+        gboReturnToNormalCondition_remotecontrol.Text = VelriRex.Languages.LanguageLoader.GetText("InputView_ReturnToNormalCondition");
         tbInput.Tabs[4].Text = VelriRex.Languages.LanguageLoader.GetText("String_DVR");
         //misc
         tbInput.Tabs[5].Text = VelriRex.Languages.LanguageLoader.GetText("String_Maps");
@@ -351,7 +351,7 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
             {
                 DisplayFacilityMap();
 
-                if (fieldSecurity.SecurityLevels != null)
+                if (fieldSecurity != null && fieldSecurity.SecurityLevels != null)
                 {
                     if (fieldSecurity.SecurityLevels.ContainsKey("Map Viewer"))
                     {
@@ -571,8 +571,9 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
             return;
 
         int newInputNo = Convert.ToInt32(neInputNo.Value);
+        int pnlRef = (this.AddingNew && cboPanelType.SelectedItem != null) ? Convert.ToInt32(cboPanelType.SelectedValue) : _controller.PnlRef;
 
-        if (this.AddingNew && InputController.InputExists(_controller.PnlRef, newInputNo))
+        if (this.AddingNew && InputController.InputExists(pnlRef, newInputNo))
         {
             ShowMessage(LanguageLoader.GetText("InputView_InputExists"));
             return;
@@ -581,7 +582,7 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
         BusinessLayerDataClass writeData = _controller.bc.WriteData;
         string msg = null;
         BindDataFromControls(writeData);
-        if (_controller.CheckScheduleAssignedCount(_controller.PnlRef))
+        if (_controller.CheckScheduleAssignedCount(pnlRef))
         {
             ShowMessage(LanguageLoader.GetText("AccessGroupsView_Sch_Confi_More_Then"));
             return;
@@ -594,7 +595,7 @@ public partial class Configuration_Input_InputInsertUpdate : BasePage, System.We
             if (AddingNew)
             {
                 partitionMessage = BaseController.AddToPartition(Controller.CurrentObjectId, selectedPartitionsIds);
-                if (!string.IsNullOrEmpty(partitionMessage)) ShowMessage(partitionMessage);
+                if (!string.IsNullOrEmpty(partitionMessage)) { ShowMessage(partitionMessage); return; }
             }
             else BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, selectedPartitionsIds, Controller.LoadedCheckedPartitionIds);
 
