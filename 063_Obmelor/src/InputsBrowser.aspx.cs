@@ -25,7 +25,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
         deletePrompt = VelriRex.Languages.LanguageLoader.GetText("String_DeletePrompt");
         nullValueCheck = VelriRex.Languages.LanguageLoader.GetText("Web_SelectMessage");
         selectRowMessage = VelriRex.Languages.LanguageLoader.GetText("Web_SelectRowMessage");
-        successMessage = VelriRex.Languages.LanguageLoader.GetText("String_Panel") + " " + ":# " + VelriRex.Languages.LanguageLoader.GetText("String_DeleteMessage");
+        successMessage = VelriRex.Languages.LanguageLoader.GetText("String_Input") + " " + ":# " + VelriRex.Languages.LanguageLoader.GetText("String_DeleteMessage");
         collapseMessage = VelriRex.Languages.LanguageLoader.GetText("Web_AdvancedSearchOptions") + "   " + VelriRex.Languages.LanguageLoader.GetText("Web_ExpHeaderCollapseMessage");
         expandMessage = VelriRex.Languages.LanguageLoader.GetText("Web_AdvancedSearchOptions") + "   " + VelriRex.Languages.LanguageLoader.GetText("Web_ExpHeaderExpandMessage");
     }
@@ -42,6 +42,9 @@ public partial class Configuration_Input_InputsBrowser : BasePage
             {
                 _Controller = new InputController();
                 Guid caObjectID = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
+                int deleteSecurityLevel = GetSecurityLevel(caObjectID.ToString(), 3);
+                if (deleteSecurityLevel == 4 || deleteSecurityLevel == 6 || deleteSecurityLevel == 99)
+                    this.Response.End();
                 _Controller.DeleteItem(caObjectID);
                 
                 if (Session["InputTime"] != null)
@@ -167,6 +170,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
                     if (dt != null)
                     {
                         formatedResultSet(dt);
+                        GetData();
                         totalRowCount = dt.Rows.Count;
                         if (totalRowCount > 0)
                             dtblPaged = dt.AsEnumerable().Skip<DataRow>(this.PageIndex * PageSize).Take<DataRow>(PageSize).FirstOrDefault<DataRow>() != null ?
