@@ -77,9 +77,8 @@ public partial class ReportLayer_LinkReport : BasePage, IRequiresSessionState
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        // Security keys are built only on the first request; later requests reuse the copy held in
-        // ViewState.
-        if (!IsPostBack) SetSecurityKeys();
+        // Security keys are built on every request; they are not saved in ViewState.
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -115,8 +114,8 @@ public partial class ReportLayer_LinkReport : BasePage, IRequiresSessionState
                 ddlPartition.SelectedValue = AdminPartitionId.ToString();
         }
 
-        // The field security object is created once, on the first request, and carried in
-        // ViewState. It is re-applied on every load so that postbacks keep the restricted state of
+        // The field security object is created in OnInit on every request and kept in ViewState
+        // for that request. It is re-applied on every load so that postbacks keep the restricted state of
         // the controls.
         FieldSecurity fieldSecurity = ViewState["fieldSecurity"] as FieldSecurity;
         if (fieldSecurity != null)
