@@ -121,7 +121,8 @@ public partial class Configuration_Links_LinksBrowser : BasePage
             {
                 _controller = new LinkController();
                 Guid caObjectID = (Guid)(new System.ComponentModel.GuidConverter()).ConvertFromString(Request.QueryString["caObjectID"].ToString());
-                if (Session["LinkTime"] != null)
+                int deleteSecurityLevel = GetSecurityLevel(caObjectID.ToString(), 5);
+                if (deleteSecurityLevel != 4 && deleteSecurityLevel != 6 && deleteSecurityLevel != 99 && Session["LinkTime"] != null)
                 {
                     DataTable table = Session["LinkTime"] as DataTable;
                     DataRow[] rows = table.Select("caObjectID = '" + caObjectID + "'");
@@ -272,6 +273,7 @@ public partial class Configuration_Links_LinksBrowser : BasePage
                         if (configResultSet != null)
                         {
                             formatedResultSet(configResultSet);
+                            GetData();
                             rowCount = configResultSet.Rows.Count;
 
                             if (rowCount > 0)
