@@ -44,9 +44,9 @@ public class LiveEventsController : BaseController
             result = ClientData.TopEvents(EventCount, pOperatorId, ref fileErrorString, pAckOper, byAcknowledge);
             return result;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            Logger.LogToFile("GetTopEvents " + fileErrorString);
+            Logger.LogToFile("GetTopEvents " + fileErrorString + " " + ex.Message);
             return new DataSet();
         }
     }
@@ -696,13 +696,13 @@ public class LiveEventsController : BaseController
     {
         DateTime dateToCheck;
         // With UTC display (TimeFormat 2), the time is shifted by the local offset before
-        // comparing, so the schedule is checked against local time. The day of week, however, is
-        // taken from the unshifted dtAlert.
+        // comparing, so the schedule is checked against local time. The day of week is also
+        // taken from the shifted time.
         if (TimeFormat == 2)
             dateToCheck = dtAlert.AddMinutes(MiscUtils.GetUTCOffset);
         else
             dateToCheck = dtAlert;
-        int currentDay = (int)Enum.Parse(typeof(DayOfWeek), dtAlert.DayOfWeek.ToString());
+        int currentDay = (int)Enum.Parse(typeof(DayOfWeek), dateToCheck.DayOfWeek.ToString());
         DataSet ds = ClientData.GetTimezone(ClientData.RespSchedule());
         // Tables[0] is read before the row check, so a DataSet with no tables throws here.
         if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -752,9 +752,9 @@ public class LiveEventsController : BaseController
         var pendingAlertData = new List<WebAlertData>();
         if (MiscUtils.GotData(dsTopEvents) && dsTopEvents.Tables[0].Rows.Count > 0)
         {
-            try
+            foreach (DataRow row in dsTopEvents.Tables[0].Rows)
             {
-                foreach (DataRow row in dsTopEvents.Tables[0].Rows)
+                try
                 {
                     // Rows that repeat a SeqNo already collected are skipped, so the first row for
                     // each event wins.
@@ -793,10 +793,11 @@ public class LiveEventsController : BaseController
                         pendingAlertData.Add(wad);
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                Logger.LogToFile("GetLiveEventsData " + ex.Message);
+                catch (Exception ex)
+                {
+                    // A bad row is logged and skipped, and the loop goes on with the next row.
+                    Logger.LogToFile("GetLiveEventsData " + ex.Message);
+                }
             }
 
         }
@@ -830,9 +831,10 @@ public class LiveEventsController : BaseController
         {
             return ClientData.GetNonPendingCount(ref fileErrorString);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
             // -1 signals failure, as distinct from a real count of zero.
+            Logger.LogToFile("GetNonPendingEventsCount " + fileErrorString + " " + ex.Message);
             return -1;
         }
     }
