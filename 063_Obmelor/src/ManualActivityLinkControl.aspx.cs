@@ -135,14 +135,23 @@ public partial class ManualControl_ManualActivityLinkControl : BasePage
             DataTable dtsort = new DataTable();
             dtsort.Columns.Add("Key");
             dtsort.Columns.Add("Description");
+            dtsort.Columns.Add("PnlNo", typeof(int));
+            dtsort.Columns.Add("LinkNo", typeof(int));
 
             DataRow drcopy;
+            string[] keyParts;
+            int pnlNo, linkNo;
 
             foreach (System.Web.UI.WebControls.ListItem li in clbActivityLink.Items)
             {
                 drcopy = dtsort.NewRow();
                 drcopy["Key"] = li.Value;
                 drcopy["Description"] = li.Text;
+                keyParts = li.Value.Split(',');
+                Int32.TryParse(keyParts[0], out pnlNo);
+                Int32.TryParse(keyParts[1], out linkNo);
+                drcopy["PnlNo"] = pnlNo;
+                drcopy["LinkNo"] = linkNo;
                 dtsort.Rows.Add(drcopy);
                 dict.Add(li.Value.ToString(), li.Selected);
             }
@@ -152,7 +161,7 @@ public partial class ManualControl_ManualActivityLinkControl : BasePage
             if (chkAlphaSort.Checked)
                 dv.Sort = "Description";
             else
-                dv.Sort = "Key";
+                dv.Sort = "PnlNo, LinkNo";
             clbActivityLink.DataSource = dv;
             clbActivityLink.DataTextField = "Description";
             clbActivityLink.DataValueField = "Key";
