@@ -248,12 +248,17 @@ public partial class ManualControl_ManualRelayControl : BasePage
         DataTable dt = new DataTable();
         dt.Columns.Add("Key");
         dt.Columns.Add("Description");
+        dt.Columns.Add("PnlNo", typeof(int));
+        dt.Columns.Add("RelNo", typeof(int));
         DataRow dr = null;
         foreach (ListItem Item in clbRelay.Items)
         {
             dr = dt.NewRow();
             dr["Key"] = Item.Value;
             dr["Description"] = Item.Text;
+            string[] keyParts = Item.Value.Split(',');
+            dr["PnlNo"] = Convert.ToInt32(keyParts[0]);
+            dr["RelNo"] = Convert.ToInt32(keyParts[1]);
             dt.Rows.Add(dr);
             selected.Add(Item.Value.ToString(), Item.Selected);
         }
@@ -261,7 +266,7 @@ public partial class ManualControl_ManualRelayControl : BasePage
         if (((CheckBox)sender).Checked)
             dv.Sort = "Description";
         else
-            dv.Sort = "Key";
+            dv.Sort = "PnlNo, RelNo";
         clbRelay.DataSource = dv;
         clbRelay.DataTextField = "Description";
         clbRelay.DataValueField = "Key";
@@ -502,10 +507,10 @@ public partial class ManualControl_ManualRelayControl : BasePage
             }
         }
 
-        // The list is cleared only when rows come back; with no rows the previous items stay.
+        // The list is cleared before loading, so with no rows it stays empty.
+        clbRelay.Items.Clear();
         if ((ds.Tables.Count > 0) && (ds.Tables[0].Rows.Count > 0))
         {
-            clbRelay.Items.Clear();
             RelayItem d = null;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
@@ -530,6 +535,7 @@ public partial class ManualControl_ManualRelayControl : BasePage
                 if (_IsSingle)
                 {
                     foreach (ListItem Item in this.clbRelay.Items) Item.Selected = true;
+                    FindNewPanelAndSelectedRelays();
                 }
             }
         }
