@@ -17,8 +17,8 @@ public partial class Configuration_Modems_ModemsInsertUpdate : BasePage, System.
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        cboTimeSchedule.Init += cboTimeSchedule_InitializeDataSource;
-        cboStation.Init += cboStation_InitializeDataSource;
+        cboTimeSchedule_InitializeDataSource(cboTimeSchedule, EventArgs.Empty);
+        cboStation_InitializeDataSource(cboStation, EventArgs.Empty);
     }
 
     private void cboStation_InitializeDataSource(object sender, EventArgs e)
@@ -398,7 +398,7 @@ public partial class Configuration_Modems_ModemsInsertUpdate : BasePage, System.
         if (!IsPostBack && guid != Guid.Empty && _controller.LoadObjectFromId(guid))
         {
             DataTable mainTable = _controller.bc.WriteData.Data.Tables[_controller.bc.WriteData.MainTable];
-            if (mainTable.Rows.Count > 0 && _controller.AddingNew)
+            if (mainTable.Rows.Count > 0 && Request.QueryString["caObjectID"] == null)
                 _controller.NodeId = Convert.ToInt32(mainTable.Rows[0]["NodeId"]);
         }
     }
