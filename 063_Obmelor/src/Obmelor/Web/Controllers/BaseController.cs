@@ -301,7 +301,7 @@ public class BaseController
   {
     // RejectChanges reverts each row to its last accepted values. Rows added since then are
     // removed from the table.
-    for (int i = 0, loopTo = dt.Rows.Count - 1; i <= loopTo; i++)
+    for (int i = dt.Rows.Count - 1; i >= 0; i--)
     {
       {
         var r = dt.Rows[i];
@@ -398,18 +398,22 @@ public class BaseController
           if (rev.Count > 0)  //Found item remove it.
             errors = ClientData.RemoveFromPartition(rev, p);
           // Ids in the difference that are checked were not loaded, so the object is added to
-          // those partitions. If both the remove and the add run, only the add's error text is
-          // returned.
+          // those partitions. If both the remove and the add run, the remove's error text is
+          // kept in preference to the add's.
           rev = pCheckedPartitionIDs.Intersect(sm).ToList();
           if (rev.Count > 0)  //Newly checked so add it.
-            errors = ClientData.AddToPartition(Guid.Empty, p, ClientData.CurrentOperator.OperatorId, rev);
+          {
+            string addErrors = ClientData.AddToPartition(Guid.Empty, p, ClientData.CurrentOperator.OperatorId, rev);
+            if (string.IsNullOrEmpty(errors))
+              errors = addErrors;
+          }
         }//if (sm.Count > 0)
       }//if (pCheckedPartitionIDs.Count > 0   && pLoadedCheckedPartitionIds.Count > 0)
       else if (pCheckedPartitionIDs.Count > 0 && pLoadedCheckedPartitionIds.Count <= 0)
       {
         // Nothing was loaded, so every checked partition is new. The error string from this call
-        // is not kept, so the method returns null here.
-        AddToPartition(g, pCheckedPartitionIDs);
+        // is returned.
+        errors = AddToPartition(g, pCheckedPartitionIDs);
       }//else if (pCheckedPartitionIDs.Count > 0 && pLoadedCheckedPartitionIds.Count <= 0)
       else if (pCheckedPartitionIDs.Count <= 0 && pLoadedCheckedPartitionIds.Count > 0)
       {
@@ -420,8 +424,9 @@ public class BaseController
         errors = ClientData.RemoveFromPartition(pLoadedCheckedPartitionIds, p);
       }//(pCheckedPartitionIDs.Count <= 0 && pLoadedCheckedPartitionIds.Count > 0)
     }
-    catch
+    catch (Exception ex)
     {
+      errors = ex.Message;
     }
     return errors;
   }//public static string UpdatePartitionNoIds(Guid g, List<Guid> pCheckedPartitionIDs, List<Guid> pLoadedCheckedPartitionIds)
