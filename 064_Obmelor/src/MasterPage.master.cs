@@ -148,7 +148,8 @@ public partial class MasterPage : BaseMasterPage
                     Response.Cookies["LanguageId"].Expires = DateTime.Now.AddMonths(6);
                     // Takes the operator out of the shared list of logged-in operators. The list
                     // is static and shared by all sessions.
-                    BaseController.LoginOperatorsList.Remove(selectOperator);
+                    lock (BaseController.LoginOperatorsList)
+                        BaseController.LoginOperatorsList.Remove(selectOperator);
                 }
             }
             // Application state is shared by all requests, so the read and decrement of the

@@ -87,8 +87,11 @@ namespace Obmelor.Web.Controllers
                     // most one entry per OperatorId, so signing in again does not add a duplicate.
                     HttpContext.Current.Session["CurrentOperator"] = oper;
                     HttpContext.Current.Response.Cookies["LanguageId"].Value = oper.LanguageId.ToString();
-                    if (BaseController.LoginOperatorsList.Where(l => l.OperatorId == oper.OperatorId).FirstOrDefault() == null)
-                        BaseController.LoginOperatorsList.Add(oper);
+                    lock (BaseController.LoginOperatorsList)
+                    {
+                        if (BaseController.LoginOperatorsList.Where(l => l.OperatorId == oper.OperatorId).FirstOrDefault() == null)
+                            BaseController.LoginOperatorsList.Add(oper);
+                    }
                 }
                 return true;
             }
@@ -123,13 +126,17 @@ namespace Obmelor.Web.Controllers
             List<string> usergroup = new List<string>();
             if (userp != null)
             {
-                PrincipalSearchResult<Principal> groups = userp.GetAuthorizationGroups();
-
-                foreach (Principal gp in groups)
+                using (PrincipalSearchResult<Principal> groups = userp.GetAuthorizationGroups())
                 {
-                    if (gp is GroupPrincipal)
+                    foreach (Principal gp in groups)
                     {
-                        usergroup.Add(gp.Name);
+                        using (gp)
+                        {
+                            if (gp is GroupPrincipal)
+                            {
+                                usergroup.Add(gp.Name);
+                            }
+                        }
                     }
                 }
             }
@@ -152,8 +159,7 @@ namespace Obmelor.Web.Controllers
 
         /// <summary>
         /// Returns null when no context can be made or the user is not found. Context creation
-        /// failures are swallowed, so error is set only by exceptions raised outside the inner
-        /// blocks.
+        /// failures set error to the exception message.
         /// </summary>
         public static UserPrincipal FindLDAPPrincipal(string ldapDomain, string username, string password, out string error)
         {
@@ -183,8 +189,9 @@ namespace Obmelor.Web.Controllers
                         }
                      
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        error = ex.Message;
                     }
                 }
                 else
@@ -195,8 +202,9 @@ namespace Obmelor.Web.Controllers
                         // machine.
                         domCtx = new PrincipalContext(ContextType.Domain, ldapDomain);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        error = ex.Message;
 
                     }
                 }
@@ -210,6 +218,9 @@ namespace Obmelor.Web.Controllers
                 usercontext = null;
                 error = ex.Message;
             }
+
+            if (usercontext == null && domCtx != null)
+                domCtx.Dispose();
 
             return usercontext;
         }
