@@ -212,10 +212,10 @@ namespace Obmelor.Web.Controllers
                 // takes the host machine's zone, not the client's.
                 bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ZoneId"] =
                     ClientData.GetTimeZoneId(TimeZone.CurrentTimeZone.StandardName);
-                // Writes 1 to the row whatever ZENMEZONo and ComPort held when AddNewPanel was called,
-                // so the saved row always starts on ZENMEZO 1, port 1.
-                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ZENMEZONo"] = 1; 
-                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ComPort"] = 1; 
+                // Writes the ZENMEZONo and ComPort that AddNewPanel was called with into the row,
+                // so the saved row keeps the chosen ZENMEZO and port.
+                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ZENMEZONo"] = ZENMEZONo; 
+                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["ComPort"] = ComPort; 
             }
             else
             {
