@@ -814,7 +814,8 @@ namespace Obmelor.Web.Controllers
                 foreach (DataRow drCustom in dt.Rows)
                 {
                     //Set the value
-                    drCustom[pColName] = pValue;
+                    if (drCustom.RowState != DataRowState.Deleted)
+                        drCustom[pColName] = pValue;
                     EndEdit();
                 }
             }
@@ -904,7 +905,7 @@ namespace Obmelor.Web.Controllers
                             // an empty one.
                             if (drDisplayedCustomField["UserFieldValue"].Equals(DBNull.Value))
                                 drResultSetCustomField.Delete();
-                            else if (!string.Compare(drResultSetCustomField["UserFieldValue"].ToString(), drDisplayedCustomField["UserFieldValue"].ToString(), true).Equals(0))
+                            else if (!string.Compare(drResultSetCustomField["UserFieldValue"].ToString(), drDisplayedCustomField["UserFieldValue"].ToString(), false).Equals(0))
                                 drResultSetCustomField["UserFieldValue"] = drDisplayedCustomField["UserFieldValue"].ToString();
                         }
                         else
@@ -1344,7 +1345,7 @@ namespace Obmelor.Web.Controllers
         /// <summary>
         /// Returns true when applying the pending Tz changes would push any listed panel over the
         /// schedule limit. Counts are adjusted only in the fetched result set, never saved. Any
-        /// exception yields false, so a failure reads as "no problem".
+        /// exception is passed on to the caller.
         /// </summary>
         public bool CheckScheduleExists(List<int> modifiedPnls)
         {
@@ -1406,14 +1407,14 @@ namespace Obmelor.Web.Controllers
                     }
                 }
             }
-            catch (Exception) { retVal = false; }
+            catch (Exception) { throw; }
 
             return retVal;
         }
 
         /// <summary>
         /// Collects the distinct PnlRef values of added and modified AccGrp rows, without
-        /// duplicates because of Union. Any exception returns the list as built so far.
+        /// duplicates because of Union. Any exception is passed on to the caller.
         /// </summary>
         public List<int> GetModifiedPanels(DataTable dtAccGrp)
         {
@@ -1434,7 +1435,7 @@ namespace Obmelor.Web.Controllers
                 else
                     unModifiedPnls = modifiedPnls;
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return unModifiedPnls;
         }
