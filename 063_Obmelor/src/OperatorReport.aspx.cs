@@ -43,14 +43,13 @@ public partial class ReportLayer_OperatorReport : BasePage, System.Web.SessionSt
     } 
 
     /// <summary>
-    /// Security keys are built only on the first request and stored in ViewState. Page_Load reads
+    /// Security keys are built on every request (they are not saved in ViewState). Page_Load reads
     /// them back and applies them on every request, postbacks included.
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (!IsPostBack)
-            SetSecurityKeys();
+        SetSecurityKeys();
     }
 
     /// <summary>
