@@ -123,6 +123,12 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage, System.Web.S
                 System.ComponentModel.TypeConverter converter = new System.ComponentModel.GuidConverter();
                 Guid objectID = (Guid)converter.ConvertFromString(Request.QueryString["caObjectID"].ToString());
 
+                int deleteLevel = GetSecurityLevel(Request.QueryString["caObjectID"].ToString(), 4);
+                if (deleteLevel == (int)SecurityLevel.View ||
+                    deleteLevel == (int)SecurityLevel.ViewUpdate ||
+                    deleteLevel == 99)
+                    Response.End();
+
                 _controller.DeleteItem(objectID);
 
                 if (Session["PersonalTime"] != null)
@@ -242,6 +248,17 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage, System.Web.S
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    totalRows = dtPanels.Rows.Count;
+                    if (dtPanels.AsEnumerable()
+                        .Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+
+                        dta = dtPanels.AsEnumerable()
+                                .Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+
+                    dv = new DataView(dta);
+                }
                 break;
 
             case DeviceSearchType.QuickShowAll:
@@ -285,6 +302,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage, System.Web.S
                     if (dt != null)
                     {
                         formatedResultSet(dt);
+                        GetData();
 
                         totalRows = dt.Rows.Count;
 
@@ -308,6 +326,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage, System.Web.S
                 else
                 {
                     dt = _controller.GetGridData().Tables[0];
+                    dt = new DataView(dt) { Sort = Sort }.ToTable();
                     formatedResultSet(dt);
                     GetData();
                     totalRows = dt.Rows.Count;
