@@ -14,19 +14,23 @@ using System.Threading.Tasks;
 public class PendingAlertsHub : Hub
 {
     private static SubscriberObject _subscriber;
+    private static readonly object _subscriberLock = new object();
     private static string UserName { get; set; }
     private bool IsAlerts { get; set; }
 
     public PendingAlertsHub()
     {
         // Created only once, so the event handlers are never attached twice.
-        if (_subscriber == null)
+        lock (_subscriberLock)
         {
-            _subscriber = new SubscriberObject("CardAccessWeb_AlertsGrid");
-            _subscriber.DataEvent += _subscriber_DataEvent;
-            _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
-            IsAlerts = true;
+            if (_subscriber == null)
+            {
+                _subscriber = new SubscriberObject("CardAccessWeb_AlertsGrid");
+                _subscriber.DataEvent += _subscriber_DataEvent;
+                _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
+                IsAlerts = true;
 
+            }
         }
         // Reactivates the subscriber after a disconnect event has switched it off.
         if (!_subscriber.Active)
@@ -118,7 +122,7 @@ public class PendingAlertsHub : Hub
     {
         // Only the "***" message triggers the acknowledge-all broadcast.
         if (message == "***" && IsAlerts)
-            Clients.All.acknowledgeAllPendingAlertsGrid(pSeqNo.ToString());
+            GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.acknowledgeAllPendingAlertsGrid(pSeqNo.ToString());
 
     }
 
@@ -131,7 +135,7 @@ public class PendingAlertsHub : Hub
         {
             var alertdata = LiveEventsController.GetConvertedWebAlertData(alertData);
             string str = JsonConvert.SerializeObject(alertdata);
-            Clients.All.addAlert(str);
+            GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.addAlert(str);
         }
     }
 
@@ -141,7 +145,7 @@ public class PendingAlertsHub : Hub
         {
             var alert = LiveEventsController.GetConvertedWebAlertData(alertData);
             string pJsonString = new LiveEventsController(UserName).GetJsonString(alert);
-            Clients.All.updateAlert(pJsonString);
+            GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.updateAlert(pJsonString);
         }
     }
 }
