@@ -119,7 +119,10 @@ public partial class Personnel_PersonnelBrowser : BasePage
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
             //do delete here
-            if (Request.QueryString["personId"] != null)
+            if (Request.QueryString["personId"] != null && IsEnable("Personnel")
+                && securityLevel != (int)SecurityLevels.CLERK_RESTRICTION
+                && securityLevel != (int)SecurityLevels.LAW_ENFORCMENT_RESTRICTION
+                && GetSecurityLevel(Request.QueryString["personId"].ToString(), ScreenDeviceType) != (int)SecurityLevels.OBJECT_RESTRICTION)
             {
                 _controller = new Obmelor.Web.Controllers.PersonnelController();
 
@@ -643,6 +646,12 @@ public partial class Personnel_PersonnelBrowser : BasePage
                     {
                         if ((fieldName == PersonnelSearchType.ACTIVATION_DATE || fieldName == PersonnelSearchType.EXPIRATION_DATE) && isDateRange)
                             where.Append(" AND " + fieldStr + pValue);
+                        else if (fieldName == PersonnelSearchType.APB_IN || fieldName == PersonnelSearchType.APB_OUT ||
+                            fieldName == PersonnelSearchType.EXEMPT_FROM_APB || fieldName == PersonnelSearchType.SET_INOUT_ON_NEXT_USE)
+                        {
+                            where.Append(" AND ");
+                            WhereStrng(bitWise, Convert.ToInt32(pValue), dbType, fieldStr, where);
+                        }
                         else
                             where.Append(" AND " + fieldStr + " LIKE '" + SqlText(pValue) + "%'");
                     }
