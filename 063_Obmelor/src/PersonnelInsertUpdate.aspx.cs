@@ -582,17 +582,16 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
         {
             int tempFeatures = (int)MiscUtils.CheckIntNull("Features", _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]);
 
-            // Maps the Features bit mask onto the checkbox items. The item order comes from the
-            // list sorted by display text, not from the bit value, so these indexes must change if
-            // the labels or their sorting change.
-            chkFeatures.Items[4].Selected = ((tempFeatures & 1) == 1) ? true : false;
-            chkFeatures.Items[2].Selected = ((tempFeatures & 2) == 2) ? true : false;
-            chkFeatures.Items[7].Selected = ((tempFeatures & 4) == 4) ? true : false;
-            chkFeatures.Items[5].Selected = ((tempFeatures & 8) == 8) ? true : false;
-            chkFeatures.Items[6].Selected = ((tempFeatures & 16) == 16) ? true : false;
-            chkFeatures.Items[3].Selected = ((tempFeatures & 32) == 32) ? true : false;
-            chkFeatures.Items[0].Selected = ((tempFeatures & 64) == 64) ? true : false;
-            chkFeatures.Items[1].Selected = ((tempFeatures & 128) == 128) ? true : false;
+            // Maps the Features bit mask onto the checkbox items. Each item is found by its bit
+            // value, so the order of the translated labels does not matter.
+            chkFeatures.Items.FindByValue("1").Selected = ((tempFeatures & 1) == 1) ? true : false;
+            chkFeatures.Items.FindByValue("2").Selected = ((tempFeatures & 2) == 2) ? true : false;
+            chkFeatures.Items.FindByValue("4").Selected = ((tempFeatures & 4) == 4) ? true : false;
+            chkFeatures.Items.FindByValue("8").Selected = ((tempFeatures & 8) == 8) ? true : false;
+            chkFeatures.Items.FindByValue("16").Selected = ((tempFeatures & 16) == 16) ? true : false;
+            chkFeatures.Items.FindByValue("32").Selected = ((tempFeatures & 32) == 32) ? true : false;
+            chkFeatures.Items.FindByValue("64").Selected = ((tempFeatures & 64) == 64) ? true : false;
+            chkFeatures.Items.FindByValue("128").Selected = ((tempFeatures & 128) == 128) ? true : false;
         }
     }
 
@@ -2814,13 +2813,13 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
     private long GetFacBadgeValue(string pBadge, string pFac)
     {
         int iFac = 0;
-        int iBadge = 0;
+        long iBadge = 0;
         if (MiscUtils.IsNumeric(pFac)) iFac = Convert.ToInt32(pFac);
         if (MiscUtils.IsNumeric(pBadge)) iBadge = Convert.ToInt32(pBadge);
         // Combines the two parts as facility * 100000 + badge. For example, facility 12 and badge
         // 345 give 1200345. Both parts are parsed as Int32, and a part that is not numeric counts
         // as 0.
-        iBadge = (iFac * 100000) + iBadge;
+        iBadge = ((long)iFac * 100000) + iBadge;
         return iBadge;
     }
 
@@ -3045,6 +3044,8 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
         if (Convert.ToInt32(hfBadgeType.Value) == 2) DoPiviPropertySet();
         else if (Convert.ToInt32(hfBadgeType.Value) == 1) UpdatePiviColumnForPiv();
         if (string.IsNullOrEmpty(txtPersonId.Text)) txtPersonId.Text = "0";
+        if (string.IsNullOrEmpty(txtAgencyCode.Text)) txtAgencyCode.Text = "0";
+        if (string.IsNullOrEmpty(txtSiteNo.Text)) txtSiteNo.Text = "0";
         // The person id text is parsed as hex, and an empty value becomes "0" first.
         _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]["PersPIVId"] = Convert.ToInt64(txtPersonId.Text, 16);
         _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]["AgencyCode"] = System.Convert.ToInt32(txtAgencyCode.Text);
@@ -3210,8 +3211,8 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
         dt.Rows.Add(new object[] { 32, LanguageLoader.GetText(LanguageConstants.String_Split_Group_Operation) });
         dt.Rows.Add(new object[] { 64, LanguageLoader.GetText(LanguageConstants.String_Cart_Svc) });
         dt.Rows.Add(new object[] { 128, LanguageLoader.GetText(LanguageConstants.String_CIM_override) });
-        // The list is sorted by translated text. Saving works through item values, but SetFeatures
-        // relies on fixed item positions.
+        // The list is sorted by translated text. Saving and SetFeatures both work through item
+        // values.
         dt = new DataView(dt) { Sort = "DisplayMember" }.ToTable();
         return dt;
     }
@@ -3525,11 +3526,19 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
                 {
                     Session["PhotoDataSet"] = ds;
 
-                    // The photo cell is assumed to hold bytes. The data set is kept in the session
-                    // until the save writes it.
-                    byte[] MyData = (byte[])ds.Tables[0].Rows[0]["BadgeImage"];
-                    string base64String = Convert.ToBase64String(MyData, 0, MyData.Length);
-                    imgPhoto.ImageUrl = "data:image/png;charset=utf-8;base64," + base64String;
+                    // An empty photo cell shows the default icon. The data set is kept in the
+                    // session until the save writes it.
+                    byte[] MyData = ds.Tables[0].Rows[0]["BadgeImage"] as byte[];
+                    if (MyData != null)
+                    {
+                        string base64String = Convert.ToBase64String(MyData, 0, MyData.Length);
+                        imgPhoto.ImageUrl = "data:image/png;charset=utf-8;base64," + base64String;
+                    }
+                    else
+                    {
+                        lnkExportPhoto.Enabled = false;
+                        imgPhoto.ImageUrl = "~/Images/Personnel.ico";
+                    }
                 }
                 else
                 {
