@@ -313,7 +313,7 @@ public partial class Personnel_ReaderLookup : BasePage
             }
 
 
-            int resId = MobileCrendenttial.SendPhoneCredential(_controller.Badge, MobileNumber, readers, notifType, out strUser, userFieldTabName, custFieldValue_Email, custFieldValue_SmsDomain, mailServer, mailFrom, mailPort, mailPassword, cloudUri, ref qrCode, _controller.CurrentObjectId.ToString(), out pin, personName);
+            int resId = MobileCrendenttial.SendPhoneCredential(_controller.Badge, MobileNumber, readers, notifType, out strUser, userFieldTabName, custFieldValue_Email, custFieldValue_SmsDomain, mailServer, mailFrom, mailPort, EncryptionHelper.Decrypt(mailPassword), cloudUri, ref qrCode, _controller.CurrentObjectId.ToString(), out pin, personName);
             if (string.IsNullOrEmpty(pin))
             {
                 lblCloudPINVal.Text = pin;
@@ -361,8 +361,10 @@ public partial class Personnel_ReaderLookup : BasePage
             }
             else
             {
-                System.Drawing.Image userQrCode = MobileCrendenttial.GetQRCodeImage(strUser, Convert.ToInt32(imgQRCode.Width.Value));
-                imgQRCode.ImageUrl = "data:image/png;charset=utf-8;base64," + ImageToBase64(userQrCode);
+                using (System.Drawing.Image userQrCode = MobileCrendenttial.GetQRCodeImage(strUser, Convert.ToInt32(imgQRCode.Width.Value)))
+                {
+                    imgQRCode.ImageUrl = "data:image/png;charset=utf-8;base64," + ImageToBase64(userQrCode);
+                }
 
                 if (!string.IsNullOrEmpty(message))
                     ShowMessage(message);
@@ -370,6 +372,7 @@ public partial class Personnel_ReaderLookup : BasePage
         }
         catch (Exception)
         {
+            ShowMessage(LanguageLoader.GetText("Error_Send_Mobile_Credential"));
         }
     }
 
@@ -408,7 +411,6 @@ public partial class Personnel_ReaderLookup : BasePage
         this.mobileCredentialsmsDomain = mobileCredentialsmsDomain;
         this.cloudUri = cloudUri;
 
-        mailPassword = EncryptionHelper.Decrypt(mailPassword);
         int port = 0;
         int.TryParse(strMailPort, out port);
         mailPort = port;
@@ -423,7 +425,7 @@ public partial class Personnel_ReaderLookup : BasePage
         {
             using (MemoryStream ms = new MemoryStream())
             {
-                image.Save(ms, ImageFormat.Bmp);
+                image.Save(ms, ImageFormat.Png);
                 ms.Position = 0;
                 byte[] imageBytes = ms.ToArray();
                 string base64String = Convert.ToBase64String(imageBytes);
