@@ -112,6 +112,9 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
             {
                 _controller = new ReaderController();
                 Guid guid = (Guid)(TypeDescriptor.GetConverter(typeof(Guid)).ConvertFromString(Request.QueryString["caObjectID"].ToString()));
+                int deleteLevel = GetSecurityLevel(Request.QueryString["caObjectID"].ToString(), 2);
+                if (deleteLevel == 4 || deleteLevel == 6 || deleteLevel == 99)
+                    Response.End();
                 _controller.DeleteItem(guid);
                 if (Session["ReaderTime"] != null)
                 {
@@ -135,6 +138,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
             SetLanguageResource();
             SearchPanel.Groups[0].Text = ExpandMessage;
             QuickSearch1.DeviceLabelId = LanguageLoader.GetText("String_Reader") + " " + LanguageLoader.GetText("String_ID");
+            if (_controller == null) _controller = new ReaderController();
             if (_controller != null)
             {
                 ucAdvancedSearch.ScreenDeviceType = ScreenDeviceType;
@@ -238,6 +242,13 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    total = ds.Rows.Count;
+                    if (ds.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                        dta = ds.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    dvw = new DataView(dta);
+                }
                 break;
             case DeviceSearchType.QuickShowAll:
                 ds = _controller.GetGridData().Tables[0];
@@ -273,6 +284,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
                     if (ds != null)
                     {
                         formatedResultSet(ds);
+                        GetData();
                         total = ds.Rows.Count;
                         if (total > 0)
                             if (ds.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
