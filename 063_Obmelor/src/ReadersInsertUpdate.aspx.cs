@@ -712,7 +712,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         }
         DataTable dt = (DataTable)_controller.ReaderCategories;
         if (dt == null) return;
-        foreach (DataRow dr in dt.Rows)
+        foreach (DataRow dr in dt.Select())
         {
             // Rows with PnlRef 0 are marked deleted before the checks are set.
             if (Convert.ToInt32(dr["PnlRef"]) == 0)
@@ -722,6 +722,8 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         {
             foreach (DataRow dr in dt.Rows)
             {
+                if (dr.RowState == DataRowState.Deleted)
+                    continue;
                 int pRef = MiscUtils.CheckIntNull("CatNumber", dr);
                 CheckBox chk = (gboCategoryCounters.FindControl("chkCategory" + pRef.ToString())) as CheckBox;
 
@@ -1093,9 +1095,10 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
             GridAccessGroup.ClearDataSource();
             GridAccessGroup.DataSource = _controller.bc.StaticData.Data.Tables["elevlookup1"].DefaultView;
             GridAccessGroup.DataBind();
-            // The first group is selected by default. This assumes the table has at least one row.
-            // RowSelectionIndex is reset to match.
-            GridAccessGroup.Behaviors.Selection.SelectedRows.Add(GridAccessGroup.Rows[0]);
+            // The first group, if there is one, is selected by default. RowSelectionIndex is reset
+            // to match.
+            if (GridAccessGroup.Rows.Count > 0)
+                GridAccessGroup.Behaviors.Selection.SelectedRows.Add(GridAccessGroup.Rows[0]);
             Session["RowSelectionIndex"] = 0;
         }
     }
@@ -1359,7 +1362,8 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
             grdFloorAccess.DataBind();
             // This is the same default-first-row rule as the relay grid, but the floor grid keeps
             // its own session index.
-            grdFloorAccess.Behaviors.Selection.SelectedRows.Add(grdFloorAccess.Rows[0]);
+            if (grdFloorAccess.Rows.Count > 0)
+                grdFloorAccess.Behaviors.Selection.SelectedRows.Add(grdFloorAccess.Rows[0]);
             Session["FloorRowSelectionIndex"] = 0;
         }
     }
@@ -2188,7 +2192,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         {
             // Existing rows are marked deleted first and then rebuilt from elevHash. The saved set
             // is therefore exactly what the check lists hold, with no duplicates.
-            for (int i = 0; i <= _controller.bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i++)
+            for (int i = _controller.bc.WriteData.Data.Tables["elevag"].Rows.Count - 1; i >= 0; i--)
                 _controller.bc.WriteData.Data.Tables["elevag"].Rows[i].Delete();
             int currentAgNo = -1;
             // PnlRef and RdrNo are read from the main row after BindDataFromControls has set them,
@@ -2452,7 +2456,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         securityLevel.SetSecurityKey(rdoBadgeMatchonAllCategories, "Badge Match on ALL Categories");
         securityLevel.SetSecurityKey(lblEnabledTimeSchedule, "Enable Filter by Schedule");
         securityLevel.SetSecurityKey(cboEnabledTimeSchedule, "Enable Filter by Schedule");
-        securityLevel.SetSecurityKey(rdoNoBadgeMatchRequired, "Badge Match on Any Category");
+        securityLevel.SetSecurityKey(rdoBadgeMatchonAnyCategories, "Badge Match on Any Category");
         securityLevel.SetSecurityKey(rdoNoBadgeMatchRequired, "No Badge Match Required");
         securityLevel.SetSecurityKey(grpCategoryCountControl, "Category Count Control");
         securityLevel.SetSecurityKey(rdoIncrementDenyAfterHighSetpoint, "Increment && Deny After Count Reached");
@@ -2467,7 +2471,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         securityLevel.SetSecurityKey(neValidAccess, "Valid Access");
         securityLevel.SetSecurityKey(chkYesValidAccess2, "Valid Access");
         securityLevel.SetSecurityKey(lblCommmoncode, "Common Code");
-        securityLevel.SetSecurityKey(neCommonCode_doorcontrol, "Common Code");
+        securityLevel.SetSecurityKey(neCommonCode, "Common Code");
         securityLevel.SetSecurityKey(lblCommonCode, "Common Code");
         securityLevel.SetSecurityKey(chkYesCommomCode, "Common Code");
         securityLevel.SetSecurityKey(lblManualDoorControl, "Manual Door Control");
@@ -2756,7 +2760,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
                 if (isEleServerAssigned)
                 {
                     ShowMessage(VelriRex.Languages.LanguageLoader.GetText("String_Elevator_Server_assigned"));
-                    ddEleServer.CurrentValue = _previousSelectedValue.ToString();
+                    ddEleServer.SelectedValue = _previousSelectedValue.ToString();
                     int currentIndex = grdFloorAccess.Behaviors.Selection.SelectedRows[0].Index;
                     if (_controller.bc.StaticData.Data.Tables["elevlookup1"].Rows.Count > 0)
                         SetFloorCheckBoxes(MiscUtils.CheckIntNull("AgNo", _controller.bc.StaticData.Data.Tables["elevlookup1"].Rows[currentIndex]).ToString());
@@ -2901,7 +2905,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
     protected void chkDoubleReadUnlock_CheckedChanged(object sender, EventArgs e)
     {
         //disable hude - issue-9538
-        if (chkDoubleReadUnlock.Checked)
+        if (!chkDoubleReadUnlock.Checked)
             chkDoubleTapMode.Checked = false;
         // Double-tap can be used only while double read unlock is on.
         chkDoubleTapMode.Enabled = chkDoubleReadUnlock.Checked;
