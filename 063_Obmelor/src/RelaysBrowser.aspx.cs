@@ -240,6 +240,15 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage, System.Web.S
                     }
                     else { }
                 }
+                else
+                {
+                    intItemCount = _result.Rows.Count;
+
+                    if (_result.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                        ds = _result.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+
+                    _dView = new DataView(ds);
+                }
                 break;
             case DeviceSearchType.QuickShowAll:
                 _result = _Controller.GetGridData().Tables[0];
@@ -283,6 +292,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage, System.Web.S
                     if (_result != null)
                     {
                         formatedResultSet(_result);
+                        GetData();
                         intItemCount = _result.Rows.Count;
                         if (intItemCount > 0)
                             if (_result.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
@@ -419,7 +429,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage, System.Web.S
         if (gridItem != null)
         {
             gridItem.Column.Hidden = false;
-            gridItem.Column.Header.Text = LanguageLoader.GetText("String_Panel") + "/" + LanguageLoader.GetText("String_Reader");
+            gridItem.Column.Header.Text = LanguageLoader.GetText("String_Panel") + "/" + LanguageLoader.GetText("String_Relay");
             gridItem.Column.VisibleIndex = 0;
 
         }
