@@ -160,14 +160,14 @@ public class ReportFactory
                 else if (reportParam.BadgeReportType == BadgeReportType.FirstInAreaReport)
                 {
                     // These values are wrapped in single quotes so they become string literals in
-                    // the formula. A value that contains a single quote would end the literal
-                    // early.
-                    crDoc.DataDefinition.FormulaFields["IncludeReport"].Text = "'" + reportParam.IncludeReport + "'";
-                    crDoc.DataDefinition.FormulaFields["AreaName"].Text = "'" + reportParam.Areas + "'";
+                    // the formula. Single quotes inside a value are doubled so they stay part of
+                    // the literal.
+                    crDoc.DataDefinition.FormulaFields["IncludeReport"].Text = QuoteFormulaText(reportParam.IncludeReport);
+                    crDoc.DataDefinition.FormulaFields["AreaName"].Text = QuoteFormulaText(reportParam.Areas);
                     // Short date text follows the current culture, so the printed format depends
                     // on the server's culture settings.
-                    crDoc.DataDefinition.FormulaFields["DateFrom"].Text = "'" + reportParam.DateFrom.ToShortDateString() + "'";
-                    crDoc.DataDefinition.FormulaFields["DateTo"].Text = "'" + reportParam.DateTo.ToShortDateString() + "'";
+                    crDoc.DataDefinition.FormulaFields["DateFrom"].Text = QuoteFormulaText(reportParam.DateFrom.ToShortDateString());
+                    crDoc.DataDefinition.FormulaFields["DateTo"].Text = QuoteFormulaText(reportParam.DateTo.ToShortDateString());
                 }
                 break;
             case ReportName.UserGroup:
@@ -234,8 +234,9 @@ public class ReportFactory
             string ReportLocation = System.Configuration.ConfigurationManager.AppSettings["ReportLocation"].ToString();
             assem = Assembly.LoadFrom(ReportLocation + "\\" + rp.ReportDllName + ".dll");
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            throw new Exception("Report library could not be loaded.", ex);
         }
         ReportClass rptClass = null;
         Type type = assem.GetType(rp.ReportTemplateName);
@@ -384,6 +385,11 @@ public class ReportFactory
         if (!File.Exists(logoFilePath))
             logoFilePath = string.Empty;
         return logoFilePath;
+    }
+
+    private static string QuoteFormulaText(object value)
+    {
+        return "'" + Convert.ToString(value).Replace("'", "''") + "'";
     }
     /// <summary>
     /// Sends each report kind to its heading and colour setup. Report kinds that are not listed
