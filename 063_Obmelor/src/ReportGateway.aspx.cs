@@ -29,10 +29,13 @@ public class ReportLayer_ReportGateway : System.Web.UI.Page, System.Web.SessionS
         string strScript = "openEachReportParameter(" + reportName + ", '')";
         Page.ClientScript.RegisterClientScriptBlock(GetType(), "ReportView", strScript, true);
 
-        // A request with no Referer header leaves UrlReferrer null and throws here.
-        string urlRefferer = Request.UrlReferrer.AbsoluteUri;
-        string script = "RedirectToBrowsePage('" + HttpUtility.JavaScriptStringEncode(urlRefferer) + "');";
-        Page.ClientScript.RegisterStartupScript(GetType(), "refferPage", script, true);
+        // A request with no Referer header leaves UrlReferrer null, so there is no page to go back to.
+        if (Request.UrlReferrer != null)
+        {
+            string urlRefferer = Request.UrlReferrer.AbsoluteUri;
+            string script = "RedirectToBrowsePage('" + HttpUtility.JavaScriptStringEncode(urlRefferer) + "');";
+            Page.ClientScript.RegisterStartupScript(GetType(), "refferPage", script, true);
+        }
     }
 
     protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)Context.Profile; } }
