@@ -257,33 +257,32 @@ public class ReportLayer_HardwareReport : BasePage, System.Web.SessionState.IReq
             _sreportTitle = tbReportTitle.Text;
         _bShowReportStructure = chkReportStructure.Checked;
 
-        // Dispatch uses the displayed tab caption, and SetLanguageResource sets those captions
-        // from language resources. The case labels only match when the loaded captions equal these
-        // English strings.
-        switch (tbPanel.Tabs[tbPanel.SelectedIndex].Text)
+        // Dispatch uses the selected tab index, whose order matches the ReportTypeName values set
+        // up in SetLanguageResource.
+        switch ((ReportTypeName)tbPanel.SelectedIndex)
         {
-            case "Panels":
+            case ReportTypeName.Panels:
                 ShowPanelReport();
                 break;
-            case "Readers":
+            case ReportTypeName.Readers:
                 ShowReaderReport();
                 break;
-            case "Inputs":
+            case ReportTypeName.Inputs:
                 ShowInputReport();
                 break;
-            case "Relays":
+            case ReportTypeName.Relays:
                 ShowRelayReport();
                 break;
-            case "Composite":
+            case ReportTypeName.Composite:
                 ShowCompositeReport();
                 break;
-            case "TELRATIX":
+            case ReportTypeName.Telratix:
                 ShowTelratixPanelReport();
                 break;
-            case "Activity Links":
+            case ReportTypeName.ActivityLinks:
                 ShowActivityLinksReport();
                 break;
-            case "Category Counters":
+            case ReportTypeName.CategoryCounter:
                 ShowCategoryCountersReport();
                 break;
         }
@@ -298,14 +297,14 @@ public class ReportLayer_HardwareReport : BasePage, System.Web.SessionState.IReq
 
     protected void tbPanel_TabClick(object sender, TabSelectedIndexChangedEventArgs e)
     {
-        // The caption decides which filter rows are shown, the same way LinkPreview_Click
+        // The selected tab index decides which filter rows are shown, the same way LinkPreview_Click
         // dispatches. It must stay in step with the case labels there.
-        string caseSwitch = tbPanel.Tabs[tbPanel.SelectedIndex].Text;
+        ReportTypeName caseSwitch = (ReportTypeName)tbPanel.SelectedIndex;
         pnlChkBox.Visible = true;        
         switch (caseSwitch)
         {
-            case "Panels":
-            case "Composite":
+            case ReportTypeName.Panels:
+            case ReportTypeName.Composite:
                 pnlRow.Visible = true;
                 eleRow.Visible = false;
                 comRow.Visible = true;
@@ -313,7 +312,7 @@ public class ReportLayer_HardwareReport : BasePage, System.Web.SessionState.IReq
                 break;
             // The elevator option applies only to the reader report, and port filters are not used
             // there.
-            case "Readers":
+            case ReportTypeName.Readers:
                 pnlRow.Visible = true;
                 eleRow.Visible = true;
                 comRow.Visible = false;
@@ -321,17 +320,17 @@ public class ReportLayer_HardwareReport : BasePage, System.Web.SessionState.IReq
                 break;
             // The TELRATIX report filters only by alarm panel, so the panel and port filters are
             // hidden.
-            case "TELRATIX":
+            case ReportTypeName.Telratix:
                 pnlRow.Visible = false;
                 eleRow.Visible = false;
                 comRow.Visible = false;
                 pnlChkBox.Visible = false;
                 telratixRow.Visible = true;
                 break;
-            case "Inputs":
-            case "Relays":
-            case "Activity Links":
-            case "Category Counters":
+            case ReportTypeName.Inputs:
+            case ReportTypeName.Relays:
+            case ReportTypeName.ActivityLinks:
+            case ReportTypeName.CategoryCounter:
                 pnlRow.Visible = true;
                 eleRow.Visible = false;
                 comRow.Visible = false;
@@ -549,6 +548,7 @@ public class ReportLayer_HardwareReport : BasePage, System.Web.SessionState.IReq
             if (dsData.Tables[0].Rows.Count < 1)
             {
                 ShowMessage("No such record in the system.", asyncPanel);
+                hidReportPreviewed.Value = (Convert.ToInt16(hidReportPreviewed.Value) - 1).ToString();
                 return;
             }
         }
