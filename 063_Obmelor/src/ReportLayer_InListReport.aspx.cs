@@ -66,9 +66,10 @@ public partial class ReportLayer_InListReport : BasePage
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        // Security keys are built once, on the first request, and stored in ViewState. Page_Load
+        // Security keys are built on every request and put in ViewState before it is tracked, so
+        // they are not saved with the page (FieldSecurity holds the request's controls). Page_Load
         // reads them back and applies them on every request.
-        if (!IsPostBack) SetSecurityKeys();
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -280,6 +281,9 @@ public partial class ReportLayer_InListReport : BasePage
 
         SetUpTimeFormat();
 
+        // The ID of the row whose untranslated text is "All" is kept for RefreshInListGrid.
+        DataRow[] allRows = _StaticData.Tables["Filter"].Select("Text = 'All'");
+        ViewState["AllFilterID"] = allRows.Length > 0 ? allRows[0]["ID"].ToString() : null;
         LanguageLoader.TranslateTable(_StaticData.Tables["Filter"], "List", "Text");
         DoComboEditor(_StaticData.Tables["Filter"], "Text", "ID", this.cboFilter);
         cboFilter.SelectedItemIndex = 0;
@@ -339,7 +343,7 @@ public partial class ReportLayer_InListReport : BasePage
     /// </summary>
     private void RefreshInListGrid(DataTable inListDT)
     {
-        if (InList == null) return;
+        if (inListDT == null) return;
         grdBadgeHolders.AutoGenerateColumns = false;
         SetGridDataSource(inListDT);
 
@@ -351,9 +355,9 @@ public partial class ReportLayer_InListReport : BasePage
             ((FormattedGridField) grdBadgeHolders.Columns[5]).DataFormatString = "{0:" + formatStringFor12Hours + "}";
 
         lblTableHeader.Text = "Badge Holders in ";
-        // When the filter's text is "All", the header reads "Facility". Any other filter uses the
-        // filter's own text.
-        if (cboFilter.SelectedItem.Text.ToString().Equals("All", StringComparison.CurrentCultureIgnoreCase))
+        // When the filter is the untranslated "All" row, the header reads "Facility". Any other
+        // filter uses the filter's own (translated) text.
+        if (cboFilter.SelectedValue == ViewState["AllFilterID"] as string)
             lblTableHeader.Text += "Facility";
         else
             lblTableHeader.Text += cboFilter.SelectedItem.Text.ToString();
@@ -391,6 +395,7 @@ public partial class ReportLayer_InListReport : BasePage
         if (cmdUserField.SelectedItemIndex <= 0)
         {
             grdBadgeHolders.Columns[7].Hidden = true;
+            RefreshInListGrid(_InList);
             return;
         }
         // With no rows, dt stays null. The loop below then does nothing and the grid is refreshed
@@ -550,7 +555,7 @@ public partial class ReportLayer_InListReport : BasePage
             DataTable dt = Session[InList] as DataTable;
             RefreshInListGrid(dt);
         }
-        catch (Exception) { }
+        catch (Exception ex) { ShowMessage(ex.Message, asyncPanel); }
     }
     #endregion
 
@@ -687,7 +692,7 @@ public partial class ReportLayer_InListReport : BasePage
         this.rp.ReportName = ReportName.InList;
         
         this.rp.ShowReportStructure = chkReportStructure.Checked;
-        this.rp.PrintDateTime = _ReportController.Is24HourTimeFormat ?
+        this.rp.PrintDateTime = chk24HourTimeFormat.Checked ?
           DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_24_HOUR_MINUTE_SECOND) :
           DateTime.Now.ToString(LanguageHelper.GLOBAL_REPORT_FORMAT_DATE_12_HOUR_MINUTE_SECOND);
         this.rp.chkFilterVal = chkInListGeneralReport.Checked;
