@@ -134,7 +134,7 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
             _ReportController.TimeFormatType = int.Parse(ddlTimeFormat.SelectedValue);
             int languageId = ClientData.GetCultureNumberForSQLServer(ClientData.CurrentOperator.OperatorId);
             sql = String.Format(sql, UTCOffset, languageId,
-                ddlPartition.SelectedValue.Equals(Guid.Empty)
+                ddlPartition.SelectedValue.Equals(Guid.Empty.ToString(), StringComparison.OrdinalIgnoreCase)
                     ? ClientData.CurrentOperator.OperatorId
                     : Guid.Parse(ddlPartition.SelectedValue));
             finalData = _ReportController.GetQueryResult(sql);
@@ -643,7 +643,7 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
 
         // MAIN FILTER QUERY
         string tableName = string.Empty;
-        if (ddlPartition.SelectedValue.Equals(Guid.Empty))
+        if (ddlPartition.SelectedValue.Equals(Guid.Empty.ToString(), StringComparison.OrdinalIgnoreCase))
             tableName = "(SELECT devicepartitions.caObjectID FROM OperatorPartitions inner join  devicepartitions on devicepartitions.PartitionId = OperatorPartitions.PartitionID where OperatorID = '{2}')";
         else
             tableName = "(SELECT caObjectID FROM devicepartitions where PartitionId = '{2}')";
@@ -661,7 +661,7 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
         tableSQLTemp.Append(this.GetTableSQL);
         makeUserDefinedQuery(ref tableSQLMainQuery);
         if (tableSQLMainQuery.Trim().Length > 0)
-        tableSQLTemp.Append(" where " + tableSQLMainQuery);
+        tableSQLTemp.Append(" where " + tableSQLMainQuery.Replace("{", "{{").Replace("}", "}}"));
 
         s.Append(" from ([MainQuery]) P");
         s.Replace("[MainQuery]", mainQuery);
@@ -688,7 +688,7 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
         {
             columnSelectTemp.Append(", cast(UF" + Convert.ToString(i) + ".UserFieldValue as varchar(30)) as [" + dr["UserFieldName"] + "]");
             tableSQLTemp.Append(" left join (select UF.PersonID, UF.Badge, UF.Facility, UD.UserFieldName, UF.UserFieldValue from UserFields UF inner join UserFieldDef UD on UF.UserFieldID = UD.UserFieldID where UF.UserFieldID =  " + dr["UserFieldID"] + ") UF" + Convert.ToString(i) + " on UF" + Convert.ToString(i) + ".PersonID = B.PersonID and UF" + Convert.ToString(i) + ".Badge = B.Badge and UF" + Convert.ToString(i) + ".Facility = B.Facility ");
-            filter = Regex.Replace(filter, dr["UserFieldName"].ToString(), "[" + dr["UserFieldName"].ToString() + "]");
+            filter = Regex.Replace(filter, Regex.Escape(dr["UserFieldName"].ToString()), "[" + dr["UserFieldName"].ToString().Replace("$", "$$") + "]");
             i++;
         }
     }
@@ -1081,7 +1081,9 @@ public partial class ReportLayer_PersonnelReport : BasePage, IRequiresSessionSta
     private bool ValueValidator(string pField, string pValue)
     {
         bool ValidValue = true;
-        switch (dbType)
+        int fieldType = GetFieldType();
+        DbType valueType = fieldType == 1 ? DbType.Int64 : fieldType == 3 ? DbType.Boolean : fieldType == 4 ? DbType.DateTime : dbType;
+        switch (valueType)
         {
             case DbType.Boolean:
                 if (pValue != "1" && pValue != "0")
