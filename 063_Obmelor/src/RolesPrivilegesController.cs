@@ -33,8 +33,10 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
             if (string.IsNullOrEmpty(pErrString))
             {
                 //always submit the changes to the partition after the device data has been saved
-                AddToPartitionNoId(CurrentObjectId);
-                SaveRolePrivileges(CurrentObjectId);
+                pErrString = AddToPartitionNoId(CurrentObjectId);
+                string privilegesError = SaveRolePrivileges(CurrentObjectId);
+                if (string.IsNullOrEmpty(pErrString))
+                    pErrString = privilegesError;
             }
             saved = string.IsNullOrEmpty(pErrString);
         }
@@ -99,10 +101,12 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
             //on success, delete the privilege assignments associated with the related role
             QueryParamList roleIdParam = new QueryParamList();
             roleIdParam.AddParam("RoleID", DbType.Guid, pObjectId);
-            error = ClientData.DBExecCommand("deleteroleprivilegesbyroleid", roleIdParam);
+            string privilegesError = ClientData.DBExecCommand("deleteroleprivilegesbyroleid", roleIdParam);
 
             //on success, remove from the partition
             error = ClientData.DeletePartition(GetParameters(pObjectId), false);
+            if (string.IsNullOrEmpty(error))
+                error = privilegesError;
         }
 
         return error;
@@ -198,7 +202,9 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
                             {
                                 bc.WriteData.Data.Tables[0].Rows[0]["SecurityLevel"] = Convert.ToInt32(dr["SecurityLevel"]);
                                 bc.WriteData.Data.Tables[0].Rows[0].EndEdit();
-                                error = ClientData.SetData(bc.WriteData);
+                                string rowError = ClientData.SetData(bc.WriteData);
+                                if (string.IsNullOrEmpty(error))
+                                    error = rowError;
                             }
                         }
                     }
