@@ -5,6 +5,7 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
+using System.Globalization;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Services;
@@ -128,7 +129,7 @@ public partial class ManualControl_ScheduledChanges : BasePage
     {
         Guid caObjectId = Guid.Parse(Request.QueryString["caObjectID"].ToString());
         String err = string.Empty;
-        string sqlupdate = "UPDATE SchedEvent SET EndDate = '" + DateTime.UtcNow.AddMinutes(-1) + "' WHERE caObjectId = '" + caObjectId + "'";
+        string sqlupdate = "UPDATE SchedEvent SET EndDate = '" + DateTime.UtcNow.AddMinutes(-1).ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE caObjectId = '" + caObjectId + "'";
         ClientData.SqlQuery(sqlupdate, ref err);
         if (string.IsNullOrEmpty(err)) err = ClientData.UpdateActivationOnScheduledChange(caObjectId, false);
         if (string.IsNullOrEmpty(err))
