@@ -104,6 +104,12 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage {
             SetSecurityKeys();
     }
 
+    protected override void OnUnload(EventArgs e) {
+        if (_controller != null)
+            _controller.setDataBindings -= SetDataBindings;
+        base.OnUnload(e);
+    }
+
     protected void Page_Load(object sender, EventArgs e) {
         Label pageNameLabel = Page.Master.FindControl("pageName") as Label;
         string pageTitle = LanguageLoader.GetText("String_Scheduled_Changes") + " " + LanguageLoader.GetText("String_Insert") + "/" + LanguageLoader.GetText("Mapping_Update");
@@ -165,22 +171,23 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage {
         BusinessLayerDataClass writeData = _controller.bc.WriteData;
         string errorMessage = null;
         string mainTable = _controller.bc.WriteData.MainTable;
-        // PnlNo, DeviceNo and StartDate are read here, before BindDataFromControls, so they hold
-        // the values loaded from the row, not those just picked on screen.
+        // PnlNo and DeviceNo are read after BindDataFromControls, so they hold the values just
+        // picked on screen. StartDate comes from the picker, as binding turns the row's dates to UTC.
+        BindDataFromControls(writeData);
         int panelNo = MiscUtils.CheckIntNull("PnlNo", writeData.Data.Tables[mainTable].Rows[0]);
         int deviceNo = MiscUtils.CheckIntNull("DeviceNo", writeData.Data.Tables[mainTable].Rows[0]);
-        string startDate = MiscUtils.CheckNull("StartDate", writeData.Data.Tables[mainTable].Rows[0]);
+        string startDate = deFrom.Date.ToString();
 
-        // If this returns true the save stops before any control value is written into the row.
+        // If this returns true the save stops and the controls are reloaded from the row.
         bool exists = Controller.CheckScheduleAssignedCount(panelNo);
         if (exists) {
+            SetDataBindings();
             ShowMessage(LanguageLoader.GetText("AccessGroupsView_Sch_Confi_More_Then"));
             return;
         }
 
         // Binding has to come before reading Schedule, so the duplicate check below uses the newly
         // picked time schedule.
-        BindDataFromControls(writeData);
         int scheduleNo = MiscUtils.CheckIntNull("Schedule", writeData.Data.Tables[mainTable].Rows[0]);
         exists = IsScheduleChangeExists(panelNo, deviceNo, cboDeviceType.CurrentValue, cboField.CurrentValue, scheduleNo, startDate);
         // A matching change only blocks a new record; an edit of an existing one goes on to save.
@@ -688,7 +695,7 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage {
 
         // Active only when the start is at or before now and the end is at or after now; both ends
         // count.
-        if ((DateTime)row["StartDate"] <= DateTime.Now && (DateTime)row["EndDate"] >= DateTime.Now)
+        if (row["StartDate"] is DateTime && row["EndDate"] is DateTime && (DateTime)row["StartDate"] <= DateTime.Now && (DateTime)row["EndDate"] >= DateTime.Now)
             row["IsActive"] = true;
         else
             row["IsActive"] = false;
