@@ -136,7 +136,7 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
             //'Grid's Delete button clicked event
             void DeleteRecord()
             {
-                if (Request.QueryString["caObjectID"] != null)
+                if (Request.QueryString["caObjectID"] != null && CanDeleteSchedule(Request.QueryString["caObjectID"]))
                 {
                     _controller = new ScheduleController();
                     var caObjectID = (Guid)new GuidConverter().ConvertFromString((String)Request.QueryString["caObjectID"].ToString());
@@ -162,6 +162,12 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
                 }
 
                 Response.End();
+            }
+
+            private static bool CanDeleteSchedule(string caObjectId)
+            {
+                int level = GetSecurityLevel(caObjectId, (int)Helper.ScreenDeviceType.SCHEDULE);
+                return level != (int)Helper.SecurityLevel.VIEW && level != (int)Helper.SecurityLevel.EXECUTE && level != 99;
             }
 
             // 'For ajax delete, I need to reload connections because after delete(clear connection data), DeleteRecord run by ajax
@@ -286,12 +292,12 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
             {
                 String whereClause = String.Empty;
                 var description = srcDesription.Text.Trim().Replace("'", "''");
-                if (!string.IsNullOrEmpty(srcNo.Value.ToString()) && !String.IsNullOrEmpty(description))
+                if (!string.IsNullOrEmpty(Convert.ToString(srcNo.Value)) && !String.IsNullOrEmpty(description))
                     whereClause += "[No:]=" + srcNo.Value +
                                    " AND [Description Text]" +
                                    " like '" + description + "%'";
                 else
-                    if (!string.IsNullOrEmpty(srcNo.Value.ToString()))
+                    if (!string.IsNullOrEmpty(Convert.ToString(srcNo.Value)))
                         whereClause += "[No:]=" + srcNo.Value;
                     else
                         if (!String.IsNullOrEmpty(description))
