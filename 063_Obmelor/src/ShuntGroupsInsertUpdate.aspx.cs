@@ -89,7 +89,13 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
             DataSet ds = _controller.bc.WriteData.Data;
             SetUpControls(txtDeviceName, busclass, "MShunt", "ShuntName");
             // Kept in session so the save postback edits the same data set that was bound here.
-            Session["ShuntInsertUpdate"] = _controller.bc.WriteData;
+            string sessionKey = ViewState["ShuntInsertUpdateKey"] as string;
+            if (sessionKey == null)
+            {
+                sessionKey = "ShuntInsertUpdate" + Guid.NewGuid().ToString();
+                ViewState["ShuntInsertUpdateKey"] = sessionKey;
+            }
+            Session[sessionKey] = _controller.bc.WriteData;
             SetupInputCheckList();
             CheckInputs();
 
@@ -175,7 +181,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
         if (ptable != null)
         {
             // Rows already marked Deleted are skipped because calling Delete again on them throws.
-            foreach (DataRow dr in ptable.Rows)
+            foreach (DataRow dr in ptable.Select())
                 if (dr.RowState != DataRowState.Deleted)
                     dr.Delete();
 
@@ -280,7 +286,8 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
     {
         // Saving relies on the data stored at binding time; an expired session gives the message
         // below instead of a save.
-        BusinessLayerDataClass writeData = (BusinessLayerDataClass)Session["ShuntInsertUpdate"];
+        string sessionKey = ViewState["ShuntInsertUpdateKey"] as string;
+        BusinessLayerDataClass writeData = sessionKey == null ? null : (BusinessLayerDataClass)Session[sessionKey];
         if (writeData == null)
         {
             ShowMessage("Data is Null. Close this page and try again later");
@@ -296,7 +303,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
         {
             // The session copy is dropped only after a successful save; on failure it stays for
             // another try.
-            Session.Remove("ShuntInsertUpdate");
+            Session.Remove(sessionKey);
             if (AddingNew)
             {
                 Guid g = (Guid)writeData.Data.Tables[writeData.MainTable].Rows[0]["caObjectID"];
