@@ -312,9 +312,12 @@ public class StatusController : BaseController
                     // The removals are committed so the deleted rows are gone before the merge.
                     dsLocks.Tables[0].AcceptChanges();
                 }
-                // Lock rows are merged into the main status table, so everything below works on
-                // the combined rows.
-                ds.Tables[0].Merge(dsLocks.Tables[0]);
+                // Lock rows are merged into the main status table, or stand in for it when the
+                // status query gave none, so everything below works on the combined rows.
+                if (MiscUtils.GotTable(ds))
+                    ds.Tables[0].Merge(dsLocks.Tables[0]);
+                else
+                    ds = dsLocks;
             }
             #endregion
             // The time conversion runs on the merged rows, so lock rows get the same "Last Change"
