@@ -16,6 +16,7 @@ public class StatusHub : Hub
 {
     private static SubscriberObject _subscriber = null;
     private static object _queueLocker = new object();
+    private static readonly object _subscriberLocker = new object();
     private static string UserName { set; get; }
     private bool IsAlerts { set; get; }
     private static Queue<EventCats> eventCatsQueue = new Queue<EventCats>();
@@ -23,15 +24,18 @@ public class StatusHub : Hub
     public StatusHub()
         : base()
     {
-        if (_subscriber == null)
+        lock (_subscriberLocker)
         {
-            _subscriber = new SubscriberObject("CardAccessWeb_StatusHub");
-            _subscriber.DataEvent += _subscriber_DataEvent;
-            _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
-            IsAlerts = false;
+            if (_subscriber == null)
+            {
+                _subscriber = new SubscriberObject("CardAccessWeb_StatusHub");
+                _subscriber.DataEvent += _subscriber_DataEvent;
+                _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
+                IsAlerts = false;
+            }
+            if (!_subscriber.Active)
+                _subscriber.Active = true;
         }
-        if (!_subscriber.Active)
-            _subscriber.Active = true;
     }
 
     public override System.Threading.Tasks.Task OnConnected()
@@ -120,7 +124,7 @@ public class StatusHub : Hub
 
     private void processThreatLevelChange(int areaNo)
     {
-        Clients.All.processThreatLevelChange(areaNo);
+        GlobalHost.ConnectionManager.GetHubContext<StatusHub>().Clients.All.processThreatLevelChange(areaNo);
     }
 
     public void publishATwit(string twitMessage)
