@@ -66,7 +66,10 @@ public class StatusWebService : System.Web.Services.WebService
         DataTable dt = statusController.GetDeviceStatus((EventCats)eventCats, sortType, columnIndex);
         if (dt != null && dt.Rows.Count > 0)
         {
-            DataTable dtCat = dt.Select("Type =" + (int)eventCats).CopyToDataTable();
+            DataRow[] catRows = dt.Select("Type =" + (int)eventCats);
+            if (catRows.Length == 0)
+                return string.Empty;
+            DataTable dtCat = catRows.CopyToDataTable();
             if (!dtCat.Columns.Contains("UTCOffset"))
             {
                 dtCat.Columns.Add("UTCOffset", typeof(int));
