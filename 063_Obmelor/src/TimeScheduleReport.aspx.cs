@@ -42,13 +42,13 @@ public partial class ReportLayer_TimeScheduleReport : BasePage, System.Web.Sessi
     } 
 
     /// <summary>
-    /// Security keys are set once, on the first request. Page_Load reapplies them on every request.
+    /// Security keys are set on every request: view state written in OnInit is not kept for the
+    /// next one. Page_Load applies them.
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (!IsPostBack)
-            SetSecurityKeys();
+        SetSecurityKeys();
     }
 
     /// <summary>
