@@ -853,6 +853,7 @@ namespace VelriRex.Reports.Controllers
 
                 sFinalQueryAlertResponse = GetPersonnelEventQuery(reportCriteria, liveDBLink, eventDBLink, out OrderBy);
 
+                    paramList = new QueryParamList();
                     AddPartitionID("E.caObjectID", ref sFinalQueryAlertResponse, ref paramList);
 
                 DataTable dt = ClientData.GetDatabaseList(0).Tables[0];
@@ -1308,7 +1309,8 @@ namespace VelriRex.Reports.Controllers
             for (int index = 0; index < datas.Length; index++)
             {
                 paramList.AddParam("@Data" + (index + 1), DbType.String, datas[index]);
-                row["Data" + (index + 1)] = datas[index];
+                if (row != null)
+                    row["Data" + (index + 1)] = datas[index];
             }
 
             try
@@ -1320,6 +1322,9 @@ namespace VelriRex.Reports.Controllers
             {
                 return null;
             }
+
+            if (row == null)
+                return null;
 
             row["Name"] = templateName;
             row["RptType"] = rptType;
