@@ -129,10 +129,10 @@ namespace VelriRex.Web.UI
             {
                 DataRow dr = m_dtConditions.Rows.Find(Convert.ToInt32(this.lbConditions.Items[1].Value));
                 string listText = dr["ListText"].ToString();
-                // Everything before the first '(' is cut off. For example, " AND (Phone = '1')"
-                // becomes "(Phone = '1')", so the new first condition does not begin with a
-                // joiner.
-                listText = listText.Substring(listText.IndexOf('(')).Trim();
+                // Everything before the first '(' is cut off, except that a NOT is kept. For
+                // example, " AND (Phone = '1')" becomes "(Phone = '1')", so the new first
+                // condition does not begin with a joiner.
+                listText = (listText.Substring(0, listText.IndexOf('(')).Contains("NOT") ? "NOT " : "") + listText.Substring(listText.IndexOf('(')).Trim();
                 dr["ListText"] = listText;
             }
 
@@ -246,7 +246,7 @@ namespace VelriRex.Web.UI
                     }
 
                     // Only the date part is kept, in the short format of the current culture. The
-                    // BETWEEN bounds below use the same format.
+                    // day bounds below use the same format.
                     fieldValue = Convert.ToDateTime(dateFieldValue.Text).ToShortDateString();
                     break;
             }
@@ -290,23 +290,23 @@ namespace VelriRex.Web.UI
                 filter.Append(" ");
 
                 // An equals or not-equals test on a date is widened to cover the whole day. A date
-                // D becomes BETWEEN 'D' AND 'D+1', so any time of day on D matches.
+                // D becomes >= 'D' AND < 'D+1', so any time of day on D matches but D+1 does not.
                 if (accessType == 4)
                     if (cmbConditions.SelectedItem.Text.Trim().Equals("=", StringComparison.CurrentCultureIgnoreCase))
-                        fieldValue = " BETWEEN '" + fieldValue + "' AND '" + Convert.ToDateTime(fieldValue).AddDays(1).ToShortDateString() + "'";
-                    else if (cmbConditions.SelectedItem.Text.Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
-                        fieldValue = " NOT BETWEEN '" + fieldValue + "' AND '" + Convert.ToDateTime(fieldValue).AddDays(1).ToShortDateString() + "'";
+                        fieldValue = ">= '" + fieldValue + "' AND " + m_dtFields.Rows.Find(this.cmbFields.SelectedValue)["DBFieldName"] + " < '" + Convert.ToDateTime(fieldValue).AddDays(1).ToShortDateString() + "'";
+                    else if (System.Web.HttpUtility.HtmlDecode(cmbConditions.SelectedItem.Text).Trim().Equals("<>", StringComparison.CurrentCultureIgnoreCase))
+                        fieldValue = "< '" + fieldValue + "' OR " + m_dtFields.Rows.Find(this.cmbFields.SelectedValue)["DBFieldName"] + " >= '" + Convert.ToDateTime(fieldValue).AddDays(1).ToShortDateString() + "'";
                     else
                     {
                         // For the other date operators the date is compared as a quoted literal.
-                        // The operator text is appended as it is stored in the combo.
-                        filter.Append(cmbConditions.SelectedItem.Text);
+                        // The operator text from the combo is appended in its decoded form.
+                        filter.Append(System.Web.HttpUtility.HtmlDecode(cmbConditions.SelectedItem.Text));
                         fieldValue = "'" + fieldValue + "'";
                     }
                 else
                 {
                     // Numbers and logical values are quoted in the same way as text.
-                    filter.Append(cmbConditions.SelectedItem.Text);
+                    filter.Append(System.Web.HttpUtility.HtmlDecode(cmbConditions.SelectedItem.Text));
                     fieldValue = "'" + fieldValue + "'";
                 }
 
