@@ -72,7 +72,7 @@ namespace VelriRex.Web.UI
             lblMapName.Text = LanguageLoader.GetText(LanguageData.LinkView_MapID);
             lblMapDescription.Text = LanguageLoader.GetText(LanguageData.String_MapDescription);
 
-            grpInputs.Text = LanguageLoader.GetText(LanguageData.String_On);
+            grpOn.Text = LanguageLoader.GetText(LanguageData.String_On);
             grpOff.Text = LanguageLoader.GetText(LanguageData.String_Off);
             grpTrack.Text = LanguageLoader.GetText(LanguageData.Links_Track);
             lblManualPrivilege.Text = LanguageLoader.GetText(LanguageData.String_ManualControlPrivilege);
@@ -98,33 +98,33 @@ namespace VelriRex.Web.UI
             SetUpData();
 
 
-            // On postback these Init handlers give each dropdown its data source from session
+            // On postback these calls (in Init) give each dropdown its data source from session
             // before view state and selection events are processed. The On and Track relay lists
             // share the Off handler, and the track schedule shares the enable-schedule handler,
             // because each pair reads the same lookup.
-            cboPanel.Init += new EventHandler(cboPanel_InitializeDataSource);
-            cmbEnableSchedule.Init += new EventHandler(cmbEnableSchedule_InitializeDataSource);
-            cmbTrackSchedule.Init += new EventHandler(cmbEnableSchedule_InitializeDataSource);
-            cmbInput1.Init += new EventHandler(cmbInput_InitializeDataSource);
-            cmbInput2.Init += new EventHandler(cmbInput_InitializeDataSource);
-            cmbInput3.Init += new EventHandler(cmbInput_InitializeDataSource);
-            cmbInput4.Init += new EventHandler(cmbInput_InitializeDataSource);
-            cmbInput5.Init += new EventHandler(cmbInput_InitializeDataSource);
-            cmbOff1.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOff2.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOff3.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOff4.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOff5.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOn1.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOn2.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOn3.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOn4.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbOn5.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbTrack1.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbTrack2.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbTrack3.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbTrack4.Init += new EventHandler(cmbOff_InitializeDataSource);
-            cmbTrack5.Init += new EventHandler(cmbOff_InitializeDataSource);
+            cboPanel_InitializeDataSource(cboPanel, EventArgs.Empty);
+            cmbEnableSchedule_InitializeDataSource(cmbEnableSchedule, EventArgs.Empty);
+            cmbEnableSchedule_InitializeDataSource(cmbTrackSchedule, EventArgs.Empty);
+            cmbInput_InitializeDataSource(cmbInput1, EventArgs.Empty);
+            cmbInput_InitializeDataSource(cmbInput2, EventArgs.Empty);
+            cmbInput_InitializeDataSource(cmbInput3, EventArgs.Empty);
+            cmbInput_InitializeDataSource(cmbInput4, EventArgs.Empty);
+            cmbInput_InitializeDataSource(cmbInput5, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOff1, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOff2, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOff3, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOff4, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOff5, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOn1, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOn2, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOn3, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOn4, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbOn5, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbTrack1, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbTrack2, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbTrack3, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbTrack4, EventArgs.Empty);
+            cmbOff_InitializeDataSource(cmbTrack5, EventArgs.Empty);
 
             // Security keys are only built on the first request. After that they live in
             // ViewState, where SetDataBindings and Page_Load read them back.
@@ -140,7 +140,7 @@ namespace VelriRex.Web.UI
         {
             WebDropDown wc = sender as WebDropDown;
             if (Session["relaylookup"] != null)
-                wc.DataSource = ((DataSet)Session["relaylookup"]).Tables[0].DefaultView;
+                wc.DataSource = ((DataTable)Session["relaylookup"]).DefaultView;
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace VelriRex.Web.UI
         {
             WebDropDown wc = sender as WebDropDown;
             if (Session["inputlookup"] != null)
-                wc.DataSource = ((DataSet)Session["inputlookup"]).Tables[0].DefaultView;
+                wc.DataSource = ((DataTable)Session["inputlookup"]).DefaultView;
         }
 
         /// <summary>
@@ -906,7 +906,10 @@ namespace VelriRex.Web.UI
                 {
                     errorMessage = Obmelor.Web.Controllers.BaseController.AddToPartition(Controller.CurrentObjectId, partitionNoIds);
                     if (!string.IsNullOrEmpty(errorMessage))
+                    {
                         ShowMessage(errorMessage);
+                        return;
+                    }
                 }
                 else
                     Obmelor.Web.Controllers.BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, partitionNoIds, Controller.LoadedCheckedPartitionIds);
