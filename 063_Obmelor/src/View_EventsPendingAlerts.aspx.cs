@@ -247,13 +247,13 @@ public partial class View_EventsPendingAlerts : BasePage
                     operators = VelriRex.Languages.LanguageLoader.GetText("String_AutoAcked");
                     break;
                 case 4:
-                    // AckOpr must hold GUID text here and in the default branch, or new Guid
-                    // throws.
+                    // AckOpr must hold GUID text here, or new Guid throws.
                     operators = VelriRex.Languages.LanguageLoader.GetText("String_UnAckedBy") + " " + GetLocalOperatorName(new Guid(eventRow["AckOpr"].ToString()), operatorDT);
                     break;
                 case 3:
                 default:
-                    operators = GetLocalOperatorName(new Guid(eventRow["AckOpr"].ToString()), operatorDT);
+                    if (!String.IsNullOrEmpty(eventRow["AckOpr"].ToString()))
+                        operators = GetLocalOperatorName(new Guid(eventRow["AckOpr"].ToString()), operatorDT);
                     break;
             }
 
