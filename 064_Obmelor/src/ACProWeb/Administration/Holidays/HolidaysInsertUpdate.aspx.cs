@@ -44,10 +44,7 @@ namespace ACProWeb.Administration.Holidays
 
         protected void Page_PreRender(object sender, EventArgs e)
         {
-            if (!Page.IsPostBack)
-            {
-                SetLanguageResource();
-            }
+            SetLanguageResource();
         }
 
         protected void Page_Load(object sender, EventArgs e)
@@ -111,7 +108,10 @@ namespace ACProWeb.Administration.Holidays
                 {
                     strMsg = BaseController.AddToPartition(Controller.CurrentObjectId, partitionIds);
                     if (!string.IsNullOrEmpty(strMsg))
+                    {
                         ShowMessage(strMsg);
+                        return;
+                    }
                 }
                 else
                 {
@@ -144,11 +144,13 @@ namespace ACProWeb.Administration.Holidays
 
         protected void btnDeleteBlock_Click(object sender, ButtonEventArgs e)
         {
-            if ((this.grdHolidays.Behaviors.Selection.SelectedRows[0] != null) &&
+            if ((this.grdHolidays.Behaviors.Selection.SelectedRows.Count > 0) &&
+                (this.grdHolidays.Behaviors.Selection.SelectedRows[0] != null) &&
                 (((ControlDataItem)this.grdHolidays.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey(
                     "caObjectId")).Value !=
                  DBNull.Value))
             {
+                this.FinalizeTimeBlocks();
                 DataTable dtble = _controller.bc.WriteData.Data.Tables["Holiday"];
                 String deletedRowCAOID =
                     (((ControlDataItem)
@@ -303,7 +305,13 @@ namespace ACProWeb.Administration.Holidays
                             var newRow = dtble.NewRow();
                             newRow["CalendarNo"] = _controller.CalendarNo;
                             newRow["caObjectId"] = Guid.NewGuid();
-                            newRow["HolNo"] = this.grdHolidays.Rows.Count + 1;
+                            int maxHolNo = 0;
+                            foreach (DataRow dr in dtble.Rows)
+                            {
+                                if (dr.RowState != DataRowState.Deleted && dr["HolNo"] != DBNull.Value)
+                                    maxHolNo = Math.Max(maxHolNo, Convert.ToInt32(dr["HolNo"]));
+                            }
+                            newRow["HolNo"] = maxHolNo + 1;
                             IFormatProvider culture = new CultureInfo("en-US", true);
                             newRow["SDate"] = Convert.ToDateTime(DateTime.Now.ToShortDateString().ToString(culture));
                             newRow["FromTime"] = Convert.ToDateTime("12:00AM", culture);
