@@ -75,6 +75,7 @@ public partial class Controls_AccessGroupTree : System.Web.UI.UserControl
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
