@@ -97,7 +97,15 @@ public partial class Access_AccessGroups_AccessGroupsBrowser : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            DeleteRecord();
+            var oDeleteSecLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), 8);
+            if (oDeleteSecLevel == 4 || oDeleteSecLevel == 6 || oDeleteSecLevel == 99)
+            {
+                Response.End();
+            }
+            else
+            {
+                DeleteRecord();
+            }
         }
 
         ScreenDeviceType = 8;
