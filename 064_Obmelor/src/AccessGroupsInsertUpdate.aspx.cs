@@ -378,7 +378,7 @@ public partial class Access_AccessGroups_AccessGroupsInsertUpdate : BasePage, IC
         return string.Empty;
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public static string SaveAccessGroup(string caObjectId, string agNo, string agName, bool updateBadge, string operatorLoginName, List<string> partitions, List<TimeZoneObject> timeZoneList)
     {
         var ctl = new AccessGroupsController();
