@@ -73,7 +73,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        this.cboControlBySchedule.Init += new EventHandler(cboControlBySchedule_InitializeDataSource);
+        cboControlBySchedule_InitializeDataSource(this.cboControlBySchedule, EventArgs.Empty);
     }
 
     void cboControlBySchedule_InitializeDataSource(object sender, EventArgs e)
@@ -282,7 +282,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
         bcl.Data.Tables["MActiveLinks"].Rows[0]["Description"] = this.txtDescription.Text;
 
         //Need to check if a different panel
-        if (_controller.PnlRef != Convert.ToInt32(cboPanel.SelectedValue) && cboPanel.SelectedValue != null)
+        if (!string.IsNullOrEmpty(cboPanel.SelectedValue) && _controller.PnlRef != Convert.ToInt32(cboPanel.SelectedValue))
             bcl.Data.Tables["MActiveLinks"].Rows[0]["PnlRef"] = Convert.ToInt32(cboPanel.SelectedValue);
 
         if (cboEventName.SelectedItem != null)
@@ -308,7 +308,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
             _controller.EndEdit();
 
             //Set the primary key incase it has been changed
-            if (cboPanel.SelectedValue != null)
+            if (!string.IsNullOrEmpty(cboPanel.SelectedValue))
                 _controller.PnlRef = Convert.ToInt32(cboPanel.SelectedValue);
 
             if (seProgNo.Value != null)
@@ -649,7 +649,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     /// </summary>
     protected void chkUndoALP_CheckedChanged(object sender, EventArgs e)
     {
-        if (cboPanel.SelectedValue == null)
+        if (string.IsNullOrEmpty(cboPanel.SelectedValue))
         {
             ShowMessage(LanguageLoader.GetText("ACLinkView_PanelHasNotBeenSelected"));
             chkUndoALP.Checked = false;
@@ -675,7 +675,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
         // When undo is on, the output label switches to the red text and all panel and device
         // editing is disabled, since an undo rule takes its outputs from the rule it undoes.
-        lblOutput.Text = chkUndoALP.Checked ? outputControl : outputControlViewOnly;
+        lblOutput.Text = chkUndoALP.Checked ? LanguageLoader.GetText("ACLinkView_OutputControl") : LanguageLoader.GetText("ACLinkView_OutputControlViewOnly");
         lblOutput.ForeColor = chkUndoALP.Checked ? Color.Red : Color.Black;
 
         grdPanels.Enabled = !chkUndoALP.Checked;
@@ -779,7 +779,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
         if (completed)
         {
             // A hidden device box, as for panel and door group events, is not required.
-            if (cboDevice.Visible && cboDevice.SelectedValue == null)
+            if (cboDevice.Visible && string.IsNullOrEmpty(cboDevice.SelectedValue))
             {
                 completed = false;
                 ShowMessage(LanguageLoader.GetText("ACLinkView_DeviceHasNotBeenSelected"));
@@ -794,7 +794,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
             {
                 // Missing values become 0 before the duplicate check, so a rule with no device is
                 // compared as device 0.
-                int pnlRef = cboPanel.SelectedValue != null ? Convert.ToInt32(cboPanel.SelectedValue) : 0;
+                int pnlRef = !string.IsNullOrEmpty(cboPanel.SelectedValue) ? Convert.ToInt32(cboPanel.SelectedValue) : 0;
                 int evCode = cboEventName.SelectedValue != null ? Convert.ToInt32(cboEventName.SelectedValue) : 0;
                 int device = cboDevice.SelectedValue != null && cboDevice.SelectedValue != "" ? Convert.ToInt32(cboDevice.SelectedValue) : 0;
                 int category = seCategory.Value != null ? Convert.ToInt32(seCategory.Value) : 0;
@@ -818,19 +818,23 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
     protected void btnRemovePanel_Click(object sender, Infragistics.WebUI.WebDataInput.ButtonEventArgs e)
     {
-        // SelectedRows[0] is read even when the collection is empty, which assumes a row is
-        // selected whenever the collection exists.
-        if (grdPanels.Behaviors.Selection.SelectedRows != null && grdPanels.Behaviors.Selection.SelectedRows[0] != null)
+        // A panel row must be selected before one can be removed.
+        if (grdPanels.Behaviors.Selection.SelectedRows != null && grdPanels.Behaviors.Selection.SelectedRows.Count > 0)
         {
             var source = grdPanels.DataSource;
 
             int pnlno;
-            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[1].Text, out pnlno);
+            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[0].Text, out pnlno);
             
             // The rule's own panel cannot be removed from the list.
             if (_controller.PnlRef != pnlno)
             {
                 GetPanelGridData();
+                DataRow selectedRow = FindPanelRow(pnlno);
+                if (selectedRow != null)
+                    selectedRow.Delete();
+                grdPanels.DataSource = PanelGridData;
+                grdPanels.DataBind();
                 Session["PanelGridData"] = PanelGridData;
             }
             else
@@ -846,7 +850,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
     protected void grdPanels_ActiveRowChange(object sender, Infragistics.Web.UI.GridControls.SelectedRowEventArgs e)
     {
-        if (grdPanels.Behaviors.Selection.SelectedRows[0] != null)
+        if (grdPanels.Behaviors.Selection.SelectedRows.Count > 0)
         {
             //Show the matching devices
             int filterValue = _controller.PnlRef;
@@ -895,25 +899,36 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
     /// </summary>
     private void GetPanelGridData()
     {
+        // The session copy keeps the panels added and removed since the page was opened.
         if (PanelGridData == null)
         {
-            PanelGridData = _controller.GetPanelList();
+            PanelGridData = Session["PanelGridData"] as DataTable ?? _controller.GetPanelList();
         }
 
         var o = new object[4];
 
-        // Starts at 1 so the first grid row is skipped; every other row is appended, so calling
-        // this twice in one request adds the rows twice.
-        for (int i = 1, j = Convert.ToInt32(grdPanels.Rows.Count); i < j; i++)
+        // Every grid row is appended, each value from its own column, unless its panel is
+        // already in the table.
+        for (int i = 0, j = Convert.ToInt32(grdPanels.Rows.Count); i < j; i++)
         {
             o[0] = Convert.ToInt32(grdPanels.Rows[i].Items[0].Text);
             o[1] = grdPanels.Rows[i].Items[1].Text.ToString();
-            // The first grid column goes into both the first and third fields of the new row.
-            o[2] = Convert.ToInt32(grdPanels.Rows[i].Items[0].Text);
+            o[2] = grdPanels.Rows[i].Items[2].Value;
             o[3] = null;
 
-            PanelGridData.Rows.Add(o);
+            if (FindPanelRow((int)o[0]) == null)
+                PanelGridData.Rows.Add(o);
         }
+    }
+
+    private DataRow FindPanelRow(int pnlNo)
+    {
+        foreach (DataRow dr in PanelGridData.Select())
+        {
+            if (!(dr[0] is DBNull) && Convert.ToInt32(dr[0]) == pnlNo)
+                return dr;
+        }
+        return null;
     }
 
     #endregion Build data
