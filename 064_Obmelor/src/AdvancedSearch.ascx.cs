@@ -171,10 +171,10 @@ public partial class Configuration_UserControl_AdvancedSearch : BaseUserControl
                     {
                         m_DT = dt;
                     }
+                    Application["AdvanceSearchFields" + ScreenName] = m_DT;
                 }
-                Application["AdvanceSearchFields" + ScreenName] = m_DT;
             }
-            if (m_DT != null)
+            if (m_DT != null && m_DT.Columns.Count > 1)
             {
                 DoComboEditor(m_DT, m_DT.Columns[0].ToString(), m_DT.Columns[1].ToString(), cmbFields);
                 cmbFields.SelectedItemIndex = 0;
@@ -421,7 +421,7 @@ public partial class Configuration_UserControl_AdvancedSearch : BaseUserControl
     {
         if (lbConditions.SelectedItem == null)
         {
-            Response.End();
+            return;
         }
         bool split = false;
         if (lbConditions.SelectedIndex == 0 && lbConditions.Items.Count > 1)
