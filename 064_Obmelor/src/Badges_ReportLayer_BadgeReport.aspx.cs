@@ -858,8 +858,10 @@ public partial class ReportLayer_BadgeReport : BasePage
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        ShowMessage(ex.Message, asyncPanel);
+                        return;
                     }
 
                     if (!IsDataExist(oSet, asyncPanel)) return;
@@ -1082,8 +1084,8 @@ public partial class ReportLayer_BadgeReport : BasePage
 
                 rp.IncludeReport = chkIncludeReport.Checked && ddlIncludeReport.SelectedItemIndex != -1 ? ddlIncludeReport.SelectedItem.Text : string.Empty;
                 rp.Areas = areas.Substring(1);
-                rp.DateFrom = Convert.ToDateTime(dateFrom);
-                rp.DateTo = Convert.ToDateTime(dateTo);
+                rp.DateFrom = DateTime.ParseExact(dateFrom, "MM/dd/yyyy", CultureInfo.CurrentCulture);
+                rp.DateTo = DateTime.ParseExact(dateTo, "MM/dd/yyyy", CultureInfo.CurrentCulture);
 
             }
 
@@ -1165,6 +1167,9 @@ public partial class ReportLayer_BadgeReport : BasePage
         chunkCount++;
         initialPageBadge = initialPageBadge + 1;
 
+        if (resultDataset == null)
+            return resultDataset;
+
         try
         {
             resultDataset.Tables[0].DefaultView.Sort = orderCriteria;
@@ -1211,7 +1216,8 @@ public partial class ReportLayer_BadgeReport : BasePage
         }
         catch
         {
-            // Do Nothing
+            // Pass the error on to the caller
+            throw;
         }
 
         return resultDataset;
@@ -1234,7 +1240,7 @@ public partial class ReportLayer_BadgeReport : BasePage
                 StringBuilder sbCustomFieldList = new StringBuilder();
                 StringBuilder sbCustomFieldList2 = new StringBuilder();
 
-                DataRow[] drsInfo = dtCustomFields.Select("Badge=" + iBadgeNo + "and Facility=" + iFacilityNo);
+                DataRow[] drsInfo = dtCustomFields.Select("Badge=" + iBadgeNo + " and Facility=" + iFacilityNo);
                 if (drsInfo.Length > 0)
                 {
                     // not tested on how much user field can fit in the report pdf.
