@@ -75,7 +75,7 @@ public class CAWebService : System.Web.Services.WebService
         }
         catch(Exception)
         {
-            isHavingPartition = false;
+            throw;
         }
 
         return isHavingPartition;
