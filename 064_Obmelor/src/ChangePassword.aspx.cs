@@ -8,6 +8,7 @@ public partial class ChangePassword : BasePage
 {
     protected override void OnInit(EventArgs e)
     {
+        base.OnInit(e);
         if (this.Context.Session != null)
         {
             // A new session arriving with a cookie on an authenticated request means the earlier
