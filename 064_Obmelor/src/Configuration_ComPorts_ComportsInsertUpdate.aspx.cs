@@ -124,7 +124,7 @@ public partial class Configuration_ComPorts_ComportsInsertUpdate : BasePage, ICa
             if (workTable.Rows.Count > 0)
             {
                 object lastchange = workTable.Rows[0]["LastUpdated"];
-                if (lastchange != null)
+                if (lastchange != null && lastchange != DBNull.Value)
                 {                    
                     SetLastChange((DateTime)lastchange);
                 }
@@ -534,9 +534,8 @@ public partial class Configuration_ComPorts_ComportsInsertUpdate : BasePage, ICa
 
     protected void btnDeleteBlock_Click(object sender, EventArgs e)
     {
-        // Indexing [0] throws when no row is selected, so the else branch is never reached in that
-        // case.
-        if (GridComportDetail.Behaviors.Selection.SelectedRows[0] != null)
+        // When no row is selected, the else branch asks the user to select one.
+        if (GridComportDetail.Behaviors.Selection.SelectedRows.Count > 0 && GridComportDetail.Behaviors.Selection.SelectedRows[0] != null)
         {
             String deleteId = null;
             if (_controller.bc == null)
@@ -556,10 +555,12 @@ public partial class Configuration_ComPorts_ComportsInsertUpdate : BasePage, ICa
             else
             {
                 // The row is removed only after DeleteChildItem returns no error text;
-                // AcceptChanges then drops it from the table at once instead of leaving a pending
-                // delete.
-                comportTable.Rows[GridComportDetail.Behaviors.Selection.SelectedRows[0].Index].Delete();
-                comportTable.AcceptChanges();
+                // AcceptChanges on that row alone then drops it from the table at once instead of
+                // leaving a pending delete; other added or edited rows stay pending for the save.
+                DataRow deletedRow = comportTable.Rows[GridComportDetail.Behaviors.Selection.SelectedRows[0].Index];
+                deletedRow.Delete();
+                if (deletedRow.RowState == DataRowState.Deleted)
+                    deletedRow.AcceptChanges();
                 SetDataBindings();
                 ShowMessage("Selected Row Deleted Successfully.", WARPGrid);
             }
