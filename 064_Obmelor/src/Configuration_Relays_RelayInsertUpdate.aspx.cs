@@ -72,8 +72,8 @@ public partial class Configuration_Relays_RelayInsertUpdate : BasePage, System.W
 
         // The dropdowns get their data source at Init from the session lookups, so their items
         // exist before postback data and view state are applied to them.
-        cboTrackSchedule.Init += new EventHandler(cboTrackSchedule_InitializeDataSource);
-        cboPanelType.Init += new EventHandler(cboPanelType_InitializeDataSource);
+        cboTrackSchedule_InitializeDataSource(cboTrackSchedule, EventArgs.Empty);
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
         if (!IsPostBack)
             SetSecurityKeys();
 
