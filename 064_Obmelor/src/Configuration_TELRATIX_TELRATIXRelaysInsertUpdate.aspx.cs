@@ -297,7 +297,15 @@ public class Configuration_TELRATIX_TELRATIXRelaysInsertUpdate : BasePage
         BusinessLayerDataClass writeData = _controller.bc.WriteData;
         string errorMessage = null;
 
-        BindDataFromControls(writeData);
+        try
+        {
+            BindDataFromControls(writeData);
+        }
+        catch (Exception ex)
+        {
+            ShowMessage(ex.Message);
+            return;
+        }
 
         // The panel status update, the server notification and the partition changes only run
         // after the relay row is saved. If the save fails, nothing is sent and the error text is
@@ -570,7 +578,7 @@ public class Configuration_TELRATIX_TELRATIXRelaysInsertUpdate : BasePage
         }
         catch (Exception)
         {
-
+            throw;
         }
     }
     #endregion
