@@ -82,17 +82,19 @@ public partial class Configuration_Floors_EleServerBrowser : BasePage
         (Page.Master.FindControl("pageName") as Label).Text = this.Title = LanguageLoader.GetText("ElevatorFloorView_ElevServer");
         ((MasterPage)this.Master).ImagePageName.ImageUrl = this.ResolveClientUrl("Images/Setting2.ico");
 
+        ScreenDeviceType = 57;
         #region "Ajax request to delete"
         // code for Ajax call delete
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), this.ScreenDeviceType);
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != 99)
             {
                 _Controller = new EleServerController();
                 Guid caObjectID = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
-                _Controller.DeleteItem(caObjectID);
+                string deleteError = _Controller.DeleteItem(caObjectID);
                 // Update the Session EleServers when deleting.
-                if (Session["EleServers"] != null)
+                if (string.IsNullOrEmpty(deleteError) && Session["EleServers"] != null)
                 {
                     DataTable dt = (Session["EleServers"] as DataTable);
                     DataRow[] drr = dt.Select("caObjectID = '" + caObjectID + "'");
@@ -107,7 +109,6 @@ public partial class Configuration_Floors_EleServerBrowser : BasePage
             Response.End();
         }
         #endregion
-        ScreenDeviceType = 57;
         if (!IsPostBack)
         {
             SetLanguageResource();
