@@ -246,6 +246,7 @@ public partial class Administration_Floors_EleServerInsertUpdate : BasePage
                 // lookup makes Add throw.
                 DefaultArray.Add(MiscUtils.CheckIntNull("FloorNumber", datarow).ToString(), MiscUtils.CheckIntNull("DoorType", datarow));
             }
+            ViewState["DEFAULT_ARRAY"] = DefaultArray;
         }
 
         SetDefaultFloorCheckBoxes();
@@ -362,7 +363,7 @@ public partial class Administration_Floors_EleServerInsertUpdate : BasePage
 
             // The checked floors come from ViewState, not from DefaultArray, because DefaultArray
             // is rebuilt as an empty field on each request. If no check changed on this visit, the
-            // ViewState entry is missing and every default floor stays deleted.
+            // ViewState entry still holds the default floors loaded with the page.
             if (ViewState["DEFAULT_ARRAY"] != null)
                 checklist = ViewState["DEFAULT_ARRAY"] as Dictionary<string, int>;
 
