@@ -112,7 +112,7 @@ public partial class Administration_Floors_ElevFacilityInsertUpdate : BasePage
     protected void ConfigurationEditorToolBar1_OnSave(object sender, EventArgs e)
     {
         string errorString = null;
-        BusinessLayerDataClass bc = this._controller.bc.WriteData;
+        BusinessLayerDataClass bc = this._controller.bc == null ? null : this._controller.bc.WriteData;
         if (bc == null)
         {
             ShowMessage(VelriRex.Languages.LanguageLoader.GetText("String_TryLater"));
@@ -139,6 +139,7 @@ public partial class Administration_Floors_ElevFacilityInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(msg))
                 {
                     ShowMessage(msg);
+                    return;
                 }
             }
             else
