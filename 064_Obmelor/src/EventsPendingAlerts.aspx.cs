@@ -218,7 +218,7 @@ public partial class View_EventsPendingAlerts : BasePage
                     break;
 
                 default:
-                    aAckOpr = GetLocalOperatorName(new Guid(dr["AckOpr"].ToString()), Operatortable);
+                    aAckOpr = string.IsNullOrEmpty(dr["AckOpr"].ToString()) ? string.Empty : GetLocalOperatorName(new Guid(dr["AckOpr"].ToString()), Operatortable);
                     break;
             }
             dr["aAckOpr"] = aAckOpr;
