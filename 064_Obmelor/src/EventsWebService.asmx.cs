@@ -201,7 +201,9 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in tempRows)
                 {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(repRow["SeqNo"].ToString())).FirstOrDefault();
+                    try
+                    {
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -258,6 +260,12 @@ public class EventsWebService : WebService
                         #endregion
 
                         lstAlertData.Add(tempAlertData);
+                    }
+                    }
+                    catch (Exception rowEx)
+                    {
+                        RecordCount--;
+                        Logger.LogToFile("GetLiveEventsData " + rowEx.Message);
                     }
 
                 }
@@ -358,7 +366,7 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsTopEvents.Tables[0].Rows)
                 {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(repRow["SeqNo"].ToString())).FirstOrDefault();
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -446,7 +454,7 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsPendingAlerts.Tables[0].Rows)
                 {
-                    var tempAlertData = lstPendingAlertData.Where(w => w.aSeqNo.Equals(repRow["aSeqNo"].ToString())).FirstOrDefault();
+                    var tempAlertData = lstPendingAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["aSeqNo"].ToString()))).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -548,7 +556,7 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsPendingAlerts.Tables[0].Rows)
                 {
-                    var tempAlertData = lstPendingAlertData.Where(w => w.aSeqNo.Equals(repRow["aSeqNo"].ToString())).FirstOrDefault();
+                    var tempAlertData = lstPendingAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["aSeqNo"].ToString()))).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -617,6 +625,10 @@ public class EventsWebService : WebService
         if (status > -1)
         {
             lstPendingAlertData = lstPendingAlertData.Where(wh => wh.aStatus.Equals(status)).Take(EVENT_COUNT_NINETY_NINE).ToList();
+        }
+        else
+        {
+            lstPendingAlertData = lstPendingAlertData.Take(EVENT_COUNT_NINETY_NINE).ToList();
         }
 
 
@@ -697,10 +709,14 @@ public class EventsWebService : WebService
                     }
                 }
             }
+            // The insert and the move return their failure as text; it is raised so the client is told.
+            if (!string.IsNullOrEmpty(response))
+                throw new InvalidOperationException(response);
         }
         catch (Exception ex)
         {
-
+            Logger.LogToFile("AcknowledgeAlert " + ex.Message);
+            throw;
         }
     }
 
@@ -1167,7 +1183,9 @@ public class EventsWebService : WebService
             
 
             //Page Index 
-            accessList = accessList.DefaultView.ToTable().AsEnumerable().Skip(pageIndex * PAGE_SIZE).Take(PAGE_SIZE).CopyToDataTable();
+            DataTable sortedList = accessList.DefaultView.ToTable();
+            List<DataRow> pageRows = sortedList.AsEnumerable().Skip(pageIndex * PAGE_SIZE).Take(PAGE_SIZE).ToList();
+            accessList = pageRows.Count > 0 ? pageRows.CopyToDataTable() : sortedList.Clone();
 
 
             string reportDetails;
@@ -1291,7 +1309,7 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsTopEvents.Tables[0].Rows)
                 {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(repRow["SeqNo"].ToString())).FirstOrDefault();
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
