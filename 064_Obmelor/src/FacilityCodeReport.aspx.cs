@@ -17,12 +17,9 @@ public partial class ReportLayer_FacilityCodeReport : BasePage
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        // Security keys are built once and kept in ViewState; Page_Load reads them back on
-        // postbacks.
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        // Security keys are built on every request (FieldSecurity holds the page's controls and is
+        // not saved in ViewState); Page_Load reads them back and applies them.
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
