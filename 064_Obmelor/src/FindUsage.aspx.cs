@@ -176,6 +176,9 @@ public partial class Access_FindUsage_FindUsage : BasePage
         // GetPanelParamList adds no parameters when the panel box is empty, so the query then runs
         // with an empty list.
         DataSet ds = this._controller.GetResultSet("panelUsagesByPanelID", this.GetPanelParamList());
+        this.txtTotalBadges.Text = "";
+        this.txtTotalAccGroups.Text = "";
+        this.txtTotalAGBlocks.Text = "";
         if ((ds != null))
         {
             if (ds.Tables.Count > 0)
@@ -188,9 +191,8 @@ public partial class Access_FindUsage_FindUsage : BasePage
                 }
             }
         }
-        // The no-data cell is hidden even when no row came back, so the counts just keep their
-        // previous text.
-        NoData.Visible = false;
+        // The counts are cleared first, and the no-data cell is shown when no row came back.
+        NoData.Visible = !((ds != null) && (ds.Tables.Count > 0) && (ds.Tables[0].Rows.Count > 0));
     }
 
     private QueryParamList GetPanelParamList()
@@ -327,6 +329,7 @@ public partial class Access_FindUsage_FindUsage : BasePage
             {
                 if ((ds.Tables[0].Rows.Count > 0))
                 {
+                    this.gridFindUsage.Behaviors.Paging.PageIndex = 0;
                     this.gridFindUsage.ClearDataSource();
                     this.gridFindUsage.DataSource = ds.Tables[0];
                     this.gridFindUsage.DataBind();
@@ -424,7 +427,7 @@ public partial class Access_FindUsage_FindUsage : BasePage
         // This expects one of the usage buttons to have put a table in the session first; when
         // none is there, dt is null.
         DataTable dt = Session["current_view"] as DataTable;
-        if ((dt.Rows.Count > 0))
+        if ((dt != null) && (dt.Rows.Count > 0))
         {
             DataView dv = dt.DefaultView;
             // The page size is set to 20 on every paging event.
