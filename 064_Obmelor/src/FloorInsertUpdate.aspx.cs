@@ -188,7 +188,10 @@ public partial class Administration_Floors_FloorInsertUpdate : BasePage
                 {
                     errMsg = BaseController.AddToPartition(Controller.CurrentObjectId, list);
                     if(!string.IsNullOrEmpty(errMsg))
+                    {
                         ShowMessage(errMsg);
+                        return;
+                    }
                 }
                 else
                 {
@@ -228,6 +231,12 @@ public partial class Administration_Floors_FloorInsertUpdate : BasePage
             Session["Controller"] = _controller;
             _controller.setDataBindings += SetDataBindings;
         }
+    }
+    protected override void OnUnload(EventArgs e)
+    {
+        if (_controller != null)
+            _controller.setDataBindings -= SetDataBindings;
+        base.OnUnload(e);
     }
     private bool BindDataFromControls(knownObjects.BusinessLayerDataClass writeData)
     {
