@@ -140,7 +140,8 @@ public partial class Configuration_Floors_FloorsBrowser : BasePage
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
 Guid caDeviceId;
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteSecurityLevel = GetSecurityLevel(Request.QueryString["caObjectID"], (int)CardAccess.Enumerators.Types.DeviceType.ElevatorFloor);
+            if (Request.QueryString["caObjectID"] != null && deleteSecurityLevel != 4 && deleteSecurityLevel != 6 && deleteSecurityLevel != (int)SecurityLevels.OBJECT_RESTRICTION)
             {
                 _Controller = new FloorController();
 caDeviceId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -286,10 +287,25 @@ caDeviceId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(R
 
         if (!string.IsNullOrEmpty(srcFloorName.Text.Trim()))
         {
-            whereclause += "[FloorName] LIKE '" + srcFloorName.Text.Trim().Replace("'", "''") + "%'";
+            whereclause += "[FloorName] LIKE '" + EscapeLikeValue(srcFloorName.Text.Trim()) + "%'";
         }
 
         return whereclause;
+    }
+
+    private static string EscapeLikeValue(string value)
+    {
+        var sb = new System.Text.StringBuilder(value.Length);
+        foreach (char c in value)
+        {
+            if (c == '*' || c == '%' || c == '[' || c == ']')
+                sb.Append('[').Append(c).Append(']');
+            else if (c == '\'')
+                sb.Append("''");
+            else
+                sb.Append(c);
+        }
+        return sb.ToString();
     }
 
     protected void FloorGrid_OnInitializeRow(object sender, RowEventArgs e)
