@@ -44,12 +44,17 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
         ((MasterPage)this.Master).PageName.Text = base.Title = LanguageLoader.GetText("String_Holidays");
         ((MasterPage)Master).ImagePageName.ImageUrl = ResolveClientUrl(@"Images/Holidays.ico");
 
+        ScreenDeviceType = 14;
+
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
+            int deleteSecurityLevel = GetSecurityLevel(Request.QueryString["caObjectID"], ScreenDeviceType);
+            if (deleteSecurityLevel == 4 || deleteSecurityLevel == 6 || deleteSecurityLevel == 99 || !ClientData.UseHol())
+            {
+                Response.End();
+            }
             DeleteRecord();
         }
-
-        ScreenDeviceType = 14;
 
         if (!Page.IsPostBack)
         {
@@ -256,7 +261,8 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
         HolidaysGrid.TotalRowCount = recCnt;
         HolidaysGrid.EnabledPaging = recCnt > PageSize;
 
-        bool isEnabled = (recCnt < 5000);
+        int newSecurityLevel = GetSecurityLevel(string.Empty, ScreenDeviceType);
+        bool isEnabled = (recCnt < 5000) && newSecurityLevel != 4 && newSecurityLevel != 6;
         ((Infragistics.Web.UI.NavigationControls.NavItem)this.HolidaysToolbar.ConfigToolBar.Items.FindDataMenuItemByKey("btnNew")).Enabled = isEnabled;
     }
 
