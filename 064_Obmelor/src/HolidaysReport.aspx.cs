@@ -35,12 +35,9 @@ public partial class ReportLayer_HolidaysReport : BasePage
     {
         base.OnInit(e);
 
-        if (!IsPostBack)
-        {
-            // Security keys are built once, on the first request, and carried in ViewState.
-            // Page_Load applies them again on every request.
-            SetSecurityKeys();
-        }
+        // Security keys are built on every request (they are not saved in ViewState);
+        // Page_Load applies them again on every request.
+        SetSecurityKeys();
 
     }
 
