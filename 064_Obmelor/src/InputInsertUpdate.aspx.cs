@@ -216,9 +216,9 @@ public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICa
         SetUpData();
         // Drop-down data sources are set again during Init on postback from the lookups cached in
         // the session, so the controls can rebuild their items before events run.
-        cboPanelType.Init += new EventHandler(cboPanelType_InitializeDataSource);
-        cboEnableSchedule.Init += new EventHandler(cboEnableSchedule_InitializeDataSource);
-        cboLimitByScheduleS.Init += new EventHandler(cboEnableSchedule_InitializeDataSource);
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
+        cboEnableSchedule_InitializeDataSource(cboEnableSchedule, EventArgs.Empty);
+        cboEnableSchedule_InitializeDataSource(cboLimitByScheduleS, EventArgs.Empty);
 
         if (!IsPostBack)
         {
@@ -305,7 +305,7 @@ public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICa
         chkEnabled_RemoteControl.Text = LanguageLoader.GetText("String_Enabled");
 
         gboAbnormalCondition_remotecontrol.Text = LanguageLoader.GetText("InputView_AbnormalCondition");
-        gboReturnToNormalCondition.Text = LanguageLoader.GetText("InputView_ReturnToNormalCondition");
+        gboReturnToNormalCondition_remotecontrol.Text = LanguageLoader.GetText("InputView_ReturnToNormalCondition");
 
         tbInput.Tabs[4].Text = LanguageLoader.GetText("String_DVR");
         tbInput.Tabs[5].Text = LanguageLoader.GetText("String_Maps");
@@ -468,9 +468,9 @@ public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICa
         {
             this.DisplayFacilityMap();
             
-			// fieldSecurity may be null here if it was not found in ViewState, which would throw
-			// when mapping is enabled.
-			if (fieldSecurity.SecurityLevels != null && fieldSecurity.SecurityLevels.ContainsKey("Map Viewer"))
+			// fieldSecurity may be null here if it was not found in ViewState, so it is checked
+			// before use.
+			if (fieldSecurity != null && fieldSecurity.SecurityLevels != null && fieldSecurity.SecurityLevels.ContainsKey("Map Viewer"))
             { 
 				//Update the security level for Map Viewer control.
                 HtmlGenericControl img = this.map_cell_image.FindControl("map_image") as HtmlGenericControl;
@@ -749,8 +749,8 @@ public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICa
 
             List<System.Guid> cids = this.GetCheckedPartitionIDs(this.cboPartitionGroup);
 
-            // New inputs are added to the checked partitions, and their result text is shown even
-            // though the redirect that follows may not let it appear. Existing inputs are updated
+            // New inputs are added to the checked partitions; an error there is shown and the page
+            // stays open instead of redirecting. Existing inputs are updated
             // against the partition IDs loaded at start.
             if (this.AddingNew)
             {
@@ -759,6 +759,7 @@ public class Configuration_Input_InputInsertUpdate : BasePage, System.Web.UI.ICa
                 if (!string.IsNullOrEmpty(partitionResults))
                 {
                     this.ShowMessage(partitionResults);
+                    return;
                 }
             }
             else
