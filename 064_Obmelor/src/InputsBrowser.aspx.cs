@@ -62,7 +62,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
         this.deletePrompt = LanguageLoader.GetText("String_DeletePrompt");
         this.nullValueCheck = LanguageLoader.GetText("Web_SelectMessage");
         this.selectRowMessage = LanguageLoader.GetText("Web_SelectRowMessage");
-        this.successMessage = LanguageLoader.GetText("String_Panel") + " " + ":# " + LanguageLoader.GetText("String_DeleteMessage");
+        this.successMessage = LanguageLoader.GetText("String_Input") + " " + ":# " + LanguageLoader.GetText("String_DeleteMessage");
         this.collapseMessage = LanguageLoader.GetText("Web_AdvancedSearchOptions") + "   " + LanguageLoader.GetText("Web_ExpHeaderCollapseMessage");
         this.expandMessage = LanguageLoader.GetText("Web_AdvancedSearchOptions") + "   " + LanguageLoader.GetText("Web_ExpHeaderExpandMessage");
     }
@@ -73,7 +73,8 @@ public partial class Configuration_Input_InputsBrowser : BasePage
         ((MasterPage)Master).ImagePageName.ImageUrl = this.ResolveClientUrl("Images/Inputs.ico");
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteSecurityLevel = GetSecurityLevel(Request.QueryString["caObjectID"], 3);
+            if (Request.QueryString["caObjectID"] != null && deleteSecurityLevel != 4 && deleteSecurityLevel != 6 && deleteSecurityLevel != 99)
             {
                 _Controller = new InputController();
                 Guid itemId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -232,6 +233,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
                     if (dataTable != null)
                     {
                         formatedResultSet(dataTable);
+                        GetData();
                         totalItemCount = dataTable.Rows.Count;
                         if (totalItemCount > 0)
                         {
