@@ -105,12 +105,8 @@ public class ReportLayer_LinkReport : BasePage
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        // Security keys are built once and stored in view state; later postbacks reuse the stored
-        // object.
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        // Security keys are built on every request; they are not saved in view state.
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
