@@ -115,8 +115,10 @@ public partial class Configuration_Links_LinksBrowser : BasePage
                 _controller = new LinkController();
 
                 Guid selDeviceGuid = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
+                int deleteSecurityLevel = GetSecurityLevel(Request.QueryString["caObjectID"].ToString(), (int)VelriRex.KnownObjects.DeviceType.Link);
+                bool canDelete = deleteSecurityLevel != 4 && deleteSecurityLevel != 6 && deleteSecurityLevel != (int)AccessLevels.ENABLED_AND_SELECTED_OBJECT_READ_ONLY;
 
-                if (Session["LinkTime"] != null)
+                if (canDelete && Session["LinkTime"] != null)
                 {
                     DataTable t = Session["LinkTime"] as DataTable;
                     DataRow[] dr = t.Select("caObjectID = '" + selDeviceGuid + "'");
@@ -276,6 +278,7 @@ public partial class Configuration_Links_LinksBrowser : BasePage
                     if (searchResult != null)
                     {
                         formatedResultSet(searchResult);
+                        GetData();
                         resultCount = searchResult.Rows.Count;
 
                         if (resultCount > 0)
