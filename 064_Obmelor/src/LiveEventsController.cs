@@ -52,7 +52,7 @@ public class LiveEventsController : BaseController
         }
         catch (Exception exception)
         {
-            Logger.LogToFile("GetTopEvents " + errorMsg);
+            Logger.LogToFile("GetTopEvents " + errorMsg + " " + exception.Message);
             return new DataSet();
         }
     }
@@ -702,10 +702,9 @@ public class LiveEventsController : BaseController
         {
             newAlertTime = dtAlert;
         }
-        // The weekday is taken from the unshifted dtAlert, not from newAlertTime. Near midnight
-        // the day and the time of day can therefore come from different dates. Sunday is 0 and
-        // Saturday is 6.
-        int day = (int)(Enum.Parse(typeof(DayOfWeek), dtAlert.DayOfWeek.ToString()));
+        // The weekday is taken from newAlertTime, so the day and the time of day come from the
+        // same date. Sunday is 0 and Saturday is 6.
+        int day = (int)(Enum.Parse(typeof(DayOfWeek), newAlertTime.DayOfWeek.ToString()));
         DataSet dsTZ = ClientData.GetTimezone(ClientData.RespSchedule());
         // An empty or null timezone result means no schedule applies, and the method returns
         // false.
@@ -762,9 +761,9 @@ public class LiveEventsController : BaseController
         System.Collections.Generic.List<WebAlertData> lstPendingAlertData = new List<WebAlertData>();
         if (MiscUtils.GotData(dsTopEvents) && dsTopEvents.Tables[0].Rows.Count > 0)
         {
-            try
+            foreach (DataRow row in dsTopEvents.Tables[0].Rows)
             {
-                foreach (DataRow row in dsTopEvents.Tables[0].Rows)
+                try
                 {
                     // A row whose SeqNo is already in the list is skipped, so duplicate rows in
                     // the result yield one entry each. This lookup is a linear scan per row.
@@ -807,12 +806,11 @@ public class LiveEventsController : BaseController
                         lstPendingAlertData.Add(item);
                     }
                 }
-            }
-            catch (Exception exception)
-            {
-                // A bad row stops the loop. Rows already added are still sorted and returned, and
-                // the rest are dropped.
-                Logger.LogToFile("GetLiveEventsData " + exception.Message);
+                catch (Exception exception)
+                {
+                    // A bad row is logged and skipped, and the loop goes on with the next row.
+                    Logger.LogToFile("GetLiveEventsData " + exception.Message);
+                }
             }
         }
 
@@ -847,7 +845,8 @@ public class LiveEventsController : BaseController
         }
         catch (Exception exception)
         {
-            // -1 signals a failed count to the caller, and the exception is not logged.
+            // -1 signals a failed count to the caller, and the exception is logged.
+            Logger.LogToFile("GetNonPendingEventsCount " + errorMsg + " " + exception.Message);
             return -1;
         }
     }
