@@ -15,6 +15,8 @@ public class LiveEventsHub : Microsoft.AspNet.SignalR.Hub
 
     private static SubscriberObject _subscriber;
 
+    private static readonly object _subscriberLock = new object();
+
     private bool IsAlerts { get; set; }
 
     /// <summary>
@@ -22,15 +24,18 @@ public class LiveEventsHub : Microsoft.AspNet.SignalR.Hub
     /// </summary>
     public LiveEventsHub()
     {
-        if (_subscriber == null)
+        lock (_subscriberLock)
         {
-            _subscriber = new SubscriberObject("CardAccessWeb_EventsGrid");
-                
-            //--> Connect to Messaging for Live Events from DB
-            _subscriber.DataEvent += _subscriber_DataEvent;
-            _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
-                
-            IsAlerts = false;
+            if (_subscriber == null)
+            {
+                _subscriber = new SubscriberObject("CardAccessWeb_EventsGrid");
+                    
+                //--> Connect to Messaging for Live Events from DB
+                _subscriber.DataEvent += _subscriber_DataEvent;
+                _subscriber.DisconnectEvent += alertSubscriber_DisconnectEvent;
+                    
+                IsAlerts = false;
+            }
         }
 
         if (!_subscriber.Active)
