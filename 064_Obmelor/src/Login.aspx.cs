@@ -118,7 +118,7 @@ public partial class Login : BasePage
             if (Request.QueryString["kickMsg"] != null)
             {
                 lblSesstionExpiresMsg.Style.Add("display", "inline-block");
-                lblSesstionExpiresMsg.Text = Request.QueryString["kickMsg"].ToString();
+                lblSesstionExpiresMsg.Text = HttpUtility.HtmlEncode(Request.QueryString["kickMsg"].ToString());
             }
             lblUName.Text = LanguageLoader.GetText("UserLoginView_UserName");
             lblPass.Text = LanguageLoader.GetText("String_Password", true);
@@ -203,7 +203,7 @@ public partial class Login : BasePage
     {
         btnLogin.Enabled = bEnabled;
         txtUserName.Enabled = bEnabled;
-        txtUserName.Enabled = bEnabled;
+        txtPassword.Enabled = bEnabled;
     }
 
     private string EncryptPassword(string pPass)
@@ -327,7 +327,8 @@ public partial class Login : BasePage
             if (isLDAPAuthentication || isLDAPAuthorization)
             {
                 LogInfo("LDAPPath: " + ldapPath + "; userName: " + userName);
-                UserPrincipal user = UserPrincipal.FindByIdentity(LoginController.GetPrincipalContext(ldapPath, userName, password, true), userName);
+                PrincipalContext principalContext = LoginController.GetPrincipalContext(ldapPath, userName, password, true);
+                UserPrincipal user = UserPrincipal.FindByIdentity(principalContext, userName);
                 string[] operFirstLastName = new string[2];
                 List<string> userGroups = new List<string>();
                 if (user != null)
@@ -415,6 +416,10 @@ public partial class Login : BasePage
                                 }
                             }
                         }
+                        else
+                        {
+                            lblMsg.Text = result;
+                        }
                     }
                     else
                     {
@@ -426,6 +431,8 @@ public partial class Login : BasePage
                 {
                     lblMsg.Text = errString;
                 }
+                user?.Dispose();
+                principalContext?.Dispose();
             }
             else
             {
@@ -438,8 +445,8 @@ public partial class Login : BasePage
                 }
                 else if (userGood == -2)
                 {
-                    lblMsg.Text = errString = LanguageLoader.GetText("String_Too_Many_Login_Attempts");
-                    btnLogin.Enabled = false;
+                    lblMsg.Text = LanguageLoader.GetText("String_Login_Failed");
+                    txtPassword.Focus();
                     return;
                 }
                 else
@@ -737,6 +744,10 @@ select OperLoginName, LoginAttempts, LastLoginAttemptDt, IsGlobalAdministrator f
                 {
                     return "The current password you have entered is incorrect!";
                 }
+            }
+            else
+            {
+                return LanguageLoader.GetText("Error_Changing_Password");
             }
 
             return string.Empty;           
