@@ -26,6 +26,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
     private int _PnlRef = 0;
     private int _RdrNo = 0;
     private int newPanel;
+    private string _keypadErrMessage = null;
     protected string seconds = string.Empty;
     protected string minutes = string.Empty;
     #endregion
@@ -102,6 +103,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
             _controller = new ManualDoorController();
         }
         Minutes = LanguageLoader.GetText("String_MinutesUpperCase");
+        Seconds = LanguageLoader.GetText("String_SecondsUpperCase");
 
         if (!IsPostBack)
         {
@@ -274,6 +276,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
         }
         else
         {
+            clbDoor.Items.Clear();
             pnlChkReaders.Text = LanguageLoader.GetText("PersonnelView_No") + " " + LanguageLoader.GetText("Web_ReaderAvailableMessage");
         }
     }
@@ -449,12 +452,17 @@ public partial class ManualControl_ManualDoorControl : BasePage
         DataTable readerTable = new DataTable();
         readerTable.Columns.Add("Key");
         readerTable.Columns.Add("Description");
+        readerTable.Columns.Add("PnlNo", typeof(int));
+        readerTable.Columns.Add("RdrNo", typeof(int));
 
         foreach (ListItem item in clbDoor.Items)
         {
             DataRow readerRow = readerTable.NewRow();
             readerRow["Key"] = item.Value;
             readerRow["Description"] = item.Text;
+            string[] keyParts = item.Value.Split(',');
+            readerRow["PnlNo"] = System.Convert.ToInt32(keyParts[0]);
+            readerRow["RdrNo"] = System.Convert.ToInt32(keyParts[1]);
             readerTable.Rows.Add(readerRow);
 
             SelectionDictionary.Add(item.Value.ToString(), item.Selected);
@@ -467,9 +475,9 @@ public partial class ManualControl_ManualDoorControl : BasePage
         }
         else
         {
-            // Unchecking sorts by key. Because the key is a string, this is text order, so
-            // "10,1,3" sorts before "2,1,3".
-            _dv.Sort = "Key";
+            // Unchecking sorts by the key's panel and reader numbers, as numbers, so "2,1,3"
+            // sorts before "10,1,3".
+            _dv.Sort = "PnlNo, RdrNo";
         }
 
         clbDoor.DataSource = _dv;
@@ -613,6 +621,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
         if (chkReaderKeypad.Checked)
         {
             KeyPadEnableDidable();
+            errMessage = _keypadErrMessage;
         }
         if (chkDoorAction.Checked || chkReaderAction.Checked)
         {
@@ -645,6 +654,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
                     // For the value "4,2,9" it is 2.
                     shortlocktime = System.Convert.ToInt32(clbDoor.Items[i].Value.Substring(clbDoor.Items[i].Value.IndexOf(",") + 1, clbDoor.Items[i].Value.IndexOf(",", clbDoor.Items[i].Value.IndexOf(",") + 1) - (clbDoor.Items[i].Value.IndexOf(",") + 1)));
 
+                    actionType = 0;
                     ManualDoorControlType doorAction = 0;
                     if (chkDoorAction.Checked)
                     {
@@ -686,7 +696,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
                     // The override flag is ORed in only for a plain unlock with a positive time. A
                     // time of zero or less sends no override, so the panel keeps its own strike
                     // time.
-                    if (rdoUnlock.Checked)
+                    if (chkDoorAction.Checked && rdoUnlock.Checked)
                     {
                         if (locktime > 0)
                         {
@@ -714,6 +724,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
         // operator must pick readers again before running another action.
         ToggleAll(false);
         newPanel = 0;
+        ViewState["newPanel"] = 0;
         ExecuteButtonEnabler();
 
         if (!string.IsNullOrEmpty(errMessage))
@@ -738,7 +749,7 @@ public partial class ManualControl_ManualDoorControl : BasePage
 
                 DataSet _readerResultset = ClientData.GetResultSet("APIGetReaderObject", queryParamsDict);
                 // A reader with no object row is skipped without a message. Errors from
-                // GetReaderInfo or SetData are also kept only in errString and never shown.
+                // GetReaderInfo or SetData are kept so the execute handler can show them.
                 if (MiscUtils.GotData(_readerResultset))
                 {
                     Guid caObjectID = Guid.Parse(MiscUtils.CheckNull("caObjectID", _readerResultset.Tables[0].Rows[0]));
@@ -752,6 +763,8 @@ public partial class ManualControl_ManualDoorControl : BasePage
                         _readerInstance.WriteData.Data.Tables["Reader"].Rows[0]["Keypad"] = rdoKeypadActionEnable.Checked;
                         errString = ClientData.SetData(_readerInstance.WriteData);
                     }
+                    if (!string.IsNullOrEmpty(errString))
+                        _keypadErrMessage = errString;
                 }
             }
         }
