@@ -44,6 +44,7 @@ public partial class ManualControl_ManualRelayControl : BasePage
         {
             // fill tables in case of multi-panels
             LoadRelayChecks(Guid.Empty);
+            FindNewPanelAndSelectedRelays();
             ShowOverrideTime(false);
             ExecuteButtonEnabler();
         }
@@ -206,14 +207,19 @@ public partial class ManualControl_ManualRelayControl : BasePage
         var myDataTable = new DataTable();
         myDataTable.Columns.Add("Key");
         myDataTable.Columns.Add("Description");
+        myDataTable.Columns.Add("PnlNo", typeof(int));
+        myDataTable.Columns.Add("RelNo", typeof(int));
 
         foreach (var li in clbRelay.Items)
         {
             var dr = myDataTable.NewRow();
-            // Key is "PnlRef,RelNo,NewType". Sorting on it compares strings, so "10,…" comes
-            // before "2,…".
+            // Key is "PnlRef,RelNo,NewType". Its panel and relay numbers are sorted on as
+            // numbers, so "2,…" comes before "10,…".
             dr["Key"] = ((ListItem)li).Value;
             dr["Description"] = ((ListItem)li).Text;
+            var keyParts = ((ListItem)li).Value.Split(',');
+            dr["PnlNo"] = Convert.ToInt32(keyParts[0]);
+            dr["RelNo"] = Convert.ToInt32(keyParts[1]);
             myDataTable.Rows.Add(dr);
             // Add throws if two items have the same value, so every item value must be unique.
             curValues.Add(((ListItem)li).Value.ToString(), ((ListItem)li).Selected);
@@ -223,7 +229,7 @@ public partial class ManualControl_ManualRelayControl : BasePage
         if (((CheckBox)sender).Checked)
             view.Sort = "Description";
         else
-            view.Sort = "Key";
+            view.Sort = "PnlNo, RelNo";
 
         clbRelay.DataSource = view;
         clbRelay.DataTextField = "Description";
@@ -454,13 +460,13 @@ public partial class ManualControl_ManualRelayControl : BasePage
                 relays = ManualRelayController.GetResultSet("relayprivPartitionenabledlookup", parameters);
             }
         }
-        // When the result set is empty, the list is not cleared, so items from an earlier load
-        // stay on screen.
+        // The list is cleared before every load, so items from an earlier load do not stay on
+        // screen.
+        clbRelay.Items.Clear();
         if (relays.Tables.Count > 0)
         {
             if (relays.Tables[0].Rows.Count > 0)
             {
-                clbRelay.Items.Clear();
                 RelayItem l = null;
                 foreach (DataRow permit in relays.Tables[0].Rows)
                 {
