@@ -299,10 +299,11 @@ public partial class MasterPage : BaseMasterPage
         if (!menuItemIsAssignedWithPlugin && menuItem.Value.Contains("Reports"))
         {
             menuItem.Enabled = false;
+            return;
         }
         // Privileges are applied after the plugin check. SetMenuItemDisplayState sets Enabled to
         // true for any state other than Disabled, so a matching permission row decides the final
-        // Enabled value even for an item disabled just above.
+        // Enabled value; the Reports root disabled just above returns before this point.
         ApplyMenuPrivilege(menuItem);
     }
 
