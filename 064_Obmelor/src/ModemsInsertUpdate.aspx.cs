@@ -64,10 +64,10 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
         base.OnInit(e);
 
         // Intialize Combo Data Source Events
-        this.cboTimeSchedule.Init += new EventHandler(this.cboTimeSchedule_InitializeDataSource);
-        // Both combo boxes bind their lookup data during their own Init, so items exist before
+        this.cboTimeSchedule_InitializeDataSource(this.cboTimeSchedule, EventArgs.Empty);
+        // Both combo boxes bind their lookup data here at Init, so items exist before
         // view state and postback values are applied.
-        this.cboStation.Init += new EventHandler(this.cboStation_InitializeDataSource);
+        this.cboStation_InitializeDataSource(this.cboStation, EventArgs.Empty);
         
     }
 
@@ -229,6 +229,8 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
 
         // ---- Save objecdts to session to prevent postback issues
         Session["NodesInsertUpdate"] = bc.WriteData;
+        // The panels' nodes as loaded are kept too: the save postback has no loaded controller.
+        Session["NodesPanelsByNode"] = bc.StaticData.Data.Tables["panelsbynode1"];
         // The panel list is filtered by the station selected in the combo box, so the combo box
         // must be bound first.
         SetupPanelCheckList();
@@ -480,7 +482,7 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
         }
 
         ListItemCollection lic = this.CheckedItems(this.clbPanels);
-        DataTable dtPanels = _controller.bc.StaticData.Data.Tables["panelsbynode1"];
+        DataTable dtPanels = Session["NodesPanelsByNode"] as DataTable;
 
         if (dtPanels != null)
         {
@@ -613,7 +615,7 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
                 DataTable dt = _controller.bc.WriteData.Data.Tables[_controller.bc.WriteData.MainTable];
                 if (dt.Rows.Count > 0)
                 {
-                    if (_controller.AddingNew)
+                    if (Request.QueryString["caObjectID"] == null)
                     {
                         _controller.NodeId = Convert.ToInt32(dt.Rows[0]["NodeId"]);
                     }
@@ -672,6 +674,8 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
                 // The session copy is removed only after a successful save. A failed save keeps
                 // it, so the user can correct the form and save again.
                 Session.Remove("NodesInsertUpdate");
+
+                SavePanelCheckList();
 
                 // A new node is added to a partition only after the row has been saved, because
                 // the caObjectID is read from the saved row.
