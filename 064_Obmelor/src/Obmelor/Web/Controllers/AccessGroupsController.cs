@@ -257,6 +257,7 @@ namespace Obmelor.Web.Controllers
             }
             catch (Exception)
             {
+                throw;
             }
             return partitions;
         }
@@ -312,14 +313,14 @@ namespace Obmelor.Web.Controllers
                     BindAccessGroupDetails(bc.WriteData, timeZoneList);
                     //Get modified panels
                     List<int> modifiedPnls = GetModifiedPanels(bc.WriteData.Data.Tables["AccGrp"]);
-                    //Remove the panels where no schedule is assigned
-                    RemovePanelFromAG(bc.WriteData, ref bc.WriteData.NeedDownLoad);
                     //WAN panel allows for up to 255 access group schedules per controller
                     if (CheckScheduleExists(modifiedPnls))
                     {
                         pErrString = LanguageLoader.GetText("AccessGroupsView_Sch_Confi_More_Then");
                         return pErrString;
                     }
+                    //Remove the panels where no schedule is assigned
+                    RemovePanelFromAG(bc.WriteData, ref bc.WriteData.NeedDownLoad);
                     CommunicationMetadata metadata = new CommunicationMetadata();
                     metadata.Extra = new ScheduleMetadata(modifiedPnls, updateBadge);
                     // The metadata travels with this save only and is cleared straight after, so a
@@ -358,6 +359,10 @@ namespace Obmelor.Web.Controllers
                         // Cleared so the next request reads panel data again and sees the new
                         // schedules.
                         HttpContext.Current.Session["PANELS_DATA"] = null;
+                    }
+                    else
+                    {
+                        pErrString = errString;
                     }
                 }
             }
