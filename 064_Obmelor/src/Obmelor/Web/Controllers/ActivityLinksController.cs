@@ -265,7 +265,7 @@ namespace Obmelor.Web.Controllers
 
 				// This matches on panel and device number, and only the first match is updated or
 				// deleted.
-				DataRow[] dtRowAL = pDtActiveLinks.Select("PnlNo" + "=" + pnlNo.ToString() + "and " + pDevType + "=" + inpNo.ToString());
+				DataRow[] dtRowAL = pDtActiveLinks.Select("PnlNo" + "=" + pnlNo.ToString() + " and " + pDevType + "=" + inpNo.ToString());
 				// A Control value of 0 means the device is unlinked, so any existing link is
 				// deleted. A nonzero value updates the link or adds a new one.
 				if (control.Equals(0))
