@@ -789,7 +789,8 @@ namespace Obmelor.Web.Controllers
         {
           foreach (DataRow row in dt.Rows)
           {
-            row[pColName] = pValue;
+            if (row.RowState != DataRowState.Deleted)
+              row[pColName] = pValue;
             EndEdit();
           }
         }
@@ -868,14 +869,14 @@ namespace Obmelor.Web.Controllers
           {
             DataRow newRow = userDefinedFieldsRows[0];
               // A null incoming value deletes the stored row. A value is rewritten only when it
-              // differs ignoring case.
+              // differs, letter case included.
               if (row["UserFieldValue"].Equals(DBNull.Value))
               {
                   newRow.Delete();
               }
               else
               {
-                  int compare = string.Compare(newRow["UserFieldValue"].ToString(), row["UserFieldValue"].ToString(), true);
+                  int compare = string.Compare(newRow["UserFieldValue"].ToString(), row["UserFieldValue"].ToString(), false);
                   if (!compare.Equals(0))
                   {
                       newRow["UserFieldValue"] = row["UserFieldValue"].ToString();
@@ -1393,7 +1394,7 @@ namespace Obmelor.Web.Controllers
         }
         catch (Exception)
         {
-            blnCheckSchExists = false;
+            throw;
         }
 
         return blnCheckSchExists;
@@ -1411,8 +1412,8 @@ namespace Obmelor.Web.Controllers
             if (dtAccGrp != null && dtAccGrp.GetChanges(DataRowState.Modified) != null)
             {
                 // Union removes duplicates, so each panel number appears only once. Field<int>
-                // throws on a null PnlRef, and the catch below then returns whatever was built so
-                // far.
+                // throws on a null PnlRef, and the catch below then passes the exception on to the
+                // caller.
                 modPanels = modPanels.Union(dtAccGrp.GetChanges(DataRowState.Modified).AsEnumerable().Select(s => s.Field<int>("PnlRef"))).ToList();
             }
             if (dtAccGrp != null && dtAccGrp.GetChanges(DataRowState.Added) != null)
@@ -1430,6 +1431,7 @@ namespace Obmelor.Web.Controllers
         }
         catch (Exception)
         {
+            throw;
         }
         return finalPanels;
     }
