@@ -142,13 +142,13 @@ namespace Obmelor.Web.Controllers
         /// <returns></returns>
         public string DeleteItem(Guid pObjectId)
         {
-            // Zone, relay and area maxima are filled only by a panel type lookup, so on this
-            // controller they stay 0 unless a caller sets them.
+            // Zone and relay maxima are filled only by a panel type lookup, so on this controller
+            // they stay 0 unless a caller sets them; the area deleted is the one ZENMEZONo holds.
             QueryParamList q = new QueryParamList();
             q.AddParam("AlarmPanelId", System.Data.DbType.Int32, this.PnlNo);
             q.AddParam("ZoneNumber", System.Data.DbType.Int32, this.MaxZone);
             q.AddParam("RelayNumber", System.Data.DbType.Int32, this.MaxRelay);
-            q.AddParam("AreaNumber", System.Data.DbType.Int32, this.MaxArea);
+            q.AddParam("AreaNumber", System.Data.DbType.Int32, this.ZENMEZONo);
             string err = ClientData.DeleteData("TelratixArea", q);
             if (string.IsNullOrEmpty(err))
             {
@@ -166,6 +166,7 @@ namespace Obmelor.Web.Controllers
         /// <returns></returns>
         public override bool LoadObjectFromId(Guid pObjectId)
         {
+            bool loaded = false;
             // Data is only fetched when the base load accepts the id; otherwise bc keeps whatever
             // it held from before.
             if (base.LoadObjectFromId(pObjectId))
@@ -177,6 +178,7 @@ namespace Obmelor.Web.Controllers
                 // came back.
                 if (string.IsNullOrEmpty(err) && bc != null && bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows.Count > 0)
                 {
+                    loaded = true;
                     if (base.setDataBindings != null)
                     {
                         base.setDataBindings();
@@ -186,9 +188,8 @@ namespace Obmelor.Web.Controllers
                 }
 
             }
-            // True whenever bc is not null, even if an error was reported or no rows were found,
-            // so callers cannot treat true as "record found".
-            return bc != null;
+            // True only when the fetch reported no error and at least one main-table row came back.
+            return loaded;
         }
 
         /// <summary>
