@@ -233,8 +233,8 @@ namespace Obmelor.Web.Controllers
         {
             string err = string.Empty;
 
-            // The record is created for PanelType, but the PanelType column is later overwritten
-            // with 1.
+            // The record is created for PanelType, and the PanelType column is later set to the
+            // same value.
             this.bc = ClientData.AddNewTelratixPanel(PanelType, ref err, this.DelayedLookups);
             Guid retVal = Guid.Empty;
             if (string.IsNullOrEmpty(err))
@@ -248,7 +248,7 @@ namespace Obmelor.Web.Controllers
                 this.PnlNo = Convert.ToInt32(this.bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["AlarmPanelID"]);
 
                 bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["PanelName"] = LanguageLoader.GetText("TelratixPanelView_NewPanel") + " " + this.PnlNo;
-                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["PanelType"] = 1;
+                bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["PanelType"] = PanelType;
                 bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"] = retVal;
                 // Port 10081 and connection type 1 are the starting values for a new panel.
                 bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["PortNumber"] = 10081;
