@@ -33,14 +33,13 @@ public partial class ReportLayer_OperatorReport : BasePage
     #region Event Handlers
 
     /// <summary>
-    /// Sets up the field security keys when the page is first loaded
+    /// Sets up the field security keys on every request; they are not saved in ViewState
     /// </summary>
     /// <param name="e"></param>
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (!IsPostBack)
-            SetSecurityKeys();
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
