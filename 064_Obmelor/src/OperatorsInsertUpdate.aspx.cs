@@ -876,8 +876,8 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
     }
 
     /// <summary>
-    /// Mirror of PartitionListAdd, but the lists are changed in place and not reassigned. If
-    /// ViewState held no list, the new lists are discarded.
+    /// Mirror of PartitionListAdd. Both lists are stored back in ViewState, including newly
+    /// created ones.
     /// </summary>
     private void PartitionListRemove(string s)
     {
@@ -904,6 +904,9 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
         {
             partitionsRemoved.Add(s);
         }
+
+        PartitionList = partitions;
+        RemovePartitionList = partitionsRemoved;
     }
 
     /// <summary>
