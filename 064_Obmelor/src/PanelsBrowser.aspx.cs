@@ -63,6 +63,9 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage
             {
                 _controller = new PanelController();
                 Guid guid = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
+                int deleteLevel = GetSecurityLevel(guid.ToString(), 4);
+                if (deleteLevel == 4 || deleteLevel == 6 || deleteLevel == 99)
+                    Response.End();
                 _controller.DeleteItem(guid);
 
                 #region Cleanup Session Data
@@ -171,6 +174,15 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    recodCount = originalDataSet.Rows.Count;
+                    if (originalDataSet.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                    {
+                        pagedTable = originalDataSet.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    }
+                    resultView = new DataView(pagedTable);
+                }
                 break;
 
             case DeviceSearchType.QuickShowAll:
@@ -212,6 +224,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage
                     if (originalDataSet != null)
                     {
                         formatedResultSet(originalDataSet);
+                        GetData();
                         recodCount = originalDataSet.Rows.Count;
 
                         if (recodCount > 0)
@@ -231,6 +244,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage
                 else
                 {
                     originalDataSet = _controller.GetGridData().Tables[0];
+                    originalDataSet = new DataView(originalDataSet) { Sort = Sort }.ToTable();
                     formatedResultSet(originalDataSet);
                     GetData();
                     recodCount = originalDataSet.Rows.Count;
