@@ -451,9 +451,9 @@ public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.I
             SetUpControls(this.chkEnablePassword, blc, tableName, "Passwrd");
             SetUpControls(this.chkDegradeMode, blc, tableName, "DegradeMode");
             SetUpControls(this.chkRemoteClock, blc, tableName, "RemoteDevice");
-            // Both clock checkboxes are bound to RemoteDevice, but on save OSDP reader clock is
-            // written to its own OSDPReaderClock column.
-            SetUpControls(this.chkOSDPReaderClock, blc, tableName, "RemoteDevice");
+            // The OSDP reader clock checkbox is bound to, and saved in, its own OSDPReaderClock
+            // column.
+            SetUpControls(this.chkOSDPReaderClock, blc, tableName, "OSDPReaderClock");
 
             SetUpControls(this.seTransBuffSize, blc, tableName, "XactSize");
             SetUpControls(this.seTimeSchedBlocks, blc, tableName, "Schedules");
@@ -509,6 +509,9 @@ public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.I
 
                 fieldSecure.ApplySubPrivilegeLevelSecurity();
             }
+
+            this.ViewState["remoteClockAllowed"] = this.chkRemoteClock.Visible;
+            this.ViewState["osdpReaderClockAllowed"] = this.chkOSDPReaderClock.Visible;
 
             // Runs after security so type-based hiding narrows what security has already allowed.
             PanelTypeSelectionChanged();
@@ -792,10 +795,10 @@ public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.I
 
         this.seMaxAccessGroups.MaxValue = maxAg;
 
-        // The remote clock option shows only if it was already visible and the selected type
+        // The remote clock option shows only if field security allowed it and the selected type
         // allows it.
-        this.chkRemoteClock.Visible = this.chkRemoteClock.Visible && remotClockVisible;
-        this.chkOSDPReaderClock.Visible = (panelType == (int)PanelOption.PanelTypeMnemonic.Fargo8320ReleaseDevice ||
+        this.chkRemoteClock.Visible = !false.Equals(this.ViewState["remoteClockAllowed"]) && remotClockVisible;
+        this.chkOSDPReaderClock.Visible = !false.Equals(this.ViewState["osdpReaderClockAllowed"]) && (panelType == (int)PanelOption.PanelTypeMnemonic.Fargo8320ReleaseDevice ||
             panelType == (int)PanelOption.PanelTypeMnemonic.Sargent6000MD0 ||
             panelType == (int)PanelOption.PanelTypeMnemonic.Sargent6000MD1 ||
             panelType == (int)PanelOption.PanelTypeMnemonic.Sargent6200MD0 ||
