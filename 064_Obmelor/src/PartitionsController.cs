@@ -35,8 +35,8 @@ public class PartitionsController : Obmelor.Web.Controllers.BaseController
         {
             pErrString = ClientData.SetData(this.bc.WriteData);
             // The partition is linked to the current operator only after the main row is written,
-            // and the string this returns is not checked.
-            if (string.IsNullOrEmpty(pErrString)) this.AddToPartitionNoId(this.CurrentObjectId);
+            // and the string this returns becomes the error string.
+            if (string.IsNullOrEmpty(pErrString)) pErrString = this.AddToPartitionNoId(this.CurrentObjectId);
             bReturn = string.IsNullOrEmpty(pErrString);
         }
 
@@ -75,9 +75,10 @@ public class PartitionsController : Obmelor.Web.Controllers.BaseController
             qRemove.AddParam("caObjectID", DbType.Guid, newone);
         }
 
-        // The removal list is passed with a true flag; the result string is dropped, so only
-        // errors from the add step reach the caller.
-        ClientData.DeletePartition(CurrentObjectId,qRemove,true);
+        // The removal list is passed with a true flag; an error from it is returned before the
+        // add step runs.
+        string sRemove = ClientData.DeletePartition(CurrentObjectId,qRemove,true);
+        if (!string.IsNullOrEmpty(sRemove)) return sRemove;
 
         QueryParamList q = new QueryParamList();
 
