@@ -723,6 +723,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
 
                 neReaderNo.Value = _controller.GetNextPrimary(ref pnlref);
                 _controller.PnlRef = pnlref;
+                panelType = GetPanelColumn("PanelType");
 
                 // This applies the same above-100 rule as the panel-change callback, with the
                 // branches written the other way round. Types up to 100 get NotGenerationOne.
@@ -836,7 +837,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
             return;
         }
         // Remove "Dummy" rows
-        foreach (DataRow row in dtCategories.Rows)
+        foreach (DataRow row in dtCategories.Select())
         {
             if (Convert.ToInt32(row["PnlRef"]) == 0)
             {
@@ -846,7 +847,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
         // Check appropriate categories
         if (dtCategories != null && dtCategories.Rows.Count > 0)
         {
-            foreach (DataRow row in dtCategories.Rows)
+            foreach (DataRow row in dtCategories.Select())
             {
                 int catNum = MiscUtils.CheckIntNull("CatNumber", row);
                 CheckBox chkBox = gboCategoryCounters.FindControl("chkCategory" + catNum.ToString()) as CheckBox;
@@ -1275,9 +1276,12 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
             GridAccessGroup.DataSource = _controller.bc.StaticData.Data.Tables["elevlookup1"].DefaultView;
             GridAccessGroup.DataBind();
 
-            // Selecting the first row and storing index 0 keeps the grid and the checkbox state in
-            // step on first display. This needs at least one row.
-            GridAccessGroup.Behaviors.Selection.SelectedRows.Add(GridAccessGroup.Rows[0]);
+            // Selecting the first row, if there is one, and storing index 0 keeps the grid and the
+            // checkbox state in step on first display.
+            if (GridAccessGroup.Rows.Count > 0)
+            {
+                GridAccessGroup.Behaviors.Selection.SelectedRows.Add(GridAccessGroup.Rows[0]);
+            }
             Session["RowSelectionIndex"] = 0;
         }
     }
@@ -1598,7 +1602,10 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
             grdFloorAccess.DataSource = _controller.bc.StaticData.Data.Tables["elevlookup1"].DefaultView;
             grdFloorAccess.DataBind();
 
-            grdFloorAccess.Behaviors.Selection.SelectedRows.Add(grdFloorAccess.Rows[0]);
+            if (grdFloorAccess.Rows.Count > 0)
+            {
+                grdFloorAccess.Behaviors.Selection.SelectedRows.Add(grdFloorAccess.Rows[0]);
+            }
             Session["FloorRowSelectionIndex"] = 0;
         }
     }
@@ -2747,7 +2754,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
         objScreenSecurity.SetSecurityKey(lblEnabledTimeSchedule, "Enable Filter by Schedule");
         objScreenSecurity.SetSecurityKey(cboEnabledTimeSchedule, "Enable Filter by Schedule");
 
-        objScreenSecurity.SetSecurityKey(rdoNoBadgeMatchRequired, "Badge Match on Any Category");
+        objScreenSecurity.SetSecurityKey(rdoBadgeMatchonAnyCategories, "Badge Match on Any Category");
         objScreenSecurity.SetSecurityKey(rdoNoBadgeMatchRequired, "No Badge Match Required");
 
         objScreenSecurity.SetSecurityKey(grpCategoryCountControl, "Category Count Control");
@@ -2768,7 +2775,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
         objScreenSecurity.SetSecurityKey(chkYesValidAccess2, "Valid Access");
 
         objScreenSecurity.SetSecurityKey(lblCommmoncode, "Common Code");
-        objScreenSecurity.SetSecurityKey(neCommonCode_doorcontrol, "Common Code");
+        objScreenSecurity.SetSecurityKey(neCommonCode, "Common Code");
         objScreenSecurity.SetSecurityKey(lblCommonCode, "Common Code");
         objScreenSecurity.SetSecurityKey(chkYesCommomCode, "Common Code");
 
@@ -3098,6 +3105,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
                 if (ElvServerAssigned)
                 {
                     ShowMessage(Languages.LanguageLoader.GetText("String_Elevator_Server_assigned"));
+                    ddEleServer.SelectedItemIndex = -1;
                     ddEleServer.CurrentValue = _previousSelectedValue.ToString();
                     int RowIndex = grdFloorAccess.Behaviors.Selection.SelectedRows[0].Index;
                     if (_controller.bc.StaticData.Data.Tables["elevlookup1"].Rows.Count > 0)
@@ -3265,7 +3273,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
 
     protected void chkDoubleReadUnlock_CheckedChanged(object sender, EventArgs e)
     {
-        if (chkDoubleReadUnlock.Checked) { chkDoubleTapMode.Checked = false; }
+        if (!chkDoubleReadUnlock.Checked) { chkDoubleTapMode.Checked = false; }
         chkDoubleTapMode.Enabled = chkDoubleReadUnlock.Checked;
     }
 
