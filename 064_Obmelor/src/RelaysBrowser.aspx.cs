@@ -253,6 +253,15 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    intCount = dt.Rows.Count;
+                    if (dt.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                    {
+                        dtFiltered = dt.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    }
+                    dv = new DataView(dtFiltered);
+                }
 
                 break;
 
@@ -300,6 +309,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage
                     if (dt != null)
                     {
                         formatedResultSet(dt);
+                        GetData();
                         intCount = dt.Rows.Count;
 
                         if (intCount > 0)
@@ -437,7 +447,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage
         if (grItem != null)
         {
             (grItem.Column).Hidden = false;
-            (grItem.Column.Header).Text = LanguageLoader.GetText("String_Panel") + '/' + LanguageLoader.GetText("String_Reader");
+            (grItem.Column.Header).Text = LanguageLoader.GetText("String_Panel") + '/' + LanguageLoader.GetText("String_Relay");
             (grItem.Column).VisibleIndex = 0;
         }
         grItem = gr.Items.FindItemByKey(column1);
