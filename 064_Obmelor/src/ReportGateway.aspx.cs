@@ -20,9 +20,12 @@ public class ReportLayer_ReportGateway : System.Web.UI.Page
 
         Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "ReportView", callReportView, true);
 
-        // Throws when the request has no referrer, since UrlReferrer is then null.
-        string urlReferrer = Request.UrlReferrer.AbsoluteUri;
-        string rptReferrer = "RedirectToBrowsePage('" + HttpUtility.JavaScriptStringEncode(urlReferrer) + "');";
-        Page.ClientScript.RegisterStartupScript(this.GetType(), "refferPage", rptReferrer, true);
+        // When the request has no referrer, UrlReferrer is null and there is no page to go back to.
+        if (Request.UrlReferrer != null)
+        {
+            string urlReferrer = Request.UrlReferrer.AbsoluteUri;
+            string rptReferrer = "RedirectToBrowsePage('" + HttpUtility.JavaScriptStringEncode(urlReferrer) + "');";
+            Page.ClientScript.RegisterStartupScript(this.GetType(), "refferPage", rptReferrer, true);
+        }
     }
 }
