@@ -42,10 +42,9 @@ public partial class ReportLayer_AccessGroupReport : BasePage
         SetUpData();
         base.OnInit(e);
 
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        // Built on every request: written before view state tracking starts, it is not kept
+        // across postbacks (nor could it be, as it holds the controls).
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -67,8 +66,7 @@ public partial class ReportLayer_AccessGroupReport : BasePage
         spinTo.Culture = ci;
         spinFrom.Culture = ci;
 
-        // Security is set up only on the first load and then read back from ViewState on every
-        // request.
+        // Security is set up in OnInit on every request and applied here.
         FieldSecurity fieldSecurity = ViewState["fieldSecurity"] as FieldSecurity;
         if (fieldSecurity != null)
         {
@@ -84,8 +82,8 @@ public partial class ReportLayer_AccessGroupReport : BasePage
         spinFrom.Text = "1";
         spinTo.Text = "1000";
 
-        // The spin editors' maximum is far above int range, but the values are later read with
-        // Convert.ToInt32, which throws above 2147483647.
+        // The spin editors' maximum is far above int range; the values are later read with
+        // Convert.ToInt32, so the range check refuses any value above 2147483647 first.
         spinFrom.MaxValue = 10000000000000000000;
         spinTo.MaxValue = 10000000000000000000;
 
@@ -179,6 +177,11 @@ public partial class ReportLayer_AccessGroupReport : BasePage
             bIsValidInput = false;
         }
 
+        else if (rgSelection.SelectedIndex == 2 && (Convert.ToDecimal(spinFrom.Value) > int.MaxValue || Convert.ToDecimal(spinTo.Value) > int.MaxValue))
+        {
+            ShowMessage("Value should not be greater than " + int.MaxValue, asyncPanel);
+            bIsValidInput = false;
+        }
         else if (rgSelection.SelectedIndex == 2 && ((Convert.ToInt32(spinFrom.Value)) > (Convert.ToInt32(spinTo.Value))))
         {
             ShowMessage("End Value should not be less then Start Value", asyncPanel);
