@@ -43,16 +43,13 @@ public partial class ReportLayer_ActivityLinkReport : BasePage
         }
     }
     /// <summary>
-    /// Security keys are built only on the first request. The FieldSecurity object is stored in
-    /// ViewState and reapplied from there on every load.
+    /// Security keys are built on every request. The FieldSecurity object is put in ViewState
+    /// before tracking starts, so it is not kept across postbacks, and applied on every load.
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        SetSecurityKeys();
     }
     /// <summary>
     /// Data binding, defaults and translations run only on the first request. Security and the
