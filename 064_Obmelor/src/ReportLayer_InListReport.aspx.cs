@@ -107,10 +107,9 @@ public class ReportLayer_InListReport : BasePage
     {
         base.OnInit(e);
 
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        // Built on every request: ViewState is not yet tracked here, so the keys (which hold the
+        // request's controls) are never saved with the page.
+        SetSecurityKeys();
     }
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -147,8 +146,8 @@ public class ReportLayer_InListReport : BasePage
             chkAutoRefresh_SelectedIndexChanged(null, null);
         }
 
-        // The security settings are built only on the first request in OnInit and kept in
-        // ViewState. They are reapplied on every request so that postbacks keep the restrictions.
+        // The security settings are built in OnInit on every request and kept in ViewState. They
+        // are applied on every request so that postbacks keep the restrictions.
         FieldSecurity fs = this.ViewState["fieldSecurity"] as FieldSecurity;
 
         if (fs != null)
@@ -317,7 +316,9 @@ public class ReportLayer_InListReport : BasePage
         SetUpTimeFormat();
 
         // The filter names are translated before binding, so the drop-down shows localized text.
-        // UpdateTableheader later compares that text with "All".
+        // The ID of the row whose untranslated text is "All" is kept for UpdateTableheader.
+        DataRow[] _allRows = _StaticData.Tables["Filter"].Select("Text = 'All'");
+        ViewState["AllFilterID"] = _allRows.Length > 0 ? _allRows[0]["ID"].ToString() : null;
         LanguageLoader.TranslateTable(_StaticData.Tables["Filter"], "List", "Text");
         // Filter
         DoComboEditor(_StaticData.Tables["Filter"], "Text", "ID", cboFilter);
@@ -385,7 +386,7 @@ public class ReportLayer_InListReport : BasePage
 
     private void RefreshInListGrid(DataTable inListDT)
     {
-        if (InList == null)
+        if (inListDT == null)
         {
             return;
         }
@@ -409,9 +410,9 @@ public class ReportLayer_InListReport : BasePage
     private void UpdateTableheader()
     {
         lblTableHeader.Text = "Badge Holders in ";
-        // This compares the displayed (translated) filter text with "All". Any other text is
-        // appended to the header as it is.
-        if (cboFilter.SelectedItem.Text.ToString().Equals("All", StringComparison.CurrentCultureIgnoreCase))
+        // This compares the selected filter ID with the ID of the untranslated "All" row. Any other
+        // filter's displayed text is appended to the header as it is.
+        if (cboFilter.SelectedValue == ViewState["AllFilterID"] as string)
         {
             lblTableHeader.Text += "Facility";
         }
@@ -439,6 +440,7 @@ public class ReportLayer_InListReport : BasePage
         if (cmdUserField.SelectedItemIndex <= 0)
         {
             ((ControlDataField)grdBadgeHolders.Columns[7]).Hidden = true;
+            RefreshInListGrid(_InList);
             return;
         }
         if (_InList.Rows.Count > 0)
@@ -612,7 +614,7 @@ public class ReportLayer_InListReport : BasePage
             DataTable _inList = Session[InList] as DataTable;
             RefreshInListGrid(_inList);
         }
-        catch (Exception) { }
+        catch (Exception ex) { ShowMessage(ex.Message, asyncPanel); }
     }
 
 
@@ -835,6 +837,10 @@ public class ReportLayer_InListReport : BasePage
     private void LoadInListDataForFiltering()
     {
         DataTable inListDT = Session["InListData"] as DataTable;
+        if (inListDT == null)
+        {
+            return;
+        }
         SetGridDataSource(inListDT);
         if (chk24HourTimeFormat.Checked)
         {
