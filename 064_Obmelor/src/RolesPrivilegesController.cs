@@ -31,10 +31,12 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
 
             if (string.IsNullOrEmpty(pErrString))
             { 
-                // Partition and privilege results are not assigned to pErrString, so failures
-                // there still count as a successful save.
-                this.AddToPartitionNoId(this.CurrentObjectId);
-                this.SaveRolePrivileges(this.CurrentObjectId);
+                // Both steps run; the first error of the partition and privilege results is
+                // assigned to pErrString, so a failure there makes the save fail.
+                pErrString = this.AddToPartitionNoId(this.CurrentObjectId);
+                string privilegesErr = this.SaveRolePrivileges(this.CurrentObjectId);
+                if (string.IsNullOrEmpty(pErrString))
+                    pErrString = privilegesErr;
             }
 
             bReturn = string.IsNullOrEmpty(pErrString);
@@ -116,10 +118,12 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
         {
             QueryParamList q = new QueryParamList();
             q.AddParam("RoleID", DbType.Guid, pObjectId);
-            // This result is overwritten on the next line, so only the partition deletion's error
-            // is returned.
+            // Both deletions run; the privilege deletion's error is returned before the
+            // partition deletion's.
             s = ClientData.DBExecCommand("deleteroleprivilegesbyroleid", q);
-            s = ClientData.DeletePartition(GetParameters(pObjectId), false); 
+            string partitionErr = ClientData.DeletePartition(GetParameters(pObjectId), false); 
+            if (string.IsNullOrEmpty(s))
+                s = partitionErr;
         }
 
         return s;
@@ -232,9 +236,11 @@ public class RolesPrivilegesController : Obmelor.Web.Controllers.BaseController
                             {
                                 bcs.WriteData.Data.Tables[0].Rows[0]["SecurityLevel"] = Convert.ToInt32(dr["SecurityLevel"]);
                                 bcs.WriteData.Data.Tables[0].Rows[0].EndEdit();
-                                // Each row saves on its own, and only the last SetData error is
+                                // Each row saves on its own, and the last non-empty SetData error is
                                 // returned.
-                                errString = ClientData.SetData(bcs.WriteData);
+                                string rowErr = ClientData.SetData(bcs.WriteData);
+                                if (!string.IsNullOrEmpty(rowErr))
+                                    errString = rowErr;
                             }
                         }
                     }
