@@ -184,7 +184,7 @@ public class ManualControl_ScheduledChanges : BasePage
     {
         Guid caObjectId = Guid.Parse(Request.QueryString["caObjectID"].ToString());
         var err = String.Empty;
-        ClientData.SqlQuery(("UPDATE SchedEvent SET EndDate = '" + System.DateTime.UtcNow.AddMinutes(-1) + "' WHERE caObjectId = '" + caObjectId + "'"), ref err);
+        ClientData.SqlQuery(("UPDATE SchedEvent SET EndDate = '" + System.DateTime.UtcNow.AddMinutes(-1).ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "' WHERE caObjectId = '" + caObjectId + "'"), ref err);
         if (string.IsNullOrEmpty(err))
         {
             err = ClientData.UpdateActivationOnScheduledChange(caObjectId, false);
