@@ -40,11 +40,11 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
     {
         ((MasterPage)Master).PageName.Text = Title = LanguageLoader.GetText("String_Schedules");
         ((MasterPage)Master).ImagePageName.ImageUrl = ResolveClientUrl("Images/sched.ico");
+        ScreenDeviceType = 7;
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
             DeleteRecord();
         }
-        ScreenDeviceType = 7;
         if (!IsPostBack)
         {
             SetUpData();
@@ -124,7 +124,8 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
 
     private void DeleteRecord()
     {
-        if (Request.QueryString["caObjectID"] != null)
+        var secLevel = GetSecurityLevel(Request.QueryString["caObjectID"], ScreenDeviceType);
+        if (Request.QueryString["caObjectID"] != null && secLevel != 4 && secLevel != 6 && secLevel != 99)
         {
             _controller = new ScheduleController();
             var aGuid = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"]);
