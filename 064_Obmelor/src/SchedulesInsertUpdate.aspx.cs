@@ -86,6 +86,13 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
             SetSecurityKeys();
     }
     
+    protected override void OnUnload(EventArgs e)
+    {
+        if (_controller != null)
+            _controller.setDataBindings -= SetDataBindings;
+        base.OnUnload(e);
+    }
+
     protected void Page_PreRender(Object sender, EventArgs e)
     {
         if (!Page.IsPostBack)
@@ -98,9 +105,6 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
         {
             _controller = new ScheduleController();
             Session["Controller"] = _controller;
-            // The handler is attached only when the controller is created, so a controller taken
-            // back from session is never subscribed twice.
-            _controller.setDataBindings += SetDataBindings;
         }
         else
         {
@@ -112,6 +116,10 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
             else
                 ((MasterPage)this.Master).redirectToLogin();
         }
+        // The handler is attached on each request and detached at unload, so the controller
+        // kept in session never holds on to an earlier page.
+        if (_controller != null)
+            _controller.setDataBindings += SetDataBindings;
     }
 
     public ScheduleController Controller
@@ -215,6 +223,10 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
             this.clearSessions();
             Session["IU"] = true;
             Response.Redirect("SchedulesBrowser.aspx");
+        }
+        else
+        {
+            ShowMessage(errormessage);
         }
     }
 
@@ -333,9 +345,9 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
                 dr["FrHr"] = 0;
                 dr["FrMin"] = 0;
                 dr["TzNo"] = neScheduleNo.Value;
-                // TzId counts the grid rows plus one, so with three rows shown the new block gets
-                // 4.
-                dr["TzId"] = grdTimeBlocks.Rows.Count + 1;
+                // TzId takes the lowest number not used by a live block, so with blocks 1 and 3
+                // left the new block gets 2.
+                dr["TzId"] = NextFreeTzId(dt);
                 dr["caObjectId"] = Guid.NewGuid();
                 dr["UTCOffset"] = MiscUtils.GetUTCOffset;
                 dt.Rows.Add(dr);
@@ -343,6 +355,14 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
             else
                 ShowMessage(VelriRex.Languages.LanguageLoader.GetText("String_TimeBlockLimit"));
         }
+    }
+
+    private static int NextFreeTzId(DataTable table)
+    {
+        int id = 1;
+        while (table.Select("TzId = " + id).Length > 0)
+            id++;
+        return id;
     }
     #endregion
 
@@ -368,7 +388,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
     protected void btnDeleteBlock_Click(object sender, ButtonEventArgs e)
     {
         // The row is matched on caObjectId, and only the first live row found is marked deleted.
-        if (grdTimeBlocks.Behaviors.Selection.SelectedRows[0] != null && grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value != DBNull.Value)
+        if (grdTimeBlocks.Behaviors.Selection.SelectedRows.Count > 0 && grdTimeBlocks.Behaviors.Selection.SelectedRows[0] != null && grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value != DBNull.Value)
         {
             DataTable dt = _controller.bc.WriteData.Data.Tables["Timezone"];
             string id = grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value.ToString();
