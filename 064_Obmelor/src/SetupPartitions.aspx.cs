@@ -445,6 +445,9 @@ public partial class Administration_Operators_SetupPartitions : BasePage
         {
             PartitionRemoveList.Add(s);
         }
+
+        PartitionList = tmpPartitionList;
+        RemovePartitionList = PartitionRemoveList;
     }
 
     private void initializeAvailablePartitionsGrid(GridRecord gr, string column0)
@@ -619,7 +622,7 @@ public partial class Administration_Operators_SetupPartitions : BasePage
         }
         catch (Exception)
         {
-            return null;
+            throw;
         }
     }
 
