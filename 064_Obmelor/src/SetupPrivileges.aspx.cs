@@ -51,7 +51,9 @@ public partial class Administration_Operators_SetupPrivileges : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteLevel = GetSecurityLevel();
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != (int)SecurityLevel.ReadOnly && deleteLevel != (int)SecurityLevel.NoAccess
+                && string.IsNullOrEmpty(CheckRoleForDelete(Request.QueryString["caObjectID"].ToString())))
             {
                 _controller = new RolesPrivilegesController();
                 Guid currentItem = (Guid)new System.ComponentModel.GuidConverter().
