@@ -81,7 +81,13 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
 
         BasePage.SetUpControls(txtDeviceName, bc, "MShunt", "ShuntName");
 
-        Session["ShuntInsertUpdate"] = _controller.bc.WriteData;
+        string sessionKey = ViewState["ShuntInsertUpdateKey"] as string;
+        if (sessionKey == null)
+        {
+            sessionKey = "ShuntInsertUpdate" + Guid.NewGuid().ToString();
+            ViewState["ShuntInsertUpdateKey"] = sessionKey;
+        }
+        Session[sessionKey] = _controller.bc.WriteData;
 
         SetupInputCheckList();
         CheckInputs();
@@ -167,7 +173,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
 
         if (dtShunt != null)
         {
-            foreach (DataRow dr in dtShunt.Rows)
+            foreach (DataRow dr in dtShunt.Select())
             {
                 if (dr.RowState != DataRowState.Deleted)
                     dr.Delete();
@@ -276,7 +282,8 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
     protected void ConfigurationEditorToolBar1_OnSave(object sender, EventArgs e)
     {
         // The session copy is the only edited state; if it has expired, saving is refused.
-        BusinessLayerDataClass currentDeviceData = (BusinessLayerDataClass)Session["ShuntInsertUpdate"];
+        string sessionKey = ViewState["ShuntInsertUpdateKey"] as string;
+        BusinessLayerDataClass currentDeviceData = sessionKey == null ? null : (BusinessLayerDataClass)Session[sessionKey];
         if (currentDeviceData == null)
         {
             ShowMessage("Data is Null. Close this page and try again later");
@@ -295,7 +302,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
 
         if (_controller.SaveChanges(currentDeviceData, ref responseString))
         {
-            Session.Remove("ShuntInsertUpdate");
+            Session.Remove(sessionKey);
 
             // Add this shunt group to the 'No partition' list
             if (AddingNew)
