@@ -106,8 +106,9 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
         #region Ajax Device Delete
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-          
-            if (Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
+            securityLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)ControllerType.TelratixArea);
+            if (securityLevel != (int)SecurityType.Read && securityLevel != (int)SecurityType.Report && securityLevel != SecurityExceptionLevel &&
+                Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
             {
                 _controller = new TELRATIXAreasController();
                 Guid caObjectId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -126,7 +127,6 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
                     _controller.MaxRelay = Convert.ToInt32(aDeviceDataTable.Rows[0]["maxRelays"]);
                 }
 
-                _controller.DeleteItem(caObjectId);
                 if (Session["PersonalTime"] != null)
                 {
 
@@ -134,6 +134,9 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
                     var foundRows = tablePersonalTime.Select("caObjectID = '" + caObjectId + "'");
                     if (foundRows.Length > 0)
                     {
+                        // The controller deletes by panel and area number; the area is the grid row's.
+                        _controller.ZENMEZONo = Convert.ToInt32(foundRows[0]["AreaNumber"]);
+                        _controller.DeleteItem(caObjectId);
                         foundRows[0].Delete();
                         tablePersonalTime.AcceptChanges();
                     }
@@ -280,12 +283,20 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
                 if (!String.IsNullOrEmpty(searchQuery))
                 {
                     // Generates the temporary data table to show as result of the search.
+                    litMsg.Text = string.Empty;
                     try
                     {
-                        aDataResultSet = _controller.GetWhereResultSet(searchItemName, searchQuery, ref sqlExpression, isAlarmPoint).Tables[0];
-                        aDataResultSet = new DataView(aDataResultSet) { Sort = this.Sort }.ToTable();
+                        // A search that the data layer rejects comes back with an error text and no table.
+                        DataSet found = _controller.GetWhereResultSet(searchItemName, searchQuery, ref sqlExpression, isAlarmPoint);
+                        if (found != null && found.Tables.Count > 0)
+                            aDataResultSet = new DataView(found.Tables[0]) { Sort = this.Sort }.ToTable();
                     }
-                    catch (InvalidExpressionException) { }
+                    catch (InvalidExpressionException ex)
+                    {
+                        litMsg.Text = HttpUtility.HtmlEncode(ex.Message);
+                    }
+                    if (!string.IsNullOrEmpty(sqlExpression))
+                        litMsg.Text = HttpUtility.HtmlEncode(sqlExpression);
                     
                     if (aDataResultSet != null)
                     {
