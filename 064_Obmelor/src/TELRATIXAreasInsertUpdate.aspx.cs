@@ -396,10 +396,13 @@ public partial class Configuration_TELRATIX_TELRATIXAreasInsertUpdate : BasePage
     {
         bool valid = _controller.CheckEnableDisableHierarchy(PnlRef, AreaNum, chkConfigured.Checked);
 
-        if (chkConfigured.Checked)
-            ShowMessage(LanguageLoader.GetText("String_TelratixArea_EnableLower"));
-        else
-            ShowMessage(LanguageLoader.GetText("String_TelratixArea_DisableHigher"));
+        if (!valid)
+        {
+            if (chkConfigured.Checked)
+                ShowMessage(LanguageLoader.GetText("String_TelratixArea_EnableLower"));
+            else
+                ShowMessage(LanguageLoader.GetText("String_TelratixArea_DisableHigher"));
+        }
 
         return valid;
     }
@@ -422,8 +425,10 @@ public partial class Configuration_TELRATIX_TELRATIXAreasInsertUpdate : BasePage
                 {
                     // The relay lookup for an access-control panel includes a row whose
                     // ValueMember is 0; it is removed so it cannot be picked as a relay. If that
-                    // row is absent, FirstOrDefault yields null and Rows.Remove is handed null.
-                    dt.Rows.Remove(dt.Select("ValueMember=0").FirstOrDefault());
+                    // row is absent, nothing is removed.
+                    DataRow zeroRow = dt.Select("ValueMember=0").FirstOrDefault();
+                    if (zeroRow != null)
+                        dt.Rows.Remove(zeroRow);
                 }
             }
             else
