@@ -250,11 +250,19 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsBrowser : BasePage
                     {
                         try
                         {
-                            gridDT = _controller.GetWhereResultSet(whereTable, searchString, ref errorMsg, includeUserDefinedColumns).Tables[0];
-                            gridDT = (new DataView(gridDT, null, Sort, DataViewRowState.CurrentRows)).ToTable();
+                            // A search that the data layer rejects comes back with an error text and no table.
+                            DataSet found = _controller.GetWhereResultSet(whereTable, searchString, ref errorMsg, includeUserDefinedColumns);
+                            if (found != null && found.Tables.Count > 0)
+                                gridDT = (new DataView(found.Tables[0], null, Sort, DataViewRowState.CurrentRows)).ToTable();
                         }
-                        catch (InvalidExpressionException)
+                        catch (InvalidExpressionException ex)
                         {
+                            errorMsg = ex.Message;
+                        }
+
+                        if (!string.IsNullOrEmpty(errorMsg))
+                        {
+                            pnlGrid.EmptyRowTemplateMsg = errorMsg;
                         }
 
                         if (gridDT != null)
