@@ -177,7 +177,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         _save = LanguageLoader.GetText("String_Toolbar_Save");
         _cancel = LanguageLoader.GetText("String_Toolbar_Cancel");
 
-        grpGeneralInformation.Text = LanguageLoader.GetText("String_Device_Name");
+        lblDeviceName.Text = LanguageLoader.GetText("String_Device_Name");
         lblPanelType.Text = LanguageLoader.GetText("String_Panel_Type");
         chkEnabled.Text = LanguageLoader.GetText("String_Enabled");
         lblSecurityCode.Text = LanguageLoader.GetText("telratixPanels_MasterProgramCode");
@@ -344,10 +344,9 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         base.OnInit(e);
         SetUpData();
 
-        if (!IsPostBack) {
-            // The security keys are built once and then carried in view state for later requests.
-            SetSecurityKeys();
-        }
+        // The security keys are built on every request: view state written before tracking
+        // starts is not carried to the next request.
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -459,11 +458,14 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
                 DataRow[] drArr = dt.Select("caObjectId = '" + caObjectId + "' " );
                 if (drArr != null && drArr.Length > 0)
                 {
-                    drArr[0]["Facility"] = Convert.ToInt32(e.Values["Facility"]);
-                    drArr[0]["Badge"] = Convert.ToInt64(e.Values["BadgeStr"]);
+                    int facility = Convert.ToInt32(e.Values["Facility"]);
+                    long badge = Convert.ToInt64(e.Values["BadgeStr"]);
+                    int userNumber = Convert.ToInt32(e.Values["UserNumber"]);
+                    drArr[0]["Facility"] = facility;
+                    drArr[0]["Badge"] = badge;
 
                     drArr[0]["BadgeStr"] = e.Values["BadgeStr"];
-                    drArr[0]["UserNumber"] = Convert.ToInt32(e.Values["UserNumber"]);
+                    drArr[0]["UserNumber"] = userNumber;
                 }
             }
 
@@ -598,7 +600,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         }
         else if (cboConnectionType.SelectedItem != null && cboConnectionType.SelectedItemIndex == 2 &&
                  (string.IsNullOrEmpty(neNetworkaddressZRemote.Text.Trim()) ||
-                  !Regex.IsMatch(neNetworkaddressZRemote.Text, "^(?:[0-9a-fA-F]{2}:){5}[0-9a-fA-F]{2}|(?:[0-9a-fA-F]{2}-){5}[0-9a-fA-F]{2}|(?:[0-9a-fA-F]{2}){5}[0-9a-fA-F]{2}$") &&
+                  !Regex.IsMatch(neNetworkaddressZRemote.Text, "^(?:(?:[0-9a-fA-F]{2}:){5}[0-9a-fA-F]{2}|(?:[0-9a-fA-F]{2}-){5}[0-9a-fA-F]{2}|(?:[0-9a-fA-F]{2}){5}[0-9a-fA-F]{2})$") &&
                   !Regex.IsMatch(neNetworkaddressZRemote.Text, "^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\\.){3}([0-9]|[1-9][0-9]|1[0-9\u200C\u200B]{2}|2[0-4][0-9]|25[0-5])$")))
         {
             ShowMessage(LanguageLoader.GetText("String_MACAddressValidation") + " / " + LanguageLoader.GetText("String_NetworkAddressValidation"));
@@ -609,7 +611,15 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
             string errorMessage = null;
             // The form is copied into the write data before saving. This also drops users whose
             // badge is 0 and removes the BadgeStr column.
-            BindDataFromControls(writeData);
+            try
+            {
+                BindDataFromControls(writeData);
+            }
+            catch (Exception ex)
+            {
+                ShowMessage(ex.Message);
+                return;
+            }
             if (_controller.SaveChanges(writeData, ref errorMessage))
             {
 
@@ -721,7 +731,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         var dt = _controller.bc.WriteData.Data.Tables["telratixPanelUsers"];
         if (dt != null)
         {
-            int numberOfRows = dt.Rows.Count + 1;
+            int numberOfRows = dt.Select(null, null, DataViewRowState.CurrentRows).Length + 1;
             if (numberOfRows > _controller.MaxUserNo)
             {
                 ShowMessage(LanguageLoader.GetText("String_MaxUserExceeds"));
@@ -764,12 +774,11 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         {
             Controller.PanelType = Convert.ToInt32(cboPanelType.SelectedValue);
             CurrentObjectId = Controller.CurrentObjectId = _controller.CreateNewDevice();
-            this.ViewState["FIRE_PANEL_TYPE_SELECTION_CHANGED"] = true;
-
             grdEventDefinitions.ClearDataSource();
             grdPanelUsers.ClearDataSource();
 
             SetDataBindings();
+            this.ViewState["FIRE_PANEL_TYPE_SELECTION_CHANGED"] = true;
         }
     }
     #region Private Methods
@@ -1088,6 +1097,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         }
         catch (Exception )
         {
+            throw;
             
         }
     } 
@@ -1143,6 +1153,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsInsertUpdate : BasePag
         }
         catch (Exception)
         {
+            throw;
             
         }
     }
