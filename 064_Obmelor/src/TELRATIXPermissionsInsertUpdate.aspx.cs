@@ -105,6 +105,7 @@ public class Configuration_TELRATIX_TELRATIXPermissionsInsertUpdate : BasePage
             Session["Controller"] is TELRATIXPermissionsController)
         {
             _controller = (TELRATIXPermissionsController)Session["Controller"];
+            _controller.setDataBindings += new TELRATIXPermissionsController.SetDataBindingsType(SetDataBindings);
         }
         else
         {
@@ -194,6 +195,13 @@ public class Configuration_TELRATIX_TELRATIXPermissionsInsertUpdate : BasePage
         {
             SetSecurityKeys();
         }
+    }
+
+    protected override void OnUnload(EventArgs e)
+    {
+        if (_controller != null)
+            _controller.setDataBindings -= new TELRATIXPermissionsController.SetDataBindingsType(SetDataBindings);
+        base.OnUnload(e);
     }
 
     protected void Page_Load(object sender, EventArgs e)
