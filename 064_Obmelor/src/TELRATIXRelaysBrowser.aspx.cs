@@ -310,11 +310,18 @@ public partial class Configuration_TELRATIX_TELRATIXRelaysBrowser : BasePage
                 {
                     try
                     {
-                        myDataTable = _controller.GetWhereResultSet(dataItemName, newFilter, ref errorMessage, isAccessSQLPrep).Tables[0];
-                        myDataTable = new DataView(myDataTable) { Sort = Sort }.ToTable();
+                        // A search that the data layer rejects comes back with an error text and no table.
+                        DataSet found = _controller.GetWhereResultSet(dataItemName, newFilter, ref errorMessage, isAccessSQLPrep);
+                        if (found != null && found.Tables.Count > 0)
+                            myDataTable = new DataView(found.Tables[0]) { Sort = Sort }.ToTable();
                     }
-                    catch (InvalidExpressionException)
-                    { }
+                    catch (InvalidExpressionException ex)
+                    {
+                        errorMessage = ex.Message;
+                    }
+
+                    if (!string.IsNullOrEmpty(errorMessage))
+                        gridAreas.EmptyRowTemplateMsg = errorMessage;
                     
                     if (myDataTable != null)
                     {
@@ -337,6 +344,7 @@ public partial class Configuration_TELRATIX_TELRATIXRelaysBrowser : BasePage
                 else
                 {
                     myDataTable = _controller.GetGridData().Tables[0];
+                    myDataTable = new DataView(myDataTable) { Sort = Sort }.ToTable();
                     formatedResultSet(myDataTable);
                     //Call GetData upon the moment the page was loaded. 
                     GetData();
