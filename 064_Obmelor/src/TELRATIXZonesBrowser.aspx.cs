@@ -95,7 +95,9 @@ public partial class Configuration_TELRATIX_TELRATIXZonesBrowser : BasePage
         int securityLevel;
         if (Request.QueryString["Type"] != null && Request.QueryString["Type"].ToString() == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
+            securityLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)Obmelor.Web.Enums.DeviceType.AdvancedMapRelay);
+            bool canDelete = (securityLevel != (int)Obmelor.Web.Enums.AccessMode.AddEdit) && (securityLevel != (int)Obmelor.Web.Enums.AccessMode.ViewAddEdit) && securityLevel != SecurityExceptionLevel;
+            if (canDelete && Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
             {
                 _controller = new Obmelor.Web.Controllers.TELRATIXZonesController();
                 Guid objectID = (Guid) new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -248,12 +250,17 @@ public partial class Configuration_TELRATIX_TELRATIXZonesBrowser : BasePage
                 {
                     try
                     {
-                        tbl = _controller.GetWhereResultSet(tableName, searchString, ref myerr, TwoTableWhere).Tables[0];
-                        tbl = new DataView(tbl) { Sort = this.Sort }.ToTable();
+                        // A search that the data layer rejects comes back with an error text and no table.
+                        DataSet found = _controller.GetWhereResultSet(tableName, searchString, ref myerr, TwoTableWhere);
+                        if (found != null && found.Tables.Count > 0)
+                            tbl = new DataView(found.Tables[0]) { Sort = this.Sort }.ToTable();
                     }
-                    catch (InvalidExpressionException)
+                    catch (InvalidExpressionException ex)
                     {
+                        gridZones.EmptyRowTemplateMsg = ex.Message;
                     }
+                    if (!string.IsNullOrEmpty(myerr))
+                        gridZones.EmptyRowTemplateMsg = myerr;
                     if (tbl != null)
                     {
                         formatedResultSet(tbl);
