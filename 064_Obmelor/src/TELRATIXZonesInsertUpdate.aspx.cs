@@ -235,7 +235,15 @@ public partial class Configuration_TELRATIX_TELRATIXZonesInsertUpdate : BasePage
         BusinessLayerDataClass writeData = _controller.bc.WriteData;
         string errorMessage = null;
 
-        BindDataFromControls(writeData);
+        try
+        {
+            BindDataFromControls(writeData);
+        }
+        catch (Exception ex)
+        {
+            ShowMessage(ex.Message);
+            return;
+        }
 
         if (_controller.SaveChanges(writeData, ref errorMessage))
         {
@@ -420,6 +428,7 @@ public partial class Configuration_TELRATIX_TELRATIXZonesInsertUpdate : BasePage
         }
         catch (Exception)
         {
+            throw;
         }
     }
 
