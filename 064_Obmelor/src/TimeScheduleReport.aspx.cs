@@ -44,12 +44,9 @@ public partial class ReportLayer_TimeScheduleReport : BasePage
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        // Security keys are built once on the first request and stored in ViewState. Later
-        // postbacks read them back in Page_Load.
-        if (!IsPostBack)
-        {
-            SetSecurityKeys();
-        }
+        // Security keys are built on every request and stored in ViewState for Page_Load; an
+        // entry written this early is not kept for the next request.
+        SetSecurityKeys();
     }
     protected void Page_Load(object sender, EventArgs e)
     {
