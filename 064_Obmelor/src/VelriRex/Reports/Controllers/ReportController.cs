@@ -842,6 +842,7 @@ namespace VelriRex.Reports.Controllers
                 AddPartitionID("E.caObjectID", ref sFinalQuery, ref paramlist);
                 reportCriteria.ShowAlertResponse = true;
                 sFinalQueryAlertResponse = GetPersonnelEventQuery(reportCriteria, eventDBLink, liveDBLink, out OrderBy);
+                paramlist = new QueryParamList();
                 AddPartitionID("E.caObjectID", ref sFinalQueryAlertResponse, ref paramlist);
                 DataTable dtAlternateDatabases = ClientData.GetDatabaseList(0).Tables[0];
                 if (dtAlternateDatabases != null)
@@ -1107,7 +1108,7 @@ namespace VelriRex.Reports.Controllers
             else if (reportCriteria.BadgeFrom == -1 && reportCriteria.MatchEventRecord)
             {
                 sbQueryBuilder.Append(sTemps[74].Trim());
-                sbQueryBuilder.Append(reportCriteria.BadgeName);
+                sbQueryBuilder.Append(reportCriteria.BadgeName?.Replace("'", "''"));
                 sbQueryBuilder.Append(sTemps[75].Trim() + " ");
             }
             if (reportCriteria.FacilityNo != -1)
