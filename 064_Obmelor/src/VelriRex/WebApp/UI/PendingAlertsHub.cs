@@ -16,6 +16,7 @@ namespace VelriRex.WebApp.UI
     public class PendingAlertsHub : Hub
     {
         private static VelriRex.Messaging.SubscriberObject _subscriber;
+        private static readonly object _subscriberLock = new object();
         private static string UserName { get; set; }
         
         //this property was added in case it became necessary to have a single hub instance used for both alerts and events
@@ -24,16 +25,19 @@ namespace VelriRex.WebApp.UI
         #region Constructor, startup and shutdown
         public PendingAlertsHub() : base()
         {
-            if (_subscriber == null)
+            lock (_subscriberLock)
             {
-                _subscriber = new SubscriberObject("CardAccessWeb_AlertsGrid");
-                _subscriber.DataEvent += new DataEventHandler(_subscriber_DataEvent);
-                _subscriber.DisconnectEvent += new EventHandler(alertSubscriber_DisconnectEvent);
-                this.IsAlerts = true;
-            }
+                if (_subscriber == null)
+                {
+                    _subscriber = new SubscriberObject("CardAccessWeb_AlertsGrid");
+                    _subscriber.DataEvent += new DataEventHandler(_subscriber_DataEvent);
+                    _subscriber.DisconnectEvent += new EventHandler(alertSubscriber_DisconnectEvent);
+                    this.IsAlerts = true;
+                }
 
-            if (!_subscriber.Active)
-                _subscriber.Active = true;
+                if (!_subscriber.Active)
+                    _subscriber.Active = true;
+            }
         }
 
         /*OVERRIDES*/
@@ -111,7 +115,7 @@ namespace VelriRex.WebApp.UI
         {
             if (message == "***" && this.IsAlerts == true)
             {
-                Clients.All.acknowledgeAllPendingAlertsGrid(pSeqNo.ToString());
+                GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.acknowledgeAllPendingAlertsGrid(pSeqNo.ToString());
             }
         }
 
@@ -120,7 +124,7 @@ namespace VelriRex.WebApp.UI
             if (this.IsAlerts == true && alertData.aPending == true)
             {
                 string json_alertItem = JsonConvert.SerializeObject(LiveEventsController.GetConvertedWebAlertData(alertData));
-                Clients.All.addAlert(json_alertItem);
+                GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.addAlert(json_alertItem);
             }
         }
 
@@ -130,7 +134,7 @@ namespace VelriRex.WebApp.UI
             {
                 WebAlertData alertItem = LiveEventsController.GetConvertedWebAlertData(alertData);
                 string json_alertItem = new LiveEventsController(PendingAlertsHub.UserName).GetJsonString(alertItem);
-                Clients.All.updateAlert(json_alertItem);
+                GlobalHost.ConnectionManager.GetHubContext<PendingAlertsHub>().Clients.All.updateAlert(json_alertItem);
             }
         }
     }
