@@ -24,16 +24,19 @@ namespace VelriRex.WebApp.UI
         #region Constructor, startup and shutdown
         public StatusHub() : base()
         {
-            if (_subscriber == null)
+            lock (_subscriberLocker)
             {
-                _subscriber = new SubscriberObject("CardAccessWeb_StatusHub");
-                _subscriber.DataEvent += new DataEventHandler(_subscriber_DataEvent);
-                _subscriber.DisconnectEvent += new EventHandler(alertSubscriber_DisconnectEvent);
-                this.IsAlerts = false;
-            }
+                if (_subscriber == null)
+                {
+                    _subscriber = new SubscriberObject("CardAccessWeb_StatusHub");
+                    _subscriber.DataEvent += new DataEventHandler(_subscriber_DataEvent);
+                    _subscriber.DisconnectEvent += new EventHandler(alertSubscriber_DisconnectEvent);
+                    this.IsAlerts = false;
+                }
 
-            if (!_subscriber.Active)
-                _subscriber.Active = true;
+                if (!_subscriber.Active)
+                    _subscriber.Active = true;
+            }
         }
 
         /*OVERRIDES*/
@@ -127,7 +130,7 @@ namespace VelriRex.WebApp.UI
 
         private void processThreatLevelChange(int areaNo)
         {
-            Clients.All.processThreatLevelChange(areaNo);
+            GlobalHost.ConnectionManager.GetHubContext<StatusHub>().Clients.All.processThreatLevelChange(areaNo);
         }
 
 
@@ -149,6 +152,7 @@ namespace VelriRex.WebApp.UI
         }
 
         static object _queueLocker = new object();
+        static object _subscriberLocker = new object();
         static Queue<EventCats> eventCatsQueue = new Queue<EventCats>();
         static VelriRex.Messaging.SubscriberObject _subscriber = null;
 
