@@ -352,14 +352,14 @@ namespace VelriRex.WirelessLocks.Common
                 // and the top 2 bits of the third byte are its lower bits. With 0x72 and 0x8F that
                 // gives (2 << 2) + 2 = 10.
                 byte hour = (byte)(((pkt[(iOffset + 1)] & 0x07) << 2) + (pkt[(iOffset + 2)] >> 6));
-                if ((hour > 24))
+                if ((hour > 23))
                 {
                     hour = (byte)(DateTime.Now.Hour & 0xFF);
                 }
 
                 // The minute is the low six bits of the third byte. 0x8F gives 15.
                 byte min = (byte)((pkt[(iOffset + 2)] & 0x3F));
-                if ((min > 60))
+                if ((min > 59))
                 {
                     min = (byte)(DateTime.Now.Minute & 0xFF);
                 }
@@ -374,9 +374,9 @@ namespace VelriRex.WirelessLocks.Common
             }
             catch
             {
-                // The fallback is the current time in UTC, whereas a decoded timestamp is built
+                // The fallback is the current local time, matching a decoded timestamp built
                 // from local clock parts.
-                dt = DateTime.Now.ToUniversalTime();
+                dt = DateTime.Now;
             }
 
             if (Log.IsDebugEnabled)
@@ -1108,8 +1108,9 @@ namespace VelriRex.WirelessLocks.Common
             {
                 csbl.InsertWirelessCmd(_cluster, pnlno, cmd, val1, val2, val3, val4, val5, hour, isDelete,"","");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.ErrorFormat("InsertWirelessCommand(): Error: {0}", ex.Message);
             }
         }
                
@@ -1852,6 +1853,7 @@ namespace VelriRex.WirelessLocks.Common
                             pHostEvent.aDeviceNo = drRdr["RdrNo"].NullableIntToInt();
                         }
 
+                        if (drRdr != null)
                         switch (pHostEvent.aPriority)
                         {
                             case 0:
@@ -1890,7 +1892,7 @@ namespace VelriRex.WirelessLocks.Common
                                 break;
                         }
 
-                        string s = MiscUtils.CheckNull("DvrServerID", drRdr);
+                        string s = drRdr != null ? MiscUtils.CheckNull("DvrServerID", drRdr) : null;
                         if (s != null)
                         {
                             if (string.Compare(s, Guid.Empty.ToString(), true) != 0 &&
@@ -2357,7 +2359,7 @@ namespace VelriRex.WirelessLocks.Common
                     }
                     else if (pDrSys["UseAutoAck"].NullableBitToBit())
                     {
-                        pHostEvent.aPending = pDrSys["AutoAckPriority"].NullableIntToInt() < pHostEvent.aPriority;
+                        pHostEvent.aPending = pHostEvent.aPriority < pDrSys["AutoAckPriority"].NullableIntToInt();
                     }
                 }
 
@@ -2585,9 +2587,9 @@ namespace VelriRex.WirelessLocks.Common
 
         /// <summary>
         /// True when any window of the schedule matches the current local time. Days compare
-        /// inclusively (Sunday is 0). Hours run from FrHr up to, but not including, ToHr, and ToHr
-        /// 0 removes the upper hour bound. Minutes are compared on their own, not as part of a time
-        /// of day: with 08:00–17:30, 09:45 does not match because 45 is not below 30. A null
+        /// inclusively (Sunday is 0). Times run from FrHr:FrMin up to, but not including,
+        /// ToHr:ToMin, and ToHr 0 removes the upper bound. Minutes are compared as part of the time
+        /// of day: with 08:00–17:30, 09:45 matches. A null
         /// dataset or no rows gives false.
         /// </summary>
         private bool ScheduleIsValid(int sched)
@@ -2607,9 +2609,9 @@ namespace VelriRex.WirelessLocks.Common
                     {
                         if (locHour >= (int)dr["FrHr"])
                         {
-                            if ((locHour < (int)dr["ToHr"]) || ((int)dr["ToHr"] == 0))
+                            if ((locHour < (int)dr["ToHr"]) || (locHour == (int)dr["ToHr"] && locMinute < (int)dr["ToMin"]) || ((int)dr["ToHr"] == 0))
                             {
-                                if ((locMinute >= (int)dr["FrMin"]) && (locMinute < (int)dr["ToMin"]))
+                                if ((locHour > (int)dr["FrHr"]) || (locMinute >= (int)dr["FrMin"]))
                                 {
                                     return true;
                                 }
@@ -2644,7 +2646,7 @@ namespace VelriRex.WirelessLocks.Common
         /// Builds an alert for a locally generated event. With pnlnum 0 there is no panel lookup,
         /// so the panel stays 0 and the time stays now. The category comes from CodeCatMapping, and
         /// types without one send with InitEvent defaults only. Any exception drops the event
-        /// silently.
+        /// and is logged.
         /// </summary>
         public void LocalEvent(int pnlnum, string pnlname, int alertType, int deviceNo = 0, int option = 0)
         {
@@ -2811,8 +2813,9 @@ namespace VelriRex.WirelessLocks.Common
             SendEventAfterSetRespPrior(newEvent, ComServerBusinessLayer.GetSystemForAlert().Tables[0].Select().FirstOrDefault(), drRdr, alertType);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.ErrorFormat("LocalEvent(): Error: {0}", ex.Message);
             }
 
         }
