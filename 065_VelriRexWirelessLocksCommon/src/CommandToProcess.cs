@@ -78,7 +78,7 @@ namespace VelriRex.WirelessLocks.Common
         {
             if (obj == null || obj.gateway == null)
             {
-                return 1;
+                return gateway == null && obj != null ? 0 : 1;
             }
 
             if (gateway != null)
@@ -87,7 +87,7 @@ namespace VelriRex.WirelessLocks.Common
             }
             else
             {
-                throw new ArgumentException("Object is not a Gateway");
+                return -1;
             }
         }
     }
