@@ -234,6 +234,7 @@ namespace Obmelor.Web.Controllers
             }
             catch (Exception)
             {
+                throw;
             }
             return items;
         }
@@ -297,18 +298,17 @@ namespace Obmelor.Web.Controllers
                     // rows are removed, because the list is read from the row states that binding
                     // produced.
                     List<int> pModifiedLockPnls = GetModifiedPanels(bc.WriteData.Data.Tables["AccGrp"]);
-                    // Panels with no reader schedule left are dropped here, so they are never part
-                    // of the schedule count check or the save.
-                    RemovePanelFromAG(bc.WriteData, ref bc.WriteData.NeedDownLoad);
                     
-                    // The limit check runs before SaveChanges, so a rejected save returns the
-                    // message without writing anything; panels already removed above stay removed
-                    // only in memory.
+                    // The limit check runs before anything is written, so a rejected save returns
+                    // the message and leaves the group as it was.
                     if (CheckScheduleExists(pModifiedLockPnls))
                     {
                         retString = LanguageLoader.GetText("AccessGroupsView_Sch_Confi_More_Then");
                         return retString;
                     }
+                    // Panels with no reader schedule left are dropped here, so they are not part
+                    // of the save.
+                    RemovePanelFromAG(bc.WriteData, ref bc.WriteData.NeedDownLoad);
 
                     CommunicationMetadata metatdata = new CommunicationMetadata {Extra = new ScheduleMetadata(pModifiedLockPnls, updateBadge)};
                     bc.WriteData.Metadata = metatdata;
@@ -336,6 +336,8 @@ namespace Obmelor.Web.Controllers
                             // save, so later reads fetch current data.
                             HttpContext.Current.Session["PANELS_DATA"] = null;
                         }
+                    else
+                        retString = errMsgString;
                 }
             }
             catch (Exception ex)
