@@ -166,11 +166,16 @@ public partial class ManualControl_ManualLinkControl : BasePage
             var table = new DataTable();
             table.Columns.Add("Key");
             table.Columns.Add("Description");
+            table.Columns.Add("PnlNo", typeof(int));
+            table.Columns.Add("LinkNo", typeof(int));
             foreach (ListItem item in clbLink.Items)
             {
                 var row = table.NewRow();
                 row["Key"] = item.Value;
                 row["Description"] = item.Text;
+                string[] keyParts = item.Value.Split(',');
+                row["PnlNo"] = Convert.ToInt32(keyParts[0]);
+                row["LinkNo"] = Convert.ToInt32(keyParts[1]);
                 table.Rows.Add(row);
                 linkDictionary.Add(item.Value.ToString(), item.Selected);
             }
@@ -178,7 +183,7 @@ public partial class ManualControl_ManualLinkControl : BasePage
             var view = table.DefaultView;
             if (chkAlphaSort.Checked)
                 view.Sort = "Description";
-            else view.Sort = "Key";
+            else view.Sort = "PnlNo, LinkNo";
 
             clbLink.DataSource = view;
             clbLink.DataTextField = "Description";
