@@ -215,12 +215,17 @@ public partial class ManualControl_ManualLinkControl : BasePage
             DataTable tempChkList = new DataTable();
             tempChkList.Columns.Add("Key");
             tempChkList.Columns.Add("Description");
+            tempChkList.Columns.Add("PnlNo", typeof(int));
+            tempChkList.Columns.Add("LinkNo", typeof(int));
 
             foreach (ListItem item in clbLink.Items)
             {
                 DataRow tempRow = tempChkList.NewRow();
                 tempRow["Key"] = item.Value;
                 tempRow["Description"] = item.Text;
+                string[] keyParts = item.Value.Split(',');
+                tempRow["PnlNo"] = Convert.ToInt32(keyParts[0]);
+                tempRow["LinkNo"] = Convert.ToInt32(keyParts[1]);
                 tempChkList.Rows.Add(tempRow);
                 // Keys must be unique here; Dictionary.Add throws if two items share a panel and
                 // number.
@@ -231,7 +236,7 @@ public partial class ManualControl_ManualLinkControl : BasePage
             if (chkAlphaSort.Checked)
                 dv.Sort = ("Description");
             else
-                dv.Sort = "Key";
+                dv.Sort = "PnlNo, LinkNo";
 
             clbLink.DataSource = dv;
             clbLink.DataTextField = "Description";
