@@ -215,11 +215,16 @@ public partial class ManualControl_TELRATIXArmDisarmControl : BasePage
 			DataTable tbl = new DataTable();
 			tbl.Columns.Add("Key");
 			tbl.Columns.Add("Description");
+			tbl.Columns.Add("PanelID", typeof(int));
+			tbl.Columns.Add("AreaNumber", typeof(int));
 			foreach (ListItem c in clbArea.Items)
 			{
 				DataRow dr = tbl.NewRow();
 				dr["Key"] = c.Value;
 				dr["Description"] = c.Text;
+				string[] keyParts = c.Value.Split(',');
+				dr["PanelID"] = Convert.ToInt32(keyParts[0]);
+				dr["AreaNumber"] = Convert.ToInt32(keyParts[1]);
 				tbl.Rows.Add(dr);
 				OldClbArea.Add(c.Value.ToString(), c.Selected);
 			}
@@ -230,8 +235,8 @@ public partial class ManualControl_TELRATIXArmDisarmControl : BasePage
 			}
 			else
 			{
-				// Key is a string column, so this sorts as text: "10,2" comes before "2,1".
-				ds.Sort = "Key";
+				// The panel and area numbers sort as numbers, so "2,1" comes before "10,2".
+				ds.Sort = "PanelID, AreaNumber";
 			}
 			clbArea.DataSource = ds;
 			clbArea.DataTextField = "Description";
