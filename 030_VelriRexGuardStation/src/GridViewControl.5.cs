@@ -382,8 +382,9 @@ namespace VelriRex.GuardStation
         {
             DataSet ds = ClientData.GetTimezone(ClientData.RespSchedule());
             if (!MiscUtils.GotData(ds)) return false;
-            int day = (int)dtAlert.DayOfWeek;
-            TimeSpan time = (timeFormat == 2 ? dtAlert.AddMinutes(MiscUtils.GetUTCOffset) : dtAlert).TimeOfDay;
+            DateTime local = timeFormat == 2 ? dtAlert.AddMinutes(MiscUtils.GetUTCOffset) : dtAlert;
+            int day = (int)local.DayOfWeek;
+            TimeSpan time = local.TimeOfDay;
             Func<DataRow, string, TimeSpan> at = (r, c) => DateTime.Parse(r[c].ToString()).TimeOfDay;
             return ds.Tables[0].Rows.Cast<DataRow>().Any(r => day >= Convert.ToInt32(r["DayFrom"]) && day <= Convert.ToInt32(r["DayTo"])
                 && time >= at(r, "TimeFrom") && (time <= at(r, "TimeTo") || at(r, "TimeTo") == TimeSpan.Zero));
