@@ -139,12 +139,17 @@ public partial class ManualControl_ManualActivityLinkControl : BasePage
             DataTable dtTable = new DataTable();
             dtTable.Columns.Add(new DataColumn("Key"));
             dtTable.Columns.Add(new DataColumn("Description"));
+            dtTable.Columns.Add(new DataColumn("PnlNo", typeof(int)));
+            dtTable.Columns.Add(new DataColumn("LinkNo", typeof(int)));
 
             foreach (ListItem tempItem in clbActivityLink.Items)
             {
                 DataRow tableRow = dtTable.NewRow();
                 tableRow["Key"] = tempItem.Value;
                 tableRow["Description"] = tempItem.Text;
+                string[] keyParts = tempItem.Value.Split(',');
+                tableRow["PnlNo"] = Convert.ToInt32(keyParts[0]);
+                tableRow["LinkNo"] = Convert.ToInt32(keyParts[1]);
                 dtTable.Rows.Add(tableRow);
                 dict.Add(tempItem.Value, tempItem.Selected);
             }
@@ -159,9 +164,8 @@ public partial class ManualControl_ManualActivityLinkControl : BasePage
             }
             else
             {
-                // Key is a text column, so it sorts as text. For example, "10,2" comes before
-                // "2,1".
-                dataView.Sort = "Key";
+                // The panel and link numbers sort as numbers, so "2,1" comes before "10,2".
+                dataView.Sort = "PnlNo, LinkNo";
             }
 
             clbActivityLink.DataSource = dataView;
