@@ -128,7 +128,8 @@ public partial class Configuration_Floors_ElevFacilityBrowser : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), 59);
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != 99)
             {
                 _Controller = new ElevFacilityController();
 
