@@ -104,7 +104,8 @@ public partial class Administration_Operators_OperatorsBrowser : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)CardAccess.Enumerators.Types.DeviceType.OperatorView);
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != 99)
             {
                 _controller = new OperatorController();
                 Guid operatorId = (Guid)(new GuidConverter()).ConvertFromString(Request.QueryString["caObjectID"].ToString());
