@@ -503,14 +503,14 @@ namespace VelriRex.WirelessLocks.Common
         }
 
         /// <summary>
-        /// Orders by RF channel; a null other gateway sorts this one after it, while a null own
-        /// gateway throws.
+        /// Orders by RF channel; a null gateway sorts before any other, and two null gateways are
+        /// equal.
         /// </summary>
         public int CompareTo(GatewayToProcess obj)
         {
             if (obj == null || obj.gateway == null)
             {
-                return 1;
+                return gateway == null && obj != null ? 0 : 1;
             }
 
             if (gateway != null)
@@ -519,7 +519,7 @@ namespace VelriRex.WirelessLocks.Common
             }
             else
             {
-                throw new ArgumentException("Object is not a Gateway");
+                return -1;
             }
         }
 
