@@ -50,7 +50,8 @@ public partial class Configuration_ActivityLinks_PanelSelectForm : BasePage, Sys
     {
         WebDataGrid PastPagedGridPanel = pnlSelectGrid.ConfigGrid;
         {
-            PastPagedGridPanel.Behaviors.Paging.PageIndex = 0;
+            if (!IsPostBack)
+                PastPagedGridPanel.Behaviors.Paging.PageIndex = 0;
             PastPagedGridPanel.Height = 100;
             PastPagedGridPanel.Width = 380;
         }
