@@ -153,34 +153,34 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
         base.OnInit(e);
         SetUpData();
 
-        // The drop-down data sources are reattached in each control's Init from the lookups kept
+        // The drop-down data sources are reattached here, in Init, from the lookups kept
         // in session, so paging and selection on postback see the same rows that were bound on
         // first load.
-        cboPanel.Init += new EventHandler(cboPanel_InitializeDataSource);
-        cmbEnableSchedule.Init += new EventHandler(cmbEnableSchedule_InitializeDataSource);
-        cmbTrackSchedule.Init += new EventHandler(cmbEnableSchedule_InitializeDataSource);
-        cmbInput1.Init += new EventHandler(cmbInput_InitializeDataSource);
-        cmbInput2.Init += new EventHandler(cmbInput_InitializeDataSource);
-        cmbInput3.Init += new EventHandler(cmbInput_InitializeDataSource);
-        cmbInput4.Init += new EventHandler(cmbInput_InitializeDataSource);
-        cmbInput5.Init += new EventHandler(cmbInput_InitializeDataSource);
-        cmbOff1.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOff2.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOff3.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOff4.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOff5.Init += new EventHandler(cmbOff_InitializeDataSource);
+        cboPanel_InitializeDataSource(cboPanel, EventArgs.Empty);
+        cmbEnableSchedule_InitializeDataSource(cmbEnableSchedule, EventArgs.Empty);
+        cmbEnableSchedule_InitializeDataSource(cmbTrackSchedule, EventArgs.Empty);
+        cmbInput_InitializeDataSource(cmbInput1, EventArgs.Empty);
+        cmbInput_InitializeDataSource(cmbInput2, EventArgs.Empty);
+        cmbInput_InitializeDataSource(cmbInput3, EventArgs.Empty);
+        cmbInput_InitializeDataSource(cmbInput4, EventArgs.Empty);
+        cmbInput_InitializeDataSource(cmbInput5, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOff1, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOff2, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOff3, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOff4, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOff5, EventArgs.Empty);
         // The On and Track lists share the relay lookup handler with the Off lists; all fifteen
         // output lists offer the same relays.
-        cmbOn1.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOn2.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOn3.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOn4.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbOn5.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbTrack1.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbTrack2.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbTrack3.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbTrack4.Init += new EventHandler(cmbOff_InitializeDataSource);
-        cmbTrack5.Init += new EventHandler(cmbOff_InitializeDataSource);
+        cmbOff_InitializeDataSource(cmbOn1, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOn2, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOn3, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOn4, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbOn5, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbTrack1, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbTrack2, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbTrack3, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbTrack4, EventArgs.Empty);
+        cmbOff_InitializeDataSource(cmbTrack5, EventArgs.Empty);
         if (!IsPostBack)
         {
             SetSecurityKeys();
@@ -195,14 +195,14 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
     {
         var ctrl = sender as WebDropDown;
         if (Session["relaylookup"] != null)
-            ctrl.DataSource = ((DataSet)Session["relaylookup"]).Tables[0].DefaultView;
+            ctrl.DataSource = ((DataTable)Session["relaylookup"]).DefaultView;
     }
     
     private void cmbInput_InitializeDataSource(object sender, EventArgs e)
     {
         var ctrl = sender as WebDropDown;
         if (Session["inputlookup"] != null)
-            ctrl.DataSource = ((DataSet)Session["inputlookup"]).Tables[0].DefaultView;
+            ctrl.DataSource = ((DataTable)Session["inputlookup"]).DefaultView;
     }
 
     private void cmbEnableSchedule_InitializeDataSource(object sender, EventArgs e)
@@ -919,6 +919,7 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
                 if (!string.IsNullOrEmpty(errorde))
                 {
                     ShowMessage(errorde);
+                    return;
                 }
             }
             else
