@@ -117,8 +117,8 @@ public class Configuration_Relays_RelayInsertUpdate : BasePage, System.Web.Sessi
         // first request it creates a new controller and stores it.
         SetUpData();
 
-        cboTrackSchedule.Init += new EventHandler(cboTrackSchedule_InitializeDataSource);
-        cboPanelType.Init += new EventHandler(cboPanelType_InitializeDataSource);
+        cboTrackSchedule_InitializeDataSource(cboTrackSchedule, EventArgs.Empty);
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
         // Security keys are built once and then carried across postbacks in view state.
         if (!IsPostBack)
             SetSecurityKeys();
