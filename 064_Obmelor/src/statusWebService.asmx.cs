@@ -51,7 +51,10 @@ public class StatusWebService : System.Web.Services.WebService
         {
 
 
-            DataTable selectedDataTable = deviceStatusTable.Select("Type =" + eventCats).CopyToDataTable();
+            DataRow[] selectedRows = deviceStatusTable.Select("Type =" + eventCats);
+            if (selectedRows.Length == 0)
+                return string.Empty;
+            DataTable selectedDataTable = selectedRows.CopyToDataTable();
 
             if (!selectedDataTable.Columns.Contains("UTCOffset"))
             {
