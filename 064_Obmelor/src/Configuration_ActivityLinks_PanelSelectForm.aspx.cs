@@ -34,14 +34,15 @@ public partial class Configuration_ActivityLinks_PanelSelectForm : BasePage
 
 
     /// <summary>
-    /// Resets paging to the first page and fixes the grid size before rebinding, so every custom bind
-    /// starts from the same page.
+    /// Sets paging to the first page on the first request and fixes the grid size before rebinding,
+    /// so a page the user moves to is kept.
     /// </summary>
     protected void pnlSelectGrid_CustomDataBinding(object sender, DataBindingEventArgs e)
     {
         var grid = pnlSelectGrid.ConfigGrid;
         //Set paging for grid
-        grid.Behaviors.Paging.PageIndex = 0;
+        if (!IsPostBack)
+            grid.Behaviors.Paging.PageIndex = 0;
         grid.Height = Unit.Pixel(100);
         grid.Width = Unit.Pixel(380);
         SetDataBindings();
