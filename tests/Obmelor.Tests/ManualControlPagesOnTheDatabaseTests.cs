@@ -83,5 +83,19 @@ namespace Obmelor.Tests
             JObject alerts = JObject.Parse(service.LoadOfflinePendingAlerts("desc", 18, 1, "admin"));
             Assert.Contains(alerts["MemberListX"], a => (string)a["aName"] == "Web front door" && (bool)a["aPending"]);
         }
+
+        [Fact]
+        public void TheShowThisListKeepsADoorsOlderEventsAfterOneNotYetAcknowledged()
+        {
+            // newest first: the door's last event has no acknowledgement time yet
+            Guid door = Guid.NewGuid();
+            server.Execute("INSERT INTO CardAccessEvents.dbo.Event (SeqNo, Priority, Cat, PnlNo, EDate, DeviceNo, Status, Class, Description, Name, Arch, AckTStamp, Pending, UTCOffset, caObjectID) " +
+                "VALUES (NEWID(), 10, 5, @p0, DATEADD(minute, -1, GETUTCDATE()), 1, 3, 'Door', 'Web forced', 'Web side door', 0, GETUTCDATE(), 0, 0, @p1), " +
+                "(NEWID(), 10, 5, @p0, GETUTCDATE(), 1, 3, 'Door', 'Web forced again', 'Web side door', 0, NULL, 1, 0, @p1)", StatusPanel, door);
+
+            JArray events = JArray.Parse(new EventsWebService().GetShowThisEventsData("desc", 18, 1, 0, -1, -1, door.ToString(), "admin"));
+
+            Assert.Contains(events, e => (string)e["aDescription"] == "Web forced");
+        }
     }
 }
