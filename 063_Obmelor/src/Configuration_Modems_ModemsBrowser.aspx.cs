@@ -170,6 +170,7 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
                     if (modems != null && modems.Tables.Count != 0)
                     {
                         formatedResultSet(modems);
+                        GetData();
                         ResultSetView = new DataView(modems.Tables[0]);
                         QuickSearch1.ShowAllButtonEnabled = true;// show all Button
 
