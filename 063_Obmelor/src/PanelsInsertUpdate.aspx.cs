@@ -347,6 +347,7 @@ public partial class Configuration_Panels_PanelsInsertUpdate : BasePage, ICallba
         fieldSecurity.ApplySubPrivilegeLevelSecurity();
       }
 
+      ViewState["remoteClockAllowed"] = chkRemoteClock.Visible;
       PanelTypeSelectionChanged();
 
       // Hide the elevator control type unless elevator readers are used and software control is configured
@@ -541,7 +542,7 @@ public partial class Configuration_Panels_PanelsInsertUpdate : BasePage, ICallba
       }
 
       seMaxAccessGroups.MaxValue = maxAg;
-      chkRemoteClock.Visible = chkRemoteClock.Visible ? bShowRemoteClock : false; // shown only for LMC, LMC2e, DP225/DP225e and the expander/interface modules
+      chkRemoteClock.Visible = !false.Equals(ViewState["remoteClockAllowed"]) ? bShowRemoteClock : false; // shown only for LMC, LMC2e, DP225/DP225e and the expander/interface modules
 
       chkCabinetLock.Visible = chkCabinetLock.Visible && panelType >= (int)KnownPanelTypes.PANEL_T_WX8 && panelType <= (int)KnownPanelTypes.PANEL_T_WX16;
     }
