@@ -116,6 +116,9 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
                 //deletes the data object specified by "caObjectID"
                 _controller = new ReaderController();
                 var caObjectID = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
+                int deleteLevel = GetSecurityLevel(caObjectID.ToString(), 2);
+                if (deleteLevel == 4 || deleteLevel == 6 || deleteLevel == 99)
+                    Response.End();
                 if (Request.QueryString["PnlRef"] != null)
                     _controller.PnlRef =  System.Convert.ToInt32(Request.QueryString["PnlRef"]);
                 if (Request.QueryString["RdrNo"] != null)
@@ -244,6 +247,13 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    dataCount = gridData.Rows.Count;
+                    if (gridData.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                        dtSelectedData = gridData.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    dvSelectedData = new DataView(dtSelectedData);
+                }
                 break;
             case DeviceSearchType.QuickShowAll:
                 gridData = _controller.GetGridData().Tables[0];
@@ -282,6 +292,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
                     if (gridData != null)
                     {
                         formatedResultSet(gridData);
+                        GetData();
                         dataCount = gridData.Rows.Count;
                         if (dataCount > 0)
                         {
