@@ -263,33 +263,32 @@ public partial class ReportLayer_HardwareReport : BasePage
        
         _bShowReportStructure = chkReportStructure.Checked;
 
-        // Dispatch compares the visible tab caption with English literals. SetLanguageResource
-        // fills the captions from LanguageLoader, so a translated caption matches no case and the
-        // click does nothing. The same holds for tbPanel_TabClick.
-        switch (tbPanel.Tabs[tbPanel.SelectedIndex].Text)
+        // Dispatch uses the selected tab index, whose order matches the ReportTypeName values set
+        // up in SetLanguageResource. The same holds for tbPanel_TabClick.
+        switch ((ReportTypeName)tbPanel.SelectedIndex)
         {
-            case "Panels":
+            case ReportTypeName.Panels:
                 ShowPanelReport();
                 break;
-            case "Readers":
+            case ReportTypeName.Readers:
                 ShowReaderReport();
                 break;
-            case "Inputs":
+            case ReportTypeName.Inputs:
                 ShowInputReport();
                 break;
-            case "Relays":
+            case ReportTypeName.Relays:
                 ShowRelayReport();
                 break;
-            case "Composite":
+            case ReportTypeName.Composite:
                 ShowCompositeReport();
                 break;
-            case "TELRATIX":
+            case ReportTypeName.Telratix:
                 ShowTelratixPanelReport();
                 break;
-            case "Activity Links":
+            case ReportTypeName.ActivityLinks:
                 ShowActivityLinksReport();
                 break;
-            case "Category Counters":
+            case ReportTypeName.CategoryCounter:
                 ShowCategoryCountersReport();
                 break;
         }
@@ -303,36 +302,36 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     protected void tbPanel_TabClick(object sender, TabSelectedIndexChangedEventArgs e)
     {
-        string tab = tbPanel.Tabs[tbPanel.SelectedIndex].Text;
+        ReportTypeName tab = (ReportTypeName)tbPanel.SelectedIndex;
 
         pnlChkBox.Visible = true;
 
         switch (tab)
         {          
-            case "Panels":
-            case "Composite":
+            case ReportTypeName.Panels:
+            case ReportTypeName.Composite:
                 pnlRow.Visible = true;
                 eleRow.Visible = false;
                 comRow.Visible = true;
                 telratixRow.Visible = false;
                 break;
-            case "Readers":
+            case ReportTypeName.Readers:
                 pnlRow.Visible = true;
                 eleRow.Visible = true;
                 comRow.Visible = false;
                 telratixRow.Visible = false;
                 break;
-            case "TELRATIX":
+            case ReportTypeName.Telratix:
                 pnlRow.Visible = false;
                 eleRow.Visible = false;
                 comRow.Visible = false;
                 pnlChkBox.Visible = false;
                 telratixRow.Visible = true;
                 break;
-            case "Inputs":
-            case "Relays":
-            case "Activity Links":
-            case "Category Counters":
+            case ReportTypeName.Inputs:
+            case ReportTypeName.Relays:
+            case ReportTypeName.ActivityLinks:
+            case ReportTypeName.CategoryCounter:
                 pnlRow.Visible = true;
                 eleRow.Visible = false;
                 comRow.Visible = false;
@@ -540,11 +539,12 @@ public partial class ReportLayer_HardwareReport : BasePage
             _ReportController.PartitionId = new Guid();
             oSet = _ReportController.GetDataForTelratixPanelReport(_panelID);
 
-            // An empty result gets its own message and returns without lowering the preview
-            // counter, unlike the IsDataExist path below.
+            // An empty result gets its own message and, like the IsDataExist path below, lowers
+            // the preview counter.
             if (oSet.Tables[0].Rows.Count < 1)
             {
                 ShowMessage("No such record in the system.", asyncPanel);
+                hidenReportPreviewed.Value = (Convert.ToInt16(hidenReportPreviewed.Value) - 1).ToString();
                 return;
             }
         }
