@@ -571,7 +571,7 @@ namespace VelriRex.Configuration
 
         private void chkDoubleReadUnlock_CheckedChanged(object sender, EventArgs e)
         {
-            if (chkDoubleReadUnlock.Checked)
+            if (!chkDoubleReadUnlock.Checked)
                 chkDoubleTapMode.Checked = false;
             chkDoubleTapMode.Enabled = chkDoubleReadUnlock.Checked;
         }
