@@ -528,7 +528,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
         UltraWebTab1.Tabs[5].Text = LanguageLoader.GetText("ReaderView_Elevator");
         
         lblBadgeNumber.Text = _badgeNo = LanguageLoader.GetText("String_BadgeNumber");
-        lnkSendMobileCredential.Text = _badgeNo = LanguageLoader.GetText("String_SendMobileCredential");
+        lnkSendMobileCredential.Text = LanguageLoader.GetText("String_SendMobileCredential");
         _badgeCredential = LanguageLoader.GetText("PersonnelView_BadgeCredential");
         lblFirstName.Text = LanguageLoader.GetText("String_First_Name");
         lblMiddleName.Text = LanguageLoader.GetText("String_MiddleName");
@@ -1117,6 +1117,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                                                           badgeNo.Trim().PadLeft(6, '0') +
                                                           txtCrdSeries.Text.Trim().PadLeft(1, '0') +
                                                           seReIssue.Text.Trim().PadLeft(1, '0');
+                                                badgeExists = Controller.BadgeExists(Convert.ToInt64(badgeNo), Convert.ToInt32(facilityNo), pivNo);
                                             }
                                             else
                                             {
@@ -1128,7 +1129,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                                                 Controller.UpdateBadgeFields(Convert.ToInt64(badgeNo));
                                             }
 
-                                            returnVal = badgeExists.ToString().ToLower();
+                                            returnVal = callbackName + "#" + badgeExists.ToString();
 
                                         }
                                         catch
@@ -1150,7 +1151,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                                             {
                                                 Controller.UpdateBadgeFields(Convert.ToInt64(badgeNo));
                                             }
-                                            returnVal = badgeExists.ToString().ToLower();
+                                            returnVal = callbackName + "#" + badgeExists.ToString();
 
                                         }
                                         catch
@@ -1540,6 +1541,11 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 else
                 {
                     BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, checkedPartitionIds, Controller.LoadedCheckedPartitionIds);             
+                }
+                if (!String.IsNullOrEmpty(errString))
+                {
+                    ShowMessage(errString);
+                    return;
                 }
                 clearSessions();
                 Session["IU"] = true;
@@ -2288,8 +2294,8 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
             {
                 DataRow dr = dt.NewRow();
                 dr["AGSeq"] = ((ControlDataItem)r.Items.FindItemByKey("AGSeq")).Value;
-                dr["AGroupActivationDate"] = ((ControlDataItem)r.Items.FindItemByKey("AGroupActivationDate")).Value;
-                dr["AGroupExpirationDate"] = ((ControlDataItem)r.Items.FindItemByKey("AGroupExpirationDate")).Value;
+                dr["AGroupActivationDate"] = GridDateValue(((ControlDataItem)r.Items.FindItemByKey("AGroupActivationDate")).Value);
+                dr["AGroupExpirationDate"] = GridDateValue(((ControlDataItem)r.Items.FindItemByKey("AGroupExpirationDate")).Value);
                 dt.Rows.Add(dr);
             }
 
@@ -2317,11 +2323,17 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 return true;
             }
         }
-        catch
+        catch (Exception exc)
         {
-
+            hfMessage.Value = exc.Message;
+            return true;
         }
         return false;
+    }
+
+    private static object GridDateValue(object value)
+    {
+        return (value == null || value.ToString().Length == 0) ? DBNull.Value : value;
     }
 
     #region Last Valid Access
@@ -3702,6 +3714,8 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
         {
             txtPersonId.Text = "0";
         }
+        if (string.IsNullOrEmpty(txtAgencyCode.Text)) txtAgencyCode.Text = "0";
+        if (string.IsNullOrEmpty(txtSiteNo.Text)) txtSiteNo.Text = "0";
         _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]["PersPIVId"] = Convert.ToInt64(txtPersonId.Text, 16);
         _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]["AgencyCode"] = Convert.ToInt32(txtAgencyCode.Text);
         _controller.bc.WriteData.Data.Tables["Badge"].Rows[0]["SiteNo"] = Convert.ToInt32(txtSiteNo.Text);
