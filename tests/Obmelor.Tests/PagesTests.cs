@@ -47,6 +47,29 @@ namespace Obmelor.Tests
         }
 
         [Fact]
+        public void AShuntGroupsSaveTriedAgainDropsTheInputsItAddedTheFirstTime()
+        {
+            var page = New<Configuration_ShuntGroups_ShuntGroupsInsertUpdate>();
+            var inputs = new CheckBoxList();
+            inputs.Items.Add(new ListItem("Door 1", "3,12") { Selected = true });
+            Set(page, "clbInputs", inputs);
+            var controller = New<ShuntGroupsController>();
+            controller.ShuntId = 7;
+            Set(page, "_controller", controller);
+            var data = new BusinessLayerDataClass();
+            DataTable shunt = data.Data.Tables.Add("Shunt");
+            foreach (var column in new[] { "PnlRef", "InpRef", "shuntid" }) shunt.Columns.Add(column, typeof(int));
+            shunt.Columns.Add("caObjectId", typeof(Guid));
+            shunt.Columns.Add("LastUpdated", typeof(DateTime));
+
+            page.SaveShunts(data);
+            page.SaveShunts(data);
+
+            DataRow added = Assert.Single(shunt.Select(null, null, DataViewRowState.Added));
+            Assert.Equal(new object[] { 3, 12, 7 }, new[] { added["PnlRef"], added["InpRef"], added["shuntid"] });
+        }
+
+        [Fact]
         public void AScheduledChangeOffersTheFourDevicesAndAReadersFiveSchedules()
         {
             var page = New<ManualControl_ScheduledChangesInsertUpdate>();
