@@ -434,6 +434,7 @@ public partial class ReportLayer_TimeAndAttendance : BasePage
                     break;
                 default:
                     DoComboEditor(staticDataSet.Tables["UserFields" + sequence], "FullName", "", cmbFieldValue);
+                    cmbFieldValue.Visible = true;
                     break;
             }
         }
@@ -1168,7 +1169,7 @@ public partial class ReportLayer_TimeAndAttendance : BasePage
                                       "chkShowReportStructure=" + ((chkReportStructure.Checked) ? "1" : "0"),
                                       "Is24HourTimeFormat=" + ((chkTimeFormat.Checked) ? "1" : "0"),
                                       "cboAlternetEventDB=" + cmbEventDB.SelectedItemIndex.ToString()};
-        return _ReportController.UpdateTemplate(txtNewTemplateName.Text, (int)TemplateType.TimeAttendance, 0, 0, "", devlist, staticDataSet.Tables[TableName.Templates.ToString()].NewRow(), csValueMem);
+        return _ReportController.UpdateTemplate(txtNewTemplateName.Text.Trim(), (int)TemplateType.TimeAttendance, 0, 0, "", devlist, staticDataSet.Tables[TableName.Templates.ToString()].NewRow(), csValueMem);
     }
 
 
