@@ -106,6 +106,13 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
         }
     }
 
+    protected override void OnUnload(EventArgs e)
+    {
+        if (_controller != null)
+            _controller.setDataBindings -= SetDataBindings;
+        base.OnUnload(e);
+    }
+
     #region EVENTS
 
     protected void Page_PreRender(object sender, EventArgs e)
@@ -222,6 +229,8 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
 
             Response.Redirect("SchedulesBrowser.aspx");
         }
+        else
+            ShowMessage(errorMsg);
     }
 
     protected void editorToolbar_OnCancel(object sender, EventArgs e)
@@ -240,9 +249,9 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
         
     protected void btnDeleteBlock_Click(object sender, ButtonEventArgs e)
     {
-        // Reading SelectedRows[0] assumes one row is selected. Rows whose caObjectId cell is
+        // With no row selected nothing is deleted. Rows whose caObjectId cell is
         // DBNull are left alone, and only the first live row with a matching id is deleted.
-        if (grdTimeBlocks.Behaviors.Selection.SelectedRows[0] != null && grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value != DBNull.Value)
+        if (grdTimeBlocks.Behaviors.Selection.SelectedRows.Count > 0 && grdTimeBlocks.Behaviors.Selection.SelectedRows[0] != null && grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value != DBNull.Value)
         {
             var table = _controller.bc.WriteData.Data.Tables["Timezone"];
             var strObjectId = grdTimeBlocks.Behaviors.Selection.SelectedRows[0].Items.FindItemByKey("caObjectId").Value.ToString();
@@ -283,9 +292,6 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
         {
             _controller = new ScheduleController();
             Session["Controller"] = _controller;
-            // The controller calls SetDataBindings through this event, presumably after it loads
-            // an object.
-            _controller.setDataBindings += SetDataBindings;
         }
         else
         {
@@ -296,6 +302,11 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
             else
                 ((MasterPage)Master).redirectToLogin();
         }
+        // The controller calls SetDataBindings through this event, presumably after it loads an
+        // object. It is attached on each request and detached at unload, so the controller kept
+        // in Session never holds on to an earlier page.
+        if (_controller != null)
+            _controller.setDataBindings += SetDataBindings;
     }
 
     private void clearSessions()
@@ -415,9 +426,9 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
                 newRow["FrMin"] = 0;
                 newRow["TzNo"] = ((WebTextEditor)neScheduleNo).Value;
 
-                // TzId is the block's 1-based position at the time it is added, e.g. the fourth
-                // block gets 4. It is not renumbered after a delete, so ids can repeat.
-                newRow["TzId"] = grdTimeBlocks.Rows.Count + 1;
+                // TzId takes the lowest number not used by a live block, so with blocks 1 and 3
+                // left the new block gets 2.
+                newRow["TzId"] = NextFreeTzId(oTable);
                 newRow["caObjectId"] = Guid.NewGuid();
                 newRow["UTCOffset"] = Telratix.Common.MiscUtils.GetUTCOffset;
 
@@ -429,6 +440,14 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
             }
 
         }
+    }
+
+    private static int NextFreeTzId(DataTable table)
+    {
+        int id = 1;
+        while (table.Select("TzId = " + id).Length > 0)
+            id++;
+        return id;
     }
 
     private void SetLanguageResource()
