@@ -37,15 +37,12 @@ public partial class ReportLayer_AlertResponseReport : BasePage
         }
     }
     /// <summary>
-    /// Security keys are built only on the first request and kept in ViewState for later postbacks.
+    /// Security keys are built on every request; they are not saved in ViewState.
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (IsPostBack == false)
-        {
-            SetSecurityKeys();
-        }
+        SetSecurityKeys();
     }
     protected void Page_Load(object sender, EventArgs e)
     {
