@@ -33,10 +33,7 @@ public partial class ReportLayer_EventReport : BasePage
     protected override void OnInit(EventArgs e)
     {
         base.OnInit(e);
-        if (IsPostBack == false)
-        {
-            SetSecurityKeys();
-        }
+        SetSecurityKeys();
     }
 
     protected void Page_Load(object sender, EventArgs e)
