@@ -89,6 +89,28 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         [Fact]
+        public void AnUrgentLockAlertStaysPendingWhenAutoAcknowledgeTakesOnlyMinorOnes()
+        {
+            // a lock panel whose download alerts come at priority 1, with auto-acknowledge on for priorities from 5
+            EventsScalar("INSERT INTO Panel (PnlNo, PanelName, ZoneId, DwnLoadPrior, RespDownloads) VALUES (7, 'Store lock', 0, 1, 0)", true);
+            server.Execute("UPDATE SystemSettings SET UseAutoAck = 1, AutoAckPriority = 5");
+            AlertService.Instance.Start(new ThreadSafeGateways(0));
+            try
+            {
+                AlertService.Instance.LocalEvent(7, "Store lock", 100);
+                object pending = null;
+                for (int i = 0; i < 100 && pending == null; i++, Thread.Sleep(100))
+                    pending = EventsScalar("SELECT Pending FROM Event WHERE PnlNo = 7");
+                Assert.True(Convert.ToBoolean(pending));
+            }
+            finally
+            {
+                AlertService.Instance.Stop();
+                server.Execute("UPDATE SystemSettings SET UseAutoAck = 0, AutoAckPriority = 0");
+            }
+        }
+
+        [Fact]
         public void TheDatabaseMonitorsStartClearsTheStoredCommunicationStatus()
         {
             // a command that a gateway had taken (status 1) when the socket server last stopped
