@@ -154,6 +154,7 @@ public partial class Configuration_Modems_ModemsBrowser : BasePage
                     if (originalResultSet != null && originalResultSet.Tables.Count > 0)
                     {
                         formatedResultSet(originalResultSet);
+                        GetData();
                         dv = new DataView(originalResultSet.Tables[0]);
                         QuickSearch1.ShowAllButtonEnabled = true;
                     }
