@@ -464,6 +464,7 @@ public partial class Configuration_ComPorts_ComportsInsertUpdate : BasePage, ICa
                 if (!string.IsNullOrEmpty(sResult))
                 {
                     ShowMessage(sResult);
+                    return;
                 }
 
             }
