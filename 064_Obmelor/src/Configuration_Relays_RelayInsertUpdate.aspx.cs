@@ -512,7 +512,10 @@ public partial class Configuration_Relays_RelayInsertUpdate : BasePage, System.W
             {
                 error_msg = Obmelor.Web.Controllers.BaseController.AddToPartition(Controller.CurrentObjectId, sensorCheckedPartitionIds);
                 if (!string.IsNullOrEmpty(error_msg))
+                {
                     ShowMessage(error_msg);
+                    return;
+                }
             }
             else
             {
