@@ -332,6 +332,7 @@ public class Configuration_TELRATIX_TELRATIXRelaysInsertUpdate : BasePage
                 if (string.IsNullOrEmpty(message) == false)
                 {
                     ShowMessage(message);
+                    return;
                 }
             }
             else
