@@ -458,6 +458,7 @@ public partial class Administration_Floors_EleServerInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(errorMsg))
                 {
                     ShowMessage(errorMsg);
+                    return;
                 }
             }
             else
