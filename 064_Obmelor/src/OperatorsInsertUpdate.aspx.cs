@@ -473,6 +473,7 @@ public partial class Administration_Operators_OperatorsInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(retString))
                 {
                     this.ShowMessage(retString);
+                    return;
                 }
             }
             else
