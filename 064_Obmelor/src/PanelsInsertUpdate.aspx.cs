@@ -1156,6 +1156,7 @@ public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.I
                 if (!string.IsNullOrEmpty(erroMsg))
                 {
                     ShowMessage(erroMsg);
+                    return;
                 }
             }
             else
