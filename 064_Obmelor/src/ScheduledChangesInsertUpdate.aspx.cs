@@ -217,6 +217,7 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(panelListchanged))
                 {
                     ShowMessage(panelListchanged);
+                    return;
                 }
             }
             else
