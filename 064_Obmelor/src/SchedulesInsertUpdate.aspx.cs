@@ -212,6 +212,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(errmessage))
                 {
                     ShowMessage(errmessage);
+                    return;
                 }
             }
             else
