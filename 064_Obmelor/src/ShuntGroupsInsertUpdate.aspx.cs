@@ -312,6 +312,7 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
                 if (!string.IsNullOrEmpty(addPartitionError))
                 {
                     ShowMessage(addPartitionError);
+                    return;
                 }
             }
 
