@@ -303,7 +303,10 @@ public partial class Configuration_TELRATIX_TELRATIXAreasInsertUpdate : BasePage
                     string resultMsg = BaseController.AddToPartition(Controller.CurrentObjectId, tmpList);
 
                     if (!String.IsNullOrEmpty(resultMsg))
+                    {
                         ShowMessage(resultMsg);
+                        return;
+                    }
                 }
                 else
                     BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, tmpList, Controller.LoadedCheckedPartitionIds);
