@@ -275,6 +275,7 @@ public class Configuration_TELRATIX_TELRATIXPermissionsInsertUpdate : BasePage
                 if (!String.IsNullOrEmpty(addStatus))
                 {
                     ShowMessage(addStatus);
+                    return;
                 }
             }
             else
