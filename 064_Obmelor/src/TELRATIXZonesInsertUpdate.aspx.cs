@@ -260,6 +260,7 @@ public partial class Configuration_TELRATIX_TELRATIXZonesInsertUpdate : BasePage
                 if (!string.IsNullOrEmpty(partitionMessage))
                 {
                     ShowMessage(partitionMessage);
+                    return;
                 }
             }
             else
