@@ -396,10 +396,12 @@ public class Configuration_ComPorts_ComportsInsertUpdate : BasePage, System.Web.
                 Guid comportGuid = (Guid)bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["caObjectID"];
                 string returnMessage = AddToPartitionNoId(comportGuid);
                 if (!string.IsNullOrEmpty(returnMessage))
+                {
                     ShowMessage(returnMessage);
+                    return;
+                }
             }
-            // Response.Redirect ends the request here. Any message queued by ShowMessage just
-            // above may never reach the page.
+            // Response.Redirect ends the request here, so a partition error returns above instead.
             Response.Redirect("ComportsBrowser.aspx");
         }
         else
