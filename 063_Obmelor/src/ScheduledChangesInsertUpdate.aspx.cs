@@ -209,7 +209,10 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage {
             if (AddingNew) {
                 partitionMessage = BaseController.AddToPartition(Controller.CurrentObjectId, checkedPartitionIds);
                 if (!string.IsNullOrEmpty(partitionMessage))
+                {
                     ShowMessage(partitionMessage);
+                    return;
+                }
             } else {
                 BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, checkedPartitionIds, Controller.LoadedCheckedPartitionIds);
             }
