@@ -307,12 +307,13 @@ public partial class Configuration_ShuntGroups_ShuntGroupsInsertUpdate : BasePag
             if (AddingNew)
             {
                 Guid g = (Guid)writeData.Data.Tables[writeData.MainTable].Rows[0]["caObjectID"];
-                // A partition error is only shown; the save has already succeeded and the redirect
-                // still happens.
+                // The save has already succeeded; a partition error is shown and the page stays so
+                // the user sees it.
                 string gErrMsg = AddToPartitionNoId(g);
                 if (!String.IsNullOrEmpty(gErrMsg))
                 {
                     ShowMessage(gErrMsg);
+                    return;
                 }
             }
 
