@@ -301,6 +301,7 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
                     if (aDataResultSet != null)
                     {
                         formatedResultSet(aDataResultSet);
+                        GetData();
                         resultCount = aDataResultSet.Rows.Count;
                         if (resultCount > 0)
                         {
