@@ -268,6 +268,7 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsBrowser : BasePage
                         if (gridDT != null)
                         {
                             formatedResultSet(gridDT);
+                            GetData();
                             totalRecordCount = gridDT.Rows.Count;
                             if (totalRecordCount > 0)
                             {
