@@ -264,6 +264,7 @@ public partial class Configuration_TELRATIX_TELRATIXZonesBrowser : BasePage
                     if (tbl != null)
                     {
                         formatedResultSet(tbl);
+                        GetData();
                         resultCount = tbl.Rows.Count;
                         if (resultCount > 0)
                         {
