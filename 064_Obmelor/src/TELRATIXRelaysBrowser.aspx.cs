@@ -326,6 +326,7 @@ public partial class Configuration_TELRATIX_TELRATIXRelaysBrowser : BasePage
                     if (myDataTable != null)
                     {
                         formatedResultSet(myDataTable);
+                        GetData();
 
                         rowCount = myDataTable.Rows.Count;
 
