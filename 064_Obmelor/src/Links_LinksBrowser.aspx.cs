@@ -232,6 +232,15 @@ public partial class Configuration_Links_LinksBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    resultCount = searchResult.Rows.Count;
+                    if (searchResult.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                    {
+                        boundTable = searchResult.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    }
+                    dataView = new DataView(boundTable);
+                }
 
                 break;
             case DeviceSearchType.QuickShowAll:
