@@ -228,6 +228,13 @@ public partial class Configuration_Links_LinksBrowser : BasePage
                             }
                         }
                     }
+                    else
+                    {
+                        rowCount = configResultSet.Rows.Count;
+                        if (configResultSet.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                            dt = configResultSet.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                        resultSet = new DataView(dt);
+                    }
                     break;
                 }
 
