@@ -282,7 +282,7 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
         this.UltraWebTab1.Tabs[5].Text = LanguageLoader.GetText(LanguageConstants.ReaderView_Elevator);//Elevator
 
         lblBadgeNumber.Text = _badgeNo = LanguageLoader.GetText(LanguageConstants.String_BadgeNumber);
-        lnkSendMobileCredential.Text = _badgeNo = LanguageLoader.GetText(LanguageConstants.String_SendMobileCredential);
+        lnkSendMobileCredential.Text = LanguageLoader.GetText(LanguageConstants.String_SendMobileCredential);
         _badgeCredential = LanguageLoader.GetText(LanguageConstants.PersonnelView_BadgeCredential);
         lblFirstName.Text = LanguageLoader.GetText(LanguageConstants.String_First_Name);
         lblMiddleName.Text = LanguageLoader.GetText(LanguageConstants.String_MiddleName);
@@ -842,26 +842,26 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
                                     try
                                     {
                                         // When the credential series is 1, the PIVI string is
-                                        // rebuilt from the parts and the duplicate lookup is
-                                        // skipped, so r stays false.
+                                        // rebuilt from the parts before the duplicate lookup.
                                         if (Convert.ToInt32(val4) == 1)//Credential series is set, Update the PIVI data with new BadgeNumber
                                         {
                                             if (string.IsNullOrEmpty(txtAgencyCode.Text)) txtAgencyCode.Text = "0";
                                             if (string.IsNullOrEmpty(txtSiteNo.Text)) txtSiteNo.Text = "0";
                                             val3 = txtAgencyCode.Text.Trim().PadLeft(4, '0') + txtSiteNo.Text.Trim().PadLeft(4, '0') + val.Trim().PadLeft(6, '0') + txtCrdSeries.Text.Trim().PadLeft(1, '0') + seReIssue.Text.Trim().PadLeft(1, '0');
+                                            r = Controller.BadgeExists((Int64)Convert.ToInt64(val), Convert.ToInt32(val2), val3);
                                         }
                                         else
                                             r = Controller.BadgeExists((Int64)Convert.ToInt64(val), Convert.ToInt32(val2), val3);
                                         if (!r)
                                             Controller.UpdateBadgeFields(Convert.ToInt64(val));
 
-                                        stringResult = r.ToString().ToLower();
+                                        stringResult = callBackArgument[0] + "#" + r.ToString();
                                     }
 
                                     catch
                                     {
                                         // Any parse or lookup failure returns the too-large
-                                        // message instead of "true" or "false".
+                                        // message instead of the duplicate answer.
                                         stringResult = LanguageLoader.GetText(LanguageConstants.PersonnelView_BadgeErrorTooLarge);
                                     }
                                 }
@@ -878,7 +878,7 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
                                         if (!r)
                                             Controller.UpdateBadgeFields(Convert.ToInt64(val));
 
-                                        stringResult = r.ToString().ToLower();
+                                        stringResult = callBackArgument[0] + "#" + r.ToString();
                                     }
 
                                     catch
@@ -1213,6 +1213,11 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
                 {
                     Obmelor.Web.Controllers.BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, partitionNoIds,
                         Controller.LoadedCheckedPartitionIds);
+                }
+                if (!string.IsNullOrEmpty(ErrString))
+                {
+                    ShowMessage(ErrString);
+                    return;
                 }
                 clearSessions();
                 Session["IU"] = true;
@@ -1846,8 +1851,8 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
             {
                 dRow = dt.NewRow();
                 dRow["AGSeq"] = ((ControlDataItem)dwRow.Items.FindItemByKey("AGSeq")).Value;
-                dRow["AGroupActivationDate"] = ((ControlDataItem)dwRow.Items.FindItemByKey("AGroupActivationDate")).Value;
-                dRow["AGroupExpirationDate"] = ((ControlDataItem)dwRow.Items.FindItemByKey("AGroupExpirationDate")).Value;
+                dRow["AGroupActivationDate"] = GridDateValue(((ControlDataItem)dwRow.Items.FindItemByKey("AGroupActivationDate")).Value);
+                dRow["AGroupExpirationDate"] = GridDateValue(((ControlDataItem)dwRow.Items.FindItemByKey("AGroupExpirationDate")).Value);
 
                 dt.Rows.Add(dRow);
             }
@@ -1876,11 +1881,17 @@ public partial class Personnel_PersonnelInsertUpdate : BasePage, System.Web.Sess
                 return true;
             }
         }
-        catch
+        catch (Exception exc)
         {
-
+            hfMessage.Value = exc.Message;
+            return true;
         }
         return false;
+    }
+
+    private static object GridDateValue(object value)
+    {
+        return (value == null || value.ToString().Length == 0) ? DBNull.Value : value;
     }
 
     /// <summary>
