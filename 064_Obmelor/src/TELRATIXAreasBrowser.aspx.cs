@@ -250,6 +250,16 @@ public class Configuration_TELRATIX_TELRATIXAreasBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    resultCount = aDataResultSet.Rows.Count;
+                    if (((aDataResultSet.AsEnumerable()).Skip(this.PageIndex * this.PageSize)).Take(this.PageSize).FirstOrDefault() != null)
+                    {
+                        aPaginationTableData = (((aDataResultSet.AsEnumerable()).
+                              Skip(this.PageIndex * this.PageSize)).Take(this.PageSize)).CopyToDataTable();
+                    }
+                    aDataView = new DataView(aPaginationTableData);
+                }
                 break;
 
             case Obmelor.Web.Enums.DeviceSearchType.QuickShowAll:
