@@ -215,6 +215,15 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsBrowser : BasePage
                             QuickSearch1.SearchButtonText = VelriRex.Languages.LanguageLoader.GetText("String_Toolbar_Search");
                         }
                     }
+                    else
+                    {
+                        totalRecordCount = gridDT.Rows.Count;
+                        if (gridDT.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                        {
+                            filterDataTable = gridDT.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                        }
+                        dv = new DataView(filterDataTable);
+                    }
                     break;
                 }
 
