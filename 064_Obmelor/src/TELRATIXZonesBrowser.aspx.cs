@@ -219,6 +219,15 @@ public partial class Configuration_TELRATIX_TELRATIXZonesBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    resultCount = tbl.Rows.Count;
+                    if (tbl.AsEnumerable().Skip((PageIndex * PageSize)).Take(PageSize).FirstOrDefault() != null)
+                    {
+                        dtTmp = tbl.AsEnumerable().Skip((PageIndex * PageSize)).Take(PageSize).CopyToDataTable();
+                    }
+                    dv = new DataView(dtTmp);
+                }
                 break;
 
             case Obmelor.Web.Enums.DeviceSearchType.QuickShowAll:
