@@ -270,6 +270,13 @@ public partial class Configuration_TELRATIX_TELRATIXRelaysBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    rowCount = myDataTable.Rows.Count;
+                    if (myDataTable.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).FirstOrDefault() != null)
+                        myDataTableSubset = myDataTable.AsEnumerable().Skip(PageIndex * PageSize).Take(PageSize).CopyToDataTable();
+                    myDataView = new DataView(myDataTableSubset);
+                }
 
 
                 break;
