@@ -184,6 +184,13 @@ public partial class Configuration_Input_InputsBrowser : BasePage
                         QuickSearch1.SearchButtonText = LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    totalItemCount = dataTable.Rows.Count;
+                    if (dataTable.AsEnumerable().Skip(PageIndex * PageSize).Take(this.PageSize).FirstOrDefault() != null)
+                        dataPage = dataTable.AsEnumerable().Skip(PageIndex * PageSize).Take(this.PageSize).CopyToDataTable();
+                    dataView = new DataView(dataPage);
+                }
                 break;
 
             case Obmelor.Web.Enums.DeviceSearchType.QuickShowAll:
