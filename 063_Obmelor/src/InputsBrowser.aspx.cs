@@ -133,6 +133,13 @@ public partial class Configuration_Input_InputsBrowser : BasePage
                         QuickSearch1.SearchButtonText = VelriRex.Languages.LanguageLoader.GetText("String_Toolbar_Search");
                     }
                 }
+                else
+                {
+                    totalRowCount = dt.Rows.Count;
+                    if (dt.AsEnumerable().Skip<DataRow>(this.PageIndex * PageSize).Take<DataRow>(PageSize).FirstOrDefault<DataRow>() != null)
+                        dtblPaged = dt.AsEnumerable().Skip<DataRow>(this.PageIndex * PageSize).Take<DataRow>(PageSize).CopyToDataTable<DataRow>();
+                    dv = new DataView(dtblPaged);
+                }
                 break;
             case Obmelor.Web.Enums.DeviceSearchType.QuickShowAll:
                 dt = _Controller.GetGridData().Tables[0];
