@@ -518,10 +518,13 @@ public class Configuration_Relays_RelayInsertUpdate : BasePage, System.Web.Sessi
             if (AddingNew)
             {
                 // A new relay is added to the checked partitions; any message returned is shown,
-                // but the redirect still follows.
+                // and the page stays.
                 results = BaseController.AddToPartition(Controller.CurrentObjectId, checkedPartitionNoIds);
                 if (!string.IsNullOrEmpty(results))
+                {
                     ShowMessage(results);
+                    return;
+                }
             }
             else
             {
