@@ -451,11 +451,14 @@ public partial class Configuration_Modems_ModemsInsertUpdate : BasePage, System.
                 if (AddingNew)
                 {
                     // Only new devices are added to a partition. A message from that step is
-                    // shown, but the redirect still happens.
+                    // shown, and the page stays.
                     Guid objectId = (Guid)writeData.Data.Tables[writeData.MainTable].Rows[0]["caObjectID"];
                     string partitionMessage = AddToPartitionNoId(objectId);
                     if (!string.IsNullOrEmpty(partitionMessage))
+                    {
                         ShowMessage(partitionMessage);
+                        return;
+                    }
                 }
                 Response.Redirect("ModemsBrowser.aspx");
                 return;
