@@ -788,8 +788,10 @@ public partial class Configuration_Panels_PanelsInsertUpdate : BasePage, ICallba
         if (AddingNew == true) {
           //Create a new partition mapping
           rtnMsg = BaseController.AddToPartition(Controller.CurrentObjectId, checkedPIDs);
-          if (!string.IsNullOrEmpty(rtnMsg))
+          if (!string.IsNullOrEmpty(rtnMsg)) {
             ShowMessage(rtnMsg);
+            return;
+          }
         } else
           BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, checkedPIDs,Controller.LoadedCheckedPartitionIds);
 
