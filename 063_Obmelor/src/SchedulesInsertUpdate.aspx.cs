@@ -216,7 +216,10 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
             {
                 msg = BaseController.AddToPartition(Controller.CurrentObjectId, partitionIds);
                 if (!string.IsNullOrEmpty(msg))
+                {
                     ShowMessage(msg);
+                    return;
+                }
             }
             else
                 BaseController.UpdatePartitionNoIds(Controller.CurrentObjectId, partitionIds,
