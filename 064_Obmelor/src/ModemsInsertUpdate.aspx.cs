@@ -686,11 +686,10 @@ public class Configuration_Modems_ModemsInsertUpdate : BasePage
                     if (!string.IsNullOrEmpty(result))
                     {
                         ShowMessage(result);
+                        return;
                     }
                 }
 
-                // The redirect ends the response, so messages shown just before it may never reach
-                // the user.
                 Response.Redirect("ModemsBrowser.aspx");
             }
             else
