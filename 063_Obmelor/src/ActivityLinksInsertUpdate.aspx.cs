@@ -813,7 +813,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
             int pnlRef = _controller.PnlRef;
             // TryParse writes 0 when the text is not a number, so the default of PnlRef is lost
             // and the device grids are filtered to panel 0.
-            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[1].Text, out pnlRef);
+            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[0].Text, out pnlRef);
             RelayGridData = _controller.GetRelayGridData;
             ReaderGridData = _controller.GetReaderGridData;
             InputGridData = _controller.GetInputGridData;
