@@ -857,7 +857,7 @@ public partial class Configuration_ActivityLinks_ActivityLinksInsertUpdate : Bas
 
             // If the panel number cell does not parse, TryParse sets filterValue to 0, not the
             // PnlRef assigned above, so the grids then show no rows.
-            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[1].Text, out filterValue);
+            int.TryParse(grdPanels.Behaviors.Selection.SelectedRows[0].Items[0].Text, out filterValue);
 
             RelayGridData = _controller.GetRelayGridData;
 
