@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.EditorControls;
+using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.ListControls;
 using Infragistics.WebUI.WebDataInput;
 using Obmelor.Web.Controllers;
@@ -17,7 +18,7 @@ using Xunit;
 
 namespace Obmelor.Tests
 {
-    /// <summary>The pages of the shunt groups, scheduled changes, TELRATIX, status, report and access group screens.</summary>
+    /// <summary>The pages of the shunt groups, scheduled changes, TELRATIX, status, report, access group, elevator server, holiday, personnel and schedule screens.</summary>
     public class PagesTests
     {
         [Fact]
@@ -279,6 +280,106 @@ namespace Obmelor.Tests
 
             Assert.Equal(new object[] { 1, false, 2, true }, areas.Rows.Cast<DataRow>().SelectMany(r => new[] { r["AreaNumber"], r["CanArm"] }));
             Assert.All(areas.Rows.Cast<DataRow>(), r => Assert.Equal(new object[] { 4, 3, false }, new[] { r["PermissionID"], r["AlarmPanelId"], r["CanDisarm"] }));
+        }
+
+        [Fact]
+        public void AnElevatorServerSavedWithoutTouchingItsFloorsKeepsItsDefaultFloor()
+        {
+            var page = New<Administration_Floors_EleServerInsertUpdate>();
+            var controller = New<EleServerController>();
+            controller.bc = new BusinessLayerClass();
+            controller.ServerId = 2;
+            controller.bc.StaticData.Data.Tables.Add("elevfloorlookup2");
+            DataTable lookup = controller.bc.StaticData.Data.Tables.Add("elevDefaultfloorlookup1");
+            lookup.Columns.Add("FloorNumber", typeof(int));
+            lookup.Columns.Add("DoorType", typeof(int));
+            lookup.Rows.Add(3, 1);
+            DataTable floors = controller.bc.WriteData.Data.Tables.Add("ElevDefaultFloors");
+            foreach (var column in new[] { "ServerId", "FloorNumber", "DoorType" }) floors.Columns.Add(column, typeof(int));
+            floors.Rows.Add(2, 3, 1);
+            floors.AcceptChanges();
+            Set(page, "_controller", controller);
+            Set(page, "DefaultArray", new Dictionary<string, int>());
+            Set(page, "trvFloor", new TreeView());
+
+            Call(page, "CheckFloors");
+            Call(page, "SaveDefaultFloor");
+
+            DataRow added = Assert.Single(floors.Select(null, null, DataViewRowState.Added));
+            Assert.Equal(new object[] { 2, 3, 1 }, new[] { added["ServerId"], added["FloorNumber"], added["DoorType"] });
+        }
+
+        [Fact]
+        public void AHolidayAddedAfterADeleteTakesANumberNoOtherRowHolds()
+        {
+            var page = New<ACProWeb.Administration.Holidays.Administration_Holidays_HolidaysInsertUpdate>();
+            var controller = New<HolidayController>();
+            controller.bc = new BusinessLayerClass();
+            controller.bc.WriteData.MainTable = "Holiday";
+            DataTable holidays = controller.bc.WriteData.Data.Tables.Add("Holiday");
+            foreach (var column in new[] { "CalendarNo", "HolNo", "EndHr", "EndMin", "FrHr", "FrMin" }) holidays.Columns.Add(column, typeof(int));
+            foreach (var column in new[] { "SDate", "FromTime", "ToTime" }) holidays.Columns.Add(column, typeof(DateTime));
+            holidays.Columns.Add("caObjectId", typeof(Guid));
+            for (int number = 1; number <= 3; number++) holidays.Rows.Add(1, number, 0, 0, 0, 0, DateTime.Today, DateTime.Today, DateTime.Today, Guid.NewGuid());
+            holidays.AcceptChanges();
+            holidays.Rows[1].Delete();
+            var grid = new WebDataGrid { DataSource = new DataView(holidays) };
+            grid.DataBind();
+            Set(page, "_controller", controller);
+            Set(page, "grdHolidays", grid);
+
+            Call(page, "AddNewTimeZone");
+
+            var numbers = holidays.Select().Select(r => (int)r["HolNo"]).ToList();
+            Assert.Equal(3, numbers.Count);
+            Assert.Equal(numbers.Count, numbers.Distinct().Count());
+        }
+
+        [Fact]
+        public void ABadgeNumberChangedAfterAnAccessGroupWasTakenOffGoesIntoTheGroupsLeft()
+        {
+            var controller = New<PersonnelController>();
+            controller.bc = new BusinessLayerClass();
+            DataTable access = controller.bc.WriteData.Data.Tables.Add("BadgeAccess");
+            access.Columns.Add("Badge", typeof(long));
+            access.Columns.Add("Facility", typeof(int));
+            access.Rows.Add(100L, 12);
+            access.Rows.Add(100L, 12);
+            access.AcceptChanges();
+            controller.Badge = 100;
+            access.Rows[0].Delete();
+
+            controller.UpdateBadgeFields(200);
+
+            Assert.Equal(200L, access.Rows[1]["Badge"]);
+            Assert.Equal(DataRowState.Deleted, access.Rows[0].RowState);
+        }
+
+        [Fact]
+        public void ABlockAddedAfterADeleteGetsAnIdNoOtherBlockHas()
+        {
+            var page = New<Administration_Schedules_SchedulesInsertUpdate>();
+            var controller = new ScheduleController { bc = new BusinessLayerClass() };
+            DataSet data = controller.bc.WriteData.Data;
+            controller.bc.WriteData.MainTable = "MTimezon";
+            data.Tables.Add("MTimezon").Columns.Add("TZNum", typeof(int));
+            data.Tables["MTimezon"].Rows.Add(7);
+            DataTable blocks = data.Tables.Add("Timezone");
+            foreach (var column in new[] { "DayFrom", "DayTo", "FrHr", "FrMin", "ToHr", "ToMin", "TzId", "TzNo", "UTCOffset" }) blocks.Columns.Add(column, typeof(int));
+            foreach (var column in new[] { "TimeFrom", "TimeTo", "LastUpdated" }) blocks.Columns.Add(column, typeof(DateTime));
+            blocks.Columns.Add("caObjectId", typeof(Guid));
+            for (int id = 1; id <= 3; id++) blocks.Rows.Add(1, 8, 0, 0, 0, 0, id, 7, 0, DateTime.Today, DateTime.Today, DateTime.UtcNow, Guid.NewGuid());
+            blocks.AcceptChanges();
+            blocks.Rows[1].Delete();
+            var grid = new WebDataGrid { DataSource = data, DataMember = "Timezone" };
+            grid.DataBind();
+            Set(page, "_controller", controller);
+            Set(page, "grdTimeBlocks", grid);
+            Set(page, "neScheduleNo", new WebNumericEditor { Text = "7" });
+
+            Call(page, "AddNewTimeZone");
+
+            Assert.Equal(new[] { 1, 2, 3 }, blocks.Select().Select(r => (int)r["TzId"]).OrderBy(id => id));
         }
 
         private static IEnumerable<Control> Descendants(Control control)
