@@ -103,8 +103,8 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
     {
         base.OnInit(e);
         SetUpData();
-        // The Init handlers must be attached during OnInit, before the drop-downs raise Init, so
-        // they can rebind from the session lookups.
+        // The drop-downs raise their own Init before the page's OnInit, so the handlers are called
+        // here to rebind them from the session lookups.
         setComboInitializeEevet();
         if (IsPostBack == false)
             SetSecurityKeys();
@@ -112,13 +112,13 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
 
     private void setComboInitializeEevet()
     {
-        cboPanelType.Init += new EventHandler(cboPanelType_InitializeDataSource);
-        CboCardOnlyTimeSchedule.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
-        CboFreeAccessTimeSchedule.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
-        CboDegradeModeTimeSchedule.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
-        cbocardpinSchedule_doorcontrol.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
-        cboCommonCodeSchedule_doorControl.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
-        CboOTLEnabledScheduled.Init += new EventHandler(ComboTimeZone_InitializeDataSource);
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboCardOnlyTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboFreeAccessTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboDegradeModeTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(cbocardpinSchedule_doorcontrol, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(cboCommonCodeSchedule_doorControl, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboOTLEnabledScheduled, EventArgs.Empty);
     }
 
     /// <summary>
