@@ -177,13 +177,13 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
 
     private void setComboInitializeEevet()
     {
-        cboPanelType.Init += cboPanelType_InitializeDataSource;
-        CboCardOnlyTimeSchedule.Init += ComboTimeZone_InitializeDataSource;
-        CboFreeAccessTimeSchedule.Init += ComboTimeZone_InitializeDataSource;
-        CboDegradeModeTimeSchedule.Init += ComboTimeZone_InitializeDataSource;
-        cbocardpinSchedule_doorcontrol.Init += ComboTimeZone_InitializeDataSource;
-        cboCommonCodeSchedule_doorControl.Init += ComboTimeZone_InitializeDataSource;
-        CboOTLEnabledScheduled.Init += ComboTimeZone_InitializeDataSource;
+        cboPanelType_InitializeDataSource(cboPanelType, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboCardOnlyTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboFreeAccessTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboDegradeModeTimeSchedule, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(cbocardpinSchedule_doorcontrol, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(cboCommonCodeSchedule_doorControl, EventArgs.Empty);
+        ComboTimeZone_InitializeDataSource(CboOTLEnabledScheduled, EventArgs.Empty);
     }
 
     private void ComboTimeZone_InitializeDataSource(object sender, EventArgs e)
