@@ -24,6 +24,17 @@
       <asp:TextBox ID="txtPass" runat="server" TextMode="Password" />
       <asp:TextBox ID="txtConf" runat="server" TextMode="Password" />
     </div>
+    <script type="text/javascript">
+      // The page asks for the licence check when it loads; until it answers valid, the login is not sent.
+      var licenseValid = false;
+      Sys.Application.add_load(function () {
+        PageMethods.CheckValidLicense(function (result) {
+          licenseValid = result.IsValid;
+          document.getElementById('<%= btnLogin.ClientID %>').disabled = !licenseValid;
+        });
+      });
+      document.getElementById('<%= frmLogIn.ClientID %>').addEventListener('submit', function (e) { if (!licenseValid) e.preventDefault(); });
+    </script>
   </form>
 </body>
 </html>
