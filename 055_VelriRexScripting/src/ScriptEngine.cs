@@ -1069,12 +1069,7 @@ namespace VelriRex.Scripting
 
         public void Dispose()
         {
-            if (_alertSubscriber != null)
-            {
-                _alertSubscriber.DataEvent -= _alertSubscriber_DataEvent;
-                _alertSubscriber.Active = false;
-                _alertSubscriber = null;
-            }
+            ReleaseAlertSubscriber();
         }
 
         public void Start()

@@ -381,9 +381,10 @@ namespace VelriRex.SystemSettings
                 var soundFiles = System.IO.Directory.GetFiles(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Sounds"));
                 foreach (var file in soundFiles)
                 {
-                    if (!System.IO.File.Exists(System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file))))
+                    string target = System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file));
+                    if (!System.IO.File.Exists(target))
                     {
-                        System.IO.File.Copy(file, System.IO.Path.Combine(soundsDirectory, System.IO.Path.GetFileName(file)));
+                        System.IO.File.Copy(file, target);
                     }
                 }
             }

@@ -469,32 +469,9 @@ namespace VelriRex.SystemSettings
         private int GetNextTabId()
         {
             int nextTabId = 1;
-            bool isUsed = true;
-            while (isUsed)
-            {
-                isUsed = false;
-                foreach (UserTabDefs utDef in customTabs)
-                {
-                    if (utDef.UserFieldTabID == nextTabId)
-                    {
-                        isUsed = true;
-                        nextTabId++;
-                        break;
-                    }
-                }
-                if (!isUsed)
-                {
-                    foreach (DataRow dr in dtCustomeTab.Rows)
-                    {
-                        if (Convert.ToInt32(dr["UserFieldTabID"]) == nextTabId)
-                        {
-                            isUsed = true;
-                            nextTabId++;
-                            break;
-                        }
-                    }
-                }
-            }
+            while (customTabs.Any(t => t.UserFieldTabID == nextTabId) ||
+                   dtCustomeTab.Rows.Cast<DataRow>().Any(r => Convert.ToInt32(r["UserFieldTabID"]) == nextTabId))
+                nextTabId++;
             return nextTabId;
         }
         private void tsAddTab_Click(object sender, EventArgs e)

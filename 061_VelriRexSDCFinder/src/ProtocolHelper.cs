@@ -39,7 +39,9 @@ namespace VelriRex.SDCFinder
             // The longer layout applies from 17.7 onward: a major part above 17, or 17 with a minor
             // part of at least 7, so 17.6 still gets 126 bytes. Each part must parse as a byte, or
             // Convert throws.
-            if (Convert.ToByte(firmwareVer.Split('.')[0]) > 17 || (Convert.ToByte(firmwareVer.Split('.')[0]) == 17 && Convert.ToByte(firmwareVer.Split('.')[1]) >= 7))
+            string[] versionParts = firmwareVer.Split('.');
+            byte major = Convert.ToByte(versionParts[0]);
+            if (major > 17 || (major == 17 && Convert.ToByte(versionParts[1]) >= 7))
             {
                 //read count of Lockdownpanel
                 int num = sdcConfig.LockdownPanelIPs.Count;

@@ -203,7 +203,8 @@ public class EventsWebService : WebService
                 {
                     try
                     {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
+                    Guid seqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(seqNo)).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -211,7 +212,7 @@ public class EventsWebService : WebService
 
                         #region Mapping RepRow to tempAlertData
 
-                        tempAlertData.aSeqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                        tempAlertData.aSeqNo = seqNo;
                         tempAlertData.aPriority = MiscUtils.CheckIntNull("Priority", repRow);
                         tempAlertData.aCat = MiscUtils.CheckIntNull("Cat", repRow);
                         tempAlertData.aPnlNo = MiscUtils.CheckIntNull("PnlNo", repRow);
@@ -366,7 +367,8 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsTopEvents.Tables[0].Rows)
                 {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
+                    Guid seqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(seqNo)).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -374,7 +376,7 @@ public class EventsWebService : WebService
 
                         #region Mapping RepRow to tempAlertData
 
-                        tempAlertData.aSeqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                        tempAlertData.aSeqNo = seqNo;
                         tempAlertData.aPriority = MiscUtils.CheckIntNull("Priority", repRow);
                         tempAlertData.aCat = MiscUtils.CheckIntNull("Cat", repRow);
                         tempAlertData.aPnlNo = MiscUtils.CheckIntNull("PnlNo", repRow);
@@ -1309,7 +1311,8 @@ public class EventsWebService : WebService
 
                 foreach (DataRow repRow in dsTopEvents.Tables[0].Rows)
                 {
-                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(Guid.Parse(repRow["SeqNo"].ToString()))).FirstOrDefault();
+                    Guid seqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                    var tempAlertData = lstAlertData.Where(w => w.aSeqNo.Equals(seqNo)).FirstOrDefault();
 
                     if (tempAlertData == null)
                     {
@@ -1317,7 +1320,7 @@ public class EventsWebService : WebService
 
                         #region Mapping RepRow to tempAlertData
 
-                        tempAlertData.aSeqNo = Guid.Parse(repRow["SeqNo"].ToString());
+                        tempAlertData.aSeqNo = seqNo;
                         tempAlertData.aPriority = MiscUtils.CheckIntNull("Priority", repRow);
                         tempAlertData.aCat = MiscUtils.CheckIntNull("Cat", repRow);
                         tempAlertData.aPnlNo = MiscUtils.CheckIntNull("PnlNo", repRow);

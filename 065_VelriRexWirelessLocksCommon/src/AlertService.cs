@@ -1892,7 +1892,7 @@ namespace VelriRex.WirelessLocks.Common
                                 break;
                         }
 
-                        string s = drRdr != null ? MiscUtils.CheckNull("DvrServerID", drRdr) : null;
+                        string s = MiscUtils.CheckNull("DvrServerID", drRdr);
                         if (s != null)
                         {
                             if (string.Compare(s, Guid.Empty.ToString(), true) != 0 &&
