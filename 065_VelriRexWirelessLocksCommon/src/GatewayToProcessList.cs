@@ -103,8 +103,8 @@ namespace VelriRex.WirelessLocks.Common
                         }
                         else
                         {
-                            // This reorder also drops every command whose priority is not 99, and
-                            // any command without a lock makes it throw, which the catch swallows,
+                            // This reorder keeps download commands ahead of the rest, and any
+                            // command without a lock makes it throw, which the catch swallows,
                             // leaving the order unchanged.
                             gw.ReOrderByExpanderAddress();
                         }
@@ -537,7 +537,7 @@ namespace VelriRex.WirelessLocks.Common
             {
                 if (commandQueue != null)
                 {
-                    commandQueue = (commandQueue.OrderBy(x => x.lck.RepeaterAddress).Where(y => y.Priority == 99)).ToList();
+                    commandQueue = (commandQueue.OrderBy(x => x.Priority).ThenBy(x => x.lck.RepeaterAddress)).ToList();
                 }
             }
             catch
