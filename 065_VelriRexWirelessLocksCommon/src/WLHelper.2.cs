@@ -354,7 +354,7 @@ namespace VelriRex.WirelessLocks.Common
                 }
                 else
                 {
-                    lastFailedLockId = command.lck.LockId;
+                    if (command.lck != null) { lastFailedLockId = command.lck.LockId; }
                     csbl.UpdateWLCommunStatus(command.ChangeCommunEventArgs.PktNum);
                 }
             }
@@ -384,8 +384,8 @@ namespace VelriRex.WirelessLocks.Common
                 case (int)COMMUNE_CMD.REFRESHLOCK:  //COMMUNE_CMD.REFRESHLOCK:
                     {
                         bool isOk = true;
-                        // Any exception from the download leaves isOk true, so the command is
-                        // treated as completed and removed rather than retried.
+                        // Any exception from the download clears isOk, so the command is kept
+                        // and retried rather than treated as completed.
                         try
                         {
                             var chType = (PanelDownloadType)wCommand.Val1;
@@ -408,8 +408,10 @@ namespace VelriRex.WirelessLocks.Common
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            isOk = false;
+                            WriteToLog("ProcessCommunCommand : " + ex.Message);
                         }
                         wCommand.Completed = isOk;
                     }
