@@ -286,12 +286,11 @@ namespace VelriRex.WirelessLocks.Common
                                         var comLock = GetLockFromPanelNum((int)dr["PnlNo"]);
                                         if (comLock != null)
                                         {
-                                            // Val3 of 0 queues the command straight away. Any
-                                            // other Val3 inserts a type-23 command with a UTC
-                                            // offset in seconds for that panel instead. Val2 must
-                                            // then be non-null or the cast throws, and the catch
-                                            // swallows it.
-                                            if (e.Val3 != null && e.Val3 == 0)
+                                            // Val3 of 0 or null, or a null Val2, queues the command
+                                            // straight away. Any other Val3 inserts a type-23
+                                            // command with a UTC offset in seconds for that panel
+                                            // instead.
+                                            if (e.Val3 == null || e.Val3 == 0 || e.Val2 == null)
                                             {
                                                 gwCommandQueue.AddCmdToGatewayQueue(e, comLock);
                                             }
@@ -612,7 +611,7 @@ namespace VelriRex.WirelessLocks.Common
                                 // Val3. A null or non-positive value stops here.
                                 var areaId = e.Val1 == 1 ? e.Val2 : e.Val3;
 
-                                if (areaId <= 0)
+                                if (areaId == null || areaId <= 0)
                                     break;
 
                                 var areaLock = GetLockFromPanelNum((int)areaId);
