@@ -481,8 +481,8 @@ where mat.Active=1
                             // Waits for the lock after the firmware transfer before asking for its
                             // status; the lock type is read before the wait so a change made by
                             // the new firmware can be seen.
-                            Thread.Sleep(5000);
                             byte lockType = lck.LockType;
+                            Thread.Sleep(5000);
                             // A full firmware image asks for the status of every lock on the
                             // gateway; a patch asks only for this lock.
                             if (tpdata.ChangeEventArgs.Val4 > 0)
@@ -771,9 +771,9 @@ where mat.Active=1
             try
             {
                 var messageToLog = $"{message} : Lock: {lck?.LockName} MAC: {gateway?.MACAddress}";
-                // The message is used as the format string, so braces in a lock name could make
-                // formatting throw; the outer catch keeps logging from ever raising.
-                if (Log != null) Log.ErrorFormat(messageToLog, err);
+                // The message and the exception are passed as format arguments; the outer catch
+                // keeps logging from ever raising.
+                if (Log != null) Log.ErrorFormat("{0} {1}", messageToLog, err);
             }catch
             {
 
@@ -794,8 +794,9 @@ where mat.Active=1
                     UpdateGatewayStatus(lck.Gateway);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogError("DeletePanelReader()", ex, lck, lck?.Gateway);
             }
         }
         private void DeleteSchedule(CommandToProcess tpdata, bool bSend = true)
@@ -919,8 +920,14 @@ where mat.Active=1
                             }
 
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            LogError("DeleteAccGrp()", ex, l, l?.Gateway);
+                            if (bSend)
+                            {
+                                LogCommun(l.Gateway.Cluster, l.PanelNumber,
+                                 1799, 0, 0, 0, 0, l, true);
+                            }
                         }
 
                     }
@@ -1002,8 +1009,15 @@ where mat.Active=1
                          2311, 0, 0, 0, 0, lck, false);
                     }
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    LogError("DeleteFacilityCodes()", ex, lck, lck?.Gateway);
+                    if (bSend)
+                    {
+                        LogCommun(lck.Gateway.Cluster, lck.PanelNumber,
+                          2311, 0, 0, 0, 0, lck, true);
+                    }
+                }
             }
         }
 
