@@ -144,11 +144,9 @@ namespace VelriRex.WirelessLocks.Common
                             }
                             if ((e.Val2 & 128) != 0)
                             {
-                                // The category counter download uses the panel number from the
-                                // event, not this lock's own panel number. PnlNo must have a
-                                // value, or .Value throws and the catch below skips the rest of
-                                // this lock.
-                                l.DoCategoryCounterDownload(e.PnlNo.Value);
+                                // The category counter download uses this lock's own panel
+                                // number.
+                                l.DoCategoryCounterDownload(l.PanelNumber);
                                 AlertService.Instance.LocalEvent(l.PanelNumber, l.LockName, 46, 0, 0);
                             }
                             if ((e.Val2 & 256) != 0)
@@ -356,7 +354,10 @@ namespace VelriRex.WirelessLocks.Common
                         else
                             LogCommun(l.Gateway.Cluster, l.PanelNumber, 16, (long)e.Val2, (int)e.Val1, 0, 0, l, false);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        LogError("NewChangedBadge()", ex, l, l.Gateway);
+                    }
                 }
             }
             else
@@ -470,7 +471,7 @@ namespace VelriRex.WirelessLocks.Common
                                     ThreadSafeGateway tgtmp = _gateways.FirstOrDefault(g => g.ComPortNum == tg.ComPortNum);
                                     if (tgtmp != null)
                                     {
-                                        if (_gateways.First(g => g.MACAddress == tgtmp.MACAddress && g.IPAddress == tgtmp.IPAddress) != null)
+                                        if (tgtmp.MACAddress == tg.MACAddress && tgtmp.IPAddress == tg.IPAddress)
                                             continue;
 
                                         _gateways.Remove(tgtmp);
@@ -489,7 +490,8 @@ namespace VelriRex.WirelessLocks.Common
                             // back to the gateway.
                             if (l == null)
                             {
-                                selectedTG.Locks.Add(new ThreadSafeLock(selectedTG, drPnl));
+                                l = new ThreadSafeLock(selectedTG, drPnl);
+                                selectedTG.Locks.Add(l);
                                 UpdateGatewayStatus(selectedTG);
                                 GatewayConfig gatewayconfig = selectedTG.GetGatewayConfig(false);
 
@@ -501,9 +503,8 @@ namespace VelriRex.WirelessLocks.Common
                                 selectedTG.SendConfigToGateway2(gatewayconfig);
                             }
 
-                            // This uses tpdata.lck, not the lock that was found or created above.
-                            // A null lck throws after the gateway work is already done.
-                            tpdata.lck.DoReaderDownload();
+                            // This uses the lock that was found or created above.
+                            l.DoReaderDownload();
                         }
                     }
                 }
@@ -686,10 +687,10 @@ namespace VelriRex.WirelessLocks.Common
                             ScheduleMetadata wm = (e.Metadata.Extra2) as ScheduleMetadata;
                             if (wm != null)
                             {
-                                // The flag records a schedule download that succeeded. It is
+                                // The flag records a schedule download that failed. It is
                                 // stored with the retry entry and is logged only if the badge
                                 // download fails.
-                                if (wm.RequireDownload && l.DoTimeScheduleDownload())
+                                if (wm.RequireDownload && !l.DoTimeScheduleDownload())
                                     bDownloadTimeSchedule = 1;
                                 if (!l.DoBadgeDownload())
                                     LogCommun(l.Gateway.Cluster, l.PanelNumber, 16, (long)e.Val1, (long)e.Val2,
