@@ -166,14 +166,15 @@ namespace VelriRex.WirelessLocks.Common
                     long PinlessAcc = MiscUtils.NullableLongToLong(tpdata.ChangeEventArgs.Val4);
 
                     bool bGotError = false;
-                    // A true result from the download counts as an error here, which is the
-                    // opposite of the other Do* calls in this class.
+                    // A false result from the download counts as an error here, as with the
+                    // other Do* calls in this class.
                     if (bSend)
-                        bGotError = lck.DoReaderDownload();
+                        bGotError = !lck.DoReaderDownload();
 
-                    // sendWhere 0 logs the communication, while sendWhere 1 stores the keypad
-                    // value and raises the update-ok alert directly.
-                    if (!bGotError && sendWhere == 0)
+                    // sendWhere 0 logs the communication for a retry when the download failed or
+                    // was not sent, while sendWhere 1 stores the keypad value and raises the
+                    // update-ok alert directly.
+                    if ((bGotError || !bSend) && sendWhere == 0)
                         LogCommun(lck.Gateway.Cluster, lck.PanelNumber, (int)EventIds.EVENT_READER_DOWNLOAD, rdrNo, sendWhere, keyPadValue, PinlessAcc, lck, bSend);
                     if (!bGotError && sendWhere == 1)
                     {
@@ -516,8 +517,8 @@ namespace VelriRex.WirelessLocks.Common
                                         gateway.SendGroupLockdown((byte)lockdownID, VelriRex.WirelessLocks.Core.ProtocolHelper.CmdReaders.ACTIVATE_LD, (byte)ea.Val2.Value, (ushort)0);
 
                                     // The list shrinks to the locks whose config still shows the
-                                    // busy bit. A lock missing from the gateway config, or a
-                                    // failed config read, drops it from the retry list.
+                                    // busy bit. A lock missing from the gateway config drops
+                                    // from the retry list, while a failed config read keeps all.
                                     lckList = CheckFailedLocksStatus(gateway, lckList, "LockDown - Try " + i.ToString());
                                     if (lckList.Count <= 0)
                                         break;
@@ -620,8 +621,8 @@ namespace VelriRex.WirelessLocks.Common
             try
             {
                 VelriRex.WirelessLocks.Core.GatewayConfig gwResult;
-                // A failed or empty config read returns an empty list, which callers treat as all
-                // locks done.
+                // A failed config read returns every lock passed in, so callers retry them; a
+                // config without locks returns none.
                 if(g.GetConfigFromGateway(out gwResult) == VelriRex.WirelessLocks.Core.GatewayResponse.SUCCESS && gwResult != null)
                 {
                     if (gwResult.LockConfig != null)
@@ -649,9 +650,11 @@ namespace VelriRex.WirelessLocks.Common
                     else
                         Instance_OnEventReceived(0, g.MACAddress + " Gateway config null");
                 }
+                else
+                    lstCurrFailedLocks = new List<string>(lckList);
                 
             }
-            catch (Exception ex) { if (Log != null) Log.ErrorFormat("CheckFailedLocksStatus(): Error : {0}", ex); }
+            catch (Exception ex) { if (Log != null) Log.ErrorFormat("CheckFailedLocksStatus(): Error : {0}", ex); lstCurrFailedLocks = new List<string>(lckList); }
             return lstCurrFailedLocks;
         }
 
