@@ -93,7 +93,7 @@ namespace VelriRex.WirelessLocks.Common
                 // Two rows count as equal only when they share Val1 and the first row also has the
                 // Val4 and Operation values given to the constructor, so one comparer instance
                 // filters for a single command and Val4 pair.
-                return ((x["Val1"] == y["Val1"] &&
+                return ((object.Equals(x["Val1"], y["Val1"]) &&
                         Convert.ToInt32(x["Val4"]) == Val4 &&
                         Convert.ToInt32(x["Operation"]) == cmd));
             }
