@@ -287,12 +287,13 @@ namespace VelriRex.WirelessLocks.Common
 				SystemSettings.CatEnable = SystemSettings.CatEnable;
 				SystemSettings.UseHostTz = sysSettings.UseHostTz;
 				SystemSettings.BroadcastValue = sysSettings.BroadcastValue;
+				return true;
 			}
 			catch (Exception ex)
 			{
-				if (Log != null && Log.IsDebugEnabled)
+				if (Log != null)
 				{
-					Log.DebugFormat("GetSystemSettings() Error: {0}", ex);
+					Log.ErrorFormat("GetSystemSettings() Error: {0}", ex);
 				}
 			}
 			return false;
@@ -465,7 +466,8 @@ namespace VelriRex.WirelessLocks.Common
 			bw.DoWork += new DoWorkEventHandler(
 			delegate (object o, DoWorkEventArgs args)
 			{
-				Thread.CurrentThread.Name = "ResetGatewayConfig";
+				if (Thread.CurrentThread.Name == null)
+					Thread.CurrentThread.Name = "ResetGatewayConfig";
 
 				GatewayConfig gwc;
 
@@ -497,6 +499,8 @@ namespace VelriRex.WirelessLocks.Common
 			delegate (object o, RunWorkerCompletedEventArgs args)
 			{
 				IsBusy = false;
+				if (args.Error != null)
+					WriteToLog("ResetGatewayConfig:" + args.Error.Message);
 			});
 
 			bw.RunWorkerAsync();
@@ -519,8 +523,10 @@ namespace VelriRex.WirelessLocks.Common
 
 				csbl.DeleteWirelessBadgeEditByLock(p);
 			}
-			catch
-			{ }
+			catch (Exception ex)
+			{
+				WriteToLog("CleanupWireless:" + ex.Message);
+			}
 		}
 
 		/// <summary>
