@@ -10,9 +10,9 @@ namespace VelriRex.WirelessLocks.Core
 {
     public class GatewayAsyncClient
     {
-        private static ManualResetEvent connectDone = new ManualResetEvent(false);
-        private static ManualResetEvent sendDone = new ManualResetEvent(false);
-        private static ManualResetEvent receiveDone = new ManualResetEvent(false);
+        private ManualResetEvent connectDone = new ManualResetEvent(false);
+        private ManualResetEvent sendDone = new ManualResetEvent(false);
+        private ManualResetEvent receiveDone = new ManualResetEvent(false);
         private byte[] datareceived;
 
 
@@ -21,6 +21,7 @@ namespace VelriRex.WirelessLocks.Core
             try
             {
                 Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                client.Close();
             }
             catch (Exception)
             {
@@ -32,6 +33,7 @@ namespace VelriRex.WirelessLocks.Core
             IPAddress ipAddress = System.Net.IPAddress.Parse(ipaddress);
             IPEndPoint remoteEP = new IPEndPoint(ipAddress, remotePort);
 
+            connectDone.Reset();
             client.BeginConnect(remoteEP,
                             new AsyncCallback(ConnectCallback), client);
             connectDone.WaitOne();
@@ -39,12 +41,17 @@ namespace VelriRex.WirelessLocks.Core
 
         public void StartClient(string ipaddress, byte[] pkt, int remotePort)
         {
+            Socket client = null;
             try
             {
+                connectDone.Reset();
+                sendDone.Reset();
+                receiveDone.Reset();
+
                 // Connect to a remote device.
                 IPAddress ipAddress = System.Net.IPAddress.Parse(ipaddress);
                 IPEndPoint remoteEP = new IPEndPoint(ipAddress, remotePort);
-                Socket client = new Socket(AddressFamily.InterNetwork,
+                client = new Socket(AddressFamily.InterNetwork,
                     SocketType.Stream, ProtocolType.Tcp);
                 client.BeginConnect(remoteEP,
                     new AsyncCallback(ConnectCallback), client);
@@ -66,6 +73,11 @@ namespace VelriRex.WirelessLocks.Core
             catch (Exception e)
             {
                 DisplayOutput(e.ToString());
+                if (client != null)
+                {
+                    client.Close();
+                }
+                throw;
             }
         }
 
@@ -81,6 +93,7 @@ namespace VelriRex.WirelessLocks.Core
             catch (Exception e)
             {
                 DisplayOutput("ConnectCallBack: " + e.ToString());
+                connectDone.Set();
             }
 
         }
@@ -111,6 +124,7 @@ namespace VelriRex.WirelessLocks.Core
             catch (Exception e)
             {
                 DisplayOutput("SendCallback : " + e.ToString());
+                sendDone.Set();
             }
         }
 
@@ -129,6 +143,7 @@ namespace VelriRex.WirelessLocks.Core
             catch (Exception e)
             {
                 DisplayOutput(e.ToString());
+                receiveDone.Set();
             }
         }
 
@@ -147,6 +162,7 @@ namespace VelriRex.WirelessLocks.Core
                 {
 
                     state.sb.Append(Encoding.ASCII.GetString(state.buffer, 0, bytesRead));
+                    state.data.Write(state.buffer, 0, bytesRead);
 
                     // Get the rest of the data.
                     client.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
@@ -154,9 +170,9 @@ namespace VelriRex.WirelessLocks.Core
                 }
                 else
                 {
-                    if (state.sb.Length > 1)
+                    if (state.data.Length > 0)
                     {
-                        datareceived = state.buffer;
+                        datareceived = state.data.ToArray();
                     }
 
                     receiveDone.Set();
@@ -165,6 +181,7 @@ namespace VelriRex.WirelessLocks.Core
             catch (Exception e)
             {
                 DisplayOutput(e.ToString());
+                receiveDone.Set();
             }
 
         }
@@ -183,5 +200,6 @@ namespace VelriRex.WirelessLocks.Core
         public Socket workSocket = null;
         public byte[] buffer = new byte[BufferSize];
         public StringBuilder sb = new StringBuilder();
+        public System.IO.MemoryStream data = new System.IO.MemoryStream();
     }
 }
