@@ -575,10 +575,11 @@ namespace VelriRex.WirelessLocks.Core
                                 if (Log != null)
                                     Log.ErrorFormat("MAC: {0} - SendData2() Error 102: {1}", MACAddress, ex1);
                                 CloseSocket(socket);
+                                _blConnSuccess = false;
                             }
                         }
-                        // A wait handle that signalled but whose EndConnect threw still leaves
-                        // this flag true, so only timed-out attempts are caught here.
+                        // A wait handle that signalled but whose EndConnect threw clears this
+                        // flag, so timed-out and refused attempts are both caught here.
                         if (!_blConnSuccess)
                         {
                             WriteOutPut(string.Format("MAC: {0} - SOCKET connection failed to {1}.", MACAddress, _remoteIP.ToString()));
@@ -650,7 +651,7 @@ namespace VelriRex.WirelessLocks.Core
                                     // waiting for the data frame.
                                     while (resp == GatewayResponse.Ack && cnt++ < 5)
                                     {
-                                        resp = GetNextGatewayResponse(socket, crypto, ACKNACK_TIMEOUT, out rslt, GatewayResponse.Data);
+                                        resp = GetNextGatewayResponse(socket, crypto, timeout, out rslt, GatewayResponse.Data);
                                     }
                                     if (resp == GatewayResponse.Ack)
                                         WriteOutPut(string.Format("MAC: {0} - Ack received.", MACAddress));
@@ -765,9 +766,10 @@ namespace VelriRex.WirelessLocks.Core
                 WriteOutPut(string.Format("MAC: {0} - CloseSocket : Closing  socket ...", MACAddress));
                 if (sck != null)
                 {
-                    // Shutdown comes before Close. Any exception is only logged, so closing a
-                    // socket that never connected does not throw.
-                    sck.Shutdown(SocketShutdown.Both);//must for some reason when closing app - else exception
+                    // Shutdown comes before Close, and only on a connected socket, so a socket
+                    // that never connected is still closed.
+                    if (sck.Connected)
+                        sck.Shutdown(SocketShutdown.Both);//must for some reason when closing app - else exception
                     sck.Close();
                     WriteOutPut(string.Format("MAC: {0} - CloseSocket : Closed", MACAddress));
                 }
@@ -1012,7 +1014,8 @@ namespace VelriRex.WirelessLocks.Core
                             {
                                 DataRow dr = dst.Tables[0].Rows[0];
                                 config.LockConfig[i].RepeaterAddress = Convert.ToByte(dr["LockExpAddress"]);//returns RF address of repeater where lock resides
-                                ret = GatewayResponse.BadConfig;//Closest thing to be write response enum
+                                if (config.LockConfig[i].RepeaterAddress != 0)
+                                    ret = GatewayResponse.BadConfig;//Closest thing to be write response enum
                             }
                         }
                     }
