@@ -41,15 +41,16 @@ namespace VelriRex.WirelessLocks.Core
 
         private static void RefreshIPAddrLookup()
         {
-            _ipAddrLookup = new Dictionary<String, String>();
+            var lookup = new Dictionary<String, String>();
             DataSet dsComPorts = ClientData.GetWirelessComPorts(cluster);
             if (dsComPorts != null)
             {
                 foreach (DataRow row in dsComPorts.Tables[0].Rows)
                 {
-                    _ipAddrLookup[row["IPAddress"].ToString()] = row["MACAddress"].ToString();
+                    lookup[row["IPAddress"].ToString()] = row["MACAddress"].ToString();
                 }
             }
+            _ipAddrLookup = lookup;
         }
 
         private static bool UpdateIPAddress(String strIPAddr, String lockId)
@@ -81,7 +82,9 @@ namespace VelriRex.WirelessLocks.Core
                 String lockId = ProtocolHelper.BytesToHexStr(ProtocolHelper.GetPacketSubString(pkt, 10, 4));
                 if (UpdateIPAddress(strIPAddr, lockId)) RefreshIPAddrLookup();
             }
-            if (_ipAddrLookup.ContainsKey(strIPAddr)) return _ipAddrLookup[strIPAddr];
+            var currentLookup = _ipAddrLookup;
+            String macAddress;
+            if (currentLookup.TryGetValue(strIPAddr, out macAddress)) return macAddress;
             return String.Empty;
         }
 
