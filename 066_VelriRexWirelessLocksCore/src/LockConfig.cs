@@ -58,9 +58,8 @@ namespace VelriRex.WirelessLocks.Core
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            // LockId is an array, so it prints as its type name, not its bytes; LockGroupNo is
-            // left out.
-            sb.AppendFormat("LockConfig[LockAddress: {0}, LockId: {1}, RawRSSI: {2}, LockType: {3}, LockStatus: {4}, FirmwareMajor: {5}, FirmwareMinor: {6}, RawReceivedRSSI: {7}, RepeaterAddress: {8}, LockAssigned: {9}]", LockAddress, LockId, RawRSSI, LockType, LockStatus, FirmwareMajor, FirmwareMinor, RawReceivedRSSI, RepeaterAddress, LockAssigned);
+            // LockId prints as its bytes; LockGroupNo is left out.
+            sb.AppendFormat("LockConfig[LockAddress: {0}, LockId: {1}, RawRSSI: {2}, LockType: {3}, LockStatus: {4}, FirmwareMajor: {5}, FirmwareMinor: {6}, RawReceivedRSSI: {7}, RepeaterAddress: {8}, LockAssigned: {9}]", LockAddress, LockId == null ? String.Empty : BitConverter.ToString(LockId), RawRSSI, LockType, LockStatus, FirmwareMajor, FirmwareMinor, RawReceivedRSSI, RepeaterAddress, LockAssigned);
             return sb.ToString();
         }
     }
