@@ -12,14 +12,14 @@ namespace VelriRex.WirelessLocks.Core
         {
             try
             {
-                Ping pingSender = new Ping();
-
-
-                while (retry-- > 0)
+                using (Ping pingSender = new Ping())
                 {
-                    if (pingSender.Send(IP, 1000).Status == IPStatus.Success)
+                    while (retry-- > 0)
                     {
-                        return true;
+                        if (pingSender.Send(IP, 1000).Status == IPStatus.Success)
+                        {
+                            return true;
+                        }
                     }
                 }
             }
