@@ -184,19 +184,19 @@ namespace VelriRex.WirelessLocks.Core
             }
 
             int iLen = Math.Max(iMinLen, inStr.Length);
-            // An odd length is rounded up here, but the buffer size below comes from the padded
-            // string, so an odd final character is dropped.
+            // An odd length is rounded up here, and the string is padded to that even length
+            // below, so no final character is dropped.
             if (iLen % 2 != 0)
             {
                 iLen++;
             }
             //For Locks with Code Pad output card num will be 10 bytes, outside loop range
             //Hence inStr need to pad 0 at start to make even no of chars
-            if (inStr.Length < iMinLen)
+            if (inStr.Length < iLen)
             {
                 // Padding with leading zeros keeps the value right-aligned. "ABC" with a minimum
                 // length of 4 becomes "0ABC", giving 0x0A and 0xBC.
-                inStr = inStr.PadLeft(iMinLen, '0');
+                inStr = inStr.PadLeft(iLen, '0');
             }
 
             // modified to handle odd lengths:
@@ -1255,15 +1255,15 @@ namespace VelriRex.WirelessLocks.Core
             buff[19] = (byte)gnsm.OperationModeIndex;
             buff[66] = 0x01; // web active
             // The user name and password are copied at their string lengths into 20-byte and
-            // 24-byte gaps. Longer values run into the next field or throw.
-            Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(gnsm.UserName), 0, buff, 67, gnsm.UserName.Length);
-            Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(gnsm.Password), 0, buff, 87, gnsm.Password.Length);
+            // 24-byte gaps. Longer values are cut to fit their field.
+            Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(gnsm.UserName), 0, buff, 67, Math.Min(gnsm.UserName.Length, 20));
+            Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(gnsm.Password), 0, buff, 87, Math.Min(gnsm.Password.Length, 24));
             if (bECOS)
             {
                 byte[] lbPtr = Encoding.ASCII.GetBytes(gnsm.WifiSSID);
-                Buffer.BlockCopy(lbPtr, 0, buff, 111, lbPtr.Length);
+                Buffer.BlockCopy(lbPtr, 0, buff, 111, Math.Min(lbPtr.Length, 32));
                 lbPtr = System.Text.Encoding.ASCII.GetBytes(gnsm.WifiPassword);
-                Buffer.BlockCopy(lbPtr, 0, buff, 143, lbPtr.Length);
+                Buffer.BlockCopy(lbPtr, 0, buff, 143, Math.Min(lbPtr.Length, 32));
                 if (gnsm.WifiSecurityType > 0)
                     buff[175] = (byte)gnsm.WifiSecurityType;
             }
