@@ -69,14 +69,16 @@ namespace VelriRex.WirelessLocks.Core
                 permissions.Demand();
 
                 string query = "SELECT * FROM Win32_Service WHERE Name='VelriRex_WirelessLock'";
-                ManagementObjectSearcher objOSDetails = new ManagementObjectSearcher(query);
-                ManagementObjectCollection osDetailsCollection = objOSDetails.Get();
-                foreach (ManagementObject mngeObj in osDetailsCollection)
+                using (ManagementObjectSearcher objOSDetails = new ManagementObjectSearcher(query))
+                using (ManagementObjectCollection osDetailsCollection = objOSDetails.Get())
                 {
-                    if (mngeObj["StartMode"].ToString() == "Disabled")
-                        state = StartupState.Disabled;
-                    else
-                        state = StartupState.Enabled;
+                    foreach (ManagementObject mngeObj in osDetailsCollection)
+                    {
+                        if (mngeObj["StartMode"].ToString() == "Disabled")
+                            state = StartupState.Disabled;
+                        else
+                            state = StartupState.Enabled;
+                    }
                 }
                 return state;
             }
@@ -138,8 +140,10 @@ namespace VelriRex.WirelessLocks.Core
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception exception)
+            {
+                EventLog.WriteEntry("VelriRex WirelessLocks Service", exception.Message, EventLogEntryType.Warning);
+            }
         }
 
         /// <summary>
