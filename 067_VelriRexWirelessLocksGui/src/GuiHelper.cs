@@ -77,14 +77,15 @@ namespace VelriRex.WirelessLocks.Gui
 
         public void GetData()
         {
-            // If loading fails, the exception is swallowed and comdata keeps its previous value,
+            // If loading fails, the error is shown and comdata keeps its previous value,
             // which is null on first construction.
             try
             {
                 comdata = ClientData.GetWirelessComPorts(GetWorkstationNumber());
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show("Error loading wireless com ports: " + exception.Message);
             }
         }
 
@@ -560,15 +561,17 @@ namespace VelriRex.WirelessLocks.Gui
                 } while (ctr < 3);
             }
 
-            catch (Exception)
+            catch (Exception exception)
             {
-                // ignored
+                MessageBox.Show(exception.Message, LanguageLoader.GetText(("String_Add_Lock")),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
+                    MessageBoxOptions.ServiceNotification);
+                return null;
             }
 
             // Returns the last row assigned to newRow. If a reader was added, that is the
-            // ReaderPriority row. If every reader already existed, it is the panel row. It is null
-            // if an exception is thrown before any row is set, because exceptions are caught and
-            // ignored.
+            // ReaderPriority row. If every reader already existed, it is the panel row. When an
+            // exception is thrown, it is shown to the operator and null is returned.
             return newRow;
         }
 
