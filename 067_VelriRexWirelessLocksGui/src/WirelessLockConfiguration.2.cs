@@ -54,7 +54,8 @@ namespace VelriRex.WirelessLocks.Gui
             }
             // A throwaway TopMost form is used as the owner so the confirmation box appears above
             // other windows instead of behind the configuration screen.
-            var isYes = MessageBox.Show(new Form { TopMost = true }, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            bool isYes;
+            using (var owner = new Form { TopMost = true }) { isYes = MessageBox.Show(owner, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes; }
             if (isYes)
             {
                 // Toolbar buttons and the gateway tab stay disabled until the continuation
@@ -67,8 +68,8 @@ namespace VelriRex.WirelessLocks.Gui
                 toolStripProgressBarAssignedGateways.Style = ProgressBarStyle.Marquee;
 
                 // This try only covers scheduling the task. Exceptions thrown inside the task or
-                // the continuation are not caught here; they surface when the continuation reads
-                // Result.
+                // the continuation are not caught here; those of the task are picked up by the
+                // continuation.
                 try
                 {
                     // The removal runs off the UI thread so the marquee keeps animating while the
@@ -95,11 +96,14 @@ namespace VelriRex.WirelessLocks.Gui
                      },0).ContinueWith( results =>
                        {
                             
-                           // Reading Result here rethrows, wrapped in an AggregateException, any
-                           // exception raised by the background work.
-                           if (Log != null && Log.IsDebugEnabled) { Log.DebugFormat("MAC: {0} - RemoveSelectedGateway() Task Result: {1}", gatewayToDelete.MACAddress, results.Result ); }
+                           // An exception raised by the background work is logged and treated as a
+                           // failed removal.
+                           var error = results.Exception;
+                           var succeeded = error == null && results.Result;
+                           if (error != null && Log != null) { Log.ErrorFormat("RemoveSelectedGateway Error: {0}", error); }
+                           if (Log != null && Log.IsDebugEnabled) { Log.DebugFormat("MAC: {0} - RemoveSelectedGateway() Task Result: {1}", gatewayToDelete.MACAddress, succeeded ); }
                            
-                           if (results.Result)
+                           if (succeeded)
                            {
 
                                 // The gateway list is bound to the grid, so it is changed through
@@ -137,8 +141,8 @@ namespace VelriRex.WirelessLocks.Gui
                            // gateway that no longer exists.
                            tabLocksConfig.TabPages.Remove(tpAvailableLocks);
 
-                           // isBusy is cleared only on this path; if Result throws above, it stays
-                           // set.
+                           // isBusy is cleared once the removal has finished, whether it succeeded
+                           // or failed.
                            isBusy = false;
 
                            if (Log != null && Log.IsDebugEnabled) { Log.DebugFormat("RemoveSelectedGateway() backfround task completed. MAC: {0}", (gatewayToDelete == null) ? string.Empty : gatewayToDelete.MACAddress ); }
@@ -174,7 +178,8 @@ namespace VelriRex.WirelessLocks.Gui
                 message = message + Environment.NewLine + LanguageLoader.GetText("String_Selected_Gateway_contains_configured_locks2");
             }
 
-            var isYes = MessageBox.Show(new Form { TopMost = true }, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            bool isYes;
+            using (var owner = new Form { TopMost = true }) { isYes = MessageBox.Show(owner, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes; }
             if (isYes)
             {
                 DisableAllToolStripControls(DeviceType.All);
@@ -206,11 +211,14 @@ namespace VelriRex.WirelessLocks.Gui
                         return result;
                     }, 0).ContinueWith(results =>
                       {
-                          if (Log != null && Log.IsDebugEnabled) { Log.DebugFormat("MAC: {0} - ResetSelectedGateway() Task Result: {1}", gatewayToReset.MACAddress, results.Result); }
+                          var error = results.Exception;
+                          var succeeded = error == null && results.Result;
+                          if (error != null && Log != null) { Log.ErrorFormat("ResetSelectedGateway Error: {0}", error); }
+                          if (Log != null && Log.IsDebugEnabled) { Log.DebugFormat("MAC: {0} - ResetSelectedGateway() Task Result: {1}", gatewayToReset.MACAddress, succeeded); }
 
                           // Unlike removal, a reset keeps the gateway in the list and in the
                           // database; only the status text differs.
-                          if (results.Result)
+                          if (succeeded)
                           {
                               UpdateStatusBar(statusStripAssignedGateways, lblStatusAssignedGateways, LanguageLoader.GetText("String_Gateway_reset_successfully") ?? "");
                           }
@@ -334,11 +342,12 @@ namespace VelriRex.WirelessLocks.Gui
                         EnableGatewayTab(false);
                         LoadComports(false);
 
+                        var oldMacAddress = GatewayToReplace.MACAddress;
+
                         Task.Factory.StartNew(obj =>
                         {
-                            // isBusy is set to false at the start, unlike remove and reset, which
-                            // set it to true.
-                            isBusy = false;
+                            // isBusy is set to true at the start, like remove and reset.
+                            isBusy = true;
 
                             var result = GatewayResponse.TransactionFailed;
 
@@ -425,16 +434,16 @@ namespace VelriRex.WirelessLocks.Gui
                                 #region Gateway Firmware Download
 
                                 // The firmware download runs only when the version string contains
-                                // "3.". Its result overwrites the configuration result, so a
-                                // failed download makes the whole replace report failure.
+                                // "3.". Its result is kept apart from the configuration result,
+                                // so a failed download is only reported and logged.
                                 if (targetgateway.FirmwareVersion.Contains("3."))
                                 {
                                     //update firmware if gateway is tallatra 
                                     UpdateStatusBar(statusStripAvailableGateways, lblDiscoverStatus, LanguageLoader.GetText("String_Downloading_firmware") + " " + LanguageLoader.GetText("String_please_wait"));
 
-                                    result = targetgateway.AutomaticGatewayFirmwareDownload();
+                                    var firmwareResult = targetgateway.AutomaticGatewayFirmwareDownload();
 
-                                    if (result == GatewayResponse.Success || result == GatewayResponse.SuccessNoChange)
+                                    if (firmwareResult == GatewayResponse.Success || firmwareResult == GatewayResponse.SuccessNoChange)
                                     {
                                         var logMsg = $"{LanguageLoader.GetText("String_Tallatra_firmware_downloaded_Gateway")} {targetgateway.MACAddress}";
 
@@ -465,7 +474,9 @@ namespace VelriRex.WirelessLocks.Gui
                             return result;
                         }, 0).ContinueWith(results =>
                         {
-                            if (results.Result == GatewayResponse.Success || results.Result == GatewayResponse.SuccessNoChange)
+                            var error = results.Exception;
+                            if (error != null && Log != null) { Log.ErrorFormat("ReplaceGateway() Error: {0}", error); }
+                            if (error == null && (results.Result == GatewayResponse.Success || results.Result == GatewayResponse.SuccessNoChange))
                             {
                                 // The new gateway has been taken into use, so it is dropped from
                                 // the discovered list.
@@ -476,8 +487,8 @@ namespace VelriRex.WirelessLocks.Gui
                                 Thread.Sleep(1000);
                               
                                 // By this point GatewayToReplace already carries the new MAC, so
-                                // both values in this audit text usually show the same address.
-                                LogAudit($"Replaced Gateway {_selectedgateway.MACAddress} with {GatewayToReplace.MACAddress}");
+                                // the old address captured before the task is used here.
+                                LogAudit($"Replaced Gateway {oldMacAddress} with {targetgateway.MACAddress}");
 
                                 UpdateStatusBar(statusStripAvailableGateways, lblDiscoverStatus,
                                 LanguageLoader.GetText("WL_String_Gateway_Replaced"));
