@@ -96,7 +96,18 @@ namespace VelriRex.WirelessLocks.Gui
                     Log.DebugFormat("RemoteReleaseUpdate() background task completed.");
                 }
             };
-            // The worker has no completion handler, so the caller gets no result or error; the
+            DiscoverRemoteDevicesWorker.RunWorkerCompleted += (s, e) =>
+            {
+                if (e.Error != null)
+                {
+                    if (Log != null)
+                    {
+                        Log.ErrorFormat("RemoteReleaseUpdate() background task Error: {0}", e.Error);
+                    }
+                    UpdateStatusBar(statusStripAssignedLocks, lblStatusAssignedLocks, e.Error.Message);
+                }
+            };
+            // The completion handler reports only errors, so the caller gets no result; the
             // status bar text is set before the work finishes.
             DiscoverRemoteDevicesWorker.RunWorkerAsync();
 
@@ -260,7 +271,7 @@ namespace VelriRex.WirelessLocks.Gui
             }
             catch (Exception ex)
             {
-                if (Log != null && Log.IsDebugEnabled)
+                if (Log != null)
                 {
                     Log.ErrorFormat("FinalizeClosing() Error: {0}", ex);
                 }
@@ -294,7 +305,7 @@ namespace VelriRex.WirelessLocks.Gui
                     // The message box is parented to a new topmost form because this code runs off
                     // the UI thread and has no owner window; without it the prompt can open behind
                     // the configuration window.
-                    if (MessageBox.Show(new System.Windows.Forms.Form { TopMost = true }, LanguageLoader.GetText("WL_String_ShutdownConfirm"), LanguageLoader.GetText("ReaderView_Wireless"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (ShowTopMost(LanguageLoader.GetText("WL_String_ShutdownConfirm"), LanguageLoader.GetText("ReaderView_Wireless")) == DialogResult.Yes)
                     {
                         if (toolStripCboComServer.Items.Count > 0)
                         {
@@ -305,7 +316,7 @@ namespace VelriRex.WirelessLocks.Gui
                                 {
                                     string uncName = dr["UNCName"].ToString();
 
-                                    if (MessageBox.Show(new System.Windows.Forms.Form { TopMost = true }, LanguageLoader.GetText("WL_String_Start_Socket_Server") + " " + uncName + " ?", uncName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                    if (ShowTopMost(LanguageLoader.GetText("WL_String_Start_Socket_Server") + " " + uncName + " ?", uncName) == DialogResult.Yes)
                                     {
                                         // Each listed server is asked separately and only receives
                                         // a stop request if the user confirms it.
@@ -342,6 +353,14 @@ namespace VelriRex.WirelessLocks.Gui
             if (Log != null && Log.IsDebugEnabled)
             {
                 Log.DebugFormat("WirelessLockConfiguration_Load() completed.");
+            }
+        }
+
+        private static DialogResult ShowTopMost(string text, string caption, MessageBoxButtons buttons = MessageBoxButtons.YesNo, MessageBoxIcon icon = MessageBoxIcon.Question)
+        {
+            using (var owner = new System.Windows.Forms.Form { TopMost = true })
+            {
+                return MessageBox.Show(owner, text, caption, buttons, icon);
             }
         }
 
@@ -678,8 +697,8 @@ namespace VelriRex.WirelessLocks.Gui
                     SetExpanderMenus(false);
 
                     var msg = LanguageLoader.GetText("WL_Expander_Firmware_Success");
-                    // With no repeaters nothing is sent and the menus stay disabled from the call
-                    // above.
+                    // With no repeaters nothing is sent and the menus are re-enabled straight
+                    // away.
                     if (_selectedgateway.HasRepeaters)
                     {
                         Task.Factory.StartNew<GatewayResponse>(obj =>
@@ -695,7 +714,15 @@ namespace VelriRex.WirelessLocks.Gui
                             0).ContinueWith(result =>
                                 {
                                     // Responses not listed here keep the success message.
-                                    switch (result.Result)
+                                    if (result.IsFaulted)
+                                    {
+                                        msg = LanguageLoader.GetText("WL_Expander_Firmware_Failed");
+                                        if (Log != null)
+                                        {
+                                            Log.ErrorFormat("menuSendFirmwareToAllExpanders_Click() background task Error: {0}", result.Exception);
+                                        }
+                                    }
+                                    else switch (result.Result)
                                     {
                                         case GatewayResponse.UnableToDownloadFirmware:
                                             msg = LanguageLoader.GetText("WL_Expander_Firmware_Failed") + Environment.NewLine + "Reason: Gateway rejected the firmware.";
@@ -734,6 +761,10 @@ namespace VelriRex.WirelessLocks.Gui
                                 },
                                 TaskScheduler.FromCurrentSynchronizationContext()
                              );
+                    }
+                    else
+                    {
+                        SetExpanderMenus(true);
                     }
                 }
             }
