@@ -345,14 +345,20 @@ namespace VelriRex.WirelessLocks.Gui
                 {
 
                     // Naming the worker thread makes discovery easy to pick out in logs and the
-                    // debugger. Setting a name twice throws, so this is safe only because each
-                    // BackgroundWorker run takes a fresh pool thread whose name has not been set.
-                    System.Threading.Thread.CurrentThread.Name = "DiscoverExpander";
+                    // debugger. Setting a name twice throws, and pool threads are reused, so the
+                    // name is only set when the thread has none yet.
+                    if (System.Threading.Thread.CurrentThread.Name == null)
+                        System.Threading.Thread.CurrentThread.Name = "DiscoverExpander";
                     _selectedgateway.DiscoverRepeaters();
                 };
 
                 replaceRepeater.RunWorkerCompleted += (s, er) =>
                 {
+                    if (er.Error != null)
+                    {
+                        UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_CantUpdate_Expander"));
+                        return;
+                    }
                     // selectedRepeater is read when the work finishes, so the audit shows whatever
                     // is selected at that moment, not necessarily the repeater that was replaced.
                     LogAudit(string.Format("Replavced Repeater {0} address : {1} of Gateway {2}", selectedRepeater.RepeaterId, selectedRepeater.srfAddress, _selectedgateway.MACAddress));
@@ -438,6 +444,8 @@ namespace VelriRex.WirelessLocks.Gui
 
                     ToolStripItem newExpEdit = cMenu.Items.Add(LanguageLoader.GetText("WL_Edit_Gateway"));
 
+                    if (gvAssignedGateways.SelectedRows[0].ContextMenuStrip != null)
+                        gvAssignedGateways.SelectedRows[0].ContextMenuStrip.Dispose();
                     gvAssignedGateways.SelectedRows[0].ContextMenuStrip = cMenu;
 
                     editToolStrip.Click += assignGatewayRefresh_Click;
@@ -615,6 +623,8 @@ namespace VelriRex.WirelessLocks.Gui
             // matches, _selectedlock becomes null and the warning is shown.
             if (gvAssignedLocks.Rows.Count > 0)
                 _selectedlock = _selectedgateway.Locks.FirstOrDefault(t => t.LockId == gvAssignedLocks.SelectedRows[0].Cells["LockId"].Value.ToString());
+            else
+                _selectedlock = null;
 
             if (_selectedlock != null)
             {
@@ -690,6 +700,8 @@ namespace VelriRex.WirelessLocks.Gui
 
                     ToolStripItem miInstanceList = cMenu.Items.Add(LanguageLoader.GetText("String_Toolbar_Refresh"));
 
+                    if (gvAssignedLocks.SelectedRows[0].ContextMenuStrip != null)
+                        gvAssignedLocks.SelectedRows[0].ContextMenuStrip.Dispose();
                     gvAssignedLocks.SelectedRows[0].ContextMenuStrip = cMenu;
 
                     miInstanceList.Click += new EventHandler(assignLockRefresh_Click);
