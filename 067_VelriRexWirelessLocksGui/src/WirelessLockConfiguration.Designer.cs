@@ -99,11 +99,8 @@ namespace VelriRex.WirelessLocks.Gui
 			{
 				Log.DebugFormat("menuSendDataToLock_Click() started.");
 			}
-			if (gvAssignedLocks.Rows.Count > 0)
-			{
-				_selectedlock = _selectedgateway.Locks.FirstOrDefault(t => t.LockId == gvAssignedLocks.SelectedRows[0].Cells["LockId"].Value.ToString());
-			}
-			if (MessageBox.Show("Do you want to send data to lock?", "CardAccess Wireless Lock", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			_selectedlock = GetSelectedLock();
+			if (_selectedlock != null && MessageBox.Show("Do you want to send data to lock?", "CardAccess Wireless Lock", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				DoFullDownload(_selectedlock);
 			}
@@ -178,11 +175,8 @@ namespace VelriRex.WirelessLocks.Gui
 			{
 				Log.DebugFormat("menuSendFirmwareToLock_Click() started.");
 			}
-			if (gvAssignedLocks.Rows.Count > 0)
-			{
-				_selectedlock = _selectedgateway.Locks.FirstOrDefault(t => t.LockId == gvAssignedLocks.SelectedRows[0].Cells["LockId"].Value.ToString());
-			}
-			if (MessageBox.Show(Languages.LanguageLoader.GetText("String_Do_you_want_to_download_firmware"), Languages.LanguageLoader.GetText("String_CardAccess_Wireless_Lock"),
+			_selectedlock = GetSelectedLock();
+			if (_selectedlock != null && MessageBox.Show(Languages.LanguageLoader.GetText("String_Do_you_want_to_download_firmware"), Languages.LanguageLoader.GetText("String_CardAccess_Wireless_Lock"),
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				FormMessage fw = new FormMessage();
@@ -318,8 +312,8 @@ namespace VelriRex.WirelessLocks.Gui
 				{
 					retVal = l.DownloadLockFirmware(true, firmwareFile);
 					CheckFrimwareDownloadFailedLocks(l);
-					if (retVal == Core.GatewayResponse.Timeout && MessageBox.Show(this, Languages.LanguageLoader.GetText("WL_String_LockStatus_Request"),
-						Languages.LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					if (retVal == Core.GatewayResponse.Timeout && (DialogResult)Invoke(new Func<DialogResult>(() => MessageBox.Show(this, Languages.LanguageLoader.GetText("WL_String_LockStatus_Request"),
+						Languages.LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question))) == DialogResult.Yes)
 					{
 						RequestLockStatus(l.Gateway);
 					}
@@ -439,13 +433,13 @@ namespace VelriRex.WirelessLocks.Gui
 						retVal = p.DoFullDownload();
 						if (retVal != GatewayResponse.Success && retVal != GatewayResponse.Completed)
 						{
-							faildLock = Environment.NewLine + faildLock + string.Format("- {0} ( {1} )", p.LockId, p.LockStatusString);
+							faildLock = faildLock + Environment.NewLine + string.Format("- {0} ( {1} )", p.LockId, p.LockStatusString);
 						}
 					}
 					if (!String.IsNullOrEmpty(faildLock))
 					{
-						MessageBox.Show(this, string.Format("{0} {1}", Languages.LanguageLoader.GetText("Zenmezo_DataDownload"), Languages.LanguageLoader.GetText("NI_String_Failed")) + faildLock,
-							Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+						Invoke((MethodInvoker)(() => MessageBox.Show(this, string.Format("{0} {1}", Languages.LanguageLoader.GetText("Zenmezo_DataDownload"), Languages.LanguageLoader.GetText("NI_String_Failed")) + faildLock,
+							Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information)));
 					}
 				}
 			}
@@ -459,7 +453,7 @@ namespace VelriRex.WirelessLocks.Gui
 		{
 			StopGatewayFromSendingEvents(_selectedgateway);
 			_selectedgateway.RefreshGatewayStatus(true);
-			var downloadfailed = _selectedgateway.Locks.Where(p => p.LockType == l.LockType && (p.LockStatus == (byte)LockStatus.DownLoadSuccess ||
+			var downloadfailed = _selectedgateway.Locks.Where(p => p.LockType == l.LockType && !(p.LockStatus == (byte)LockStatus.DownLoadSuccess ||
 								p.LockStatus == (byte)LockStatus.DownloadCompleted));
 			if (downloadfailed.Count() > 0)
 			{
@@ -468,7 +462,7 @@ namespace VelriRex.WirelessLocks.Gui
 				{
 					faildLock = faildLock + string.Format("- {0} ( {1} )", p.LockId, p.LockStatusString) + Environment.NewLine;
 				}
-				MessageBox.Show(this, Languages.LanguageLoader.GetText("WL_String_Firmware_Download_Failed") + faildLock, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				Invoke((MethodInvoker)(() => MessageBox.Show(this, Languages.LanguageLoader.GetText("WL_String_Firmware_Download_Failed") + faildLock, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning)));
 			}
 		}
 
