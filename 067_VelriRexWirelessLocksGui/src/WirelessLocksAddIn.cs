@@ -100,7 +100,9 @@ namespace VelriRex.WirelessLocks.Gui {
                     wlconfig.FormClosed += new FormClosedEventHandler(wlconfig_FormClosed);
                     // Modal: this call returns only after the window has closed, and by then
                     // wlconfig is already null again.
-                    wlconfig.ShowDialog();
+                    using (Form dialog = wlconfig) {
+                        dialog.ShowDialog();
+                    }
                     // Always null: the window is shown here instead of being handed back to the
                     // shell.
                     return null;
