@@ -401,6 +401,7 @@ namespace VelriRex.WLSocketServer
                             RestartTimer.Interval = 10000;
                             // The handler detaches itself when it fires, so arming again after a
                             // restart attaches it only once.
+                            RestartTimer.Elapsed -= RestartTimer_Elapsed;
                             RestartTimer.Elapsed += RestartTimer_Elapsed;
                             RestartTimer.Enabled = true;
                             break;
@@ -517,7 +518,7 @@ namespace VelriRex.WLSocketServer
             }
         }
 
-        private void toolStripButtonUpdateGW_Click(object sender, EventArgs e)
+        private async void toolStripButtonUpdateGW_Click(object sender, EventArgs e)
         {
             if (helper.Gateways != null)
                 if (MessageBox.Show("This could take few seconds to minutes to update all gateways and locks status, Do you want to proceed ?",
@@ -528,9 +529,9 @@ namespace VelriRex.WLSocketServer
 
                     Cursor.Current = Cursors.WaitCursor;
                     helper.RequestStatusUpdate();
-                    // The UI thread is held for 15 s under the wait cursor before the list is
-                    // rebound. The window does not repaint or take input meanwhile.
-                    System.Threading.Thread.Sleep(15000);
+                    // The list is rebound 15 s later. The wait does not block the UI thread, so
+                    // the window keeps repainting meanwhile.
+                    await Task.Delay(15000);
                     Cursor.Current = Cursors.Default;
                     //required to refresh gateway list
                     bsmmain.DataSource = helper.Gateways;
