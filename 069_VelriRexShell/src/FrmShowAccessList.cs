@@ -382,9 +382,13 @@ namespace VelriRex.Shell
                     crViewer.ReportSource = rptBadgeDoc;
                     crViewer.Dock = DockStyle.Fill;
                     Controls.Add(crViewer);
+                    FormClosed += (s, a) => rptBadgeDoc.Dispose();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    rptBadgeDoc.Dispose();
+                    pnlMain.Visible = true;
+                    MessageBox.Show(ex.Message);
                 }
             }
             Cursor = Cursors.Default;
