@@ -55,6 +55,13 @@ namespace VelriRex.Shell
 						}
 					}
 					catch { }
+					finally
+					{
+						if (reader != null)
+						{
+							reader.Close();
+						}
+					}
 				}
 				finally
 				{
@@ -94,15 +101,20 @@ namespace VelriRex.Shell
                         store.DeleteFile(files[0]);
 					}
 					{
-						StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream(string.Format("{0}.login", op2.LoginName.ToLower()),
-							System.IO.FileMode.CreateNew, store));
-						XmlSerializer theSerializer = new XmlSerializer(typeof(LoginHolder));
-						theSerializer.Serialize(writer, op2);
-						writer.Flush();
-						store.Close();
+						using (StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream(string.Format("{0}.login", op2.LoginName.ToLower()),
+							System.IO.FileMode.CreateNew, store)))
+						{
+							XmlSerializer theSerializer = new XmlSerializer(typeof(LoginHolder));
+							theSerializer.Serialize(writer, op2);
+							writer.Flush();
+						}
 					}
 				}
 				catch { }
+				finally
+				{
+					store.Close();
+				}
 			}
 		}
 	}
