@@ -192,7 +192,7 @@ namespace VelriRex.Shell
 
             // Formatted with the en-US culture so the literal sent to the database has the same
             // shape on any workstation locale. The time is UTC.
-            string DateTimeNow = DateTime.UtcNow.ToString("MM/dd/yyyy hh:mm:ss", new System.Globalization.CultureInfo("en-us"));
+            string DateTimeNow = DateTime.UtcNow.ToString("MM/dd/yyyy HH:mm:ss", new System.Globalization.CultureInfo("en-us"));
 
             // A non-null operator with LoginAttempts above zero is treated as a wrong password
             // below. Only a count of zero means the credentials matched.
@@ -240,7 +240,7 @@ where operatorId='{3}'
                     if (Oper.PasswordRequiresUpdate & !doNotDoPasswordCheck)
                     {
                         // The change form is given the hash of the password just entered.
-                        var newPasswordForm = new PasswordChangeForm(CurrentOperatorClass.GenerateHashedPassword(Password));
+                        using (var newPasswordForm = new PasswordChangeForm(CurrentOperatorClass.GenerateHashedPassword(Password)))
                         if (newPasswordForm.ShowDialog() == DialogResult.OK)
                         {
                             if (!ClientData.ChangeOperatorPassword(UserLogin, Password, newPasswordForm.NewPassword, out newPasswordHash))
@@ -467,7 +467,7 @@ select OperLoginName, LoginAttempts, LastLoginAttemptDt, IsGlobalAdministrator f
             if (!clearHashedPasswordForm)
             {
                 clearHashedPasswordForm = true;
-                string shutDownEntry = _shutdownPassword;
+                string shutDownEntry = CurrentOperatorClass.GenerateHashedPassword(tePassword.Text);
                 if (!string.IsNullOrEmpty(_shutdownPassword))
                 {
                     clearHashedPasswordForm = string.Equals(shutDownEntry, _shutdownPassword, StringComparison.InvariantCultureIgnoreCase);
@@ -514,7 +514,7 @@ select OperLoginName, LoginAttempts, LastLoginAttemptDt, IsGlobalAdministrator f
             }
 
             // The change form gets the hash of the current password, as in the forced-change path.
-            var newPasswordForm = new PasswordChangeForm(CurrentOperatorClass.GenerateHashedPassword(tePassword.Text));
+            using (var newPasswordForm = new PasswordChangeForm(CurrentOperatorClass.GenerateHashedPassword(tePassword.Text)))
             if (newPasswordForm.ShowDialog() == DialogResult.OK)
             {
                 string newPasswordHash;
