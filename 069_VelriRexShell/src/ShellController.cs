@@ -228,7 +228,8 @@ namespace VelriRex.Shell
                     LDAPPath = sysSetting.LDAPPath.Trim();
                     if (isLDAPAuthentication || isLDAPAuthorization)
                     {
-                        UserPrincipal user = UserPrincipal.FindByIdentity(GetPrincipalContext(LDAPPath, sysSetting.ADUserName, Telratix.Common.EncryptionHelper.Decrypt(sysSetting.ADUserPassword)), System.Environment.UserName);
+                        PrincipalContext principalContext = GetPrincipalContext(LDAPPath, sysSetting.ADUserName, Telratix.Common.EncryptionHelper.Decrypt(sysSetting.ADUserPassword));
+                        UserPrincipal user = principalContext != null ? UserPrincipal.FindByIdentity(principalContext, System.Environment.UserName) : null;
                         if (user != null && !user.Sid.Equals(System.Security.Principal.WindowsIdentity.GetCurrent().User))
                             user = null;
                         String[] name = new String[2];
@@ -360,8 +361,9 @@ namespace VelriRex.Shell
                             {
                                 OpenCaDBUtility();
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                MessageBox.Show(string.Format("{0}{1}{2}", ClientData.pErrorString, Environment.NewLine, ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                     }
@@ -601,6 +603,7 @@ namespace VelriRex.Shell
             qpListTmp.AddParam("operatorId", DbType.Guid, CurrentOperator.OperatorId);
             qpListTmp.AddParam("screenName", DbType.String, DBNull.Value);
             qpListTmp.AddParam("ScreenObjectID", DbType.String, 0);
+            string screenErrorStr = errorStr;
             errorStr = string.Empty;
             //get override permission
             otherMenuPlugins = ClientData.GetResultSet("OtherMenuPlugins", qpListTmp, ref errorStr);
@@ -618,9 +621,9 @@ namespace VelriRex.Shell
             SetOthersMenuPlugins(otherMenuPlugins);
 
 
-            if (!string.IsNullOrEmpty(errorStr))
+            if (!string.IsNullOrEmpty(screenErrorStr) || !string.IsNullOrEmpty(errorStr))
             {
-                MessageBox.Show(errorStr);
+                MessageBox.Show(string.IsNullOrEmpty(screenErrorStr) ? errorStr : screenErrorStr);
                 return;
             }
 
@@ -1327,8 +1330,9 @@ namespace VelriRex.Shell
                                 }
                             }
                         }
-                        catch
+                        catch (Exception typeEx)
                         {
+                            MessageBox.Show(string.Format("{0}: {1}", moduleName, typeEx.Message));
                         }
                     }
                 }
@@ -1444,10 +1448,11 @@ namespace VelriRex.Shell
                 _shell.CloseLangualgeSettingsForLogoff();
                 if (bForce)
                 {
-                    int iSize = Application.OpenForms.Count;
+                    Form[] openForms = Application.OpenForms.Cast<Form>().ToArray();
+                    int iSize = openForms.Length;
                     for (int k = 0; k < iSize; k++)
                     {
-                        Form frm = Application.OpenForms[k];
+                        Form frm = openForms[k];
                         if (frm.GetType() != typeof(ShellForm))
                         {
                             frm.Dispose();
@@ -2021,8 +2026,11 @@ namespace VelriRex.Shell
             if (!string.IsNullOrEmpty(menuKey))
             {
                 // Find the screen for the menu
-                string screenKey = _menuItemScreenLinks[menuKey];
-                DisplayScreen(screenKey, PopupDisplayType.FullScreen, e.PnlNo + "," + e.DeviceNo, 0, false, e);
+                string screenKey;
+                if (_menuItemScreenLinks.TryGetValue(menuKey, out screenKey))
+                    DisplayScreen(screenKey, PopupDisplayType.FullScreen, e.PnlNo + "," + e.DeviceNo, 0, false, e);
+                else
+                    MessageBox.Show(LanguageLoader.GetText("String_NoPermission"));
 
             }
         }
@@ -2150,14 +2158,17 @@ namespace VelriRex.Shell
                 if (pendingAlertEditor != null)
                     pendingAlertEditor.PendingAlertCountChange -= new EventHandler<PendingAlertCountChangeEventArgs>(pendingAlertEditor_PendingAlertCountChange);
 
-                editor.SearchNeeded -= new EventHandler<SearchEventArgs>(editor_SearchNeeded);
-                editor.ShowEventsNeeded -= new EventHandler<ShowEventsEventArgs>(editor_ShowEventsNeeded);
-                editor.ShowUsageNeeded -= new EventHandler<ShowUsageEventArgs>(editor_ShowUsageNeeded);
-                editor.ItemsChanged -= new EventHandler<ItemsChangedEventArgs>(editor_ItemsChanged);
-                editor.ShowAGUsageNeeded -= new EventHandler<ShowAGUsageEventArgs>(editor_ShowAGUsageNeeded);
-                editor.ShowTimeScheduleNeeded -= new EventHandler<ShowTimeScheduleEventArgs>(editor_ShowTimeScheduleNeeded);
-                editor.ManualControlNeeded -= new EventHandler<ManualControlEventArgs>(editor_ManualControlNeeded);
-                editor.ViewRecordNeeded -= new EventHandler<ViewRecordEventArgs>(editor_ViewRecordNeeded);
+                inGridEditor.SearchNeeded -= new EventHandler<SearchEventArgs>(editor_SearchNeeded);
+                inGridEditor.ShowEventsNeeded -= new EventHandler<ShowEventsEventArgs>(editor_ShowEventsNeeded);
+                inGridEditor.ShowUsageNeeded -= new EventHandler<ShowUsageEventArgs>(editor_ShowUsageNeeded);
+                inGridEditor.ItemsChanged -= new EventHandler<ItemsChangedEventArgs>(editor_ItemsChanged);
+                inGridEditor.ScreenChanged -= new EventHandler(editor_ScreenChanged);
+                inGridEditor.ShowAGUsageNeeded -= new EventHandler<ShowAGUsageEventArgs>(editor_ShowAGUsageNeeded);
+                inGridEditor.ShowUGAccessGroupList -= new EventHandler<ShowUGAccessGroupListAgrs>(editor_ShowUGAccessGroupList);
+                inGridEditor.ShowScheduleUsageNeeded -= new EventHandler<ShowScheduleUsageEventArgs>(editor_ShowScheduleUsageNeeded);
+                inGridEditor.ShowTimeScheduleNeeded -= new EventHandler<ShowTimeScheduleEventArgs>(editor_ShowTimeScheduleNeeded);
+                inGridEditor.ManualControlNeeded -= new EventHandler<ManualControlEventArgs>(editor_ManualControlNeeded);
+                inGridEditor.ViewRecordNeeded -= new EventHandler<ViewRecordEventArgs>(editor_ViewRecordNeeded);
                 editor.SaveUserSettings();
 
                 _activeEditors.Remove(inGridEditor);
