@@ -478,9 +478,9 @@ namespace VelriRex.Shell
         /// <summary>
         /// Stored EDate and AckTStamp are treated as UTC. Format 2 keeps them, format 1 adds the
         /// row's own UTCOffSet and format 0 adds the machine offset, both in minutes. For example,
-        /// 14:00 with an offset of -300 shows as 09:00. If either column fails to convert, the
-        /// empty catch leaves both unchanged, so that row keeps its stored time whatever the chosen
-        /// format.
+        /// 14:00 with an offset of -300 shows as 09:00. An empty AckTStamp stays empty. If either
+        /// column fails to convert, the empty catch leaves both unchanged, so that row keeps its
+        /// stored time whatever the chosen format.
         /// </summary>
         private void SetTimeFormat(DataRow dr, int timeFormat)
         {
@@ -488,21 +488,25 @@ namespace VelriRex.Shell
             {
                 int utcOffset = MiscUtils.CheckIntNull("UTCOffSet", dr);
                 DateTime eventDt = Convert.ToDateTime(dr["EDate"]);
-                DateTime ackDt = Convert.ToDateTime(dr["AckTStamp"]);
+                bool hasAck = dr["AckTStamp"] != System.DBNull.Value;
+                DateTime ackDt = hasAck ? Convert.ToDateTime(dr["AckTStamp"]) : DateTime.MinValue;
 
                 switch (timeFormat)
                 {
                     case 0: //as Machine Local time
                         dr["EDate"] = eventDt.AddMinutes(MiscUtils.GetUTCOffset);
-                        dr["AckTStamp"] = ackDt.AddMinutes(MiscUtils.GetUTCOffset);
+                        if (hasAck)
+                            dr["AckTStamp"] = ackDt.AddMinutes(MiscUtils.GetUTCOffset);
                         break;
                     case 1: //As Reported
                         dr["EDate"] = eventDt.AddMinutes((double)(utcOffset));
-                        dr["AckTStamp"] = ackDt.AddMinutes((double)(utcOffset));
+                        if (hasAck)
+                            dr["AckTStamp"] = ackDt.AddMinutes((double)(utcOffset));
                         break;
                     case 2: //As UTC
                         dr["EDate"] = eventDt;
-                        dr["AckTStamp"] = ackDt;
+                        if (hasAck)
+                            dr["AckTStamp"] = ackDt;
                         break;
                 }
             }
@@ -542,6 +546,7 @@ namespace VelriRex.Shell
             // dialog's life.
             pnlMain.Visible = false;
             ReportDocument rptEvent = new VelriRex.Reports.ShowUsage.ShowEvents();
+            this.FormClosed += delegate { rptEvent.Dispose(); };
 
             if (rptEvent != null)
             {
@@ -568,9 +573,11 @@ namespace VelriRex.Shell
                     rpt.Dock = DockStyle.Fill;
                     this.Controls.Add(rpt);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    pnlMain.Visible = true;
+                    MessageBoxOptions messageBoxOptions = new MessageBoxOptions();
+                    MessageBox.Show(ex.Message, Application.ProductName + " Show Usage Error", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, messageBoxOptions);
                 }
             }
         }
