@@ -55,7 +55,13 @@ namespace VelvoNor
         }
         public bool CheckCredentials(string address, int port, string username, string password)
         {
-            return GetAPIToken(address, port, username, password);
+            string currentToken = this.apiToken;
+            bool valid = GetAPIToken(address, port, username, password);
+            if (!valid)
+            {
+                this.apiToken = currentToken;
+            }
+            return valid;
         }
 
         public bool CheckCA4KAPIConnection(string address, int port)
@@ -211,9 +217,9 @@ namespace VelvoNor
                     res = response.Content;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                res = ex.Message;
+                res = string.Empty;
             }
 
             return res;
@@ -245,9 +251,9 @@ namespace VelvoNor
                     res = response.Content;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                res = ex.Message;
+                res = string.Empty;
             }
 
             return res;
@@ -272,7 +278,7 @@ namespace VelvoNor
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
