@@ -18,14 +18,15 @@ namespace ClienComponent
             {
                 int port = FindPort();
                 SetClientBaseAddress(proxy, port);
-                // Errors while opening are swallowed; the failure shows up later, on the first
-                // call through the proxy.
+                // Errors while opening abort the proxy and are passed on to the caller.
                 try
                 {
                     proxy.Open();
                 }
                 catch
                 {
+                    proxy.Abort();
+                    throw;
                 }
             }
         }
