@@ -20,7 +20,7 @@ namespace DorlaLia.Controllers
             if (this.CurrentUser != null)
             {
                 QueryParamList parameter1 = new QueryParamList();
-                parameter1.AddParam("OperatorID", DbType.Guid, (object)this.api.APICurrentOperator.OperatorId);
+                parameter1.AddParam("OperatorID", DbType.Guid, (object)this.api.APICurrentOperator?.OperatorId);
                 string filter = string.Empty;
                 DataTable dataTable = this.api.GetLockdownAreas();
                 if (dataTable != null && dataTable.Rows.Count > 0)
