@@ -59,12 +59,12 @@ namespace DorlaLia.Controllers
             {
                 if ((Log != null) && Log.IsDebugEnabled)
                 {
-                    Log.InfoFormat("CommonAPIController: IsHavingPartition() ----> partitionCheckRequest: ", partitionCheckRequest);
+                    Log.InfoFormat("CommonAPIController: IsHavingPartition() ----> partitionCheckRequest: {0}", partitionCheckRequest);
                 }
                 var result = await _commonService.IsHavingPartition(partitionCheckRequest);
                 if ((Log != null) && Log.IsDebugEnabled)
                 {
-                    Log.InfoFormat("CommonAPIController: IsHavingPartition() ---->  partitionCheckRequest: ", partitionCheckRequest);
+                    Log.InfoFormat("CommonAPIController: IsHavingPartition() ---->  partitionCheckRequest: {0}", partitionCheckRequest);
                 }
                 return Ok(result);
             }
@@ -113,7 +113,7 @@ namespace DorlaLia.Controllers
             {
                 if ((Log != null) && Log.IsDebugEnabled)
                 {
-                    Log.InfoFormat("CommonAPIController: GetAccessGroupForBadge()-->" , $"Badge: {badgeNo}" + $"facilityNo: {facilityNo}");
+                    Log.InfoFormat("CommonAPIController: GetAccessGroupForBadge()--> {0}" , $"Badge: {badgeNo}" + $"facilityNo: {facilityNo}");
                 }
                 var result = await _commonService.GetAccessGroupForBadge(badgeNo, facilityNo);
                 if ((Log != null) && Log.IsDebugEnabled)
