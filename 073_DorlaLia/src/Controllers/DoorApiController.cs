@@ -146,6 +146,10 @@ namespace DorlaLia.Controllers
                                opr = 1;
                                break;
                            }
+                       default:
+                           {
+                               throw new ArgumentException("Unsupported door operation status.");
+                           }
                    }
                    UInt16 time = 0;
 
@@ -176,7 +180,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("DoorOperation() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -205,7 +209,7 @@ namespace DorlaLia.Controllers
             }
         }
 
-        [Route("page/{pageIndex:int}/{requestStatus?}/{filterText?}")]
+        [Route("page/{pageIndex:int}/{requestStatus=false}/{filterText?}")]
         [HttpGet()]
         public async Task<IHttpActionResult> GetPagedDoors(bool requestStatus, int pageIndex, string filterText  = "")
         {
