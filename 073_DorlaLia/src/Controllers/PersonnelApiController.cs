@@ -55,8 +55,7 @@ namespace DorlaLia.Controllers
         [HttpGet]
         public async Task<IHttpActionResult> Get()
         {
-            // Unhandled failures come back as a 500 whose body is the exception itself, so the
-            // client receives the full exception details.
+            // Unhandled failures are logged and come back as a 500 with no exception details.
             try
             {
                 if (Log != null && Log.IsDebugEnabled)
@@ -79,7 +78,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAllPerson() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -182,7 +181,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("BadgeOperation() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -278,7 +277,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("BadgeOperation() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -321,7 +320,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("BadgeOperation() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -354,7 +353,7 @@ namespace DorlaLia.Controllers
 
                     if (Log != null && Log.IsDebugEnabled)
                     {
-                        Log.DebugFormat("PersonnelApiController: PersonnelDetail()---> result: ", personnelList);
+                        Log.DebugFormat("PersonnelApiController: PersonnelDetail()---> result: {0}", personnelList);
                     }
 
                     return Ok(personnelList);
@@ -388,7 +387,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAllPerson() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
 
             }
         }
@@ -423,7 +422,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetBadgeListByPersonId() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
 
             }
         }
@@ -461,7 +460,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAllPerson() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -476,8 +475,8 @@ namespace DorlaLia.Controllers
         [HttpGet]
         public async Task<bool> CheckIfBadgeExists(int badge = -1, int facility = -1)
         {
-            // The default of false is what the caller gets when the lookup throws. A service error
-            // and a badge that does not exist therefore look the same to the client.
+            // When the lookup throws, the error is logged and the caller receives a 500, so a
+            // service error is distinguishable from a badge that does not exist.
             bool result = false;
             try
             {
@@ -496,6 +495,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("CheckIfBadgeExists Error: {0}", ex);
                 }
+                throw new HttpResponseException(HttpStatusCode.InternalServerError);
             }
             if (Log != null && Log.IsDebugEnabled)
             {
@@ -547,7 +547,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("Get() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
 
         }
@@ -588,7 +588,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetCount() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
     }
