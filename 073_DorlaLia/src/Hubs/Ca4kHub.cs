@@ -14,10 +14,22 @@ namespace DorlaLia.Hubs
     [HubName("liveEventsHub")]
     public class Ca4kHub : Hub
     {
+        private static readonly object _subscriptionLock = new object();
+        private static Ca4kHub _subscribedHub;
+
         public Ca4kHub()
         { 
-            Init.OnAlertReceived += Api_OnAlertReceived;
-            Init.OnZenmezoStatus += Api_OnZENMEZOReceived;
+            lock (_subscriptionLock)
+            {
+                if (_subscribedHub != null)
+                {
+                    Init.OnAlertReceived -= _subscribedHub.Api_OnAlertReceived;
+                    Init.OnZenmezoStatus -= _subscribedHub.Api_OnZENMEZOReceived;
+                }
+                Init.OnAlertReceived += Api_OnAlertReceived;
+                Init.OnZenmezoStatus += Api_OnZENMEZOReceived;
+                _subscribedHub = this;
+            }
         }
 
         public void Api_OnZENMEZOReceived(string message)
