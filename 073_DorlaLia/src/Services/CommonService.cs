@@ -49,7 +49,7 @@ namespace DorlaLia.Services
             }
             var dt = await Task.Run(() => api.GetAllPartitions());
             List<Partition> list = new List<Partition>();
-            if (dt != null)
+            if (dt != null && dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows[0].Table.Rows)
                 {
