@@ -231,10 +231,10 @@ namespace DorlaLia.Services
                     {
                         return api.GetBadgeInfo(badge,facility);
                     });
-                    // If no access-group row matches, agrow is null. Reading it below throws, and
-                    // the catch turns that into a null result even though the person exists.
+                    // If no access-group row matches, agrow is a new empty row of the same table,
+                    // so the access-group values below read as empty.
                     DataRow[] agRows = dtAg.Select(string.Format("[Badge] = '{0}' AND [Facility] = '{1}' ",  badge, facility));
-                    DataRow agrow = agRows.FirstOrDefault();
+                    DataRow agrow = agRows.FirstOrDefault() ?? dtAg.NewRow();
 
                     if (singleRow != null)
                     {
