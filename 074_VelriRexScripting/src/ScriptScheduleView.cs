@@ -702,7 +702,7 @@ namespace VelriRex.Scripting
                         else
                             bc.WriteData.Data.Tables[tableName].Rows[0]["pnlNo"] = 0;
 
-                        if (cmbDevice.SelectedIndex != -1 || cmbDevice.Value != null)
+                        if (cmbDevice.SelectedIndex != -1 && cmbDevice.Value != null)
                         {
                             // For category 20 the device number is always stored as 0, whatever
                             // the device combo holds.
@@ -865,6 +865,9 @@ namespace VelriRex.Scripting
                             dr.Delete();
                         continue;
                     }
+                    // Day numbers above Saturday cannot stand for a weekday.
+                    if ((int)dr["ScheduleExtraData"] > 6)
+                        dr.Delete();
                 }
                 // Adds a row only for checked days that had no row, so saving twice never creates
                 // duplicate weekday rows.
@@ -1860,7 +1863,8 @@ namespace VelriRex.Scripting
             }
             if (e.KeyValue > NORM_KEY_NUM_MIN || e.KeyValue > NUM_PAD_MIN)
             {
-                if (strBadgeNumber.Length > 0)
+                long lParsedBadge;
+                if (strBadgeNumber.Length > 0 && long.TryParse(strBadgeNumber, out lParsedBadge))
                 {
                     switch (intBadgeLength)
                     {
