@@ -327,7 +327,7 @@ namespace VelriRex.ViewHistory
 			// 
 			this.mnuShowPhoto.Name = "mnuShowPhoto";
 			this.mnuShowPhoto.Size = new System.Drawing.Size(180, 22);
-			this.mnuShowPhoto.Text = "toolStripMenuItem1";
+			this.mnuShowPhoto.Text = "Show Photo";
 			// 
 			// mnuShowVideo
 			// 
