@@ -233,9 +233,16 @@ namespace VelriRex.ViewHistory
 			Stream stream = new MemoryStream(photo);
 			stream.Read(photo, 0, photo.Length);
 			stream.Position = 0;
+			Image previousImage = PhotoPicBox.Image;
+			PhotoPicBox.Image = null;
+			if (previousImage != null)
+				previousImage.Dispose();
 			try
 			{
-                PhotoPicBox.Image = Image.FromStream(stream);
+                using (Image decoded = Image.FromStream(stream))
+                {
+                    PhotoPicBox.Image = new Bitmap(decoded);
+                }
 			}
 			catch
 			{
@@ -1142,6 +1149,7 @@ namespace VelriRex.ViewHistory
 
             // Column layout is fixed whenever the grid's visibility changes, because the paged
             // columns are created when data arrives.
+            grdDeviceView.VisibleChanged -= new EventHandler(grdDeviceView_VisibleChanged);
             grdDeviceView.VisibleChanged += new EventHandler(grdDeviceView_VisibleChanged);
 
             SetColumnDateTimeFormat(grdDeviceView, LanguageHelper.GLOBAL_FORMAT_DATE_HOUR_MINUTE_SECOND);
