@@ -68,7 +68,8 @@ namespace VelriRex.AccessGroups
             }
             else
             {
-                gboFind.Visible = false;
+                // The find box's list is set up below for a non-legacy operator only.
+                gboFind.Visible = !IsLegacy;
                 tcMain.Dock = DockStyle.Fill;	
             }
 
@@ -641,12 +642,12 @@ namespace VelriRex.AccessGroups
                 //puts all panels, readers, and available access groups in a grid view, shows the current state of pannel/readers status
                 ucAccessGroupTree1.LoadTree(agData, tzData, GetAccessGroupDetail, LanguageLoader.GetText(LangResStrings.String_PanelReader), LanguageLoader.GetText(LangResStrings.String_TimeSchedule));
 
-                // Subtracting null removes no handler. The += below therefore adds another
+                // The view's own handlers are removed first, so the += below keeps a single
                 // subscription each time this method runs, for example on every load or lookup
                 // refresh.
-                ucAccessGroupTree1.SetChangesMade -= null;
+                ucAccessGroupTree1.SetChangesMade -= new UCAccessGroupTree.SetChangesMadeType(SetChangesMade);
                 ucAccessGroupTree1.SetChangesMade += new UCAccessGroupTree.SetChangesMadeType(SetChangesMade);
-                ucAccessGroupTree1.OnTreeViewMouseDown -= null;
+                ucAccessGroupTree1.OnTreeViewMouseDown -= UcAccessGroupTree1_OnTreeViewMouseDown;
                 ucAccessGroupTree1.OnTreeViewMouseDown += UcAccessGroupTree1_OnTreeViewMouseDown;
                 SetupAccessGroupLookup();
             }
@@ -803,6 +804,7 @@ namespace VelriRex.AccessGroups
                 if (DeleteItem())
                 {
                     ClientData.RemoveAccessGroupFromElevatorAG(agNo);
+                    DoZENMEZOCallbackForWireless(pnlList, true);
                 } 
                 ClearFields();
 
