@@ -133,9 +133,11 @@ namespace caInstallHelper
             catch (Exception ex)
             {
                 MessageBox.Show($"FormInstall : {ex.Message}", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Close();
+                return;
             }
-            // Reached after the command-line installs, after a caught error, and when arguments
-            // were given but matched no mode. shutdown -r -t 0 restarts at once.
+            // Reached after the command-line installs and when arguments were given but matched
+            // no mode. shutdown -r -t 0 restarts at once.
             if (MessageBox.Show("Installation completed successfully. Computer requires restart. Do you want to restart now?", "CardAccess Installation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 ProcessStartInfo startinfo = new ProcessStartInfo("shutdown.exe", "-r -t 0");
@@ -442,7 +444,13 @@ namespace caInstallHelper
 
                                 Application.DoEvents();
                                 // TimeSpan(0,0,1,0,0) is one minute.
-                                s.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 1, 0, 0));
+                                try
+                                {
+                                    s.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 1, 0, 0));
+                                }
+                                catch (System.ServiceProcess.TimeoutException)
+                                {
+                                }
                                 System.Threading.Thread.Sleep(1000);
                                 ShowMessage(s.ServiceName + " service stopped successfully.");
                                 Application.DoEvents();
@@ -595,7 +603,8 @@ namespace caInstallHelper
 
                 process.StartInfo.FileName = filePath;
                 process.StartInfo.Verb = "runas";
-                process.StartInfo.Arguments = $"{dbType} {sqlInstalled} {sourcedir}";// dbType and whether Server is installed
+                string quotedSource = sourcedir.EndsWith("\\") ? sourcedir + "\\" : sourcedir;
+                process.StartInfo.Arguments = $"{dbType} {sqlInstalled} \"{quotedSource}\"";// dbType and whether Server is installed
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                 process.Start();
                 // Waits without a time limit.
@@ -765,9 +774,8 @@ namespace caInstallHelper
             string targetDir = txtPath.Text;
 
             ShowMessage("Copying update files, please wait ....");
-            // Both checks are needed: the path must contain Web, case-sensitive, and the web
-            // option must be chosen. Otherwise the desktop copy rules apply.
-            if (targetDir.Contains("Web") && rboCa4kweb.Checked)
+            // The web option selects the web copy rules. Otherwise the desktop copy rules apply.
+            if (rboCa4kweb.Checked)
             {
                 updateDir = Path.Combine(updateDir, "webupdate");
                 //Copy root folder
@@ -926,10 +934,9 @@ namespace caInstallHelper
         private void cmdChange_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog ofd = new FolderBrowserDialog();
-            // A cancelled dialog gives an empty path, which ValidatePath handles by clearing the
-            // label and returning.
-            ofd.ShowDialog();
-            ValidatePath(ofd.SelectedPath);
+            // A cancelled dialog leaves the current path and its validation as they are.
+            if (ofd.ShowDialog() == DialogResult.OK)
+                ValidatePath(ofd.SelectedPath);
         }
 
         private void ValidatePath(string installedpath)
