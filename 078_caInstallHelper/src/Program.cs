@@ -21,19 +21,19 @@ namespace caInstallHelper
 
         static void TerminateIfRunning()
         {
-            // A failing Kill, such as on an exited or protected process, skips all remaining
-            // kills, because the catch wraps both loops.
+            // A failing Kill, such as on an exited or protected process, is skipped and the
+            // remaining kills still run.
             try
             {
                 var self = Process.GetCurrentProcess();
                 // Skips this process by Id; Contains also matches longer names.
                 foreach (var proc in Process.GetProcesses().Where(p => p.Id != self.Id && p.ProcessName.Contains("caInstallHelper")))
                 {
-                    proc.Kill();
+                    try { proc.Kill(); } catch (Exception) { }
                 }
                 foreach (var proc in Process.GetProcesses().Where(p => p.ProcessName.Contains("CardAccess.CustomerService")))
                 {
-                    proc.Kill();
+                    try { proc.Kill(); } catch (Exception) { }
                 }
             }
             catch (Exception) { }
