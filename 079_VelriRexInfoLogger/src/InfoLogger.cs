@@ -83,7 +83,8 @@ namespace VelriRex.InfoLogger
 		public static void LogToFile(string EventString, string logFilename, string moduleName)
 		{
 			LogFileName = logFilename;
-			ModuleName = moduleName;
+			if (!string.IsNullOrEmpty(moduleName))
+				ModuleName = moduleName;
 			if (string.IsNullOrEmpty(fLogFileName))
 				return;
 			if (System.IO.File.Exists(fLogFileName))
@@ -567,7 +568,7 @@ namespace VelriRex.InfoLogger
             {
                 try
                 {
-                    EventLog lel = new EventLog();
+                    EventLog lel = new EventLog("Application", ".", "InfoLogger");
                     lel.WriteEntry(ex.Message, EventLogEntryType.Error);
                 }
                 catch
@@ -701,9 +702,9 @@ namespace VelriRex.InfoLogger
                 }
                 catch { }
 
+                HttpListener listener = new HttpListener();
                 try
                 {
-                    HttpListener listener = new HttpListener();
                     listener.Prefixes.Add(string.Format("http://{0}/", ipport_str));
                     listener.Start();
                     while (!_stop)
@@ -711,6 +712,7 @@ namespace VelriRex.InfoLogger
                         var ctx = listener.GetContext();
                         string selfilepath = Path.GetFileName(ctx.Request.QueryString.Get("selfile"));
                         string selfolderpath = Path.GetFileName(ctx.Request.QueryString.Get("selfolder"));
+                        if (!string.IsNullOrEmpty(selfolderpath) && selfolderpath.Trim(' ', '.').Length == 0) selfolderpath = null;
 
                         var response = ctx.Response;
                         string responseString = string.Format("<html><body>Requested at {0}</body></html>", DateTime.Now);
@@ -740,7 +742,7 @@ namespace VelriRex.InfoLogger
                             string functionname = "";
                             foreach (var folder in Directory.GetDirectories(rootfolder + "\\Log"))
                             {
-                                if (!folder.Contains(" "))
+                                if (!Path.GetFileName(folder).Contains(" "))
                                 {
                                     foldername = folder.Replace(rootfolder + "\\Log\\", "");
                                     functionname = "fn" + foldername.Replace(".", "_") + "()";
@@ -754,7 +756,7 @@ namespace VelriRex.InfoLogger
                         defaulthtm = defaulthtm.Replace("@javas", javas);
 
                         string logstring = "";
-                        if (selfilepath != null)
+                        if (selfilepath != null && File.Exists(rootfolder + "\\Log\\" + selfolderpath + "\\" + selfilepath + ".txt"))
                         {
                             using (StreamReader r = new StreamReader(rootfolder + "\\Log\\" + selfolderpath + "\\" + selfilepath + ".txt"))
                             {
@@ -788,6 +790,10 @@ namespace VelriRex.InfoLogger
                 catch (Exception ex)
                 {
                     EventLog.WriteEntry("WebLogViewer", ex.Message);
+                }
+                finally
+                {
+                    listener.Close();
                 }
             });
         }
