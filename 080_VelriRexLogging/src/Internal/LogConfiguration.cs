@@ -53,7 +53,7 @@ namespace VelriRex.Logging.Internal
                 // Rooted paths and paths to existing files are used exactly as given.
                 if (!Path.IsPathRooted(loggingSettingsPathFilename) && !System.IO.File.Exists(loggingSettingsPathFilename))
                 {
-                    loggingSettingsPathFilename = infraLoggingPath + "/" + loggingSettingsPathFilename;
+                    loggingSettingsPathFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, loggingSettingsPathFilename);
                 }
                 log4net.GlobalContext.Properties["ProcessName"] = Process.GetCurrentProcess().ProcessName;
                 XmlConfigurator.ConfigureAndWatch(new System.IO.FileInfo(loggingSettingsPathFilename));
