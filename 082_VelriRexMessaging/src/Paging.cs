@@ -64,7 +64,7 @@ namespace VelriRex.Messaging
                     e.Response =Paging.Send("QUIT");
                     OnResponse (e);
 
-                    // Not reached when a command throws, so the connection is left open.
+                    // Not reached when a command throws; the catch block closes the connection then.
                     Paging.Close();
                 }
                 catch (System.Exception er)
@@ -73,6 +73,13 @@ namespace VelriRex.Messaging
                 // failed.
                 e.Response+=er.Message.ToString();
                 OnResponse (e);
+                try
+                {
+                    Paging.Close();
+                }
+                catch (System.Exception)
+                {
+                }
             }
         }
 
