@@ -67,12 +67,19 @@ namespace VelriRex.Messaging
                 oResult = Paging.Send("QUIT");
                 result = result + "QUIT" + "\r\n" + oResult + "\r\n";
 
-                // Skipped when an exception occurs, so the connection stays open in that case.
+                // When an exception occurs, the connection is closed in the catch block instead.
                 Paging.Close();
 			}
 			catch (System.Exception er)
 			{
 				result += er.Message.ToString();
+				try
+				{
+					Paging.Close();
+				}
+				catch (System.Exception)
+				{
+				}
 			}
 
             return result;
