@@ -58,9 +58,9 @@ namespace VelriRex.Messaging
 
                             }
                         }
-                        // Only the first module is searched. If it has no matching type the method
-                        // returns null without looking at the other modules.
-                        return null;
+                        // If this module has no matching type the search moves on to the next
+                        // module.
+                        continue;
                     }
                     catch (Exception ex)
                     {
