@@ -110,8 +110,13 @@ namespace VelriRex.Messaging
                 if (Method == string.Empty) Method = "POST";
                 if (ContentType == string.Empty) ContentType = @"application/x-www-form-urlencoded";
                 
-                // Placeholders are filled with raw text, without URL encoding. The whole message
-                // is sent in one request; the split list is not used.
+                // Placeholders are filled with text that is URL-encoded for form-encoded content.
+                // The whole message is sent in one request; the split list is not used.
+                if (ContentType.Contains("x-www-form-urlencoded"))
+                {
+                    message = WebUtility.UrlEncode(message);
+                    subject = WebUtility.UrlEncode(subject);
+                }
                 string postData = PreparePostData(info, telephoneNumer, password, subject, message);
 
                 OnResponse ("postData:" + MaskPassword(postData, password));
@@ -130,24 +135,30 @@ namespace VelriRex.Messaging
                 {
                     byte[] dataStream = System.Text.Encoding.UTF8.GetBytes(postData);
                     rqst.ContentLength = dataStream.Length;
-                    Stream rqstStream = rqst.GetRequestStream();
-                    rqstStream.Write(dataStream, 0, dataStream.Length);
-                    rqstStream.Close();
+                    using (Stream rqstStream = rqst.GetRequestStream())
+                    {
+                        rqstStream.Write(dataStream, 0, dataStream.Length);
+                        rqstStream.Close();
+                    }
                 }
 
-                WebResponse response = rqst.GetResponse();
-                OnResponse("Response : " + ((HttpWebResponse)response).StatusDescription);
-                Stream dataStream2 = response.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream2);
+                string aResonse;
+                using (WebResponse response = rqst.GetResponse())
+                {
+                    OnResponse("Response : " + ((HttpWebResponse)response).StatusDescription);
+                    using (Stream dataStream2 = response.GetResponseStream())
+                    using (StreamReader reader = new StreamReader(dataStream2))
+                    {
+                        //response string on success: {"ErrorString":"0","Remaining":"0"}
+                        //response string on error: {"ErrorString":"-5:phonenumber malformed"}
+                        aResonse = reader.ReadToEnd();
+                        OnResponse("Response data: " + aResonse);
 
-                //response string on success: {"ErrorString":"0","Remaining":"0"}
-                //response string on error: {"ErrorString":"-5:phonenumber malformed"}
-                string aResonse = reader.ReadToEnd();
-                OnResponse("Response data: " + aResonse);
-
-                reader.Close();
-                dataStream2.Close();
-                response.Close();
+                        reader.Close();
+                        dataStream2.Close();
+                    }
+                    response.Close();
+                }
 
                 // Fails when the body contains "-1", "INVALID" or "DENIED", checked without regard
                 // to case. Anything else, including unrecognised errors, counts as success.
@@ -177,8 +188,8 @@ namespace VelriRex.Messaging
         {
             try
             {
-                // Placeholder {3} appears twice, so info is never printed.
-                string sourceData = string.Format(@"subject = {0}, message = {1}, telephoneNumer = {2}, carrierGateway = {3}, info = {3}", subject, message, telephoneNumer, carrierGateway,info);
+                // Each value has its own placeholder, so info is printed too.
+                string sourceData = string.Format(@"subject = {0}, message = {1}, telephoneNumer = {2}, carrierGateway = {3}, info = {4}", subject, message, telephoneNumer, carrierGateway,info);
                 OnResponse(sourceData);
 
                 List<string> messages = SplitSubMessages(message);
@@ -219,7 +230,7 @@ namespace VelriRex.Messaging
         {
             try
             {
-                string sourceData = string.Format(@"subject = {0}, message = {1}, telephoneNumer = {2}, carrierGateway = {3}, info = {4}", subject, message, telephoneNumer, carrierGateway, MaskPassword(info, ExtractInfo(info, "Password")));
+                string sourceData = string.Format(@"subject = {0}, message = {1}, telephoneNumer = {2}, carrierGateway = {3}, info = {4}", subject, message, telephoneNumer, carrierGateway, MaskPassword(info, ExtractPassword(info)));
                 OnResponse(sourceData);
 
                 string to = telephoneNumer + '@' + carrierGateway;
@@ -229,12 +240,12 @@ namespace VelriRex.Messaging
                 string Server = ExtractInfo(info, "Server");
                 string Email = ExtractInfo(info, "Email");
                 string Port = ExtractInfo(info, "Port");
-                string Password = ExtractInfo(info, "Password");
+                string Password = ExtractPassword(info);
                 
                 // Sends the full message in one mail; the split list is unused.
                 using (MailMessage email = new MailMessage(Email, to, subject, message))
                 {
-                    SmtpClient emailClient = new SmtpClient(Server);
+                    using (SmtpClient emailClient = new SmtpClient(Server))
                     if (emailClient != null)
                 {
                         // A non-numeric Port throws FormatException, which is caught below and
@@ -300,9 +311,8 @@ namespace VelriRex.Messaging
         {
             List<string> lst = new List<string>();
             lst.AddRange(info.Split(new char[] { '&' }));
-            // Takes the first entry containing the key anywhere, so "Password" also matches
-            // "MailPassword=x".
-            string aStr = lst.Find((p) => p.ToString().Contains(key));
+            // Takes the first entry that starts with the key followed by '='.
+            string aStr = lst.Find((p) => p.ToString().StartsWith(key + "=", StringComparison.Ordinal));
             if (aStr != null)
             {
                 // TrimStart removes any leading characters from the key's set, not the exact
@@ -313,6 +323,17 @@ namespace VelriRex.Messaging
             }
             else aStr = string.Empty;
             return aStr;
+        }
+
+        private string ExtractPassword(string info)
+        {
+            // The password is appended last, so it is read whole even when it contains '&'. A
+            // password entry in the parameters comes first and is still used as before.
+            const string marker = "&Password=";
+            int index = info.LastIndexOf(marker, StringComparison.Ordinal);
+            if (index < 0 || info.StartsWith("Password=", StringComparison.Ordinal) || info.IndexOf(marker, StringComparison.Ordinal) < index)
+                return ExtractInfo(info, "Password");
+            return info.Substring(index + marker.Length);
         }
 
         private string MaskPassword(string text, string password)
