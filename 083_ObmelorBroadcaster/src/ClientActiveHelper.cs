@@ -89,11 +89,9 @@ namespace ObmelorBroadcaster
                         {
                             lock (RC)
                             {
-                                // The list is copied into a fixed 200-slot array so receivers can
-                                // be removed from RC inside the loop; more than 200 receivers
-                                // would make CopyTo throw, and that exception is caught by the
-                                // outer loop handler.
-                                var rci = new ClienComponent.BroadcastReceiver[200];
+                                // The list is copied into an array sized to its current count so
+                                // receivers can be removed from RC inside the loop.
+                                var rci = new ClienComponent.BroadcastReceiver[RC.Count];
                                 RC.CopyTo(rci);
                                 foreach (ClienComponent.BroadcastReceiver br in rci)
                                 {
@@ -136,8 +134,7 @@ namespace ObmelorBroadcaster
                                     }
                                     else
                                     {
-                                        // Unused array slots are null, so the first null marks the
-                                        // end of the copied receivers.
+                                        // A null entry ends the pass.
                                         break;
                                     }
                                 }
