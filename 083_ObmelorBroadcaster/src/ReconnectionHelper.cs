@@ -156,6 +156,11 @@ namespace ObmelorBroadcaster
                 }
                 // Any failure in Active, Subscribe or adding makes this attempt count as failed so
                 // the loop tries again.
+                try
+                {
+                    receiver.close();
+                }
+                catch { }
                 return false;
             }
             return true;
@@ -208,14 +213,26 @@ namespace ObmelorBroadcaster
 
             }
             // An address with fewer than three ':'-separated parts throws IndexOutOfRangeException
-            // here, and a host name instead of an IP makes IPAddress.Parse throw.
+            // here; a host name is resolved to an IPv4 address and a path after the port is ignored.
             if ((endpoinadressarr[1] != null) && (endpoinadressarr[2]!=null)) 
             {
                #region check if is a net.tcp connection and try to see if the CMS is active
-                IPAddress IP = IPAddress.Parse(endpoinadressarr[1].Remove(0,2));
-                int port = Convert.ToInt32(endpoinadressarr[2]);
-                // Waits up to 4000 ms for the TCP connect to finish.
-                return Connect(new IPEndPoint(IP, port), 4000);
+                try
+                {
+                    string hostpart = endpoinadressarr[1].Remove(0,2);
+                    IPAddress IP;
+                    if (!IPAddress.TryParse(hostpart, out IP))
+                    {
+                        IP = Array.Find(Dns.GetHostAddresses(hostpart), a => a.AddressFamily == AddressFamily.InterNetwork);
+                    }
+                    int port = Convert.ToInt32(endpoinadressarr[2].Split('/')[0]);
+                    // Waits up to 4000 ms for the TCP connect to finish.
+                    return Connect(new IPEndPoint(IP, port), 4000);
+                }
+                catch
+                {
+                    return false;
+                }
                #endregion
             }
             return false;
@@ -251,6 +268,7 @@ namespace ObmelorBroadcaster
             //wait
             if (waitob.WaitOne(timeoutMSec, false))
             {
+                tcpclient.Close();
 
                 // The callback sets asynexception on any connect error or when the client ends up
                 // not connected.
@@ -270,7 +288,7 @@ namespace ObmelorBroadcaster
                 //time out
                 tcpclient.Close();
                 // On timeout the client is closed, which makes the pending callback end with an
-                // error; a successful connection is left open and never closed here.
+                // error; a finished probe closes its client above.
                 return false;
             }
 
