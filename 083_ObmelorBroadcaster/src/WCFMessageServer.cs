@@ -126,9 +126,8 @@ namespace ObmelorBroadcaster
                     ClienComponent.AlertData oAlert = this.PrepareAlertForWCF(AD);
                     lock (this.ReceiverCollection)
                     {
-                        // Broadcastfailed is never reset to true after one success, so once any
-                        // receiver accepts the alert, later failing receivers in the same pass are
-                        // neither reported nor moved to the bad list.
+                        // Broadcastfailed is reset for each receiver, so every failing receiver in
+                        // the pass is reported and moved to the bad list.
                         bool Broadcastfailed = true;
                         var strLengthCheck = this.ReceiverCollection.Count;
                         if (strLengthCheck.Equals(0))
@@ -148,6 +147,7 @@ namespace ObmelorBroadcaster
                             {
                                 try
                                 {
+                                    Broadcastfailed = true;
                                     receiver.SendDataToServer(Guid.Empty, oAlert);
                                     Broadcastfailed = false;
                                 }
@@ -195,8 +195,7 @@ namespace ObmelorBroadcaster
 
                     lock (this.ReceiverCollection)
                     {
-                        // Coded messages are reported and retired per receiver, unlike alerts,
-                        // where only failures before the first success count.
+                        // Coded messages, like alerts, are reported and retired per receiver.
                         foreach (ClienComponent.BroadcastReceiver receiver in this.ReceiverCollection.ToList())
                         {
                             try
@@ -399,6 +398,7 @@ namespace ObmelorBroadcaster
         /// </summary>
         private bool Connect()
         {
+            System.ApplicationException connectError = null;
             foreach (Server s in ServerList)
             {
                 // Protocols other than net.tcp, http and net.pipe fall back to net.tcp with the
@@ -442,20 +442,28 @@ namespace ObmelorBroadcaster
                 {
                     if (receiver != null)
                     {
-                        // One failing server aborts the whole connect: the exception is rethrown,
-                        // and servers after it in the list are never tried.
+                        // A failing server is logged and the rest are still tried; the error is
+                        // thrown only when no receiver is connected.
                         receiver.Active();
                         receiver.Subscribe("");
                         fActive = true;
-                        this.ReceiverCollection.Add(receiver);
+                        lock (this.ReceiverCollection)
+                        {
+                            this.ReceiverCollection.Add(receiver);
+                        }
                         WriteEventLogEntry("Messaging Server connected to CMS", EventLogEntryType.Information);
                     }
                 }
                 catch (Exception ex)
                 {
                     WriteEventLogEntry(ex.Message, EventLogEntryType.Error);
-                    throw new System.ApplicationException(Environment.NewLine + ex.Message + Environment.NewLine + receiver.EndpointAdress + " " + s.Authentication + Environment.NewLine);
+                    connectError = new System.ApplicationException(Environment.NewLine + ex.Message + Environment.NewLine + receiver.EndpointAdress + " " + s.Authentication + Environment.NewLine);
                 }
+            }
+
+            if (connectError != null && this.ReceiverCollection.Count == 0)
+            {
+                throw connectError;
             }
 
             // With no receivers connected, Connect reports failure only while a check loop is
@@ -473,10 +481,13 @@ namespace ObmelorBroadcaster
                 return false;
             }
 
-            // Every successful Connect starts another keep-alive thread.
-            var t = new Thread(()=> {
-                ClientActiveHelper.Keepactiveclients(this.ReceiverCollection, this.BadReceiverCollection, this); });
-            t.Start();
+            // A successful Connect starts a keep-alive thread unless one is already running.
+            if (ClientActiveHelper.Cancel || !ClientActiveHelper.LivetestLoopRunning)
+            {
+                var t = new Thread(()=> {
+                    ClientActiveHelper.Keepactiveclients(this.ReceiverCollection, this.BadReceiverCollection, this); });
+                t.Start();
+            }
 
             return true;
         }
@@ -615,6 +626,8 @@ namespace ObmelorBroadcaster
                 {
                     foreach (var item in ReceiverCollection)
                     {
+                        item.GlobalbroadcastAlert -= new ClienComponent.GlobalbroadcastAlertDelegate(receiver_GlobalbroadcastAlert);
+                        item.GlobalbroadcastCoddedMessageAlert -= new ClienComponent.GlobalbroadcastCoddedMessageDelegate(receiver_GlobalbroadcastCoddedMessageAlert);
                         try
                         {
                             // Unsubscribe failures are ignored so one dead receiver does not stop
@@ -625,7 +638,16 @@ namespace ObmelorBroadcaster
                         {
 
                         }
+                        try
+                        {
+                            item.close();
+                        }
+                        catch
+                        {
+
+                        }
                     }
+                    ReceiverCollection.Clear();
                 }
                 fActive = false;
             }
