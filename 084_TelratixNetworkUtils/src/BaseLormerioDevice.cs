@@ -29,6 +29,7 @@ namespace Telratix.NetworkUtils
         private string _firmwareVersion;
         private byte   _tcpKeepAlive;
         private string _password;
+        private string _securityPassword;
         private string _dhcpDeviceName;
         private byte   _securityFlags;
         private byte[] _encryptionKey;
@@ -429,10 +430,11 @@ namespace Telratix.NetworkUtils
             // The whole exchange is limited to 10 seconds, and each wait for data lasts up to 1
             // second.
             DateTime dtLimit = System.DateTime.Now.AddSeconds(10);
+            Socket socket = null;
 
             try
             {
-                Socket socket = new Socket( AddressFamily.InterNetwork,
+                socket = new Socket( AddressFamily.InterNetwork,
                                             SocketType.Stream,
                                             ProtocolType.Tcp);
 
@@ -471,6 +473,7 @@ namespace Telratix.NetworkUtils
                 socket.Close();
                 return false;
             } catch {
+                if (socket != null) socket.Close();
                 return false;
             }
         }
@@ -513,7 +516,8 @@ namespace Telratix.NetworkUtils
 
             // If every connection attempt failed, this Send throws to the caller, which is why
             // loaders wrap these calls in try/catch.
-            socket.Send(packet);
+            try { socket.Send(packet); }
+            catch { socket.Close(); throw; }
 
             // Reads continue until no data arrives for 1 second, and null is returned in that
             // case. Replies whose fourth byte is not the expected response code are skipped.
@@ -523,6 +527,7 @@ namespace Telratix.NetworkUtils
                 byte[] buffer = new byte[256];
             
                 int bytesReceived = socket.Receive(buffer);
+                if (bytesReceived == 0) break;
 
                 if (bytesReceived > 4)
                 {
@@ -538,6 +543,7 @@ namespace Telratix.NetworkUtils
                 }
             }
 
+            socket.Close();
             return null;
         }
 
@@ -608,7 +614,8 @@ namespace Telratix.NetworkUtils
                 }
             }
 
-            socket.Send(packet);
+            try { socket.Send(packet); }
+            catch { socket.Close(); throw; }
 
 
             // Waits of up to 10 seconds are allowed here because the device may be writing to
@@ -617,6 +624,7 @@ namespace Telratix.NetworkUtils
             {
                 byte[] buffer = new byte[4096];
                 int bytesReceived = socket.Receive(buffer);
+                if (bytesReceived == 0) break;
                 Debug.WriteLine(string.Format("{0} bytes received: {1}", bytesReceived, LormerioUtil.PacketToString(buffer)));
 
                 if (bytesReceived == 4)
@@ -802,7 +810,7 @@ namespace Telratix.NetworkUtils
             BinaryReader r = new BinaryReader(stream);
             _securityFlags = r.ReadByte();
             _encryptionKey = r.ReadBytes(16);
-            _password = LormerioUtil.ReadString(stream, 17);
+            _securityPassword = LormerioUtil.ReadString(stream, 17);
         }
 
         private void LoadConfiguration4(Stream stream)
