@@ -342,7 +342,10 @@ namespace Telratix.NetworkUtils
 			int i;
 			for (i = 0; i < count; i++)
 			{
-				charBuffer[i] = (char)stream.ReadByte();
+				int b = stream.ReadByte();
+				if (b == -1)
+					throw new EndOfStreamException();
+				charBuffer[i] = (char)b;
 				if (charBuffer[i] == '\0' && nullPos == -1)
 				{
 					nullPos = i;
@@ -475,13 +478,14 @@ namespace Telratix.NetworkUtils
 
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Raises without a null check, so a handler must be attached before a sweep starts.
-            PingDone(this, EventArgs.Empty);
+            if (PingDone != null)
+                PingDone(this, EventArgs.Empty);
         }
         
 		private void _worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			IncrementProgress(this, EventArgs.Empty);
+			if (IncrementProgress != null)
+				IncrementProgress(this, EventArgs.Empty);
 		}
         
         /// <summary>
@@ -515,7 +519,7 @@ namespace Telratix.NetworkUtils
                         {
                             // Stack.Pop throws when empty; the catch turns that into null so the
                             // wait loop runs.
-                            pinger = _pingStack.Pop();
+                            lock (_pingStack) { pinger = _pingStack.Pop(); }
                         }
                         catch
                         {
@@ -531,7 +535,7 @@ namespace Telratix.NetworkUtils
                             _pingAvailable.WaitOne();
                             try
                             {
-                                pinger = _pingStack.Pop();
+                                lock (_pingStack) { pinger = _pingStack.Pop(); }
                             }
                             catch
                             {
@@ -609,9 +613,9 @@ namespace Telratix.NetworkUtils
             var pinger = sender as Ping;
             if (pinger != null)
             {
-                // Returns the Ping to the pool before raising events; Stack is not thread safe and
-                // completions run concurrently with Pop in DoWork.
-                _pingStack.Push(pinger);
+                // Returns the Ping to the pool before raising events; Stack is not thread safe, so
+                // access is locked as completions run concurrently with Pop in DoWork.
+                lock (_pingStack) { _pingStack.Push(pinger); }
                 _pingAvailable.Set();
             }
 
@@ -621,12 +625,16 @@ namespace Telratix.NetworkUtils
                 {
                     // Success reports the replying address; other statuses report the address that
                     // was targeted.
-                    GoodPingReply(this, new PingNotifyEventArgs(e.Reply.Address.ToString()));
+                    var goodHandler = GoodPingReply;
+                    if (goodHandler != null)
+                        goodHandler(this, new PingNotifyEventArgs(e.Reply.Address.ToString()));
                 }
                 else
                 {
                     var userState = (string)e.UserState;
-                    BadPingReply(this, new PingNotifyEventArgs(userState));
+                    var badHandler = BadPingReply;
+                    if (badHandler != null)
+                        badHandler(this, new PingNotifyEventArgs(userState));
                 }
             }
         }
