@@ -202,7 +202,7 @@ namespace VelriRex.WirelessLocks.Gui
                 Log.DebugFormat("RemoveSelectedRepeater() started.");
 
             var rep = _selectedgateway.Repeaters[_selectedgateway.Repeaters.Count - 1];
-            if (MessageBox.Show(new Form() { TopMost = true }, String.Format("{0} {1}?", LanguageLoader.GetText("WL_Remove_LastExpander"), rep.RepeaterId), "Replace Expander", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (ShowTopMost(String.Format("{0} {1}?", LanguageLoader.GetText("WL_Remove_LastExpander"), rep.RepeaterId), "Replace Expander", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Removing_Expander") + "...");
 
@@ -246,12 +246,12 @@ namespace VelriRex.WirelessLocks.Gui
                     if (results.Result)
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Removed"));
-                        MessageBox.Show(new Form() { TopMost = true }, LanguageLoader.GetText("WL_Expander_Removed"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ShowTopMost(LanguageLoader.GetText("WL_Expander_Removed"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_CantRemove"));
-                        MessageBox.Show(new Form() { TopMost = true }, LanguageLoader.GetText("WL_Expander_CantRemove"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        ShowTopMost(LanguageLoader.GetText("WL_Expander_CantRemove"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     // The tool strip is enabled again on both success and failure, but not if
                     // Result threw above.
@@ -273,7 +273,7 @@ namespace VelriRex.WirelessLocks.Gui
                 Log.DebugFormat("ResetSelectedRepeater() started.");
 
             var rep = _selectedgateway.Repeaters[_selectedgateway.Repeaters.Count - 1];
-            if (MessageBox.Show(new Form() { TopMost = true }, String.Format("{0} {1}?", LanguageLoader.GetText("WL_Reset_LastExpander"), rep.RepeaterId), "Reset Expander", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (ShowTopMost(String.Format("{0} {1}?", LanguageLoader.GetText("WL_Reset_LastExpander"), rep.RepeaterId), "Reset Expander", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Resetting_Expander") + "...");
 
@@ -298,12 +298,12 @@ namespace VelriRex.WirelessLocks.Gui
                     if (results.Result)
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Reset"));
-                        MessageBox.Show(new Form() { TopMost = true }, LanguageLoader.GetText("WL_Expander_Reset"), "Reset Repeater", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ShowTopMost(LanguageLoader.GetText("WL_Expander_Reset"), "Reset Repeater", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_CantReset"));
-                        MessageBox.Show(new Form() { TopMost = true }, LanguageLoader.GetText("WL_Expander_CantReset"), "Reset Repeater", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        ShowTopMost(LanguageLoader.GetText("WL_Expander_CantReset"), "Reset Repeater", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     EnableToolStripControlsOnTabType(TabType.AssignedExpanders);
 
@@ -326,7 +326,7 @@ namespace VelriRex.WirelessLocks.Gui
             var r = new ReplaceRepeater(_selectedgateway, selectedRepeater) { Text = LanguageLoader.GetText("WL_Replacing_Expander") + " - " + _selectedgateway.MACAddress };
             DialogResult dialogResult = r.ShowDialog(this);
             if (dialogResult == System.Windows.Forms.DialogResult.Abort)
-                MessageBox.Show(new Form() { TopMost = true }, LanguageLoader.GetText("WL_CantUpdate_Expander"), "Replace Expander", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowTopMost(LanguageLoader.GetText("WL_CantUpdate_Expander"), "Replace Expander", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             if (dialogResult == DialogResult.OK)
             {
