@@ -241,9 +241,8 @@ namespace VelriRex.WirelessLocks.Gui
                 {
                     UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Removed"));
 
-                    // If the task threw, Result throws here on the UI thread, wrapped in an
-                    // AggregateException.
-                    if (results.Result)
+                    // A task that threw counts as a failed removal.
+                    if (results.Exception == null && results.Result)
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Removed"));
                         ShowTopMost(LanguageLoader.GetText("WL_Expander_Removed"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -253,8 +252,7 @@ namespace VelriRex.WirelessLocks.Gui
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_CantRemove"));
                         ShowTopMost(LanguageLoader.GetText("WL_Expander_CantRemove"), "Remove Expander", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    // The tool strip is enabled again on both success and failure, but not if
-                    // Result threw above.
+                    // The tool strip is enabled again on both success and failure.
                     EnableToolStripControlsOnTabType(TabType.AssignedExpanders);
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             }
@@ -295,7 +293,7 @@ namespace VelriRex.WirelessLocks.Gui
                 {
                     UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Reset"));
 
-                    if (results.Result)
+                    if (results.Exception == null && results.Result)
                     {
                         UpdateStatusBar(statusStripAddRept, tsLableReptStatus, LanguageLoader.GetText("WL_Expander_Reset"));
                         ShowTopMost(LanguageLoader.GetText("WL_Expander_Reset"), "Reset Repeater", MessageBoxButtons.OK, MessageBoxIcon.Information);
