@@ -617,9 +617,9 @@ namespace VelriRex.WirelessLocks.Gui
 
         private void toolStripButtonResetLock_Click(object sender, EventArgs e)
         {
-            // When the grid has rows, the selection has to hold at least one row. If no lock
-            // matches, _selectedlock becomes null and the warning is shown.
-            if (gvAssignedLocks.Rows.Count > 0)
+            // With no row selected, or no lock matching, _selectedlock becomes null and the
+            // warning is shown.
+            if (gvAssignedLocks.SelectedRows.Count > 0)
                 _selectedlock = _selectedgateway.Locks.FirstOrDefault(t => t.LockId == gvAssignedLocks.SelectedRows[0].Cells["LockId"].Value.ToString());
             else
                 _selectedlock = null;
