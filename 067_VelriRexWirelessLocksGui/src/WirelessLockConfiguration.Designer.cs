@@ -137,13 +137,14 @@ namespace VelriRex.WirelessLocks.Gui
 
 			downloadFirmwareTask.ContinueWith((results) =>
 			{
-				if (results.Result == Core.GatewayResponse.Success || results.Result == Core.GatewayResponse.Completed)
+				var response = results.Exception == null ? results.Result : Core.GatewayResponse.NotCompleted;
+				if (response == Core.GatewayResponse.Success || response == Core.GatewayResponse.Completed)
 				{
 					UpdateStatusBar(statusStripAssignedLocks, lblStatusAssignedLocks, "Successfully sent data to selected lock");
 				}
 				else
 				{
-					if (results.Result == Core.GatewayResponse.Timeout)
+					if (response == Core.GatewayResponse.Timeout)
 					{
 						MessageBox.Show(Languages.LanguageLoader.GetText("String_Wireless_Lock") + " " + l.LockId + " " + Languages.LanguageLoader.GetText("WL_String_Lock_NotResponding"),
 							"Lock Rediscover Needed", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
@@ -363,13 +364,14 @@ namespace VelriRex.WirelessLocks.Gui
 
 			downloadFirmwareTask.ContinueWith((results) =>
 			{
-				if (results.Result == Core.GatewayResponse.Success || results.Result == Core.GatewayResponse.Completed)
+				var response = results.Exception == null ? results.Result : Core.GatewayResponse.NotCompleted;
+				if (response == Core.GatewayResponse.Success || response == Core.GatewayResponse.Completed)
 				{
 					UpdateStatusBar(statusStripAssignedLocks, lblStatusAssignedLocks, Languages.LanguageLoader.GetText("String_Tallatra_Lock_Firmware_downloaded_successfully"));
 				}
 				else
 				{
-					if (results.Result == Core.GatewayResponse.Timeout && sendAllLockType == false)
+					if (response == Core.GatewayResponse.Timeout && sendAllLockType == false)
 					{
 						MessageBox.Show(this, Languages.LanguageLoader.GetText("String_Wireless_Lock") + " " + l.LockId + " " + Languages.LanguageLoader.GetText("WL_String_Lock_NotResponding"),
 							Languages.LanguageLoader.GetText("WL_String_Lock_FirmwareNeeded"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -491,7 +493,7 @@ namespace VelriRex.WirelessLocks.Gui
 			});
 			downloadFirmwareTask.ContinueWith((results) =>
 			{
-				GatewayResponse retValue = results.Result;
+				GatewayResponse retValue = results.Exception == null ? results.Result : GatewayResponse.NotCompleted;
 				switch (retValue)
 				{
 					case GatewayResponse.Success:
