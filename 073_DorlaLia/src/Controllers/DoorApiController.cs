@@ -53,7 +53,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetReaders() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -81,7 +81,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetReaders() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -112,7 +112,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetReaders()/GetDeviceStatus() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -165,7 +165,7 @@ namespace DorlaLia.Controllers
                    }
 
                    if (Log != null && Log.IsDebugEnabled)
-                       Log.InfoFormat("DoorAPIController: api.DoorOperation() --> panelId: " + panelId + ", doorId: " + doorId,
+                       Log.InfoFormat("DoorAPIController: api.DoorOperation() --> panelId: " + panelId + ", doorId: " + doorId +
                            ", time: " + time + "operationType: " + opr + "requestStatus: " + operation.requestStatus);
 
                    api.DoorOperation(panelId, doorId, time, (ushort)opr, operation.requestStatus);
@@ -205,7 +205,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetReaders() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -216,7 +216,7 @@ namespace DorlaLia.Controllers
             try
             {
                 if (Log != null && Log.IsDebugEnabled)
-                    Log.InfoFormat("DoorAPIController: GetPagedDoors()-->", "requestStatus: " + requestStatus + ", pageIndex: " + pageIndex + "filterText: " + filterText);
+                    Log.InfoFormat("DoorAPIController: GetPagedDoors()--> {0}", "requestStatus: " + requestStatus + ", pageIndex: " + pageIndex + "filterText: " + filterText);
 
                 List<Models.Door> doors = await _doorService.Get(requestStatus, false);
 
@@ -232,7 +232,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetReaders() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -243,7 +243,7 @@ namespace DorlaLia.Controllers
             try
             {
                 if (Log != null && Log.IsDebugEnabled)
-                    Log.DebugFormat("DoorAPIController: UnLockMyDoor() started..", "Panel ID:" + panelId + " , Door Id:"
+                    Log.DebugFormat("DoorAPIController: UnLockMyDoor() started.. {0}", "Panel ID:" + panelId + " , Door Id:"
                         + doorId + ", " + (operation != null ? operation.Status : null));
 
                 int result = -1;
@@ -289,7 +289,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("MyDoorUnlock() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -315,7 +315,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("isPINCommonCodeEnabled() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
     }
