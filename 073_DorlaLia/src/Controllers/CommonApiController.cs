@@ -47,7 +47,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAllPartitions() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -74,7 +74,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAllPartitions() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -101,7 +101,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAccessgroups() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -128,7 +128,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetAccessGroupForBadge() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -155,7 +155,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetSystemSettings() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -183,7 +183,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetSystemSettings() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -211,7 +211,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("PostEvent() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -243,7 +243,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("PostEvent() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -265,7 +265,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("Enable API LOG() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
        
@@ -292,7 +292,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("WriteLog() Error: {0}", ex);
                 }
-                return Content<Exception>(System.Net.HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
