@@ -365,7 +365,7 @@ namespace DorlaLia.Controllers
 
                     if (Log != null && Log.IsDebugEnabled)
                     {
-                        Log.DebugFormat("PersonnelApiController: PersonnelDetail()---> result: ", singlePerson);
+                        Log.DebugFormat("PersonnelApiController: PersonnelDetail()---> result: {0}", singlePerson);
                     }
 
                     return Ok(singlePerson);
