@@ -328,6 +328,7 @@ namespace VelriRex.SDCFinder
 							{
 								WriteOutPut($"MAC: {MACAddress} - SOCKET error 102 : {ex.Message}");
 								CloseSocket(socket);
+								hasSocketConnected = false;
 							}
 						}
 
@@ -406,11 +407,11 @@ namespace VelriRex.SDCFinder
 								if (ret == GatewayResponse.Ack)
 								{
 									// After the first Ack, up to 5 more Acks are skipped while
-									// waiting for Data, each with ACKNACK_TIMEOUT (60 s), so this
-									// can take about 5 minutes.
+									// waiting for Data, each with the caller's timeout, so this
+									// can take five times that.
 									while (ret == GatewayResponse.Ack && cnt++ < 5)
 									{
-										ret = GetNextGatewayResponse(socket, crypto, ACKNACK_TIMEOUT, out rslt, GatewayResponse.Data);
+										ret = GetNextGatewayResponse(socket, crypto, timeout, out rslt, GatewayResponse.Data);
 									}
 
 									if (ret == GatewayResponse.Ack)
@@ -528,7 +529,8 @@ namespace VelriRex.SDCFinder
 				WriteOutPut($"MAC: {MACAddress} - CloseSocket : Closing  socket ...");
 				if (sck != null)
 				{
-					sck.Shutdown(SocketShutdown.Both);
+					if (sck.Connected)
+						sck.Shutdown(SocketShutdown.Both);
 					sck.Close();
 					WriteOutPut($"MAC: {MACAddress} - CloseSocket : Closed");
 				}
