@@ -101,7 +101,8 @@ namespace VelriRex.Scripting
             if (e.KeyValue > int_TenKey_Zero || e.KeyValue > int_Ten_Key_Zero)
             {
                 // test the numbers
-                if (OldBadgeNumber.Length > 0)
+                long lParsedBadge;
+                if (OldBadgeNumber.Length > 0 && long.TryParse(OldBadgeNumber, out lParsedBadge))
                 {
                     switch (int_BadgeLength)
                     {
