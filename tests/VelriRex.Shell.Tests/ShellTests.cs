@@ -1,9 +1,12 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using VelriRex.BL.ClientDataHandler;
+using VelriRex.Configuration.Tests;
 using VelriRex.KnownObjects;
 using VelriRex.Languages;
 using VelriRex.Plugin.Common;
@@ -39,6 +42,11 @@ namespace VelriRex.Shell.Tests
         private static T Field<T>(string name)
         {
             return (T)Controller.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        private static void Set(string name, object value)
+        {
+            Controller.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
         }
 
         [Fact]
@@ -93,6 +101,92 @@ namespace VelriRex.Shell.Tests
             Assert.Single(tabs.TabPages);
             Assert.IsType<EmbeddedEditorDisplay>(tabs.TabPages[0].Controls[0]);
             Assert.Equal("DoorsView", ((EmbeddedEditorDisplay)tabs.TabPages[0].Controls[0]).PluginEditor.GetType().Name);
+        }
+        [Fact]
+        public void ExitWithAShutdownPasswordRefusesAWrongPassword()
+        {
+            using (var server = new FakeServer())
+            {
+                var login = new LoginForm(CurrentOperatorClass.GenerateHashedPassword("secret"));
+                login.Controls.Find("tePassword", true)[0].Text = "wrong";
+
+                typeof(LoginForm).GetMethod("btnShutdown_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { null, EventArgs.Empty });
+
+                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("LoginView_LogoutIncorrect")));
+            }
+        }
+
+        [Fact]
+        public void DirectoryLoginWithNoDirectoryReachedSaysNotAuthorized()
+        {
+            using (var server = new FakeServer())
+            {
+                SystemSettingsClass settings = ClientData.SystemSettings();
+                settings.UseLDAPAuthentication = true;
+                settings.LDAPPath = "LDAP://127.0.0.1";
+                settings.ADUserName = "reader";
+                settings.ADUserPassword = Telratix.Common.EncryptionHelper.Encrypt("reader");
+                Set("_currentOper", null);
+
+                Assert.False((bool)Call("HandleLogin"));
+                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("String_Not_Authorized")));
+            }
+        }
+
+        [Fact]
+        public void ManualControlWithoutItsScreenSaysNoPermission()
+        {
+            using (var server = new FakeServer())
+            {
+                Call("editor_ManualControlNeeded", new object(), new ManualControlEventArgs(2, 1, 1));
+
+                Assert.Contains(server.Boxes, b => b.Contains(LanguageLoader.GetText("String_NoPermission")));
+            }
+        }
+
+        [Fact]
+        public void AForcedShutdownClosesEveryOtherWindow()
+        {
+            var first = new Form();
+            var second = new Form();
+            first.Show();
+            second.Show();
+            Set("_shell", new ShellForm());
+            Set("_currentOper", null);
+            Set("isLDAPAuthentication", false);
+            Set("isLDAPAuthorization", false);
+
+            Call("DoShutdownRestartCommonCode", true, false);
+            // Application.Exit leaves a quit message, which would end the next test's dialog.
+            Application.DoEvents();
+
+            Assert.True(first.IsDisposed);
+            Assert.True(second.IsDisposed);
+        }
+
+        [Fact]
+        public void AnUnacknowledgedEventIsShownInTheChosenTimeFormat()
+        {
+            using (var server = new FakeServer())
+            {
+                var events = new DataTable();
+                foreach (string column in new[] { "Cat", "Status", "Class", "Description", "Name", "OperText", "Actions" })
+                    events.Columns.Add(column);
+                events.Columns.Add("EDate", typeof(DateTime));
+                events.Columns.Add("AckTStamp", typeof(DateTime));
+                events.Columns.Add("AckOpr", typeof(Guid));
+                events.Columns.Add("arch", typeof(int));
+                events.Columns.Add("UTCOffSet", typeof(int));
+                events.Rows.Add("5", "1", "Access", "Granted", "Door 1", "", "", new DateTime(2024, 5, 1, 14, 0, 0), DBNull.Value, DBNull.Value, 0, -300);
+                server.Answers["ShowEvents"] = args => events.Copy();
+                var form = new ShowUsageForm();
+                form.SetupShowEvents("Reader", 0, 0, 1, 1);
+
+                ((Infragistics.Win.UltraWinEditors.UltraComboEditor)form.Controls.Find("cboTimeFormat", true)[0]).SelectedIndex = 1;
+
+                var shown = (DataTable)typeof(ShowUsageForm).GetField("dtShowEvents", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal(new DateTime(2024, 5, 1, 9, 0, 0), shown.Rows[0]["EDate"]);
+            }
         }
     }
 }
