@@ -134,6 +134,7 @@ namespace VelriRex.Shell
             pnlMain.Visible = false;
             string pTitle = LanguageLoader.GetText("AccessGroupsView_PersonnelAccessReport");
             ReportDocument rptAccessGroupUsage = new VelriRex.Reports.ShowUsage.AccessGroupUsage();
+            this.FormClosed += delegate { rptAccessGroupUsage.Dispose(); };
 
             if (rptAccessGroupUsage != null)
             {
