@@ -74,6 +74,13 @@ namespace DorlaLia.Tests
         }
 
         [Fact]
+        public void DoorsArePagedWithoutAStatusSegmentAndAnUnknownOperationIsRefused()
+        {
+            Assert.Equal(HttpStatusCode.OK, client.GetAsync("doors/page/0").Result.StatusCode);
+            Assert.Equal(HttpStatusCode.InternalServerError, client.PostAsync("doors/1/1/operation", Json("{\"Status\":\"Lock\"}")).Result.StatusCode);
+        }
+
+        [Fact]
         public void AnEventPostedIsInTheEventsDatabase()
         {
             Assert.Equal("true", client.PostAsync("post-event", Json("{\"aCat\":1,\"aClass\":\"Door Forced\",\"aDescription\":\"Lab door\",\"aName\":\"Reader 9\",\"aPending\":true,\"aPriority\":20,\"PanelNo\":2,\"DeviceNo\":9,\"Badge\":5001,\"Facility\":6,\"Status\":3}"))

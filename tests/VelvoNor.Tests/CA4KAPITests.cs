@@ -25,5 +25,16 @@ namespace VelvoNor.Tests
                 Assert.Equal(0, client.PostDoorOperation("127.0.0.1", port, 1, 1, 0, 2, false));
             }
         }
+
+        [Fact]
+        public void AConnectToAHubThatIsNotThereFails()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var client = new CA4KAPI("127.0.0.1", port, "admin", "");
+            Assert.ThrowsAny<System.Exception>(() => client.connectAsync("127.0.0.1", port).Wait());
+        }
     }
 }
