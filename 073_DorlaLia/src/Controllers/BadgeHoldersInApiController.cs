@@ -50,7 +50,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("InlistAllQuery() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
     }
