@@ -47,7 +47,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("GetLockdownAreas() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -79,7 +79,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("LockdownArea() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -106,7 +106,7 @@ namespace DorlaLia.Controllers
             {
                 if (Log != null)
                     Log.ErrorFormat("LockdownArea() Error: {0}", ex);
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
     }
