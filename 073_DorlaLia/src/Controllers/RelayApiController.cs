@@ -59,7 +59,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("GetRelayList() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
@@ -99,7 +99,7 @@ namespace DorlaLia.Controllers
                 {
                     Log.ErrorFormat("RelayOperation() Error: {0}", ex);
                 }
-                return Content(HttpStatusCode.InternalServerError, ex);
+                return InternalServerError();
             }
         }
 
