@@ -238,13 +238,15 @@ namespace VelriRex.WirelessLocks.Gui
             int comPort = Convert.ToInt32(cboComports.SelectedItem);
             Task.Factory.StartNew(() => g.AddGatewayToSystem2(_assignedgateways.ToArray(), comPort, true, null, null)).ContinueWith(t => this.InvokeIfRequired(f =>
             {
-                if (t.Result)
+                // A task that threw counts as a failed add.
+                bool added = t.Exception == null && t.Result;
+                if (added)
                 {
                     _discoveredgateways.Remove(g);
                     LogAudit(string.Format("Added Gateway {0}", g.MACAddress));
                     toolStripCboComServer_SelectedIndexChanged(null, null);
                 }
-                UpdateStatusBar(statusStripAvailableGateways, lblDiscoverStatus, g.MACAddress + (t.Result ? " +" : " !"));
+                UpdateStatusBar(statusStripAvailableGateways, lblDiscoverStatus, g.MACAddress + (added ? " +" : " !"));
             }));
         }
 
@@ -342,8 +344,9 @@ namespace VelriRex.WirelessLocks.Gui
             }).ContinueWith(t => this.InvokeIfRequired(f =>
             {
                 isLockDiscovering = false;
-                foreach (ThreadSafeLock l in t.Result.Where(x => gateway.Locks.All(a => a.LockId != x.LockId)))
-                    _discoveredlocks.Add(l);
+                if (t.Exception == null)
+                    foreach (ThreadSafeLock l in t.Result.Where(x => gateway.Locks.All(a => a.LockId != x.LockId)))
+                        _discoveredlocks.Add(l);
                 gvAvailableLocks.DataSource = _discoveredlocks;
                 btnAddLock.Tag = _discoveredlocks.Count;
                 toolStripProgressAssignedLocks.Style = ProgressBarStyle.Blocks;
@@ -420,7 +423,7 @@ namespace VelriRex.WirelessLocks.Gui
             Task.Factory.StartNew(() => l.AddLockToSystem()).ContinueWith(t => this.InvokeIfRequired(f =>
             {
                 _discoveredlocks.Remove(l);
-                LogAudit(string.Format("Added Lock {0} to Gateway {1} : {2}", l.LockId, gateway.MACAddress, t.Result));
+                LogAudit(string.Format("Added Lock {0} to Gateway {1} : {2}", l.LockId, gateway.MACAddress, t.Exception == null ? t.Result.ToString() : t.Exception.InnerException.Message));
                 RefreshGridAssignedGateway(gateway);
             }));
         }
