@@ -457,6 +457,11 @@ namespace ObmelorBroadcaster
                 catch (Exception ex)
                 {
                     WriteEventLogEntry(ex.Message, EventLogEntryType.Error);
+                    try
+                    {
+                        receiver.close();
+                    }
+                    catch { }
                     connectError = new System.ApplicationException(Environment.NewLine + ex.Message + Environment.NewLine + receiver.EndpointAdress + " " + s.Authentication + Environment.NewLine);
                 }
             }
