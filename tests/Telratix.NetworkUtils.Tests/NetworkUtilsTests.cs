@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Telratix.NetworkUtils.Tests
@@ -94,6 +95,43 @@ namespace Telratix.NetworkUtils.Tests
                 Assert.Equal(IPAddress.Parse("255.255.255.0"), reloaded.ConfigSubnet);
                 Assert.Equal(IPAddress.Parse("192.168.1.1"), reloaded.ConfigGateway);
                 Assert.Equal("DOOR7", reloaded.DHCPName);
+            }
+        }
+
+        [Fact]
+        public void SavingRecordZeroKeepsItsOwnPasswordBesideTheSecurityPassword()
+        {
+            using (var module = new LoopbackModule("X5", 6, 0x50))
+            {
+                byte[] record0 = new byte[120];
+                for (int i = 0; i < 4; i++) record0[8 + i] = (byte)"ab12"[i];
+                module.Records[0xf8] = record0;
+                byte[] record1 = new byte[34];
+                for (int i = 0; i < 8; i++) record1[17 + i] = (byte)"SECRETPW"[i];
+                module.Records[0xe1] = record1;
+                module.Records[0xe4] = new byte[] { 0x4a, 0x4f, 0x45, 0x59, 0, 0 };
+
+                var device = new BaseLormerioDevice(IPAddress.Loopback);
+                Assert.True(device.LoadConfiguration());
+                device.DHCPName = "DOOR7";
+                Assert.True(device.SaveConfiguration());
+                Assert.Equal("ab12", System.Text.Encoding.ASCII.GetString(module.Records[0xf8], 8, 4));
+            }
+        }
+
+        // The module closes the connection without the answer: a record it does not have, a write it does not take.
+        [Fact]
+        public void AModuleThatClosesWithoutAnsweringFailsTheCallInsteadOfHangingIt()
+        {
+            using (var module = new LoopbackModule("X5", 6, 0x50))
+            {
+                module.Records[0xe4] = new byte[] { 0x4a, 0x4f, 0x45, 0x59, 0, 0 };
+                var device = new BaseLormerioDevice(IPAddress.Loopback);
+
+                Task<bool> load = Task.Run(() => device.LoadConfiguration());
+                Assert.True(load.Wait(30000));
+                Assert.False(load.Result);
+                Assert.True(Task.Run(() => device.SetOemIdToAlarmLockInterfaceModule()).Wait(30000));
             }
         }
     }
