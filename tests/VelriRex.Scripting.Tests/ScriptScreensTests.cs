@@ -147,6 +147,32 @@ namespace VelriRex.Scripting.Tests
             }
         }
 
+        /// <summary>
+        /// With 5-digit badges, a digit typed after a space in the badge box of the schedule and of the wizard is handled by their
+        /// key filters (the space passes them) without a throw.
+        /// </summary>
+        [Fact]
+        public void ADigitAfterASpaceInTheBadgeBoxIsHandledByBothScreens()
+        {
+            using (new LiveServer())
+            {
+                var settings = BL.ClientDataHandler.ClientData.SystemSettings();
+                int length = settings.BadgeLen;
+                settings.BadgeLen = 5;
+                try
+                {
+                    foreach (Control view in new Control[] { new ScriptScheduleView(), new ScriptWizardView() })
+                    {
+                        Field<UltraTextEditor>(view, "txtBadgeNumber").Text = "12 3";
+                        var key = new KeyEventArgs(Keys.D4);
+                        view.GetType().GetMethod("txtBadgeNumber_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, key });
+                        Assert.False(key.SuppressKeyPress, view.GetType().Name);
+                    }
+                }
+                finally { settings.BadgeLen = length; }
+            }
+        }
+
         [Fact]
         public void AWeeklyScheduleWithoutADayOrAMonthlyRangeBackwardsIsRefused()
         {
