@@ -114,13 +114,13 @@ namespace VelriRex.WirelessLocks.Core.Tests
         public void TheDatabaseMonitorsStartClearsTheStoredCommunicationStatus()
         {
             // a command that a gateway had taken (status 1) when the socket server last stopped
-            EventsScalar("INSERT INTO WLCommun (PktNum, LockNo, Cluster, Operation, Status, TimStamp) VALUES (7, 5, 0, 14, 1, GETUTCDATE())", true);
+            EventsScalar("INSERT INTO WLCommun (LockNo, Cluster, Operation, Status, TimeStamp) VALUES (5, 0, 14, 1, GETUTCDATE())", true);
             // the socket server's helper starts its database monitor so (WLHelper.StartDatabaseMonitor, then Gateways)
             var monitor = new ChangeMonitor();
             monitor.Start();
             try
             {
-                Assert.Equal(1, Convert.ToInt32(EventsScalar("SELECT COUNT(*) FROM WLCommun WHERE PktNum = 7 AND Status = 0", true)));
+                Assert.Equal(0, Convert.ToInt32(EventsScalar("SELECT MAX(Status) FROM WLCommun WHERE LockNo = 5 AND Operation = 14", true)));
             }
             finally
             {
