@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using VelriRex.Cbl;
 using VelriRex.KnownObjects;
 using VelriRex.Tests;
 using VelriRex.WirelessLocks.Common;
@@ -13,7 +14,7 @@ using Xunit;
 
 namespace VelriRex.WirelessLocks.Core.Tests
 {
-    // Issue 83 (065): the socket server helper's command queue and a reader's change, as its helper takes them.
+    // Issue 83 (065): the socket server helper's command queue, and a reader's change and its retry record, as its helper takes them.
     [Collection("LiveServer")]
     public class WirelessHelperCommandTests
     {
@@ -77,6 +78,30 @@ namespace VelriRex.WirelessLocks.Core.Tests
                     Assert.True(Convert.ToBoolean(query.ExecuteScalar()));
                 }
             }
+        }
+
+        /// <summary>
+        /// A reader's change that is not sent (its lock's batch was skipped): the helper keeps it as a retry record with the
+        /// command's values, which the database gives back as the helper reads it.
+        /// </summary>
+        [Fact]
+        public void AReaderChangeNotSentIsKeptForItsRetry()
+        {
+            var gateway = new ThreadSafeGateway { MACAddress = "00-20-4A-0A-0B-92", IPAddress = "127.0.0.1" };
+            var locks = new DataTable();
+            locks.Columns.Add("LockId");
+            locks.Columns.Add("Address", typeof(int));
+            locks.Columns.Add("PnlNo", typeof(int));
+            var lck = new ThreadSafeLock(gateway, locks.Rows.Add("1234AB92", 1, 92));
+            var csbl = ComServerBusinessLayer.NonCallbackInstance;
+            csbl.DeleteWirelessCommunByLock(92);
+            object helper = FormatterServices.GetUninitializedObject(typeof(WLHelper));
+            typeof(WLHelper).GetField("csbl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, csbl);
+            typeof(WLHelper).GetField("logCommandToWLCommune", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, true);
+            var command = new CommandToProcess(Record(92, KnownConstants.ReaderEdit, 2, 0, 1, 0), lck);
+            typeof(WLHelper).GetMethod("ProcessWirelessCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { command, false });
+            var retry = new WirelessCommunEventArgs(csbl.GetWirelessCommunByLock(92, gateway.Cluster).Tables[0].Rows.Cast<DataRow>().Single());
+            Assert.Equal(new long[] { (int)EventIds.EVENT_READER_DOWNLOAD, 2, 1 }, new long[] { retry.Cmd, retry.Val1, retry.Val3 });
         }
     }
 }
