@@ -117,7 +117,9 @@ namespace Telratix.NetworkUtils
                 try
                 {
                     Task connect = socket.ConnectAsync(ip, DiscoveryPort);
-                    if (await Task.WhenAny(connect, Task.Delay(500)).ConfigureAwait(false) != connect)
+                    // The completion may wait for a pool thread while the sweep is busy: a connection
+                    // the system has made in time counts.
+                    if (await Task.WhenAny(connect, Task.Delay(500)).ConfigureAwait(false) != connect && !socket.Poll(0, SelectMode.SelectWrite))
                         return;
                     await connect.ConfigureAwait(false);
                     socket.Send(_query);
