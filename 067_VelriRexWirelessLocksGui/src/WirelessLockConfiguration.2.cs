@@ -54,8 +54,7 @@ namespace VelriRex.WirelessLocks.Gui
             }
             // A throwaway TopMost form is used as the owner so the confirmation box appears above
             // other windows instead of behind the configuration screen.
-            bool isYes;
-            using (var owner = new Form { TopMost = true }) { isYes = MessageBox.Show(owner, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes; }
+            var isYes = ShowTopMost(message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration")) == DialogResult.Yes;
             if (isYes)
             {
                 // Toolbar buttons and the gateway tab stay disabled until the continuation
@@ -178,8 +177,7 @@ namespace VelriRex.WirelessLocks.Gui
                 message = message + Environment.NewLine + LanguageLoader.GetText("String_Selected_Gateway_contains_configured_locks2");
             }
 
-            bool isYes;
-            using (var owner = new Form { TopMost = true }) { isYes = MessageBox.Show(owner, message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes; }
+            var isYes = ShowTopMost(message, LanguageLoader.GetText("String_CardAccess_Wireless_Configuration")) == DialogResult.Yes;
             if (isYes)
             {
                 DisableAllToolStripControls(DeviceType.All);
