@@ -31,12 +31,12 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         private static string SourceRoot()
         {
             string root = OutputDir;
-            while (!Directory.Exists(Path.Combine(root, "011_VelriRexBLServerDataHandler")))
+            while (!Directory.Exists(Path.Combine(root, "VelriRex.BL.ServerDataHandler")))
                 root = Path.GetDirectoryName(root);
             return root;
         }
 
-        internal static IEnumerable<string> SourceTexts() => Directory.GetDirectories(SourceRoot(), "0*")
+        internal static IEnumerable<string> SourceTexts() => Directory.GetDirectories(SourceRoot()).Where(part => Directory.Exists(Path.Combine(part, "src")))
             .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories)).Select(File.ReadAllText);
 
         [Fact]
@@ -44,10 +44,10 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         {
             var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
             string root = OutputDir;
-            while (!Directory.Exists(Path.Combine(root, "011_VelriRexBLServerDataHandler")))
+            while (!Directory.Exists(Path.Combine(root, "VelriRex.BL.ServerDataHandler")))
                 root = Path.GetDirectoryName(root);
 
-            var names = Directory.GetDirectories(root, "0*")
+            var names = Directory.GetDirectories(root).Where(part => Directory.Exists(Path.Combine(part, "src")))
                 .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
                 .SelectMany(file => NamedQueryCall.Matches(File.ReadAllText(file)).Cast<Match>().Select(m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value))
                 .Distinct().ToList();
@@ -85,14 +85,14 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         {
             var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
             string root = OutputDir;
-            while (!Directory.Exists(Path.Combine(root, "011_VelriRexBLServerDataHandler")))
+            while (!Directory.Exists(Path.Combine(root, "VelriRex.BL.ServerDataHandler")))
                 root = Path.GetDirectoryName(root);
-            var names = Directory.GetDirectories(root, "0*")
+            var names = Directory.GetDirectories(root).Where(part => Directory.Exists(Path.Combine(part, "src")))
                 .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
                 .SelectMany(file =>
                 {
                     string text = File.ReadAllText(file);
-                    bool passesField = Regex.IsMatch(text, @"Data\(\s*(this\.)?screenName\b"), server = file.Contains("011_VelriRexBLServerDataHandler");
+                    bool passesField = Regex.IsMatch(text, @"Data\(\s*(this\.)?screenName\b"), server = file.Contains("VelriRex.BL.ServerDataHandler");
                     return ScreenNameUse.Matches(text).Cast<Match>()
                         .Where(m => (!m.Groups[3].Success || passesField) && (!m.Groups[4].Success || server))
                         .Select(m => m.Groups.Cast<Group>().Skip(1).First(g => g.Success).Value);
