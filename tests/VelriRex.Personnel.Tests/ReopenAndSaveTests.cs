@@ -11,7 +11,6 @@ using static VelriRex.Personnel.Tests.PersonnelTests;
 
 namespace VelriRex.Personnel.Tests
 {
-    /// <summary>Issue 58, items 1-3.</summary>
     public class ReopenAndSaveTests
     {
         static string Stored(string where) => string.Join(",", LiveServer.Rows("SELECT p.FrstName, p.LastName, b.Badge FROM Person p INNER JOIN Badge b "

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VelriRex.WirelessLocks.Core.Tests
 {
-    // Issue 83 (066 GatewayClient, ProtocolHelper): what a gateway exchange reports and what it sends.
+    // 066 GatewayClient, ProtocolHelper: what a gateway exchange reports and what it sends.
     public class GatewayRefusalAndSetupTests
     {
         [Fact]

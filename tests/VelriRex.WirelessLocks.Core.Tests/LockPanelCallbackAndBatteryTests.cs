@@ -17,7 +17,7 @@ using Xunit;
 
 namespace VelriRex.WirelessLocks.Core.Tests
 {
-    // Issue 59: what the workstation sends to a lock panel, and a lock's low-battery reading, as the socket server's parts take them.
+    // What the workstation sends to a lock panel, and a lock's low-battery reading, as the socket server's parts take them.
     [Collection("LiveServer")]
     public class LockPanelCallbackAndBatteryTests
     {
@@ -96,7 +96,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         /// <summary>
-        /// Issue 65: a person saved from the personnel screen with a badge in an access group of a lock panel, then deleted. Each
+        /// A person saved from the personnel screen with a badge in an access group of a lock panel, then deleted. Each
         /// reaches the socket server as the record of a lock's badge, which its handler turns into the badge's card at the lock,
         /// then into its deletion.
         /// </summary>
@@ -130,7 +130,7 @@ namespace VelriRex.WirelessLocks.Core.Tests
                         typeof(WLHelper).GetMethod("ProcessWirelessCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(helper, new object[] { new CommandToProcess(record, lck), true });
                         return standIn.Requests.Where(r => r[0] == 0x19).Select(r => (byte?)r[18]).SingleOrDefault();
                     };
-                    // issue 69: a PIVI badge numbered below the lock's badge, in its group, is kept from the lock, and the badges
+                    // a PIVI badge numbered below the lock's badge, in its group, is kept from the lock, and the badges
                     // above it still reach it
                     Assert.Null(sentToLock(() => LockEventOnDatabaseTests.SavePerson(1329, 13, agNo, 2)));
                     Guid personId = Guid.Empty;

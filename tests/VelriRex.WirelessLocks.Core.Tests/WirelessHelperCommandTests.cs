@@ -14,7 +14,7 @@ using Xunit;
 
 namespace VelriRex.WirelessLocks.Core.Tests
 {
-    // Issue 83 (065): the socket server helper's command queue, and a reader's change and its retry record, as its helper takes them.
+    // 065: the socket server helper's command queue, and a reader's change and its retry record, as its helper takes them.
     [Collection("LiveServer")]
     public class WirelessHelperCommandTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace VelriRex.Zenmezo.Service.Tests
 {
-    /// <summary>Badges and activity links saved while the service runs (issue 52), on the same running service.</summary>
+    /// <summary>Badges and activity links saved while the service runs, on the same running service.</summary>
     public partial class ServiceOnDatabaseTests
     {
         /// <summary>

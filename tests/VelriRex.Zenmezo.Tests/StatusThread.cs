@@ -7,7 +7,7 @@ namespace VelriRex.Tests
 {
     /// <summary>
     /// The status thread of 012's business layer, which the tests' panels and database monitors start. xUnit unloads the tests'
-    /// domain at their end, and an unload that meets the thread while it opens a connection hangs (issue 72): the tests end it
+    /// domain at their end, and an unload that meets the thread while it opens a connection hangs: the tests end it
     /// as the programs do when they stop (ComServerBusinessLayer.Terminate), then wait until it has written what it holds.
     /// </summary>
     public sealed class StatusThread : IDisposable
