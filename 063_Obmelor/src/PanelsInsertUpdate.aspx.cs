@@ -708,7 +708,7 @@ public partial class Configuration_Panels_PanelsInsertUpdate : BasePage, ICallba
           if (fieldSecurity != null)
               fieldSecurity.AddingNew = true;
 
-          // #5936: Change default address to odd number
+          // Change default address to odd number
           nePanelAddress.Value = 1;
           _controller.ZENMEZONo = 1;
           _controller.ComPort = 1;

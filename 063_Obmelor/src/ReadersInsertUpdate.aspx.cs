@@ -27,7 +27,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         get { return readerExistMessage; }
         set { readerExistMessage = value; }
     }
-    //Bug - # 6040 option screen - Resource files
+    //option screen - Resource files
     public string _panelNameRequired = string.Empty;
     public string PanelNameRequired
     {
@@ -2604,7 +2604,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
         chkDoubleReadUnlock.Visible = b;
         chkLockSoundClickEnabled.Visible = chkNoSound.Visible;
         chkDoubleTapMode.Visible = b;
-        //disable hude - issue-9538
+        //disable hude
         chkLockSoundClickEnabled.Enabled = chkNoSound.Checked ? false : true;
         chkDoubleTapMode.Enabled = chkDoubleReadUnlock.Checked;
     }
@@ -2895,7 +2895,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
 
     protected void chkNoSound_CheckedChanged(object sender, EventArgs e)
     {
-        //disable hude - issue-9538
+        //disable hude
         if (chkNoSound.Checked)
             chkLockSoundClickEnabled.Checked = false;
         // Checking No Sound also clears and disables lock sound click.
@@ -2904,7 +2904,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
 
     protected void chkDoubleReadUnlock_CheckedChanged(object sender, EventArgs e)
     {
-        //disable hude - issue-9538
+        //disable hude
         if (!chkDoubleReadUnlock.Checked)
             chkDoubleTapMode.Checked = false;
         // Double-tap can be used only while double read unlock is on.

@@ -266,7 +266,7 @@ public class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
     protected void pnlGrid_OnInitializeRow(object sender, GridControls.RowEventArgs e)
     {
         //Setting here to prevent from storing the Column State.
-        //Web grid bug 5921
+        //Web grid bug
         pnlGrid.HideColumn("caObjectID", e.Row);
         pnlGrid.HideColumn("PnlRef", e.Row);
         pnlGrid.HideColumn("ProgNo", e.Row);

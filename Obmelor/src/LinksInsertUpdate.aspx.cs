@@ -732,7 +732,7 @@ public class Configuration_Links_LinksInsertUpdate : BasePage, System.Web.UI.ICa
 
     protected void cboPanel_SelectedRowChanged(object sender, DropDownSelectionChangedEventArgs e)
     {
-        // file issue #16950	In a link insert. Select a PNL and the link lookup list loads above the minimize button.   
+        // In a link insert. Select a PNL and the link lookup list loads above the minimize button.   
         // Back screen still so loaded, should unload.
         Session["inputlookup"] = null;
         Session["relaylookup"] = null;

@@ -777,7 +777,6 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                     else
                     chkFeatures.Items[chkItem].Selected = true;
                 }
-                //15111
                 isConfigured = _controller.CheckConfiguredBadgeFormat64Len();
                 bool mobileCredEdited = txtBadgeNumber.Text.Trim().Length < 2;
                 btnNewMobileCredential.Visible = isConfigured && Controller.AddingNew && mobileCredEdited;
@@ -820,7 +819,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
             { 
                 lnkSendMobileCredential.Visible = false;
             }
-            if (_controller.AddingNew)//14710
+            if (_controller.AddingNew)
             {
                 lnkSendMobileCredential.Visible = false;
             }
@@ -1228,7 +1227,6 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 {
                     AddNewBadge();
                     _controller.AddingNew = true;
-                    //16710
                     if (Request.QueryString["mc"] != null)
                     {
                         NewMobileCredential();
@@ -1446,9 +1444,8 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 GetAccessGroupData(Controller.AccessGroupNo);
             }
 
-            if (!BindDataFromControls(writeData)) //15690
+            if (!BindDataFromControls(writeData))
                 return;
-            //15690
             #region PIV_START_18WIEGAND
             List<int> agrpOldItems = new List<int>();
             if (!AddingNew)
@@ -1713,7 +1710,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 writeData.Data.Tables["Badge"].Rows[0]["FirstInControl"] = chkFirstInControl.Checked;
                 writeData.Data.Tables["Person"].Rows[0]["Supervisor"] = chkSupervisor.Checked;
 
-                writeData.Data.Tables["Badge"].Rows[0]["BadgeType"] = Convert.ToInt32(hfBadgeType.Value);//14710
+                writeData.Data.Tables["Badge"].Rows[0]["BadgeType"] = Convert.ToInt32(hfBadgeType.Value);
 
                 SaveCategories();
                 writeData.Data.Tables["Badge"].Rows[0]["DefaultFloor"] = GetControlValue(seDefaultFloor);
@@ -1728,7 +1725,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
                 writeData.Data.Tables["Badge"].Rows[0]["APBArea"] = GetControlValue(cboInArea);
                 writeData.Data.Tables["Badge"].Rows[0]["ShuntId"] = GetControlValue(cboShuntGroup) == DBNull.Value ? 0 : GetControlValue(cboShuntGroup);
                 writeData.Data.Tables["Badge"].Rows[0]["SDate"] = (deHireDate.Date == DateTime.MinValue ? DBNull.Value : deHireDate.Value);
-                writeData.Data.Tables["Badge"].Rows[0]["UTCOffset"] = Telratix.Common.MiscUtils.GetUTCOffset; //15690
+                writeData.Data.Tables["Badge"].Rows[0]["UTCOffset"] = Telratix.Common.MiscUtils.GetUTCOffset;
 
                 SetApbBits();
 
@@ -3154,7 +3151,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
     {
         DataSet ds = new DataSet();
 
-        //10575--Elevator Tz's
+        //Elevator Tz's
         DataTable dt = Controller.GetDedicatedAccessDataSet;
 
         DoPopulateAccessGroupDetail(dt, pAccGrpData);
@@ -3178,7 +3175,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
             foreach (DataRow dr in pAccessGroupDataTable.Rows)
             {
                 string readerTimeZone = null;
-                //10575 -- Elevator Tz's
+                //Elevator Tz's
                 for (int rdrNo = 1; 17 > rdrNo; rdrNo++)
                 {
                     readerTimeZone = "Tz" + rdrNo.ToString();
@@ -3594,7 +3591,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
         int bType = MiscUtils.CheckIntNull("BadgeType", dtTab.Rows[0]);
         hfBadgeType.Value = bType.ToString();
 
-        btnPivi.Visible = AddingNew;//14710
+        btnPivi.Visible = AddingNew;
 
         if (bType == 0)
         {
@@ -4127,7 +4124,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
 
     private void SetVisiblePhtoTab()
     {
-        if (ClientData.UseBadging() && ClientData.BadgingOption() ==1)//15565
+        if (ClientData.UseBadging() && ClientData.BadgingOption() ==1)
         {
             UltraWebTab1.Tabs[4].Hidden = false;
         }
@@ -4142,7 +4139,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
     {
         
        
-        if (ClientData.UseBadging() && ClientData.BadgingOption() == 1)//15565
+        if (ClientData.UseBadging() && ClientData.BadgingOption() == 1)
         {
             if (Request.QueryString["personId"] != null)
             {

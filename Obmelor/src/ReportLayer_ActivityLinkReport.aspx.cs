@@ -325,7 +325,7 @@ public partial class ReportLayer_ActivityLinkReport : BasePage
         {
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                // #62699 "last updated" time has to be shown as format which was beinging set.
+                // "last updated" time has to be shown as format which was beinging set.
                 this.FormatDateTimeExt(dr, "LastUpdated");
             }
         }
