@@ -97,7 +97,7 @@ namespace VelriRex.ManualArchive
             lblEventSource.Text = xDest;		// our source on events is actually our destination
             lblEventServer.Text = xServer;
             lblEventDatabase.Text = xDatabase;
-            lblAltSource.Text = LanguageLoader.GetText("String_Alternate_server"); // Ticket  #1258556
+            lblAltSource.Text = LanguageLoader.GetText("String_Alternate_server");
             lblAltDatabase.Text = xDatabase;
             gbProgress.Text = LanguageLoader.GetText("String_Progress");
             lblArchivingRestoring.Text = LanguageLoader.GetText("String_ArchivingPleaseWait");

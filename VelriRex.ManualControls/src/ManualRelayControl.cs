@@ -406,7 +406,7 @@ namespace VelriRex.ManualControls
         }
 
         /// <summary>
-        /// AA-2276: screen Manual Control must have a partition filter, same as the event monitor.
+        /// Screen Manual Control must have a partition filter, same as the event monitor.
         /// </summary>
         private void LoadPartitionToCombo()
         {

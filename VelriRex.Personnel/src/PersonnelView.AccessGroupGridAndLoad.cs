@@ -403,17 +403,15 @@ namespace VelriRex.Personnel
             tbmPersonnel.Tools["LabelToolDisplay"].SharedProps.Caption = string.Empty;
             DisplayUserString("");
 
-            // Check when add new person STAR-7055
-            // Task #20170523001 ----Fixed Add new Person not Checked Con enable Feature
+            // Check when add new person
+            // Fixed Add new Person not Checked Con enable Feature
             chkFeature1.Checked = true;
 
             this.lblMiddleNamePersonal.Visible = false;
             this.txtMiddleNamePersonal.Visible = false;
-            //STAR-14789 
             //Only new badge have show mobile credentials
             btnNewMobileCredential.Visible = _showMobileCredentials && txtBadgeNumber.Text.Trim().Length < 2;
 
-            //STAR-14936
             lblFacility.Visible = seFacility.Visible = true;
             lblEmbossedID.Visible = txtEmbossedID.Visible = true;
             lblReIssue.Visible = seReIssue.Visible = true;
