@@ -93,7 +93,7 @@ namespace VelriRex.Badging.Badging3000
         #region IBadging Members (UI)
         public string GetEpiBadgeFormat(Guid pPersonID, long pBadge, int pFacility)
         {
-            return (string)ClientData.GetEpiBadgeFormat(pPersonID, pBadge, pFacility);
+            return ClientData.GetEpiBadgeFormat(pPersonID, pBadge, pFacility);
         }
 
         public void UpdateEpiBadgeFormat(Guid pPersonID, long pBadge, int pFacility, string pFormatID)
@@ -108,12 +108,12 @@ namespace VelriRex.Badging.Badging3000
 
         public DataSet GetBadgeFormatLookup()
         {
-            return (DataSet)ClientData.GetBadgeFormatLookup();
+            return ClientData.GetBadgeFormatLookup();
         }
 
         public string UpdatePhoto(DataSet pData)
         {
-            return (string)ClientData.UpdatePhoto(pData);
+            return ClientData.UpdatePhoto(pData);
         }
 
         public void VisableTool(bool enable)
@@ -135,7 +135,7 @@ namespace VelriRex.Badging.Badging3000
 
         public DataSet GetEpiBadgeTextData(Guid pPersonID, long pBadge, int pFacility)
         {
-            return (DataSet)ClientData.GetEpiBadgeData(pPersonID, pBadge, pFacility);
+            return ClientData.GetEpiBadgeData(pPersonID, pBadge, pFacility);
         }
 
         #endregion

@@ -512,8 +512,8 @@ namespace VelriRex.OperatorManagement
             DataSet rsGetAllObjects = new DataSet();
             QueryParamList qpParam = new QueryParamList();
 
-            qpParam.AddParam("ID", System.Data.DbType.Int32, (Int32)key);
-            qpParam.AddParam("Type", System.Data.DbType.Int32, (Int32)0);
+            qpParam.AddParam("ID", System.Data.DbType.Int32, key);
+            qpParam.AddParam("Type", System.Data.DbType.Int32, 0);
             qpParam.AddParam("OperatorID", System.Data.DbType.Guid, OperatorID);
             qpParam.AddParam("PartitionID", System.Data.DbType.Guid, PartitionID);
 
@@ -547,8 +547,8 @@ namespace VelriRex.OperatorManagement
             DataSet rsGetAllObjects = new DataSet();
             QueryParamList qpParam = new QueryParamList();
 
-            qpParam.AddParam("ID", System.Data.DbType.Int32, (Int32)key);
-            qpParam.AddParam("Type", System.Data.DbType.Int32, (Int32)1);
+            qpParam.AddParam("ID", System.Data.DbType.Int32, key);
+            qpParam.AddParam("Type", System.Data.DbType.Int32, 1);
             qpParam.AddParam("OperatorID", System.Data.DbType.Guid, OperatorID);
             qpParam.AddParam("PartitionID", System.Data.DbType.Guid, PartitionID);
 
@@ -1085,7 +1085,7 @@ namespace VelriRex.OperatorManagement
         {
             Guid tmp = Guid.Empty;
             QueryParamList qp = new QueryParamList();
-            qp.AddParam("id", System.Data.DbType.Guid, (Guid)g);
+            qp.AddParam("id", System.Data.DbType.Guid, g);
             return ClientData.AddToPartition(tmp, qp, ClientData.CurrentOperator.OperatorId);
         }
 

@@ -331,7 +331,7 @@ namespace VelriRex.OperatorManagement
                     {
                         // The object level is the checked index itself, so the option order must
                         // match the level numbers.
-                        scrObjClass.PrivilegeLevel = (int)opPrivilegeLevel.CheckedIndex;
+                        scrObjClass.PrivilegeLevel = opPrivilegeLevel.CheckedIndex;
 
                         tvprivileges1.ActiveNode.Cells["ObjectName"].Appearance.Image = GetChildNodeImage(scrObjClass.PrivilegeLevel);
                         ChangeParentMenuIconOnChildChanged(tvprivileges1.ActiveNode.Parent);
