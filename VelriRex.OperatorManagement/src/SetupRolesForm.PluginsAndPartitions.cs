@@ -100,7 +100,7 @@ namespace VelriRex.OperatorManagement
         {
             // Double-click removal is blocked for the admin role, for the current operator's own
             // role, and when the sub security level is 1.
-            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == 1)
+            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
             {
                 return;
             }

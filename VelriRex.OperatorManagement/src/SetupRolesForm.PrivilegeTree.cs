@@ -524,7 +524,7 @@ namespace VelriRex.OperatorManagement
                         && pTblFieldChanged.Rows.Count > 0 
                         && pTblFieldChanged.Select("ScreenID =" + int.Parse(node.Text)).Length > 0 
                         && nodeItem != null
-                        && nodeItem.PrivilegeLevel == 3 
+                        && nodeItem.PrivilegeLevel == (int)ScreenSecurityLevel.FullAccess 
                         )
                     {
                         j = 6;
@@ -564,7 +564,7 @@ namespace VelriRex.OperatorManagement
                     // indexes 0..5, and 6 is reserved for Full Access with changed items.
                     j = j > 0 ? j - 3 : j;
                     if (MiscUtils.GotData(dsFieldChanged) && dsFieldChanged.Tables[0].Select("ScreenID =" + int.Parse(node.Text)).Length > 0 && 
-                        (nodeItem != null && nodeItem.PrivilegeLevel == 3)
+                        (nodeItem != null && nodeItem.PrivilegeLevel == (int)ScreenSecurityLevel.FullAccess)
                         )
                     {
                         j = 6;

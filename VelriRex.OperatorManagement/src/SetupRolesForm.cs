@@ -338,7 +338,7 @@ namespace VelriRex.OperatorManagement
                     // The built-in admin role, the role of the logged-in operator, and a sub
                     // security level of 1 get read-only option sets. This keeps an operator from
                     // changing their own privileges.
-                    if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == 1)
+                    if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
                     {
                         opPrivilegeLevelControl.Enabled = opPrivilegeLevel.Enabled = false;
                     }
@@ -576,7 +576,7 @@ namespace VelriRex.OperatorManagement
                 return;
             // Only a screen at full access (3) gets the reduced-children marker. Under any other
             // screen level the parent text and icon are left alone.
-            if ((pParentNode.ListObject as ScreenClass).PrivilegeLevel == 3)
+            if ((pParentNode.ListObject as ScreenClass).PrivilegeLevel == (int)ScreenSecurityLevel.FullAccess)
             {
                 pParentNode.Cells["ScreenName"].Value = GetFieldChangedParentNodeText(pParentNode.Cells["ScreenName"].Text, false);
                 pParentNode.Cells["ScreenName"].Appearance.Image = GetParentNodeImage(0); ;
