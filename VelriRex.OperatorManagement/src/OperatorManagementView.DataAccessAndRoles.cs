@@ -103,18 +103,18 @@ namespace VelriRex.OperatorManagement
             // save from an empty one.
             try
             {
-                DataTable Fleettestdt = new DataTable("SaveData");
+                DataTable saveTable = new DataTable("SaveData");
                 QueryParamList qplist = new QueryParamList();
-                Fleettestdt.Merge(dt);
-                if (Fleettestdt.Rows.Count > 0)
+                saveTable.Merge(dt);
+                if (saveTable.Rows.Count > 0)
                 {
                     // Partition and operator IDs come from the first row only, so every row in dt
                     // is taken to belong to the same partition and operator.
-                    Guid Pguid = new Guid(Fleettestdt.Rows[0]["PartitionID"].ToString());
-                    Guid Oguid = new Guid(Fleettestdt.Rows[0]["OperatorID"].ToString());
-                    for (int j = 0; j < Fleettestdt.Rows.Count; j++)
+                    Guid Pguid = new Guid(saveTable.Rows[0]["PartitionID"].ToString());
+                    Guid Oguid = new Guid(saveTable.Rows[0]["OperatorID"].ToString());
+                    for (int j = 0; j < saveTable.Rows.Count; j++)
                     {
-                        Guid caguid = new Guid(Fleettestdt.Rows[j]["caObjectID"].ToString());
+                        Guid caguid = new Guid(saveTable.Rows[j]["caObjectID"].ToString());
                         // One caObjectID parameter is added per row under the same name, so the
                         // whole list goes to AddToPartition in a single call.
                         qplist.AddParam("caObjectID", DbType.Guid, caguid);

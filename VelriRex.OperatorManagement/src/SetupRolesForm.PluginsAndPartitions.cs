@@ -100,7 +100,7 @@ namespace VelriRex.OperatorManagement
         {
             // Double-click removal is blocked for the admin role, for the current operator's own
             // role, and when the sub security level is 1.
-            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
+            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOperatorRoleId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
             {
                 return;
             }
@@ -119,7 +119,7 @@ namespace VelriRex.OperatorManagement
 
         private void grdAvailablePlugins_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
         {
-            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId)
+            if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOperatorRoleId)
             {
                 return;
             }

@@ -211,12 +211,12 @@ namespace VelriRex.OperatorManagement
 
             // The signed-in operator's own role can never be deleted, and it is made read-only
             // below along with the admin role.
-            if (currOpeatorRoelId == this.CurrentObjectId)
+            if (currOperatorRoleId == this.CurrentObjectId)
             {
                 btnDelete.Enabled = false;
             }
 
-            if (this.CurrentObjectId == ObmelorAdminRole || this.CurrentObjectId == currOpeatorRoelId)
+            if (this.CurrentObjectId == ObmelorAdminRole || this.CurrentObjectId == currOperatorRoleId)
             {
                 SetReadOnly();
             }
@@ -353,7 +353,7 @@ namespace VelriRex.OperatorManagement
             {               
                  QueryParamList parameters = new QueryParamList();
                  parameters.AddParam("RoleID", DbType.Guid, CurrentItem);
-                 parameters.AddParam("OperRoleID", DbType.Guid, currOpeatorRoelId);
+                 parameters.AddParam("OperRoleID", DbType.Guid, currOperatorRoleId);
                  parameters.AddParam("OperatorID", DbType.Guid, ClientData.CurrentOperator.OperatorId);
                  DataSet dsPriv = ClientData.GetResultSet("GetRolesWithRestriction", parameters);
                  

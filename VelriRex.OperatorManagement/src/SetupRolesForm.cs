@@ -24,7 +24,7 @@ namespace VelriRex.OperatorManagement
     public partial class SetupRolesForm : System.Windows.Forms.Form
     {
         private int subSecurityLevel;
-        Guid currOpeatorRoelId = Guid.Empty;
+        Guid currOperatorRoleId = Guid.Empty;
         string currOperatorRoleName = string.Empty;
         public bool isScreenPrivLevelchanged = false;
 
@@ -200,9 +200,9 @@ namespace VelriRex.OperatorManagement
             {
                 // Only the first row of the login lookup is used. If the lookup returns nothing,
                 // the ID stays Guid.Empty and no role is treated as the operator's own.
-                currOpeatorRoelId = Guid.Parse(ds.Tables[0].Rows[0]["RoleId"].ToString());
+                currOperatorRoleId = Guid.Parse(ds.Tables[0].Rows[0]["RoleId"].ToString());
                 pList = new QueryParamList();
-                pList.AddParam("RoleID", DbType.Guid, currOpeatorRoelId);
+                pList.AddParam("RoleID", DbType.Guid, currOperatorRoleId);
                 ds = ClientData.GetResultSet("getrolebyid", pList);
                 if (ds.GotData())
                 {
@@ -338,7 +338,7 @@ namespace VelriRex.OperatorManagement
                     // The built-in admin role, the role of the logged-in operator, and a sub
                     // security level of 1 get read-only option sets. This keeps an operator from
                     // changing their own privileges.
-                    if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOpeatorRoelId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
+                    if (CurrentObjectId == ObmelorAdminRole || CurrentObjectId == currOperatorRoleId || subSecurityLevel == (int)FieldSecurityLevel.ReadOnly)
                     {
                         opPrivilegeLevelControl.Enabled = opPrivilegeLevel.Enabled = false;
                     }
