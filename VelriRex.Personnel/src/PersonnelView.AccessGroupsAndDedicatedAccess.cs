@@ -518,8 +518,8 @@ namespace VelriRex.Personnel
             string pGroup = null;
             // When the group is already shunting, the combo is locked so the active group cannot
             // be changed.
-            shuntEnableDidable = ShuntActive(Convert.ToInt32(cboShuntGroup.Value), ref pGroup);
-            if (shuntEnableDidable)
+            shuntEnableDisable = ShuntActive(Convert.ToInt32(cboShuntGroup.Value), ref pGroup);
+            if (shuntEnableDisable)
             {
                 rbInactive.Checked = false;
                 rbShunting.Checked = true;

@@ -169,8 +169,8 @@ namespace VelriRex.Personnel
 				tcBadge.SelectedTab = tcBadge.Tabs[0];
 			}
     }
-    // Runs even when the data set has no tables, using the current value of shuntEnableDidable.
-    SetShuntingRadioButtonsEnableDisable(shuntEnableDidable);
+    // Runs even when the data set has no tables, using the current value of shuntEnableDisable.
+    SetShuntingRadioButtonsEnableDisable(shuntEnableDisable);
     pinNotVerified = ssnNotVerified = false;
     SetupEdit(true);
     txtPiviData.MaxLength = 32;

@@ -300,13 +300,13 @@ namespace VelriRex.Personnel
         }
         private void SetupAccessGroup(UltraComboEditor cbo)
         {
-            if (acceaaGroupTable == null)
+            if (accessGroupTable == null)
             {
-                acceaaGroupTable = GetLookupDataSet("accessgroupslookup", "accessgroupslookup2");
+                accessGroupTable = GetLookupDataSet("accessgroupslookup", "accessgroupslookup2");
             }
-            if (acceaaGroupTable != null)
+            if (accessGroupTable != null)
             {
-                cbo.DataSource = acceaaGroupTable;
+                cbo.DataSource = accessGroupTable;
                 cbo.DisplayMember = "DisplayMember";
                 cbo.ValueMember = "ValueMember";
             }

@@ -276,9 +276,9 @@ namespace VelriRex.Personnel
 
         private void rbInactive_CheckedChanged(object sender, EventArgs e)
         {
-            // Each handler forces the radio choice to follow shuntEnableDidable, so the operator
+            // Each handler forces the radio choice to follow shuntEnableDisable, so the operator
             // cannot pick the other option.
-            if (!shuntEnableDidable && rbInactive.Checked)
+            if (!shuntEnableDisable && rbInactive.Checked)
                 rbInactive.Checked = true;
             else {
                 rbShunting.Checked = true;
@@ -288,7 +288,7 @@ namespace VelriRex.Personnel
 
         private void rbShunting_CheckedChanged(object sender, EventArgs e)
         {
-            if (shuntEnableDidable && rbShunting.Checked)
+            if (shuntEnableDisable && rbShunting.Checked)
                 rbShunting.Checked = true;
             else
                 rbInactive.Checked = true;

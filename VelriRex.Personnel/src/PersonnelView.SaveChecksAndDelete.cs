@@ -661,7 +661,7 @@ namespace VelriRex.Personnel
       if (!DesignMode)
       {
         // Deletion is refused while a shunt group is active.
-        if (!shuntEnableDidable)
+        if (!shuntEnableDisable)
         {
           if (PluginBase.ShowMessageYesNo(DeletePrompt(), LanguageLoader.GetText("String_Confirmation")).Equals(DialogResult.Yes))
           {

@@ -34,7 +34,7 @@ namespace VelriRex.Personnel
         private bool hideSSN;
         private bool bPinChanged;
         private bool bSSNChanged;
-        private bool shuntEnableDidable;
+        private bool shuntEnableDisable;
         private int badgeType;
         private bool isPIVI;
         private bool isPIV;
@@ -67,7 +67,7 @@ namespace VelriRex.Personnel
         private DataTable holidayCalendarDataTable;
         private DataTable shuntGroupDataTable;
         private DataTable locationDataTable;
-        private DataTable acceaaGroupTable;
+        private DataTable accessGroupTable;
         private DataTable companyDataTable;
         private DataTable departmentDatatable;
         private DataTable inAreaDataTable;
