@@ -117,8 +117,7 @@ namespace VelriRex.AuditTrail
         /// </summary>
         public object GetColumnValue(string pColName)
         {
-            object returnVal = grdDeviceView.Selected.Rows[0].GetCellValue(grdDeviceView.DisplayLayout.Bands[0].Columns[pColName]);
-            return returnVal;
+            return grdDeviceView.Selected.Rows[0].GetCellValue(grdDeviceView.DisplayLayout.Bands[0].Columns[pColName]);
         }
 
         public override void DoRefresh()

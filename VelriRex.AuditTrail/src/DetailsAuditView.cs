@@ -67,8 +67,7 @@ namespace VelriRex.AuditTrail
 
         private object GetColumnValue(string pColName)
         {
-            object oValue = this.grdDetailsAuditData.Selected.Rows[0].GetCellValue(this.grdDetailsAuditData.DisplayLayout.Bands[0].Columns[pColName]);
-            return oValue;
+            return this.grdDetailsAuditData.Selected.Rows[0].GetCellValue(this.grdDetailsAuditData.DisplayLayout.Bands[0].Columns[pColName]);
         }
 
         private void HideAllColumns()

@@ -935,8 +935,7 @@ namespace VelriRex.Badging.Badging3000
             if (rows.Length > 0)
                 BindImage(rows, epiImageSignature);
 
-            string str2 = GetEpiBadgeFormat(PersonID, Badge, Facility);
-            BadgeFormatID = str2;
+            BadgeFormatID = GetEpiBadgeFormat(PersonID, Badge, Facility);
         }
 
         private void BindImage(DataRow[] drPhotos, AxEPIBUILDER.AxEPIImageCtrl epiImageControl)
