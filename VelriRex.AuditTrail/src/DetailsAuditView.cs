@@ -62,7 +62,7 @@ namespace VelriRex.AuditTrail
 
             // The UTCOffset column is shown only with format 1, where each row is shifted by its
             // own offset.
-            grdDetailsAuditData.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = _timeFormat != 1;
+            grdDetailsAuditData.DisplayLayout.Bands[0].Columns["UTCOffset"].Hidden = _timeFormat != KnownConstants.TimeZoneAsReported;
         }
 
         private object GetColumnValue(string pColName)
@@ -154,13 +154,13 @@ namespace VelriRex.AuditTrail
 
             switch (_timeFormat)
             {
-                case 0:
+                case KnownConstants.TimeZoneAsLocalTime:
                     ret = dt.AddMinutes(_locationOffset);
                     break;
-                case 1:
+                case KnownConstants.TimeZoneAsReported:
                     ret = dt.AddMinutes(pUTCOffset);
                     break;
-                case 2:
+                case KnownConstants.TimeZoneAsUTC:
                     ret = dt;
                     break;
             }
