@@ -340,8 +340,7 @@ namespace VelriRex.AuditTrail
             // The offset is added as minutes. For example, an offset of -300 turns 14:00 into
             // 09:00.
             int clientOffset = MiscUtils.GetUTCOffset;
-            ClientTimeFormat TimeFormat = ((ClientTimeFormat)timeFormat);
-            switch (TimeFormat)
+            switch ((ClientTimeFormat)timeFormat)
             {
                 case ClientTimeFormat.ClientLocalTime:
                     newTime = dt.AddMinutes(clientOffset);
