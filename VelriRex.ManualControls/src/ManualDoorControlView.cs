@@ -702,8 +702,8 @@ namespace VelriRex.ManualControls
 				rdrNo = pRdrNo;
 				displaymember = pDescription;
 				// Panel types 3, 6 and 8 to 12 are flagged as NewType.
-				newType = pPanelType.Equals(3) || pPanelType.Equals(6) || pPanelType.Equals(8) ||
-				pPanelType.Equals(9) || pPanelType.Equals(10) || pPanelType.Equals(11) || pPanelType.Equals(12);
+				newType = pPanelType.Equals((int)PanelTypes.NOWprime) || pPanelType.Equals((int)PanelTypes.M2Prime) || pPanelType.Equals((int)PanelTypes.NCompass) ||
+				pPanelType.Equals((int)PanelTypes.NSpire) || pPanelType.Equals((int)PanelTypes.NIO8Out) || pPanelType.Equals((int)PanelTypes.NV6) || pPanelType.Equals((int)PanelTypes.NW6);
 
 			}
 			private string displaymember;
