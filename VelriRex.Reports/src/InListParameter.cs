@@ -470,7 +470,7 @@ namespace VelriRex.Reports
                 return;
             }
 
-			//// Bug 1556: String "UserField" column not on ReporPage,Rather we can see value directly.
+			//// String "UserField" column not on ReporPage,Rather we can see value directly.
 			var header = LanguageLoader.GetText("String_" + cboUserField.SelectedItem);
 			// Falls back to the raw item text when there is no resource for "String_" plus the
 			// item.

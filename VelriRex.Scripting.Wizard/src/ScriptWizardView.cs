@@ -136,7 +136,7 @@ namespace VelriRex.Scripting
             return success;
         }
 
-        protected string AddToPartitionNoId(Guid g)  //for CRM 5467
+        protected string AddToPartitionNoId(Guid g)
         {
             string returnStatus = null;
             // An empty Guid skips the partition call and returns null. A null result means nothing

@@ -352,7 +352,6 @@ namespace VelriRex.ViewHistory
         protected override string TranslateEvents(string pValue, string pColKey, int pCat, int pStatus)
         {
             string retVal = pValue;
-            //AC-5321
             if (Thread.CurrentThread.CurrentUICulture.LCID != 1033)
             {
                 string description = CommonUtils.GetClassDescText(pCat, pStatus, pColKey.Equals(ColName1));
