@@ -431,7 +431,7 @@ namespace VelriRex.Personnel
             }
 
             // Level 1 is disable, as the GetSecurityLevel return values describe.
-            if (securityLevelPartitionFind == 1)
+            if (securityLevelPartitionFind == (int)FieldSecurityLevel.ReadOnly)
                 cboPartitionFind.Enabled = false;
         }
 

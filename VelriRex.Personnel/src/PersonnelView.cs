@@ -495,7 +495,7 @@ namespace VelriRex.Personnel
                 // The button is disabled at security level 4 or while editing.
                 // EnableBatchModifyButton then overwrites this state for levels 0, 1 and 2, so
                 // this value lasts only for other levels.
-                downloadBtn.ButtonState = SecurityLevel.Equals(4) | pEdit ? MenuItemDisplayState.Disabled : MenuItemDisplayState.Enabled;
+                downloadBtn.ButtonState = SecurityLevel.Equals((int)ScreenSecurityLevel.ReadOnly) | pEdit ? MenuItemDisplayState.Disabled : MenuItemDisplayState.Enabled;
                 EnableBatchModifyButton();
 
             }
@@ -510,19 +510,19 @@ namespace VelriRex.Personnel
             // Visible. Any other value keeps the state set before this call.
             int secLevel = GetSecurityLevel(downloadBtn.ButtonKey);
 
-            if(secLevel == 0)
+            if(secLevel == (int)FieldSecurityLevel.FullAccess)
             {
                 downloadBtn.ButtonState = MenuItemDisplayState.Enabled;
                 return;
             }
 
-            if (secLevel == 1)
+            if (secLevel == (int)FieldSecurityLevel.ReadOnly)
             {
                 downloadBtn.ButtonState = MenuItemDisplayState.Disabled;
                 return;
             }
 
-            if(secLevel == 2)
+            if(secLevel == (int)FieldSecurityLevel.Hidden)
             {
                 downloadBtn.ButtonState = MenuItemDisplayState.Visible;
             }
