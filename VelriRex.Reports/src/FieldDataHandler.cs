@@ -43,7 +43,6 @@ namespace VelriRex.Reports
 					string temp = (string) badgeArray[index];
 					try
 					{
-						// Bug # 2359
 						temp = temp.Trim();
 						// A null column entry throws on Trim and is reported as a data type
 						// mismatch.
@@ -113,7 +112,6 @@ namespace VelriRex.Reports
                     string temp = (string)badgeArray[index];
                     try
                     {
-						// Bug # 2359
 						temp = temp.Trim();
                         // Parsing uses the current culture. Empty, non-numeric or out-of-range
                         // text is returned as a mismatch error with fieldValue left at 0.
@@ -149,7 +147,6 @@ namespace VelriRex.Reports
                     string temp = (string)badgeArray[index];
 					try
 					{
-						// Bug # 2359
 						temp = temp.Trim();
 						fieldValue = int.Parse(temp.Trim());
 					}
@@ -188,7 +185,6 @@ namespace VelriRex.Reports
                     string temp = (string)badgeArray[index];
 					try
 					{
-						// Bug # 2359
 						temp = temp.Trim();
 						// Blank column text gives an empty string without an error.
 						fieldValue = temp.Trim().ToString();
