@@ -461,10 +461,10 @@ namespace VelriRex.Personnel
 
         private void EnableBadgeNumberControl(int badgeType)
         {
-            if (!bagdeFieldSecurityLevelLoaded)
+            if (!badgeFieldSecurityLevelLoaded)
             {
                 securityLevelBadgeField = GetSecurityLevel(txtBadgeNumber.Name);
-                bagdeFieldSecurityLevelLoaded = true;
+                badgeFieldSecurityLevelLoaded = true;
             }
 
             // Under normal security the badge number can be edited, except for mobile credentials.

@@ -52,7 +52,7 @@ namespace VelriRex.Personnel
         private int securityLevelFacBadgeButton;
         private bool facBadgeButtonSecurityLevelLoaded;
         private int securityLevelBadgeField;
-        private bool bagdeFieldSecurityLevelLoaded;
+        private bool badgeFieldSecurityLevelLoaded;
         private bool badgeNumberChanged;
         private bool pivDataChanged;
         private bool findingAll;

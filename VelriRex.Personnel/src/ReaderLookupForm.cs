@@ -22,7 +22,7 @@ namespace VelriRex.Personnel
         private string custFieldValue_MobileNumber;
         private string custFieldName_SmsDomain;
         private string custFieldValue_SmsDomain;
-        private string _mobileNumder;
+        private string _mobileNumber;
 
         private string _personId = String.Empty;
         private string _personName = String.Empty;
@@ -33,11 +33,11 @@ namespace VelriRex.Personnel
         private VelriRex.Logging.ILog Log = VelriRex.Logging.Logger.GetLogger<ReaderLookupForm>();
 
         /// <summary>
-        /// Contact details come from two places: the caller's mobileNumder argument and the
+        /// Contact details come from two places: the caller's mobileNumber argument and the
         /// custom-field rows in dsCustoms. The SMTP and mobile-credential settings are read once,
         /// here, and kept for the life of the form.
         /// </summary>
-        public ReaderLookupForm(ulong badge, ushort facility, DataTable dtReaders, DataSet dsCustoms, string mobileNumder, string personId, string personName)
+        public ReaderLookupForm(ulong badge, ushort facility, DataTable dtReaders, DataSet dsCustoms, string mobileNumber, string personId, string personName)
         {
             InitializeComponent();
 
@@ -48,7 +48,7 @@ namespace VelriRex.Personnel
             _facility = facility;
             _dtReaders = dtReaders;
             _dsCustoms = dsCustoms;
-            _mobileNumder = mobileNumder;
+            _mobileNumber = mobileNumber;
             
             string mailPortStr = String.Empty;
             VelriRex.BL.ClientDataHandler.ClientData.GetSMTPServerName(ref mailServer, ref mailFrom, ref mailPortStr, ref mailPassword, ref pErrString);
@@ -102,7 +102,7 @@ namespace VelriRex.Personnel
                 if (rows.Length > 0)
                 {
                     if (!String.IsNullOrEmpty(rows[0]["UserFieldValue"].ToString()))
-                        custFieldValue_MobileNumber=_mobileNumder = rows[0]["UserFieldValue"].ToString();
+                        custFieldValue_MobileNumber=_mobileNumber = rows[0]["UserFieldValue"].ToString();
                    
                 }
 
@@ -180,13 +180,13 @@ namespace VelriRex.Personnel
         /// Unlike the constructor, this neither adds or resets IsSelected nor rereads the custom
         /// fields. SendCredential needs an IsSelected column in the new table.
         /// </summary>
-        public void SetupGrid(ulong badge, ushort facility, DataTable dtReaders, DataSet dsCustoms, string mobileNumder)
+        public void SetupGrid(ulong badge, ushort facility, DataTable dtReaders, DataSet dsCustoms, string mobileNumber)
         {
             _badgeNumber = badge;
             _facility = facility;
             _dtReaders = dtReaders;
             _dsCustoms = dsCustoms;
-            _mobileNumder = mobileNumder;
+            _mobileNumber = mobileNumber;
             chkListBox.Items.Clear();
 
             foreach (DataRow dtRow in dtReaders.Rows)
@@ -273,7 +273,7 @@ namespace VelriRex.Personnel
         {
             bool result = false;
             if (!IsMailFromAvailable()) { }
-            else if (String.IsNullOrEmpty(_mobileNumder))
+            else if (String.IsNullOrEmpty(_mobileNumber))
             {
                 MessageBox.Show(string.Format("{0} {1}", VelriRex.Languages.LanguageLoader.GetText("ReaderLookupForm_CustFieldValueMobile"), custFieldName_TabName),
                      this.Text,
@@ -368,7 +368,7 @@ namespace VelriRex.Personnel
             }
 
             string cloudPin = string.Empty;
-            int RetVal = MobileCrendenttial.SendPhoneCredential((long)_badgeNumber, _mobileNumder, _dtReaders, notifType, out qrCode, custFieldName_TabName, custFieldValue_Email, custFieldValue_SmsDomain,
+            int RetVal = MobileCrendenttial.SendPhoneCredential((long)_badgeNumber, _mobileNumber, _dtReaders, notifType, out qrCode, custFieldName_TabName, custFieldValue_Email, custFieldValue_SmsDomain,
                                                                mailServer, mailFrom, mailPort, mailPassword, _cloudUri, ref errString,
                                                                _personId, out cloudPin, _personName);
 
@@ -398,7 +398,7 @@ namespace VelriRex.Personnel
             switch (RetVal)
             {
                 case 1:
-                    RetString = String.Format("{0} {1}", VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_SmsFail"), _mobileNumder);
+                    RetString = String.Format("{0} {1}", VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_SmsFail"), _mobileNumber);
                     break;
                 case 2:
                     RetString = String.Format("{0} {1}", VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_EmailSuccess"), custFieldValue_Email);
@@ -406,7 +406,7 @@ namespace VelriRex.Personnel
                 case 3:
                     RetString = String.Format("{0} {1} {2}", VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_SmsSend1"),
                                                              VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_SmsSend2"),
-                                                             _mobileNumder);
+                                                             _mobileNumber);
                     break;
                 case 4:
                     RetString = String.Format("{0}", VelriRex.Languages.LanguageLoader.GetText("PanelView_Mobile_UploadSuccess"));
