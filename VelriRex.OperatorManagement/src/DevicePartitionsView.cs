@@ -94,7 +94,7 @@ namespace VelriRex.OperatorManagement
 
         private int SecurityLevel { get; set; }
 
-        public DevicePartitionsView(string keyFieldName, Guid currentObjecId, int securityLevel, System.Guid selectPartitionId = default(Guid))
+        public DevicePartitionsView(string keyFieldName, Guid currentObjectId, int securityLevel, System.Guid selectPartitionId = default(Guid))
         {
             InitializeComponent();
 
@@ -129,7 +129,7 @@ namespace VelriRex.OperatorManagement
 
             // The grid must be filled first, because SetupEditMode and DelayedApplyPrivilege
             // enable Delete from its row count.
-            SetupGrid(currentObjecId);
+            SetupGrid(currentObjectId);
             SetupEditMode(false);
             LoadDevieTypes();
             LoadPartitionGroup();
@@ -469,16 +469,16 @@ namespace VelriRex.OperatorManagement
         {
             get
             {
-                bool isAdmimPartition = false;
+                bool isAdminPartition = false;
                 if (bc != null)
                 {
                     DataRow objCurRow = (bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows.Count > 0) ? bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0] : null;
                     if (objCurRow != null)
                     {
-                        isAdmimPartition = String.Compare("Admin Partition", objCurRow["PartitionName"].ToString(), true).Equals(0);
+                        isAdminPartition = String.Compare("Admin Partition", objCurRow["PartitionName"].ToString(), true).Equals(0);
                     }
                 }
-                return isAdmimPartition;
+                return isAdminPartition;
             }
         }
 

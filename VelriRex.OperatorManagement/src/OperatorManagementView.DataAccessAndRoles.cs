@@ -265,10 +265,10 @@ namespace VelriRex.OperatorManagement
         private DataSet LoadImportPersonInfo()
         {
             DataSet ds = new DataSet();
-            string sqlQurey = "Select B.Badge,B.Facility, P.LastName,P.FrstName from Person P,Badge B Where B.PersonID = P.PersonID Order By Badge";
+            string sqlQuery = "Select B.Badge,B.Facility, P.LastName,P.FrstName from Person P,Badge B Where B.PersonID = P.PersonID Order By Badge";
             QueryParamList qpl = new QueryParamList();
 
-            ds = ClientData.SqlQuery(sqlQurey);
+            ds = ClientData.SqlQuery(sqlQuery);
 
             return ds;
         }

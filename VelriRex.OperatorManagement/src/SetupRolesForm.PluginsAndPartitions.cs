@@ -509,19 +509,19 @@ namespace VelriRex.OperatorManagement
         {
             if (MiscUtils.NullableIntToInt((sender as UltraButton).Tag) > 0)
             {
-                var hasProimary = false;
+                var hasPrimary = false;
                 foreach (UltraGridRow row in grdAssignedPartitions.Rows)
                 {
                     if (CheckPrimaryPartition(row.Cells["PartitionID"].Value.ToString()))
                     {
-                        hasProimary = true;
+                        hasPrimary = true;
                         break;
                     }
                 }
 
                 // Removing all partitions is refused outright if any assigned partition is some
                 // operator's primary one; nothing is moved in that case.
-                if (hasProimary)
+                if (hasPrimary)
                 {
                     MessageBox.Show(LanguageLoader.GetText("String_CanNot_Able_UnAssigned_Primary_Partition")
                         , LanguageLoader.GetText("String_Information"));
