@@ -820,7 +820,7 @@ namespace VelriRex.ManualArchive
                         int af = 0;
                         // With no partition selected, the empty Guid string is sent as the
                         // partition ID.
-                        string PatitionID = cboPartition.SelectedItem == null
+                        string partitionId = cboPartition.SelectedItem == null
                             ? Guid.Empty.ToString()
                             : cboPartition.SelectedItem.DataValue.ToString();
                         // For All Events, DateTime.MaxValue is passed as the cutoff date. Photos
@@ -828,7 +828,7 @@ namespace VelriRex.ManualArchive
                         // change it here. af receives the number of events archived and is shown
                         // in the audit text.
                         errorstring = ClientData.ManualArchiveEvents(destinationServer, destinationDatabase, rbAllEvents.Checked,
-                            rbAllEvents.Checked ? DateTime.MaxValue : dtePrior.DateTime, chkInclude.Checked ? 1 : 0, PatitionID, ref af);
+                            rbAllEvents.Checked ? DateTime.MaxValue : dtePrior.DateTime, chkInclude.Checked ? 1 : 0, partitionId, ref af);
 
                         retVal = string.IsNullOrEmpty(errorstring);
                         if (retVal)
