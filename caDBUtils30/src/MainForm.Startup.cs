@@ -32,7 +32,6 @@ namespace caDBUtils30
 
             //stop the services
             ServicesForm objServicesForm = new ServicesForm();
-            //TFS#2882
             objServicesForm.Show();
             // Lets the services window paint before StopServices blocks the UI thread.
             Application.DoEvents();
@@ -65,7 +64,6 @@ namespace caDBUtils30
                 // the finally block closes it again.
                 CloseSplashScreen(splfrm);
 
-                //TFS #1987.
                 MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -73,7 +71,6 @@ namespace caDBUtils30
                 CloseSplashScreen(splfrm);
             }
 
-            //TFS#5745
             if (settingsfile.EngineerDebugging)
             {
                 // Message-server controls stay hidden unless the settings file turns on engineer
@@ -183,7 +180,7 @@ namespace caDBUtils30
                 this.chkSavePassword.Checked = false;
             }
 
-            //TFS#2031 - Hiding reset Active directory attributes button when we start without activate.
+            //Hiding reset Active directory attributes button when we start without activate.
             buttonResetAD.Visible = this.tcMain.TabPages.Contains(tpdbconnection);
 
             // services grid
@@ -194,7 +191,6 @@ namespace caDBUtils30
 
             if (settingsfile != null)
             {
-                //TFS 4816
                 txtHostIP.Text = (settingsfile.BusinessServerHost.Equals("127.0.0.1")) ? string.Empty : settingsfile.BusinessServerHost;
                 // load inputs
                 LoadConfigurationFromSettingsFile();
@@ -427,7 +423,6 @@ namespace caDBUtils30
         }
         private void SetWorkstationTabs()
         {
-            //TFS#11751, 11752 
             tcMain.TabPages.Add(tpConn);
             tcMain.TabPages.Add(tpGeneral);
             AddWebClientTab();
@@ -456,7 +451,6 @@ namespace caDBUtils30
         }
         private void SetZENMEZOModeTabs()
         {
-            //TFS#13225
             tcMain.TabPages.Add(tpConn);
             tcMain.TabPages.Add(tpcomdb);
             tcMain.TabPages.Add(tpMisc);
@@ -701,7 +695,6 @@ namespace caDBUtils30
                         Log.ErrorFormat("TaskLoadSQLServers() Task Error: {0}", ex);
                     }
 
-                    //TFS #1987.
                     this.Invoke((MethodInvoker)delegate
                     {
                         MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -795,7 +788,6 @@ namespace caDBUtils30
                         Log.ErrorFormat("TaskLoadSQLServers() Task ContinueWith Error: {0}", ex);
                     }
 
-                    //TFS #1987.
                     MessageBox.Show(ex.Message, MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
