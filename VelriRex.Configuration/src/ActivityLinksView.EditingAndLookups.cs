@@ -41,8 +41,7 @@ namespace VelriRex.Configuration
             {
                 if (e.Row.Cells.Count > 0)
                 {
-                    // code added for TRC# 00266760 - V7.5 I/O browser did not match V7.4
-                    // changed for NET-39990
+                    // code added: V7.5 I/O browser did not match V7.4
                     if (e.Row.Cells[0].Value != null && typeof(int).IsAssignableFrom(e.Row.Cells[0].Value.GetType()) && Convert.ToInt32(e.Row.Cells[0].Value) == PnlRef)
                     {
                         e.Row.Appearance.FontData.Bold = DefaultableBoolean.True;
@@ -349,7 +348,7 @@ namespace VelriRex.Configuration
                 
                 if (IsValid(bc) && CheckAllRules())
                 {
-                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["UTCOffset"] = MiscUtils.GetUTCOffset;//NET-1238 Holidays dont work when filter used in Panel Acvitity Links 
+                    bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["UTCOffset"] = MiscUtils.GetUTCOffset;//Holidays dont work when filter used in Panel Acvitity Links 
                     EndEdit();
 
                     // PnlRef and ProgNo are set from the editors before SaveActivityLinkDetails

@@ -315,7 +315,7 @@ namespace VelriRex.Configuration
             // the bound combo's value.
             cboDevice.Value = (MiscUtils.CheckIntNull("Device", ds.Tables[bc.WriteData.MainTable].Rows[0]));
 
-            #region === DE7513 === US7951 === Sort Panels and Devices In Panel Grids  ===
+            #region === Sort Panels and Devices In Panel Grids  ===
             caGrid.SortGrid();
             #endregion
 

@@ -612,7 +612,7 @@ namespace VelriRex.Configuration
 
                         LoadControlGridData();
 
-                        //#3617 - In case a user enables the "UndoALP" but does not save the ALP and disables the "UndoALP" afterwards,
+                        //In case a user enables the "UndoALP" but does not save the ALP and disables the "UndoALP" afterwards,
                         //Algorithm will execute LoadControlGridData method on the grdPanels and get the earlier selected panel in the left grid, instead of new added panel.
                         //and this panel will be added to the left grid and save into the DB tables.
                         if (PanelGridData != null && cboPanel.Value != null)
@@ -719,7 +719,7 @@ namespace VelriRex.Configuration
                         ProgNo = tmp;
                     }
 
-                    //#3263 - issue occured in case panel is not in the left grid, device control cannot be shown in the right side
+                    //issue occured in case panel is not in the left grid, device control cannot be shown in the right side
                     if (PanelGridData != null && cboPanel.Value != null)
                     {
                         DataRow[] r = PanelGridData.Select("PnlNo = " + Convert.ToInt32(cboPanel.Value) ?? "");

@@ -318,7 +318,7 @@ namespace VelriRex.Configuration
             // because both are plain reads.
             if (!this.InLoadingData & retValue)
                 this.DisplayDelayedLookups();
-            //CA-12017 condition to re-enable IP address fields, if com port is null
+            //condition to re-enable IP address fields, if com port is null
             if (cboComPort.Value == null)
                 ShowIPAddress(0, 0);
             return retValue;
@@ -479,7 +479,7 @@ namespace VelriRex.Configuration
             base.PostDelete();
             this.FireDeleteEvent(this.ScreenName);
 
-            //CA-12017 condition to re-enable IP address fields, if com port is null
+            //condition to re-enable IP address fields, if com port is null
             if (cboComPort.Value == null)
                 ShowIPAddress(0, 0);
         }

@@ -29,7 +29,7 @@ namespace VelriRex.Configuration
         protected override bool SaveChanges()
         {
             CheckAssignedRelay();
-            // Issue 3212 - fires MaxValue changed before SaveChanges so for some reason populates the value.
+            // fires MaxValue changed before SaveChanges so for some reason populates the value.
             txtDeviceName.Focus();
 			cboMinSec.Focus();
 			seDoorStrikeTime.Focus();
@@ -139,7 +139,7 @@ namespace VelriRex.Configuration
                             }
                             bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["UTCOffset"] = MiscUtils.GetUTCOffset;
 
-                            //Issue 4193 - Wireless Panels don't reset correctly
+                            //Wireless Panels don't reset correctly
                             bc.WriteData.Data.Tables[bc.WriteData.MainTable].Rows[0]["sensor"] = GetSensorType();
                             if (cboDVRServerName.Value == null || cboDVRServerName.Value.ToString() == Guid.Empty.ToString())
                             {
@@ -219,7 +219,7 @@ namespace VelriRex.Configuration
             return Ok;
         }
 
-        //TT #2681 - If schedule assigned to Reader >= 255, don't save
+        //If schedule assigned to Reader >= 255, don't save
         private bool CheckExistsReaderScheduleAssignedCount(int pnlno)
         {
 
@@ -396,14 +396,13 @@ namespace VelriRex.Configuration
                 // existence checks at save time catch that.
                 int readerNum = ClientData.GetNextPrimary("Reader", "RdrNo", "PnlRef", sel);
 
-                // #3049 - Personalize picks up 2 readers off MR16 when first 11 off MR16 there
-                // #3761 - check if panel is PowerDACRS485 
+                // Personalize picks up 2 readers off MR16 when first 11 off MR16 there
+                // check if panel is PowerDACRS485 
                 if (DevLimits != null && readerNum > DevLimits.MaxDevice)
                 {
                     readerNum = DevLimits.MaxDevice;
                 }
-                //Issue 2931
-                //TT#599 - When switching panels, need to check DB for reader, not assume app changed
+                //When switching panels, need to check DB for reader, not assume app changed
                 bc.WriteData.Data.Tables["Reader"].Rows[0]["RdrNo"] = readerNum;
 
                 seReaderNumber.Value = (object)readerNum;
@@ -492,7 +491,7 @@ namespace VelriRex.Configuration
             //Must be gen 1
             bool genOne = (cboPanel.Value != null) && (Array.IndexOf(_LegacyPanels, GetPanelColumn("PanelType")) < 0);
 
-            // TT#2135 - Visitor Control Only (Monitor Reader)
+            // Visitor Control Only (Monitor Reader)
             pnlVehicleTag.Visible = cboVehicleTag.Visible = lblVehicleTag.Visible = genOne && ClientData.TagType().Equals(1);
 
             //Must be gen 2 or above
@@ -514,7 +513,7 @@ namespace VelriRex.Configuration
         private void SetupBusinessRules()
         {
             escortWarned = chkEscortEnabled.Checked;
-            cboTwoPersonReaderType.Enabled = !chkEscortEnabled.Checked; // TT#2775 - These two events are opposites so we are disabling them
+            cboTwoPersonReaderType.Enabled = !chkEscortEnabled.Checked; // These two events are opposites so we are disabling them
         }
 
         /// <summary>
@@ -550,7 +549,7 @@ namespace VelriRex.Configuration
 
             DevLimits = ClientData.GetDevLimits(Convert.ToInt32(cboPanel.Value), GroupType.Door);
 
-            // TT#3368 - 2k2 Lock/Relay 
+            // 2k2 Lock/Relay 
             if (ClientData.GetLockType(PnlRef) == 178)
             {
                 DevLimits.MaxDevice = 2;
@@ -583,7 +582,7 @@ namespace VelriRex.Configuration
                 {
                     if (readerNo != RdrNo)
                     {
-                        // #2681 - if passed that point then the value has been changed.
+                        // if passed that point then the value has been changed.
                         if (bc.WriteData.Data.Tables["ReaderPriority"].Rows.Count > 0)
                         {
                             bc.WriteData.Data.Tables["ReaderPriority"].Rows[0]["RdrNo"] = seReaderNumber.Value;
@@ -592,7 +591,7 @@ namespace VelriRex.Configuration
                     }
 
                     PreAssignDoorDevices();
-                    // #3049 - increasing the limit for readers created a huge hole.  Don't be setting the RdrNo to a default number when
+                    // increasing the limit for readers created a huge hole.  Don't be setting the RdrNo to a default number when
                     // something has been entered. Check to see if we need to or leave it alone
                     if (RdrNo != Convert.ToInt32(seReaderNumber.Value))
                     {
@@ -661,7 +660,7 @@ namespace VelriRex.Configuration
             {
                 return;
             }
-            //Not allowed input and relays for Aperiors - issue 1447
+            //Not allowed input and relays for Aperiors
             bool aperioLock = (panelType == 15 || panelType == 16)
                 && Convert.ToInt32(seLockAddress.Value) > 0;
             if (aperioLock)
@@ -810,7 +809,7 @@ namespace VelriRex.Configuration
                 {
                     if (cboVehicleTag.SelectedIndex > -1 && Convert.ToInt32(cboVehicleTag.Value) > 0
                         || (cboTwoPersonReaderType.SelectedItem != null && Convert.ToInt32(cboTwoPersonReaderType.SelectedItem.DataValue) > 0)
-                        || (chkEscortEnabled.Checked || gbTelratixAlarmPanelAreas.Visible))//TT#3443 - Telratix. if panel area gb is visible, then selected Area Scenario is checked.
+                        || (chkEscortEnabled.Checked || gbTelratixAlarmPanelAreas.Visible))//Telratix. if panel area gb is visible, then selected Area Scenario is checked.
                     {
                         PluginBase.ShowWarning(LanguageLoader.GetText("ReaderView_MultiBadge"), MessageBoxButtons.OK);
                         escortWarned = true;
