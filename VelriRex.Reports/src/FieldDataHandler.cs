@@ -40,7 +40,7 @@ namespace VelriRex.Reports
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
 				{
-					string temp = (string) badgeArray[index];
+					string temp = badgeArray[index];
 					try
 					{
 						temp = temp.Trim();
@@ -74,7 +74,7 @@ namespace VelriRex.Reports
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
                 {
-                    string temp = (string)badgeArray[index];
+                    string temp = badgeArray[index];
 					try
 					{
 						temp = temp.Trim();
@@ -109,7 +109,7 @@ namespace VelriRex.Reports
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
                 {
-                    string temp = (string)badgeArray[index];
+                    string temp = badgeArray[index];
                     try
                     {
 						temp = temp.Trim();
@@ -144,7 +144,7 @@ namespace VelriRex.Reports
 
                 if (String.IsNullOrEmpty(error))
                 {
-                    string temp = (string)badgeArray[index];
+                    string temp = badgeArray[index];
 					try
 					{
 						temp = temp.Trim();
@@ -182,7 +182,7 @@ namespace VelriRex.Reports
                     error = String.Format("\tError => FieldName: {1} => FieldIndex({0}) greater than column count({2}).", index + 1, fieldName, badgeArray.Length);
                 if (String.IsNullOrEmpty(error))
                 {
-                    string temp = (string)badgeArray[index];
+                    string temp = badgeArray[index];
 					try
 					{
 						temp = temp.Trim();

@@ -74,16 +74,16 @@ namespace VelriRex.Reports
                         // skipped. The line number logged is the record's position in the list as
                         // it stands after earlier removals.
                         RecordsFunData.RemoveAt(RecIdx);
-                        WriteLogFile(string.Format("Couldn't Import, Required Field is Empty. Badge: {0}, Facility: {1}, LastName: {2} at Line No: {3}", (string)RecordFunDataField[BadgeIndex]
-                       , (string)RecordFunDataField[FacilityIndex], (string)RecordFunDataField[LastNameIndex], ((RecIdx) + 1).ToString()));
+                        WriteLogFile(string.Format("Couldn't Import, Required Field is Empty. Badge: {0}, Facility: {1}, LastName: {2} at Line No: {3}", RecordFunDataField[BadgeIndex]
+                       , RecordFunDataField[FacilityIndex], RecordFunDataField[LastNameIndex], ((RecIdx) + 1).ToString()));
                         RecIdx--;
                         continue;
                     }
                     else if (RecordsDistinctFacilityBadge.Contains(RecordFunDataField[FacilityIndex] + "," + RecordFunDataField[BadgeIndex]))
                     {
                         RecordsFunData.RemoveAt(RecIdx);
-                        WriteLogFile(string.Format("Couldn't Import, Duplicated: Badge: {0}, Facility: {1}, LastName: {2} at Line No: {3}", (string)RecordFunDataField[BadgeIndex]
-                            , (string)RecordFunDataField[FacilityIndex], (string)RecordFunDataField[LastNameIndex], ((RecIdx) + 1).ToString()));
+                        WriteLogFile(string.Format("Couldn't Import, Duplicated: Badge: {0}, Facility: {1}, LastName: {2} at Line No: {3}", RecordFunDataField[BadgeIndex]
+                            , RecordFunDataField[FacilityIndex], RecordFunDataField[LastNameIndex], ((RecIdx) + 1).ToString()));
                         RecIdx--;
                         continue;
                     }
