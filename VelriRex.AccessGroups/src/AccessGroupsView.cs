@@ -978,8 +978,7 @@ namespace VelriRex.AccessGroups
 
         protected override ArrayList HideColumnsArray()
         {
-            ArrayList l = new ArrayList { "caObjectID" };
-            return l;
+            return new ArrayList { "caObjectID" };
         }
 
         protected override bool ListPagingLegacyMode

@@ -72,8 +72,7 @@ namespace VelriRex.Badging3000
         }
         private static int GetUserFieldTabId(DataRow r) {
             // Field<int> throws if the column holds DBNull, so every row needs a UserFieldTabID.
-            int id = r.Field<int>("UserFieldTabID");
-            return id;
+            return r.Field<int>("UserFieldTabID");
         }
     }
     enum ColorFor

@@ -385,8 +385,7 @@ namespace VelriRex.Scripting
         public int getCounterValue(string counterName)
         {
             string errMsg = null;
-            int counterVal = ClientData.GetCounterValue(counterName, ref errMsg);
-            return counterVal;
+            return ClientData.GetCounterValue(counterName, ref errMsg);
         }
 
         public void setCounterValue(string counterName, int counterVal)
