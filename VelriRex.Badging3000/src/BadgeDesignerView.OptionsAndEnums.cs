@@ -42,29 +42,29 @@ namespace VelriRex.Badging3000
             epiconfig.SetStringValue("OptionSetting", "CrossHair", layoutDesigner.CursorCrosshair.ToString());
 
             {
-                var _with24 = layoutDesigner;
-                string val = _with24.ShowRulers.ToString();
+                var designer = layoutDesigner;
+                string val = designer.ShowRulers.ToString();
                 // ShowRulers is flipped and then set back from the saved string, so it ends where
                 // it started. The toolbar button takes the state from before the flip.
-                _with24.ShowRulers = !_with24.ShowRulers;
+                designer.ShowRulers = !designer.ShowRulers;
                 ((StateButtonTool)this.tbBadgeDesigner.Tools["Ruler"]).Checked = Convert.ToBoolean(val);
-                _with24.ShowRulers = Convert.ToBoolean(val);
+                designer.ShowRulers = Convert.ToBoolean(val);
                 // Ruler measurement is refreshed only when the Ruler button ends up checked.
                 if (((StateButtonTool)this.tbBadgeDesigner.Tools["Ruler"]).Checked)
                     RulerMeasurement(true);
 
                 {
-                    bool val1 = _with24.ShowGrid;
+                    bool val1 = designer.ShowGrid;
                     string val01 = val1.ToString();
                     // Same flip-and-restore as for the rulers. The Grid button gets the state from
                     // before the flip.
-                    _with24.ShowGrid = !_with24.ShowGrid;
+                    designer.ShowGrid = !designer.ShowGrid;
                     ((StateButtonTool)this.tbBadgeDesigner.Tools["Grid"]).Checked = Convert.ToBoolean(val01);
-                    _with24.ShowGrid = Convert.ToBoolean(val01);
-                    epiconfig.SetStringValue("OptionSetting", "SnapToGrid", _with24.SnapToGrid.ToString());
+                    designer.ShowGrid = Convert.ToBoolean(val01);
+                    epiconfig.SetStringValue("OptionSetting", "SnapToGrid", designer.SnapToGrid.ToString());
 
-                    epiconfig.SetIntValue("OptionSetting", "GSHorizontal", _with24.GridXSpacing);
-                    epiconfig.SetIntValue("OptionSetting", "GSVertical", _with24.GridYSpacing);
+                    epiconfig.SetIntValue("OptionSetting", "GSHorizontal", designer.GridXSpacing);
+                    epiconfig.SetIntValue("OptionSetting", "GSVertical", designer.GridYSpacing);
                     // Nothing is stored until this call, so every setting must be set before it.
                     epiconfig.SaveConfigData();
                 }
