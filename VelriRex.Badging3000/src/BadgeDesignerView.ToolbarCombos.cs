@@ -16,12 +16,12 @@ namespace VelriRex.Badging3000
         #region Data events
 
         /// <summary>
-        /// Subscribers are kept in the delegate h, which OnDataChanged invokes.
+        /// Subscribers are kept in the delegate dataChanged, which OnDataChanged invokes.
         /// </summary>
         public event EventHandler DataChanged
         {
-            add { h += value; }
-            remove { h -= value; }
+            add { dataChanged += value; }
+            remove { dataChanged -= value; }
         }
 
         #endregion Data events
@@ -31,8 +31,8 @@ namespace VelriRex.Badging3000
         public void OnDataChanged()
         {
             // The null check skips raising the event when there are no subscribers.
-            if (h != null)
-                h(this, EventArgs.Empty);
+            if (dataChanged != null)
+                dataChanged(this, EventArgs.Empty);
         }
 
         #endregion

@@ -61,7 +61,7 @@ namespace VelriRex.Badging3000
         /// </summary>
         private List<string> lstFeildList = new List<string>();
         private bool checkFieldList = false;
-        private EventHandler h;
+        private EventHandler dataChanged;
 
         /// <summary>
         /// Starts at -1, which is never a valid list index.
