@@ -484,7 +484,7 @@ namespace VelriRex.Scripting
 
             if (securityLevelPanelDropDown == 0) //None
             {
-                cmbPanel.Enabled = (SecurityLevel != 4 ? true : false);
+                cmbPanel.Enabled = (SecurityLevel != (int)ScreenSecurityLevel.ReadOnly ? true : false);
             }
             else if (securityLevelPanelDropDown == 1) //ReadOnly
             {
@@ -512,7 +512,7 @@ namespace VelriRex.Scripting
 
             if (securityLevelDeviceDropDown == 0) //None
             {
-                cmbDevice.Enabled = (SecurityLevel != 4 ? true : false);
+                cmbDevice.Enabled = (SecurityLevel != (int)ScreenSecurityLevel.ReadOnly ? true : false);
             }
             else if (securityLevelDeviceDropDown == 1) //ReadOnly
             {
