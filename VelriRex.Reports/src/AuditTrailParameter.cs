@@ -344,7 +344,7 @@ namespace VelriRex.Reports
             // The isOffset formula is set to the Crystal string literal 'true' only when the
             // chosen time format value is exactly 1; any other value gives 'false'. The quotes are
             // part of the formula text.
-            rptClass.DataDefinition.FormulaFields[@"isOffset"].Text = timeFormats.Value.Equals(Convert.ToInt32(1))
+            rptClass.DataDefinition.FormulaFields[@"isOffset"].Text = timeFormats.Value.Equals(1)
                 ? @"'true'"
                 : @"'false'";
             // The wait cursor is also set back by the callers after this method returns.

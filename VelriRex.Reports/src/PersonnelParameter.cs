@@ -585,7 +585,7 @@ namespace VelriRex.Reports
                 }
                 rpt.DataDefinition.FormulaFields["visibleAGList"].Text = hasAG ? @"'true'" : "'false'";
                 rpt.DataDefinition.FormulaFields["visibleBadgeImage"].Text = chkPhoto.Checked ? @"'true'" : "'false'";
-                rpt.DataDefinition.FormulaFields["isOffset"].Text = timeFormats.Value.Equals(Convert.ToInt32(1)) ? @"'true'" : "'false'";
+                rpt.DataDefinition.FormulaFields["isOffset"].Text = timeFormats.Value.Equals(1) ? @"'true'" : "'false'";
             }
         }
 
@@ -832,7 +832,7 @@ namespace VelriRex.Reports
             PageContentWidth = PageContentWidth - 300;
             int TotalReportColumns = columnList2.Rows.Count;
             PageContentWidth = PageContentWidth / TotalReportColumns;
-            if (timeFormats.Value.Equals(Convert.ToInt32(1)))// Offset option has 2 cols
+            if (timeFormats.Value.Equals(1))// Offset option has 2 cols
                 PageContentWidth = PageContentWidth - (1000 / TotalReportColumns);
 
             for (int i = 0; i < TotalReportColumns; i++)
