@@ -314,7 +314,7 @@ namespace VelriRex.API
                         {
                             bc.WriteData.Data.Tables["Badge"].Rows[0]["Badge"] = ubi.NewBadge;
                             bc.WriteData.Data.Tables["Badge"].Rows[0]["Facility"] = ubi.NewFacility;
-                            ubi.Badge = (long)ubi.NewBadge;
+                            ubi.Badge = ubi.NewBadge;
                             ubi.Facility = ubi.NewFacility;
                         }
                         else Error = "New Badge Exists";

@@ -331,7 +331,7 @@ namespace VelriRex.API
 
                 // Reads the zone of the com port, so the lock panel inherits it. Assumes at least
                 // one row.
-                var dsCom = ClientData.GetComFromComPort((int)_curGateway.ComPortNum, (int)_curGateway.Cluster);
+                var dsCom = ClientData.GetComFromComPort(_curGateway.ComPortNum, _curGateway.Cluster);
                 if (dsCom == null)
                     return null; // setup error!
 

@@ -437,41 +437,41 @@ namespace VelriRex.API
             if (MiscUtils.GotData(ds))
             {
                 if ((bool)ds.Tables[0].Rows[0]["RespForcedDoor"])
-                    ret = (int)1;
+                    ret = 1;
 
 
                 if ((bool)ds.Tables[0].Rows[0]["RespOtl"])
-                    ret = ret | (int)2;
+                    ret = ret | 2;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespDuress"])
-                    ret = ret | (int)4;
+                    ret = ret | 4;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespTrackedBadge"])
-                    ret = ret | (int)8;
+                    ret = ret | 8;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespVoidBadge"])
-                    ret = ret | (int)0x10;
+                    ret = ret | 0x10;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespApbViolate"])
-                    ret = ret | (int)0x20;
+                    ret = ret | 0x20;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespOtherDenied"])
-                    ret = ret | (int)0x40;
+                    ret = ret | 0x40;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespBypass"])
-                    ret = ret | (int)0x80;
+                    ret = ret | 0x80;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespFreeAccess"])
-                    ret = ret | (int)0x100;
+                    ret = ret | 0x100;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespManualDoorCtrl"])
-                    ret = ret | (int)0x200;
+                    ret = ret | 0x200;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespCommonCode"])
-                    ret = ret | (int)0x400;
+                    ret = ret | 0x400;
 
                 if ((bool)ds.Tables[0].Rows[0]["RespValidAccess"])
-                    ret = ret | (int)0x800;
+                    ret = ret | 0x800;
             }
             return ret;
         }

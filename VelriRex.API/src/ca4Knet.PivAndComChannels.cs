@@ -248,8 +248,8 @@ namespace VelriRex.API
 
             if (MiscUtils.GotData(ds))
             {
-                Int64 Badge = (Int64)MiscUtils.CheckInt64Null("Badge", ds.Tables[0].Rows[0]);
-                Int32 Facility = (Int32)MiscUtils.CheckIntNull("Facility", ds.Tables[0].Rows[0]);
+                Int64 Badge = MiscUtils.CheckInt64Null("Badge", ds.Tables[0].Rows[0]);
+                Int32 Facility = MiscUtils.CheckIntNull("Facility", ds.Tables[0].Rows[0]);
 
                 ds = ClientData.GetBadgeName(Badge, Facility);
 
