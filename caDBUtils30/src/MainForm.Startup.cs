@@ -242,21 +242,21 @@ namespace caDBUtils30
         }
 
         /// <summary>
-        /// Returns true when at least one .snp file exists, despite the name of the local flag.
+        /// Returns true when at least one .snp file exists.
         /// </summary>
         private Boolean HaveSnapFiles()
         {
-            Boolean bSnapFilesUnavailable = true;
+            Boolean bSnapFilesAvailable = true;
 
             // The "*.snp" pattern can also match longer extensions on Windows. The exact ordinal
             // Extension check keeps only ".snp", so ".SNP" is not matched either.
             List<FileInfo> files = new DirectoryInfo(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)).GetFiles(("*.snp")).Where(file => file.Extension == ".snp").ToList();
                 if (files.Count == 0)
                 {
-                    bSnapFilesUnavailable = false;
+                    bSnapFilesAvailable = false;
                 }
 
-            return bSnapFilesUnavailable;
+            return bSnapFilesAvailable;
         }
 
         /// <summary>
