@@ -128,7 +128,7 @@ namespace VelriRex.Reports.LargeDataHelper
                     if (NextPacketNumber != NumberOFPacket)
                     {
                         // Copy the data into the packet buffer to ensure that the data length is the full defined intergral length
-                        System.Array.Copy((System.Array)dataCollection[_sessionID], ((NextPacketNumber - 1)) * packetsize, (System.Array)packet, 0, packetsize);
+                        System.Array.Copy(dataCollection[_sessionID], ((NextPacketNumber - 1)) * packetsize, packet, 0, packetsize);
                     }
                     else
                     {
@@ -137,7 +137,7 @@ namespace VelriRex.Reports.LargeDataHelper
 
                         // Every packet is still packetsize long. Bytes past RemainingDataLength
                         // stay zero.
-                        System.Array.Copy((System.Array)dataCollection[_sessionID], ((NextPacketNumber - 1)) * packetsize, (System.Array)packet, 0, RemainingDataLength);
+                        System.Array.Copy(dataCollection[_sessionID], ((NextPacketNumber - 1)) * packetsize, packet, 0, RemainingDataLength);
                         // We will remove the data from the collection
                         dataCollection.Remove(_sessionID);
 
