@@ -191,7 +191,7 @@ public partial class Access_AccessGroups_AccessGroupsBrowser : BasePage
     {
         pDataList.itemspro.PageSize = 15;
         pDataList.itemspro.CurrentPage = pageNumber;
-        pDataList.TimeFormat = (Int16)Convert.ToInt16(Session["SelectedIndex"]);
+        pDataList.TimeFormat = Convert.ToInt16(Session["SelectedIndex"]);
         pDataList.UTCOffset = ClientUTCOffset;
         _dataset1 = pDataList.itemspro.DownloadNextPage();
         totalRowCount = pDataList.TotalItems;

@@ -85,7 +85,7 @@ public class Configuration_ActivityLinks_ActivityLinksBrowser : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        ((Label)(Page.Master.FindControl("pageName") as Label)).Text = "Activity Links Browser";
+        (Page.Master.FindControl("pageName") as Label).Text = "Activity Links Browser";
      
         // This runs on postbacks too, so the controller's rebind event is wired up before any grid
         // or toolbar handler fires.

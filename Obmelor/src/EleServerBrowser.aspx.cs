@@ -242,7 +242,7 @@ public partial class Configuration_Floors_EleServerBrowser : BasePage
         if (Session["EleServers"] != null)
         {
             DataTable dataSource = (DataTable)Session["EleServers"];
-            DoSetTimeFormat(dataSource, (short)Convert.ToInt16(Session["SelectedIndex"]), Telratix.Common.MiscUtils.GetUTCOffset);
+            DoSetTimeFormat(dataSource, Convert.ToInt16(Session["SelectedIndex"]), Telratix.Common.MiscUtils.GetUTCOffset);
         }
     }
 

@@ -670,7 +670,7 @@ public class Configuration_Panels_PanelsInsertUpdate : BasePage, System.Web.UI.I
             _controller.bc.StaticData.Data.Tables[tableName].DefaultView.RowFilter =
                 _controller.bc.StaticData.Filter1NameHash[tableName].ToString() + " = " + pZENMEZONo;
             cboComPort.Items.Clear();
-            cboComPort.DataSource = (DataView)_controller.bc.StaticData.Data.Tables[tableName].DefaultView;
+            cboComPort.DataSource = _controller.bc.StaticData.Data.Tables[tableName].DefaultView;
             cboComPort.TextField = "DisplayMember";
             cboComPort.ValueField = "ValueMember";
             cboComPort.DataBind();

@@ -342,8 +342,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowPanelReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -381,8 +381,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowReaderReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -415,8 +415,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowInputReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -450,8 +450,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowRelayReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -484,8 +484,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowCompositeReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -520,8 +520,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowTelratixPanelReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         
@@ -569,8 +569,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowActivityLinksReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -602,8 +602,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowCategoryCountersReport()
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         SetUpQuery();
         SetPanelParam();
@@ -637,8 +637,8 @@ public partial class ReportLayer_HardwareReport : BasePage
 
     private void ShowReports(DataSet oSet)
     {
-        HiddenField hidenReportPreviewed = (HiddenField)(this.Page.Master.FindControl("hidReportPreviewed") as HiddenField);
-        HiddenField hidTabIds = (HiddenField)(this.Page.Master.FindControl("hiddenTabsId") as HiddenField);
+        HiddenField hidenReportPreviewed = this.Page.Master.FindControl("hidReportPreviewed") as HiddenField;
+        HiddenField hidTabIds = this.Page.Master.FindControl("hiddenTabsId") as HiddenField;
 
         // Every Show*Report caller has already checked the data, so this check repeats theirs. On
         // failure the counter is lowered by one, which undoes the increment for a preview that

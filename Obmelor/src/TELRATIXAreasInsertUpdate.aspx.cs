@@ -45,7 +45,7 @@ public partial class Configuration_TELRATIX_TELRATIXAreasInsertUpdate : BasePage
 
     TELRATIXAreasController _controller;
 
-    public TELRATIXAreasController Controller { get { return (TELRATIXAreasController)this._controller; } }
+    public TELRATIXAreasController Controller { get { return this._controller; } }
     private static String SecreenName { get { return "TELRATIX Areas"; } }
 
     #endregion

@@ -347,7 +347,7 @@ public partial class Configuration_TELRATIX_TELRATIXZonesBrowser : BasePage
         {
             dr["UTCTime"] = Convert.ToDateTime(dr["Last Edit"]);
         }
-        Session["PersonalTime"] = (DataTable)dt;
+        Session["PersonalTime"] = dt;
     }
     /// <summary>
     /// Gets the UTC time and transforms into local time

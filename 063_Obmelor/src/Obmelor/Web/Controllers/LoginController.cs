@@ -104,14 +104,14 @@ namespace Obmelor.Web.Controllers
             int stationId = -1;
             bool logout = false;
 
-            ClientData.GetLoggedInStationWeb(HttpContext.Current.Request.UserHostAddress, currentOperator, (int)0, out stationId, out logout);
+            ClientData.GetLoggedInStationWeb(HttpContext.Current.Request.UserHostAddress, currentOperator, 0, out stationId, out logout);
 
             // -1 means no station was found; in that case nothing is stored in session or written.
             if (!stationId.Equals(-1))
             {
                 // Kept in session so ChkSession can copy it onto the operator on later requests.
                 HttpContext.Current.Session["netStationId"] = stationId;
-                ClientData.InsertUpdateStationWeb(stationId, (int)0, HttpContext.Current.Request.UserHostAddress, WorkstationStatus.RunningWithOperator, currentOperator);
+                ClientData.InsertUpdateStationWeb(stationId, 0, HttpContext.Current.Request.UserHostAddress, WorkstationStatus.RunningWithOperator, currentOperator);
             }
         }
 

@@ -161,7 +161,7 @@ namespace VelriRex.Reports.Controllers
                 str = row[columnName] as string;
                 if (str != null && !str.Equals("") && tempTable.Select(columnName + "='" + str.Replace("'", "''") + "'").Length == 0)
                 {
-                    DataRow dr = ((DataTable)tempTable).NewRow();
+                    DataRow dr = tempTable.NewRow();
                     dr[columnName] = row[columnName];
                     tempTable.Rows.Add(dr);
                 }
@@ -319,7 +319,7 @@ namespace VelriRex.Reports.Controllers
             int manualPriv = 0;
             QueryParamList paramlist = new QueryParamList();
 
-            string sSQL = (string)(_SQL["qReport5"]);           
+            string sSQL = _SQL["qReport5"];           
 
             AddPartition("", ref sSQL, ref paramlist);
 
@@ -1497,15 +1497,15 @@ namespace VelriRex.Reports.Controllers
             };
             DataRow dr = table.NewRow();
             dr["DisplayMember"] = LanguageLoader.GetText("String_AsLocalTime");
-            dr["ValueMember"] = (int)0;
+            dr["ValueMember"] = 0;
             table.Rows.Add(dr);
             dr = table.NewRow();
             dr["DisplayMember"] = LanguageLoader.GetText("String_AsUTC");
-            dr["ValueMember"] = (int)2;
+            dr["ValueMember"] = 2;
             table.Rows.Add(dr);
             dr = table.NewRow();
             dr["DisplayMember"] = LanguageLoader.GetText("String_AsReported");
-            dr["ValueMember"] = (int)1;
+            dr["ValueMember"] = 1;
             table.Rows.Add(dr);            
             return table;
         }
