@@ -36,8 +36,7 @@ namespace VelriRex.EventActionProcessor.Otis
         {
             caAlertData alert = new caAlertData();
             // The acknowledging operator starts as the empty Guid.
-            Guid x = Guid.Empty;
-            string sAckOpr = x.ToString();
+            string sAckOpr = Guid.Empty.ToString();
             alert.aPriority = iPriority;
             alert.aCat = iCat;
             alert.aPnlNo = iPnlNo;

@@ -31,8 +31,7 @@ namespace VelriRex.EventActionProcessor.Otis
             byte[] ___dwn = allowedFloors;  //Down Floors map
             byte[] ___up = allowedFloors;    //Up Floors map
             byte[] ___summoning_fl = new byte[1];//      summoning unit 01 = 1
-            byte[] finalmsg = ConcatByteArrays(____msg_id, ___cmd, _spare, ___opr, ___dwn, ___up, ___summoning_fl);
-            return finalmsg;
+            return ConcatByteArrays(____msg_id, ___cmd, _spare, ___opr, ___dwn, ___up, ___summoning_fl);
         }
 
         /// <summary>
@@ -59,10 +58,9 @@ namespace VelriRex.EventActionProcessor.Otis
             byte[] _dwn = allowedFloors;            //Down Floors map 
             byte[] _up = allowedFloors;              //Up Floors map 
             byte[] _summoning_fl = new byte[] { 0x00 };                           //Summoing Unit 01 = 1
-            byte[] finalmsg = ConcatByteArrays(____msg_id, ____msg_type, ____is_valid, ____Card_number, _spare_,
+            return ConcatByteArrays(____msg_id, ____msg_type, ____is_valid, ____Card_number, _spare_,
                                         _opmode_, _init_flags_, _spare_1, _dwn, _up, _num_of_hc, _summoning_fl,
                                         _spare_7, _spare_8, _spare_9, _spare_10);
-            return finalmsg;
         }
 
 
