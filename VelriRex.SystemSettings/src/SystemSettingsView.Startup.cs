@@ -105,9 +105,7 @@ namespace VelriRex.SystemSettings
 				// Row 1 of the layout is collapsed by default and only given height when the live
 				// events server is a full SQL Server.
 				this.tableLayoutPanel12.RowStyles[1].Height = 0f;
-				bool flag2 = ClientDataHandler.ClientData.IsFullSQLServer(ClientDataHandler.ClientData.Settings.LiveEventsServer);
-				bool flag3 = flag2;
-				if (flag3)
+				if (ClientDataHandler.ClientData.IsFullSQLServer(ClientDataHandler.ClientData.Settings.LiveEventsServer))
 				{
 					this.tableLayoutPanel12.RowStyles[1].Height = 19f;
 				}
@@ -126,8 +124,7 @@ namespace VelriRex.SystemSettings
 				ClientDataHandler.ClientData.GetGlobalAdmin();
 				// Operators with this fixed role ID get the global-admin partition lookup;
 				// everyone else gets only the partitions assigned to them.
-				bool flag = ClientDataHandler.ClientData.CurrentOperator.RoleId == Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139");
-				if (flag)
+				if (ClientDataHandler.ClientData.CurrentOperator.RoleId == Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139"))
 				{
 					dataSet = ClientDataHandler.ClientData.GetResultSet("GetGlobalAdminPartitionLookup", queryParamList);
 				}
@@ -135,8 +132,7 @@ namespace VelriRex.SystemSettings
 				{
 					dataSet = ClientDataHandler.ClientData.GetResultSet("assignedPartitionLookup", queryParamList);
 				}
-				bool flag2 = MiscUtils.GotTable(dataSet);
-				if (flag2)
+				if (MiscUtils.GotTable(dataSet))
 				{
 					DataTable dataTable = dataSet.Tables[0];
 					DataRow dataRow = dataTable.NewRow();
@@ -166,8 +162,7 @@ namespace VelriRex.SystemSettings
 
 		public void ResetChangesMade()
 		{
-			bool flag = this.Edit != null;
-			if (flag)
+			if (this.Edit != null)
 			{
 				this.Edit.ResetChangesMade();
 			}
@@ -179,8 +174,7 @@ namespace VelriRex.SystemSettings
 			this.chkSocketAlert.Visible = false;
 			// Non-admin operators cannot change the strong-password option and do not see the
 			// security tab.
-			bool flag = !ClientDataHandler.ClientData.CurrentOperator.IsAdmin;
-			if (flag)
+			if (!ClientDataHandler.ClientData.CurrentOperator.IsAdmin)
 			{
 				this.chkUseStrongPasswords.Enabled = false;
 				this.tpSecurity.Tab.Visible = false;
@@ -195,21 +189,18 @@ namespace VelriRex.SystemSettings
 			this.btnADFieldMap.Enabled = this.chkEnableADUsersIntegration.Checked;
 			this.cboIntegrationInterval.Enabled = this.chkEnableADUsersIntegration.Checked;
 			this.gbADGroupList.Enabled = this.chkEnableADUsersIntegration.Checked;
-			bool flag2 = this.chkUseTelratixPanels.Checked;
-			if (flag2)
+			if (this.chkUseTelratixPanels.Checked)
 			{
 				// Security level 1 shows the permissions option read-only, level 2 hides it, and
 				// any other level shows it editable.
-				bool flag3 = this.securityLevelchkTELRATIXPermissions == 1;
-				if (flag3)
+				if (this.securityLevelchkTELRATIXPermissions == 1)
 				{
 					this.chkTELRATIXPermissions.Enabled = false;
 					this.chkTELRATIXPermissions.Visible = true;
 				}
 				else
 				{
-					bool flag4 = this.securityLevelchkTELRATIXPermissions == 2;
-					if (flag4)
+					if (this.securityLevelchkTELRATIXPermissions == 2)
 					{
 						this.chkTELRATIXPermissions.Visible = false;
 					}
@@ -227,8 +218,7 @@ namespace VelriRex.SystemSettings
 			this.txtElvSecurityIPAddress.Visible = this.chkSoftwareElevCtrl.Checked;
 			this.chkElvDecMode.Visible = this.chkSoftwareElevCtrl.Checked;
 			this.chkEnforceGroup.Visible = false;
-			bool flag5 = ClientDataHandler.ClientData.Settings.InstallTypeID == 4;
-			if (flag5)
+			if (ClientDataHandler.ClientData.Settings.InstallTypeID == 4)
 			{
 				this.chkUseWirelessLocks.Visible = false;
 			}
@@ -242,8 +232,7 @@ namespace VelriRex.SystemSettings
 			this.chkVideoService.Enabled = (this.chkUseWirelessLocks.Enabled = (this.chkUseTelratixPanels.Enabled = (this.chkUseScripting.Enabled = (this.chkSoftwareElevCtrl.Enabled = (this.chkPrinters.Enabled = this.administrativeMode)))));
 			// The directory configuration group is enabled when either directory authentication or
 			// user integration is on.
-			bool flag6 = !this.chkUseADAuthentication.Checked && !this.chkEnableADUsersIntegration.Checked;
-			if (flag6)
+			if (!this.chkUseADAuthentication.Checked && !this.chkEnableADUsersIntegration.Checked)
 			{
 				this.gbADConfiguration.Enabled = false;
 			}
