@@ -348,8 +348,7 @@ namespace VelriRex.API
                     dbListDs = ClientData.SqlQuery(strSql);
                     if (MiscUtils.GotTable(dbListDs))
                     {
-                        DataTable dt3 = dbListDs.Tables[0];
-                        databaseList = FilterOutEventDbByDates(dt3, startDateString, endDateString);
+                        databaseList = FilterOutEventDbByDates(dbListDs.Tables[0], startDateString, endDateString);
                     }
 
                     if (databaseList.Rows.Count > 0)
