@@ -228,8 +228,7 @@ namespace VelvoNor
         {
             var strURL = new UriBuilder(Uri.UriSchemeHttp, address, port, "Reader/DoorOperation", "?Panel=" + panel + "&Door=" + reader + "&Time=" + time + "&Operation=" + operation + "&RequestStatusAfterManualControl=" + requestStatus.ToString()).Uri;
 
-            var res2 = PostRequestMethod(strURL);
-            if(string.IsNullOrEmpty(res2))
+            if(string.IsNullOrEmpty(PostRequestMethod(strURL)))
             {
                 return 0;
             }
