@@ -54,8 +54,7 @@ namespace VelriRex.Badging3000
                     RulerMeasurement(true);
 
                 {
-                    bool val1 = designer.ShowGrid;
-                    string val01 = val1.ToString();
+                    string val01 = designer.ShowGrid.ToString();
                     // Same flip-and-restore as for the rulers. The Grid button gets the state from
                     // before the flip.
                     designer.ShowGrid = !designer.ShowGrid;
