@@ -360,9 +360,9 @@ namespace VelriRex.DVRConfiguration
                 ArrayList conds = new ArrayList();
                 conds.Add(-1);
                 conds.Add(2);
-                conds.Add((int)0); 
+                conds.Add(0); 
                 conds.Add("'000000'"); 
-                conds.Add((int)0);
+                conds.Add(0);
 				DataTable dt = dvrclass.GetDVRServers(conds);
 				// The result is assigned before the null check, so a null table leaves the grid
 				// with no rows.
