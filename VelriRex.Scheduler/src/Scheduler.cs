@@ -320,7 +320,7 @@ namespace VelriRex.Scheduler
                         
                         ? DateTime.UtcNow.AddMinutes(Convert.ToInt32(r["UTCBias"]) * -1).AddMinutes(Convert.ToInt32(r["dBias"]) * -1)   // UTC + daylight
                         : DateTime.UtcNow.AddMinutes(Convert.ToInt32(r["UTCBias"]) * -1))
-                        .ToList().Cast<DateTime>().Where(zoneDate => zoneDate.Minute == 0)
+                        .ToList().Where(zoneDate => zoneDate.Minute == 0)
                     .Count() > 0;
                 }
 
