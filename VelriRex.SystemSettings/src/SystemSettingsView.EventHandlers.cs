@@ -260,7 +260,7 @@ namespace VelriRex.SystemSettings
                 if (cboPartitionGroups.SelectedIndex >= 0)
                     PartitionID =
                         new Guid(
-                            ((Object)cboPartitionGroups.SelectedItem.DataValue).ToString());
+                            cboPartitionGroups.SelectedItem.DataValue.ToString());
 
             }
 
