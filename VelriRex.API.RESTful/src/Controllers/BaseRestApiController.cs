@@ -143,17 +143,17 @@ namespace VelriRex.API.RESTful.Controllers
         public IHttpActionResult Json<T>(T content)
         {
             var type = typeof(T);
-            object cc;
+            object body;
             if (type.IsValueType == false && type != typeof(string))
             {
                 //if data is an empty DataTable, send back an empty array.
-                cc=!((type.IsArray || type.IsAssignableFrom(typeof(DataTable))) && content == null) ? content : new System.Collections.ArrayList();
+                body=!((type.IsArray || type.IsAssignableFrom(typeof(DataTable))) && content == null) ? content : new System.Collections.ArrayList();
             }
             else
             {
-                cc = new f<T>(content);
+                body = new f<T>(content);
             }
-            return base.Json<object>(cc);
+            return base.Json<object>(body);
         }
 
     }
