@@ -98,7 +98,7 @@ namespace caAutoCreateUpdateDB
     }
 
     /// <summary>
-    /// A new archive goes into the configuration database's DatabaseList (type 0 configuration, 1 events), as 002 and the
+    /// A new archive goes into the configuration database's DatabaseList (type 0 configuration, 1 events), as caDBUtils30 and the
     /// system settings list one: the reports and the archive read their archives from there.
     /// </summary>
     private void ListArchive(string server, string archive, string user, DatabaseTypeList type)
