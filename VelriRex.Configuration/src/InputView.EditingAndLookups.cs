@@ -443,8 +443,7 @@ namespace VelriRex.Configuration
     {
       // A null panel value is treated as the form closing, which suppresses delay and reset
       // adjustments.
-      bool xRetval = cboPanel.Value == null;
-      return xRetval;
+      return cboPanel.Value == null;
     }
 
 
