@@ -384,11 +384,11 @@ namespace Telratix.NetworkUtils
             {
                 // Only the low byte of each char is written, so characters above 0xFF lose their
                 // upper bits.
-                stream.WriteByte((byte)((char)str[i]));
+                stream.WriteByte((byte)str[i]);
             }
             for (; i < count; i++)
             {
-                stream.WriteByte((byte)((char)'\0'));
+                stream.WriteByte((byte)'\0');
             }
         }
 
