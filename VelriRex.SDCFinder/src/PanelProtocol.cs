@@ -83,7 +83,7 @@ namespace VelriRex.SDCFinder
                 pkt[2] = (byte)((tempLo >> 8) & 0xFF);
                 pkt[3] = (byte)(tempLo & 0xFF);
 
-                Int32 baudRate = (Int32)1;
+                Int32 baudRate = 1;
                 switch (baudRate)
                 {
                     case 0: pkt[4] = 0x00; break;   // 1200 bps
@@ -100,7 +100,7 @@ namespace VelriRex.SDCFinder
                 int curCount = 10;
                 // curCount is shifted left into bits 1-7 and ORed over bit 0 from ibyte. For
                 // example, 10 << 1 = 0x14, so the byte is 0x15.
-                ibyte = (int)(curCount << 1) & 0xFF;
+                ibyte = (curCount << 1) & 0xFF;
                 pkt[5] |= (byte)ibyte;		// Part of first byte of NAP 141-321-007-00 message
                 // 8th byte contains a "1" in bit 7:0
                 pkt[6] = 0xe1;				// format A

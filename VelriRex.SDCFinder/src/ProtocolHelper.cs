@@ -706,7 +706,7 @@ namespace VelriRex.SDCFinder
             deviceInfo.Reader08_Status = FormatReaderStatus(panelData[23]);
             int cardExpect2 = panelData[24];
             int cardCount2 = panelData[25];
-            deviceInfo.Status = (byte)panelData[31];
+            deviceInfo.Status = panelData[31];
             deviceInfo.Config= (byte)(lanVal & 0xFF);
             // Card totals are split across fields: the high byte comes from lanVal, and bytes 24
             // and 25 add bits 16-23 below.
