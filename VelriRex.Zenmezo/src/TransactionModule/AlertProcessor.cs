@@ -2604,7 +2604,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
             if ((sde != null) && (sde.DataPacket != null))
             {
                 {
-                    if (((int)sde.DataPacket.CommandId == (int)DataCommandId.ClearSubsPump) && (zenmezoAlertSubscriber != null))
+                    if ((sde.DataPacket.CommandId == (int)DataCommandId.ClearSubsPump) && (zenmezoAlertSubscriber != null))
                     {
                         if (Log != null && Log.IsDebugEnabled)
                         {

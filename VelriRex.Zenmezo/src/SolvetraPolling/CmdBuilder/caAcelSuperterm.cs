@@ -404,7 +404,7 @@ namespace VelriRex.Zenmezo.SolvetraPolling.CmdBuilder
                     }
                     else if (Convert.ToByte(Rows[0]["CatNo"]) > 0)
                     {
-                        pkt[3 + CatXCount] = (byte)Convert.ToByte(Rows[0]["CatNo"]);
+                        pkt[3 + CatXCount] = Convert.ToByte(Rows[0]["CatNo"]);
                         pkt[3 + CatXCount] |= (byte)(Convert.ToByte(Rows[0]["Control"]) << 6);
                         CatXCount++;
                     }
