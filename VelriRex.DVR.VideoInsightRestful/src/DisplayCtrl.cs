@@ -785,52 +785,52 @@ namespace VelriRex.DVR.VideoInsightRestful
             switch (lastPtzAction)
             {
                 case PtzAction.TiltUp:
-                    return (short)PtzAction.TiltUpStop;
+                    return PtzAction.TiltUpStop;
 
                 case PtzAction.TiltDown:
-                    return (short)PtzAction.TiltDownStop;
+                    return PtzAction.TiltDownStop;
 
                 case PtzAction.PanLeft:
-                    return (short)PtzAction.PanLeftStop;
+                    return PtzAction.PanLeftStop;
 
                 case PtzAction.PanRight:
-                    return (short)PtzAction.PanRightStop;
+                    return PtzAction.PanRightStop;
 
                 case PtzAction.MoveUpperLeft:
-                    return (short)PtzAction.LeftUpStop;
+                    return PtzAction.LeftUpStop;
 
                 case PtzAction.MoveUpperRight:
-                    return (short)PtzAction.RightUpStop;
+                    return PtzAction.RightUpStop;
 
                 case PtzAction.MoveLowerLeft:
-                    return (short)PtzAction.DownLeftStop;
+                    return PtzAction.DownLeftStop;
 
                 case PtzAction.MoveLowerRight:
-                    return (short)PtzAction.DownRightStop;
+                    return PtzAction.DownRightStop;
 
                 case PtzAction.ZoomIn:
-                    return (short)PtzAction.ZoomInStop;
+                    return PtzAction.ZoomInStop;
 
                 case PtzAction.ZoomOut:
-                    return (short)PtzAction.ZoomOutStop;
+                    return PtzAction.ZoomOutStop;
 
                 case PtzAction.FocusNear:
-                    return (short)PtzAction.Stop;
+                    return PtzAction.Stop;
 
                 case PtzAction.FocusFar:
-                    return (short)PtzAction.Stop;
+                    return PtzAction.Stop;
 
                 case PtzAction.CycleSlow:
-                    return (short)PtzAction.CycleStop;
+                    return PtzAction.CycleStop;
 
                 case PtzAction.CycleMedium:
-                    return (short)PtzAction.CycleStop;
+                    return PtzAction.CycleStop;
 
                 case PtzAction.CycleFast:
-                    return (short)PtzAction.CycleStop;
+                    return PtzAction.CycleStop;
 
                 default:
-                    return (short)PtzAction.Unknown;
+                    return PtzAction.Unknown;
 
             }
         }
