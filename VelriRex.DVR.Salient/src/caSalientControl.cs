@@ -518,7 +518,7 @@ namespace VelriRex.DVR.Salient
         {
             try
             {
-                cvvideo.PTZ(0, (short)(PTZ_TILT_SPEED), 0);
+                cvvideo.PTZ(0, PTZ_TILT_SPEED, 0);
             }
             catch (Exception e)
             {
@@ -540,7 +540,7 @@ namespace VelriRex.DVR.Salient
         {
             try
             {
-                cvvideo.PTZ((short)(PTZ_PAN_SPEED), (short)(PTZ_TILT_SPEED * -1), 0);
+                cvvideo.PTZ(PTZ_PAN_SPEED, (short)(PTZ_TILT_SPEED * -1), 0);
             }
             catch (Exception e)
             {
@@ -551,7 +551,7 @@ namespace VelriRex.DVR.Salient
         {
             try
             {
-                cvvideo.PTZ((short)(PTZ_PAN_SPEED * -1), (short)(PTZ_TILT_SPEED), 0);
+                cvvideo.PTZ((short)(PTZ_PAN_SPEED * -1), PTZ_TILT_SPEED, 0);
             }
             catch (Exception e)
             {
@@ -562,7 +562,7 @@ namespace VelriRex.DVR.Salient
         {
             try
             {
-                cvvideo.PTZ((short)(PTZ_PAN_SPEED), (short)(PTZ_TILT_SPEED), 0);
+                cvvideo.PTZ(PTZ_PAN_SPEED, PTZ_TILT_SPEED, 0);
             }
             catch (Exception e)
             {
@@ -586,7 +586,7 @@ namespace VelriRex.DVR.Salient
         {
             try
             {
-                cvvideo.PTZ((short)(PTZ_PAN_SPEED), 0, 0);
+                cvvideo.PTZ(PTZ_PAN_SPEED, 0, 0);
             }
             catch (Exception e)
             {
