@@ -407,7 +407,7 @@ namespace VelriRex.API
                     bool isThreatLevelDevice = false;
                     // A panel counts as a threat-level device when any device-status row of type 4
                     // for that panel has a non-empty Version. The last matching row decides.
-                    DataTable deviceStatus = GetDeviceStatus(4);
+                    DataTable deviceStatus = GetDeviceStatus((int)EventCats.CatPnl);
 
                     if ((deviceStatus != null) && (deviceStatus.Rows.Count > 0))
                     {
