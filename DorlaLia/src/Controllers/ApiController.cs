@@ -38,7 +38,7 @@ namespace DorlaLia.Controllers
             if (this.CurrentUser != null)
             {
                 int retVal = this.api.DoorOperation(1, 1, 0, 2, false);
-                DataTable dataTable = this.api.GetDeviceStatus(5);
+                DataTable dataTable = this.api.GetDeviceStatus(VelriRex.API.DevCat.AccessReader);
                 if (dataTable != null && dataTable.Rows.Count > 0)
                     return this.Ok(dataTable.Rows[0].Table);
             }
