@@ -341,7 +341,7 @@ public partial class Configuration_Floors_EleServerBrowser : CardAccess.UserCont
             int restrictionLevelId = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevelId > 0)
             {
-                securityLevelId = 99;
+                securityLevelId = BasePage.SecurityExceptionLevel;
             }
         }
         return securityLevelId;

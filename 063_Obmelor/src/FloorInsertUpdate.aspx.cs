@@ -402,7 +402,7 @@ public class Administration_Floors_FloorInsertUpdate : BasePage
         {
             var restrictionLevel = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevel > 0)
-                falseSecurityLevel = 99;
+                falseSecurityLevel = SecurityExceptionLevel;
         }
 
         return falseSecurityLevel;

@@ -359,7 +359,7 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
 
             if (restrictLevel > 0)
             {
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
             }
         }
 

@@ -547,7 +547,7 @@ public partial class Administration_Holidays_HolidaysInsertUpdate : BasePage
             int restrictionLevel = BasePage.GetRestrictionLevel((int)screenDeviceType, caObjectId);
 
             if (restrictionLevel > 0)
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
         }
         return securityLevel;
     }

@@ -425,7 +425,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
             var restrictionLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
 
             if (restrictionLevel > 0)
-                configerSecurityLevel = 99;
+                configerSecurityLevel = SecurityExceptionLevel;
         }
         return configerSecurityLevel;
     }

@@ -735,7 +735,7 @@ public partial class Configuration_Links_LinksBrowser : BasePage
             {
                 int restrictionLevel = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
                 if (restrictionLevel > 0)
-                    securityLevel = 99;
+                    securityLevel = SecurityExceptionLevel;
             }
             return securityLevel;
         }

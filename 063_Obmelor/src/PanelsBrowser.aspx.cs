@@ -732,7 +732,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage, System.Web.S
         {
             int restrictLevel = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictLevel > 0)
-                currentsecurityLevel = 99;
+                currentsecurityLevel = SecurityExceptionLevel;
         }
         return currentsecurityLevel;
     }

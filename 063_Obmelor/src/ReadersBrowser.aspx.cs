@@ -698,7 +698,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
         {
             int restriction = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restriction > 0)
-                result = 99;
+                result = SecurityExceptionLevel;
         }
         return result;
     }

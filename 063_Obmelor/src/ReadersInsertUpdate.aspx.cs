@@ -2575,7 +2575,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, IRequ
             // Any restriction on this object overrides the screen level with 99, which Page_Load
             // treats as read-only.
             if (restrictionLevel > 0)
-                accessLevel = 99;
+                accessLevel = SecurityExceptionLevel;
         }
         return accessLevel;
     }

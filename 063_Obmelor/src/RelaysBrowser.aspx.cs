@@ -542,7 +542,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage, System.Web.S
         {
             var restrictionLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevel > 0)
-                securityLevel = 99;            
+                securityLevel = SecurityExceptionLevel;            
         }
 
         return securityLevel;

@@ -388,7 +388,7 @@ public partial class ManualControl_ScheduledChanges : BasePage
         {
             int clearance = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
             if (clearance > 0)
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
         }
 
         return securityLevel;

@@ -760,7 +760,7 @@ public partial class ManualControl_ScheduledChangesInsertUpdate : BasePage {
         if (!string.IsNullOrEmpty(caObjectId)) {
             int restrictionLevel = BasePage.GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevel > 0)
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
         }
         return securityLevel;
     }

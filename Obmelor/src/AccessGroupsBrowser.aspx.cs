@@ -316,7 +316,7 @@ public partial class Access_AccessGroups_AccessGroupsBrowser : BasePage
         var oSecurityLevel = BasePage.GetSecurityLevel(_screenName);
         if (!string.IsNullOrEmpty(caObjectId) && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            oSecurityLevel = 99;
+            oSecurityLevel = SecurityExceptionLevel;
         }
 
         return oSecurityLevel;

@@ -332,7 +332,7 @@ public partial class Access_AccessGroups_AccessGroupsInsertUpdate : BasePage, IC
         var oSecurityLevel = GetSecurityLevel(_screenName);
         if (!string.IsNullOrEmpty(caObjectId) && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            oSecurityLevel = 99;
+            oSecurityLevel = SecurityExceptionLevel;
         }
 
         return oSecurityLevel;

@@ -696,7 +696,7 @@ public partial class Configuration_Relays_RelayInsertUpdate : BasePage, System.W
             // Any positive restriction on this object raises the level to 99, which Page_Load
             // treats as no save allowed.
             if (restrictionLevel > 0)
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
         }
 
         return securityLevel;

@@ -393,7 +393,7 @@ public partial class Configuration_Floors_EleServerBrowser : BasePage
         {
             if (GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
             {
-                SecurityLevel = 99;
+                SecurityLevel = SecurityExceptionLevel;
             }
         }
         return SecurityLevel;

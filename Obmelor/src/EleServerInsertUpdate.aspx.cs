@@ -748,7 +748,7 @@ public partial class Administration_Floors_EleServerInsertUpdate : BasePage
         {
             if (BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
             {
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
             }
         }
 

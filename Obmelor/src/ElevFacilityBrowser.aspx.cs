@@ -95,7 +95,7 @@ public partial class Configuration_Floors_ElevFacilityBrowser : BasePage
         int securityLevel = BasePage.GetSecurityLevel(SecreenName);
         if (!string.IsNullOrEmpty(caObjectId) && BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            securityLevel = 99;
+            securityLevel = SecurityExceptionLevel;
         }
         return securityLevel;
     }

@@ -299,7 +299,7 @@ public partial class Administration_Floors_ElevFacilityInsertUpdate : BasePage
         int securityLevel = BasePage.GetSecurityLevel(SecreenName);
         if (!string.IsNullOrEmpty(caObjectId) && BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            securityLevel = 99;
+            securityLevel = SecurityExceptionLevel;
         }
         return securityLevel;
     }

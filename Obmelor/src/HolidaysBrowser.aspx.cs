@@ -360,7 +360,7 @@ public partial class Administration_Holidays_HolidaysBrowser : BasePage
         var result = BasePage.GetSecurityLevel(SecreenName);
         if (!string.IsNullOrEmpty(caObjectId) && BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            result = 99;
+            result = SecurityExceptionLevel;
         }
         return result;
     }

@@ -497,7 +497,7 @@ public partial class Configuration_Input_InputsBrowser : BasePage
             var restrictedLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictedLevel > 0)
             {
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
             }
         }
 

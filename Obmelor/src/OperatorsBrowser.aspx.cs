@@ -364,7 +364,7 @@ public partial class Administration_Operators_OperatorsBrowser : BasePage
         if (!string.IsNullOrEmpty(caObjectId)
                 && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            SecurityLevel = 99;
+            SecurityLevel = SecurityExceptionLevel;
         }
         return SecurityLevel;
     }

@@ -546,7 +546,7 @@ public partial class Configuration_Panels_PanelsBrowser : BasePage
         if (!string.IsNullOrEmpty(caObjectId) &&
             0 < GetRestrictionLevel(screenDeviceType, caObjectId))
         {
-            securityPermit = 99;
+            securityPermit = SecurityExceptionLevel;
         }
 
         return securityPermit;

@@ -4433,7 +4433,7 @@ public class Personnel_PersonnelInsertUpdate : BasePage, System.Web.UI.ICallback
         int nSecurityLevel = BasePage.GetSecurityLevel(SecreenName);
 
         if (!string.IsNullOrEmpty(caObjectId) && BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
-            nSecurityLevel = 99;
+            nSecurityLevel = SecurityExceptionLevel;
 
         return nSecurityLevel;
     }

@@ -719,7 +719,7 @@ public partial class Configuration_Readers_ReadersBrowser : BasePage
             int restrictionLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevel > 0)
             {
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
             }
         }
         return securityLevel;

@@ -2899,7 +2899,7 @@ public partial class Configuration_Readers_ReadersInsertUpdate : BasePage, ICall
         if (!string.IsNullOrEmpty(caObjectId) && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
             // this can never be edited
-            retVal = 99;
+            retVal = SecurityExceptionLevel;
         }
         return retVal;
     }

@@ -529,7 +529,7 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage
 
         if (!string.IsNullOrEmpty(caObjectId) && GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            securityLevel = 99;
+            securityLevel = SecurityExceptionLevel;
         }
 
         return securityLevel;

@@ -482,7 +482,7 @@ public class ManualControl_ScheduledChanges : BasePage
             int restrictionLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
             if (restrictionLevel > 0)
             {
-                securityLevel = 99;
+                securityLevel = SecurityExceptionLevel;
             }
         }
         return securityLevel;

@@ -314,7 +314,7 @@ public partial class Administration_Schedules_SchedulesBrowser : BasePage
         var securitylevel = BasePage.GetSecurityLevel(SecreenName);
         if (!string.IsNullOrEmpty(caObjectId) && BasePage.GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
         {
-            securitylevel = 99;
+            securitylevel = SecurityExceptionLevel;
         }
         return securitylevel;
     }

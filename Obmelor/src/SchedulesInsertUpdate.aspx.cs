@@ -590,7 +590,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
         int level = GetSecurityLevel(SecreenName);
         if (!string.IsNullOrEmpty(caObjectId))
             if (GetRestrictionLevel(screenDeviceType, caObjectId) > 0)
-                level = 99;
+                level = SecurityExceptionLevel;
         return level;
     }
     #endregion

@@ -1143,7 +1143,7 @@ namespace VelriRex.Web.UI
                 int restrictionLevel = GetRestrictionLevel(screenDeviceType, caObjectId);
 
                 if (restrictionLevel > 0)
-                    securityLevel = 99;
+                    securityLevel = SecurityExceptionLevel;
             }
             return securityLevel;
         }
