@@ -187,9 +187,9 @@ namespace VelriRex.GuardStation
                     }
                     // SetupOfflineGrid rebuilds the grid and resets the indicator, so the
                     // indicator is saved before the rebuild and put back after it.
-                    _keptSortedIndiator = grdOffLineEvents.DisplayLayout.Bands[0].Columns[col.Key].SortIndicator; //(GUARDSTATION-291)
+                    _keptSortedIndiator = grdOffLineEvents.DisplayLayout.Bands[0].Columns[col.Key].SortIndicator;
                     SetupOfflineGrid();
-                    grdOffLineEvents.DisplayLayout.Bands[0].Columns[col.Key].SortIndicator = _keptSortedIndiator; //GUARDSTATION-291
+                    grdOffLineEvents.DisplayLayout.Bands[0].Columns[col.Key].SortIndicator = _keptSortedIndiator;
                     ActiveOfflineGridFirstRow();
                     _sortedColumn1 = GuardStationViewFormatter.GridAfterSortChange(grdOffLineEvents, _sortedColumn1, ref BsortDir);
                     ResetCellDataRequested(true);
@@ -342,7 +342,7 @@ namespace VelriRex.GuardStation
                         }
                         if (hasVideo != null)
                         {
-                            // the first row might be a different type of alert so the video might have null value!! (GUARDSTATION-322)
+                            // the first row might be a different type of alert so the video might have null value!!
                             if (string.IsNullOrEmpty(hasVideo.Value.ToString()))
                             {
                                 VideoDisabled = true;

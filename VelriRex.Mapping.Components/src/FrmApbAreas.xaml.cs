@@ -134,7 +134,7 @@ namespace VelriRex.Mapping.Components
             {
                 // Throws if the selected value does not fit in a 16-bit integer.
                 Int16 intAreaNo = Convert.ToInt16(cboApbAreas.SelectedValue);
-                #region CMF001608
+                #region Reject an area already assigned
                 // Rejects an area already assigned in the selected table, matched by number rather
                 // than description.
                 DataRow[] res = m_SelectedApb.Select("ApbAreasID=" + intAreaNo);

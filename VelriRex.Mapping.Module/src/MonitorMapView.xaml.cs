@@ -220,7 +220,7 @@ namespace VelriRex.Mapping.Module
         {
             this.monitoringMapIDs = mapList;
             lstMap.DataContext = mapListTable;
-            // 1.1.54.83  OPSOFT-8479 April 08, 2015 - Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
+            // Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
 
             for (int i = 0; i < monitoringMapIDs.Count; i++)
             {
@@ -373,7 +373,6 @@ namespace VelriRex.Mapping.Module
 
             monitoringPanel.StartMonitoring += new EventHandler(monitoringPanel_StartMonitoring);
             monitoringPanel.ManualTelratixArmControl += new EventHandler<ManualControlEventArgs>(monitoringPanel_ManualTelratixArmControl);
-            //OPSOFT-4480
             //Facth the last alert event
             monitoringPanel.LastAlertDetailEvent += new EventHandler(monitoringPanel_LastAlertDetailEvent);
         }
@@ -463,7 +462,7 @@ namespace VelriRex.Mapping.Module
         {
             monitoringMapIDs.Add(mapUID, mapName);
 
-            // 1.1.54.83  OPSOFT-8479 April 08, 2015 - Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
+            // Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
             monitoringPanel = new MonitoringPanel();
 
             this.initializeMap(monitoringPanel, mapUID);
@@ -518,7 +517,7 @@ namespace VelriRex.Mapping.Module
             : this()
         {
             monitoringMapIDs.Add(mapUID, string.Empty);
-            // 1.1.54.83  OPSOFT-8479 April 08, 2015 - Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
+            // Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
             monitoringPanel = new MonitoringPanel();
 
             this.initializeMap(monitoringPanel, mapUID);
@@ -545,7 +544,7 @@ namespace VelriRex.Mapping.Module
         private void startMonitoring(Guid mapUID)
         {
             monitoringMapIDs.Add(mapUID, string.Empty);
-            // 1.1.54.83  OPSOFT-8479 April 08, 2015 - Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
+            // Generate new instance of MonitoringPanel to every map instead of Sharing the same instance.
             monitoringPanel = new MonitoringPanel();
 
             this.initializeMap(monitoringPanel, mapUID);

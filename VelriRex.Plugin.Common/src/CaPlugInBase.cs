@@ -295,7 +295,7 @@ namespace VelriRex.Plugin.Common
                     }
                 }
 
-                // UAT-2807: Keypad Reader Entitlment
+                // Keypad Reader Entitlment
                 if (result != null)
                 {
                     // The security level is passed on only to editors that implement

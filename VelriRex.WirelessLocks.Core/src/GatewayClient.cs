@@ -1866,7 +1866,7 @@ namespace VelriRex.WirelessLocks.Core
 
             WriteOutPut(string.Format("MAC: {0} - Sending Lock firmware. to Lock {1}", MACAddress, BitConverter.ToString(lockId)));
             // fancy AKN/ACKNAK/ACKNACK stuff
-            // changed to AckNack for MVS-6907
+            // changed to AckNack
             GatewayResponse resp = SendData2(data, SendDataWait.AckNack);
 
             // turn back on events
@@ -1893,7 +1893,7 @@ namespace VelriRex.WirelessLocks.Core
 
             WriteOutPut(string.Format("MAC: {0} - Sending Lock firmware. to LockType {1}", MACAddress, lockType));
             // fancy AKN/ACKNAK/ACKNACK stuff
-            // changed to AckNack for MVS-6907
+            // changed to AckNack
             GatewayResponse resp = SendData2(data, SendDataWait.AckNack);
 
             // turn back on events
