@@ -229,13 +229,13 @@ namespace VelriRex.WirelessLocks.Common
 			{
 				switch (MsgId)
 				{
-					case 6:
-					case 111:
-					case 112:
+					case (int)CodedMsg.cMsgSystemSettingsChanged:
+					case (int)CodedMsg.cMsgPanelChanged:
+					case (int)CodedMsg.cMsgDownloadChanged:
 						_changeMonitor.CallChangeDetected();
 						break;
 
-					case 107:
+					case (int)CodedMsg.cMsgSocketServerShutdown:
 						// Restart messages carry a workstation id. Only a message naming this
 						// workstation tears down alerts, gateway events and the monitor.
 						if (s == Workstation.ToString()) // This protects us from causing an restart by another app
