@@ -48,8 +48,7 @@ public class ElevFacilityController : Obmelor.Web.Controllers.BaseController
     public DataSet GetGridData()
     {
         var parms = new QueryParamList();
-        DataSet ds = ClientData.GetResultSet(this.GetDataItemName, parms);
-        return ds;
+        return ClientData.GetResultSet(this.GetDataItemName, parms);
     }
 
     public override Guid CreateNewDevice()

@@ -280,8 +280,7 @@ public class LiveEventsController : BaseController
         catch (Exception ex)
         {
             Logger.LogToFile("GetPendingAlerts " + ex.Message);
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
     }
 
@@ -297,8 +296,7 @@ public class LiveEventsController : BaseController
         catch (Exception ex)
         {
             Logger.LogToFile("GetPendingAlerts " + ex.Message);
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
     }
 

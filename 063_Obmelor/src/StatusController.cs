@@ -901,8 +901,7 @@ public class StatusController : BaseController
 
             // The culture is set before ToTable. The sort itself is already fixed by then.
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo(LanguageId);
-            DataTable dt = ds.Tables[0].DefaultView.ToTable();
-            return dt;
+            return ds.Tables[0].DefaultView.ToTable();
         }
         return new DataTable();
 

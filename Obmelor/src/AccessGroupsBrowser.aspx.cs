@@ -261,8 +261,7 @@ public partial class Access_AccessGroups_AccessGroupsBrowser : BasePage
 
     private DataSet GetBadgeList(int AccessGroupNo)
     {
-        var oTmp = _controller.GetBadgeList(AccessGroupNo);
-        return oTmp;
+        return _controller.GetBadgeList(AccessGroupNo);
     }
 
     private void SetLanguageResource()

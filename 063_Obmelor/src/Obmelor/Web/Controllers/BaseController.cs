@@ -251,8 +251,7 @@ public class BaseController
   /// </summary>
   protected DataTable BuildFieldColumnDataTable(string tablename)
   {
-    DataTable mydt = ClientData.BuildFieldColumnDataTable(tablename);          //build a datatable with the same fields as the database
-    return mydt;
+    return ClientData.BuildFieldColumnDataTable(tablename);          //build a datatable with the same fields as the database
   }
 
 

@@ -84,8 +84,7 @@ namespace Obmelor.Web.Controllers
 
         public DataSet GetGridData()
         {
-            DataSet ds = ClientData.GetResultSet(GetDataItemName, (QueryParamList)null);
-            return ds;
+            return ClientData.GetResultSet(GetDataItemName, (QueryParamList)null);
         }
 
         public string AddToPartitionNoId(Guid g)

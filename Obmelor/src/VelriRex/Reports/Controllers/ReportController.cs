@@ -1604,15 +1604,13 @@ namespace VelriRex.Reports.Controllers
         public int GetPersonnelTotalRows()
         {
             string cTotalPageQString = "";
-            int nReturn = VelriRex.BL.ClientDataHandler.ClientData.GetPagingResultRowCount(ref cTotalPageQString, "", "", "1=1", "Person", "Person.caObjectID", false);
-            return nReturn;
+            return VelriRex.BL.ClientDataHandler.ClientData.GetPagingResultRowCount(ref cTotalPageQString, "", "", "1=1", "Person", "Person.caObjectID", false);
         }
 
         public DataSet GetPersonnelChunkSet(int nPageSize, int nCurrentPage)
         {
             string cRecentQString = "";
-            DataSet LocalDataSet = VelriRex.BL.ClientDataHandler.ClientData.GetPagedQueryResultSet(ref cRecentQString, nPageSize, nCurrentPage, "personnelReport", "1=1");
-            return LocalDataSet;
+            return VelriRex.BL.ClientDataHandler.ClientData.GetPagedQueryResultSet(ref cRecentQString, nPageSize, nCurrentPage, "personnelReport", "1=1");
         }
         #endregion data access for BadgeReport
 
@@ -1664,15 +1662,13 @@ namespace VelriRex.Reports.Controllers
         public int GetTotalPagingRows(string caObjID, string pQueryname)
         {
             string cTotalPageQString = "";
-            int nReturn = VelriRex.BL.ClientDataHandler.ClientData.GetPagingResultRowCount(ref cTotalPageQString, "", "", "1=1", pQueryname, caObjID, false);
-            return nReturn;
+            return VelriRex.BL.ClientDataHandler.ClientData.GetPagingResultRowCount(ref cTotalPageQString, "", "", "1=1", pQueryname, caObjID, false);
         }
 
         public DataSet GetPagingChunkSet(int nPageSize, int nCurrentPage, string pQueryName, string pWhere)
         {
             string cRecentQString = "";
-            DataSet LocalDataSet = VelriRex.BL.ClientDataHandler.ClientData.GetPagedQueryResultSet(ref cRecentQString, nPageSize, nCurrentPage, pQueryName, pWhere);
-            return LocalDataSet;
+            return VelriRex.BL.ClientDataHandler.ClientData.GetPagedQueryResultSet(ref cRecentQString, nPageSize, nCurrentPage, pQueryName, pWhere);
         }
 
         #endregion
