@@ -33,7 +33,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetWorkStationSettings(string pUNCName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("workstationname", DbType.String, (object)pUNCName);
+            lstParams.AddParam("workstationname", DbType.String, pUNCName);
             // The trailing 0 is passed through to GetDBQuery, and most other calls here leave it
             // out.
             return GetDBQuery("workstationsettings", lstParams, 0);
@@ -47,7 +47,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetZenmezoNoFromUNC(string UNCName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("UNCName", DbType.String, (object)UNCName);
+            lstParams.AddParam("UNCName", DbType.String, UNCName);
             return GetDBQuery("ZenmezoNoFromUNC", lstParams);
         }
 
@@ -61,7 +61,7 @@ namespace VelriRex.BL.ServerDataHandler
             try
             {
                 QueryParamList lstParams = new QueryParamList();
-                lstParams.AddParam("@ZoneId", DbType.Int32, (object)zoneid);
+                lstParams.AddParam("@ZoneId", DbType.Int32, zoneid);
 
                 DataSet lPnlDts = this.GetDBQuery("GetPanelLocalTime", lstParams);
                 // If the procedure returns no row, or the call throws, the server's local time is
@@ -91,7 +91,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetCom(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             return GetDBQuery("com", lstParams);
         }
 
@@ -103,7 +103,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetPanelConfig(int pPnlNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
             return GetDBQuery("panel", lstParams);
         }
 
@@ -115,7 +115,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetComXPanelByCluster(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             return GetDBQuery("comxpanelbycluster", lstParams);
         }
 
@@ -128,8 +128,8 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetComXPnlByClstrPnlNo(int pZENMEZONo, int pPnlNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
             return GetDBQuery("comxpanelbyclusterpnlno", lstParams);
         }
 
@@ -142,16 +142,16 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetGetPanelByComNo(int pZENMEZONo, int pComNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("ComNo", DbType.Int32, (object)pComNo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("ComNo", DbType.Int32, pComNo);
             return GetDBQuery("panelbycomno", lstParams);
         }
 
         public DataSet GetComByZenmezoPort(int pZENMEZONo, int pComNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("ComPort", DbType.Int32, (object)pComNo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("ComPort", DbType.Int32, pComNo);
             return GetDBQuery("GetComByZenmezoPort", lstParams);
         }
 
@@ -164,9 +164,9 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetLockWithStatusByComNo(int pZENMEZONo, int pComNo, Guid pOperatorId)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("ComNo", DbType.Int32, (object)pComNo);
-            lstParams.AddParam("OperatorID", DbType.Guid, (object)pOperatorId);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("ComNo", DbType.Int32, pComNo);
+            lstParams.AddParam("OperatorID", DbType.Guid, pOperatorId);
             return GetDBQuery("LockWithStatusByComNo", lstParams);
         }
 
@@ -178,7 +178,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetLockDeviceStatus(Guid pOperatorId)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("OperatorID", DbType.Guid, (object)pOperatorId);
+            lstParams.AddParam("OperatorID", DbType.Guid, pOperatorId);
             return GetDBQuery("LockDeviceStatus", lstParams);
         }
 
@@ -190,7 +190,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetPanelByZenmezoNo(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             return GetDBQuery("PanelByZenmezoNo", lstParams);
         }
 
@@ -212,7 +212,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetPanelXComByPanelNo(int pPnlNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
             return GetDBQuery("panelxcombypanelno", lstParams);
         }
 
@@ -224,22 +224,22 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetPanelXComByCluster(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             return GetDBQuery("panelxcombycluster", lstParams);
         }
 
         public DataSet GetComServer(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             return GetDBQuery("comserver", lstParams);
         }
 
         public void DeleteComServer(int pZENMEZONo, int pComId)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("WorkstationID", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("ComID", DbType.Int32, (object)pComId);
+            lstParams.AddParam("WorkstationID", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("ComID", DbType.Int32, pComId);
             DBExecCommand("deletecomserver", lstParams);
         }
 
@@ -254,10 +254,10 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet DownloadBadges(int pMethod, int pPnlNo, long pBadge, int pFacility)
         {
             var lstParams = new QueryParamList();
-            lstParams.AddParam("Method", DbType.Int32, (object)pMethod);
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
-            lstParams.AddParam("Badge", DbType.Int64, (object)pBadge);
-            lstParams.AddParam("Facility", DbType.Int32, (object)pFacility);
+            lstParams.AddParam("Method", DbType.Int32, pMethod);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
+            lstParams.AddParam("Badge", DbType.Int64, pBadge);
+            lstParams.AddParam("Facility", DbType.Int32, pFacility);
             DataSet dts = GetDBQuery("downloadbadges", lstParams);
             // The rows are re-sorted by facility and then badge, so callers can depend on that
             // order whatever order the stored procedure returns. ToTable copies the sorted view,
@@ -402,9 +402,9 @@ where p.pnlNo=@PnlNo and b.badge=@badge and b.facility=@facility
             // use @badge or @facility, so the same list works for every method. Each is passed as
             // a string and converted by the server when it is compared with the column.
             var lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.String, (object)pnlNo);
-            lstParams.AddParam("badge", DbType.String, (object)badge);
-            lstParams.AddParam("facility", DbType.String, (object)facility);
+            lstParams.AddParam("PnlNo", DbType.String, pnlNo);
+            lstParams.AddParam("badge", DbType.String, badge);
+            lstParams.AddParam("facility", DbType.String, facility);
 
             ds = SqlQuery(query, lstParams, 0, ref pErrString);
             return ds;
@@ -461,7 +461,7 @@ Where PnlRef = @PanelID
 ";
 
             var lstParams = new QueryParamList();
-            lstParams.AddParam("PanelID", DbType.String, (object)pnlNo);
+            lstParams.AddParam("PanelID", DbType.String, pnlNo);
             // The panel number is passed as a string parameter and converted by the server when it
             // is compared with PnlNo.
             ds = SqlQuery(query, lstParams, 0, ref pErrString);
@@ -484,7 +484,7 @@ where p.pnlNo=@pnlNo
 ";
 
             var lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.String, (object)pnlNo);
+            lstParams.AddParam("PnlNo", DbType.String, pnlNo);
             ds = SqlQuery(query, lstParams, 0, ref pErrString);
             return ds;
         }
@@ -521,7 +521,7 @@ where p.pnlNo=@pnlNo
                 {
                     // Link server on far away database
                     QueryParamList lstParams1 = new QueryParamList();
-                    lstParams1.AddParam("servername", DbType.String, (object)server);
+                    lstParams1.AddParam("servername", DbType.String, server);
                     errorReturned = ComDBExecStoredProc("ca_sp_AddLinkServer", ref lstParams1);
                 }
                 // Each step runs only if the step before it returned an empty error string. The
@@ -530,10 +530,10 @@ where p.pnlNo=@pnlNo
                 if (string.IsNullOrEmpty(errorReturned))
                 {
                     QueryParamList lstParams = new QueryParamList();
-                    lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-                    lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-                    lstParams.AddParam("DBName", DbType.String, (object)pDBName);
-                    lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+                    lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+                    lstParams.AddParam("SvrName", DbType.String, pSvrName);
+                    lstParams.AddParam("DBName", DbType.String, pDBName);
+                    lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
 
                     errorReturned = DBExecStoredProc("ca_sp_UpdateComDB", lstParams, 0);
                     if (string.IsNullOrEmpty(errorReturned))
@@ -559,8 +559,8 @@ where p.pnlNo=@pnlNo
         public DataSet GetDataForUpdateComDB(string pQueryString, int pZENMEZONo, int pPnlNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
             return GetDBQuery(pQueryString, lstParams);
         }
 
@@ -571,8 +571,8 @@ where p.pnlNo=@pnlNo
         {
             string errReturned = string.Empty;
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
             // The ZENMEZONo and PnlNo parameters are built here but null is passed in their place, so
             // the query runs without them.
             return GetLiveEventDBQuery(pQueryString, null, 0, ref errReturned);
@@ -600,13 +600,13 @@ where p.pnlNo=@pnlNo
                 }
                 else
                 {
-                    lstParams.AddParam("dateFrom", DbType.DateTime, (object)DateTime.UtcNow);
-                    lstParams.AddParam("dateTo", DbType.DateTime, (object)DateTime.UtcNow);
+                    lstParams.AddParam("dateFrom", DbType.DateTime, DateTime.UtcNow);
+                    lstParams.AddParam("dateTo", DbType.DateTime, DateTime.UtcNow);
                 }
-                lstParams.AddParam("Server", DbType.String, (object)pSvrName);
-                lstParams.AddParam("dbname", DbType.String, (object)pDBName);
-                lstParams.AddParam("ZenmezoNo", DbType.Int32, (object)pZENMEZONo);
-                lstParams.AddParam("dbtype", DbType.Int32, (object)pDbType);
+                lstParams.AddParam("Server", DbType.String, pSvrName);
+                lstParams.AddParam("dbname", DbType.String, pDBName);
+                lstParams.AddParam("ZenmezoNo", DbType.Int32, pZENMEZONo);
+                lstParams.AddParam("dbtype", DbType.Int32, pDbType);
 
                 DBExecStoredProc("ca_sp_AddToDatabaseList", lstParams);
             }
@@ -619,19 +619,19 @@ where p.pnlNo=@pnlNo
         public void RemoveFromDatabaseList(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZenmezoNo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZenmezoNo", DbType.Int32, pZENMEZONo);
             // Type 2 is passed as a fixed value, so this overload removes only live database
             // entries for the workstation.
-            lstParams.AddParam("dbtype", DbType.Int32, (object)2); // For this one we delete only Live databases from the DatabaseList
+            lstParams.AddParam("dbtype", DbType.Int32, 2); // For this one we delete only Live databases from the DatabaseList
             DBExecStoredProc("ca_sp_RemoveFromDatabaseList", lstParams);
         }
 
         public void RemoveFromDatabaseList(string pServerName, string pDatabaseName, int pdbtype)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("@ServerName", DbType.String, (object)pServerName);
-            lstParams.AddParam("@DatabaseName", DbType.String, (object)pDatabaseName);
-            lstParams.AddParam("@dbType", DbType.Int32, (object)pdbtype);
+            lstParams.AddParam("@ServerName", DbType.String, pServerName);
+            lstParams.AddParam("@DatabaseName", DbType.String, pDatabaseName);
+            lstParams.AddParam("@dbType", DbType.Int32, pdbtype);
             DBExecCommand("removefromdatabaselist", lstParams);
         }
 
@@ -662,9 +662,9 @@ where p.pnlNo=@pnlNo
         public void UpdatePanel(int pPnlNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdatePanel", lstParams);
         }
 
@@ -678,10 +678,10 @@ where p.pnlNo=@pnlNo
         public void UpdateRelay(int pPnlRef, int pRelNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("RelNo", DbType.Int32, (object)pRelNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("RelNo", DbType.Int32, pRelNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateRelay", lstParams);
         }
 
@@ -695,10 +695,10 @@ where p.pnlNo=@pnlNo
         public void UpdateReader(int pPnlRef, int pRdrNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("RdrNo", DbType.Int32, (object)pRdrNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("RdrNo", DbType.Int32, pRdrNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateReader", lstParams);
         }
 
@@ -710,8 +710,8 @@ where p.pnlNo=@pnlNo
         public void UpdateComDvr(string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateComDvrInfo", lstParams);
         }
 
@@ -725,10 +725,10 @@ where p.pnlNo=@pnlNo
         public void UpdateMActiveLinks(int pPnlRef, int pProgNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("ProgNo", DbType.Int32, (object)pProgNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("ProgNo", DbType.Int32, pProgNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateMActiveLinks", lstParams);
         }
 
@@ -742,10 +742,10 @@ where p.pnlNo=@pnlNo
         public void UpdateLink(int pPnlRef, int pProgNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("ProgNo", DbType.Int32, (object)pProgNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("ProgNo", DbType.Int32, pProgNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateLink", lstParams);
         }
 
@@ -760,10 +760,10 @@ where p.pnlNo=@pnlNo
         public void UpdateInput(int pPnlRef, int pInpNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("InpNo", DbType.Int32, (object)pInpNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("InpNo", DbType.Int32, pInpNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateInput", lstParams);
         }
 
@@ -773,12 +773,12 @@ where p.pnlNo=@pnlNo
         public string UpdateShuntInput(int pPnlRef, int pInpNo, string pLiveDB, string pLiveServer, int pEnable, int pCompanyNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlRef", DbType.Int32, (object)pPnlRef);
-            lstParams.AddParam("InpNo", DbType.Int32, (object)pInpNo);
+            lstParams.AddParam("PnlRef", DbType.Int32, pPnlRef);
+            lstParams.AddParam("InpNo", DbType.Int32, pInpNo);
             // Enable is added as a string parameter even though its value is an int.
-            lstParams.AddParam("Enable", DbType.String, (object)pEnable);
-            lstParams.AddParam("LiveDB", DbType.String, (object)pLiveDB);
-            lstParams.AddParam("LiveServer", DbType.String, (object)pLiveServer);
+            lstParams.AddParam("Enable", DbType.String, pEnable);
+            lstParams.AddParam("LiveDB", DbType.String, pLiveDB);
+            lstParams.AddParam("LiveServer", DbType.String, pLiveServer);
             return DBExecStoredProc("ca_sp_UpdateShuntInput", lstParams, pCompanyNo);
         }
         ///<summary>
@@ -790,9 +790,9 @@ where p.pnlNo=@pnlNo
         public void UpdateCategoryCounters(int pPnlNo, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateCategoryCounters", lstParams);
         }
 
@@ -806,10 +806,10 @@ where p.pnlNo=@pnlNo
         public void UpdateBadge(int pFacility, long pBadge, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("Facility", DbType.Int32, (object)pFacility);
-            lstParams.AddParam("Badge", DbType.Int64, (object)pBadge);
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+            lstParams.AddParam("Facility", DbType.Int32, pFacility);
+            lstParams.AddParam("Badge", DbType.Int64, pBadge);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
             DBExecStoredProc("ca_sp_UpdateBadge", lstParams);
         }
 
@@ -822,9 +822,9 @@ where p.pnlNo=@pnlNo
         public void UpdateAPBAreas(string pSvrName, String pDBName, int pAreaNo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
-            lstParams.AddParam("AreaNo", DbType.Int32, (object)pAreaNo);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
+            lstParams.AddParam("AreaNo", DbType.Int32, pAreaNo);
             DBExecStoredProc("ca_sp_UpdateAPBArea", lstParams);
         }
 
@@ -840,8 +840,8 @@ where p.pnlNo=@pnlNo
             lock (_objLockUpdateComBadge)
             {
                 QueryParamList lstParams = new QueryParamList();
-                lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-                lstParams.AddParam("DBName", DbType.String, (object)pDBName);
+                lstParams.AddParam("SvrName", DbType.String, pSvrName);
+                lstParams.AddParam("DBName", DbType.String, pDBName);
                 DBExecStoredProc("ca_sp_UpdateComBadge", lstParams);
             }
         }
@@ -861,16 +861,16 @@ where p.pnlNo=@pnlNo
         public void UpdateComDbByCommand(int pPnlNo, int pOperation, bool pIsDelete, int pKey1, int pKey2, int pKey3, long pKey4, int pKey5, string pSvrName, String pDBName)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("SvrName", DbType.String, (object)pSvrName);
-            lstParams.AddParam("DBName", DbType.String, (object)pDBName);
-            lstParams.AddParam("PnlNo", DbType.Int32, (object)pPnlNo);
-            lstParams.AddParam("Operation", DbType.Int32, (object)pOperation);
-            lstParams.AddParam("IsDelete", DbType.Boolean, (object)pIsDelete);
-            lstParams.AddParam("Val1", DbType.Int32, (object)pKey1);
-            lstParams.AddParam("Val2", DbType.Int32, (object)pKey2);
-            lstParams.AddParam("Val3", DbType.Int32, (object)pKey3);
-            lstParams.AddParam("Val4", DbType.Int64, (object)pKey4);
-            lstParams.AddParam("Val5", DbType.Int32, (object)pKey5);
+            lstParams.AddParam("SvrName", DbType.String, pSvrName);
+            lstParams.AddParam("DBName", DbType.String, pDBName);
+            lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
+            lstParams.AddParam("Operation", DbType.Int32, pOperation);
+            lstParams.AddParam("IsDelete", DbType.Boolean, pIsDelete);
+            lstParams.AddParam("Val1", DbType.Int32, pKey1);
+            lstParams.AddParam("Val2", DbType.Int32, pKey2);
+            lstParams.AddParam("Val3", DbType.Int32, pKey3);
+            lstParams.AddParam("Val4", DbType.Int64, pKey4);
+            lstParams.AddParam("Val5", DbType.Int32, pKey5);
             DBExecStoredProc("ca_sp_UpdateComDbByCommand", lstParams);
         }
 
@@ -886,10 +886,10 @@ where p.pnlNo=@pnlNo
         {
             string returnString = null;
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("Active", DbType.Int16, (object)pActive);
-            lstParams.AddParam("LastOperator", DbType.Guid, (object)pLastOperator);
-            lstParams.AddParam("LastWorkStation", DbType.String, (object)pLastWorkStation);
-            lstParams.AddParam("ShuntId", DbType.Int32, (object)pShuntId);
+            lstParams.AddParam("Active", DbType.Int16, pActive);
+            lstParams.AddParam("LastOperator", DbType.Guid, pLastOperator);
+            lstParams.AddParam("LastWorkStation", DbType.String, pLastWorkStation);
+            lstParams.AddParam("ShuntId", DbType.Int32, pShuntId);
             // The update runs through the mshuntupdate command with these four parameters. The
             // company number is not passed.
             return returnString = DBExecCommand("mshuntupdate", lstParams);
@@ -906,7 +906,7 @@ where p.pnlNo=@pnlNo
         public void DeleteStatus(int pZENMEZONo)
         {
             QueryParamList lstParams = new QueryParamList();
-            lstParams.AddParam("ZENMEZONo", DbType.Int32, (object)pZENMEZONo);
+            lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             LiveEventsExecStoredProc("ca_sp_DeleteStatusTable", ref lstParams);
         }
 
