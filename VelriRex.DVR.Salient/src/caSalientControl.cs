@@ -798,8 +798,7 @@ namespace VelriRex.DVR.Salient
                     SYSTEMTIME st = new SYSTEMTIME();
                     CVControlClass._CVGetServerTime(server, ref st);
 
-                    DateTime dt = new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond);
-                    return dt;
+                    return new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond);
                 }
                 finally
                 {
