@@ -1087,8 +1087,7 @@ namespace VelriRex.SDCFinder
 
 		public GatewayResponse GetGatewayStatus(out GatewayStatus status, out byte[] firmwareVersion, out bool isDefaultSts)
 		{
-			GatewayResponse status1 = RequestGatewayStatus(out status, out firmwareVersion, out isDefaultSts);
-			return status1;
+			return RequestGatewayStatus(out status, out firmwareVersion, out isDefaultSts);
 		}
 
 		private byte[] GetGatewayConfigPayload(byte[] _securityCode, bool isReset = true, byte channelNum = 0, byte syncWord1 = 0, byte syncWord2 = 0, byte logDelay = 5)

@@ -407,8 +407,7 @@ namespace VelriRex.SDCFinder
             {
                 if (!isLegacy)
                     Buffer.BlockCopy(inBuffP, 12, inBuffP, 0, 128);
-                PanelDevice panelDevice = ProtocolHelper.ProcessStatusMessage(inBuffP, inBuffP.Length);
-                return panelDevice;
+                return ProtocolHelper.ProcessStatusMessage(inBuffP, inBuffP.Length);
             }
             return null;
         }
