@@ -1626,8 +1626,7 @@ ushort agencyCode, ushort orgCategory, ushort orgAssoc, ushort siteNo, ushort is
         {
             if (persPIVId > 0)
             {
-                UInt64 ret_val = UInt64.Parse((persPIVId).ToString(), System.Globalization.NumberStyles.HexNumber);
-                return ret_val;
+                return UInt64.Parse((persPIVId).ToString(), System.Globalization.NumberStyles.HexNumber);
             }
             else
                 return persPIVId;
