@@ -638,11 +638,11 @@ namespace VelriRex.Shell
                     if (string.Compare(objectKey, "System Settings") == 0)
                     {
                         if (SystemSettingsSecurityLevel == 2)
-                            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)objectKey, displayState, securityLevel));
+                            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs(objectKey, displayState, securityLevel));
                     }
                     else if (string.Compare(objectKey, "Language") == 0)
                     {
-                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)objectKey, displayState, securityLevel));
+                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs(objectKey, displayState, securityLevel));
                     }
                     else if (string.Compare(objectKey, "DVRConfigMenu") == 0 || string.Compare(objectKey, "ViewDVRMenu") == 0)
                     {
@@ -712,10 +712,10 @@ namespace VelriRex.Shell
                     }
                     else if (string.Compare(objectKey, "HelpMenu") == 0)
                     {
-                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)objectKey, displayState, securityLevel));
+                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs(objectKey, displayState, securityLevel));
                     }
                     else
-                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)objectKey, displayState, securityLevel));
+                        SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs(objectKey, displayState, securityLevel));
                 }
             }
             else
@@ -736,15 +736,15 @@ namespace VelriRex.Shell
         {
             MenuItemDisplayState displayState = useMenu == true ? (menuItemDisplayState == MenuItemDisplayState.Disable ? MenuItemDisplayState.Disable : MenuItemDisplayState.Enable) : MenuItemDisplayState.Hide;
 
-            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)menu, displayState, securityLevel));
+            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs(menu, displayState, securityLevel));
         }
 
         private static void SetHiddenOtherMenuPlugins()
         {
-            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"HelpMenu", MenuItemDisplayState.Hide, 0));
-            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"Language", MenuItemDisplayState.Hide, 0));
-            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"BadgeHolderInReportMenu", MenuItemDisplayState.Hide, 0));
-            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"CustomMenu", ClientData.UseCustomMenu() == true ? MenuItemDisplayState.Enable : MenuItemDisplayState.Hide, 0));
+            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("HelpMenu", MenuItemDisplayState.Hide, 0));
+            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("Language", MenuItemDisplayState.Hide, 0));
+            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("BadgeHolderInReportMenu", MenuItemDisplayState.Hide, 0));
+            SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("CustomMenu", ClientData.UseCustomMenu() == true ? MenuItemDisplayState.Enable : MenuItemDisplayState.Hide, 0));
 
             if (_shell.ToolbarManager.Tools.Exists("Mapping"))
             {
@@ -778,17 +778,17 @@ namespace VelriRex.Shell
 
                 case "Help":
                     // Help Menu
-                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"HelpMenu", MenuItemDisplayState.Enable, 0));
+                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("HelpMenu", MenuItemDisplayState.Enable, 0));
                     break;
 
                 case "Language":
                     // Language Menu
-                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"Language", MenuItemDisplayState.Enable, 0));
+                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("Language", MenuItemDisplayState.Enable, 0));
                     break;
 
                 case "Badge Holders In":
                     //Badge Holders In Menu
-                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs((string)"BadgeHolderInReportMenu", MenuItemDisplayState.Enable, 0));
+                    SetMenuItemDisplayState(new ShellMenuItemDisplayStateChangeEventArgs("BadgeHolderInReportMenu", MenuItemDisplayState.Enable, 0));
                     break;
 
                 case "Mapping":
