@@ -32,7 +32,7 @@ namespace VelriRex.GuardStation
                 // values.
                 if (gridAlerts.Selected.Rows.Count <= 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)gridAlerts.GetRow(ChildRow.First);
+                    UltraGridRow ugRow = gridAlerts.GetRow(ChildRow.First);
                     if (ugRow != null)
                     {
                         if (Log != null && Log.IsDebugEnabled && gridAlerts.ActiveRow.Index != ugRow.Index)
@@ -409,7 +409,7 @@ namespace VelriRex.GuardStation
                 {
                     if (ActiveGrid.Selected != null && ActiveGrid.Selected.Rows.Count > 0 )
                     {
-                        UltraGridRow ultraGridRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                        UltraGridRow ultraGridRow = ActiveGrid.Selected.Rows[0];
                         return ultraGridRow != null ? ultraGridRow.GetCellValue(ultraGridRow.Band.Columns["aSeqno"]).ToString() : string.Empty;
                     }
                     return string.Empty;
@@ -433,7 +433,7 @@ namespace VelriRex.GuardStation
                 {
                     if (ActiveGrid.Selected != null && ActiveGrid.Selected.Rows.Count > 0)
                     {
-                        UltraGridRow ultraGridRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                        UltraGridRow ultraGridRow = ActiveGrid.Selected.Rows[0];
                         return ultraGridRow != null ? new Guid(ultraGridRow.GetCellValue(ultraGridRow.Band.Columns["aCaObjectId"]).ToString()) : Guid.Empty;
                     }
                     return Guid.Empty;
@@ -454,7 +454,7 @@ namespace VelriRex.GuardStation
                 {
                     if (ActiveGrid.Selected != null && ActiveGrid.Selected.Rows.Count > 0)
                     {
-                        UltraGridRow ultraGridRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                        UltraGridRow ultraGridRow = ActiveGrid.Selected.Rows[0];
                         return ultraGridRow != null ? Convert.ToInt32(ultraGridRow.GetCellValue(ultraGridRow.Band.Columns["aCat"])) : (-1);
                     }
                     return -1;
@@ -476,7 +476,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? Convert.ToInt32(ugRow.GetCellValue(ugRow.Band.Columns["aStatus"])) : 0;
                 }
                 return 0;
@@ -488,7 +488,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? Convert.ToInt32(ugRow.GetCellValue(ugRow.Band.Columns["aPnlNo"])) : 0;
                 }
                 return 0;
@@ -501,7 +501,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     if (ugRow != null)
                     {
                         // The event time comes from aEDate while it is visible, otherwise from
@@ -526,7 +526,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? CheckIntCol(ugRow, "UTCOffset") : 0;
                 }
                 return 0;
@@ -571,7 +571,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? Convert.ToInt64(ugRow.GetCellValue(ugRow.Band.Columns["aTag"])) : 0;
                 }
                 return 0;
@@ -588,7 +588,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? Convert.ToInt64(ugRow.GetCellValue(ugRow.Band.Columns["aBadge"])) : 0;
                 }
                 return 0;
@@ -601,7 +601,7 @@ namespace VelriRex.GuardStation
             {
                 if (ActiveGrid.Selected.Rows.Count > 0)
                 {
-                    UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                    UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                     return ugRow != null ? Convert.ToInt32(ugRow.GetCellValue(ugRow.Band.Columns["aFacNo"])) : 0;
                 }
                 return 0;
@@ -615,7 +615,7 @@ namespace VelriRex.GuardStation
         {
             get
             {
-                UltraGridRow ugRow = (UltraGridRow)ActiveGrid.Selected.Rows[0];
+                UltraGridRow ugRow = ActiveGrid.Selected.Rows[0];
                 return ugRow != null ? ugRow.GetCellValue(ugRow.Band.Columns["aDescription"]).ToString() : string.Empty;
             }
         }
