@@ -137,7 +137,7 @@ namespace VelriRex.Mapping.Components
             {
                 // The dot-separated string is passed as the sender, not as event args; handlers
                 // must split it as panel.device.1.utcdate.alertreceived.
-                ShowVideo(PanelID + "." + DeviceID + "." + (int)1 + "." + UtcDate + "." + AlertReceived.ToString(), new EventArgs());
+                ShowVideo(PanelID + "." + DeviceID + "." + 1 + "." + UtcDate + "." + AlertReceived.ToString(), new EventArgs());
             }
         }
 

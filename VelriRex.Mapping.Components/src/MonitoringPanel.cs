@@ -658,7 +658,7 @@ namespace VelriRex.Mapping.Components
             }
             if (m_DeviceList.ContainsKey(key))
             {
-                deviceIcon = m_DeviceList[key] as BaseDeviceIcon;
+                deviceIcon = m_DeviceList[key];
             }
 
             if (deviceIcon != null)

@@ -40,7 +40,7 @@ namespace VelriRex.Mapping.Components
 
         public UIElement TooltipContent
         {
-            get { return (UIElement)this.box.Child; }
+            get { return this.box.Child; }
             set { this.box.Child = value; }
         }
 

@@ -144,7 +144,7 @@ namespace VelriRex.Mapping.Facade
                 {
                     if (drows.Length > 0)
                     {
-                        return (DataRow)drows[0];
+                        return drows[0];
                     }
                 }
             }
