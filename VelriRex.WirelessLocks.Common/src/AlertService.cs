@@ -1792,7 +1792,7 @@ namespace VelriRex.WirelessLocks.Common
                             int state = -1;
                             if (code == 100) state = 15;
                             else state = 3;
-                            InsertWirelessCommand((int)drLck["PnlNo"].NullableIntToInt(), 1, state, -1, -1,
+                            InsertWirelessCommand(drLck["PnlNo"].NullableIntToInt(), 1, state, -1, -1,
                                 -1, -1,0,DateTime.UtcNow.Hour);
                         }
                     }

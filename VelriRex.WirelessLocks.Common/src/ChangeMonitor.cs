@@ -589,7 +589,7 @@ namespace VelriRex.WirelessLocks.Common
                     case 4:
                         {
                             // Mask FFFF FF80 to clear OUT or IN bit if IN or OUT
-                            int ApbEvtN = (int)(er.Val2 & 0x0000007F);
+                            int ApbEvtN = (er.Val2 & 0x0000007F);
 
                             if (er.Val2 == 148)
                                 ApbEvtN = 0;

@@ -104,7 +104,7 @@ namespace VelriRex.WirelessLocks.Common
                             e.ChangeType = 50;
                             if ((e.Val4 ?? 0) > 0)
                             {
-                                e.Val2 = (int?)e.Val1;
+                                e.Val2 = e.Val1;
                                 e.Val1 = 0;
                             }
 
@@ -296,8 +296,8 @@ namespace VelriRex.WirelessLocks.Common
                                             }
                                             else
                                             {
-                                                int secondsOffset = ClientData.GetUTCHourForPanel((int)comLock.PanelNumber, (int)e.Val3); 
-                                                InsertWirelessCommand(0, 23, (int)comLock.PanelNumber, (long)e.Val2, 0, 0, 0, 0, secondsOffset);                                                
+                                                int secondsOffset = ClientData.GetUTCHourForPanel(comLock.PanelNumber, (int)e.Val3); 
+                                                InsertWirelessCommand(0, 23, comLock.PanelNumber, (long)e.Val2, 0, 0, 0, 0, secondsOffset);                                                
                                             }
                                         }
                                     }

@@ -818,13 +818,13 @@ where mat.Active=1
                             if (!lck.DoSingleTimeScheduleDownload((byte)e.Val1.Value))
                             {
                                 LogCommun(lck.Gateway.Cluster, lck.PanelNumber,
-                                  (int)ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, lck, true);
+                                  ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, lck, true);
                             }
                         }
                         else
                         {
                             LogCommun(lck.Gateway.Cluster, lck.PanelNumber,
-                              (int)ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, lck, false);
+                              ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, lck, false);
                         }
                     }
                 }
@@ -851,13 +851,13 @@ where mat.Active=1
                                         if (!l.DoSingleTimeScheduleDownload((byte)e.Val1.Value))
                                         {
                                             LogCommun(l.Gateway.Cluster, l.PanelNumber,
-                                              (int)ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, l, true);
+                                              ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, l, true);
                                         }
                                     }
                                     else
                                     {
                                         LogCommun(l.Gateway.Cluster, l.PanelNumber,
-                                          (int)ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, l, false);
+                                          ConstantUtil.Alert_Wireless_ScheduleNotSent, (byte)e.Val1.Value, 0, 0, 0, l, false);
                                     }
                                 }
                             }

@@ -35,10 +35,10 @@ namespace VelriRex.WirelessLocks.Common
                         // swallowed. Only a failed send is logged when sending, while queue
                         // entries (bSend false) are always logged.
                         if (!lck.TelratixArmDisarm((byte)ea.Val2.Value, (byte)ea.Val3.Value, (byte)ea.Val1.Value))
-                            LogCommun(lck.Gateway.Cluster, lck.PanelNumber, ArmDisarmEventId, 0, (int)ea.Val3.Value, ea.Val4.Value, ea.Val2.GetValueOrDefault(), lck, true);
+                            LogCommun(lck.Gateway.Cluster, lck.PanelNumber, ArmDisarmEventId, 0, ea.Val3.Value, ea.Val4.Value, ea.Val2.GetValueOrDefault(), lck, true);
                     }
                     else // Entry is from Command Queue. Log Failure / Success event here.
-                        LogCommun(lck.Gateway.Cluster, lck.PanelNumber, ArmDisarmEventId, 0, (int)ea.Val3.Value, ea.Val4.Value, (int)ea.Val2.Value, lck, false);
+                        LogCommun(lck.Gateway.Cluster, lck.PanelNumber, ArmDisarmEventId, 0, ea.Val3.Value, ea.Val4.Value, (int)ea.Val2.Value, lck, false);
                 }
                 catch { }
             }

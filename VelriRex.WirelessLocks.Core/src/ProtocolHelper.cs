@@ -501,28 +501,28 @@ namespace VelriRex.WirelessLocks.Core
 
         public static void WriteULongToPkt(ref byte[] pkt, ulong num, int offset)
         {
-            pkt[offset] = (byte)((ulong)num & 0xFF);
-            pkt[offset + 1] = (byte)(((ulong)num >> 8) & 0xFF);
-            pkt[offset + 2] = (byte)(((ulong)num >> 16) & 0xFF);
-            pkt[offset + 3] = (byte)(((ulong)num >> 24) & 0xFF);
-            pkt[offset + 4] = (byte)(((ulong)num >> 32) & 0xFF);
-            pkt[offset + 5] = (byte)(((ulong)num >> 40) & 0xFF);
-            pkt[offset + 6] = (byte)(((ulong)num >> 48) & 0xFF);
-            pkt[offset + 7] = (byte)(((ulong)num >> 56) & 0xFF);
+            pkt[offset] = (byte)(num & 0xFF);
+            pkt[offset + 1] = (byte)((num >> 8) & 0xFF);
+            pkt[offset + 2] = (byte)((num >> 16) & 0xFF);
+            pkt[offset + 3] = (byte)((num >> 24) & 0xFF);
+            pkt[offset + 4] = (byte)((num >> 32) & 0xFF);
+            pkt[offset + 5] = (byte)((num >> 40) & 0xFF);
+            pkt[offset + 6] = (byte)((num >> 48) & 0xFF);
+            pkt[offset + 7] = (byte)((num >> 56) & 0xFF);
         }
 
         public static void WriteUIntToPkt(ref byte[] pkt, uint num, int offset)
         {
-            pkt[offset] = (byte)((uint)num & 0xFF);
-            pkt[offset + 1] = (byte)(((uint)num >> 8) & 0xFF);
-            pkt[offset + 2] = (byte)(((uint)num >> 16) & 0xFF);
-            pkt[offset + 3] = (byte)(((uint)num >> 24) & 0xFF);
+            pkt[offset] = (byte)(num & 0xFF);
+            pkt[offset + 1] = (byte)((num >> 8) & 0xFF);
+            pkt[offset + 2] = (byte)((num >> 16) & 0xFF);
+            pkt[offset + 3] = (byte)((num >> 24) & 0xFF);
         }
 
         public static void WriteUShortToPkt(ref byte[] pkt, ushort num, int offset)
         {
-            pkt[offset] = (byte)((ushort)num & 0xFF);
-            pkt[offset + 1] = (byte)(((ushort)num >> 8) & 0xFF);
+            pkt[offset] = (byte)(num & 0xFF);
+            pkt[offset + 1] = (byte)((num >> 8) & 0xFF);
         }
 
         // lock commands
@@ -1348,7 +1348,7 @@ namespace VelriRex.WirelessLocks.Core
             {
                 if ((value & (int)Math.Pow(2, i)) != 0)
                 {
-                    int j = ((int)(value & (int)Math.Pow(2, i)));
+                    int j = (value & (int)Math.Pow(2, i));
                     string hexValue = j.ToString("X");
                     bitlist.Add(i, hexValue);
                 }

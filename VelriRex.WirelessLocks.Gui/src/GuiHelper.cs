@@ -145,7 +145,7 @@ namespace VelriRex.WirelessLocks.Gui
         {
             // True only while the gateway has fewer than 63 locks. For example, a count of 62
             // allows one more lock, but a count of 63 does not.
-            return (ClientData.LockCountForGateway((Int32)_curGateway.ComPortNum) < 63);
+            return (ClientData.LockCountForGateway(_curGateway.ComPortNum) < 63);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace VelriRex.WirelessLocks.Gui
             {
                 Boolean lockexistsanywhere = false;
                 // select com
-                DataSet ds = ClientData.GetComFromComPort((int)_curGateway.ComPortNum,(int)_curGateway.Cluster);
+                DataSet ds = ClientData.GetComFromComPort(_curGateway.ComPortNum,_curGateway.Cluster);
                 
                 // Without a com record for this gateway and cluster, no zone can be found, so
                 // nothing is written.
@@ -249,7 +249,7 @@ namespace VelriRex.WirelessLocks.Gui
                 // created. Otherwise the existing panel is loaded and updated.
                 if(caObjectId==Guid.Empty)   // create new panel entry
                 {
-                    blc = ClientData.AddNewPanel((int)_curGateway.Cluster,(Int32)_curGateway.ComPortNum, ref errMsg, false);
+                    blc = ClientData.AddNewPanel(_curGateway.Cluster,_curGateway.ComPortNum, ref errMsg, false);
 
                     // AddNewPanel reports failure through errMsg rather than by throwing, so the
                     // string is checked before the row is used.
@@ -834,7 +834,7 @@ namespace VelriRex.WirelessLocks.Gui
 
 			public int NullableIntToInt(object val)
 			{
-				return val != DBNull.Value ? Convert.ToInt32(val) : (Int32)0;
+				return val != DBNull.Value ? Convert.ToInt32(val) : 0;
 			}
 	}
 }
