@@ -1220,9 +1220,9 @@ namespace VelriRex.BL.ClientDataHandler
                 // time. If they are removed, the arguments can bind to a different overload that
                 // takes the same literals.
                 if (isWireless)
-                    _mbl.InvokeZenmezoCallBack((Boolean)false, ClientData.CompanyNumber, 28, 1, comNo, -1, (Int64)(-1), -1);
+                    _mbl.InvokeZenmezoCallBack((Boolean)false, ClientData.CompanyNumber, KnownConstants.RequestStatus, 1, comNo, -1, (Int64)(-1), -1);
                 else
-                    _mbl.InvokeZenmezoCallBack(ClientData.CompanyNumber, false, 28, 0, true);
+                    _mbl.InvokeZenmezoCallBack(ClientData.CompanyNumber, false, KnownConstants.RequestStatus, 0, true);
             }
             catch (Exception exc)
             {
