@@ -695,8 +695,8 @@ namespace VelriRex.Plugin.Common
                         {
                             PageCount++;
 
-                            using (Font titleFont = new Font("Microsoft Sans Serif", 10, ((System.Drawing.FontStyle)(FontStyle.Bold))))
-                            using (Font boldGrdFont = new Font(grdFont, ((System.Drawing.FontStyle)(FontStyle.Bold))))
+                            using (Font titleFont = new Font("Microsoft Sans Serif", 10, FontStyle.Bold))
+                            using (Font boldGrdFont = new Font(grdFont, FontStyle.Bold))
                             {
                                 string reportTitle = string.Format("{0}  {1} : {2}", Application.ProductName, LanguageLoader.GetText("String_Report"), ScreenName);
                                 // The title line sits above the top margin, so it is lifted by its own
