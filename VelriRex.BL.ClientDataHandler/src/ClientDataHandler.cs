@@ -1127,8 +1127,7 @@ namespace VelriRex.BL.ClientDataHandler
                     bConnectionSetup = false;
                     throw new MBLConnectionException(ConnectionToServerMessage);
                 }
-            DataSet ds = AdoNetHelper.DeserializeDataSet(bytes);
-            return ds;
+            return AdoNetHelper.DeserializeDataSet(bytes);
         }
 
         /// <summary>

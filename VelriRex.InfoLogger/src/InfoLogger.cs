@@ -579,15 +579,13 @@ namespace VelriRex.InfoLogger
 
         public static string GetExePath()
         {
-            string l_sStartupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            return l_sStartupPath;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
 
         private static string GetApplicationPath()
         {
-            string l_sAppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            return l_sAppPath;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
         }
 
 
@@ -623,8 +621,7 @@ namespace VelriRex.InfoLogger
         static byte[] StringToUtf8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            byte[] XmlEncodedString = encoding.GetBytes(pXmlString);
-            return XmlEncodedString;
+            return encoding.GetBytes(pXmlString);
         }
 
         public static string SerializeObject<T>(T obj)

@@ -222,8 +222,7 @@ namespace VelriRex.WirelessLocks.Common
         {
             lock (lockObj)
             {
-                List<GatewayToProcess> Temp = (gatewayCommandQueue.FindAll(p => p.HasDownload && !p.IsCommuneThread));
-                return Temp;
+                return gatewayCommandQueue.FindAll(p => p.HasDownload && !p.IsCommuneThread);
             }
         }
 
