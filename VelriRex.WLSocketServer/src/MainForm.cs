@@ -116,16 +116,11 @@ namespace VelriRex.WLSocketServer
             //tips display
             ToolTip ttp = new ToolTip();
             ttp.AutoPopDelay = 30000; // Display for 30 seconds.
-            string s = "display GatewayMonitorService.RaisePacketReceived(monitor port 10050) raised pkt data";
-            ttp.SetToolTip(this.rdoEvents, s);
-            string s2 = "display event message raised from ProcessChangeDetectedMultiThread, which triggered from ChangeDetected event handler,\r\nthe ChangeDetected event is raised from process command fetched from table wireless.\r\nNote: the mesage displayed here is relate to gwcommands message, but in a differ format.";
-            ttp.SetToolTip(this.rdoDBCmds, s2);
-            string s3 = "check this box will allow WLHelp.ThreadTimer_Elapsed.FillCommandStatusLog gwcommands message display at lower right box; \r\nNote: ThreadTimer_Elapsed is gwCommandQueue process loop.";
-            ttp.SetToolTip(this.checkBoxCommands, s3);
-            string s4 = "check this box will allow WLHelper.WriteToLog, Instance_OnEventReceived(0, xx) message display at upper right box;\r\nbut not handle(no display) message from OnSocketEvents, that from communicate from Host to Gateway(port 10001)";
-            ttp.SetToolTip(this.checkBoxThreadMsg, s4);
-            string s5 = "Save upper right box text to WLSSLog.txt with to be selected Dir";
-            ttp.SetToolTip(this.buttonSaveFile, s5);
+            ttp.SetToolTip(this.rdoEvents, "display GatewayMonitorService.RaisePacketReceived(monitor port 10050) raised pkt data");
+            ttp.SetToolTip(this.rdoDBCmds, "display event message raised from ProcessChangeDetectedMultiThread, which triggered from ChangeDetected event handler,\r\nthe ChangeDetected event is raised from process command fetched from table wireless.\r\nNote: the mesage displayed here is relate to gwcommands message, but in a differ format.");
+            ttp.SetToolTip(this.checkBoxCommands, "check this box will allow WLHelp.ThreadTimer_Elapsed.FillCommandStatusLog gwcommands message display at lower right box; \r\nNote: ThreadTimer_Elapsed is gwCommandQueue process loop.");
+            ttp.SetToolTip(this.checkBoxThreadMsg, "check this box will allow WLHelper.WriteToLog, Instance_OnEventReceived(0, xx) message display at upper right box;\r\nbut not handle(no display) message from OnSocketEvents, that from communicate from Host to Gateway(port 10001)");
+            ttp.SetToolTip(this.buttonSaveFile, "Save upper right box text to WLSSLog.txt with to be selected Dir");
         }
 
         private void ShowSocketData(string status)
