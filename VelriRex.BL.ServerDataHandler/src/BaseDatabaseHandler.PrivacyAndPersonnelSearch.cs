@@ -55,7 +55,7 @@ namespace VelriRex.BL.ServerDataHandler
                             clearCustomFields = MiscUtils.NullableBitToBit(dr["ClearCustomFields"]);
                             enablePrivacySettings = MiscUtils.NullableBitToBit(dr["EnablePrivacySettings"]);
                             deleteTransactionHistory = MiscUtils.NullableBitToBit(dr["DeleteTransactionHistory"]);
-                            sysSettings = new SystemSettingsClass((DataSet)null);
+                            sysSettings = new SystemSettingsClass(null);
                             sysSettings.EnablePrivacySettings = enablePrivacySettings;
                             sysSettings.DeleteTransactionHistory = deleteTransactionHistory;
                             sysSettings.PrivacyRecordDeletionTimeInDays = privacyRecordDeletionTimeInDays;
@@ -154,7 +154,7 @@ namespace VelriRex.BL.ServerDataHandler
                             enablePrivacySettings = MiscUtils.NullableBitToBit(dr["EnablePrivacySettings"]);
                             deleteTransactionHistory = MiscUtils.NullableBitToBit(dr["DeleteTransactionHistory"]);
                             clearCustomFields = MiscUtils.NullableBitToBit(dr["ClearCustomFields"]);
-                            sysSettings = new SystemSettingsClass((DataSet)null);
+                            sysSettings = new SystemSettingsClass(null);
                             sysSettings.EnablePrivacySettings = enablePrivacySettings;
                             sysSettings.DeleteTransactionHistory = deleteTransactionHistory;
                             sysSettings.PrivacyRecordDeletionTimeInDays = privacyRecordDeletionTimeInDays;

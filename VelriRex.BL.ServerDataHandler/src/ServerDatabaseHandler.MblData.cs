@@ -182,7 +182,7 @@ namespace VelriRex.BL.ServerDataHandler
         public Collection<string> QueryParamNames(string queryName, int pCompanyNumber) => GetDBQueryParamNames(queryName, pCompanyNumber);
         public DataSet SqlQuery(string pQuery, QueryParamList paramList, ref string pErrString) => SqlQuery(pQuery, paramList, 0, ref pErrString);
         public DataSet SqlQuery(string pQuery, ref string pErrString) => SqlQuery(pQuery, null, 0, ref pErrString);
-        public DataSet SqlQuery(string pQuery) => SqlQuery(pQuery, (QueryParamList)null);
+        public DataSet SqlQuery(string pQuery) => SqlQuery(pQuery, null);
         public DataSet SqlQuery(string pQuery, QueryParamList paramList)
         {
             string errString = null;

@@ -551,7 +551,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// ''' </summary>           
         public DataSet GetZenmezoFromDatabaseList(int pCompanyNumber, ref string pErrString, Guid pOperatorId)
         {
-            return GetDBQuery("ZenmezoDatabaseList", (QueryParamList)null, pCompanyNumber, ref pErrString, pOperatorId);
+            return GetDBQuery("ZenmezoDatabaseList", null, pCompanyNumber, ref pErrString, pOperatorId);
         }
 
         public DataSet GetMComInfo(int pZenmezoNo, int pCompanyNumber, ref string pErrString, Guid pOperatorId)
@@ -678,7 +678,7 @@ namespace VelriRex.BL.ServerDataHandler
 
         public DataSet GetArchiveSettings(int pCompanyNumber, ref string pErrString)
         {
-            var resultSet = GetSPResultSetEx("ca_sp_GetArchiveSettings", (QueryParamList)null, GetLiveConfigDb(pCompanyNumber), ref pErrString);
+            var resultSet = GetSPResultSetEx("ca_sp_GetArchiveSettings", null, GetLiveConfigDb(pCompanyNumber), ref pErrString);
             return resultSet;
         }
 
