@@ -38,7 +38,7 @@ namespace VelriRex.SystemSettings
             msgData.CodedMessageId = msgId;
             msgData.CodedMessageStr = msgStr;
             // The body text is "Service|COMMAND|server", which the server side splits on '|'.
-            AlertObject.SendToServer(1234, cmdText, msgData);
+            AlertObject.SendToServer(MessageIds.BroadcastAll, cmdText, msgData);
 
             AlertObject.Active = false;
         }
