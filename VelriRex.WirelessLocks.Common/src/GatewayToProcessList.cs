@@ -192,10 +192,10 @@ namespace VelriRex.WirelessLocks.Common
             {
                 // Matching is by MAC address, so a separate pending entry for the same gateway
                 // hands over its download commands to the one being processed.
-                GatewayToProcess temp = (gatewayCommandQueue.Where(p => p.gateway.MACAddress == gwtpdata.gateway.MACAddress && !p.InThreadQueue && p.HasDownload && !p.IsCommuneThread)).FirstOrDefault();
-                if (temp != null)
+                GatewayToProcess pending = (gatewayCommandQueue.Where(p => p.gateway.MACAddress == gwtpdata.gateway.MACAddress && !p.InThreadQueue && p.HasDownload && !p.IsCommuneThread)).FirstOrDefault();
+                if (pending != null)
                 {
-                    List<CommandToProcess> commands = temp.commandQueue.FindAll(p => p.ChangeEventArgs != null && p.Priority != 99);
+                    List<CommandToProcess> commands = pending.commandQueue.FindAll(p => p.ChangeEventArgs != null && p.Priority != 99);
                     foreach (CommandToProcess cmd in commands)
                     {
                         gwtpdata.commandQueue.Add(cmd);
@@ -203,8 +203,8 @@ namespace VelriRex.WirelessLocks.Common
 
                     // Removing from the source after copying keeps each download command in
                     // exactly one entry.
-                    temp.commandQueue.RemoveAll(p => p.ChangeEventArgs != null && p.Priority != 99);
-                    temp.HasDownload = false;
+                    pending.commandQueue.RemoveAll(p => p.ChangeEventArgs != null && p.Priority != 99);
+                    pending.HasDownload = false;
                     // Lower number runs first, for example priority 1 time zone download before
                     // priority 6.
                     gwtpdata.commandQueue = gwtpdata.commandQueue.OrderBy(w => w.Priority).ToList();
@@ -272,12 +272,12 @@ namespace VelriRex.WirelessLocks.Common
         {
             lock (lockObj)
             {
-                foreach (GatewayToProcess Temp in gatewayCommandQueue)
+                foreach (GatewayToProcess gw in gatewayCommandQueue)
                 {
                     // Types 50 and 40 are removed for the panel in Val4; commune commands are
                     // matched on PnlNo instead.
-                    Temp.commandQueue.RemoveAll(p => (p.ChangeEventArgs != null && p.ChangeEventArgs.Val4 == number && (p.ChangeEventArgs.ChangeType == 50 || p.ChangeEventArgs.ChangeType == 40)));
-                    Temp.commandQueue.RemoveAll(p => (p.ChangeCommunEventArgs != null && p.ChangeCommunEventArgs.PnlNo == number && (p.ChangeCommunEventArgs.Cmd == 50 || p.ChangeCommunEventArgs.Cmd == 40)));
+                    gw.commandQueue.RemoveAll(p => (p.ChangeEventArgs != null && p.ChangeEventArgs.Val4 == number && (p.ChangeEventArgs.ChangeType == 50 || p.ChangeEventArgs.ChangeType == 40)));
+                    gw.commandQueue.RemoveAll(p => (p.ChangeCommunEventArgs != null && p.ChangeCommunEventArgs.PnlNo == number && (p.ChangeCommunEventArgs.Cmd == 50 || p.ChangeCommunEventArgs.Cmd == 40)));
                 }
             }
         }
@@ -320,10 +320,10 @@ namespace VelriRex.WirelessLocks.Common
         {
             lock (lockObj)
             {
-                foreach (GatewayToProcess Temp in gatewayCommandQueue)
+                foreach (GatewayToProcess gw in gatewayCommandQueue)
                 {
                     // Same as CleanUpCommands but leaves commune commands in place.
-                    Temp.commandQueue.RemoveAll(w => (w.ChangeEventArgs != null && ((w.ChangeEventArgs.ChangeType == 50 || w.ChangeEventArgs.ChangeType == 40) && w.ChangeEventArgs.Val4 == pnlNo)));
+                    gw.commandQueue.RemoveAll(w => (w.ChangeEventArgs != null && ((w.ChangeEventArgs.ChangeType == 50 || w.ChangeEventArgs.ChangeType == 40) && w.ChangeEventArgs.Val4 == pnlNo)));
                 }
             }
         }
@@ -406,9 +406,9 @@ namespace VelriRex.WirelessLocks.Common
                         return canProcess;
                     }
 
-                    foreach (GatewayToProcess temp in sortedCommands)
+                    foreach (GatewayToProcess busy in sortedCommands)
                     {
-                        short diffRFc = (short)temp.gateway.RFChannel;
+                        short diffRFc = (short)busy.gateway.RFChannel;
                         // Fits in the gap above the previous busy channel and below this one, with
                         // at least channelSeparation on both sides; e.g. separation 5, busy 10 and
                         // 20, candidate 15 passes.
@@ -422,7 +422,7 @@ namespace VelriRex.WirelessLocks.Common
                             prevRFc = diffRFc;
                             // Compares the first three dotted octets; an address with fewer than
                             // three dots throws, and the catch then returns false.
-                            if (avoidSubnetForRFCheck && temp.gateway.IPAddress.Split('.')[0] == gwcommand.gateway.IPAddress.Split('.')[0] && temp.gateway.IPAddress.Split('.')[1] == gwcommand.gateway.IPAddress.Split('.')[1] && temp.gateway.IPAddress.Split('.')[2] == gwcommand.gateway.IPAddress.Split('.')[2])
+                            if (avoidSubnetForRFCheck && busy.gateway.IPAddress.Split('.')[0] == gwcommand.gateway.IPAddress.Split('.')[0] && busy.gateway.IPAddress.Split('.')[1] == gwcommand.gateway.IPAddress.Split('.')[1] && busy.gateway.IPAddress.Split('.')[2] == gwcommand.gateway.IPAddress.Split('.')[2])
                             {
                                 sameSubnetFound = true;
                             }
