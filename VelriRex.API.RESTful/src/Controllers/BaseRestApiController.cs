@@ -151,7 +151,7 @@ namespace VelriRex.API.RESTful.Controllers
             }
             else
             {
-                body = new f<T>(content);
+                body = new ResultContent<T>(content);
             }
             return base.Json<object>(body);
         }

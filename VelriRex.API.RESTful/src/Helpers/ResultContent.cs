@@ -3,9 +3,9 @@ namespace VelriRex.API.RESTful.Helpers
     /// <summary>
     /// Wraps a value (a number, a flag or a text) so that a route answers a JSON object, e.g. {"result":0}.
     /// </summary>
-    public class f<T>
+    public class ResultContent<T>
     {
-        public f(T content)
+        public ResultContent(T content)
         {
             result = content;
         }
