@@ -824,8 +824,7 @@ namespace VelriRex.BL.ServerDataHandler
         public DataSet GetReportData(string sSQL, QueryParamList paramLst = null)
         {
             string strErrorString = string.Empty;
-            DataSet ds = SqlQuery(sSQL, paramLst, 0, ref strErrorString);
-            return ds;
+            return SqlQuery(sSQL, paramLst, 0, ref strErrorString);
         }
         
         /// <summary>

@@ -230,21 +230,18 @@ namespace VelriRex.BL.ServerDataHandler
 
         public BusinessLayerClass GetData(string pName, QueryParamList pParamLst, int pCompanyNumber, ref string pErrString, Guid pOperatorId, bool pDelayLookups)
         {
-            var rtnBLC = GetData(pName, pParamLst, pCompanyNumber, ref pErrString, pOperatorId, pDelayLookups, true);
-            return rtnBLC;
+            return GetData(pName, pParamLst, pCompanyNumber, ref pErrString, pOperatorId, pDelayLookups, true);
         }
         public BusinessLayerClass GetData(string pName, QueryParamList pParamLst, int pCompanyNumber, ref string pErrString, Guid pOperatorId, bool pDelayLookups, bool pLoadLookups)
         {
             // Configuration data is read from the company's live-config database through xmlRdr.
             // Event data below uses xmlLiveEventRdr and always loads lookups without delay.
-            var rtnBLC = LoadData(pName, pParamLst, ref pErrString, pOperatorId, GetLiveConfigDb(pCompanyNumber), xmlRdr, pDelayLookups, pLoadLookups);
-            return rtnBLC;
+            return LoadData(pName, pParamLst, ref pErrString, pOperatorId, GetLiveConfigDb(pCompanyNumber), xmlRdr, pDelayLookups, pLoadLookups);
         }
 
         public BusinessLayerClass GetLiveEventData(string pName, QueryParamList pParamLst, int pCompanyNumber, ref string pErrString, Guid pOperatorId)
         {
-            var rtnBLC = LoadData(pName, pParamLst, ref pErrString, pOperatorId, GetLiveEventDb(pCompanyNumber), xmlLiveEventRdr, false, true);
-            return rtnBLC;
+            return LoadData(pName, pParamLst, ref pErrString, pOperatorId, GetLiveEventDb(pCompanyNumber), xmlLiveEventRdr, false, true);
         }
 
 
@@ -833,8 +830,7 @@ namespace VelriRex.BL.ServerDataHandler
         //this is 'single facility' 'single table' version. for multi-facility or child table, use the overloads
         public int GetNextPrimary(string tableName, string keyName, int pCompanyNumber)
         {
-            var retVal = GetNextPrimary(tableName, keyName, 1, string.Empty, 0, pCompanyNumber);
-            return retVal;
+            return GetNextPrimary(tableName, keyName, 1, string.Empty, 0, pCompanyNumber);
         }
 
         //single facility, child table - singles facility environments are deprecated, but someone may be using it with child tables

@@ -858,8 +858,7 @@ namespace VelriRex.BL.ServerDataHandler
             utcDateParamList.AddParam("PersonID", DbType.Guid, personId);
             // The procedure records the disable time on the server side. Its result set is
             // returned to the caller unchanged.
-            DataSet dsPersonData = GetSPResultSetEx("ca_sp_PrivacyModeSetDisableDate", utcDateParamList, GetLiveConfigDb(pCompanyNumber));
-            return dsPersonData;
+            return GetSPResultSetEx("ca_sp_PrivacyModeSetDisableDate", utcDateParamList, GetLiveConfigDb(pCompanyNumber));
         }
     }
 }

@@ -716,8 +716,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception)
             {
-                DataTable dt = new DataTable();
-                return dt;
+                return new DataTable();
             }
         }
 

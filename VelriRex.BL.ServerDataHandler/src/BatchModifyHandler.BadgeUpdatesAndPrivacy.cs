@@ -222,8 +222,7 @@ namespace VelriRex.BL.ServerDataHandler
 
 		private StringBuilder GetPersonIDQueryString(BatchModifyData pBatchModifyData)
 		{
-			StringBuilder query = new StringBuilder();
-			return query;
+			return new StringBuilder();
 		}
 		///<summary>
 		// This procedure updates the Userfields table after a batch update

@@ -343,23 +343,20 @@ namespace VelriRex.BL.ServerDataHandler
         /// <param name="pParam"></param>
         public DataSet GetWirelessByOperation(QueryParamList pParam)
         {
-            DataSet ds = GetComDBQuery("getwirelessbyoperation", pParam);
-            return ds;
+            return GetComDBQuery("getwirelessbyoperation", pParam);
         }
 
 
         public DataSet GetWirelessByOperationAndVal(QueryParamList pParam)
         {
-            DataSet ds = GetComDBQuery("getwirelessbyoperationandval", pParam);
-            return ds;
+            return GetComDBQuery("getwirelessbyoperationandval", pParam);
         }
 
 
         public DataSet GetWirelessByPktNum(QueryParamList pParam)
         {
 
-            DataSet ds = GetComDBQuery("getwirelessbyPktNum", pParam);
-            return ds;
+            return GetComDBQuery("getwirelessbyPktNum", pParam);
         }
         /// <summary>
         /// Gets all commands up to the current hour.
@@ -377,8 +374,7 @@ namespace VelriRex.BL.ServerDataHandler
                 lQueryParamList.AddParam("Cluster", DbType.Int32, cluster);
                 lQueryParamList.AddParam("Where", DbType.String, pWhere);
 
-                DataSet ds = GetComDBQuery("getwirelesscommunbyoperation", lQueryParamList);
-                return ds;
+                return GetComDBQuery("getwirelesscommunbyoperation", lQueryParamList);
             }
             catch
             {
@@ -393,8 +389,7 @@ namespace VelriRex.BL.ServerDataHandler
             QueryParamList lQueryParamList = new QueryParamList();
             lQueryParamList.AddParam("PktNum", DbType.Int32, pktnum);
 
-            DataSet ds = GetComDBQuery("getwirelesscommunByPkt", lQueryParamList);
-            return ds;
+            return GetComDBQuery("getwirelesscommunByPkt", lQueryParamList);
         }
 
         public DataSet GetWirelessCommunByPkt2(int pktnum)
@@ -404,8 +399,7 @@ namespace VelriRex.BL.ServerDataHandler
             QueryParamList lQueryParamList = new QueryParamList();
             lQueryParamList.AddParam("PktNum", DbType.Int32, pktnum);
 
-            DataSet ds = GetComDBQuery("getwirelesscommunByPkt2", lQueryParamList);
-            return ds;
+            return GetComDBQuery("getwirelesscommunByPkt2", lQueryParamList);
         }
         /// <summary>
         /// Gets commands up to the current hour based on lock number.
@@ -423,8 +417,7 @@ namespace VelriRex.BL.ServerDataHandler
             lQueryParamList.AddParam("LockNo", DbType.Int32, pnlno); // sending lock no to get all commands verifying the lock with cluster number
             lQueryParamList.AddParam("Cluster", DbType.Int32, cluster);
 
-            DataSet ds = GetComDBQuery("getwirelesscommunByLock", lQueryParamList);
-            return ds;
+            return GetComDBQuery("getwirelesscommunByLock", lQueryParamList);
         }
 
 
@@ -441,8 +434,7 @@ namespace VelriRex.BL.ServerDataHandler
 
             lQueryParamList.AddParam("Cluster", DbType.Int32, cluster);
 
-            DataSet ds = GetComDBQuery("getwirelesscommunByCom", lQueryParamList);
-            return ds;
+            return GetComDBQuery("getwirelesscommunByCom", lQueryParamList);
         }
 
 

@@ -171,8 +171,7 @@ namespace VelriRex.BL.ServerDataHandler
         {
             // Unlike the other alert calls, this passes no company number and does not catch
             // exceptions, so failures reach the caller.
-            var retVal = ComDBExecStoredProcInOut("ca_sp_ASTA_AddEvent", ref paramlist);
-            return retVal;
+            return ComDBExecStoredProcInOut("ca_sp_ASTA_AddEvent", ref paramlist);
         }
 
         /// <summary>
@@ -502,8 +501,7 @@ namespace VelriRex.BL.ServerDataHandler
             list.AddParam("PnlRef", DbType.Int32, pnlno);
             // These queries go to the company's live-events database; the error text written to
             // result is thrown away, so failures show up only as the returned DataSet.
-            DataSet recs = GetLiveEventDBQuery("GetPanelStatus", list, companyNumber, ref result);
-            return recs;
+            return GetLiveEventDBQuery("GetPanelStatus", list, companyNumber, ref result);
         }
 
         public DataSet GetAllPanelsStatus(int hcsno, int companyNumber)
@@ -511,22 +509,19 @@ namespace VelriRex.BL.ServerDataHandler
             string result = "";
             var list = new QueryParamList();
             list.AddParam("Hcsno", DbType.Int32, hcsno);
-            DataSet recs = GetLiveEventDBQuery("GetAllPanelsStatus", list, companyNumber, ref result);
-            return recs;
+            return GetLiveEventDBQuery("GetAllPanelsStatus", list, companyNumber, ref result);
         }
 
         public DataSet GetLocksStatusByComPort(int comport)
         {
             var qpl = new QueryParamList();
             qpl.AddParam("ComPort", DbType.Int32, comport);
-            var dataSet = GetDBQuery("GetLocksStatusByComPort", qpl);       
-            return dataSet;
+            return GetDBQuery("GetLocksStatusByComPort", qpl);
         }
 
         public DataSet GetAllWirelessComPorts(QueryParamList qpl)
         {
-            var dataSet = GetDBQuery("GetAllWirelessComPorts", qpl);  
-            return dataSet;
+            return GetDBQuery("GetAllWirelessComPorts", qpl);
         }
 
         public DataSet GetWirelessComPorts(QueryParamList qpl)
@@ -564,16 +559,14 @@ namespace VelriRex.BL.ServerDataHandler
         {
             QueryParamList searchkeys = new QueryParamList();
             searchkeys.AddParam("ZENMEZONo", DbType.Int32, hcsno);
-            DataSet recs = GetDBQuery("GetUnAssignedLock", searchkeys);
-            return recs;
+            return GetDBQuery("GetUnAssignedLock", searchkeys);
         }
 
         public DataSet GetUnAssignedComPorts(int hcsno)
         {
             QueryParamList parameters = new QueryParamList();
             parameters.AddParam("ZENMEZONo", DbType.Int32, hcsno);
-            var recs = GetDBQuery("GetUnAssignedComPorts", parameters);
-            return recs;
+            return GetDBQuery("GetUnAssignedComPorts", parameters);
         }
 
         #endregion Get Panel Status Methods - From LiveEvent Database
@@ -585,8 +578,7 @@ namespace VelriRex.BL.ServerDataHandler
             QueryParamList paramlist = new QueryParamList();
             paramlist.AddParam("ComPort", DbType.Int32, comport);
             paramlist.AddParam("ZENMEZONo", DbType.Int32, hcsno);
-            DataSet recs = GetDBQuery("GetLocksForCom", paramlist);
-            return recs;
+            return GetDBQuery("GetLocksForCom", paramlist);
         }
 
         public DataSet LockExists(int address, int hcsno, int comport)
@@ -595,16 +587,14 @@ namespace VelriRex.BL.ServerDataHandler
             paramlist.AddParam("Address", DbType.Int32, address);
             paramlist.AddParam("ZENMEZONo", DbType.Int32, hcsno);
             paramlist.AddParam("ComPort", DbType.Int32, comport);
-            var rtnStatus = GetDBQuery("LockExists", paramlist);
-            return rtnStatus;
+            return GetDBQuery("LockExists", paramlist);
         }
 
         public DataSet LockGuidExistsByLockId(string pLockId)
         {
             QueryParamList paramList = new QueryParamList();
             paramList.AddParam("LockId", DbType.String, pLockId);
-            DataSet recs = GetDBQuery("LockGuidExistsByLockId", paramList);
-            return recs;
+            return GetDBQuery("LockGuidExistsByLockId", paramList);
         }
 
         public DataSet GetComFromMac(string MACAddress)
@@ -625,8 +615,7 @@ namespace VelriRex.BL.ServerDataHandler
             var paramlist = new QueryParamList();
             paramlist.AddParam("ComPort", DbType.Int32, comport);
             paramlist.AddParam("ZENMEZONo", DbType.Int32, ZENMEZONo);
-            var dataset = GetDBQuery("GetComFromComPort", paramlist);
-            return dataset;
+            return GetDBQuery("GetComFromComPort", paramlist);
         }
 
 

@@ -128,8 +128,7 @@ namespace VelriRex.BL.ServerDataHandler
         {
             QueryParamList paramList = new QueryParamList();
             paramList.AddParam( "Format_ID", formatID );
-            string returnString = DBExecStoredProc( "ca_sp_DeleteEpiBadgeFormat", paramList, pCompanyNumber );
-            return returnString;
+            return DBExecStoredProc( "ca_sp_DeleteEpiBadgeFormat", paramList, pCompanyNumber );
         }
 
         /// <summary>

@@ -262,8 +262,7 @@ namespace VelriRex.BL.ServerDataHandler
 
         public string AssignComPort(QueryParamList p1)
         {
-            string ret = DBExecCommand("AssignComPort", p1);
-            return ret;
+            return DBExecCommand("AssignComPort", p1);
         }
         public string DeleteReader(int pnlno)
         {
@@ -537,8 +536,7 @@ namespace VelriRex.BL.ServerDataHandler
         {
             var p1 = new QueryParamList();
             p1.AddParam("ThreatLevel", DbType.Int32, threatlevel);
-            DataSet ds = GetDBQuery("ThreatLevelAreaCheck", p1);
-            return ds;
+            return GetDBQuery("ThreatLevelAreaCheck", p1);
         }
 
 
@@ -563,8 +561,7 @@ namespace VelriRex.BL.ServerDataHandler
                 p1.AddParam("low", DbType.Int32, 101);
                 p1.AddParam("high", DbType.Int32, 102);
             }
-            DataSet ds = GetDBQuery("ThreatLevelReaderList", p1);
-            return ds;
+            return GetDBQuery("ThreatLevelReaderList", p1);
         }
 
         /// <summary>
@@ -630,8 +627,7 @@ namespace VelriRex.BL.ServerDataHandler
 
         public DataSet GetMapDisplayIcon(int pCompanyNumber)
         {
-            DataSet ds = GetDBQuery("MapDisplayIcon", null, pCompanyNumber);
-            return ds;
+            return GetDBQuery("MapDisplayIcon", null, pCompanyNumber);
         }
 
         /// <summary>
@@ -694,8 +690,7 @@ namespace VelriRex.BL.ServerDataHandler
 
         public DataSet GetMapList(int pCompanyNumber, Guid pOperatorId)
         {
-            DataSet ds = GetDBQuery("MapList", pCompanyNumber, pOperatorId);
-            return ds;
+            return GetDBQuery("MapList", pCompanyNumber, pOperatorId);
         }
 
         public DataSet GetMapSettingsOperator(Guid operatorId)

@@ -678,8 +678,7 @@ namespace VelriRex.BL.ServerDataHandler
 
         public DataSet GetArchiveSettings(int pCompanyNumber, ref string pErrString)
         {
-            var resultSet = GetSPResultSetEx("ca_sp_GetArchiveSettings", null, GetLiveConfigDb(pCompanyNumber), ref pErrString);
-            return resultSet;
+            return GetSPResultSetEx("ca_sp_GetArchiveSettings", null, GetLiveConfigDb(pCompanyNumber), ref pErrString);
         }
 
         public string SetArchiveSettings(int pCompanyNumber, QueryParamList param)
