@@ -965,8 +965,7 @@ namespace VelriRex.KnownObjects
             document = new System.Xml.XPath.XPathDocument(nodePath);
 
             System.Xml.XPath.XPathNavigator nav = document.CreateNavigator();
-            System.Xml.XPath.XPathNavigator returnNav = nav.SelectSingleNode("//color");
-            return returnNav;
+            return nav.SelectSingleNode("//color");
         }
         /// <summary>
         /// Reads up to three colors in document order, from the first "color" element onward, into
@@ -1251,8 +1250,7 @@ namespace VelriRex.KnownObjects
             document = new System.Xml.XPath.XPathDocument(queryFile1);
 
             System.Xml.XPath.XPathNavigator nav = document.CreateNavigator();
-            System.Xml.XPath.XPathNavigator returnNav = nav.SelectSingleNode(nodePath);
-            return returnNav;
+            return nav.SelectSingleNode(nodePath);
         }
 
         /// <summary>

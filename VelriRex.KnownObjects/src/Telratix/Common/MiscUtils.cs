@@ -825,8 +825,7 @@ namespace Telratix.Common
         private static byte[] StringToUtf8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
 
         /// <summary>
@@ -846,8 +845,7 @@ namespace Telratix.Common
                 ms = (MemoryStream)xsWriter.BaseStream;
 
                 ms.Seek(0, SeekOrigin.Begin);
-                string content = new StreamReader(ms).ReadToEnd();
-                return content;
+                return new StreamReader(ms).ReadToEnd();
             }
             catch (Exception)
             {
