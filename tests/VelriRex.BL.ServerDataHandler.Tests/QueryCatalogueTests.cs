@@ -36,20 +36,18 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             return root;
         }
 
-        internal static IEnumerable<string> SourceTexts() => Directory.GetDirectories(SourceRoot()).Where(part => Directory.Exists(Path.Combine(part, "src")))
-            .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories)).Select(File.ReadAllText);
+        // The C# files of every part: each root folder that holds a src folder.
+        private static IEnumerable<string> SourceFiles() => Directory.GetDirectories(SourceRoot()).Where(part => Directory.Exists(Path.Combine(part, "src")))
+            .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories));
+
+        internal static IEnumerable<string> SourceTexts() => SourceFiles().Select(File.ReadAllText);
 
         [Fact]
         public void EveryQueryNameTheCodeAsksForIsInTheShippedCatalogue()
         {
             var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
-            string root = OutputDir;
-            while (!Directory.Exists(Path.Combine(root, "VelriRex.BL.ServerDataHandler")))
-                root = Path.GetDirectoryName(root);
-
-            var names = Directory.GetDirectories(root).Where(part => Directory.Exists(Path.Combine(part, "src")))
-                .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
-                .SelectMany(file => NamedQueryCall.Matches(File.ReadAllText(file)).Cast<Match>().Select(m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value))
+            var names = SourceTexts()
+                .SelectMany(text => NamedQueryCall.Matches(text).Cast<Match>().Select(m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value))
                 .Distinct().ToList();
 
             var missing = names.Where(name =>
@@ -84,11 +82,7 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         public void EveryScreenTheCodeLoadsHasItsScreenAndTableDefinitions()
         {
             var reader = new SqlXmlReader(Path.Combine(OutputDir, "CBLComDBSchema.xml"));
-            string root = OutputDir;
-            while (!Directory.Exists(Path.Combine(root, "VelriRex.BL.ServerDataHandler")))
-                root = Path.GetDirectoryName(root);
-            var names = Directory.GetDirectories(root).Where(part => Directory.Exists(Path.Combine(part, "src")))
-                .SelectMany(part => Directory.GetFiles(Path.Combine(part, "src"), "*.cs", SearchOption.AllDirectories))
+            var names = SourceFiles()
                 .SelectMany(file =>
                 {
                     string text = File.ReadAllText(file);
