@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IdentityModel.Selectors;
 using System.IdentityModel.Tokens;
 
@@ -12,7 +13,7 @@ namespace CentralMessagingServer
             {
                 throw new ArgumentNullException();
             }
-            if (!(userName == "Obmelor") || !(password == "CHANGE_ME_PASSWORD"))
+            if (!(userName == ConfigurationManager.AppSettings["CmsUserName"]) || !(password == ConfigurationManager.AppSettings["CmsUserPassword"]))
             {
                 throw new SecurityTokenException("Unknown Username or Incorrect Password");
             }
