@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.ServiceModel;
 using System.Net.Security;
 using System.IdentityModel.Selectors;
@@ -36,7 +37,7 @@ namespace CentralMessagingServer
 
         private static bool makewindowsuser()
         {
-           string result  = SecurityHelper.CreateWinUser("CMS","CHANGE_ME_PASSWORD","For CMS Internal USE",true,true,true,"Administrators");
+           string result  = SecurityHelper.CreateWinUser(ConfigurationManager.AppSettings["CmsWindowsUserName"],ConfigurationManager.AppSettings["CmsWindowsUserPassword"],"For CMS Internal USE",true,true,true,"Administrators");
            if (result == "success" || result == "User already exists!")
            {
                return true;
