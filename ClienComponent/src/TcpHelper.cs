@@ -66,8 +66,8 @@ namespace ClienComponent
             NetworkCredential networkCredential = new NetworkCredential();
             // The domain is taken from the endpoint host.
             networkCredential.Domain = remoteAddress.Uri.DnsSafeHost;
-            networkCredential.UserName = "CMS";
-            networkCredential.Password = "<password>";
+            networkCredential.UserName = System.Configuration.ConfigurationManager.AppSettings["CmsClientWindowsUserName"];
+            networkCredential.Password = System.Configuration.ConfigurationManager.AppSettings["CmsClientWindowsUserPassword"];
             ((MySubscriptionServiceClient)m_Proxy).ClientCredentials.Windows.ClientCredential = networkCredential;
         }
 
@@ -87,8 +87,8 @@ namespace ClienComponent
             m_Proxy = new MySubscriptionServiceClient(_instanceContext,
                     binding, remoteAddress);
 
-            ((MySubscriptionServiceClient)m_Proxy).ChannelFactory.Credentials.UserName.UserName = "Obmelor";
-            ((MySubscriptionServiceClient)m_Proxy).ChannelFactory.Credentials.UserName.Password = "<password>";
+            ((MySubscriptionServiceClient)m_Proxy).ChannelFactory.Credentials.UserName.UserName = System.Configuration.ConfigurationManager.AppSettings["CmsClientUserName"];
+            ((MySubscriptionServiceClient)m_Proxy).ChannelFactory.Credentials.UserName.Password = System.Configuration.ConfigurationManager.AppSettings["CmsClientUserPassword"];
             ((MySubscriptionServiceClient)m_Proxy).ChannelFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode =
             System.ServiceModel.Security.X509CertificateValidationMode.Custom;
 
