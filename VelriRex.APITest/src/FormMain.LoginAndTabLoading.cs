@@ -2,6 +2,7 @@ using VelriRex.API;
 using VelriRex.KnownObjects;
 using VelriRex.Messaging;
 using System;
+using System.Configuration;
 using System.Data;
 using System.Windows.Forms;
 
@@ -21,9 +22,9 @@ namespace VelriRex.APITest
             try
             {
                 caAccess = new ca4Knet();
-                // A failed login may leave ConnectStr empty instead of throwing. The check further
-                // down handles that case.
-                caAccess.LogIn("admin", "");
+                // The operator comes from the program's settings (App.config). A failed login may leave
+                // ConnectStr empty instead of throwing. The check further down handles that case.
+                caAccess.LogIn(ConfigurationManager.AppSettings["LoginName"], ConfigurationManager.AppSettings["LoginPassword"]);
 
                 // The status text and connect string are shown whether or not the login succeeded,
                 // so the operator can see why no data appears.
