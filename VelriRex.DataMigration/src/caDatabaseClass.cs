@@ -3,6 +3,7 @@ using RedGate.SQLCompare.Engine;
 using RedGate.SQLCompare.Engine.Deployment;
 using RedGate.SQLCompare.Engine.ReadFromBackup;
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -118,12 +119,12 @@ namespace VelriRex.DataMigration
 							try
 							{
 
-								// The last attempt uses the fixed sa login and also overwrites the
-								// static credentials, so the later schema update connects with
-								// this login too.
+								// The last attempt uses the sa login, its password from the settings
+								// (App.config SaPassword), and also overwrites the static credentials,
+								// so the later schema update connects with this login too.
 								_UID = (UID = "sa");
 
-								_PWD = (PWD = "<sa-password>");
+								_PWD = (PWD = ConfigurationManager.AppSettings["SaPassword"]);
 
 								sqlConnection.ConnectionString = this.GetSQLConString(DBSERVER, database, _UID, _PWD);
 
