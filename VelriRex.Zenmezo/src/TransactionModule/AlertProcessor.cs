@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -1342,7 +1343,8 @@ namespace VelriRex.Zenmezo.TransactionModule
                             ushort[] AG = new ushort[16];    // limit max AGs to 16
                             for (int i = 0; i < alist.Length; i++)
                                 AG[i] = alist[i];
-                            ClientData.IsLoginValid("admin", "<password>");
+                            // the enrolling operator, from the program's settings (App.config)
+                            ClientData.IsLoginValid(ConfigurationManager.AppSettings["AutoEnrollLoginName"], ConfigurationManager.AppSettings["AutoEnrollPassword"]);
 
                             if (stat == 11)
                                 InsertPiviBadge(pivData, "Auto enroll PIVI", pivData, "", refreshOp, AG);
