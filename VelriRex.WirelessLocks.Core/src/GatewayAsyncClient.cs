@@ -105,7 +105,8 @@ namespace VelriRex.WirelessLocks.Core
             byte[] r = helper.RandomNumber;
 
             byte[] tmp = helper.EncryptData(pkt);
-            client.BeginSend(pkt, 0, pkt.Length, SocketFlags.None,
+            client.Send(r);
+            client.BeginSend(tmp, 0, tmp.Length, SocketFlags.None,
                              new AsyncCallback(SendCallBack), client);
         }
 

@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
 using Telratix.NetworkUtils;
 using VelriRex.WirelessLocks.Core.ThreadSafe;
 using WirelessLockGateway;
@@ -68,6 +70,21 @@ namespace VelriRex.WirelessLocks.Core.Tests
                     Assert.Equal(0xFF, data[chunk * 56 + 54]);
                     Assert.Equal((byte)data.Skip(chunk * 56).Take(55).Sum(b => b), data[chunk * 56 + 55]);
                 }
+            }
+        }
+
+        [Fact]
+        public void AsyncClientSendsItsIvThenThePacketCiphered()
+        {
+            using (var gateway = new GatewayStandIn())
+            using (var got = new ManualResetEventSlim())
+            {
+                gateway.OnRequest = r => got.Set();
+                byte[] pkt = ProtocolHelper.MakeLocateCommand(7, new byte[] { 0xA1, 0xB2, 0xC3, 0xD4 }, 9, gateway.SecurityCode);
+                Task.Run(() => new GatewayAsyncClient().StartClient("127.0.0.1", pkt, gateway.Port));
+
+                Assert.True(got.Wait(5000));
+                Assert.Equal(pkt, gateway.Requests.Single());
             }
         }
 
