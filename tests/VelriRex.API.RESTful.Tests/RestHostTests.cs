@@ -37,8 +37,11 @@ namespace VelriRex.API.RESTful.Tests
         [Fact]
         public void LoginRefusesABlankPasswordAndNoTokenIsGranted()
         {
-            string login = client.GetStringAsync("Login?Username=admin&Password=").Result;
+            var credentials = new FormUrlEncodedContent(new Dictionary<string, string> { ["Username"] = "admin", ["Password"] = "" });
+            string login = client.PostAsync("Login", credentials).Result.Content.ReadAsStringAsync().Result;
             Assert.Equal("{\"result\":\"Failed! Login validation failed!\"}", login);
+            // The password is taken from the body alone, never from the URL.
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, client.GetAsync("Login?Username=admin&Password=").Result.StatusCode);
 
             var token = client.PostAsync("token", new FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "password", ["username"] = "admin", ["password"] = "" })).Result;
             Assert.Equal(HttpStatusCode.BadRequest, token.StatusCode);

@@ -54,7 +54,7 @@ namespace VelriRex.API.RESTful.Tests
         [Fact]
         public void TheAdministratorsLoginReachesTheLicenceCheck()
         {
-            Assert.Equal("{\"result\":\"Failed! Don't have valid API License!\"}", client.GetStringAsync("Login?Username=admin&Password=admin").Result);
+            Assert.Equal("{\"result\":\"Failed! Don't have valid API License!\"}", client.PostAsync("Login", new StringContent("Username=admin&Password=admin", Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]

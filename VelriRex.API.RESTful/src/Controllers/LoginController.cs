@@ -1,5 +1,6 @@
 using System.Web.Http;
 using System.Web.Http.Description;
+using VelriRex.API.RESTful.Models;
 using VelriRex.API.RESTful.Models.ResponseType;
 
 namespace VelriRex.API.RESTful.Controllers
@@ -7,12 +8,12 @@ namespace VelriRex.API.RESTful.Controllers
     public class LoginController : BaseRestApiController
     {
         [Route("Login")]
-        [HttpGet]
+        [HttpPost]
         [ResponseType(typeof(LoginResultModel))]
-        public IHttpActionResult Login(string Username, string Password)
+        public IHttpActionResult Login(LoginModel Credentials)
         {
             string result = "Failed!";
-            if (api.LogIn(Username, Password))
+            if (api.LogIn(Credentials?.Username, Credentials?.Password))
             {
                 result = "Success";
             }
