@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -57,6 +58,24 @@ namespace VelriRex.API.RESTful.Tests
             // A value comes back as {"result":...}.
             string version = client.GetStringAsync("Common/ApiVersion").Result;
             Assert.StartsWith("{\"result\":\"", version);
+        }
+
+        [Fact]
+        public void OnlyLanguageFoldersWithinTheProgramsFolderAreListed()
+        {
+            string name = Guid.NewGuid().ToString("N"), inside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), outside = Path.Combine(Path.GetTempPath(), name);
+            Directory.CreateDirectory(Path.Combine(inside, "de-DE"));
+            Directory.CreateDirectory(Path.Combine(outside, "de-DE"));
+            try
+            {
+                Assert.Contains("1031", client.GetStringAsync("Common/GetAvailableLanguages?LanguagesPath=" + name).Result);
+                Assert.Equal("[]", client.GetStringAsync("Common/GetAvailableLanguages?LanguagesPath=" + Uri.EscapeDataString(outside)).Result);
+            }
+            finally
+            {
+                Directory.Delete(inside, true);
+                Directory.Delete(outside, true);
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Web.Http.Description;
 using System.Reflection;
 using System;
 using System.Diagnostics;
+using System.IO;
 
 namespace VelriRex.API.RESTful.Controllers
 {
@@ -54,7 +55,10 @@ namespace VelriRex.API.RESTful.Controllers
 		[ResponseType(typeof(List<AvailableLanguage>))]
 		public IHttpActionResult GetAvailableLanguages(string LanguagesPath)
 		{
-			return Json(api.GetAvailableLanguages(LanguagesPath));
+			// The path is taken within the program's folder, where the language folders lie; one outside it lists none.
+			string root = AppDomain.CurrentDomain.BaseDirectory;
+			string path = Path.GetFullPath(Path.Combine(root, LanguagesPath ?? ""));
+			return Json(api.GetAvailableLanguages((path + Path.DirectorySeparatorChar).StartsWith(root, StringComparison.OrdinalIgnoreCase) ? path : null));
 		}
 	}
 }
