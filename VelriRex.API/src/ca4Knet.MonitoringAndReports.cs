@@ -573,15 +573,18 @@ namespace VelriRex.API
 
                     string selectClause = @"SELECT B.caObjectID, E.Name AS ReaderName, E.Name, E.FacNo, P.LastName, E.PnlNo, E.DeviceNo, E.EDate, E.Status, P.frstName, B.Badge, B.UTCOffSet";
                     string fromClause = string.Format(@"FROM [{0}].[{1}].dbo.Event E {2}INNER JOIN  Badge B ON E.Badge = B.Badge AND E.FacNo = B.Facility {3}INNER JOIN Person P ON P.PersonID = B.PersonID",
-                        eventServer, eventDatabase, Environment.NewLine, Environment.NewLine);
+                        eventServer.Replace("]", "]]"), eventDatabase.Replace("]", "]]"), Environment.NewLine, Environment.NewLine);
                     string whereClause = @"WHERE E.Cat IN(0,8) AND ( (E.Status BETWEEN 5 AND 12) OR (E.Status BETWEEN 5 AND 20) OR (E.Status BETWEEN 40 AND 43) )";
 
                     string whereReadClause = "(";
                     int ctr = 0;
+                    QueryParamList readerParams = new QueryParamList();
                     foreach (DataRow row in readerList.Rows)
                     {
                         ctr += 1;
-                        whereReadClause += string.Format("(PnlNo = {0} AND DeviceNo = {1})", MiscUtils.CheckNull("PanelNo", row), MiscUtils.CheckNull("ReaderNo", row));
+                        whereReadClause += string.Format("(PnlNo = @PnlNo{0} AND DeviceNo = @DeviceNo{0})", ctr);
+                        readerParams.AddParam("PnlNo" + ctr, DbType.Int32, MiscUtils.CheckNull("PanelNo", row));
+                        readerParams.AddParam("DeviceNo" + ctr, DbType.Int32, MiscUtils.CheckNull("ReaderNo", row));
 
                         if (readerList.Rows.Count > 1 && readerList.Rows.Count != ctr)
                         {
@@ -601,7 +604,7 @@ namespace VelriRex.API
                     }
 
                     string sql = string.Format("{0}{1}{2}{3}{4}{5}ORDER BY {6}", selectClause, Environment.NewLine, fromClause, Environment.NewLine, whereClause, Environment.NewLine, string.IsNullOrEmpty(orderingColumns) ? @"Badge" : orderingColumns);
-                    DataSet ds = ClientData.SqlQuery(sql);
+                    DataSet ds = ClientData.SqlQuery(sql, readerParams);
 
                     if (MiscUtils.GotTable(ds))
                         ret = ds.Tables[0];
