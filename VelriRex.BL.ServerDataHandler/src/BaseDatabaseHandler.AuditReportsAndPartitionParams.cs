@@ -339,7 +339,7 @@ namespace VelriRex.BL.ServerDataHandler
             {
                 bool isOracle = false;
                 string sql = xmlRdr.GetQueryStringDBNeutral("TestQuery", ref pErrString, ref isOracle, Settings.DatabaseTechnology);
-                sql = sql.Replace("LINKEDSERVER", linkedServer);
+                sql = sql.Replace("LINKEDSERVER", EscapeBracketName(linkedServer));
 
                 configDb = GetLiveConfigDb(pCompanyNumber);
                 DbCommand cmd = configDb.GetSqlStringCommand(sql);
