@@ -100,7 +100,8 @@ namespace VelriRex.Mapping.Shell
                 {
                     Current.Properties["Args"] = e.Args;
                     Current.Properties["ArgUserName"] = e.Args[0];
-                    Current.Properties["ArgPassword"] = e.Args[1];
+                    // "-" in place of the password: the workstation shell writes it on standard input.
+                    Current.Properties["ArgPassword"] = e.Args[1] == "-" ? Console.In.ReadLine() : e.Args[1];
 
                     if (e.Args.Length > 2)
                     {

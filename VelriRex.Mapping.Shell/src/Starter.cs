@@ -253,7 +253,7 @@ namespace VelriRex.Mapping.Shell
                 }
                 else
                 {
-                    //use the credentials from the command-line arguments when they are set
+                    //use the credentials from the command-line arguments (a password of "-" read from standard input) when they are set
                     if (Application.Current.Properties.Contains("Args"))
                     {
                         success = loginView.login(Application.Current.Properties["ArgUserName"].ToString(), Application.Current.Properties["ArgPassword"].ToString());

@@ -1573,10 +1573,12 @@ namespace VelriRex.Shell
 
             if (File.Exists(file))
             {
-                Process.Start(file, "\""
+                // The password goes on the program's standard input ("-" stands in its place), off the command line.
+                Process mapping = Process.Start(new ProcessStartInfo(file, "\""
                                   + ClientData.CurrentOperator.OperatorLoginName
-                        + "\" "
-                        + ClientData.CurrentOperator.Password);
+                        + "\" -") { UseShellExecute = false, RedirectStandardInput = true });
+                mapping.StandardInput.WriteLine(ClientData.CurrentOperator.Password);
+                mapping.StandardInput.Close();
 
                 return;
             }
