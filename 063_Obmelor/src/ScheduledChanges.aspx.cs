@@ -51,13 +51,13 @@ public partial class ManualControl_ScheduledChanges : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete") DeleteRecord();
 
-        if (Request.QueryString["Type"] == "AjaxCancelActiveYes" && Request.QueryString["caObjectID"] != null)
+        if (Request.QueryString["Type"] == "AjaxCancelActiveYes" && Request.QueryString["caObjectID"] != null && MayDelete)
         {
             if (_controller == null) _controller = new ScheduledChangesController();
             if (_controller.CancelActiveScheduleChange(Guid.Parse(Request.QueryString["caObjectID"].ToString()))) DeleteRecord();
         }
 
-        if (Request.QueryString["Type"] == "AjaxCancelActiveNo" && Request.QueryString["caObjectID"] != null) CancelActiveDisable();
+        if (Request.QueryString["Type"] == "AjaxCancelActiveNo" && Request.QueryString["caObjectID"] != null && MayDelete) CancelActiveDisable();
 
         ScreenDeviceType = 37;
 
@@ -162,7 +162,7 @@ public partial class ManualControl_ScheduledChanges : BasePage
     }
     private void DeleteRecord()
     {
-        if (Request.QueryString["caObjectID"] != null)
+        if (Request.QueryString["caObjectID"] != null && MayDelete)
         {
             _controller = new ScheduledChangesController();
             Guid caObjectId = (Guid) new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
@@ -186,6 +186,19 @@ public partial class ManualControl_ScheduledChanges : BasePage
             }
         }
         Response.End();
+    }
+
+    /// <summary>
+    /// Whether the operator may delete or cancel the change that the query string names: not at view only (4), no new
+    /// items (6) or on a restricted object, as the other browsers refuse their deletes.
+    /// </summary>
+    private bool MayDelete
+    {
+        get
+        {
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), 37);
+            return deleteLevel != 4 && deleteLevel != 6 && deleteLevel != SecurityExceptionLevel;
+        }
     }
 
     private void LoadScheduleData()

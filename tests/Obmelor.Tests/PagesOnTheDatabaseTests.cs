@@ -96,6 +96,37 @@ namespace Obmelor.Tests
         }
 
         [Fact]
+        public void AScheduledChangesDeleteIsRefusedAtViewOnlyAndDoneAtFullRights()
+        {
+            Guid change = Guid.NewGuid();
+            server.Execute("INSERT INTO SchedEvent (caObjectId, Description, Device, StartDate, EndDate, IsActive) VALUES (@p0, @p1, 2, @p2, @p3, 0)",
+                change, "Dock held shut", DateTime.Now.AddHours(1), DateTime.Now.AddHours(2));
+            System.Web.HttpContext context = PageRulesTests.NewRequest();
+            try
+            {
+                DataTable screens = new DataSet().Tables.Add();
+                screens.Columns.Add("ScreenName");
+                screens.Columns.Add("SecurityLevel", typeof(int));
+                screens.Rows.Add("Schedule Changes", 4);
+                context.Session["CurrentOperator"] = ClientData.CurrentOperator;
+                context.Session["OperatorScreenPermissions"] = screens.DataSet;
+                // the browser's delete request, as the toolbar's Delete sends it
+                var page = (ManualControl_ScheduledChanges)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ManualControl_ScheduledChanges));
+                foreach (var field in new Dictionary<string, object> { ["_request"] = new System.Web.HttpRequest("", "http://localhost/ScheduledChanges.aspx", "Type=AjaxDelete&caObjectID=" + change), ["_response"] = context.Response })
+                    typeof(System.Web.UI.Page).GetField(field.Key, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, field.Value);
+                Action delete = () => typeof(ManualControl_ScheduledChanges).GetMethod("DeleteRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, null);
+                Func<int> left = () => ClientData.SqlQuery("SELECT Description FROM SchedEvent WHERE caObjectId = '" + change + "'").Tables[0].Rows.Count;
+
+                delete();
+                Assert.Equal(1, left());
+                screens.Rows[0]["SecurityLevel"] = 3;
+                delete();
+                Assert.Equal(0, left());
+            }
+            finally { System.Web.HttpContext.Current = null; }
+        }
+
+        [Fact]
         public void ANewPanelIsSavedWithATypeFromThePanelTypeListAndItsAddressIsThenTaken()
         {
             var controller = new PanelController();
