@@ -205,7 +205,9 @@ public class Configuration_TELRATIX_TELRATIXPermissionsBrowser : BasePage
 
     private void DeleteRecord()
     {
-        if (Request.QueryString["caObjectID"] != null && Request.QueryString["PermissionId"] != null)
+        // Deleted only at a level that allows it: not read only or report (4, 6), nor a record restricted to the operator (99).
+        int securityLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)CardAccess.Surgard.DeviceTypes.TELRATIXPermissions);
+        if (securityLevel != 4 && securityLevel != 6 && securityLevel != SecurityExceptionLevel && Request.QueryString["caObjectID"] != null && Request.QueryString["PermissionId"] != null)
         {
             _controller = new TELRATIXPermissionsController();
             Guid caObjectId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Web;
+using System.Web.UI.WebControls;
+using VelriRex.BL.ClientDataHandler;
+using Obmelor.Web.Controllers;
+using VelriRex.Tests;
+using Xunit;
+
+namespace Obmelor.Tests
+{
+    /// <summary>What the pages' own calls change, at the screen level of the signed-in operator's session.</summary>
+    [Collection("LiveServer")]
+    public class PageRightsOnTheDatabaseTests : IDisposable
+    {
+        private readonly LiveApplicationServer server;
+        private readonly DataTable screens = new DataSet().Tables.Add();
+
+        public PageRightsOnTheDatabaseTests(LiveApplicationServer server)
+        {
+            this.server = server;
+            server.Connect();
+        }
+
+        // The connection is left to be set up anew, as a test that signs in without the server expects it.
+        public void Dispose()
+        {
+            HttpContext.Current = null;
+            typeof(ClientData).GetField("bConnectionSetup", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        }
+
+        // A signed-in operator's session whose role gives the screen the level.
+        private void SignIn(string screen, int level)
+        {
+            HttpContext context = PageRulesTests.NewRequest();
+            screens.Columns.Add("ScreenName");
+            screens.Columns.Add("SecurityLevel", typeof(int));
+            screens.Rows.Add(screen, level);
+            context.Session["CurrentOperator"] = ClientData.CurrentOperator;
+            context.Session["OperatorScreenPermissions"] = screens.DataSet;
+            context.Session["LoggedOnUser"] = "admin";
+        }
+
+        // The page as the toolbar's Delete requests it (its master only names the page).
+        private static T Request<T>(string query) where T : System.Web.UI.Page
+        {
+            var page = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            typeof(System.Web.UI.Control).GetField("_page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, page);
+            var master = new MasterPage();
+            master.Controls.Add(new Label { ID = "pageName" });
+            typeof(MasterPage).GetField("imgPageName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(master, new Image());
+            foreach (var field in new Dictionary<string, object> { ["_request"] = new HttpRequest("", "http://localhost/Browser.aspx", query),
+                ["_response"] = HttpContext.Current.Response, ["masterPageFile"] = "~/MasterPage.master", ["masterPage"] = master })
+                typeof(System.Web.UI.Page).GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, field.Value);
+            return page;
+        }
+
+        // The page's call; what the page does after the delete's request has ended needs its controls, which are not made here.
+        private static void Call(object page, string method, params object[] args)
+        {
+            try { page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, args); }
+            catch (TargetInvocationException) when (method == "Page_Load") { }
+        }
+
+        private int Count(string table, Guid id) => ClientData.SqlQuery("SELECT 1 FROM " + table + " WHERE caObjectID = '" + id + "'").Tables[0].Rows.Count;
+
+        [Fact]
+        public void ATelratixPermissionIsDeletedOnlyAtALevelThatAllowsIt()
+        {
+            Guid permission = Guid.NewGuid();
+            server.Execute("INSERT INTO telratixMPermissions (caObjectID, PermissionID, PermissionName, LastUpdated) VALUES (@p0, 41, @p1, GETUTCDATE())", permission, "Night arm");
+            SignIn("TELRATIX Permissions", 4);
+            var page = Request<Configuration_TELRATIX_TELRATIXPermissionsBrowser>("Type=AjaxDelete&PermissionId=41&caObjectID=" + permission);
+
+            Call(page, "DeleteRecord");
+            Assert.Equal(1, Count("telratixMPermissions", permission));
+            screens.Rows[0]["SecurityLevel"] = 3;
+            Call(page, "DeleteRecord");
+            Assert.Equal(0, Count("telratixMPermissions", permission));
+        }
+    }
+}
