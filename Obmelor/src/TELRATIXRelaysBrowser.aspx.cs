@@ -118,7 +118,11 @@ public partial class Configuration_TELRATIX_TELRATIXRelaysBrowser : BasePage
         //Start L10 TELRATIX Ajax delete functions
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
+            // Deleted only where the page is shown (TELRATIX in use) and at a level that allows it: not read only or report (4, 6),
+            // nor a record restricted to the operator (99).
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)DeviceType.TelratixRelays);
+            if (ClientData.UseTelratix() && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != SecurityExceptionLevel &&
+                Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
             {
                 this._controller = new TELRATIXRelaysController();
                 Guid _selectedRowCAObjectId = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());

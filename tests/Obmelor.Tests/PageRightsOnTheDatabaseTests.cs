@@ -81,5 +81,27 @@ namespace Obmelor.Tests
             Call(page, "DeleteRecord");
             Assert.Equal(0, Count("telratixMPermissions", permission));
         }
+
+        [Fact]
+        public void ATelratixRelayIsDeletedOnlyAtALevelThatAllowsIt()
+        {
+            // The browser's delete names no relay: the controller takes the panel type's relay count (8 on type 1) as its number.
+            Guid relay = Guid.NewGuid();
+            server.Execute("INSERT INTO telratixPanelRelays (caObjectID, AlarmPanelID, RelayNumber, RelayName, LastUpdated) VALUES (@p0, 42, 8, @p1, GETUTCDATE())", relay, "Siren");
+            SignIn("TELRATIX Relays", 4);
+            bool used = ClientData.SystemSettings().UseTelratix;
+            ClientData.SystemSettings().UseTelratix = true;
+            try
+            {
+                var page = Request<Configuration_TELRATIX_TELRATIXRelaysBrowser>("Type=AjaxDelete&panelType=1&panelNo=42&caObjectID=" + relay);
+
+                Call(page, "Page_Load", null, EventArgs.Empty);
+                Assert.Equal(1, Count("telratixPanelRelays", relay));
+                screens.Rows[0]["SecurityLevel"] = 3;
+                Call(page, "Page_Load", null, EventArgs.Empty);
+                Assert.Equal(0, Count("telratixPanelRelays", relay));
+            }
+            finally { ClientData.SystemSettings().UseTelratix = used; }
+        }
     }
 }
