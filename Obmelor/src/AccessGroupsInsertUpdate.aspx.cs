@@ -381,8 +381,16 @@ public partial class Access_AccessGroups_AccessGroupsInsertUpdate : BasePage, IC
     [WebMethod(EnableSession = true)]
     public static string SaveAccessGroup(string caObjectId, string agNo, string agName, bool updateBadge, string operatorLoginName, List<string> partitions, List<TimeZoneObject> timeZoneList)
     {
+        // The session's operator and rights, not the caller's name: nothing is saved without a signed-in operator (-1),
+        // nor where the page turns its Save off (4, 99, and 5 for an edit).
+        var oSecLevel = GetSecurityLevel(caObjectId, 8);
+        if (oSecLevel == -1 || oSecLevel == 4 || oSecLevel == 99 || (!string.IsNullOrEmpty(caObjectId) && oSecLevel == 5))
+        {
+            return LanguageLoader.GetText("String_NoPermission");
+        }
+
         var ctl = new AccessGroupsController();
-        ctl.LoginUserName = operatorLoginName;
+        ctl.LoginUserName = Convert.ToString(HttpContext.Current.Session["LoggedOnUser"]);
 
         if (HttpContext.Current.Session["LOAD_CHECKED_PARTITION_IDS"] != null)
         {

@@ -103,5 +103,16 @@ namespace Obmelor.Tests
             }
             finally { ClientData.SystemSettings().UseTelratix = used; }
         }
+
+        [Fact]
+        public void AnAccessGroupIsNotSavedForAnOperatorWhoseLevelOnlyReads()
+        {
+            SignIn("Access Groups", 4);
+
+            string error = Access_AccessGroups_AccessGroupsInsertUpdate.SaveAccessGroup("", "63", "Read only", false, "admin", new List<string>(), new List<TimeZoneObject>());
+
+            Assert.False(string.IsNullOrEmpty(error));
+            Assert.False(ClientData.AccessGroupExists(63));
+        }
     }
 }

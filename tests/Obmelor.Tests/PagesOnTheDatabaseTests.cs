@@ -151,7 +151,7 @@ namespace Obmelor.Tests
             Guid reader = Guid.NewGuid();
             server.Execute("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, caObjectID) VALUES (61, 3, @p0, @p1)", "Vault door", reader);
             server.Execute("INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES (@p0, '3DC78C7B-C9CE-4485-A835-63D577F623E6')", reader);
-            PageRulesTests.NewRequest();
+            PageRulesTests.NewRequest().Session["CurrentOperator"] = ClientData.CurrentOperator;
             try
             {
                 string error = Access_AccessGroups_AccessGroupsInsertUpdate.SaveAccessGroup("", "61", "Night shift", false, "admin", new List<string>(),
