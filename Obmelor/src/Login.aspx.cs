@@ -108,8 +108,8 @@ public partial class Login : BasePage
             }
             if (Request.Cookies["UserName"] != null && Request.Cookies["Password"] != null)
             {
+                // The remembered password stays in its cookie; a login with the box left empty takes it from there.
                 txtUserName.Text = Request.Cookies["UserName"].Value;
-                txtPassword.Attributes["value"] = UnprotectCookieValue(Request.Cookies["Password"].Value);
             }
             if (Request.Cookies["RememberMe"] != null)
             {
@@ -316,6 +316,11 @@ public partial class Login : BasePage
             Int32.TryParse(ConfigurationManager.AppSettings["UserLicence"].ToString(), out maxUserCount);
 
             string userName = txtUserName.Text.Trim().ToLower();
+            if (sender != null && txtPassword.Text.Length == 0 && Request.Cookies["Password"] != null)
+            {
+                // A remembered login (box left empty): the password box's text is never written to the page, and the cookie below keeps it.
+                txtPassword.Text = UnprotectCookieValue(Request.Cookies["Password"].Value);
+            }
             string password = txtPassword.Text;
 
             string errString = string.Empty;
