@@ -19,7 +19,10 @@ public partial class Configuration_TELRATIX_TELRATIXPanelsBrowser : BasePage
         ((MasterPage)Master).ImagePageName.ImageUrl = this.ResolveClientUrl("Images/telratix_new.ico");
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
+            // Deleted only at a level that allows it: not read only or report (4, 6), nor a record restricted to the operator (99).
+            var deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), (int)DeviceListItemType.TELRATIXPanel);
+            if (deleteLevel != 4 && deleteLevel != 6 && deleteLevel != SecurityExceptionLevel &&
+                Request.QueryString["caObjectID"] != null && Request.QueryString["panelType"] != null && Request.QueryString["panelNo"] != null)
             {
                 _controller = new Obmelor.Web.Controllers.TELRATIXPanelsController();
                 var value = new System.Guid();

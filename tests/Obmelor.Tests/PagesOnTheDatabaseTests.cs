@@ -126,6 +126,44 @@ namespace Obmelor.Tests
             finally { System.Web.HttpContext.Current = null; }
         }
 
+        [Theory]
+        [InlineData(typeof(Configuration_TELRATIX_TELRATIXPanelsBrowser), "TELRATIX Panels", "INSERT INTO telratixPanels (AlarmPanelID, caObjectID, PanelName, PanelType) VALUES (43, @p0, 'Vault alarm', 1)",
+            "SELECT 1 FROM telratixPanels WHERE caObjectID = '{0}'", "&panelType=1&panelNo=43")]
+        public void ABrowsersDeleteIsRefusedAtViewOnlyAndDoneAtFullRights(Type pageType, string screen, string insert, string left, string query)
+        {
+            Guid record = Guid.NewGuid();
+            server.Execute(insert, record);
+            System.Web.HttpContext context = PageRulesTests.NewRequest();
+            try
+            {
+                DataTable screens = new DataSet().Tables.Add();
+                screens.Columns.Add("ScreenName");
+                screens.Columns.Add("SecurityLevel", typeof(int));
+                screens.Rows.Add(screen, 4);
+                context.Session["CurrentOperator"] = ClientData.CurrentOperator;
+                context.Session["OperatorScreenPermissions"] = screens.DataSet;
+                // the browser's delete request, as the toolbar's Delete sends it, on a page whose master names it
+                var page = (System.Web.UI.Page)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(pageType);
+                var master = new MasterPage();
+                master.Controls.Add(new System.Web.UI.WebControls.Label { ID = "pageName" });
+                typeof(MasterPage).GetField("imgPageName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(master, new System.Web.UI.WebControls.Image());
+                foreach (var field in new Dictionary<string, object> { ["_request"] = new System.Web.HttpRequest("", "http://localhost/Browser.aspx", "Type=AjaxDelete&caObjectID=" + record + query),
+                    ["_response"] = context.Response, ["masterPageFile"] = "~/MasterPage.master", ["masterPage"] = master })
+                    typeof(System.Web.UI.Page).GetField(field.Key, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, field.Value);
+                typeof(System.Web.UI.Control).GetField("_page", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, page);
+                // what the page does after the delete's request has ended needs its controls, which are not made here
+                Action delete = () => { try { pageType.GetMethod("Page_Load", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty }); }
+                    catch (System.Reflection.TargetInvocationException) { } };
+
+                delete();
+                Assert.Single(ClientData.SqlQuery(string.Format(left, record)).Tables[0].Rows);
+                screens.Rows[0]["SecurityLevel"] = 3;
+                delete();
+                Assert.Empty(ClientData.SqlQuery(string.Format(left, record)).Tables[0].Rows);
+            }
+            finally { System.Web.HttpContext.Current = null; }
+        }
+
         [Fact]
         public void ANewPanelIsSavedWithATypeFromThePanelTypeListAndItsAddressIsThenTaken()
         {
