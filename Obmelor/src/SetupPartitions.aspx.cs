@@ -123,7 +123,9 @@ public partial class Administration_Operators_SetupPartitions : BasePage
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            // Deleted only at a level that allows it: not the levels at which the page turns New off (4, 6).
+            int deleteLevel = GetSecurityLevel();
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != (int)SecurityLevelEnum.NoAccess && deleteLevel != (int)SecurityLevelEnum.Deny)
             {
                 _controller = new PartitionsController();
                 System.Guid objectId = (System.Guid)

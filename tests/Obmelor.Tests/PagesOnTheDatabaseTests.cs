@@ -129,6 +129,8 @@ namespace Obmelor.Tests
         [Theory]
         [InlineData(typeof(Configuration_TELRATIX_TELRATIXPanelsBrowser), "TELRATIX Panels", "INSERT INTO telratixPanels (AlarmPanelID, caObjectID, PanelName, PanelType) VALUES (43, @p0, 'Vault alarm', 1)",
             "SELECT 1 FROM telratixPanels WHERE caObjectID = '{0}'", "&panelType=1&panelNo=43")]
+        [InlineData(typeof(Administration_Operators_SetupPartitions), "Device Partitions", "INSERT INTO Partition (PartitionID, PartitionName) VALUES (@p0, 'Annex')",
+            "SELECT 1 FROM Partition WHERE PartitionID = '{0}'", "")]
         public void ABrowsersDeleteIsRefusedAtViewOnlyAndDoneAtFullRights(Type pageType, string screen, string insert, string left, string query)
         {
             Guid record = Guid.NewGuid();
