@@ -133,7 +133,9 @@ public partial class Configuration_Relays_RelaysBrowser : BasePage, System.Web.S
 
         if (Request.QueryString["Type"] == "AjaxDelete")
         {
-            if (Request.QueryString["caObjectID"] != null)
+            // Deleted only at a level that allows it: not 4 or 6, where the page also turns its New off, nor a relay restricted to the operator.
+            int deleteLevel = GetSecurityLevel(Convert.ToString(Request.QueryString["caObjectID"]), 4);
+            if (Request.QueryString["caObjectID"] != null && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != SecurityExceptionLevel)
             {
                 _Controller = new RelayController();
                 var id = (Guid)(new GuidConverter()).ConvertFromString(Request.QueryString["caObjectID"].ToString());

@@ -105,6 +105,21 @@ namespace Obmelor.Tests
         }
 
         [Fact]
+        public void ARelayIsDeletedOnlyAtALevelThatAllowsIt()
+        {
+            Guid relay = Guid.NewGuid();
+            server.Execute("INSERT INTO Relay (caObjectID, PnlRef, RelNo, RelayName, LastUpdated) VALUES (@p0, 33, 6, @p1, GETUTCDATE())", relay, "Gate horn");
+            SignIn("Relays", 4);
+            var page = Request<Configuration_Relays_RelaysBrowser>("Type=AjaxDelete&caObjectID=" + relay);
+
+            Call(page, "Page_Load", null, EventArgs.Empty);
+            Assert.Equal(1, Count("Relay", relay));
+            screens.Rows[0]["SecurityLevel"] = 3;
+            Call(page, "Page_Load", null, EventArgs.Empty);
+            Assert.Equal(0, Count("Relay", relay));
+        }
+
+        [Fact]
         public void AnAccessGroupIsNotSavedForAnOperatorWhoseLevelOnlyReads()
         {
             SignIn("Access Groups", 4);
