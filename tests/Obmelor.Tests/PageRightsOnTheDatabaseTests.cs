@@ -45,9 +45,9 @@ namespace Obmelor.Tests
         }
 
         // The page as the toolbar's Delete requests it (its master only names the page).
-        private static T Request<T>(string query) where T : System.Web.UI.Page
+        private static System.Web.UI.Page Request(Type type, string query)
         {
-            var page = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            var page = (System.Web.UI.Page)FormatterServices.GetUninitializedObject(type);
             typeof(System.Web.UI.Control).GetField("_page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, page);
             var master = new MasterPage();
             master.Controls.Add(new Label { ID = "pageName" });
@@ -65,7 +65,7 @@ namespace Obmelor.Tests
             catch (TargetInvocationException) when (method == "Page_Load") { }
         }
 
-        private int Count(string table, Guid id) => ClientData.SqlQuery("SELECT 1 FROM " + table + " WHERE caObjectID = '" + id + "'").Tables[0].Rows.Count;
+        private int Count(string table, Guid id, string key = "caObjectID") => ClientData.SqlQuery("SELECT 1 FROM " + table + " WHERE " + key + " = '" + id + "'").Tables[0].Rows.Count;
 
         [Fact]
         public void ATelratixPermissionIsDeletedOnlyAtALevelThatAllowsIt()
@@ -73,7 +73,7 @@ namespace Obmelor.Tests
             Guid permission = Guid.NewGuid();
             server.Execute("INSERT INTO telratixMPermissions (caObjectID, PermissionID, PermissionName, LastUpdated) VALUES (@p0, 41, @p1, GETUTCDATE())", permission, "Night arm");
             SignIn("TELRATIX Permissions", 4);
-            var page = Request<Configuration_TELRATIX_TELRATIXPermissionsBrowser>("Type=AjaxDelete&PermissionId=41&caObjectID=" + permission);
+            var page = Request(typeof(Configuration_TELRATIX_TELRATIXPermissionsBrowser), "Type=AjaxDelete&PermissionId=41&caObjectID=" + permission);
 
             Call(page, "DeleteRecord");
             Assert.Equal(1, Count("telratixMPermissions", permission));
@@ -93,7 +93,7 @@ namespace Obmelor.Tests
             ClientData.SystemSettings().UseTelratix = true;
             try
             {
-                var page = Request<Configuration_TELRATIX_TELRATIXRelaysBrowser>("Type=AjaxDelete&panelType=1&panelNo=42&caObjectID=" + relay);
+                var page = Request(typeof(Configuration_TELRATIX_TELRATIXRelaysBrowser), "Type=AjaxDelete&panelType=1&panelNo=42&caObjectID=" + relay);
 
                 Call(page, "Page_Load", null, EventArgs.Empty);
                 Assert.Equal(1, Count("telratixPanelRelays", relay));
@@ -105,18 +105,40 @@ namespace Obmelor.Tests
         }
 
         [Fact]
-        public void ARelayIsDeletedOnlyAtALevelThatAllowsIt()
+        public void AScheduledChangesDeleteIsRefusedAtViewOnlyAndDoneAtFullRights()
         {
-            Guid relay = Guid.NewGuid();
-            server.Execute("INSERT INTO Relay (caObjectID, PnlRef, RelNo, RelayName, LastUpdated) VALUES (@p0, 33, 6, @p1, GETUTCDATE())", relay, "Gate horn");
-            SignIn("Relays", 4);
-            var page = Request<Configuration_Relays_RelaysBrowser>("Type=AjaxDelete&caObjectID=" + relay);
+            Guid change = Guid.NewGuid();
+            server.Execute("INSERT INTO SchedEvent (caObjectId, Description, Device, StartDate, EndDate, IsActive) VALUES (@p0, @p1, 2, @p2, @p3, 0)",
+                change, "Dock held shut", DateTime.Now.AddHours(1), DateTime.Now.AddHours(2));
+            SignIn("Schedule Changes", 4);
+            var page = Request(typeof(ManualControl_ScheduledChanges), "Type=AjaxDelete&caObjectID=" + change);
+
+            Call(page, "DeleteRecord");
+            Assert.Equal(1, Count("SchedEvent", change));
+            screens.Rows[0]["SecurityLevel"] = 3;
+            Call(page, "DeleteRecord");
+            Assert.Equal(0, Count("SchedEvent", change));
+        }
+
+        [Theory]
+        [InlineData(typeof(Configuration_Relays_RelaysBrowser), "Relays", "INSERT INTO Relay (caObjectID, PnlRef, RelNo, RelayName, LastUpdated) VALUES (@p0, 33, 6, 'Gate horn', GETUTCDATE())",
+            "Relay", "caObjectID", "")]
+        [InlineData(typeof(Configuration_TELRATIX_TELRATIXPanelsBrowser), "TELRATIX Panels", "INSERT INTO telratixPanels (AlarmPanelID, caObjectID, PanelName, PanelType) VALUES (43, @p0, 'Vault alarm', 1)",
+            "telratixPanels", "caObjectID", "&panelType=1&panelNo=43")]
+        [InlineData(typeof(Administration_Operators_SetupPartitions), "Device Partitions", "INSERT INTO Partition (PartitionID, PartitionName) VALUES (@p0, 'Annex')",
+            "Partition", "PartitionID", "")]
+        public void ABrowsersDeleteIsDoneOnlyAtALevelThatAllowsIt(Type pageType, string screen, string insert, string table, string key, string query)
+        {
+            Guid record = Guid.NewGuid();
+            server.Execute(insert, record);
+            SignIn(screen, 4);
+            var page = Request(pageType, "Type=AjaxDelete&caObjectID=" + record + query);
 
             Call(page, "Page_Load", null, EventArgs.Empty);
-            Assert.Equal(1, Count("Relay", relay));
+            Assert.Equal(1, Count(table, record, key));
             screens.Rows[0]["SecurityLevel"] = 3;
             Call(page, "Page_Load", null, EventArgs.Empty);
-            Assert.Equal(0, Count("Relay", relay));
+            Assert.Equal(0, Count(table, record, key));
         }
 
         [Fact]
