@@ -543,13 +543,12 @@ namespace caDBUtils30
 						}
 						if(MessageBox.Show("Do you want to change the UNC name of selected comserver to "+txtNewComSvrName.Text+" ?","Change ComServer UNC name",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 						{
-								// The rename runs against the live configuration database, using
-								// the event-database password as the credential.
+								// The rename runs against the live configuration database.
 								if(!dbhelper.ChangeComServerList(
 										settingsfile.LiveConfigurationServer,
 										settingsfile.LiveConfigurationDatabase,
 										settingsfile.DatabaseUserName,
-										settingsfile.EventDatabasePassword,
+										settingsfile.DatabasePassword,
 										cboOrgComServerName.Text,txtNewComSvrName.Text))
 								{
 										MessageBox.Show("Change Com Server name failed !!!","Change ComServer UNC name",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -568,7 +567,7 @@ namespace caDBUtils30
 						try
 						{
 								this.cboOrgComServerName.DataSource=null;
-								DataTable dtTableNames=dbhelper.GetComServerList(settingsfile.LiveConfigurationServer,settingsfile.LiveConfigurationDatabase,settingsfile.DatabaseUserName,settingsfile.EventDatabasePassword);
+								DataTable dtTableNames=dbhelper.GetComServerList(settingsfile.LiveConfigurationServer,settingsfile.LiveConfigurationDatabase,settingsfile.DatabaseUserName,settingsfile.DatabasePassword);
 								if(dtTableNames!=null)
 								{
 										this.cboOrgComServerName.DisplayMember="UNCName";
@@ -630,7 +629,7 @@ namespace caDBUtils30
 										settingsfile.LiveConfigurationServer,
 										settingsfile.LiveConfigurationDatabase,
 										settingsfile.DatabaseUserName,
-										settingsfile.EventDatabasePassword))
+										settingsfile.DatabasePassword))
 								{
 										MessageBox.Show("Reset archive settings failed !!!","Reset Archive Settings",MessageBoxButtons.OK,MessageBoxIcon.Error);
 										return;

@@ -142,7 +142,7 @@ namespace caDBUtils30
             if (MessageBox.Show("Do you want to change the UNC name of selected " + szIdentify + " server to " + txtNewScriptSvrName.Text + " ?", szMsgTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 string szFilter = (rdoScript.Checked == true ? "ScriptingServers" : "TelratixWorkstations");
-                if (!dbhelper.ChangeServerList(settingsfile.LiveConfigurationServer, settingsfile.LiveConfigurationDatabase, settingsfile.DatabaseUserName, settingsfile.EventDatabasePassword, cboOrgScriptServerName.Text, txtNewScriptSvrName.Text.Trim(), szFilter))
+                if (!dbhelper.ChangeServerList(settingsfile.LiveConfigurationServer, settingsfile.LiveConfigurationDatabase, settingsfile.DatabaseUserName, settingsfile.DatabasePassword, cboOrgScriptServerName.Text, txtNewScriptSvrName.Text.Trim(), szFilter))
                 {
                     MessageBox.Show("Change " + szIdentify + " Server name failed !!!", szMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -168,7 +168,7 @@ namespace caDBUtils30
                 // empty rather than showing the other server type.
                 cboOrgScriptServerName.DataSource = null;
                 string szFilter = (rdoScript.Checked == true ? "ScriptingServers" : "TelratixWorkstations");
-                DataTable data = dbhelper.GetServerList(settingsfile.LiveConfigurationServer, settingsfile.LiveConfigurationDatabase, settingsfile.DatabaseUserName, settingsfile.EventDatabasePassword, szFilter);
+                DataTable data = dbhelper.GetServerList(settingsfile.LiveConfigurationServer, settingsfile.LiveConfigurationDatabase, settingsfile.DatabaseUserName, settingsfile.DatabasePassword, szFilter);
                 if (data != null)
                 {
                     cboOrgScriptServerName.DisplayMember = "pollingUNCName";
