@@ -115,7 +115,7 @@ namespace VelriRex.API
                     TelratixAreaObject.WriteData.Data.Tables[TelratixAreaObject.WriteData.MainTable].Rows[0]["UseRelayControl"] = pUseRelayCtrl;
                     TelratixAreaObject.WriteData.Data.Tables[TelratixAreaObject.WriteData.MainTable].Rows[0]["IsAccessControlPanel"] = pUseAccessCtrlPnl;
                     TelratixAreaObject.WriteData.Data.Tables[TelratixAreaObject.WriteData.MainTable].Rows[0]["RelayControlPanel"] = pPanelNo;
-                    TelratixAreaObject.WriteData.Data.Tables[TelratixAreaObject.WriteData.MainTable].Rows[0]["RelayControlPanel"] = pRelayNo;
+                    TelratixAreaObject.WriteData.Data.Tables[TelratixAreaObject.WriteData.MainTable].Rows[0]["RelayControlRelay"] = pRelayNo;
                     _result = ClientData.SetData(TelratixAreaObject.WriteData);
                 }
                 return _result;

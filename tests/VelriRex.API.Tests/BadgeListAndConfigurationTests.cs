@@ -79,5 +79,13 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
             Assert.Null(api.GetReaderConfig(77, 1, ref general, ref control, ref options, ref priority));
             Assert.Equal(1234, control.CommonCode);
         }
+
+        [Fact]
+        public void AnAreasRelayControlPanelAndRelayAreBothSaved()
+        {
+            server.Databases.Scalar("INSERT INTO telratixPanelAreas (AlarmPanelID, AreaNumber, AreaName) VALUES (61, 1, 'Store')");
+            Assert.Equal(0, new ca4Knet().TELRATIXAreaOperation(61, 1, "Store", true, 1, 0, true, true, 5, 3));
+            Assert.Equal("5 3", server.Databases.Scalar("SELECT CAST(RelayControlPanel AS varchar(9)) + ' ' + CAST(RelayControlRelay AS varchar(9)) FROM telratixPanelAreas WHERE AlarmPanelID = 61"));
+        }
     }
 }
