@@ -126,13 +126,13 @@ namespace VelriRex.ManualControls
                 }
             }
 
+            clbRelay.Items.Clear();
             if (string.IsNullOrEmpty(res) == false)
             {
                 PluginBase.ShowMessage(res);
             }
             else if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                clbRelay.Items.Clear();
                 RelayItem r = null;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {

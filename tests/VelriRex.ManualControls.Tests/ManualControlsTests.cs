@@ -61,6 +61,30 @@ namespace VelriRex.ManualControls.Tests
             }
         }
 
+        /// <summary>A partition chosen that holds no relays empties the list: the relay checked in the partition before is gone.</summary>
+        [Fact]
+        public void APartitionWithoutRelaysLeavesNoRelayOfThePartitionBeforeListed()
+        {
+            using (new LiveServer())
+            {
+                Guid relay = Guid.NewGuid(), empty = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, Enabled) VALUES (42, 'Yard panel', 1, 1); " +
+                    "INSERT INTO Relay (PnlRef, RelNo, RelayName, Enabled, caObjectID) VALUES (42, 1, 'Gate', 1, '" + relay + "'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + relay + "', '" + Constants.ADMIN_PARTITION_ID + "'); " +
+                    "INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + empty + "', 'Yard without relays', 0); " +
+                    "INSERT INTO OperatorPartitions (OperatorID, PartitionID) VALUES ('" + VelriRex.BL.ClientDataHandler.ClientData.CurrentOperator.OperatorId + "', '" + empty + "'); SELECT 1");
+                using (var view = new ManualRelayControl())
+                {
+                    view.SetupManualControl();
+                    view.Show();
+                    var relays = F<CheckedListBox>(view, "clbRelay");
+                    relays.SetItemChecked(relays.Items.Count - 1, true);
+                    F<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboRelayPartition").Value = empty;
+                    Assert.Empty(relays.Items);
+                }
+            }
+        }
+
         /// <summary>An area checked before the operator types in the filter box is still checked, so the command still covers it.</summary>
         [Fact]
         public void AnAreaKeepsItsCheckWhenTheListIsFiltered()
