@@ -19,8 +19,8 @@ namespace VelriRex.Plugin.ControlLibrary
     {
 
         /// <summary>
-        /// The owner gets true before and false after the value is restored on rebinding, so it can
-        /// ignore that change.
+        /// The owner gets true before the rebinding and false after the value is restored, so it can
+        /// ignore those changes.
         /// </summary>
         public delegate void SetInLoadingType(bool pInLoading);        
 
@@ -89,12 +89,12 @@ namespace VelriRex.Plugin.ControlLibrary
                     // preset choice stays selected in the full list.
                     Object currentValue = null;
                     currentValue = this.Value;
+                    SetInLoadingData(true);
                     this.DataSource = null;
                     this.DataMember = null;
                     this.DataSource = dtCached;
                     this.DisplayMember = "DisplayMember";
                     this.ValueMember = "ValueMember";
-                    SetInLoadingData(true);
                     this.Value = currentValue;
                     SetInLoadingData(false);
                 }

@@ -158,6 +158,34 @@ namespace VelriRex.Plugin.ControlLibrary.Tests
             Assert.Equal(new object[] { "ArchiveServer", "ArchiveEvents" }, new[] { read[10], read[11] });
         }
 
+        /// <summary>The first drop-down swaps the one preset row for the full list: the owner is told it is loading for every change of value this makes.</summary>
+        [Fact]
+        public void TheFirstDropDownChangesTheValueOnlyWhileTheOwnerIsToldItIsLoading()
+        {
+            DataSet groups = new DataSet();
+            DataTable table = groups.Tables.Add("shuntgrouplookup");
+            table.Columns.Add("ValueMember", typeof(int));
+            table.Columns.Add("DisplayMember", typeof(string));
+            table.Rows.Add(1, "Lobby");
+            table.Rows.Add(2, "Dock");
+            server.Replies["GetResultSet"] = a => groups;
+
+            StaticPagingComboEditor combo = new StaticPagingComboEditor { LookUpQuery = "shuntgrouplookup" };
+            using (Form form = Host(combo))
+            {
+                combo.SetupShortLookup(2, 0, "Dock");
+                bool loading = false;
+                int userChanges = 0;
+                combo.SetInLoading = b => loading = b;
+                combo.ValueChanged += (s, e) => { if (!loading) userChanges++; };
+                Call(combo, "caComboEditor_BeforeDropDown", combo, new CancelEventArgs());
+
+                Assert.Equal(2, combo.Items.Count);
+                Assert.Equal(2, combo.Value);
+                Assert.Equal(0, userChanges);
+            }
+        }
+
         [Fact]
         public void AStaticListLongerThanItsLimitIsNarrowedByTheTypedText()
         {
