@@ -239,13 +239,6 @@ namespace VelriRex.Reports
                         try
                         {
                             WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[recNo]["Facility"] = FacilityCode;
-                            // Every row in the batch gets this row's facility, so once the loop
-                            // ends all rows carry the facility of the last row processed. The same
-                            // overwrite is repeated in the access-level and custom-field sections.
-                            foreach (DataRow dr in WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows)
-                            {
-                                dr["Facility"] = FacilityCode;
-                            }
                         }
                         catch (Exception ex)
                         {
@@ -562,10 +555,6 @@ namespace VelriRex.Reports
                         try
                         {
                             WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[recNo]["Facility"] = facilityResult;
-                            foreach (DataRow dr in WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows)
-                            {
-                                dr["Facility"] = facilityResult;
-                            }
                         }
                         catch (Exception ex)
                         {
@@ -758,10 +747,6 @@ namespace VelriRex.Reports
                         try
                         {
                             WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows[recNo]["Facility"] = facilityResult;
-                            foreach (DataRow dr in WriteData.WriteData.Data.Tables[BADGE_TABLE_NAME].Rows)
-                            {
-                                dr["Facility"] = facilityResult;
-                            }
                         }
                         catch (Exception ex)
                         {

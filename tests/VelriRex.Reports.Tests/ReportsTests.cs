@@ -333,6 +333,26 @@ namespace VelriRex.Reports.Tests
         }
 
         [Fact]
+        public void EachBadgeOfAFileBatchKeepsItsOwnFacility()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            var form = OpenImportExport(saved, out server);
+            FakeServer.CloseMessageBoxes(form);
+            string file = Path.Combine(Path.GetTempPath(), "staff-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, new[] { "12,1006,North", "13,1007,South" });
+            form.Controls.Find("lblImportBadgeFilePath", true)[0].Text = file;
+            string[] columns = { "Facility", "Badge", "LastName" };
+            for (int i = 0; i < columns.Length; i++) SetNumber(form, "seColumn" + columns[i], i + 1);
+
+            Run(form, "ImportBadgesFromFile");
+
+            DataSet set = Assert.Single(saved);
+            Assert.Equal(new object[] { 12, 13 }, set.Tables["Badge"].Rows.Cast<DataRow>().Select(r => r["Facility"]));
+            form.Close();
+        }
+
+        [Fact]
         public void BadgeModeImportsTheBadgeRangeWithTheFormsValues()
         {
             var saved = new List<DataSet>();
