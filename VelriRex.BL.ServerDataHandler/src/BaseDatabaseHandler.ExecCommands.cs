@@ -333,26 +333,31 @@ namespace VelriRex.BL.ServerDataHandler
                 using (DbConnection xCon = liveEventsDB.CreateConnection())
                 {
                     xCon.Open();
-                    // This transaction covers neither the delete nor the bulk copy below:
-                    // ComDBExecCommand uses its own connection on ComDB, and SqlBulkCopy opens its
-                    // own connection from the connection string. Commit and rollback here affect
-                    // no work.
+                    // This transaction covers both the delete and the bulk copy below, so a
+                    // failed load also rolls back the delete.
                     DbTransaction SqlTrans = xCon.BeginTransaction();
 
                     try
                     {
-                        // pDelQuery is a query name, and it runs against ComDB, not the events
-                        // database. Its error string is ignored, so the load goes ahead even if
-                        // the delete failed.
+                        // pDelQuery is a query name, and it runs against the events database. A
+                        // failed delete throws, so the load does not go ahead.
                         if (!String.IsNullOrWhiteSpace(pDelQuery))
-                            ComDBExecCommand(pDelQuery, pDelParamLst);
+                        {
+                            string invalidString = null;
+                            bool sqlError = false;
+                            DbCommand xDbCmd = liveEventsDB.GetSqlStringCommand(QueryStringProvider.GetQueryString(pDelQuery, xmlRdr, ref invalidString, ref sqlError, this.Settings.DatabaseTechnology));
+                            if (pDelParamLst != null)
+                                foreach (QueryParamObj queryParamItem in pDelParamLst)
+                                    liveEventsDB.AddInParameter(xDbCmd, queryParamItem.ParamName, queryParamItem.DBType, queryParamItem.ParamValue);
+                            liveEventsDB.ExecuteNonQuery(xDbCmd, SqlTrans);
+                        }
 
                         if (pTable != null && pTable.Rows.Count > 0)
                         {
                             // TableLock takes a bulk update lock for the whole load, and
                             // FireTriggers runs the destination table's insert triggers for each
                             // batch.
-                            SqlBulkCopy bulkCopy = new SqlBulkCopy(liveEventsDB.ConnectionString, SqlBulkCopyOptions.TableLock | SqlBulkCopyOptions.FireTriggers);
+                            SqlBulkCopy bulkCopy = new SqlBulkCopy((SqlConnection)xCon, SqlBulkCopyOptions.TableLock | SqlBulkCopyOptions.FireTriggers, (SqlTransaction)SqlTrans);
                             bulkCopy.DestinationTableName = pTableName;
                             // Select() with no filter passes every row that is not deleted.
                             bulkCopy.WriteToServer(pTable.Select());

@@ -159,5 +159,23 @@ namespace VelriRex.BL.ServerDataHandler.Tests
             Assert.Equal(databases.Scalar("SELECT NetStationId FROM " + databases.Settings.LiveEventsDatabase + ".dbo.Station WHERE UNCName = N'WS-STATION'"), number);
             Assert.Equal(number, handler.InsertUpdateStation(0, 0, 0, "WS-STATION", WorkstationStatus.NotRunning, "admin"));
         }
+
+        [Fact]
+        public void AnEventsBulkLoadWithADeleteQueryReplacesTheRowsInTheEventsDatabase()
+        {
+            ServerDatabaseHandler handler = databases.NewHandler();
+            CardAccessSettings settings = databases.Settings;
+            int number = handler.InsertUpdateStation(0, 0, 0, "WS-BULK", WorkstationStatus.NotRunning, "admin");
+            var stations = new DataTable();
+            using (var adapter = new SqlDataAdapter("SELECT * FROM Station WHERE NetStationId = " + number, string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
+                settings.LiveEventsServer, settings.LiveEventsDatabase, settings.DatabaseUserName, settings.EventDatabasePassword)))
+                adapter.Fill(stations);
+            stations.Rows[0]["UNCName"] = "WS-RELOADED";
+            var param = new QueryParamList();
+            param.AddParam("NetStationId", DbType.Int32, number);
+            param.AddParam("Device", DbType.Int32, 0);
+            Assert.Null(handler.UpdateEventDBBulkData(stations, "Station", "deleteserverstatus", param));
+            Assert.Equal("WS-RELOADED", databases.Scalar("SELECT UNCName FROM " + settings.LiveEventsDatabase + ".dbo.Station WHERE NetStationId = " + number));
+        }
     }
 }
