@@ -551,7 +551,9 @@ namespace VelriRex.BL.ServerDataHandler
 				{
 					ds = new DataSet();
 
-					StringBuilder sqlQuery = AddWhereUnionClause(GetWhere(filter), isPartitioned, ref queryString, isUnion, pCompanyNumber);
+					// isUnion holds the query's partitioned flag (GetQueryString's ref); isPartitioned is true for the
+					// live database, whose events are joined with the archive's.
+					StringBuilder sqlQuery = AddWhereUnionClause(GetWhere(filter), isUnion, ref queryString, isPartitioned, pCompanyNumber);
 
 					//get command
 					DbCommand cmd = db.GetSqlStringCommand(sqlQuery.ToString());

@@ -161,6 +161,16 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void TheLiveEventHistoryIsReadForADateRange()
+        {
+            string error = null;
+            var filter = new BadgeFilterClass { FromDate = DateTime.UtcNow.AddDays(-1), ThruDate = DateTime.UtcNow.AddDays(1) };
+            DataSet events = databases.NewHandler().GetAlternateLiveEventResultSet(null, null, "historygrid", new QueryParamList(), 0, ref error, filter);
+            Assert.True(string.IsNullOrEmpty(error), error);
+            Assert.NotNull(events.Tables["historygrid"]);
+        }
+
+        [Fact]
         public void AnEventsBulkLoadWithADeleteQueryReplacesTheRowsInTheEventsDatabase()
         {
             ServerDatabaseHandler handler = databases.NewHandler();
