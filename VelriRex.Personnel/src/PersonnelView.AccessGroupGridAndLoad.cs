@@ -334,9 +334,8 @@ namespace VelriRex.Personnel
                                 //Prevent nullreference error by checking the column value before passing it to the frame work method
                                 object oLastParams = dt.Rows[0]["lastUpdated"];
 
-                                // A DBNull value is not null, so the cast would throw on a DBNull
-                                // lastUpdated. Only a true null falls back to the current time.
-                                if (oLastParams != null)
+                                // A null or DBNull lastUpdated falls back to the current time.
+                                if (oLastParams != null && oLastParams != DBNull.Value)
                                     this.SetLastChange((DateTime)oLastParams);
                                 else
                                     this.SetLastChange(DateTime.UtcNow);

@@ -85,6 +85,28 @@ namespace VelriRex.Personnel.Tests
             }
         }
 
+        /// <summary>A person whose badge row holds no last-change time, picked: the person loads and the toolbar shows its name.</summary>
+        [Fact]
+        public void APersonWhoseBadgeHasNoLastChangeTimeIsLoaded()
+        {
+            using (new LiveServer())
+            using (var form = new Form { Width = 1100, Height = 800 })
+            using (var again = new Form { Width = 1100, Height = 800 })
+            {
+                var screen = OpenPersonnel(form);
+                var view = Field<PersonnelView>(screen, "pv");
+                screen.HandleButtonClick("btnNew");
+                Type(view, "txtBadgeNumber", "9801", "txtLastName");
+                Type(view, "txtLastName", "Undated", "txtFirstName");
+                screen.HandleButtonClick("AcceptButton");
+                LiveServer.Rows("UPDATE Badge SET LastUpdated = NULL WHERE Badge = 9801; SELECT 1");
+                screen = OpenPersonnel(again);
+                view = Field<PersonnelView>(screen, "pv");
+                Pick(screen, "Undated");
+                Assert.Contains("Undated", Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(view, "tbmPersonnel").Tools["LabelToolDisplay"].SharedProps.Caption);
+            }
+        }
+
         /// <summary>
         /// With PIVI on, a new person's PIVI typed key by key on the PIVI tab stays in its box with the focus (the Std tab hides at
         /// the first key) and is saved as a PIVI badge: picked again it shows its PIVI, and
