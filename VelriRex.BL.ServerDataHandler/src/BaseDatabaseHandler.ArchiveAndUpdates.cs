@@ -428,6 +428,18 @@ namespace VelriRex.BL.ServerDataHandler
 							sb.Append(Environment.NewLine);
 							sb.Append(pWhere);
 						}
+						else
+						{
+							// With no archive set, the live events alone are read, still with the filter.
+							sb.Append("WHERE " + tmpWhereString);
+							sb.Append(Environment.NewLine);
+							if (!string.IsNullOrEmpty(tmpWhereString))
+							{
+								sb.Append("and");
+							}
+							sb.Append(Environment.NewLine);
+							sb.Append(pWhere);
+						}
 					}
 					else
 					{

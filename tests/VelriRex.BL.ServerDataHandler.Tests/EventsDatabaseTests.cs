@@ -171,6 +171,16 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void TheLiveEventHistoryWithNoArchiveSetKeepsToTheDateRange()
+        {
+            databases.Scalar("INSERT INTO " + databases.Settings.LiveEventsDatabase + ".dbo.Event (SeqNo, EDate) VALUES (NEWID(), GETUTCDATE())");
+            string error = null;
+            var filter = new BadgeFilterClass { FromDate = new DateTime(2001, 1, 1), ThruDate = new DateTime(2001, 1, 2) };
+            DataSet events = databases.NewHandler().GetAlternateLiveEventResultSet(null, null, "historygrid", new QueryParamList(), 0, ref error, filter);
+            Assert.Empty(events.Tables["historygrid"].Rows);
+        }
+
+        [Fact]
         public void AnEventsBulkLoadWithADeleteQueryReplacesTheRowsInTheEventsDatabase()
         {
             ServerDatabaseHandler handler = databases.NewHandler();
