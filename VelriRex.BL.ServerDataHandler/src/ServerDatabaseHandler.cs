@@ -478,7 +478,7 @@ Where PnlRef = @PanelID
         {
             DataSet ds = new DataSet();
             String query = @"
-select GETDATE() as UtcDate, UTCBias, dBias, dStart, sStart from Panel p join Zones z
+select GETUTCDATE() as UtcDate, UTCBias, dBias, dStart, sStart from Panel p join Zones z
 on p.ZoneId = z.ZoneId
 where p.pnlNo=@pnlNo
 ";
