@@ -402,7 +402,7 @@ namespace VelriRex.Scripting
             // The badge track line will be written only when the Badge Track Status is checked
             if (chkBadgeTrackStatus.Checked)
             {
-                if (Convert.ToInt32(cmbBadgeTrackStatus.SelectedItem.DataValue) == (int)BadgeTrackStatusEnum.Tracked)
+                if (Convert.ToInt32(cmbBadgeTrackStatus.SelectedItem.DataValue) == (int)BadgeTrackStatusEnum.NotTracked)
                     ScriptContent.Append("\r\n        \tuntrackBadge(alertData.aFacNo ,  alertData.aBadge);  //untrackBadge {0}-{1}");
                 else
                     ScriptContent.Append("\r\n        \ttrackBadge(alertData.aFacNo ,  alertData.aBadge);  //trackBadge {0}-{1}");

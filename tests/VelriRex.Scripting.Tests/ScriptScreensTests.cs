@@ -147,6 +147,20 @@ namespace VelriRex.Scripting.Tests
             }
         }
 
+        [Fact]
+        public void TheWizardWritesATrackCallWhenTrackedIsChosen()
+        {
+            using (new LiveServer())
+            {
+                var wizard = new ScriptWizardView();
+                Field<UltraCheckEditor>(wizard, "chkBadgeTrackStatus").Checked = true;
+                Field<UltraComboEditor>(wizard, "cmbBadgeTrackStatus").SelectedIndex = 0; // Tracked
+                string text = (string)wizard.GetType().GetMethod("GenerateScriptText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
+                Assert.Contains("\ttrackBadge(alertData.aFacNo", text);
+                Assert.DoesNotContain("untrackBadge", text);
+            }
+        }
+
         /// <summary>
         /// With 5-digit badges, a digit typed after a space in the badge box of the schedule and of the wizard is handled by their
         /// key filters (the space passes them) without a throw.
