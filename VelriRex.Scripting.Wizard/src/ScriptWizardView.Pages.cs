@@ -545,8 +545,10 @@ namespace VelriRex.Scripting
                 e.Page = this.wpServerList;
             }
 
-            // Area-based codes hide the panel choice and fill the device combo directly; event
-            // class, audit and 4820 codes hide the device choice instead.
+            // The device choice shows again, as the script type set it, in case an earlier status
+            // hid it. Area-based codes hide the panel choice and fill the device combo directly;
+            // event class, audit and 4820 codes hide the device choice instead.
+            this.pnlDevice.Visible = (this.DeviceTypes != DeviceType.TelratixPanel);
             if ((this.DeviceCode == EventCats.CatAreaLockdown)
                 || (this.DeviceCode == EventCats.CatApbArea))
             {
@@ -618,6 +620,7 @@ namespace VelriRex.Scripting
                 // This repeats the visibility setup in wpEvents_CloseFromNext, so the device page
                 // is ready whichever handler runs first.
                 this.DeviceCode = (EventCats)Convert.ToInt32(((DataRowView)this.cmbScriptTypeStatus.SelectedItem.ListObject).Row.ItemArray[((DataView)this.cmbScriptTypeStatus.DataSource).Table.Columns["DeviceCode"].Ordinal]);
+                this.pnlDevice.Visible = (this.DeviceTypes != DeviceType.TelratixPanel);
                 if ((this.DeviceCode == EventCats.CatAreaLockdown)
                     || (this.DeviceCode == EventCats.CatApbArea))
                 {

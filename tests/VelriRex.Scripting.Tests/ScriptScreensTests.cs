@@ -161,6 +161,31 @@ namespace VelriRex.Scripting.Tests
             }
         }
 
+        /// <summary>An event class status picked, then, back on the first page, a reader status of the same type: the device page offers the reader.</summary>
+        [Fact]
+        public void TheDevicePageShowsTheDeviceForAReaderStatusPickedAfterAnEventClassStatus()
+        {
+            using (new LiveServer())
+            {
+                LiveServer.Rows("DELETE FROM CardAccessEvents.dbo.EventClassDefs WHERE EventClassID IN (90501, 90502); " +
+                    "INSERT INTO CardAccessEvents.dbo.EventClassDefs (EventClassID, DeviceCode, Status, EventClassName, LangEventDescription, EventClassCategoryID) " +
+                    "VALUES (90501, 104, 90501, 'Any door event', 'Any door event', 5), (90502, 5, 90502, 'Door opened', 'Door opened', 5); SELECT 1");
+                var wizard = new ScriptWizardView();
+                wizard.Show();
+                var pages = Field<WizardControl.Wizard>(wizard, "wcWizard");
+                Func<string, int, int> index = (combo, value) => Field<UltraComboEditor>(wizard, combo).Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => Convert.ToInt32(i.DataValue) == value);
+                Field<UltraComboEditor>(wizard, "cmbScriptType").SelectedIndex = index("cmbScriptType", 5);
+                foreach (int status in new[] { 90501, 90502 })
+                {
+                    Field<UltraComboEditor>(wizard, "cmbScriptTypeStatus").SelectedIndex = index("cmbScriptTypeStatus", status);
+                    pages.Next();
+                    Assert.Equal(status == 90502, Field<Panel>(wizard, "pnlDevice").Visible);
+                    pages.Back();
+                }
+                wizard.Close();
+            }
+        }
+
         /// <summary>
         /// With 5-digit badges, a digit typed after a space in the badge box of the schedule and of the wizard is handled by their
         /// key filters (the space passes them) without a throw.
