@@ -246,9 +246,9 @@ namespace VelriRex.Scripting
             QueryParamList queryParams = new QueryParamList();
 
             dsEvent = ClientData.GetLiveEventResultSet("eventclasscategorydefsForScript", queryParams);
-            LanguageLoader.TranslateTable(dsEvent.Tables[0], string.Empty, "LangEventClassCatName");
             if (dsEvent.Tables.Count > 0)
             {
+                LanguageLoader.TranslateTable(dsEvent.Tables[0], string.Empty, "LangEventClassCatName");
                 // The event-category combo is bound only when the query returned a table. Its
                 // value member is the category id that the script type is stored under.
                 cmbScriptType.DataSource = dsEvent.Tables[0];
@@ -268,12 +268,12 @@ namespace VelriRex.Scripting
             QueryParamList queryParam = new QueryParamList();
 
             dsEvent = ClientData.GetLiveEventResultSet("eventclassdefs", queryParam);
-            LanguageLoader.TranslateTable(dsEvent.Tables[0], string.Empty, "LangEventDescription");
 
             // When no table comes back, an empty DataView is returned rather than null, so callers
             // can bind to it without a null check.
             if (dsEvent.Tables.Count > 0)
             {
+                LanguageLoader.TranslateTable(dsEvent.Tables[0], string.Empty, "LangEventDescription");
                 return dsEvent.Tables[0].DefaultView;
             }
             return dvEvent;

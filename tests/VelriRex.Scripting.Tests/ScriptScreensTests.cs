@@ -186,6 +186,37 @@ namespace VelriRex.Scripting.Tests
             }
         }
 
+        /// <summary>The wizard opens, without event categories, when the events database does not answer their query.</summary>
+        [Fact]
+        public void TheWizardOpensWhenTheEventCategoriesCannotBeRead()
+        {
+            using (new LiveServer())
+            {
+                FieldInfo mbl = typeof(BL.ClientDataHandler.ClientData).GetField("_mbl", BindingFlags.Static | BindingFlags.NonPublic);
+                object live = mbl.GetValue(null);
+                mbl.SetValue(null, new WithoutCategories(live).GetTransparentProxy());
+                try
+                {
+                    Assert.Equal(0, Field<UltraComboEditor>(new ScriptWizardView(), "cmbScriptType").Items.Count);
+                }
+                finally { mbl.SetValue(null, live); }
+            }
+        }
+
+        /// <summary>The application server, save that the event categories' query answers a data set without tables (as after a database error).</summary>
+        private class WithoutCategories : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly object live;
+            public WithoutCategories(object live) : base(typeof(KnownObjects.IMainBusinessLayer)) { this.live = live; }
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                object[] args = call.Args;
+                object result = Equals(args.FirstOrDefault(), "eventclasscategorydefsForScript") ? new DataSet() : call.MethodBase.Invoke(live, args);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+
         /// <summary>
         /// With 5-digit badges, a digit typed after a space in the badge box of the schedule and of the wizard is handled by their
         /// key filters (the space passes them) without a throw.
