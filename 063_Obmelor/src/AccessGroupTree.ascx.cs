@@ -71,12 +71,12 @@ public class Controls_AccessGroupTree : UserControl
                 drpdown1.DataTextField = "DisplayMember";
                 drpdown1.DataValueField = "ValueMember";
                 drpdown1.DataBind();
-                // Earlier choices are looked up by the panel ID followed directly by the reader
-                // ID, with no separator, so the keys in previousValues must use that same form.
-                // For example, panel 4 with reader 17 is looked up as "417".
-                if (selectedPanelReaders.ContainsKey(cPanel.ID.ToString() + obj.ID.ToString()))
+                // Earlier choices are looked up by the panel ID, a comma and the reader ID, so the
+                // keys in previousValues must use that same form.
+                // For example, panel 4 with reader 17 is looked up as "4,17".
+                if (selectedPanelReaders.ContainsKey(cPanel.ID.ToString() + "," + obj.ID.ToString()))
                 {
-                    tzId = selectedPanelReaders[cPanel.ID.ToString() + obj.ID.ToString()];
+                    tzId = selectedPanelReaders[cPanel.ID.ToString() + "," + obj.ID.ToString()];
                 }
                 // FindByValue returns null when no item has this time zone value, and IndexOf then
                 // gives -1, which leaves the dropdown with no selection.

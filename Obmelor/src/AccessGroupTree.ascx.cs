@@ -21,7 +21,7 @@ public partial class Controls_AccessGroupTree : System.Web.UI.UserControl
     {
         pnlTreeContainer.Visible = true;
         // previousValues is split on '|' between pairs and ':' between key and value; keys are
-        // panel ID and reader ID run together with no separator.
+        // panel ID and reader ID with a ',' between them.
         StringDictionary preValuesCollection = CAUtilityHelper.GetKeyValuePair(previousValues, '|', ':');
         foreach (var _CAPanel in panels)
         {
@@ -58,9 +58,9 @@ public partial class Controls_AccessGroupTree : System.Web.UI.UserControl
 
                 // A stored pick overrides the reader's own TimeZoneID, so choices made earlier
                 // show again when the tree is rebuilt.
-                if (preValuesCollection.ContainsKey(_CAPanel.ID.ToString() + _CAReader.ID.ToString()))
+                if (preValuesCollection.ContainsKey(_CAPanel.ID.ToString() + "," + _CAReader.ID.ToString()))
                 {
-                    readerValue = preValuesCollection[_CAPanel.ID.ToString() + _CAReader.ID.ToString()];
+                    readerValue = preValuesCollection[_CAPanel.ID.ToString() + "," + _CAReader.ID.ToString()];
                 }
                 // When no item has this value, FindByValue returns null and IndexOf gives -1,
                 // which leaves the dropdown with no selection.

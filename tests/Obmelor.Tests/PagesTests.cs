@@ -193,18 +193,21 @@ namespace Obmelor.Tests
             Set(tree, "pnlTreeContainer", container);
             var panel = new CAPanel { ID = 4, Name = "Lobby" };
             panel.Readers.Add(new CAReader { ID = 1, Name = "Front", TimeZoneID = 2 });
-            panel.Readers.Add(new CAReader { ID = 7, Name = "Back", TimeZoneID = 2 });
+            panel.Readers.Add(new CAReader { ID = 17, Name = "Back", TimeZoneID = 2 });
+            // panel 41's reader 7: its digits run together as panel 4's reader 17's do
+            var annex = new CAPanel { ID = 41, Name = "Annex" };
+            annex.Readers.Add(new CAReader { ID = 7, Name = "Side", TimeZoneID = 2 });
             var schedules = new DataTable();
             schedules.Columns.Add("DisplayMember");
             schedules.Columns.Add("ValueMember");
             schedules.Rows.Add("Always", "1");
             schedules.Rows.Add("Office", "2");
 
-            tree.PopulateAgTree(new List<CAPanel> { panel }, "47:1", schedules);
+            tree.PopulateAgTree(new List<CAPanel> { panel, annex }, "4,17:1", schedules);
 
             var picks = Descendants(container).OfType<DropDownList>().ToList();
-            Assert.Equal(new[] { "drpDown4:1", "drpDown4:7" }, picks.Select(p => p.ID));
-            Assert.Equal(new[] { "2", "1" }, picks.Select(p => p.SelectedValue));
+            Assert.Equal(new[] { "drpDown4:1", "drpDown4:17", "drpDown41:7" }, picks.Select(p => p.ID));
+            Assert.Equal(new[] { "2", "1", "2" }, picks.Select(p => p.SelectedValue));
         }
 
         [Fact]
