@@ -494,6 +494,25 @@ namespace VelriRex.Reports
                     return null;
                 #endregion
 
+                #region 'BadgeHolderInReport'
+                case "BadgeHolderInReport": //Bring to front if the same Report window is already open
+                    frameworkType = ControlFrameworkType.WindowsForms;
+                    categoryKey = "Configuration";
+                    screenTitleKey = "String_Badge_Holder_In";
+                    if (_reportDictionary[objectTypeKey] == null)
+                    {
+                        InListParameter frmBadgeHolderIn = new InListParameter();
+                        _reportDictionary[objectTypeKey] = frmBadgeHolderIn;
+                        frmBadgeHolderIn.FormClosed += new FormClosedEventHandler(param_FormClosed);
+                        frmBadgeHolderIn.Show();
+                    }
+                    else
+                    {
+                        _reportDictionary[objectTypeKey].BringToFront();
+                    }
+                    return null;
+                #endregion
+
                 #region 'LinksReport'
                 case "LinksReport": //Bring to front if the same Report window is already open
                     frameworkType = ControlFrameworkType.WindowsForms;
@@ -768,6 +787,9 @@ namespace VelriRex.Reports
                     break;
                 case "InListReportMenu":
                     OnScreenDisplayNeeded("InListReport", PopupDisplayType.AddTab);
+                    break;
+                case "BadgeHolderInReportMenu":
+                    OnScreenDisplayNeeded("BadgeHolderInReport", PopupDisplayType.AddTab);
                     break;
                 case "LinksReportMenu":
                     OnScreenDisplayNeeded("LinksReport", PopupDisplayType.AddTab);

@@ -317,6 +317,22 @@ namespace VelriRex.Reports.AddIn.Tests
             Assert.Contains("\"Inside, Ida\"", Preview<InListParameter>(server, "InListReportMenu"));
         }
 
+        /// <summary>The Badge Holder In menu item (shown with multi-APB) opens the badge holders in screen.</summary>
+        [Fact]
+        public void TheBadgeHolderInMenuOpensTheBadgeHoldersInScreen()
+        {
+            using var server = new VelriRex.Configuration.Tests.LiveServer();
+            DorteLorPlugin addIn = new ReportsAddIn();
+            addIn.ScreenDisplayNeeded += (s, e) =>
+            {
+                ControlFrameworkType framework; string category, title;
+                addIn.GetEditorForObject(e.ScreenKey, "", ControlDisplayType.Popup, out framework, out category, out title, 0);
+            };
+            addIn.MenuItemClicked("BadgeHolderInReportMenu", 0);
+            Application.DoEvents();
+            Assert.Single(Application.OpenForms.OfType<InListParameter>()).Close();
+        }
+
         /// <summary>The time and attendance report, for a T&amp;A reader chosen in its list, shows the week's arrivals there.</summary>
         [Fact]
         public void TheTimeAndAttendanceReportIsPreviewedWithTheArrivals()
