@@ -4,6 +4,9 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Security.Claims;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web.Http;
 using Microsoft.Owin.Hosting;
 using Newtonsoft.Json;
 using Owin;
@@ -113,6 +116,62 @@ namespace VelriRex.API.RESTful.Tests
         {
             Assert.Equal("{\"result\":0}", client.GetStringAsync("CategoryCounters/CategoryCounterOperation?pPanelNo=7&pOperation=0&aPICategoryCounters[0].CatNo=3&aPICategoryCounters[0].Description=Lab%20staff&aPICategoryCounters[0].HiWater=5").Result);
             Assert.Contains("Lab staff", client.GetStringAsync("CategoryCounters/GetCategoryCounterDetails?pPanelNo=7").Result);
+        }
+
+        /// <summary>Holds the first request's action until the API's operator changes (5 seconds at most), then notes the operator it runs under.</summary>
+        private class HoldFirstRequest : System.Web.Http.Filters.ActionFilterAttribute
+        {
+            public readonly ManualResetEventSlim Held = new ManualResetEventSlim();
+            public Guid? RanUnder;
+
+            public override void OnActionExecuting(System.Web.Http.Controllers.HttpActionContext actionContext)
+            {
+                if (Held.IsSet)
+                    return;
+                var first = BaseRestApiController.GetApiInst.APICurrentOperator;
+                Held.Set();
+                SpinWait.SpinUntil(() => BaseRestApiController.GetApiInst.APICurrentOperator != first, 5000);
+                RanUnder = BaseRestApiController.GetApiInst.APICurrentOperator?.OperatorId;
+            }
+        }
+
+        [Fact]
+        public void TwoCallersAtOnceEachRunUnderTheirOwnOperator()
+        {
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            var hold = new HoldFirstRequest();
+            var config = new HttpConfiguration();
+            config.MapHttpAttributeRoutes();
+            config.Filters.Add(hold);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            using (WebApp.Start(url, app =>
+            {
+                app.Use((context, next) =>
+                {
+                    var identity = new ClaimsIdentity("Bearer");
+                    identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(new CurrentUserSerializable { OperatorId = Guid.Parse(context.Request.Headers["Operator"]) })));
+                    context.Request.User = new ClaimsPrincipal(identity);
+                    return next();
+                });
+                app.UseWebApi(config);
+            }))
+            using (var caller = new HttpClient { BaseAddress = new Uri(url) })
+            {
+                Func<Guid, Task<HttpResponseMessage>> ask = op =>
+                {
+                    var request = new HttpRequestMessage(HttpMethod.Get, "Common/ApiVersion");
+                    request.Headers.Add("Operator", op.ToString());
+                    return caller.SendAsync(request);
+                };
+                Task<HttpResponseMessage> one = ask(first);
+                Assert.True(hold.Held.Wait(30000));
+                Task<HttpResponseMessage> two = ask(second);
+                Task.WaitAll(one, two);
+            }
+            Assert.Equal(first, hold.RanUnder);
         }
     }
 }

@@ -29,6 +29,7 @@ namespace VelriRex.API.RESTful.Controllers
 
         protected static ca4Knet api;
         private static readonly object apiLock = new object();
+        private static readonly System.Threading.SemaphoreSlim requestLock = new System.Threading.SemaphoreSlim(1, 1);
         CurrentUserSerializable _currentUser = null;
 
         /// <summary>
@@ -45,6 +46,23 @@ namespace VelriRex.API.RESTful.Controllers
         {
             base.Initialize(controllerContext);
             SetCurrentOperatorProps();
+        }
+
+        /// <summary>
+        /// The one API, and ClientData under it, hold one operator for the whole service, so requests run one at a time,
+        /// each under its own caller's operator from Initialize to its answer.
+        /// </summary>
+        public override async System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> ExecuteAsync(System.Web.Http.Controllers.HttpControllerContext controllerContext, System.Threading.CancellationToken cancellationToken)
+        {
+            await requestLock.WaitAsync(cancellationToken);
+            try
+            {
+                return await base.ExecuteAsync(controllerContext, cancellationToken);
+            }
+            finally
+            {
+                requestLock.Release();
+            }
         }
 
         private static void InitApi()
@@ -66,7 +84,9 @@ namespace VelriRex.API.RESTful.Controllers
         /// </summary>
         protected virtual void SetCurrentOperatorProps()
         {
-            if (api != null)
+            // Only once the request is handed over (Initialize, under the request lock): the constructor runs while another
+            // request may be using the API.
+            if (api != null && ControllerContext.Request != null)
             {
                 api.APICurrentOperator = GetCurrentOperatorClass(CurrentUser);
             }
