@@ -738,13 +738,9 @@ namespace VelriRex.DVR.PelcoVideoXpert
 
         private bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            if (sslPolicyErrors == SslPolicyErrors.None)
-                return true;
-
-            // The video server may use a self-signed certificate; accept it only for that server.
-            var request = sender as System.Net.HttpWebRequest;
-            return request != null && _SelServer != null && _SelServer.Dvr != null
-                && string.Equals(request.RequestUri.Host, _SelServer.Dvr.ServerIP, StringComparison.OrdinalIgnoreCase);
+            // The request carries the video server's credentials: only a certificate the machine
+            // trusts for the server's name is accepted (a self-signed one must be made trusted).
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
         private static string EncodeToBase64(string toEncode)

@@ -1,5 +1,9 @@
+using System;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
 using System.Reflection;
+using System.Threading.Tasks;
 using VelriRex.DVR.Base;
 using VxSdkNet;
 using Xunit;
@@ -59,6 +63,18 @@ namespace VelriRex.DVR.PelcoVideoXpert.Tests
                 Assert.Equal("-100 100 None", $"{gate.PTZController.PanSpeed} {gate.PTZController.TiltSpeed} {gate.PTZController.Zoom}");
                 control.DoAction("PTZ_ZoomOut");
                 Assert.Equal("0 0 Out", $"{gate.PTZController.PanSpeed} {gate.PTZController.TiltSpeed} {gate.PTZController.Zoom}");
+            }
+        }
+
+        [Fact]
+        public void ACertificateTheMachineDoesNotTrustIsRefusedForTheServersAddress()
+        {
+            using (var control = LoggedIn())
+            {
+                control._SelServer.Dvr = new DVRInfo { ServerIP = "127.0.0.1", UserID = "u", Password = "p" };
+                // The request sets the check that every request of the program then goes through.
+                Assert.ThrowsAny<Exception>(() => Task.Run(() => control.SendRequest(new Uri("https://127.0.0.1:1/"))).Wait());
+                Assert.False(ServicePointManager.ServerCertificateValidationCallback(WebRequest.CreateHttp("https://127.0.0.1/"), null, null, SslPolicyErrors.RemoteCertificateChainErrors));
             }
         }
     }
