@@ -389,7 +389,7 @@ namespace VelriRex.DVR.Milestone
 
         private object PlaybackTimeChangedHandler(Message message, FQID dest, FQID sender)
         {
-            if (_playbackControllerFQID.EqualGuids(sender))
+            if (_playbackControllerFQID != null && _playbackControllerFQID.EqualGuids(sender))
             {
                 DateTime dt = (DateTime)message.Data;
 

@@ -77,5 +77,14 @@ namespace VelriRex.DVR.Milestone.Tests
 
             Assert.Equal(new[] { "Control.PTZMoveStartCommand True -1 -1 0 0.5", "Control.PTZMoveStopCommand True", "Control.PTZMoveStartCommand True 0 0 0 0.5" }, sent);
         }
+
+        [Fact]
+        public void PlaybackTimeBeforeAnyStreamIsLeftAlone()
+        {
+            // Connected, but no live or search stream has made the playback controller yet.
+            using (Connected())
+                EnvironmentManager.Instance.SendMessage(new Message(MessageId.SmartClient.PlaybackCurrentTimeIndication, DateTime.UtcNow),
+                    null, new FQID(null, Guid.NewGuid(), Kind.PlaybackController));
+        }
     }
 }
