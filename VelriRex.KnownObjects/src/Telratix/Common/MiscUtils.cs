@@ -314,7 +314,7 @@ namespace Telratix.Common
 
         public static int NullableShortToInt(this object val)
         {
-            return ((!DBNull.Value.Equals(val)) ? (int)val : 0);
+            return ((!DBNull.Value.Equals(val)) ? Convert.ToInt32(val) : 0);
         }
 
         public static int NullableIntToInt(this object val)
