@@ -108,8 +108,9 @@ namespace VelriRex.Languages
             {
                 lock (threadLock)
                 {
+                    // A null cached by the overload without a default gives the default, as a fresh lookup does.
                     if (_cachedText.ContainsKey(key))
-                        return AppendColinToResult(_cachedText[key], appendColin);
+                        return AppendColinToResult(string.IsNullOrEmpty(_cachedText[key]) ? defaultstr : _cachedText[key], appendColin);
 
                     // Null or empty results are not cached here, unlike the overload without a
                     // default, so they are looked up again each call.

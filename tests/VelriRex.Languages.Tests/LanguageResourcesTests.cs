@@ -49,5 +49,12 @@ namespace VelriRex.Languages.Tests
             Assert.Null(ImageLoader.GetImage("No_Such_Key"));
             Assert.Null(ImageLoader.GetIcon("Abort"));
         }
+
+        [Fact]
+        public void MissingKeyAskedFirstWithoutADefaultGivesTheDefaultLater()
+        {
+            Assert.Null(LanguageLoader.GetText("No_Such_Key_Asked_Twice"));
+            Assert.Equal("Fallback", LanguageLoader.GetText("No_Such_Key_Asked_Twice", "Fallback"));
+        }
     }
 }
