@@ -127,8 +127,9 @@ namespace VelriRex.Languages
             }
 
             // The designator is re-added for every format type, including the Ultra ones, whenever
-            // the culture pattern uses one.
-            if (timeFormat.Contains("t"))
+            // the culture pattern uses one and the parts taken do not already hold it (a pattern
+            // such as "tt h:mm:ss" keeps it before the hour).
+            if (timeFormat.Contains("t") && !rslt.Contains("t"))
                 rslt = rslt + " tt";
 
             return rslt;

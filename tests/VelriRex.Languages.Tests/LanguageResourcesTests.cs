@@ -1,5 +1,6 @@
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using VelriRex.Languages;
 using Xunit;
 
@@ -55,6 +56,15 @@ namespace VelriRex.Languages.Tests
         {
             Assert.Null(LanguageLoader.GetText("No_Such_Key_Asked_Twice"));
             Assert.Equal("Fallback", LanguageLoader.GetText("No_Such_Key_Asked_Twice", "Fallback"));
+        }
+
+        [Fact]
+        public void DesignatorBeforeTheHourIsNotAddedAgain()
+        {
+            CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.DateTimeFormat.LongTimePattern = "tt h:mm:ss";
+            LanguageHelper.InitGlobalDateTimeFormat(culture);
+            Assert.Equal("tt h:mm", LanguageHelper.GLOBAL_FORMAT_HOUR_MINUTE);
         }
     }
 }
