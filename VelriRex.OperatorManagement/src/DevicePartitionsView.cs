@@ -902,10 +902,10 @@ namespace VelriRex.OperatorManagement
             // EndEdit then commits that row before it is written.
             tvDevices.Focus();
             bc.WriteData.Data.Tables[0].Rows[0].EndEdit();
-            SaveDevicePartitions(CurrentObjectId);
 
             if (SaveChanges(ref errString))
             {                                
+                SaveDevicePartitions(CurrentObjectId);
                 // Operators with this fixed role id skip the role-partition update. All others get
                 // the saved partition added to their role.
                 if (!ClientData.CurrentOperator.RoleId.Equals(Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139")))
@@ -930,14 +930,14 @@ namespace VelriRex.OperatorManagement
                 obMsg.AcknowledgeCount = 0;
                 obMsg.ackOperator = CurrentObjectId;
                 AlertObject.SendToServer(1234, "", obMsg);
+                // Pending assignments are dropped once saved; a failed save keeps them.
+                partitionList.Clear();
+                partitionListRemove.Clear();
             }
             else
             {
                 MessageBox.Show(errString, LanguageLoader.GetText("String_Error"));
             }
-            // Pending assignments are dropped whether the save succeeded or failed.
-            partitionList.Clear();
-            partitionListRemove.Clear();
         }
 
         private void toolStripBtnCancel_Click(object sender, EventArgs e)

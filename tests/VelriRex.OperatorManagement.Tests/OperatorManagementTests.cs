@@ -260,6 +260,28 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>A partition renamed and given a device while another workstation removed it: its save fails and puts no device in it.</summary>
+        [Fact]
+        public void APartitionWhoseSaveFailsGetsNoDevice()
+        {
+            using (new LiveServer())
+            {
+                Guid partition = Guid.NewGuid(), door = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + partition + "', 'Dock', 0); INSERT INTO OperatorPartitions " +
+                    "(OperatorID, PartitionID) VALUES ('" + VelriRex.BL.ClientDataHandler.ClientData.CurrentOperator.OperatorId + "', '" + partition + "'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + partition + "', '" + Constants.ADMIN_PARTITION_ID + "'); SELECT 1");
+                using (var view = new DevicePartitionsView("PartitionID", partition, (int)ScreenSecurityLevel.FullAccess, partition))
+                {
+                    view.Show();
+                    Type(view, "txtPartitionName", "Dock east");
+                    view.PartitionListAdd(door.ToString());
+                    LiveServer.Rows("DELETE FROM Partition WHERE PartitionID = '" + partition + "'; SELECT 1");
+                    typeof(DevicePartitionsView).GetMethod("toolStripBtnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(0, LiveServer.Rows("SELECT COUNT(*) FROM devicepartitions WHERE PartitionId = '" + partition + "'").Rows[0][0]);
+                }
+            }
+        }
+
         [Theory]
         [InlineData(ScreenSecurityLevel.ReadOnly, false, false)]
         [InlineData(ScreenSecurityLevel.CreateOnly, true, false)]
