@@ -48,6 +48,7 @@ namespace VelriRex.Reports
 
                 int badgeCount = 0;
                 string resultmessage = null;
+                string saveError = null;
                 int processBadge = 0;
                 string strFileName = lblImportBadgeFilePath.Text;
                 _extension = Path.GetExtension(strFileName);
@@ -939,8 +940,8 @@ namespace VelriRex.Reports
                             }
                         }
 
-                        // resultmessage is overwritten by every batch. The final success message
-                        // therefore depends only on the last batch that was saved.
+                        // resultmessage is overwritten by every batch; a batch's error is kept in
+                        // saveError, so the final message tells of it when the last batch saved.
                         resultmessage = ClientData.SetData(WriteData.WriteData, chkSendBadgesToPanels.Checked);
 
                         // Rows are counted even when SetData returns an error message.
@@ -955,6 +956,7 @@ namespace VelriRex.Reports
                         else
                         {
                             WriteLogFile(resultmessage);
+                            saveError = resultmessage;
                         }
 
                         #endregion
@@ -965,6 +967,10 @@ namespace VelriRex.Reports
 
                 #region Final message
 
+                if (string.IsNullOrEmpty(resultmessage))
+                {
+                    resultmessage = saveError;
+                }
                 bool IsSuccessful = string.IsNullOrEmpty(resultmessage);
 
                 if (!IsSuccessful)

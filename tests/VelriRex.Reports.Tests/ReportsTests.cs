@@ -353,6 +353,31 @@ namespace VelriRex.Reports.Tests
         }
 
         [Fact]
+        public void AFileWhoseFirstBatchFailsToSaveSaysSo()
+        {
+            var saved = new List<DataSet>();
+            FakeServer server;
+            var form = OpenImportExport(saved, out server);
+            var boxes = FakeServer.CloseMessageBoxes(form);
+            // Two batches (100 rows and 1); the server refuses the first.
+            server = new FakeServer(new Dictionary<string, Func<object[], object>>(Answers())
+            {
+                ["AddNewPerson"] = a => NewImportPerson(),
+                ["SetData"] = a => { saved.Add(null); return saved.Count == 1 ? "The first batch was refused" : null; },
+            }).Install();
+            string file = Path.Combine(Path.GetTempPath(), "staff-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, Enumerable.Range(3001, 101).Select(b => "12," + b + ",Row"));
+            form.Controls.Find("lblImportBadgeFilePath", true)[0].Text = file;
+            foreach (var column in new[] { "Facility", "Badge", "LastName" }) SetNumber(form, "seColumn" + column, Array.IndexOf(new[] { "Facility", "Badge", "LastName" }, column) + 1);
+
+            Run(form, "ImportBadgesFromFile");
+
+            Assert.Equal(2, saved.Count);
+            Assert.Contains(boxes, b => b.Contains("The first batch was refused"));
+            form.Close();
+        }
+
+        [Fact]
         public void BadgeModeImportsTheBadgeRangeWithTheFormsValues()
         {
             var saved = new List<DataSet>();
