@@ -545,10 +545,11 @@ namespace VelriRex.Scripting
                 e.Page = this.wpServerList;
             }
 
-            // The device choice shows again, as the script type set it, in case an earlier status
-            // hid it. Area-based codes hide the panel choice and fill the device combo directly;
-            // event class, audit and 4820 codes hide the device choice instead.
+            // The device choice shows again, as the script type set it, and the panel choice too, in
+            // case an earlier status hid them. Area-based codes hide the panel choice and fill the
+            // device combo directly; event class, audit and 4820 codes hide the device choice instead.
             this.pnlDevice.Visible = (this.DeviceTypes != DeviceType.TelratixPanel);
+            this.pnlPanel.Visible = true;
             if ((this.DeviceCode == EventCats.CatAreaLockdown)
                 || (this.DeviceCode == EventCats.CatApbArea))
             {
@@ -621,6 +622,7 @@ namespace VelriRex.Scripting
                 // is ready whichever handler runs first.
                 this.DeviceCode = (EventCats)Convert.ToInt32(((DataRowView)this.cmbScriptTypeStatus.SelectedItem.ListObject).Row.ItemArray[((DataView)this.cmbScriptTypeStatus.DataSource).Table.Columns["DeviceCode"].Ordinal]);
                 this.pnlDevice.Visible = (this.DeviceTypes != DeviceType.TelratixPanel);
+                this.pnlPanel.Visible = true;
                 if ((this.DeviceCode == EventCats.CatAreaLockdown)
                     || (this.DeviceCode == EventCats.CatApbArea))
                 {
