@@ -27,13 +27,13 @@ namespace VelriRex.API.RESTful.Tests
     {
         private readonly IDisposable host;
         private readonly HttpClient client;
+        private readonly ClaimsIdentity identity = new ClaimsIdentity("Bearer");
 
         public RestOnDatabaseTests(ApiOnDatabase server)
         {
             var op = server.Operator;
             var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
                 AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount, AdminPartition = op.AdminPartition };
-            var identity = new ClaimsIdentity("Bearer");
             identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -172,6 +172,44 @@ namespace VelriRex.API.RESTful.Tests
                 Task.WaitAll(one, two);
             }
             Assert.Equal(first, hold.RanUnder);
+        }
+
+        /// <summary>Holds the first request's action until the token grant has ended (5 seconds at most).</summary>
+        private class HoldForGrant : System.Web.Http.Filters.ActionFilterAttribute
+        {
+            public readonly ManualResetEventSlim Held = new ManualResetEventSlim();
+            public Task Grant;
+
+            public override void OnActionExecuting(System.Web.Http.Controllers.HttpActionContext actionContext)
+            {
+                Held.Set();
+                SpinWait.SpinUntil(() => Grant != null && Grant.IsCompleted, 5000);
+            }
+        }
+
+        [Fact]
+        public void ATokenAskedForDuringARequestWaitsForIt()
+        {
+            var hold = new HoldForGrant();
+            var config = new HttpConfiguration();
+            config.MapHttpAttributeRoutes();
+            config.Filters.Add(hold);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            using (WebApp.Start(url, app => { app.Use((context, next) => { context.Request.User = new ClaimsPrincipal(identity); return next(); }); app.UseWebApi(config); }))
+            using (var caller = new HttpClient { BaseAddress = new Uri(url) })
+            {
+                Task<string> operators = caller.GetStringAsync("Operators/OperatorsList");
+                Assert.True(hold.Held.Wait(30000));
+                var grant = new Microsoft.Owin.Security.OAuth.OAuthGrantResourceOwnerCredentialsContext(new Microsoft.Owin.OwinContext(),
+                    new Microsoft.Owin.Security.OAuth.OAuthAuthorizationServerOptions(), "client", "admin", "admin", new string[0]);
+                hold.Grant = Task.Run(() => new OperatorAuthorizationServerProvider().GrantResourceOwnerCredentials(grant));
+                // A grant that did not wait would leave the API not ready (its login fails) and the request would list no operator.
+                Assert.NotEqual("[]", operators.Result);
+                hold.Grant.Wait();
+            }
         }
     }
 }

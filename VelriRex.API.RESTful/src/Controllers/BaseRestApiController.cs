@@ -29,7 +29,7 @@ namespace VelriRex.API.RESTful.Controllers
 
         protected static ca4Knet api;
         private static readonly object apiLock = new object();
-        private static readonly System.Threading.SemaphoreSlim requestLock = new System.Threading.SemaphoreSlim(1, 1);
+        internal static readonly System.Threading.SemaphoreSlim requestLock = new System.Threading.SemaphoreSlim(1, 1);
         CurrentUserSerializable _currentUser = null;
 
         /// <summary>

@@ -54,19 +54,29 @@ namespace VelriRex.API.RESTful
         public override Task GrantResourceOwnerCredentials(OAuthGrantResourceOwnerCredentialsContext context)
         {
             ca4Knet api = BaseRestApiController.GetApiInst;
-            if (!api.LogIn(context.UserName, context.Password))
+            // LogIn sets the one API's operator (and a failed one makes it not ready): it waits for the request in hand, as
+            // the next request waits for it.
+            BaseRestApiController.requestLock.Wait();
+            try
             {
-                context.SetError("invalid_grant", api.LastErrorStr);
+                if (!api.LogIn(context.UserName, context.Password))
+                {
+                    context.SetError("invalid_grant", api.LastErrorStr);
+                    return Task.FromResult(0);
+                }
+                var op = api.APICurrentOperator;
+                var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
+                    AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount, AdminPartition = op.AdminPartition };
+                ClaimsIdentity identity = new ClaimsIdentity(context.Options.AuthenticationType);
+                identity.AddClaim(new Claim(ClaimTypes.Name, context.UserName));
+                identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
+                context.Validated(identity);
                 return Task.FromResult(0);
             }
-            var op = api.APICurrentOperator;
-            var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
-                AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount, AdminPartition = op.AdminPartition };
-            ClaimsIdentity identity = new ClaimsIdentity(context.Options.AuthenticationType);
-            identity.AddClaim(new Claim(ClaimTypes.Name, context.UserName));
-            identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
-            context.Validated(identity);
-            return Task.FromResult(0);
+            finally
+            {
+                BaseRestApiController.requestLock.Release();
+            }
         }
     }
 }
