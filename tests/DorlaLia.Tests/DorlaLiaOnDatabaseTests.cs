@@ -5,6 +5,9 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Security.Claims;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web.Http;
 using DorlaLia.Models;
 using DorlaLia.Utility;
 using Microsoft.Owin.Hosting;
@@ -86,6 +89,62 @@ namespace DorlaLia.Tests
             Assert.Equal("true", client.PostAsync("post-event", Json("{\"aCat\":1,\"aClass\":\"Door Forced\",\"aDescription\":\"Lab door\",\"aName\":\"Reader 9\",\"aPending\":true,\"aPriority\":20,\"PanelNo\":2,\"DeviceNo\":9,\"Badge\":5001,\"Facility\":6,\"Status\":3}"))
                 .Result.Content.ReadAsStringAsync().Result);
             Assert.Contains(Init.Ca4kAPITest.GetPendingEvents().Select("Description = 'Lab door'"), r => Equals(r["Location"], "Reader 9"));
+        }
+
+        /// <summary>Holds the first request's action until the API's operator changes (5 seconds at most), then notes the operator it runs under.</summary>
+        private class HoldFirstRequest : System.Web.Http.Filters.ActionFilterAttribute
+        {
+            public readonly ManualResetEventSlim Held = new ManualResetEventSlim();
+            public Guid? RanUnder;
+
+            public override void OnActionExecuting(System.Web.Http.Controllers.HttpActionContext actionContext)
+            {
+                if (Held.IsSet)
+                    return;
+                var first = Init.Ca4kAPITest.APICurrentOperator;
+                Held.Set();
+                SpinWait.SpinUntil(() => Init.Ca4kAPITest.APICurrentOperator != first, 5000);
+                RanUnder = Init.Ca4kAPITest.APICurrentOperator?.OperatorId;
+            }
+        }
+
+        [Fact]
+        public void TwoCallersAtOnceEachRunUnderTheirOwnOperator()
+        {
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            var hold = new HoldFirstRequest();
+            var config = new HttpConfiguration();
+            config.MapHttpAttributeRoutes();
+            config.Filters.Add(hold);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            using (WebApp.Start(url, app =>
+            {
+                app.Use((context, next) =>
+                {
+                    var identity = new ClaimsIdentity("Bearer");
+                    identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(new CurrentUserSerializable { OperatorId = Guid.Parse(context.Request.Headers["Operator"]) })));
+                    context.Request.User = new ClaimsPrincipal(identity);
+                    return next();
+                });
+                app.UseWebApi(config);
+            }))
+            using (var caller = new HttpClient { BaseAddress = new Uri(url) })
+            {
+                Func<Guid, Task<HttpResponseMessage>> ask = op =>
+                {
+                    var request = new HttpRequestMessage(HttpMethod.Get, "connectionstatus");
+                    request.Headers.Add("Operator", op.ToString());
+                    return caller.SendAsync(request);
+                };
+                Task<HttpResponseMessage> one = ask(first);
+                Assert.True(hold.Held.Wait(30000));
+                Task<HttpResponseMessage> two = ask(second);
+                Task.WaitAll(one, two);
+            }
+            Assert.Equal(first, hold.RanUnder);
         }
     }
 }

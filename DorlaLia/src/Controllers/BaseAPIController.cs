@@ -19,6 +19,7 @@ namespace DorlaLia.Controllers
     {
         private static VelriRex.Logging.ILog Log = Logger.GetLogger("DorlaLia");
         protected ca4Knet api;
+        internal static readonly System.Threading.SemaphoreSlim requestLock = new System.Threading.SemaphoreSlim(1, 1);
         private CurrentUserSerializable _currentUser;
 
         public BaseAPIController()
@@ -34,9 +35,28 @@ namespace DorlaLia.Controllers
             SetCurrentOperatorProps();
         }
 
+        /// <summary>
+        /// The one API, and ClientData under it, hold one operator for the whole service, so requests run one at a time,
+        /// each under its own caller's operator from Initialize to its answer.
+        /// </summary>
+        public override async System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> ExecuteAsync(System.Web.Http.Controllers.HttpControllerContext controllerContext, System.Threading.CancellationToken cancellationToken)
+        {
+            await requestLock.WaitAsync(cancellationToken);
+            try
+            {
+                return await base.ExecuteAsync(controllerContext, cancellationToken);
+            }
+            finally
+            {
+                requestLock.Release();
+            }
+        }
+
         protected virtual void SetCurrentOperatorProps()
         {
-            if (this.api != null)
+            // Only once the request is handed over (Initialize, under the request lock): the constructor runs while another
+            // request may be using the API.
+            if (this.api != null && ControllerContext.Request != null)
                 this.api.APICurrentOperator = GetCurrentOperatorClass(this.CurrentUser);
         }
 

@@ -56,19 +56,29 @@ namespace DorlaLia
         public override Task GrantResourceOwnerCredentials(OAuthGrantResourceOwnerCredentialsContext context)
         {
             var api = Init.Ca4kAPITest;
-            if (!api.LogIn(context.UserName, context.Password))
+            // LogIn sets the one API's operator (and a failed one makes it not ready): it waits for the request in hand, as
+            // the next request waits for it.
+            Controllers.BaseAPIController.requestLock.Wait();
+            try
             {
-                context.SetError("invalid_grant", api.LastErrorStr);
+                if (!api.LogIn(context.UserName, context.Password))
+                {
+                    context.SetError("invalid_grant", api.LastErrorStr);
+                    return Task.FromResult(0);
+                }
+                var op = api.APICurrentOperator;
+                var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
+                    AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount };
+                ClaimsIdentity identity = new ClaimsIdentity(context.Options.AuthenticationType);
+                identity.AddClaim(new Claim(ClaimTypes.Name, context.UserName));
+                identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
+                context.Validated(identity);
                 return Task.FromResult(0);
             }
-            var op = api.APICurrentOperator;
-            var user = new CurrentUserSerializable { OperatorId = op.OperatorId, RoleId = op.RoleId, LanguageId = op.LanguageId, AutoLogOffTime = op.AutoLogOffTime,
-                AutoAckTime = op.AutoAckTime, DisableLogoff = op.DisableLogoff, IsAdmin = op.IsAdmin, EventCount = op.EventCount };
-            ClaimsIdentity identity = new ClaimsIdentity(context.Options.AuthenticationType);
-            identity.AddClaim(new Claim(ClaimTypes.Name, context.UserName));
-            identity.AddClaim(new Claim("operator", JsonConvert.SerializeObject(user)));
-            context.Validated(identity);
-            return Task.FromResult(0);
+            finally
+            {
+                Controllers.BaseAPIController.requestLock.Release();
+            }
         }
     }
 
