@@ -401,36 +401,25 @@ namespace VelriRex.BL.ServerDataHandler
 
 						string server = string.Empty;
 						string database = string.Empty;
+						// The live events are read with the filter; with an archive set, its events are joined to them.
+						sb.Append(Environment.NewLine);
+						sb.Append("WHERE " + tmpWhereString);
+						sb.Append(Environment.NewLine);
+						if (!string.IsNullOrEmpty(tmpWhereString))
+						{
+							sb.Append("and");
+						}
+						sb.Append(Environment.NewLine);
+						sb.Append(pWhere);
 						if (GetArchiveSettings(ref server, ref database, pCompanyNumber))
 						{
 							// So just get the event filter and make the rest of code happy since it was not meant to be full sql state with selecting and doing unions and the like
 							string s = queryString.Replace("FROM [dbo].[Event] ", "from " + server + "." + database + ".dbo.event ");
 
-							sb.Append(Environment.NewLine);
-							sb.Append("WHERE " + tmpWhereString);
-							sb.Append(Environment.NewLine);
-							if (!string.IsNullOrEmpty(tmpWhereString))
-							{
-								sb.Append("and");
-							}
-							sb.Append(Environment.NewLine);
-							sb.Append(pWhere);
 							sb.Append("Union");
 							sb.Append(Environment.NewLine);
 							sb.Append(s);
 							sb.Append(Environment.NewLine);
-							sb.Append("WHERE " + tmpWhereString);
-							sb.Append(Environment.NewLine);
-							if (!string.IsNullOrEmpty(tmpWhereString))
-							{
-								sb.Append("and");
-							}
-							sb.Append(Environment.NewLine);
-							sb.Append(pWhere);
-						}
-						else
-						{
-							// With no archive set, the live events alone are read, still with the filter.
 							sb.Append("WHERE " + tmpWhereString);
 							sb.Append(Environment.NewLine);
 							if (!string.IsNullOrEmpty(tmpWhereString))
