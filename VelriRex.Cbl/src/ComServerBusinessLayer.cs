@@ -227,22 +227,12 @@ namespace VelriRex.Cbl
                 var zoneResult = ClientData.SqlQuery(@"SELECT ZoneId, StandardName FROM Zones WHERE ZoneId=" + zoneid);
                 if (zoneResult.GotData())
                 {
-                    // The conversion query runs only when the zone differs from the host's
-                    // standard time name. Otherwise the local time is returned unchanged. The host
-                    // zone is found by the host's standard name, as GetPanelLocalTime does (0 with
-                    // no match).
+                    // The conversion runs only when the zone differs from the host's standard time
+                    // name. Otherwise the local time is returned unchanged. GetPanelLocalTime sends the
+                    // host zone found by the host's standard name (0 with no match).
                     if (zoneResult.Tables[0].Rows[0]["StandardName"].ToString().ToLower() != TimeZoneInfo.Local.StandardName.ToLower())
                     {
-                        var hostZone = DsDayLightSavingZones.Tables[0].Select(@"StandardName = '" + TimeZoneInfo.Local.StandardName + @"'").FirstOrDefault();
-                        var param = new QueryParamList();
-                        param.AddParam("@ZoneId", DbType.Int32, zoneid);
-                        param.AddParam("@HostZoneId", DbType.Int32, hostZone != null ? MiscUtils.NullableIntToInt(hostZone["ZoneId"]) : 0);
-                        param.AddParam("@IsDayLightSavingTime", DbType.Boolean, DateTime.Now.IsDaylightSavingTime());
-
-                        var result = serverDbHandler.GetComDBQuery("GetPanelLocalTime", param);
-
-                        if (result != null && result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
-                            retVal = Convert.ToDateTime(result.Tables[0].Rows[0]["PnlTime"]);
+                        retVal = GetPanelLocalTime(zoneid);
                     }
                 }
                     
