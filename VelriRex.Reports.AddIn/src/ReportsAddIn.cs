@@ -477,34 +477,16 @@ namespace VelriRex.Reports
 
                 #region 'InListReport'
                 case "InListReport": //Bring to front if the same Report window is already open
+                case "BadgeHolderInReport": //the same screen, under the Badge Holder In title (multi-APB), in its own window
                     frameworkType = ControlFrameworkType.WindowsForms;
                     categoryKey = "Configuration";
-                    screenTitleKey = "Report_InList";
+                    screenTitleKey = objectTypeKey == "BadgeHolderInReport" ? "String_Badge_Holder_In" : "Report_InList";
                     if (_reportDictionary[objectTypeKey] == null)
                     {
                         InListParameter frmInList = new InListParameter();
                         _reportDictionary[objectTypeKey] = frmInList;
                         frmInList.FormClosed += new FormClosedEventHandler(param_FormClosed);
                         frmInList.Show();
-                    }
-                    else
-                    {
-                        _reportDictionary[objectTypeKey].BringToFront();
-                    }
-                    return null;
-                #endregion
-
-                #region 'BadgeHolderInReport'
-                case "BadgeHolderInReport": //Bring to front if the same Report window is already open
-                    frameworkType = ControlFrameworkType.WindowsForms;
-                    categoryKey = "Configuration";
-                    screenTitleKey = "String_Badge_Holder_In";
-                    if (_reportDictionary[objectTypeKey] == null)
-                    {
-                        InListParameter frmBadgeHolderIn = new InListParameter();
-                        _reportDictionary[objectTypeKey] = frmBadgeHolderIn;
-                        frmBadgeHolderIn.FormClosed += new FormClosedEventHandler(param_FormClosed);
-                        frmBadgeHolderIn.Show();
                     }
                     else
                     {
