@@ -380,7 +380,7 @@ namespace VelriRex.SDCFinder
 								// retried every 100 ms, but the loop repeats only while
 								// hasRepeaters is true, so without repeaters only one extra read
 								// is made.
-								ret = GetNextGatewayResponse(socket, crypto, ACK_TIMEOUT, out rslt, GatewayResponse.Ack);
+								ret = GetNextGatewayResponse(socket, crypto, waitForData == SendDataWait.None ? timeout : ACK_TIMEOUT, out rslt, GatewayResponse.Ack);
 								if (ret == GatewayResponse.Busy)
 								{
 									do
@@ -1070,9 +1070,9 @@ namespace VelriRex.SDCFinder
 			// update.  The SendData2() routine needs to wait for this response.
 
 			WriteOutPut($"MAC: {MACAddress} - Sending Gateway firmware");
-			// Uses the Ack-only overload with ACK_TIMEOUT (30 s), even though the reply comes only
-			// after the download and reboot.
-			GatewayResponse response = SendData2(pkt);
+			// Waits for the one Ack up to DEFAULT_TIMEOUT (60 s), since the reply comes only after
+			// the download and reboot.
+			GatewayResponse response = SendData2(pkt, SendDataWait.None, DEFAULT_TIMEOUT, out _);
 			TurnOnEvents();
 
 			return response;

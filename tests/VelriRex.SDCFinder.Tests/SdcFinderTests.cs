@@ -91,5 +91,22 @@ namespace VelriRex.SDCFinder.Tests
                 Assert.False(isDefault);
             }
         }
+
+        /// <summary>
+        /// A gateway that answers its firmware only after the download and reboot, past ACK_TIMEOUT: its Ack is still taken.
+        /// </summary>
+        [Fact]
+        public void GatewayFirmwareAckedAfterTheRebootIsTaken()
+        {
+            byte[] securityCode = { 1, 2, 3, 4, 5, 6 };
+            byte[] ack = { 0x15, 0x00, 0x05, 0x00, 0x00 };
+            // the gateway's download and reboot
+            using (var gateway = new LoopbackPeer(0, DefaultKey, request => { Thread.Sleep(GatewayComm.ACK_TIMEOUT + System.TimeSpan.FromSeconds(2)); return new[] { ack }; }))
+            {
+                var comm = new GatewayComm("00-20-4A-12-34-57", IPAddress.Loopback, gateway.Port, securityCode);
+                Assert.Equal(GatewayResponse.Ack, comm.SendGatewayFirmware(new byte[32]));
+                Assert.Equal((byte)GatewayCommandID.SendGatewayFirmware, gateway.Request[0]);
+            }
+        }
     }
 }
