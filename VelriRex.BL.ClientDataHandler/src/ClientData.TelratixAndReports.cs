@@ -606,9 +606,7 @@ namespace VelriRex.BL.ClientDataHandler
 
             try
             {
-                // The last argument is passed as false whatever the caller's pSendToAllPanels
-                // holds.
-                response = _mbl.InvokeZenmezoCallBack(pPnlNo, CompanyNumber, pIsDelete, pOperation, pKey1, false);
+                response = _mbl.InvokeZenmezoCallBack(pPnlNo, CompanyNumber, pIsDelete, pOperation, pKey1, pSendToAllPanels);
             }
             catch (Exception exc)
             {

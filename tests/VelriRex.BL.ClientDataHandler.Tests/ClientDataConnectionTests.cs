@@ -149,5 +149,18 @@ namespace VelriRex.BL.ClientDataHandler.Tests
                 Assert.Equal("connection dropped", ClientData.SetData(new BusinessLayerDataClass()));
             });
         }
+
+        [Fact]
+        public void ACallBackForAllPanelsAsksTheServerForAllPanels()
+        {
+            OnScriptedServer(server =>
+            {
+                object sendToAllPanels = null;
+                server.Replies["InvokeZenmezoCallBack"] = a => { sendToAllPanels = a[a.Length - 1]; return null; };
+                Assert.True(ClientData.EnsureConnectionSetup());
+                Assert.Null(ClientData.InvokeZenmezoCallBack(3, true, KnownConstants.AccessGroupEdit, -1, true));
+                Assert.Equal(true, sendToAllPanels);
+            });
+        }
     }
 }
