@@ -2726,7 +2726,7 @@ namespace VelriRex.Cbl
                     // through the normal callback path with this server's own number and machine
                     // name, so the command is queued locally as if it had arrived from the
                     // callback.
-                    ZENMEZOCallBackHandler(this.zenmezoNo, Constants.MachineName, pPanelNo,
+                    ZENMEZOCallBackHandler(this.GetZENMEZONo, Constants.MachineName, pPanelNo,
                         (!pIsUndo ? 4 : 0x1b), pActLnk, 0, -2, -1L, 0, false, false, metadata);
                 }
             }
