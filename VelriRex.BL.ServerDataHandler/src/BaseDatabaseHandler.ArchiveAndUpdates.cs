@@ -654,7 +654,7 @@ namespace VelriRex.BL.ServerDataHandler
 					//Gets the CultureInfo for the languageid
 					System.Globalization.CultureInfo cInfo = System.Globalization.CultureInfo.GetCultureInfo(languageId);
 
-					LanguageHelper.GetSQLCultureNumber(cInfo.Name);
+					return LanguageHelper.GetSQLCultureNumber(cInfo.Name);
 				}
 
 			}

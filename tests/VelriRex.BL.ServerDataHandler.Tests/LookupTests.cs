@@ -2,7 +2,7 @@ using Xunit;
 
 namespace VelriRex.BL.ServerDataHandler.Tests
 {
-    /// <summary>The lookups (GetUNCName, GetTimeZoneId, GetDBQueryParamNames) on the configuration database as 001 creates it.</summary>
+    /// <summary>The lookups (GetUNCName, GetTimeZoneId, GetDBQueryParamNames, GetCultureNumberForSQLServer) on the configuration database as 001 creates it.</summary>
     [Collection("Databases")]
     public class LookupTests
     {
@@ -31,6 +31,15 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         public void AStoredProceduresParameterNamesAreRead()
         {
             Assert.Contains("@Actions", databases.NewHandler().GetDBQueryParamNames("ca_sp_UpdateDBAudit", 0));
+        }
+
+        [Fact]
+        public void AFrenchOperatorsReportsGetTheFrenchDateStyle()
+        {
+            var oper = System.Guid.NewGuid();
+            databases.Scalar($"INSERT INTO Operators (OperatorID, LanguageId) VALUES ('{oper}', 1036)");
+
+            Assert.Equal(103, databases.NewHandler().GetCultureNumberForSQLServer(oper));
         }
     }
 }
