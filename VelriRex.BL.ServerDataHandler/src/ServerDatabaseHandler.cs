@@ -573,9 +573,7 @@ where p.pnlNo=@pnlNo
             QueryParamList lstParams = new QueryParamList();
             lstParams.AddParam("ZENMEZONo", DbType.Int32, pZENMEZONo);
             lstParams.AddParam("PnlNo", DbType.Int32, pPnlNo);
-            // The ZENMEZONo and PnlNo parameters are built here but null is passed in their place, so
-            // the query runs without them.
-            return GetLiveEventDBQuery(pQueryString, null, 0, ref errReturned);
+            return GetLiveEventDBQuery(pQueryString, lstParams, 0, ref errReturned);
         }
 
         public void UpdateDatabaseList(string pSvrName, string pDBName, int pZENMEZONo, int pDbType)

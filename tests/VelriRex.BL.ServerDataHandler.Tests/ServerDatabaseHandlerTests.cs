@@ -45,6 +45,19 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void TheCommunicationsServersEventDataIsReadForItsClusterAndPanel()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                ServerDatabaseHandler handler = HandlerOn(server);
+                handler.SetXmlFileName("CBLComDBSchema.xml", "CBLComDBSchema.xml");
+                handler.GetLiveEventDataForUpdateComDB("GetComDbDataEventClassDefs", 5, 3);
+
+                Assert.Contains(server.Requests, r => r.Contains("SELECT * FROM EventClassDefs") && r.Contains("@ZENMEZONo int,@PnlNo int"));
+            }
+        }
+
+        [Fact]
         public void SetDataWritesAnAddedRowThroughAParameterisedInsert()
         {
             using (var server = new LoopbackSqlServer())
