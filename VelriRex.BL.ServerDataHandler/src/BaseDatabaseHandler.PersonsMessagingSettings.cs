@@ -688,7 +688,7 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     //don't create rows that won't be used.
                     if (!string.IsNullOrEmpty(userFieldTabName))
-                        InsertUserFieldTabName(userFieldTabName, caObjectId, operatorId, pErrString, pCompanyNumber);
+                        InsertUserFieldTabName(userFieldTabName, caObjectId, operatorId, ref pErrString, pCompanyNumber);
                 }
                 //update the tab name if it has changed.
                 else
@@ -697,7 +697,7 @@ namespace VelriRex.BL.ServerDataHandler
                     // change in case alone counts as a rename.
                     if (userFieldTabNameExisting != userFieldTabName)
                     {
-                        UpdateUserFieldTabName(userFieldTabName, userFieldTabNameExisting, pErrString, pCompanyNumber);
+                        UpdateUserFieldTabName(userFieldTabName, userFieldTabNameExisting, ref pErrString, pCompanyNumber);
                     }
                 }
 
@@ -709,14 +709,14 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     //don't create rows that won't be used.
                     if (!string.IsNullOrEmpty(email))
-                        InsertUserFieldDef(tabId, email, caObjectId, operatorId, pErrString, pCompanyNumber);
+                        InsertUserFieldDef(tabId, email, caObjectId, operatorId, ref pErrString, pCompanyNumber);
                 }
                 //update the email column definition if it has changed.
                 else
                 {
                     if (emailExisting != email)
                     {
-                        UpdateUserFieldDef(email, emailExisting, tabId, pErrString, pCompanyNumber);
+                        UpdateUserFieldDef(email, emailExisting, tabId, ref pErrString, pCompanyNumber);
                     }
                 }
 
@@ -725,14 +725,14 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     //don't create rows that won't be used.
                     if (!string.IsNullOrEmpty(mobileNumber))
-                        InsertUserFieldDef(tabId, mobileNumber, caObjectId, operatorId, pErrString, pCompanyNumber);
+                        InsertUserFieldDef(tabId, mobileNumber, caObjectId, operatorId, ref pErrString, pCompanyNumber);
                 }
                 //update the mobile column definition if it has changed.
                 else
                 {
                     if (mobileNumberExisting != mobileNumber)
                     {
-                        UpdateUserFieldDef(mobileNumber, mobileNumberExisting, tabId, pErrString, pCompanyNumber);
+                        UpdateUserFieldDef(mobileNumber, mobileNumberExisting, tabId, ref pErrString, pCompanyNumber);
                     }
                 }
 
@@ -741,14 +741,14 @@ namespace VelriRex.BL.ServerDataHandler
                 {
                     //don't create rows that won't be used.
                     if (!string.IsNullOrEmpty(smsDomain))
-                        InsertUserFieldDef(tabId, smsDomain, caObjectId, operatorId, pErrString, pCompanyNumber);
+                        InsertUserFieldDef(tabId, smsDomain, caObjectId, operatorId, ref pErrString, pCompanyNumber);
                 }
                 //update the SMS domain column definition if it has changed.
                 else
                 {
                     if (smsDomainExisting != smsDomain)
                     {
-                        UpdateUserFieldDef(smsDomain, smsDomainExisting, tabId, pErrString, pCompanyNumber);
+                        UpdateUserFieldDef(smsDomain, smsDomainExisting, tabId, ref pErrString, pCompanyNumber);
                     }
                 }
             }
@@ -762,7 +762,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
         }
 
-        public void InsertUserFieldTabName(string userFieldTabName, Guid caObjectId, Guid operatorId, string pErrString, int pCompanyNumber)
+        public void InsertUserFieldTabName(string userFieldTabName, Guid caObjectId, Guid operatorId, ref string pErrString, int pCompanyNumber)
         {
             try
             {

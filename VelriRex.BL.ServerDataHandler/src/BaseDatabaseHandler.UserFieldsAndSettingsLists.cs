@@ -25,7 +25,7 @@ namespace VelriRex.BL.ServerDataHandler
         //
         #region UserField
 
-        public void UpdateUserFieldTabName(string userFieldTabName, string userFieldTabNameOriginal, string pErrString, int pCompanyNumber)
+        public void UpdateUserFieldTabName(string userFieldTabName, string userFieldTabNameOriginal, ref string pErrString, int pCompanyNumber)
         {
             // The outer catch handles failures in loading the query or building the command.
             // Execution errors are caught and logged by the inner catch and are not written to
@@ -73,7 +73,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// argument, so calling twice with the same id adds two rows that differ only in the
         /// timestamp.
         /// </summary>
-        public void InsertUserFieldDef(int userFieldTabId, string userFieldName, Guid caObjectId, Guid operatorId, string pErrString, int pCompanyNumber)
+        public void InsertUserFieldDef(int userFieldTabId, string userFieldName, Guid caObjectId, Guid operatorId, ref string pErrString, int pCompanyNumber)
         {
             try
             {
@@ -98,7 +98,7 @@ namespace VelriRex.BL.ServerDataHandler
             }
         }
 
-        public void UpdateUserFieldDef(string userFieldName, string userFieldNameOriginal, int tabId, string pErrString, int pCompanyNumber)
+        public void UpdateUserFieldDef(string userFieldName, string userFieldNameOriginal, int tabId, ref string pErrString, int pCompanyNumber)
         {
             // This follows the same two-level error handling as UpdateUserFieldTabName: execution
             // failures are only logged. The log text reuses the UpdateUserFieldTabName name.

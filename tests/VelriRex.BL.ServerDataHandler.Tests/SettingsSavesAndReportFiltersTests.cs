@@ -35,6 +35,18 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void ACustomFieldThatTheServerFailsToAddReturnsTheServersError()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                string error = null;
+                HandlerOn(server).InsertUserFieldDef(1, "Mobile", Guid.NewGuid(), Guid.NewGuid(), ref error, 0);
+
+                Assert.Contains(LoopbackSqlServer.ErrorText, error);
+            }
+        }
+
+        [Fact]
         public void AUserFieldLookUpThatTheServerFailsGivesAnEmptyTable()
         {
             using (var server = new LoopbackSqlServer())
