@@ -295,6 +295,7 @@ namespace VelriRex.ManualControls
                 clbRelay.Sorted = chkAlphaSort.Checked;
                 if (chkAlphaSort.Checked == false)
                     LoadRelayChecks();
+                CheckedChanged();
             }
         }
 
@@ -434,6 +435,7 @@ namespace VelriRex.ManualControls
             // PartitionID.
             PartitionID = (Guid)cboRelayPartition.SelectedItem.DataValue;
             LoadRelayChecks();
+            CheckedChanged();
         }
 
         private void txtEditorFilter_TextChanged(object sender, EventArgs e)

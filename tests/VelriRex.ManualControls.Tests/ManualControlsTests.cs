@@ -102,5 +102,41 @@ namespace VelriRex.ManualControls.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A relay checked before another partition is chosen (or before the alphabetical order is turned off, which loads the list
+        /// again) is no longer checked, so Execute is no longer enabled.
+        /// </summary>
+        [Fact]
+        public void ChoosingAnotherPartitionLeavesNothingToExecute()
+        {
+            using (new LiveServer())
+            {
+                Guid relay = Guid.NewGuid(), empty = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, Enabled) VALUES (43, 'Dock panel', 1, 1); " +
+                    "INSERT INTO Relay (PnlRef, RelNo, RelayName, Enabled, caObjectID) VALUES (43, 1, 'Dock gate', 1, '" + relay + "'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + relay + "', '" + Constants.ADMIN_PARTITION_ID + "'); " +
+                    "INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + empty + "', 'Dock without relays', 0); " +
+                    "INSERT INTO OperatorPartitions (OperatorID, PartitionID) VALUES ('" + VelriRex.BL.ClientDataHandler.ClientData.CurrentOperator.OperatorId + "', '" + empty + "'); SELECT 1");
+                using (var view = new ManualRelayControl())
+                {
+                    view.SetupManualControl();
+                    view.Show();
+                    var relays = F<CheckedListBox>(view, "clbRelay");
+                    var execute = F<Control>(view, "btnExecuteRelayAction");
+                    Action check = () => { relays.SetItemChecked(relays.Items.Count - 1, true); relays.SelectedIndex = relays.Items.Count - 1; };
+                    check();
+                    Assert.True(execute.Enabled);
+                    var sort = F<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(view, "chkAlphaSort");
+                    sort.Checked = true;
+                    sort.Checked = false;
+                    Assert.False(execute.Enabled);
+                    check();
+                    Assert.True(execute.Enabled);
+                    F<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "cboRelayPartition").Value = empty;
+                    Assert.False(execute.Enabled);
+                }
+            }
+        }
     }
 }
