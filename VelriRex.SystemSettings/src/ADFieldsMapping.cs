@@ -405,22 +405,26 @@ namespace VelriRex.SystemSettings
                 string errMessage = string.Empty;
                 errMessage = ClientData.SaveADMappingFields(dtMappingFields);
 
-                if (string.IsNullOrEmpty(errMessage))
+                foreach (DataRow drMapping in dtMappingFields.Rows)
                 {
-                    foreach (DataRow drMapping in dtMappingFields.Rows)
+                    if (!(drMapping.RowState == DataRowState.Deleted))
                     {
-                        if (!(drMapping.RowState == DataRowState.Deleted))
+                        if (Convert.ToInt32(drMapping["MappingIndex"]) < CUST_FIELD_START_INDEX)
                         {
-                            if (Convert.ToInt32(drMapping["MappingIndex"]) < CUST_FIELD_START_INDEX)
-                            {
-                                drMapping["CA4KFieldName"] = LanguageLoader.GetText(drMapping["CA4KFieldName"].ToString());
-                            }
+                            drMapping["CA4KFieldName"] = LanguageLoader.GetText(drMapping["CA4KFieldName"].ToString());
                         }
                     }
-
-                    MessageBox.Show(LanguageLoader.GetText("Mapping_Successfullysaved"));
                 }
-                this.EnabledControl(false);
+
+                if (string.IsNullOrEmpty(errMessage))
+                {
+                    MessageBox.Show(LanguageLoader.GetText("Mapping_Successfullysaved"));
+                    this.EnabledControl(false);
+                }
+                else
+                {
+                    MessageBox.Show(errMessage);
+                }
             }
         }
 
