@@ -198,7 +198,7 @@ namespace VelriRex.SystemSettings
                 {
                     UserPrincipal up = UserPrincipal.FindByIdentity(ctx, IdentityType.SamAccountName, User);
                     string dn = up.DistinguishedName;
-                    using (var searcher = new DirectorySearcher())
+                    using (var searcher = new DirectorySearcher((DirectoryEntry)up.GetUnderlyingObject()))
                     {
                         string escapedDn = dn.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29");
                         searcher.Filter = $"(&(distinguishedName={escapedDn}))";
