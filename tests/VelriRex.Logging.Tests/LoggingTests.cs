@@ -20,8 +20,9 @@ namespace VelriRex.Logging.Tests
             log.Debug("below the configured level " + marker);
 
             log4net.LogManager.Shutdown();
-            // The file is named after the ProcessName property that VelriRex.Logging sets.
-            string text = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "logs", "VelriRex.Logging.log"));
+            // The file is named after the ProcessName property that VelriRex.Logging sets when it reads the log4net.config
+            // beside its own assembly: the process's name (one log file per process).
+            string text = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "logs", System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".log"));
             Assert.Contains("INFO  VelriRex.Logging.Tests - " + marker, text);
             Assert.DoesNotContain("below the configured level " + marker, text);
         }

@@ -29,7 +29,7 @@ namespace VelriRex.Logging.Internal
                 // folder is taken.
                 string localpath = new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath;
                 string logconfigpath = System.IO.Path.GetDirectoryName(localpath);
-                LogConfiguration.Init(logconfigpath);
+                LogConfiguration.Init(System.IO.Path.Combine(logconfigpath, "log4net.config"));
             }
             catch (Exception ex)
             {
