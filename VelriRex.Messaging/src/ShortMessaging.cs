@@ -160,11 +160,12 @@ namespace VelriRex.Messaging
                     response.Close();
                 }
 
-                // Fails when the body contains "-1", "INVALID" or "DENIED", checked without regard
-                // to case. Anything else, including unrecognised errors, counts as success.
+                // Fails when the body contains "-1", "INVALID", "DENIED" or an ErrorString with a
+                // negative code, checked without regard to case. Anything else counts as success.
                 if (!(!aResonse.ToUpper().Contains("-1")
                      && !aResonse.ToUpper().Contains("INVALID"))
-                     || aResonse.ToUpper().Contains("DENIED"))
+                     || aResonse.ToUpper().Contains("DENIED")
+                     || aResonse.ToUpper().Contains("\"ERRORSTRING\":\"-"))
                 {
                     //Sms failed to send try again later
                     return false;

@@ -44,5 +44,34 @@ namespace VelriRex.Messaging.Tests
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void HttpGatewayErrorCodeIsAFailedSend()
+        {
+            // The gateway's answer to a malformed phone number, as the code's own comment shows it.
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string gateway = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/sms/";
+            free.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(gateway);
+            listener.Start();
+            try
+            {
+                Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"ErrorString\":\"-5:phonenumber malformed\"}");
+                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                    ctx.Response.Close();
+                });
+
+                Assert.False(new ShortMessaging().Send(gateway, 1, "user=guard\r\nto=@phonenumber\r\ntext=@message", "", "55512x", "", "Door 3 forced"));
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
     }
 }
