@@ -183,7 +183,7 @@ namespace VelriRex.Mapping.Facade
             ClientData.UpdateMapSettinsOpetator(ref  errString, ClientData.CompanyNumber, toolTipInterval, manualControlDblClick, closeAlert, theme, statusUpdateInterval, ClientData.CurrentOperator.OperatorId);
         }
 
-        public static DataSet GetOperatorMenuPrivileges(String errString) 
+        public static DataSet GetOperatorMenuPrivileges(ref String errString) 
         {
             QueryParamList parmList = new QueryParamList();
             parmList.AddParam("roleId", DbType.Guid, ClientData.CurrentOperator.RoleId);
@@ -196,7 +196,7 @@ namespace VelriRex.Mapping.Facade
 
         public static bool HasPrivilege(String deviceName, String errorString)
         {
-            DataSet menuPrivileges = GetOperatorMenuPrivileges(errorString);
+            DataSet menuPrivileges = GetOperatorMenuPrivileges(ref errorString);
             if (String.IsNullOrEmpty(errorString)
                 && Telratix.Common.MiscUtils.GotData(menuPrivileges))
             {

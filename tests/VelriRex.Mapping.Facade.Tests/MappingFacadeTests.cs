@@ -155,6 +155,17 @@ namespace VelriRex.Mapping.Facade.Tests
         }
 
         [Fact]
+        public void APrivilegeWhoseQueryReportsAnErrorIsRefused()
+        {
+            DataSet menus = Table("Menus", "SecurityLevel");
+            menus.Tables[0].Columns.Add("ObjectName", typeof(string));
+            menus.Tables[0].Rows.Add(2, "APBAreas");
+            server.Replies["GetResultSet"] = a => { a[3] = "query failed"; return menus; };
+
+            Assert.False(OperatorFacade.HasPrivilege("APBAreas", string.Empty));
+        }
+
+        [Fact]
         public void AnEventResponseCarriesTheAlertRowAndArchiveZeroWhenTheRowHasNoArchive()
         {
             server.Replies["InsertEventResponse"] = a => null;
