@@ -449,7 +449,7 @@ namespace Telratix.Common
                 }
                 else
                 {
-                    if (iphost.AddressList[1].AddressFamily == AddressFamily.InterNetwork)
+                    if (iphost.AddressList.Length > 1 && iphost.AddressList[1].AddressFamily == AddressFamily.InterNetwork)
                     {
                         pIpAddress = iphost.AddressList[1].ToString();
                         ep = new IPEndPoint(iphost.AddressList[1], 0);
