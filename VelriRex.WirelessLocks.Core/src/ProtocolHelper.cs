@@ -1196,7 +1196,8 @@ namespace VelriRex.WirelessLocks.Core
 
         public static byte[] MakeAntiPassBackCommand(byte[] securityCode)
         {
-            byte[] buff = MakeGenericSecurityPacket(0x26, 00, securityCode);
+            byte[] buff = MakeGenericSecurityPacket(0x26, 13, securityCode);
+            AppendChecksum(ref buff);
 
             return buff;
         }

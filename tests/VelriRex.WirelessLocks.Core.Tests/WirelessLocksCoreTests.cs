@@ -26,6 +26,18 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         [Fact]
+        public void AntiPassBackCommandIsAWholeSummedPacket()
+        {
+            byte[] code = { 1, 2, 3, 4, 5, 6 };
+            byte[] pkt = ProtocolHelper.MakeAntiPassBackCommand(code);
+
+            Assert.Equal(new byte[] { 0x26, 0, 13 }, pkt.Take(3));
+            Assert.Equal(code, pkt.Skip(3).Take(6));
+            int sum = pkt.Take(11).Sum(b => b);
+            Assert.Equal(new[] { (byte)(sum >> 8), (byte)sum }, pkt.Skip(11));
+        }
+
+        [Fact]
         public void GatewayPacketIsCheckedForLengthSumAndType()
         {
             // An event packet of the gateway: its length low byte first, a 16-bit sum at the end.
