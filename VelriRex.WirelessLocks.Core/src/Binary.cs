@@ -14,7 +14,6 @@ namespace VelriRex.WirelessLocks.Core
             int remainder = binary.Length % 4;
             if (remainder > 0)
                 binary = binary.PadLeft(binary.Length + (4 - binary.Length % 4), '0');
-            binary = binary.PadLeft(binary.Length + (4 - binary.Length % 4), '0');
             string fourBits = String.Empty;
             for (int i = 0; i < binary.Length; i += 4)
             {

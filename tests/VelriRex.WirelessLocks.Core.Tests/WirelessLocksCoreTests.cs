@@ -38,6 +38,13 @@ namespace VelriRex.WirelessLocks.Core.Tests
         }
 
         [Fact]
+        public void BinaryDigitsBecomeHexWithNoExtraLeadingZero()
+        {
+            Assert.Equal("F", "1111".B2H());
+            Assert.Equal("5A", "1011010".B2H());
+        }
+
+        [Fact]
         public void GatewayPacketIsCheckedForLengthSumAndType()
         {
             // An event packet of the gateway: its length low byte first, a 16-bit sum at the end.
