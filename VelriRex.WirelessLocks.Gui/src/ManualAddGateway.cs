@@ -119,7 +119,7 @@ namespace VelriRex.WirelessLocks.Gui
                 // onto it.
                 newGateway = selGateway;
                 btnAdd.Text = LanguageLoader.GetText("String_Save_Settings");
-                cboWorkstations.SelectedItem = selGateway.Cluster;
+                cboWorkstations.SelectedValue = selGateway.Cluster;
                 // Set after the workstation, because a workstation change refills cboComports. The
                 // list then holds only this gateway's own port, and it is locked.
                 cboComports.Items.Clear();

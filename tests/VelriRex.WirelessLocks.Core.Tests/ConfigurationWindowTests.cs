@@ -66,5 +66,48 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Presses the button of the dialog that <paramref name="open"/> shows modally, closes each box that the press shows,
+        /// then cancels the dialog if the press left it open.
+        /// </summary>
+        private static void PressIn<TDialog>(string button, System.Action open) where TDialog : Form
+        {
+            bool pressed = false, pressing = false;
+            using (var answer = new Timer { Interval = 50 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (!(box is TDialog))
+                            box.DialogResult = DialogResult.Cancel;
+                        else if (!pressed)
+                        {
+                            // pressed once this tick has ended, so that the ticks go on to close the press's boxes
+                            pressed = pressing = true;
+                            box.BeginInvoke(new System.Action(() => { Field<Button>(box, button).PerformClick(); pressing = false; }));
+                        }
+                        else if (!pressing)
+                            box.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                answer.Start();
+                open();
+            }
+        }
+
+        /// <summary>A gateway of another station than this machine's, edited and saved, keeps its own station.</summary>
+        [Fact]
+        public void AGatewayEditedAndSavedKeepsItsStation()
+        {
+            // the dialog opens on this machine's station, else on the first listed: another than the gateway's
+            server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName, hcsno) VALUES (53, 'Near station', 'WLNEAR', 53)");
+            server.Execute("INSERT INTO MCom (ZENMEZONo, Description, UNCName, hcsno) VALUES (54, 'Far station', 'WLFAR', 54)");
+            var gateway = new ThreadSafeGateway { Cluster = 54, ComPortNum = 5, MACAddress = "00204A0A0B54", IPAddress = "127.0.0.54", GatewayPort = 10001 };
+            using (var dialog = new ManualAddGateway(true, new ThreadSafeGateways()))
+                PressIn<ManualAddGateway>("btnAdd", () => Assert.True(dialog.EditGateway(ref gateway)));
+            Assert.Equal(54, gateway.Cluster);
+        }
     }
 }
