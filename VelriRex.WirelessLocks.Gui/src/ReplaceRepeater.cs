@@ -134,15 +134,15 @@ namespace VelriRex.WirelessLocks.Gui
         }
 
         /// <summary>
-        /// Only a length of 8 decides the result, and any exception gives false. For 8 characters
-        /// the loop runs (8+1)/2-1 = 3 times over characters 0-5, and the last statement reads
-        /// characters 6 and 7.
+        /// Eight hex digits whose checksum comes to zero are valid; anything else, or any
+        /// exception, gives false. For 8 characters the loop runs (8+1)/2-1 = 3 times over
+        /// characters 0-5, and the last statement reads characters 6 and 7.
         /// </summary>
         private bool ValidId(string id)
         {
             try
             {
-                if (id.Length != 8)
+                if (id.Length != 8 || !uint.TryParse(id, System.Globalization.NumberStyles.HexNumber, null, out uint _))
                     return false;
 
                 int checksum = 0;
@@ -153,7 +153,7 @@ namespace VelriRex.WirelessLocks.Gui
                     checksum += ((((id[i++]) << 4) | (id[i++])) & 0x0F);
                 }
                 checksum -= ((((id[i++]) << 4) | (id[i++])) & 0x0F);
-                return true;
+                return checksum == 0;
             }
             catch (Exception)
             {

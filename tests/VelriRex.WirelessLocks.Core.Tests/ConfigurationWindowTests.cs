@@ -109,5 +109,24 @@ namespace VelriRex.WirelessLocks.Core.Tests
                 PressIn<ManualAddGateway>("btnAdd", () => Assert.True(dialog.EditGateway(ref gateway)));
             Assert.Equal(54, gateway.Cluster);
         }
+
+        /// <summary>An expander id whose checksum does not come out, or that is no hex, is refused and nothing is replaced.</summary>
+        [Fact]
+        public void AnExpanderIdThatFailsItsChecksumIsRefused()
+        {
+            var gateway = new ThreadSafeGateway { Cluster = 48, ComPortNum = 55 };
+            var repeater = new ThreadSafeRepeater(new RepeaterConfig { rfAddress = 1, Id = "0A0B0C0D" });
+            gateway.Repeaters.Add(repeater);
+            foreach (string id in new[] { "12345678", "0Q0P0P0Q" })
+                using (var dialog = new ReplaceRepeater(gateway, repeater))
+                {
+                    Field<TextBox>(dialog, "txtNewRepeater").Text = id;
+                    DialogResult result = DialogResult.None;
+                    PressIn<ReplaceRepeater>("btnAdd", () => result = dialog.ShowDialog());
+                    // left open by the refusal, then cancelled
+                    Assert.Equal(DialogResult.Cancel, result);
+                    Assert.Equal("0A0B0C0D", repeater.RepeaterId);
+                }
+        }
     }
 }
