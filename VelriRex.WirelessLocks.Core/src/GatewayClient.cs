@@ -626,7 +626,7 @@ namespace VelriRex.WirelessLocks.Core
                             case SendDataWait.None:
                             case SendDataWait.OneAck:
                                 WriteOutPut(string.Format("MAC: {0} - Data: wait for Ack.", MACAddress));
-                                resp = GetNextGatewayResponse(socket, crypto, ACK_TIMEOUT, out rslt, GatewayResponse.Ack);
+                                resp = GetNextGatewayResponse(socket, crypto, waitForData == SendDataWait.None ? timeout : ACK_TIMEOUT, out rslt, GatewayResponse.Ack);
                                 if (resp == GatewayResponse.Busy)
                                 {
                                     do
@@ -1918,8 +1918,8 @@ namespace VelriRex.WirelessLocks.Core
             ProtocolHelper.AppendChecksum(ref data);
 
             WriteOutPut(string.Format("MAC: {0} - Sending Gateway firmware", MACAddress));
-            // fancy AKN/ACKNAK/ACKNACK stuff
-            GatewayResponse resp = SendData2(data);
+            // fancy AKN/ACKNAK/ACKNACK stuff; the Ack comes only after the download and reboot
+            GatewayResponse resp = SendData2(data, SendDataWait.None, DEFAULT_TIMEOUT, out byte[] rslt);
 
             // turn back on events
             gw.TurnOnEvents();
