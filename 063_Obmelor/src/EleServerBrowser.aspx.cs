@@ -89,6 +89,7 @@ public partial class Configuration_Floors_EleServerBrowser : CardAccess.UserCont
             if (Request.QueryString["caObjectID"] != null)
             {
                 _Controller = new EleServerController();
+                _Controller.ServerId = Convert.ToInt32(Request.QueryString["ServerID"]);
                 Guid caObjectId = (Guid)new GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
                 int iDeleteSecurityLvl = GetSecurityLevel(caObjectId.ToString(), ScreenDeviceType);
                 if (iDeleteSecurityLvl == 4 || iDeleteSecurityLvl == 6 || iDeleteSecurityLvl == 99) Response.End();

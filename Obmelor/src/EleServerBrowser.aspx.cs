@@ -91,6 +91,7 @@ public partial class Configuration_Floors_EleServerBrowser : BasePage
             if (Request.QueryString["caObjectID"] != null && deleteLevel != 4 && deleteLevel != 6 && deleteLevel != 99)
             {
                 _Controller = new EleServerController();
+                _Controller.ServerId = Convert.ToInt32(Request.QueryString["ServerID"]);
                 Guid caObjectID = (Guid)new System.ComponentModel.GuidConverter().ConvertFromString(Request.QueryString["caObjectID"].ToString());
                 string deleteError = _Controller.DeleteItem(caObjectID);
                 // Update the Session EleServers when deleting.

@@ -12,7 +12,7 @@
     <uc:Grid ID="EleServerGrid" runat="server" OnInitializeRow="EleServerGrid_OnInitializeRow" OnCustomDataBinding="EleServerGrid_CustomDataBinding" ClientSideEvent="browserRowSelected" />
     <script type="text/javascript">
     function eleServerButton(key) {
-        return browserButton(key, 'EleServerInsertUpdate.aspx', { ServerID: 'ServerId' }, {}, '<%= HttpUtility.JavaScriptStringEncode(NullValueCheck) %>',
+        return browserButton(key, 'EleServerInsertUpdate.aspx', { ServerID: 'ServerId' }, { ServerID: 'ServerId' }, '<%= HttpUtility.JavaScriptStringEncode(NullValueCheck) %>',
             '<%= HttpUtility.JavaScriptStringEncode(DeletePrompt) %>', '<%= HttpUtility.JavaScriptStringEncode(SuccessMessage) %>');
     }
     </script>
