@@ -375,13 +375,13 @@ namespace VelriRex.Scripting
         /// </summary>
         /// <param name="scriptText">Script Text.</param>
         /// <param name="scriptLanguage">Language used in compiling the script text.</param>
-        public void Load(string scriptText,ScriptLanguage scriptLanguage)
+        public ScriptInfo Load(string scriptText,ScriptLanguage scriptLanguage)
 		{
 			if (!string.IsNullOrEmpty(scriptText))
 			{
 				CodeDomProvider cdp = CodeDomProvider.GetCompilerInfo(scriptLanguage.ToString()).CreateProvider();
 				if (cdp == null)
-					return;
+					return null;
 
 				Assembly asm = Compile(cdp, scriptText);
 				ScriptInfo scriptInfo = new ScriptInfo();
@@ -393,10 +393,12 @@ namespace VelriRex.Scripting
 				if (scriptInfo.Script != null)
 				{
 					// This ScriptInfo is never given a FullPath and is not added to the script
-					// list, so it lives only for this call.
+					// list; it goes back to the caller only.
 					scriptInfo.Script.ScriptLoad(System.IO.Path.GetDirectoryName(scriptInfo.FullPath));
 				}
+				return scriptInfo;
 			}
+			return null;
 		}
 
 		/// <summary>

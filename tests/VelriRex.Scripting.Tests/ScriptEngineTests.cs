@@ -103,5 +103,14 @@ namespace VelriRex.Scripting.Tests
             Assert.StartsWith(errorNumber, compiler.errors[0].ErrorNumber);
             Assert.Equal(line, compiler.errors[0].Line);
         }
+
+        [Fact]
+        public void ScriptTextLoadedForItsFilterFunctionsComesBackLoaded()
+        {
+            ScriptCompiler compiler = new ScriptCompiler(Path.GetTempPath());
+            ScriptInfo si = compiler.Load("public class DoorFilter : VelriRex.Scripting.Script {\n public override void GeneratedScript() { } }", ScriptLanguage.cs);
+            Assert.Equal("DoorFilter", si.Script.GetType().Name);
+            Assert.True(si.IsCurrentlyLoaded);
+        }
     }
 }
