@@ -174,9 +174,8 @@ namespace VelriRex.SystemSettings.Tests
         }
 
         /// <summary>
-        /// A changed directory field mapping whose save the server refuses (this database's ADFieldMapping table lacks the columns
-        /// that the screen's rows and the save's insert name, so the screen's table is given them here) shows the server's message
-        /// and stays to be saved, its field name shown translated.
+        /// A changed directory field mapping whose save the server refuses (a directory field name longer than its column) shows
+        /// the server's message and stays to be saved, its field name shown translated.
         /// </summary>
         [Fact]
         public void AMappingSaveTheServerRefusesIsShownAndStaysToBeSaved()
@@ -189,12 +188,10 @@ namespace VelriRex.SystemSettings.Tests
                 Func<string, object> field = name => typeof(ADFieldsMapping).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mapping);
                 Action<string, object> call = (name, arg) => typeof(ADFieldsMapping).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mapping, arg == null ? new object[] { null, EventArgs.Empty } : new[] { arg });
                 var table = (DataTable)((DataGridView)field("gvFieldsMapping")).DataSource;
-                foreach (string column in new[] { "FieldID", "CA4KFieldName", "ADFieldName", "UserFieldID" })
-                    table.Columns.Add(column);
                 DataRow row = table.NewRow();
                 row["FieldID"] = 1;
                 row["CA4KFieldName"] = LanguageLoader.GetText("String_Badge");
-                row["ADFieldName"] = "mail";
+                row["ADFieldName"] = new string('m', 300);
                 row["MappingIndex"] = 0;
                 row["UserFieldID"] = 0;
                 table.Rows.Add(row);
