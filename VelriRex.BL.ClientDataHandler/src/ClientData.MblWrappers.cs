@@ -361,16 +361,15 @@ namespace VelriRex.BL.ClientDataHandler
 
 		}
 
-		public static void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, string pErrString)
+		public static void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, ref string pErrString)
 		{
             if (!EnsureConnectionSetup(false, false)) throw new MBLConnectionException(ConnectionToServerMessage);
 
 			try
 			{
 				// The current operator's id goes with the update, so CurrentOperator must be set
-				// before calling. Here the error string is a plain value parameter, so the caller
-				// does not see what the catch block assigns to it.
-				_mbl.SetMobileCredentials(userFieldTabName, email, mobileNumber, smsDomain, CurrentOperator.OperatorId, pErrString, CompanyNumber);
+				// before calling.
+				_mbl.SetMobileCredentials(userFieldTabName, email, mobileNumber, smsDomain, CurrentOperator.OperatorId, ref pErrString, CompanyNumber);
 
 			}
 			catch (Exception ex)

@@ -647,15 +647,13 @@ namespace VelriRex.BL.ServerDataHandler
             cloudUri = GetGlobalVariable("PhoneCredential_CloudUri", ref pErrString, pCompanyNumber);
         }
         //for Mobility Credential
-        public void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, string pErrString, int pCompanyNumber)
+        public void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, ref string pErrString, int pCompanyNumber)
         {
             //transfer before changing settings
-            AddOrUpdateMobileCredentialCustomFields(userFieldTabName.Trim(), email.Trim(), mobileNumber.Trim(), smsDomain.Trim(), operatorId, pErrString, pCompanyNumber);
+            AddOrUpdateMobileCredentialCustomFields(userFieldTabName.Trim(), email.Trim(), mobileNumber.Trim(), smsDomain.Trim(), operatorId, ref pErrString, pCompanyNumber);
             
             // The custom-field transfer runs first, so it can read the stored names before they
             // are overwritten. It gets the same trimmed values that the settings store.
-            // pErrString is passed by value, so errors raised in the transfer never reach
-            // the caller.
             SetGlobalVariable("PhoneCredential_UserFieldTabName", userFieldTabName.Trim(), ref pErrString, pCompanyNumber);
             SetGlobalVariable("PhoneCredential_Email_Field", email.Trim(), ref pErrString, pCompanyNumber);
             SetGlobalVariable("PhoneCredential_MobileNumber_Field", mobileNumber.Trim(), ref pErrString, pCompanyNumber);
@@ -669,7 +667,7 @@ namespace VelriRex.BL.ServerDataHandler
         /// is inserted when a new name is given. If a stored name differs, it is renamed. An empty
         /// new value over an existing name still triggers an update.
         /// </summary>
-        private void AddOrUpdateMobileCredentialCustomFields(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, string pErrString, int pCompanyNumber)
+        private void AddOrUpdateMobileCredentialCustomFields(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, ref string pErrString, int pCompanyNumber)
         {
             try
             {
@@ -754,8 +752,6 @@ namespace VelriRex.BL.ServerDataHandler
             }
             catch (Exception ex)
             {
-                // This assignment only changes the local copy, because pErrString is not passed by
-                // reference. Only the log records the error.
                 pErrString = "AddOrUpdateMobileCredentialCustomFields Error: " + Environment.NewLine + GetFullErrorMessage(ex);
                 if (Log != null)
                     Log.ErrorFormat("AddOrUpdateMobileCredentialCustomFields() Error: {0}", ex);

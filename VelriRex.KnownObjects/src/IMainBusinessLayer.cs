@@ -2701,10 +2701,7 @@ namespace VelriRex.KnownObjects
             void GetSMTPServerName(ref string pMailServer, ref string pMailFrom, ref string pMailPort, ref string pMailPassword, ref string pErrString, int pCompanyNumber);
             void SetSMTPServerName(string pMailServer, string pMailFrom, string pMailPort, string pMailPassword, ref string pErrString, int pCompanyNumber);
             void GetMobileCredentials(ref string userFieldTabName, ref string email, ref string mobileNumber, ref string smsDomain, ref string cloudUri, ref string pErrString, int pCompanyNumber);
-            /// <summary>
-            /// pErrString is passed by value here, so errors cannot come back through it.
-            /// </summary>
-            void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, string pErrString, int pCompanyNumber);
+            void SetMobileCredentials(string userFieldTabName, string email, string mobileNumber, string smsDomain, Guid operatorId, ref string pErrString, int pCompanyNumber);
             string GetGlobalVariable(string variableName, ref string pErrString, int pCompanyNumber);
         #endregion
 

@@ -422,7 +422,9 @@ namespace VelriRex.SystemSettings
                 EndEdit();
 
                 string cticErrorMsg = string.Empty;
-                ClientData.SetMobileCredentials(txtUserFieldTabName.Text, txtEmailFieldName.Text, txtMobileNumberFieldName.Text, txtSmsDomainFieldName.Text, cticErrorMsg);
+                ClientData.SetMobileCredentials(txtUserFieldTabName.Text, txtEmailFieldName.Text, txtMobileNumberFieldName.Text, txtSmsDomainFieldName.Text, ref cticErrorMsg);
+                if (!string.IsNullOrEmpty(cticErrorMsg))
+                    PluginBase.ShowMessage(cticErrorMsg);
 
                 // raiseinfo is cleared after the download notice is shown once, so the next save
                 // does not repeat it.

@@ -47,6 +47,18 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void SavingTheMobileCredentialsReturnsTheServersError()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                string error = null;
+                HandlerOn(server).SetMobileCredentials("Mobile", "Email", "Phone", "Carrier", Guid.NewGuid(), ref error, 0);
+
+                Assert.Contains(LoopbackSqlServer.ErrorText, error);
+            }
+        }
+
+        [Fact]
         public void AUserFieldLookUpThatTheServerFailsGivesAnEmptyTable()
         {
             using (var server = new LoopbackSqlServer())
