@@ -815,7 +815,8 @@ namespace VelriRex.OperatorManagement
 
         /// <summary>
         /// Removals are sent before additions. Both use the keys collected from the tree since the
-        /// last load or save, converted to Guids. A key that is not a GUID string throws here.
+        /// last load or save, converted to Guids. A key that is not a GUID string throws here. The
+        /// errors of both are returned.
         /// </summary>
         public string SaveDevicePartitions(Guid partitionid)
         {
@@ -830,7 +831,7 @@ namespace VelriRex.OperatorManagement
                 partitionremove.AddParam("caObjectID", System.Data.DbType.Guid, id);
             }			
 
-           ClientData.DeletePartition(partitionid, partitionremove, true);
+           string strTmp = ClientData.DeletePartition(partitionid, partitionremove, true);
 
             for (int i = 0; i < partitionList.Count; i++)
             {
@@ -838,7 +839,7 @@ namespace VelriRex.OperatorManagement
                 qp.AddParam("caObjectID", System.Data.DbType.Guid, id);
             }
 
-            string strTmp = ClientData.AddToPartition(partitionid, qp, System.Guid.Empty);
+            strTmp += ClientData.AddToPartition(partitionid, qp, System.Guid.Empty);
             ClientData.GetResultSet("InsertDefaultValuesToAllPartition", new QueryParamList());
             return strTmp;
         }
@@ -905,7 +906,7 @@ namespace VelriRex.OperatorManagement
 
             if (SaveChanges(ref errString))
             {                                
-                SaveDevicePartitions(CurrentObjectId);
+                errString = SaveDevicePartitions(CurrentObjectId);
                 // Operators with this fixed role id skip the role-partition update. All others get
                 // the saved partition added to their role.
                 if (!ClientData.CurrentOperator.RoleId.Equals(Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139")))
@@ -930,9 +931,14 @@ namespace VelriRex.OperatorManagement
                 obMsg.AcknowledgeCount = 0;
                 obMsg.ackOperator = CurrentObjectId;
                 AlertObject.SendToServer(1234, "", obMsg);
-                // Pending assignments are dropped once saved; a failed save keeps them.
+                // Pending assignments are dropped once the row is saved (a refused one is shown
+                // below); a failed save keeps them.
                 partitionList.Clear();
                 partitionListRemove.Clear();
+                if (!string.IsNullOrEmpty(errString))
+                {
+                    MessageBox.Show(errString, LanguageLoader.GetText("String_Error"));
+                }
             }
             else
             {

@@ -282,6 +282,34 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>A partition given a device that the database refuses to put in it: the save shows the refusal.</summary>
+        [Fact]
+        public void APartitionWhoseDeviceIsRefusedShowsTheRefusal()
+        {
+            using (var live = new LiveServer())
+            {
+                Guid partition = Guid.NewGuid(), door = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + partition + "', 'Gate', 0); INSERT INTO devicepartitions " +
+                    "(caObjectID, PartitionId) VALUES ('" + partition + "', '" + Constants.ADMIN_PARTITION_ID + "'); " +
+                    "ALTER TABLE devicepartitions ADD CONSTRAINT NotTheDoor CHECK (caObjectID <> '" + door + "'); SELECT 1");
+                try
+                {
+                    using (var view = new DevicePartitionsView("PartitionID", partition, (int)ScreenSecurityLevel.FullAccess, partition))
+                    {
+                        view.Show();
+                        view.PartitionListAdd(door.ToString());
+                        typeof(DevicePartitionsView).GetMethod("toolStripBtnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                        Application.DoEvents();
+                        Assert.Contains(live.Boxes, b => b.Contains("Error Adding to Operator Partition Table"));
+                    }
+                }
+                finally
+                {
+                    LiveServer.Rows("ALTER TABLE devicepartitions DROP CONSTRAINT NotTheDoor; SELECT 1");
+                }
+            }
+        }
+
         [Theory]
         [InlineData(ScreenSecurityLevel.ReadOnly, false, false)]
         [InlineData(ScreenSecurityLevel.CreateOnly, true, false)]
