@@ -1004,7 +1004,7 @@ namespace VelriRex.OperatorManagement
                     {                        
                         if (string.IsNullOrEmpty(errString))
                         {                            
-                            DeleteItem(objectIDToBeDel, true);
+                            errString = DeleteItem(objectIDToBeDel, true);
                             // GetPrevItem is evaluated before SetupGrid reloads the grid. Its row
                             // indices therefore refer to the grid as it was before the delete.
                             SetupGrid(GetPrevItem(keyFieldName));

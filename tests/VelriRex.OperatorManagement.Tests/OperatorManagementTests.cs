@@ -310,6 +310,34 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>A partition whose record the database refuses to delete: the delete shows the refusal.</summary>
+        [Fact]
+        public void APartitionWhoseDeleteIsRefusedShowsTheRefusal()
+        {
+            using (var live = new LiveServer())
+            {
+                Guid partition = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + partition + "', 'Shed', 0); INSERT INTO devicepartitions " +
+                    "(caObjectID, PartitionId) VALUES ('" + partition + "', '" + Constants.ADMIN_PARTITION_ID + "'); ALTER TABLE Partition ADD CONSTRAINT PartitionKey UNIQUE (PartitionID); " +
+                    "CREATE TABLE PartitionHold (PartitionID uniqueidentifier REFERENCES Partition (PartitionID)); INSERT INTO PartitionHold VALUES ('" + partition + "'); SELECT 1");
+                try
+                {
+                    using (var view = new DevicePartitionsView("PartitionID", partition, (int)ScreenSecurityLevel.FullAccess, partition))
+                    {
+                        view.Show();
+                        typeof(DevicePartitionsView).GetMethod("toolStripBtnDelete_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                        Application.DoEvents();
+                        Assert.Equal(1, LiveServer.Rows("SELECT COUNT(*) FROM Partition WHERE PartitionID = '" + partition + "'").Rows[0][0]);
+                        Assert.Contains(live.Boxes, b => b.Contains("Error saving Partition"));
+                    }
+                }
+                finally
+                {
+                    LiveServer.Rows("DROP TABLE PartitionHold; ALTER TABLE Partition DROP CONSTRAINT PartitionKey; SELECT 1");
+                }
+            }
+        }
+
         [Theory]
         [InlineData(ScreenSecurityLevel.ReadOnly, false, false)]
         [InlineData(ScreenSecurityLevel.CreateOnly, true, false)]
