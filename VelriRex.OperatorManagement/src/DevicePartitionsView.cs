@@ -1307,9 +1307,12 @@ namespace VelriRex.OperatorManagement
                     grdOwnedPartitions.DisplayLayout.Bands[0].Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
                 }
             }
-            // Selecting in the tree does not count as a rename, so the current text becomes the
-            // baseline for the duplicate check.
-            _PreservedPartitionName = txtPartitionName.Text;
+            // Selecting in the tree does not count as a rename, so outside edit mode the current
+            // text becomes the baseline for the duplicate check; a pending rename keeps its own.
+            if (!editMode)
+            {
+                _PreservedPartitionName = txtPartitionName.Text;
+            }
         }
 
         private DataSet LoadDeviceOwnedPartitions(string pCaObjectID)

@@ -338,6 +338,28 @@ namespace VelriRex.OperatorManagement.Tests
             }
         }
 
+        /// <summary>A partition renamed to another partition's name, a device category then opened: the save refuses the name.</summary>
+        [Fact]
+        public void APartitionRenamedToAnothersNameIsRefusedAfterACategoryIsOpened()
+        {
+            using (new LiveServer())
+            {
+                Guid partition = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Partition (PartitionID, PartitionName, DeviceType) VALUES ('" + partition + "', 'Loft', 0), (NEWID(), 'Yard', 0); INSERT INTO devicepartitions " +
+                    "(caObjectID, PartitionId) VALUES ('" + partition + "', '" + Constants.ADMIN_PARTITION_ID + "'); IF NOT EXISTS (SELECT 1 FROM PartitionGroup WHERE DeviceType = 2) " +
+                    "INSERT INTO PartitionGroup (DeviceType, PartGroupID, PartGroupName) VALUES (2, 2, 'Readers'); SELECT 1");
+                using (var view = new DevicePartitionsView("PartitionID", partition, (int)ScreenSecurityLevel.FullAccess, partition))
+                {
+                    view.Show();
+                    Type(view, "txtPartitionName", "Yard");
+                    var devices = (UltraTree)Field(view, "tvDevices");
+                    devices.ActiveNode = devices.Nodes[1].Nodes["2"];
+                    typeof(DevicePartitionsView).GetMethod("toolStripBtnSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("Loft", LiveServer.Rows("SELECT PartitionName FROM Partition WHERE PartitionID = '" + partition + "'").Rows[0][0]);
+                }
+            }
+        }
+
         [Theory]
         [InlineData(ScreenSecurityLevel.ReadOnly, false, false)]
         [InlineData(ScreenSecurityLevel.CreateOnly, true, false)]
