@@ -167,7 +167,7 @@ namespace VelriRex.BL.ServerDataHandler
                     else if (row.RowState == DataRowState.Deleted)
                     {
                         Guid caObjectID = new Guid(row["caObjectID", DataRowVersion.Original].ToString());
-                        strErrString = SetAuditFields(pCompanyNumber, pOperatorId, pWorkstationId, "DisplayName", caObjectID);
+                        strErrString = SetAuditFields(pCompanyNumber, pOperatorId, pWorkstationId, "CustomMenuSettings", caObjectID);
                         if (string.IsNullOrEmpty(strErrString))
                         {
                             strErrString = DeleteCustomMenus(caObjectID, pCompanyNumber);

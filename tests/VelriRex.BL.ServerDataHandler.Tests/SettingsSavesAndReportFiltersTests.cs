@@ -59,6 +59,24 @@ namespace VelriRex.BL.ServerDataHandler.Tests
         }
 
         [Fact]
+        public void ADeletedCustomMenuIsAuditedOnTheCustomMenusTable()
+        {
+            using (var server = new LoopbackSqlServer())
+            {
+                var menus = new DataTable("CustomMenuSettings");
+                menus.Columns.Add("caObjectID", typeof(Guid));
+                menus.Columns.Add("DisplayName", typeof(string));
+                menus.Rows.Add(Guid.NewGuid(), "Notepad");
+                menus.AcceptChanges();
+                menus.Rows[0].Delete();
+
+                HandlerOn(server).SaveCustomMenus(menus, 0, Guid.NewGuid(), "WS-7");
+
+                Assert.Contains(server.Requests, r => r.Contains("ca_sp_SetAuditFields") && r.Contains("CustomMenuSettings"));
+            }
+        }
+
+        [Fact]
         public void AUserFieldLookUpThatTheServerFailsGivesAnEmptyTable()
         {
             using (var server = new LoopbackSqlServer())
