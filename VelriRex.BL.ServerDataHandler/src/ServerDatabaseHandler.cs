@@ -546,8 +546,8 @@ where p.pnlNo=@pnlNo
             }
             catch (Exception ex)
             {
-                // Exceptions are logged but not returned. After a throw the caller gets whatever
-                // error string was set last, which may be empty.
+                // Exceptions are logged and returned, so a failed update does not read as success.
+                errorReturned = ex.Message;
                 if (Log != null) Log.ErrorFormat("UpdateComDB() Error: {0}", ex);
             }
             return errorReturned;
