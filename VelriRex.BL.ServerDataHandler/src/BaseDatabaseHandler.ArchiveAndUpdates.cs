@@ -240,6 +240,7 @@ namespace VelriRex.BL.ServerDataHandler
 			}
 			catch (Exception err)
 			{
+				s = "Error archiving " + aType.ToString() + Environment.NewLine + GetFullErrorMessage(err);
 				if (Log != null) Log.ErrorFormat("ManualArchive() Error: {0}", err);
 			}
 
@@ -271,6 +272,7 @@ namespace VelriRex.BL.ServerDataHandler
 			}
 			catch (Exception err)
 			{
+				s = "Error restoring " + aType.ToString() + Environment.NewLine + GetFullErrorMessage(err);
 				if (Log != null) Log.ErrorFormat("ManualRestore() Error: {0}", err);
 			}
 
