@@ -100,8 +100,7 @@ namespace VelriRex.API
 								// DoorStrikeTimeType is 1 and the time is positive, 59 is added
 								// before storing, so 1 becomes 60 and 3 becomes 62. A zero or
 								// negative time, or any other type, is stored unchanged.
-								// GetReaderConfig reads "dst" back as is, so reading 62 does not
-								// give back 3 with type 1.
+								// GetReaderConfig turns 62 back into 3 with type 1.
 								if (pReaderOptionsInfo.DoorStrikeTime > 0 && pReaderOptionsInfo.DoorStrikeTimeType == 1)
 									business.WriteData.Data.Tables[business.WriteData.MainTable].Rows[0]["dst"] = pReaderOptionsInfo.DoorStrikeTime + 59;
 								else
@@ -333,7 +332,10 @@ namespace VelriRex.API
 								// The value read is also written back into the row; the row is
 								// never saved, so this does not change stored data.
 								dr["Shunt"] = pReaderOptionsInfo.ShuntRelay = MiscUtils.CheckIntNull("Shunt", dr);
-								pReaderOptionsInfo.DoorStrikeTime = MiscUtils.CheckIntNull("dst", dr);
+								// A stored strike time above 59 is minutes plus 59 (62 is 3 minutes, type 1).
+								int dst = MiscUtils.CheckIntNull("dst", dr);
+								pReaderOptionsInfo.DoorStrikeTimeType = dst > 59 ? 1 : 0;
+								pReaderOptionsInfo.DoorStrikeTime = dst > 59 ? dst - 59 : dst;
 								pReaderOptionsInfo.LockControl = MiscUtils.CheckIntNull("LockCtl", dr);
 								pReaderOptionsInfo.TimeAttendanceType = MiscUtils.CheckIntNull("TAAPBType", dr);
 								pReaderOptionsInfo.TwoPersonReaderType = MiscUtils.CheckIntNull("ManRule", dr);

@@ -81,6 +81,21 @@ INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('{0}', '{3}');", 
         }
 
         [Fact]
+        public void AReadersStrikeTimeInMinutesReadsBackAsItWasSaved()
+        {
+            // The API saves a strike time of 3 minutes (type 1) as 3 + 59.
+            server.Databases.Scalar("INSERT INTO Reader (PnlRef, RdrNo, ReaderName, dst, caObjectID) VALUES (78, 1, 'Door 78', 62, NEWID())");
+            var api = new ca4Knet();
+            APIReaderGeneralInfo general = null;
+            APIReaderDoorControlInfo control = null;
+            var options = new APIReaderOptionsInfo();
+            APIReaderPriorityInfo priority = null;
+            Assert.Null(api.GetReaderConfig(78, 1, ref general, ref control, ref options, ref priority));
+            Assert.Equal(3, options.DoorStrikeTime);
+            Assert.Equal(1, options.DoorStrikeTimeType);
+        }
+
+        [Fact]
         public void AnAreasRelayControlPanelAndRelayAreBothSaved()
         {
             server.Databases.Scalar("INSERT INTO telratixPanelAreas (AlarmPanelID, AreaNumber, AreaName) VALUES (61, 1, 'Store')");
