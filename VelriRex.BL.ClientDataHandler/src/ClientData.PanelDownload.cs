@@ -256,9 +256,8 @@ namespace VelriRex.BL.ClientDataHandler
 			if(!EnsureConnectionSetup())
 				throw new MBLConnectionException(ConnectionToServerMessage);
 
-			// DateTime.Now is returned unchanged when the panel zone lookup yields no rows or
-			// fails, so callers get local time with no panel conversion.
-			DateTime retval = DateTime.Now;
+			// edate is returned unconverted when the panel zone lookup yields no rows or fails.
+			DateTime retval = edate;
 			try
 			{
 				string sErr = string.Empty;

@@ -162,5 +162,17 @@ namespace VelriRex.BL.ClientDataHandler.Tests
                 Assert.Equal(true, sendToAllPanels);
             });
         }
+
+        [Fact]
+        public void AnExpirationDateForAPanelWithNoZoneComesBackUnconverted()
+        {
+            OnScriptedServer(server =>
+            {
+                server.Replies["GetPanelZoneDS"] = a => new DataSet();
+                DateTime expires = new DateTime(2031, 5, 1, 17, 0, 0);
+                Assert.True(ClientData.EnsureConnectionSetup());
+                Assert.Equal(expires, ClientData.GetEDateUTC(expires, 3));
+            });
+        }
     }
 }
