@@ -100,18 +100,19 @@ namespace VelriRex.Cbl
             GetEventClassDefs();
             GetDayLightSavingZones();
 
-            // Only callback instances start the shared status thread and subscribe to the
-            // callbacks. Creating a second callback instance starts the same static thread again,
-            // which throws.
+            // Only callback instances subscribe to the callbacks. The first of them starts the
+            // shared status thread unless a status update has already started it.
             if (needCallBack)
             {
-                // m_threadSync is static, so replacing it here also changes the handle that the
-                // running thread waits on.
-                m_threadSync = new AutoResetEvent(false);
-                statusQueueThread.Priority = ThreadPriority.BelowNormal;
-                if (statusQueueThread.Name == null)
-                    statusQueueThread.Name = "BL ZENMEZO/Wireless Status Thread";
-                statusQueueThread.Start();
+                // m_threadSync is static: it is replaced only while no thread waits on it.
+                if ((statusQueueThread.ThreadState & System.Threading.ThreadState.Unstarted) != 0)
+                {
+                    m_threadSync = new AutoResetEvent(false);
+                    statusQueueThread.Priority = ThreadPriority.BelowNormal;
+                    if (statusQueueThread.Name == null)
+                        statusQueueThread.Name = "BL ZENMEZO/Wireless Status Thread";
+                    statusQueueThread.Start();
+                }
 
                 ClientData.SetupCallBack();
                 ClientData.ApbBroadcastEvent += new ApbBroadcastEventHandler(ApbBroadcastHandler);
