@@ -30,6 +30,7 @@ namespace VelriRex.ManualControls
         private int _RelayNo;
         Guid PartitionID = Guid.Empty;
         private List<object> registrationsList;
+        private HashSet<object> checkedRelays = new HashSet<object>();
 
         #endregion
 
@@ -446,9 +447,16 @@ namespace VelriRex.ManualControls
                 {
                     // BeginUpdate and EndUpdate stop the list redrawing for each item added.
                     clbRelay.BeginUpdate();
+                    for (int i = 0; i < clbRelay.Items.Count; i++)
+                    {
+                        if (clbRelay.GetItemChecked(i))
+                            checkedRelays.Add(clbRelay.Items[i]);
+                        else
+                            checkedRelays.Remove(clbRelay.Items[i]);
+                    }
                     clbRelay.Items.Clear();
                     // The match is a case-insensitive substring on Displaymember. An empty filter
-                    // restores the full snapshot.
+                    // restores the full snapshot. Check states are kept across filter changes.
                     if (!string.IsNullOrEmpty(txtEditorFilter.Text))
                     {
                         foreach (var item in registrationsList)
@@ -462,7 +470,13 @@ namespace VelriRex.ManualControls
                     {
                         this.clbRelay.Items.AddRange(registrationsList.ToArray());
                     }
+                    for (int i = 0; i < clbRelay.Items.Count; i++)
+                    {
+                        if (checkedRelays.Contains(clbRelay.Items[i]))
+                            clbRelay.SetItemChecked(i, true);
+                    }
                     clbRelay.EndUpdate();
+                    CheckedChanged();
                 }
             }
             catch

@@ -138,5 +138,40 @@ namespace VelriRex.ManualControls.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A relay checked before the operator types in the filter box is still checked while it is listed, and again when the
+        /// filter is cleared; a filter that hides it leaves nothing to execute.
+        /// </summary>
+        [Fact]
+        public void ARelayKeepsItsCheckWhenTheListIsFiltered()
+        {
+            using (new LiveServer())
+            {
+                Guid relay = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, Enabled) VALUES (44, 'Pier panel', 1, 1); " +
+                    "INSERT INTO Relay (PnlRef, RelNo, RelayName, Enabled, caObjectID) VALUES (44, 1, 'Pier barrier', 1, '" + relay + "'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) VALUES ('" + relay + "', '" + Constants.ADMIN_PARTITION_ID + "'); SELECT 1");
+                using (var view = new ManualRelayControl())
+                {
+                    view.SetupManualControl();
+                    view.Show();
+                    var relays = F<CheckedListBox>(view, "clbRelay");
+                    var execute = F<Control>(view, "btnExecuteRelayAction");
+                    var filter = F<Control>(view, "txtEditorFilter");
+                    filter.Text = "Pier barrier";
+                    Assert.Equal(1, relays.Items.Count);
+                    relays.SetItemChecked(0, true);
+                    relays.SelectedIndex = 0;
+                    filter.Text = "Pier barr";
+                    Assert.Equal(1, relays.CheckedItems.Count);
+                    filter.Text = "No relay is named so";
+                    Assert.False(execute.Enabled);
+                    filter.Text = "";
+                    Assert.Equal(1, relays.CheckedItems.Count);
+                    Assert.True(execute.Enabled);
+                }
+            }
+        }
     }
 }
