@@ -1906,8 +1906,8 @@ namespace VelriRex.Cbl
         {
             QueryParamList param = new QueryParamList();
             param.AddParam("@ApbArea", DbType.Int32, pApbArea);
-            // This uses the static handler. It is null until CheckCSBL has run, which happens on
-            // the status thread or in UpdateInlist.
+            // This uses the static handler, which CheckCSBL makes on first use.
+            CheckCSBL();
             _csblRef.DoResetApb(param);
         }
 
