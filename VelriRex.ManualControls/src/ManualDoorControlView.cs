@@ -762,6 +762,7 @@ namespace VelriRex.ManualControls
 							clbDoor.SetItemChecked(i, true);
 					}
 					clbDoor.EndUpdate();
+					CheckedChanged();
 				}
 			}
 			catch

@@ -61,6 +61,42 @@ namespace VelriRex.ManualControls.Tests
             }
         }
 
+        /// <summary>A door checked and then hidden by the filter box leaves nothing to execute.</summary>
+        [Fact]
+        public void ADoorHiddenByTheFilterLeavesNothingToExecute()
+        {
+            using (new LiveServer())
+            {
+                Guid door = Guid.NewGuid();
+                LiveServer.Rows("INSERT INTO Panel (PnlNo, PanelName, PanelType, Enabled) VALUES (45, 'Hall panel', 1, 1); " +
+                    "INSERT INTO Reader (PnlRef, RdrNo, ReaderName, Enabled, caObjectID) VALUES (45, 1, 'Hall door', 1, '" + door + "'); " +
+                    "INSERT INTO devicepartitions (caObjectID, PartitionId) SELECT '" + door + "', PartitionId FROM OperatorPartitions WHERE OperatorID = '" +
+                    VelriRex.BL.ClientDataHandler.ClientData.CurrentOperator.OperatorId + "'; SELECT 1");
+                try
+                {
+                    using (var view = new ManualDoorControlView())
+                    {
+                        view.SetupManualControl();
+                        view.Show();
+                        var doors = F<CheckedListBox>(view, "clbDoor");
+                        var execute = F<Control>(view, "btnExecuteDoorAction");
+                        var filter = F<Control>(view, "txtEditorFilter");
+                        filter.Text = "Hall door";
+                        doors.SetItemChecked(0, true);
+                        doors.SelectedIndex = 0;
+                        Assert.True(execute.Enabled);
+                        filter.Text = "No door is named so";
+                        Assert.False(execute.Enabled);
+                    }
+                }
+                finally
+                {
+                    // The door test above lists the operator's doors and expects its own alone.
+                    LiveServer.Rows("DELETE FROM devicepartitions WHERE caObjectID = '" + door + "'; DELETE FROM Reader WHERE PnlRef = 45; DELETE FROM Panel WHERE PnlNo = 45; SELECT 1");
+                }
+            }
+        }
+
         /// <summary>A partition chosen that holds no relays empties the list: the relay checked in the partition before is gone.</summary>
         [Fact]
         public void APartitionWithoutRelaysLeavesNoRelayOfThePartitionBeforeListed()
