@@ -496,6 +496,7 @@ namespace VelriRex.ManualControls
                     }
                     RestoreCheckStates();
                     clbControl.EndUpdate();
+                    ExecuteButtonEnabler();
                 }
 
 

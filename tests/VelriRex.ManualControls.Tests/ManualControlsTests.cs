@@ -139,6 +139,24 @@ namespace VelriRex.ManualControls.Tests
             }
         }
 
+        /// <summary>An area checked and then hidden by the filter box leaves nothing to execute.</summary>
+        [Fact]
+        public void AnAreaHiddenByTheFilterLeavesNothingToExecute()
+        {
+            using (new LiveServer())
+            {
+                LiveServer.Rows("INSERT INTO telratixPanelAreas (AlarmPanelID, AreaNumber, AreaName) VALUES (62, 3, 'Hidden store area'); SELECT 1");
+                using (var view = new TELRATIXArmDisarmView(62, 3))
+                {
+                    view.Show();
+                    var execute = F<Control>(view, "btnExecuteTELRATIXAlarmAction");
+                    Assert.True(execute.Enabled);
+                    F<Control>(view, "txtEditorFilter").Text = "No area is named so";
+                    Assert.False(execute.Enabled);
+                }
+            }
+        }
+
         /// <summary>
         /// A relay checked before another partition is chosen (or before the alphabetical order is turned off, which loads the list
         /// again) is no longer checked, so Execute is no longer enabled.
