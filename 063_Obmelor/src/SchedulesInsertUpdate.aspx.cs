@@ -47,6 +47,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
     protected WebTab UltraWebTab1;
     protected UpdatePanel asyncPanel;
     private ScheduleController _controller = null;
+    private string _controllerKey;
 
     protected DefaultProfile Profile
     {
@@ -285,22 +286,24 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
 
     #region BIND DATA
     /// <summary>
-    /// A first request always replaces any controller held in Session, so opening the page again
-    /// discards unsaved edits. On a postback without a controller in Session, the operator is sent
-    /// to the login page.
+    /// A first request creates a controller and keeps it in Session under a key of its own, which
+    /// the page posts back in a hidden field, so schedules edited in two tabs of one session stay
+    /// apart. On a postback without its controller in Session, the operator is sent to the login page.
     /// </summary>
     private void SetUpData()
     {
+        _controllerKey = Page.IsPostBack ? Request.Form["ScheduleControllerKey"] : "Controller" + Guid.NewGuid();
+        ClientScript.RegisterHiddenField("ScheduleControllerKey", _controllerKey);
         if (Page.IsPostBack == false)
         {
             _controller = new ScheduleController();
-            Session["Controller"] = _controller;
+            Session[_controllerKey] = _controller;
         }
         else
         {
-            if (Session["Controller"] != null && Session["Controller"] is ScheduleController)
+            if (Session[_controllerKey] != null && Session[_controllerKey] is ScheduleController)
             {
-                _controller = (ScheduleController)Session["Controller"];
+                _controller = (ScheduleController)Session[_controllerKey];
             }
             else
                 ((MasterPage)Master).redirectToLogin();
@@ -314,7 +317,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage, 
 
     private void clearSessions()
     {
-        Session["Controller"] = null;
+        Session[_controllerKey] = null;
     }
 
     private bool BindDataFromControls(BusinessLayerDataClass writeData)

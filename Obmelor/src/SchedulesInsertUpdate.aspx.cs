@@ -14,6 +14,7 @@ using System.Web.UI.WebControls;
 public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
 {
     private Obmelor.Web.Controllers.ScheduleController _controller;
+    private string _controllerKey;
 
     /// <summary>
     /// AccessGroup Timzone string
@@ -101,18 +102,22 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
 
     private void SetUpData()
     {
+        // Each page keeps its controller in session under a key of its own, which the page posts
+        // back in a hidden field, so schedules edited in two tabs of one session stay apart.
+        _controllerKey = Page.IsPostBack ? Request.Form["ScheduleControllerKey"] : "Controller" + Guid.NewGuid();
+        ClientScript.RegisterHiddenField("ScheduleControllerKey", _controllerKey);
         if (Page.IsPostBack == false)
         {
             _controller = new ScheduleController();
-            Session["Controller"] = _controller;
+            Session[_controllerKey] = _controller;
         }
         else
         {
             // On postback the controller kept in session is reused so that unsaved edits to its
             // data survive; if it is missing or of another type, the operator is sent to the login
             // page.
-            if (Session["Controller"] != null && Session["Controller"] is ScheduleController)
-                _controller = (ScheduleController)Session["Controller"];
+            if (Session[_controllerKey] != null && Session[_controllerKey] is ScheduleController)
+                _controller = (ScheduleController)Session[_controllerKey];
             else
                 ((MasterPage)this.Master).redirectToLogin();
         }
@@ -241,7 +246,7 @@ public partial class Administration_Schedules_SchedulesInsertUpdate : BasePage
 
     private void clearSessions()
     {
-        this.Session["Controller"] = null;
+        this.Session[_controllerKey] = null;
     }
     #region Bind Data
     private bool BindDataFromControls(BusinessLayerDataClass writeData)

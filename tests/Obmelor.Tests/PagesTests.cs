@@ -385,6 +385,35 @@ namespace Obmelor.Tests
             Assert.Equal(new[] { 1, 2, 3 }, blocks.Select().Select(r => (int)r["TzId"]).OrderBy(id => id));
         }
 
+        [Fact]
+        public void ScheduleEditorsOpenInTwoTabsOfOneSessionEachPostBackToTheirOwnSchedule()
+        {
+            PageRulesTests.NewRequest();
+            try
+            {
+                var first = new Administration_Schedules_SchedulesInsertUpdate();
+                var second = new Administration_Schedules_SchedulesInsertUpdate();
+                Call(first, "SetUpData");
+                Call(second, "SetUpData");
+                // the first tab's postback: a page of its own, whose request's form holds the hidden fields that the first page
+                // rendered (Mono keeps them in the script manager's hiddenFields, the form in the request's form)
+                var postBack = new Administration_Schedules_SchedulesInsertUpdate();
+                var request = new System.Web.HttpRequest("", "http://localhost/SchedulesInsertUpdate.aspx", "");
+                FieldInfo formField = typeof(System.Web.HttpRequest).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic);
+                var form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(formField.FieldType, true);
+                var hidden = (System.Collections.Hashtable)typeof(ClientScriptManager).GetField("hiddenFields", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(first.ClientScript);
+                foreach (System.Collections.DictionaryEntry field in hidden ?? new System.Collections.Hashtable()) form.Add((string)field.Key, (string)field.Value);
+                formField.SetValue(request, form);
+                Set(postBack, "_request", request);
+                Set(postBack, "isPostBack", true);
+
+                Call(postBack, "SetUpData");
+
+                Assert.Same(first.Controller, postBack.Controller);
+            }
+            finally { System.Web.HttpContext.Current = null; }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)
