@@ -567,9 +567,8 @@ public class Configuration_ComPorts_ComportsInsertUpdate : BasePage, System.Web.
     //to be used in the call back reference
     public int callback_panelref
     {
-        // This throws if the value was never stored in ViewState, so it must be set before any
-        // callback reads it.
-        get { return System.Convert.ToInt32(ViewState["callback_panelref"].ToString()); }
+        // A panel never stored (this page stores none) reads as 0 instead of throwing.
+        get { return System.Convert.ToInt32(ViewState["callback_panelref"]); }
         set { ViewState["callback_panelref"] = value; }
     }
     int callback_inputno = 0;//to hold the call back client value

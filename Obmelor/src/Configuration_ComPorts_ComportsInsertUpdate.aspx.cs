@@ -358,9 +358,8 @@ public partial class Configuration_ComPorts_ComportsInsertUpdate : BasePage, ICa
     {
         get
         {
-            // Throws if the value was never stored in ViewState, because ToString is called on
-            // null.
-            return Convert.ToInt32(ViewState["callback_panelref"].ToString());
+            // A panel never stored (this page stores none) reads as 0 instead of throwing.
+            return Convert.ToInt32(ViewState["callback_panelref"]);
         }
         set
         {

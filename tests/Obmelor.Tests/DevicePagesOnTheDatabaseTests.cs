@@ -142,6 +142,18 @@ namespace Obmelor.Tests
             Assert.Equal("Web forced door (edited)", controller.GetGridResultSet().Tables[0].Select("PnlRef = 29 AND ProgNo = " + progNo).Single()["Device Name"]);
         }
 
+        [Fact]
+        public void TheComPortPagesInputNumberCheckAnswersWhileANewServerIsAdded()
+        {
+            var page = (Configuration_ComPorts_ComportsInsertUpdate)FormatterServices.GetUninitializedObject(typeof(Configuration_ComPorts_ComportsInsertUpdate));
+            // a new server's page has no query string
+            typeof(System.Web.UI.Page).GetField("_request", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new HttpRequest("", "http://localhost/ComportsInsertUpdate.aspx", ""));
+
+            page.RaiseCallbackEvent("7");
+
+            Assert.Equal("false", page.GetCallbackResult());
+        }
+
         private static void Set(object page, string field, object value)
         {
             page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, value);
