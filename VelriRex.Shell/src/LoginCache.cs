@@ -91,6 +91,13 @@ namespace VelriRex.Shell
 				op2.AutoLoggOffTime = oper.AutoLogOffTime;
 				op2.AutoAckTime = oper.AutoAckTime;
 				op2.LanguageId = oper.LanguageId;
+				op2.AllPlugins = oper.AllPlugins;
+				op2.DisableLogoff = oper.DisableLogoff;
+				op2.IsAdmin = oper.IsAdmin;
+				op2.EventCount = oper.EventCount;
+				op2.LoginAttempts = oper.LoginAttempts;
+				op2.LastLoginAttemptDt = oper.LastLoginAttemptDt;
+				op2.AdminPartition = oper.AdminPartition;
 				IsolatedStorageFile store = GetIsoStore();
 				try
 				{

@@ -102,6 +102,23 @@ namespace VelriRex.Shell.Tests
             Assert.IsType<EmbeddedEditorDisplay>(tabs.TabPages[0].Controls[0]);
             Assert.Equal("DoorsView", ((EmbeddedEditorDisplay)tabs.TabPages[0].Controls[0]).PluginEditor.GetType().Name);
         }
+        /// <summary>An administrator saved to the login cache and read back from it keeps its rights and its known add-ins.</summary>
+        [Fact]
+        public void AnAdministratorReadFromTheLoginCacheKeepsItsRights()
+        {
+            const string login = "cachedadmin";
+            LoginCache.SaveOperatorToCache(new CurrentOperatorClass(Guid.NewGuid(), Guid.NewGuid(), "A", "B", login, new Collection<string>(),
+                new Collection<string> { "CardAccess.Status.dll" }, ThreatLevel.Low, false, "secret", false, false, default(ClientAppDisplayType), 0, 0, 0,
+                true, true, 10, 0, DateTime.MinValue, true));
+
+            CurrentOperatorClass cached = LoginCache.GetOperatorFromCache(login, "secret");
+
+            Assert.True(cached.IsAdmin);
+            Assert.True(cached.DisableLogoff);
+            Assert.True(cached.AdminPartition);
+            Assert.Equal(new[] { "CardAccess.Status.dll" }, cached.AllPlugins);
+        }
+
         [Fact]
         public void ExitWithAShutdownPasswordRefusesAWrongPassword()
         {
