@@ -472,6 +472,7 @@ public partial class Configuration_UserControl_AdvancedSearch : BaseUserControl
 
     private void LoadPartitionts()
     {
+        string errString = null;
         try
         {
             DataSet dsObjects = new DataSet();
@@ -480,11 +481,11 @@ public partial class Configuration_UserControl_AdvancedSearch : BaseUserControl
             param.AddParam("DeviceType", DbType.Int32, ScreenDeviceType);
             if (ClientData.CurrentOperator.RoleId == new Guid("82B19834-4EF0-405B-9AD1-23860AAF4139"))
             {
-                dsObjects = ClientData.GetResultSet("GetGlobalAdminPartitionLookup", param);
+                dsObjects = ClientData.GetResultSet("GetGlobalAdminPartitionLookup", param, ref errString);
             }
             else
             {
-                dsObjects = ClientData.GetResultSet("assignedPartitionLookup", param);
+                dsObjects = ClientData.GetResultSet("assignedPartitionLookup", param, ref errString);
             }
             if (MiscUtils.GotTable(dsObjects))
             {
@@ -511,10 +512,14 @@ public partial class Configuration_UserControl_AdvancedSearch : BaseUserControl
             }
 
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            errString = ex.Message;
         }
+        // A failed lookup leaves the partition list empty, so searches would not be restricted to
+        // a partition: the operator is told.
+        if (!string.IsNullOrEmpty(errString))
+            Page.ClientScript.RegisterStartupScript(GetType(), "PartitionError", "alert(" + System.Web.HttpUtility.JavaScriptStringEncode(errString, true) + ");", true);
     }
 
     /// <summary>

@@ -154,6 +154,28 @@ namespace Obmelor.Tests
             Assert.Equal("false", page.GetCallbackResult());
         }
 
+        [Fact]
+        public void TheAdvancedSearchTellsTheOperatorWhenItsPartitionsCannotBeLoaded()
+        {
+            var search = (Configuration_UserControl_AdvancedSearch)FormatterServices.GetUninitializedObject(typeof(Configuration_UserControl_AdvancedSearch));
+            var page = new System.Web.UI.Page();
+            typeof(System.Web.UI.Control).GetField("_page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(search, page);
+            Set(search, "cboPartitionGroup", new Infragistics.Web.UI.ListControls.WebDropDown());
+            ServerStopsAnswering();
+
+            search.GetType().GetMethod("LoadPartitionts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, null);
+
+            Assert.True(page.ClientScript.IsStartupScriptRegistered(typeof(Configuration_UserControl_AdvancedSearch), "PartitionError"));
+        }
+
+        // The application server stops answering after the operator signed in.
+        private static void ServerStopsAnswering()
+        {
+            ClientData.Settings.BusinessServerPort = 1;
+            ClientData.Settings.MaxConnectionRetries = 1;
+            typeof(ClientData).GetField("bConnectionSetup", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        }
+
         private static void Set(object page, string field, object value)
         {
             page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, value);
