@@ -1474,11 +1474,12 @@ public class BasePage : System.Web.UI.Page
 
 	/// <summary>
 	/// Binds the partitions the operator may use, ticks those assigned to the object, and loads
-	/// their restrictions. Any error ends loading quietly, leaving what was done so far.
+	/// their restrictions. Any error ends loading, leaving what was done so far; an error of the
+	/// partition lookup or one thrown is shown to the operator.
 	/// </summary>
 	protected void LoadPartitionts(Control pCboPartition, Guid pCurrentPersonID, int screenDeviceType, Guid currentObjectId)
 	{
-
+		string errString = null;
 		try
 		{
 
@@ -1491,9 +1492,9 @@ public class BasePage : System.Web.UI.Page
 
 			//if logged in user is admin then he can not be restricted load all and select
 			if (ClientData.CurrentOperator.RoleId == Guid.Parse("82B19834-4EF0-405B-9AD1-23860AAF4139"))
-				ds = ClientData.GetResultSet("GetGlobalAdminPartitionLookup", pQPL);
+				ds = ClientData.GetResultSet("GetGlobalAdminPartitionLookup", pQPL, ref errString);
 			else
-				ds = ClientData.GetResultSet("assignedPartitionLookup", pQPL);
+				ds = ClientData.GetResultSet("assignedPartitionLookup", pQPL, ref errString);
 
 			if (MiscUtils.GotTable(ds))
 			{
@@ -1549,10 +1550,12 @@ public class BasePage : System.Web.UI.Page
 				SetDefaultAdminChecked(pCboPartition1);
 			}
 		}
-		catch
+		catch (Exception ex)
 		{
-
+			errString = ex.Message;
 		}
+		if (!string.IsNullOrEmpty(errString))
+			ShowMessage(errString);
 	}
 
 	/// <summary>

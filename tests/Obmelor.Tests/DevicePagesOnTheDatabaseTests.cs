@@ -17,7 +17,8 @@ namespace Obmelor.Tests
 {
     /// <summary>
     /// The reader, input, link and activity link pages' controllers on the application server over the stand-in, as the
-    /// pages call them, on a panel of their own.
+    /// pages call them, on a panel of their own; the com port page's callback; the partition lists of the advanced search
+    /// and of an editor page when the server stops answering.
     /// </summary>
     [Collection("LiveServer")]
     public class DevicePagesOnTheDatabaseTests : IDisposable
@@ -166,6 +167,25 @@ namespace Obmelor.Tests
             search.GetType().GetMethod("LoadPartitionts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, null);
 
             Assert.True(page.ClientScript.IsStartupScriptRegistered(typeof(Configuration_UserControl_AdvancedSearch), "PartitionError"));
+        }
+
+        [Fact]
+        public void AnEditorPageTellsTheOperatorWhenItsPartitionsCannotBeLoaded()
+        {
+            PageRulesTests.NewRequest();
+            try
+            {
+                var page = new Administration_Schedules_SchedulesInsertUpdate();
+                // the script manager that the master page holds (Mono keeps it in the page's items)
+                page.Items[typeof(System.Web.UI.ScriptManager).GetField("ScriptManagerKey", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)] = new System.Web.UI.ScriptManager();
+                ServerStopsAnswering();
+
+                typeof(BasePage).GetMethod("LoadPartitionts", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(System.Web.UI.Control), typeof(int), typeof(Guid) }, null)
+                    .Invoke(page, new object[] { new Infragistics.Web.UI.ListControls.WebDropDown(), 7, Guid.Empty });
+
+                Assert.True(page.ClientScript.IsClientScriptBlockRegistered(page.GetType(), Guid.Empty.ToString()));
+            }
+            finally { HttpContext.Current = null; }
         }
 
         // The application server stops answering after the operator signed in.
