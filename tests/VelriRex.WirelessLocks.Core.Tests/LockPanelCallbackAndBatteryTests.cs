@@ -44,8 +44,8 @@ namespace VelriRex.WirelessLocks.Core.Tests
             }
         }
 
-        // A second callback business layer in one process would start its status thread again, which throws (012): each
-        // database monitor of these tests starts a fresh one.
+        // A callback business layer starts the shared status thread only while it is unstarted (012), and the thread that
+        // an earlier monitor started may have ended: each database monitor of these tests starts a fresh one.
         private static void FreshStatusThread()
         {
             FieldInfo thread = StatusThread.Field;
