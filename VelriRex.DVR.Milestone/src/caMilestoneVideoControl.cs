@@ -926,7 +926,7 @@ namespace VelriRex.DVR.Milestone
         {
             try
             {
-                DoControl("Control.LensCommand", "GainDown");
+                DoControl("Control.LensCommand", "FocusDown");
                 LensStop();
             }
             catch (Exception e)

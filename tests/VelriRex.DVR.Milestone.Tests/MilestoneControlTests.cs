@@ -79,6 +79,21 @@ namespace VelriRex.DVR.Milestone.Tests
         }
 
         [Fact]
+        public void FocusOutMovesTheLensFocusDown()
+        {
+            var sent = new List<string>();
+            EnvironmentManager.Instance.RegisterReceiver((message, destination, sender) => { sent.Add(message.Data as string); return null; },
+                new MessageIdFilter("Control.LensCommand"));
+            using (var control = Connected())
+            {
+                control.SelectVendorCamera(Gate.FQID.ObjectId);
+                control.DoAction("FocusOut");
+            }
+
+            Assert.Equal(new[] { "FocusDown", "FocusStop" }, sent);
+        }
+
+        [Fact]
         public void PlaybackTimeBeforeAnyStreamIsLeftAlone()
         {
             // Connected, but no live or search stream has made the playback controller yet.
