@@ -479,10 +479,7 @@ namespace VelriRex.Badging3000
                     //0 - make bigger until hit max width or height
                     break;
                 case ObjectSize.ToNarrowest:
-                    // Narrowest runs two passes in sequence, mode 1 and then mode 0, as described
-                    // by the code comments under the ToWidest case.
-                    layoutDesigner.MakeObjectsSameSize(1);
-                    layoutDesigner.MakeObjectsSameSize(0);
+                    layoutDesigner.MakeObjectsSameSize(3);
                     break;
             }
         }

@@ -194,6 +194,27 @@ namespace VelriRex.Badging3000.Tests
         }
 
         [Fact]
+        public void Designer_ToNarrowestGivesTheSelectedObjectsTheNarrowestWidth()
+        {
+            using (new LiveServer())
+            using (var view = new BadgeDesignerView())
+            {
+                view.Show();
+                var layout = Field<AxEPILayoutDesign>(view, "layoutDesigner");
+                foreach (int width in new[] { 3000, 1200 })
+                {
+                    Click(view, "Rectangle");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(layout, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20 + width / 100, 20, 0) });
+                    layout.Objects[layout.Objects.Count - 1].Width = width;
+                }
+                layout.SelectObject(layout.Objects[0], true);
+                Click(view, "To Narrowest");
+                Assert.Equal(new[] { 1200, 1200 }, Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].Width));
+            }
+        }
+
+        [Fact]
         public void Designer_PrintIsRefusedWithoutTheEpiLicence()
         {
             using (var live = new LiveServer())
