@@ -615,15 +615,6 @@ namespace VelriRex.DVR.PelcoVideoXpert
         {
             var progress = ((args.BytesReceived / _fileSize) * 100);
             SetTimeText = string.Format(" ( {0} % ) {1} ", (int)progress, args.UserState?.ToString());
-            
-            if (progress < 100)
-                return;
-
-            MessageBox.Show("Export completed.");
-
-            _webClient.DownloadProgressChanged -= WebClientDownloadProgressChanged;
-            _webClient.DownloadFileCompleted -= WebClientDownloadFileCompleted;
-            _webClient.Dispose();
         }
 
         public void WebClientDownloadFileCompleted(object sender, AsyncCompletedEventArgs args)
@@ -631,8 +622,9 @@ namespace VelriRex.DVR.PelcoVideoXpert
             if (args == null)
                 return;
             if (args.Error == null)
-                return;
-            SetTimeText = string.Format(" {0} ", args.Cancelled ? "Export cancelled." : $"Error: {args.Error.Message}");
+                MessageBox.Show("Export completed.");
+            else
+                SetTimeText = string.Format(" {0} ", args.Cancelled ? "Export cancelled." : $"Error: {args.Error.Message}");
             if (_webClient != null)
             {
                 _webClient.DownloadProgressChanged -= WebClientDownloadProgressChanged;
