@@ -385,6 +385,8 @@ namespace VelriRex.DataMigration
 
 								blockExecutor.ExecuteBlock(executionBlock, DBSERVER, DBNAME, false, _UID, _PWD);
 
+								result = true;
+
 							}
 
 							else
@@ -396,6 +398,8 @@ namespace VelriRex.DataMigration
 									//Windows Authenticated
 
 									blockExecutor.ExecuteBlock(executionBlock, DBSERVER, DBNAME, true, "", "");
+
+									result = true;
 
 								}
 
@@ -423,8 +427,6 @@ namespace VelriRex.DataMigration
 					database.Dispose();
 
 					liveDatabase.Dispose();
-
-					result = true;
 
 				}
 

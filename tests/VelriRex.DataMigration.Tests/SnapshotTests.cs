@@ -30,5 +30,26 @@ namespace VelriRex.DataMigration.Tests
             Type type = Type.GetType("VelriRex.DataMigration.caDatabaseClass, VelriRex.DataMigration");
             Assert.Equal(280, (int)type.GetMethod("GetDBVersion").Invoke(Activator.CreateInstance(type, true), new object[] { "127.0.0.1", "MigrationVersion", "", "" }));
         }
+
+        [Fact]
+        public void AnUpdateWhoseScriptTheServerRefusesIsNotReportedDone()
+        {
+            // a database of a version that may be updated, whose event classes hold a row but lack the snapshot's key column,
+            // which the server then refuses to add
+            using (var connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=master;User ID=sa;Password=" + ConfigurationManager.AppSettings["SaPassword"]))
+            {
+                connection.Open();
+                new SqlCommand("IF DB_ID('MigrationRefused') IS NOT NULL DROP DATABASE [MigrationRefused]", connection).ExecuteNonQuery();
+                new SqlCommand("CREATE DATABASE [MigrationRefused]", connection).ExecuteNonQuery();
+                connection.ChangeDatabase("MigrationRefused");
+                new SqlCommand("CREATE PROCEDURE [dbo].[ca_sp_DatabaseVersion] @caDBVersion int = 0 OUTPUT AS SET @caDBVersion = 300", connection).ExecuteNonQuery();
+                new SqlCommand("CREATE TABLE [dbo].[EventClassDefs] ([EventClassName] nvarchar(100) NULL)", connection).ExecuteNonQuery();
+                new SqlCommand("INSERT INTO [dbo].[EventClassDefs] ([EventClassName]) VALUES ('Door')", connection).ExecuteNonQuery();
+            }
+            Type type = Type.GetType("VelriRex.DataMigration.caDatabaseClass, VelriRex.DataMigration");
+            object database = Activator.CreateInstance(type, true);
+            Assert.Equal(300, (int)type.GetMethod("GetDBVersion").Invoke(database, new object[] { "127.0.0.1", "MigrationRefused", "sa", ConfigurationManager.AppSettings["SaPassword"] }));
+            Assert.False((bool)type.GetMethod("UpdateDatabase").Invoke(database, null));
+        }
     }
 }
