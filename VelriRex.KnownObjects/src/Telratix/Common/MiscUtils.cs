@@ -732,7 +732,7 @@ namespace Telratix.Common
             int retVal = 0;
             try
             {
-                RegistryKey mainKey = Registry.LocalMachine.CreateSubKey(pBaseKey);
+                RegistryKey mainKey = Registry.LocalMachine.OpenSubKey(pBaseKey);
                 if (mainKey != null)
                 {
                     Object tmpVal = mainKey.GetValue(cultureKey);
