@@ -658,13 +658,14 @@ namespace VelriRex.Personnel
                 else if (badgeType == 1)
                     badge_num = Convert.ToInt64(txtBadgeCredential.Text);
             }
-            catch (OverflowException)
+            catch (Exception)
             {
+                // A number too large or not a number is refused with the too-large message, as
+                // leaving the box refuses it.
                 PluginBase.ShowMessage(LanguageLoader.GetText("PersonnelView_BadgeErrorTooLarge"));
+                return false;
             }
 
-            // After an overflow the value stays -1, so only the too-large message is shown and the
-            // result is true.
             if (!badge_num.Equals(0))
                 retValue = true;
             else
