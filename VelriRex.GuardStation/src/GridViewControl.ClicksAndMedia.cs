@@ -168,8 +168,9 @@ namespace VelriRex.GuardStation
                     // Cell data requests are turned off while the grid is sorted and rebuilt, and
                     // turned back on at the end.
                     ResetCellDataRequested(false);
-                    // redo the filter to compensate for DST
-                    filter.FromDate = filter.FromDate.AddDays(-30);
+                    // redo the filter to compensate for DST: the start is 30 days before the
+                    // range's day (ThruDate is the day after it), however often a header is clicked
+                    filter.FromDate = filter.ThruDate.AddDays(-31);
                     
                     // The sort direction toggles. An unsorted or descending column becomes
                     // ascending, and an ascending one becomes descending.
