@@ -419,16 +419,16 @@ namespace AxEPIBUILDER
             Invalidate();
         }
 
-        /// <summary>Same size as the tallest (0), shortest (1), widest (2) or narrowest (-2, -3 as given) of the selection.</summary>
+        /// <summary>Same size as the tallest (-2), shortest (2), widest (-3) or narrowest (3) of the selection.</summary>
         public void MakeObjectsSameSize(int how)
         {
             if (selected.Count < 2) return;
             var l = selected.List;
             switch (how)
             {
-                case 0: var h = l.Max(o => o.Height); l.ForEach(o => o.Height = h); break;
-                case 1: var s = l.Min(o => o.Height); l.ForEach(o => o.Height = s); break;
-                case 2: var w = l.Max(o => o.Width); l.ForEach(o => o.Width = w); break;
+                case -2: var h = l.Max(o => o.Height); l.ForEach(o => o.Height = h); break;
+                case 2: var s = l.Min(o => o.Height); l.ForEach(o => o.Height = s); break;
+                case -3: var w = l.Max(o => o.Width); l.ForEach(o => o.Width = w); break;
                 default: var n = l.Min(o => o.Width); l.ForEach(o => o.Width = n); break;
             }
             Invalidate();

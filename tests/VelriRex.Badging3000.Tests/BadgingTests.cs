@@ -193,8 +193,12 @@ namespace VelriRex.Badging3000.Tests
             }
         }
 
-        [Fact]
-        public void Designer_ToNarrowestGivesTheSelectedObjectsTheNarrowestWidth()
+        [Theory]
+        [InlineData("To Narrowest", 1200, 1200, 500, 900)]
+        [InlineData("To Widest", 3000, 3000, 500, 900)]
+        [InlineData("To Tallest", 3000, 1200, 900, 900)]
+        [InlineData("To Shortest", 3000, 1200, 500, 500)]
+        public void Designer_MakeSameSizeGivesTheSelectedObjectsTheChosenObjectsSize(string tool, int width0, int width1, int height0, int height1)
         {
             using (new LiveServer())
             using (var view = new BadgeDesignerView())
@@ -207,10 +211,12 @@ namespace VelriRex.Badging3000.Tests
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(layout, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20 + width / 100, 20, 0) });
                     layout.Objects[layout.Objects.Count - 1].Width = width;
+                    layout.Objects[layout.Objects.Count - 1].Height = width == 3000 ? 500 : 900;
                 }
                 layout.SelectObject(layout.Objects[0], true);
-                Click(view, "To Narrowest");
-                Assert.Equal(new[] { 1200, 1200 }, Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].Width));
+                Click(view, tool);
+                Assert.Equal(new[] { width0, width1 }, Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].Width));
+                Assert.Equal(new[] { height0, height1 }, Enumerable.Range(0, layout.Objects.Count).Select(i => layout.Objects[i].Height));
             }
         }
 
