@@ -291,9 +291,8 @@ namespace VelriRex.Languages
             int rslt = 0;
             try
             {
-                // Same as GetRegCulture but under the local machine hive; creating the key there
-                // can fail without admin rights, and that failure also yields zero.
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(pBaseKey);
+                // Same as GetRegCulture but under the local machine hive, opened for reading.
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(pBaseKey);
                 if (key != null)
                 {
                     object val = key.GetValue(cultureKey);
